@@ -1,0 +1,114 @@
+#region
+
+using System.Collections;
+using Evdania.IO;
+using Evdania.Kosim.Data.Inventory;
+
+#endregion
+
+namespace Evdania.Kosim.Data.Import
+{
+
+	/// <summary>
+	/// Buffers sealed-surface runoff parameter sets, which are stored as
+	/// ParametersatzAbflussBefestigt rows, in a static shared list.
+	/// </summary>
+	public class Kosim6AbflussbildungUndurchlaessig
+	{
+		static ArrayList data = new ArrayList();
+		
+		string Name;
+		double Anfangsabflussbeiwert;
+		double Endabflussbeiwert;
+		double Muldenverluste;
+		double Benetzungsverluste;
+		
+		public Kosim6AbflussbildungUndurchlaessig this[int index]
+		{
+			get
+			{
+				if (index > -1 && index < data.Count)
+				{
+					return (Kosim6AbflussbildungUndurchlaessig)data[index];
+				}
+				else
+				{
+					return null;
+				}
+			}
+			set
+			{
+				// Writing at index Count appends; other indexes outside the list only log a
+				// message.
+				if (index > -1 && index < data.Count)
+				{
+					data[index] = value;
+				}
+				else if (index == data.Count)
+				{
+					data.Add(value);
+				}
+				else
+				{
+					ImportProtokoll.SetMessage(
+						string.Format(ImportKosim6Manager.rmStr.GetString("excIndexerAbflUndurch"), value.Name));
+				}
+			}
+		}
+		
+		internal static void ClearData()
+		{
+			data.Clear();
+		}
+		
+		/// <summary>
+		/// Column order is a name followed by four doubles, which must match the file layout.
+		/// </summary>
+		public static void Read(ref CSVReader csv)
+		{
+			Kosim6AbflussbildungUndurchlaessig daten = new Kosim6AbflussbildungUndurchlaessig();
+			
+			daten.Name = csv.ReadString();
+			daten.Anfangsabflussbeiwert = System.Convert.ToDouble(csv.ReadDouble());
+			daten.Endabflussbeiwert = System.Convert.ToDouble(csv.ReadDouble());
+			daten.Muldenverluste = System.Convert.ToDouble(csv.ReadDouble());
+			daten.Benetzungsverluste = System.Convert.ToDouble(csv.ReadDouble());
+			//[index]-Indexer , um in die Datenarrayliste zu schreiben
+			daten[data.Count] = daten;
+		}
+		
+		/// <summary>
+		/// Creates one user-kind sealed parameter set for each buffered row and passes its name and
+		/// id on to Kosim6StoffRW.PreInit.
+		/// </summary>
+		public static void CreateTable(ref InventoryManager manager)
+		{
+			Kosim6AbflussbildungUndurchlaessig datentemp = new Kosim6AbflussbildungUndurchlaessig();
+
+			for (int i = 0; i < data.Count; i++)
+			{
+				int id = ParametersatzAbflussBefestigt.Create(ref manager, DatenKind.Benutzer);
+				PreInit(ref manager, i, id);
+				Kosim6StoffRW.PreInit(ref manager, datentemp[i].Name, id);
+			}
+		}
+		
+		private static void PreInit(ref InventoryManager manager, int index, int id)
+		{
+			Kosim6AbflussbildungUndurchlaessig datentemp = new Kosim6AbflussbildungUndurchlaessig();
+
+			KosimInventory.ParametersatzAbflussBefestigtRow row = ParametersatzAbflussBefestigt.Get(
+				ref manager, id);
+
+			// Type 1 is what Kosim6Flaeche.FindAndSet filters on when it links surfaces to this
+			// set by name.
+			row.parametersatztyp = 1;
+			row.Bezeichnung = datentemp[index].Name;
+			row.Beschreibung = "";
+			row.PsiA =datentemp[index].Anfangsabflussbeiwert;
+			row.PsiE =datentemp[index].Endabflussbeiwert;
+			row.VMuld =datentemp[index].Muldenverluste;
+			row.VBen =datentemp[index].Benetzungsverluste;
+		}
+	}
+}

@@ -1,0 +1,63 @@
+using Evdania.IO;
+
+using System.Xml;
+
+namespace Evdania.Kosim.Data.Inventory
+{
+    /// <summary>
+    /// Klasse für die Kapselung einer 'PGanglinie'-Messung<br></br>
+    /// von der Basisklasse CheckElementBase abgeleitet, um deren Eigenschaften zu vererben
+    /// </summary>
+    public class CheckPGanglinie : CheckElementBase
+    {
+        /// <summary>
+        /// (Untitled)
+        /// </summary>
+        public string meldung;
+        /// <summary>
+        /// (Untitled)
+        /// </summary>
+        public bool bmeldung;
+
+        /// <summary>
+        /// (Untitled)
+        /// </summary>
+        public double g;
+
+        /// <summary>
+        /// (Untitled)
+        /// </summary>
+        public CheckPGanglinie(double wert)
+	    {
+            // The reference value comes from the caller, not from the XML, which supplies only the
+            // message.
+            g = wert;
+        }
+
+        /// <summary>
+        /// (Untitled)
+        /// </summary>
+        public override void GetAttributeExist(ref XmlTextReader tr)
+	    {
+            // The message is taken from the "text" attribute; its presence flag is set here before
+            // any read.
+            bmeldung = XMLHelper.AttributeExists(tr, InventoryManager.chrm.GetString("text"));
+            base.GetAttributeExist(ref tr);
+            return;
+	    }
+
+        /// <summary>
+        /// (Untitled)
+        /// </summary>
+	    public void GetAttribute(ref XmlTextReader  tr)
+	    {
+            // The flags come first; meldung stays null when the text attribute is absent.
+            GetAttributeExist(ref tr);
+            if (bmeldung)
+            {
+                meldung = XMLHelper.getAttributeString(tr, InventoryManager.chrm.GetString("text"));
+            }
+		    return;
+	    }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Evdania.Kosim.Data.Inventory
+{
+    /// <summary>
+    /// Zero is the default and means millimetres per year, not per day.
+    /// </summary>
+    public enum EinheitVerdunstungKind : int
+    {
+        mmProJahr = 0,
+        mmProTag = 1
+    }
+}

@@ -1,0 +1,7 @@
+namespace Evdania.Kosim.Data.Inventory{
+	public class Enums {
+		public Enums() {
+		}
+
+	}
+}

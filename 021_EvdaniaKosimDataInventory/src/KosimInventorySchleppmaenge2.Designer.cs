@@ -1,0 +1,3 @@
+namespace Evdania.Kosim.Data.Inventory
+{
+}

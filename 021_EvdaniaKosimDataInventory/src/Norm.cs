@@ -1,0 +1,11 @@
+namespace Evdania.Kosim.Data.Inventory
+{
+    /// <summary>
+    /// A102 is zero and therefore the default standard.
+    /// </summary>
+    public enum Norm
+    {
+        A102 = 0,
+        A128 = 1,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Evdania.Kosim.Data.Inventory
+{
+    /// <summary>
+    /// Modes are numbered from zero; Translation is the default.
+    /// </summary>
+    public enum TransportmodusKind : int
+    {
+        Translation = 0,
+        Retention = 1,
+        RetentionMitRueckstau = 2
+    }
+}

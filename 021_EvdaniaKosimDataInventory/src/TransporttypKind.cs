@@ -1,0 +1,12 @@
+namespace Evdania.Kosim.Data.Inventory
+{
+    /// <summary>
+    /// Same numbering as TransportelementtypKind.
+    /// </summary>
+    public enum TransporttypKind : int
+    {
+        Haltung = 0,
+        Transportstrecke = 1,
+        Verknuepfung = 2
+    }
+}

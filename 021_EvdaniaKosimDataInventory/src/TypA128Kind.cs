@@ -1,0 +1,12 @@
+namespace Evdania.Kosim.Data.Inventory
+{
+     /// <summary>
+     /// Zero, the default, is Bemessung.
+     /// </summary>
+     public enum TypA128Kind
+    {
+        Bemessung  = 0,
+        FiktivesZentralbecken = 1,
+        DigitalesFormblatt = 2,
+    }
+}

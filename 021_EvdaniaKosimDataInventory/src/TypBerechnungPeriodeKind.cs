@@ -1,0 +1,12 @@
+namespace Evdania.Kosim.Data.Inventory
+{
+    /// <summary>
+    /// Zero means the preset curves.
+    /// </summary>
+    public enum TypBerechnungPeriodeKind : int
+    {
+        VorbelegteGanglinen = 0,
+        BerechneteGanglinen = 1,
+        BenutzerdefinierteGanglinen = 2
+    }
+}
