@@ -75,7 +75,7 @@ namespace evdania.Gesim.Core
 
             // The hydrograph output is disposed at the end of the using block, also when Calc
             // fails.
-            using (GanglAusgabe gAusgabe = new GanglAusgabe(v))
+            using (GanglAusgabe gAusgabe = new GanglAusgabe(vars))
             {
                 vars.AusgabedateiGanglinien = gAusgabe;
                 Kasim kasim = new Kasim();

@@ -471,7 +471,7 @@ namespace Evdania.Kosim.View
                                                 + Properties.Resources.KeinImport);
                         }
                         csvReader.NextLine();
-                        csvReader.Separator = CSVReader.SeparatorType.SEMICOLON;
+                        csvReader.Separator = CSVReader.SeparatorType.Semikolon;
 
                         Dictionary<string,NodeInfoPos> dictNodeLocation = new Dictionary<string,NodeInfoPos>();
                         while (!csvReader.EOF)
