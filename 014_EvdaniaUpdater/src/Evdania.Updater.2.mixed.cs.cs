@@ -93,7 +93,7 @@ namespace Evdania.Updater
                 {
                     logFile += ".log";
                 }
-                Evdania.IO.Logger.AddFile(logFile);
+                Evdania.Logger.AddFile(logFile);
             }
             if (string.IsNullOrEmpty(m_sprache))
             {

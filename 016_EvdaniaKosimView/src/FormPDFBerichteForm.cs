@@ -19,7 +19,6 @@ using Evdania.Kosim.Misc;
 using Evdania.Kosim.Entities;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Data.Import;
-using Evdania.Kosim.Data.TimeSeries;
 using Evdania.Kosim.Data.fGEO;
 using Evdania.Kosim.Entities.Import;
 using Evdania.Kosim.Data.GaitSeries;

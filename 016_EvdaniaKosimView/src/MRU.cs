@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Data.Import.Options;
 using Evdania.Kosim.Data.TimeSeries.Providers;
-using Evdania.Kosim.Data.TimeSeries;
 
 namespace Evdania.Kosim.View
 {

@@ -38,7 +38,6 @@ using Evdania.Kosim.Data.Inventory.Security;
 using Evdania.Kosim.Data.Inventory.Views;
 using Evdania.Kosim.Data.TimeSeries.CalculationTimeSeries;
 using Evdania.Kosim.Data.TimeSeries.DataTimeSeries;
-using Evdania.Kosim.Data.TimeSeries;
 using Evdania.Kosim.Data.TimeSeries.ObjectData;
 using Evdania.Kosim.Data.TimeSeries.ParameterData;
 using Evdania.Kosim.Data.TimeSeries.Samples;
