@@ -60,10 +60,9 @@ namespace Evdania.Kosim.Data.Database
 			try
 			{
 				// Object in COM erzeugen
-				Type tCat = Type.GetTypeFromCLSID(new Guid("00000602-0000-0010-8000-00AA006D2EA4"));
-				// The catalog is made from its COM class id, so no interop assembly type has to be
-				// created directly.
-				ADOX.Catalog cat = (ADOX.Catalog)Activator.CreateInstance(tCat);
+				// Made through the interop type (its COM class), as KosimAccessDatabaseCreator makes its
+				// key; Mono aborts the process when a type from a COM class id is instantiated.
+				ADOX.Catalog cat = new ADOX.Catalog();
                 // Datenbank erzeugen
 				cat.Create(connectionString);
                 // Tabellen hinzufügen

@@ -5,7 +5,7 @@ using Evdania.Kosim.Data.Tools;
 
 namespace Evdania.Kosim.Data.Database
 {
-    public class DataRowTools
+    public static class DataRowTools
     {
 		/// <summary>
 		/// Returns null when no row matches or when the row is not of type T.
@@ -69,7 +69,7 @@ namespace Evdania.Kosim.Data.Database
         /// Succeeds only when the stored value is already of type T, with no conversion. For
         /// example, an Int16 stored value read as int returns false and 0; DBNull also gives false.
         /// </summary>
-        public static bool ReadValue<T>(DataRow row, string name, ref T value) where T : struct
+        public static bool ReadValue<T>(this DataRow row, string name, ref T value) where T : struct
         {
             bool bRet = false;
             value = default(T);
@@ -88,14 +88,14 @@ namespace Evdania.Kosim.Data.Database
             return bRet;
         }
 
-        public static T GetValue<T>(DataRow row, string name) where T : struct
+        public static T GetValue<T>(this DataRow row, string name) where T : struct
         {
             T value = default(T);
             ReadValue<T>(row, name, ref value);
             return value;
         }
 
-        public static bool CheckValue<T>(DataRow row, string name, Func<T, bool> praed) where T : struct
+        public static bool CheckValue<T>(this DataRow row, string name, Func<T, bool> praed) where T : struct
         {
             T value = default(T);
             return ReadValue<T>(row, name, ref value) && praed(value);
@@ -104,13 +104,13 @@ namespace Evdania.Kosim.Data.Database
         /// <summary>
         /// The column must hold an int value. Values of any other type are not compared at all.
         /// </summary>
-        public static bool CheckEnumValue<T>(DataRow row, string name, T enumvalue) where T : struct
+        public static bool CheckEnumValue<T>(this DataRow row, string name, T enumvalue) where T : struct
         {
             int value = 0;
             return ReadValue<int>(row, name, ref value) && EnumTools.IsValue<T>(value, enumvalue);
         }
 
-        public static bool ReadEnumValue<T>(DataRow row, string name, out T enumvalue) where T : struct
+        public static bool ReadEnumValue<T>(this DataRow row, string name, out T enumvalue) where T : struct
         {
             int value = 0;
             if (ReadValue<int>(row, name, ref value))
@@ -122,7 +122,7 @@ namespace Evdania.Kosim.Data.Database
             return false;
         }
 
-        public static bool IsValue(DataRow row, string name, string compareValue)
+        public static bool IsValue(this DataRow row, string name, string compareValue)
         {
             string strValue = string.Empty;
             return ReadValue(row, name, ref strValue) && strValue == compareValue;
@@ -131,7 +131,7 @@ namespace Evdania.Kosim.Data.Database
         /// <summary>
         /// value is left unchanged on failure; callers pass string.Empty as the fallback.
         /// </summary>
-        public static bool ReadValue(DataRow row, string name, ref string value)
+        public static bool ReadValue(this DataRow row, string name, ref string value)
         {
             bool bRet = false;
             try
@@ -149,14 +149,14 @@ namespace Evdania.Kosim.Data.Database
             return bRet;
         }
 
-        public static string GetValue(DataRow row, string name)
+        public static string GetValue(this DataRow row, string name)
         {
             string value = string.Empty;
             ReadValue(row, name, ref value);
             return value;
         }
 
-        public static bool IsTrue(DataRow row, string name)
+        public static bool IsTrue(this DataRow row, string name)
         {
             return CheckValue<bool>(row, name, val => { return val; });
         }

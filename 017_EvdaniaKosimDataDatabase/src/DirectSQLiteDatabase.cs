@@ -94,6 +94,11 @@ namespace Evdania.Kosim.Data.Database
 			{
 				SQLiteConnection.CreateFile(database);
 			}
+			// The connection works on the temporary copy of the database.
+			if (File.Exists(m_DatabaseName))
+			{
+				File.Copy(m_DatabaseName, m_TempDatabaseName, true);
+			}
 
 			connection = new SQLiteConnection(connectionstring.ConnectionString);
 			connection.Open();

@@ -38,7 +38,7 @@ namespace Evdania.Kosim.Data.Database
 			dumpOutput.WriteMessage(true, "");
 		}
 
-		public void WriteResult(string action, int successes, int failures, int empties)
+		public void WriteResult(string action, int successes, int failures, int empties = -1)
 		{
 			dumpOutput.WriteMessage(true, "****************************************************");
 			if (failures == 0)

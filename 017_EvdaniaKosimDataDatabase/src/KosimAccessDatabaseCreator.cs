@@ -49,11 +49,11 @@ namespace Evdania.Kosim.Data.Database
 					string exactColumnName = null;
 					if (GetDotNetType(column, dt, out exactColumnName, out type))
 					{
-						ADOX.DataTypeEnum oleType;
-						Int32 oleSize;
+						ADOX.DataTypeEnum oleType = ADOX.DataTypeEnum.adError;
+						Int32 oleSize = 0;
 						// A column with no OLE type mapping is left out of the key without a log
 						// entry.
-						if (GetOleAttributes().GetAttributes(type, out oleType, out oleSize))
+						if (GetOleAttributes().GetAttributes(type, ref oleType, ref oleSize))
 						{
 							key.Columns.Append(column, oleType, oleSize);
 						}

@@ -14,5 +14,7 @@ namespace Evdania.Kosim.Data.Tools
     InString = 2,
     InLogfile = 3,
     InClipboard = 4,
+    Off = 5,
+    Message = 6,
   }
 }

@@ -1,0 +1,60 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Globalization;
+using System.Resources;
+
+namespace Evdania.Kosim.Data.Tools.Properties {
+    /// <summary>
+    ///   Eine stark typisierte Ressourcenklasse zum Suchen von lokalisierten Zeichenfolgen usw.
+    /// </summary>
+    [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [DebuggerNonUserCode()]
+    internal class Resources {
+        
+        private static ResourceManager resourceMan;
+        
+        private static CultureInfo resourceCulture;
+        
+        internal Resources() {
+        }
+        
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        internal static ResourceManager ResourceManager {
+            get {
+                if (ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new ResourceManager("Evdania.Kosim.Data.Tools.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+        
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        internal static CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        internal static string DetailDateiError {
+            get {
+                return ResourceManager.GetString("DetailDateiError", resourceCulture);
+            }
+        }
+        
+        internal static string KosimTempGanglinieFalscheVersion {
+            get {
+                return ResourceManager.GetString("KosimTempGanglinieFalscheVersion", resourceCulture);
+            }
+        }
+        
+        internal static string NoKosimTempGanglinie {
+            get {
+                return ResourceManager.GetString("NoKosimTempGanglinie", resourceCulture);
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Evdania.Extran.Database
+{
+    /// <summary>
+    /// Datenbanksystem einer <see cref="DirectDatabase"/>
+    /// </summary>
+    public enum EnumDbManagerType
+    {
+        Firebird,
+    }
+}
