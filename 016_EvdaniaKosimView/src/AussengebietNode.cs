@@ -195,7 +195,7 @@ public class AussengebietNode : KosimNode
     {
         switch (typePort)
         {
-            case PortKind.OutPort:
+            case PortKind.Ablauf:
                 port = myOutPort;
                 break;
         }
@@ -224,7 +224,7 @@ public class AussengebietNode : KosimNode
 
         KosimInventory.AussengebietRow AussengebietInfo = Evdania.Kosim.Data.Inventory.Aussengebiet.Get(ref KosimProject.inventoryManager, UserFlags);
         targetInfo[0].id = AussengebietInfo.IDZiel;
-        targetInfo[0].portType = PortKind.OutPort;
+        targetInfo[0].portType = PortKind.Ablauf;
         for (int i = 1; i < targetInfo.Length; ++i)
             targetInfo[i].id = 0;
     }
@@ -234,7 +234,7 @@ public class AussengebietNode : KosimNode
         AussengebietNode copy = (AussengebietNode)base.CopyObject(env);
         // Each copy gets its own new inventory record of kind Variante, so the clone never shares
         // an id with the original.
-        int newId = Evdania.Kosim.Data.Inventory.Aussengebiet.Create(ref KosimProject.inventoryManager, DatenKind.Variante);
+        int newId = Evdania.Kosim.Data.Inventory.Aussengebiet.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
         copy.UserFlags = newId;
         // The base copy clones children but not these references, so each field is pointed at the
         // copied child by type; otherwise the clone would keep moving and relabelling the source
@@ -281,10 +281,10 @@ public class AussengebietNode : KosimNode
 		string helpString;
 
         KosimInventory.AussengebietRow aussengebietDt = Evdania.Kosim.Data.Inventory.Aussengebiet.Get(ref KosimProject.inventoryManager, UserFlags);
-        // LabelKind.ID also shows Bezeichnung; any other kind leaves an empty label.
-        if (labelType == LabelKind.Bezeichnung)
+        // LabelKind.FullLabel also shows Bezeichnung; any other kind leaves an empty label.
+        if (labelType == LabelKind.MinLabel)
 			helpString = " " + aussengebietDt.Bezeichnung + " \n";
-        else if (labelType == LabelKind.ID)
+        else if (labelType == LabelKind.FullLabel)
 			helpString = " " + aussengebietDt.Bezeichnung + " \n";
 		else 
 			helpString = "";
@@ -301,22 +301,22 @@ public class AussengebietNode : KosimNode
     	PointF pt = rect.Location;
     	switch (this.nodeDirection)
 {
-	case PositionKind.nlUnten:
+	case PositionKind.Bottom:
 		this.myTriangle.A = new System.Drawing.PointF(pt.X,			                        pt.Y + myStdSize * faktorSize);
 		this.myTriangle.B = new System.Drawing.PointF(pt.X + myStdSize * faktorSize,	        pt.Y + myStdSize * faktorSize);
 		this.myTriangle.C = new System.Drawing.PointF(pt.X + myStdSize * faktorSize / 2,		pt.Y);
 		break;
-	case PositionKind.nlRechts:
+	case PositionKind.Right:
 		this.myTriangle.A = new System.Drawing.PointF(pt.X,			                        pt.Y + myStdSize * faktorSize / 2);
 		this.myTriangle.B = new System.Drawing.PointF(pt.X + myStdSize * faktorSize,	        pt.Y + myStdSize * faktorSize);
 		this.myTriangle.C = new System.Drawing.PointF(pt.X + myStdSize * faktorSize,		    pt.Y);
 		break;
-	case PositionKind.nlOben:
+	case PositionKind.Top:
 		this.myTriangle.A = new System.Drawing.PointF(pt.X,			                        pt.Y);
 		this.myTriangle.B = new System.Drawing.PointF(pt.X + myStdSize * faktorSize,	        pt.Y + myStdSize * faktorSize / 2);
 		this.myTriangle.C = new System.Drawing.PointF(pt.X,	                                pt.Y + myStdSize * faktorSize);
 		break;
-	case PositionKind.nlLinks:
+	case PositionKind.Left:
 		this.myTriangle.A = new System.Drawing.PointF(pt.X,			                        pt.Y);
 		this.myTriangle.B = new System.Drawing.PointF(pt.X + myStdSize * faktorSize,	        pt.Y);
 		this.myTriangle.C = new System.Drawing.PointF(pt.X + myStdSize * faktorSize / 2,		pt.Y + myStdSize * faktorSize);
@@ -337,18 +337,18 @@ public class AussengebietNode : KosimNode
     	rect.Bounds = BoundingRect;
     	switch (this.nodeDirection)
 {
-	case PositionKind.nlUnten:
+	case PositionKind.Bottom:
 		// The port centre goes on the edge matching the triangle's apex or pointed side, e.g. top
 		// middle for nlUnten.
 		this.myOutPort.SetSpotLocation(MiddleCenter, rect, MiddleTop);
 		break;
-	case PositionKind.nlRechts:
+	case PositionKind.Right:
 		this.myOutPort.SetSpotLocation(MiddleCenter, rect, MiddleLeft);
 		break;
-	case PositionKind.nlOben:
+	case PositionKind.Top:
 		this.myOutPort.SetSpotLocation(MiddleCenter, rect, MiddleRight);
 		break;
-	case PositionKind.nlLinks:
+	case PositionKind.Left:
 		this.myOutPort.SetSpotLocation(MiddleCenter, rect, MiddleBottom);
 		break;
 	}
@@ -360,16 +360,16 @@ public class AussengebietNode : KosimNode
     	rect.Bounds = BoundingRect;
     	switch (labelPosition)
 {
-	case PositionKind.nlUnten:
+	case PositionKind.Bottom:
 		this.myLabel.SetSpotLocation(BottomLeft, rect, TopLeft);
 		break;
-	case PositionKind.nlRechts:
+	case PositionKind.Right:
 		this.myLabel.SetSpotLocation(MiddleRight, rect, MiddleLeft);
 		break;
-	case PositionKind.nlOben:
+	case PositionKind.Top:
 		this.myLabel.SetSpotLocation(MiddleLeft, rect, MiddleRight);
 		break;
-	case PositionKind.nlLinks:
+	case PositionKind.Left:
 		this.myLabel.SetSpotLocation(TopLeft, rect, BottomLeft);
 		break;
 	}
@@ -385,7 +385,7 @@ public class AussengebietNode : KosimNode
 	{
 		HatchStyle hatchStyle;
 		// Both branches pick Divot, so every direction gets the same hatch.
-		if (this.nodeDirection == PositionKind.nlUnten || this.nodeDirection == PositionKind.nlLinks)
+		if (this.nodeDirection == PositionKind.Bottom || this.nodeDirection == PositionKind.Left)
 			hatchStyle = HatchStyle.Divot;
 		else
 			hatchStyle = HatchStyle.Divot;

@@ -203,21 +203,21 @@ namespace Evdania.Kosim.View
             ParametersatzAbflussBefestigtInfo info = (ParametersatzAbflussBefestigtInfo)context.Instance;
 
             frm.IDRWObjekt = info.IDRWObjekt;
-            frm.ReadOnly = info.Parametersatztyp == ParametertypKind.Standardparameter ? true : false;
+            frm.ReadOnly = info.Parametersatztyp == ParametertypKind.vorbelegt ? true : false;
           }
           else if(context.Instance is ParametersatzAbflussUnbefestigtInfo)
           {
             ParametersatzAbflussUnbefestigtInfo info = (ParametersatzAbflussUnbefestigtInfo)context.Instance;
 
             frm.IDRWObjekt = info.IDRWObjekt;
-            frm.ReadOnly = info.Parametersatztyp == ParametertypKind.Standardparameter ? true : false;
+            frm.ReadOnly = info.Parametersatztyp == ParametertypKind.vorbelegt ? true : false;
           }
           else if(context.Instance is ParametersatzAbflussNatuerlichInfo)
           {
             ParametersatzAbflussNatuerlichInfo info = (ParametersatzAbflussNatuerlichInfo)context.Instance;
 
             frm.IDRWObjekt = info.IDRWObjekt;
-            frm.ReadOnly = info.Parametersatztyp == ParametertypKind.Standardparameter ? true : false;
+            frm.ReadOnly = info.Parametersatztyp == ParametertypKind.vorbelegt ? true : false;
           }
 
           // The collection is handed over by reference, so edits in the dialog act on it directly.

@@ -142,7 +142,7 @@ namespace Evdania.Kosim.View
 
 		public override void Toggle()
 		{
-			bool bNachweis			= !(this.typA128 == TypA128Kind.Manuell);
+			bool bNachweis			= !(this.typA128 == TypA128Kind.DigitalesFormblatt);
 
 			this.PropertyCommands["Bezeichnung"].ReadOnly						= true;
 			this.PropertyCommands["Bezeichnung"].Visible						= (this.typA128 == TypA128Kind.Bemessung);
@@ -182,7 +182,7 @@ namespace Evdania.Kosim.View
 			this.PropertyCommands["GewaehltesVolumen"].Visible					= (this.typA128 == TypA128Kind.Bemessung);																				
 			this.PropertyCommands["VolumenVorhanden"].Visible					= (this.typA128 == TypA128Kind.Bemessung);																				
 			this.PropertyCommands["GewaehltesVolumenAlsVorhandenesEintragen"].Visible = (this.typA128 == TypA128Kind.Bemessung);
-			this.PropertyCommands["Entlastungsfracht"].Visible					= (this.typA128 == TypA128Kind.Nachweis);																				
+			this.PropertyCommands["Entlastungsfracht"].Visible					= (this.typA128 == TypA128Kind.FiktivesZentralbecken);																				
 
 			MainForm.App.GetCurrentPropertyGrid().Refresh();
 		}
@@ -195,7 +195,7 @@ namespace Evdania.Kosim.View
 			if (KosimProject.modus == ModusKind.Bemessung) 
 				this.typA128 = TypA128Kind.Bemessung;
 			else if (KosimProject.modus == ModusKind.NachweisFiktivesZentralbecken) 
-				this.typA128 = TypA128Kind.Nachweis;
+				this.typA128 = TypA128Kind.FiktivesZentralbecken;
 
 			// A128 holen und berechnen
 			row = Evdania.Kosim.Data.Inventory.A128.Get(ref KosimProject.inventoryManager, this.idBauwerk, this.typA128);

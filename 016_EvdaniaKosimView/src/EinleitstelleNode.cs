@@ -290,10 +290,10 @@ namespace Evdania.Kosim.View
         {
             switch (typePort)
             {
-                case Evdania.Kosim.Data.Inventory.PortKind.inPort:
+                case Evdania.Kosim.Data.Inventory.PortKind.Zulauf:
                     port = myInPort;
                     break;
-                case Evdania.Kosim.Data.Inventory.PortKind.outPort:
+                case Evdania.Kosim.Data.Inventory.PortKind.Ablauf:
                     port = myOutPort;
                     break;
             }
@@ -324,7 +324,7 @@ namespace Evdania.Kosim.View
             Evdania.Kosim.Data.Inventory.KosimInventory.EinleitstelleRow eirow = Evdania.Kosim.Data.Inventory.Einleitstelle.Get(ref KosimProject.inventoryManager, UserFlags);
             // Only slot 0 carries a target, since this node has a single outgoing connection.
             targetInfo[0].id = eirow.IDZiel;
-            targetInfo[0].portType = Evdania.Kosim.Data.Inventory.PortKind.outPort;
+            targetInfo[0].portType = Evdania.Kosim.Data.Inventory.PortKind.Ablauf;
 
             //Clear all the port numbers
             for (int i = 1; i < targetInfo.Length; i++)
@@ -343,7 +343,7 @@ namespace Evdania.Kosim.View
 
             // Datenbankeintrag erstellen
 
-            int id = Evdania.Kosim.Data.Inventory.Einleitstelle.Create(ref KosimProject.inventoryManager, Evdania.Kosim.Data.Inventory.DatenKind.Kopie);
+            int id = Evdania.Kosim.Data.Inventory.Einleitstelle.Create(ref KosimProject.inventoryManager, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
             // UserFlags holds the inventory id; SetLabel and the connect methods look the row up
             // by it.
             newNode.UserFlags = id;
@@ -409,12 +409,12 @@ namespace Evdania.Kosim.View
             Evdania.Kosim.Data.Inventory.KosimInventory.EinleitstelleRow eiRow = Evdania.Kosim.Data.Inventory.Einleitstelle.Get(ref KosimProject.inventoryManager, UserFlags);
 
             // Any other label kind leaves the text empty.
-            if (labelType == Evdania.Kosim.Data.Inventory.LabelKind.WithInfo)
+            if (labelType == Evdania.Kosim.Data.Inventory.LabelKind.FullLabel)
             {
                 // {2:0} rounds the bottom elevation to a whole number, e.g. 123.6 becomes "124".
                 s = String.Format(" {0} \n {1}={2:0} \n", eiRow.Bezeichnung, MainForm.Rm.GetString("Sohlhoehe"), eiRow.SohlhoeheTiefpunkt);
             }
-            else if (labelType == Evdania.Kosim.Data.Inventory.LabelKind.WithOutInfo)
+            else if (labelType == Evdania.Kosim.Data.Inventory.LabelKind.MinLabel)
             {
                 s = String.Format(" {0} \n", eiRow.Bezeichnung);
             }
@@ -446,13 +446,13 @@ namespace Evdania.Kosim.View
             // kind other than these four leaves the label where it is.
             switch (labelPosition)
             {
-                case Evdania.Kosim.Data.Inventory.PositionKind.Up:
+                case Evdania.Kosim.Data.Inventory.PositionKind.Top:
                     myLabel.SetSpotLocation(GoObject.BottomLeft, hilfsRechteck, GoObject.TopLeft);
                     break;
                 case Evdania.Kosim.Data.Inventory.PositionKind.Right:
                     myLabel.SetSpotLocation(GoObject.MiddleRight, hilfsRechteck, GoObject.MiddleLeft);
                     break;
-                case Evdania.Kosim.Data.Inventory.PositionKind.Down:
+                case Evdania.Kosim.Data.Inventory.PositionKind.Bottom:
                     myLabel.SetSpotLocation(GoObject.MiddleLeft, hilfsRechteck, GoObject.MiddleRight);
                     break;
                 case Evdania.Kosim.Data.Inventory.PositionKind.Left:

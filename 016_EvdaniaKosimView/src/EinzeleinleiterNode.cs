@@ -141,7 +141,7 @@ namespace Evdania.Kosim.View {
 
 			Size = new SizeF( myStdSize, myStdSize );
 
-      labelType = LabelKind.Kurz;
+      labelType = LabelKind.MinLabel;
 
       // UserFlags holds the inventory id and is the key for every inventory lookup on this node,
       // in Connect, GetTargetInfo, SetLabel and CopyObject.
@@ -300,7 +300,7 @@ namespace Evdania.Kosim.View {
     /// <param name="port">Port des gesuchten Knotens.</param>
     public override void Connect( PortKind typePort, ref IGoPort port ) {
       switch (typePort) {
-        case PortKind.Out: {
+        case PortKind.Ablauf: {
           port = myOutPort;
           break;
         }
@@ -327,7 +327,7 @@ namespace Evdania.Kosim.View {
       // Only slot 0 holds a target, since the node has a single outgoing connection; every other
       // slot is reset to 0.
       targetInfo[0].id = row.IDZiel;
-			targetInfo[0].portType = PortKind.Out;
+			targetInfo[0].portType = PortKind.Ablauf;
 
 			for( int i = 1; i < targetInfo.Length; i++ ) {
 		    targetInfo[i].id = 0;
@@ -347,7 +347,7 @@ namespace Evdania.Kosim.View {
 
       // A copy gets its own inventory record, so the copied node never shares its UserFlags id,
       // and thus its target and label, with the source node.
-      int newEinzeleinleiterId = Einzeleinleiter.Create( ref KosimProject.inventoryManager, DatenKind.Simulation );
+      int newEinzeleinleiterId = Einzeleinleiter.Create( ref KosimProject.inventoryManager, DatenKind.Kosimdaten );
       newnode.UserFlags = newEinzeleinleiterId;
 
       GoObject part;
@@ -406,7 +406,7 @@ namespace Evdania.Kosim.View {
       string labelText;
       KosimInventory.EinzeleinleiterRow row = Einzeleinleiter.Get( ref KosimProject.inventoryManager, UserFlags );
 
-      if ( labelType == LabelKind.Kurz ) {
+      if ( labelType == LabelKind.MinLabel ) {
         // oberste Zeile ist die Bezeichnung
         labelText = String.Format( " {0} \n", row.Bezeichnung );
       }

@@ -22,10 +22,10 @@ namespace Evdania.Kosim.View
         private double wasserverbrauch;
         private TypWasserverbrauchEinzeleinleiterKind typWasserverbrauch;
         private double einwohnerwerte;
-        private PeriodeSelectElement periodeWasserverbrauch = new PeriodeSelectElement (TypPeriodeKind.Wasserverbrauch);
+        private PeriodeSelectElement periodeWasserverbrauch = new PeriodeSelectElement (TypPeriodeKind.Schmutzwasserabfluss);
         private double fremdwasseranfall;
         private TypFremdwasseranfallEinzeleinleiterKind typFremdwasseranfall;
-        private PeriodeSelectElement periodeFremdwasser = new PeriodeSelectElement (TypPeriodeKind.Fremdwasseranfall);
+        private PeriodeSelectElement periodeFremdwasser = new PeriodeSelectElement (TypPeriodeKind.Fremdwasserabfluss);
         private bool niederschlagsbedingtesFremdwasser;
         private double maxNiederschlagsbedingterFremdwasserabfluss;
         private TypMaxNiederschlagsbedingterFremdwasserabflussEinzeleinleiterKind typMaxNiederschlagsbedingterFremdwasserabfluss;
@@ -126,7 +126,7 @@ namespace Evdania.Kosim.View
             // Regenstation is only offered when rain-driven extraneous water is on and the
             // project's overflow mode is zeitabschnittsbezogen; in any other mode the field stays
             // hidden even with the switch set.
-            PropertyCommands[ "Regenstation" ].Visible = niederschlagsbedingtesFremdwasser && (typUeberregnung == UeberregnungKind.zeitabschnittsbezogen);
+            PropertyCommands[ "Regenstation" ].Visible = niederschlagsbedingtesFremdwasser && (typUeberregnung == UeberregnungKind.ungleichmaessig);
             PropertyCommands[ "ParametersatzAbfluss" ].Visible = niederschlagsbedingtesFremdwasser;
 
             PropertyCommands[ "GanglinieZulauf" ].Visible = ao;

@@ -22,7 +22,7 @@ namespace Evdania.Kosim.View
     private Evdania.Kosim.Data.Simulation.SimulationManager simulationManager;
 
     internal GoObject myPrimarySelection = null;
-    internal KosimObjekt.Objekttyp lastTyp = KosimObjekt.Objekttyp.Unbekannt;
+    internal KosimObjekt.Objekttyp lastTyp = KosimObjekt.Objekttyp.NICHT_DEFINIERT;
 
     private bool bViewAktualisierung = true;
 
@@ -400,7 +400,7 @@ namespace Evdania.Kosim.View
         double m128flowFZB = 0;
         foreach (KosimInventory.KlaeranlageRow klaeranlageRow in KosimProject.inventoryManager.dsKosimInventory.Klaeranlage.Rows)
         {
-          KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref this.KosimProject.inventoryManager, klaeranlageRow.id, TypA128Kind.A128);
+          KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref this.KosimProject.inventoryManager, klaeranlageRow.id, TypA128Kind.FiktivesZentralbecken);
           if (a128Row != null)
           {
             m128flowFZB = a128Row.GesamtvolumenErforderlich;
@@ -450,7 +450,7 @@ namespace Evdania.Kosim.View
         // A128 für alle Anlagen berechnen
         foreach (KosimInventory.KlaeranlageRow klaeranlageRow in KosimProject.inventoryManager.dsKosimInventory.Klaeranlage.Rows)
         {
-          KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref this.KosimProject.inventoryManager, klaeranlageRow.id, TypA128Kind.A128);
+          KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref this.KosimProject.inventoryManager, klaeranlageRow.id, TypA128Kind.FiktivesZentralbecken);
           if (a128Row != null)
           {
             Evdania.Kosim.Misc.Bemessung.A128 a128 = new Evdania.Kosim.Misc.Bemessung.A128();

@@ -304,11 +304,11 @@ namespace Evdania.Kosim.View
       // Any other PortKind leaves the port argument unchanged.
       switch (typePort)
       {
-        case (PortKind.Outlet):
+        case (PortKind.Ablauf):
           port = myOutPort;
           break;
 
-        case (PortKind.Inlet):
+        case (PortKind.Zulauf):
           port = myInPort;
           break;
       }
@@ -341,7 +341,7 @@ namespace Evdania.Kosim.View
 
       // Informationen ins FlaecheNode schreiben
       targetInfo[0].id = row.IDZiel;
-      targetInfo[0].portType = PortKind.Outlet;
+      targetInfo[0].portType = PortKind.Ablauf;
 
       for (Int32 i = 1; i < targetInfo.Length; i++)
       {
@@ -358,7 +358,7 @@ namespace Evdania.Kosim.View
       FlaecheNode newSchachtNode = (FlaecheNode)base.CopyObject(env);
 
       // Each copy gets a new inventory row and id, so it never shares data with the source area.
-      Int32 id = Flaeche.Create(ref KosimProject.inventoryManager, DatenKind.Standard, 0);
+      Int32 id = Flaeche.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten, 0);
       newSchachtNode.UserFlags = id;
 
       // Felder im GO-Objekt kopieren
@@ -421,19 +421,19 @@ namespace Evdania.Kosim.View
 
       // The unit comes from TypFlaeche, and unknown values fall back to square metres. The area is
       // shown with one or two decimals, e.g. 12.345 gives "12.35" and 3 gives "3.0".
-      if (labelType == LabelKind.Bemessung)
+      if (labelType == LabelKind.FullLabel)
       {
         string meassure;
 
         switch ((TypEinheitFlaecheKind)flaechenRow.TypFlaeche)
         {
-          case TypEinheitFlaecheKind.Hektar:
+          case TypEinheitFlaecheKind.ha:
             {
               meassure = MainForm.Rm.GetString("ha");
               break;
             }
               
-          case TypEinheitFlaecheKind.Quadratkilometer:
+          case TypEinheitFlaecheKind.qkm:
             {
               meassure = meassure = MainForm.Rm.GetString("qkm");
               break;
@@ -449,7 +449,7 @@ namespace Evdania.Kosim.View
         str = string.Format(" {0}\nA [{1}]={2:0.0#} \n", flaechenRow.Bezeichnung, meassure, flaechenRow.Flaeche);
       }              
 
-      else if (labelType == LabelKind.Bezeichnung)
+      else if (labelType == LabelKind.MinLabel)
       {
         str = string.Format(" {0} \n", flaechenRow.Bezeichnung);
       }
@@ -476,7 +476,7 @@ namespace Evdania.Kosim.View
 
       switch (nodeDirection)
       {
-        case PositionKind.Down:
+        case PositionKind.Bottom:
           myTriangle.A = new PointF(loc.X,                loc.Y + KosimNode.myStdSize * faktorSize);
           myTriangle.B = new PointF(loc.X + KosimNode.myStdSize * faktorSize, loc.Y + KosimNode.myStdSize * faktorSize);
           myTriangle.C = new PointF(loc.X + KosimNode.myStdSize * faktorSize / 2,        loc.Y);
@@ -488,7 +488,7 @@ namespace Evdania.Kosim.View
           myTriangle.C = new PointF(loc.X + KosimNode.myStdSize * faktorSize,        loc.Y);
           break;
 
-        case PositionKind.Up:
+        case PositionKind.Top:
           myTriangle.A = new PointF(loc.X,                loc.Y);
           myTriangle.B = new PointF(loc.X + KosimNode.myStdSize * faktorSize, loc.Y + KosimNode.myStdSize * faktorSize / 2);
           myTriangle.C = new PointF(loc.X,                loc.Y + KosimNode.myStdSize * faktorSize);
@@ -517,7 +517,7 @@ namespace Evdania.Kosim.View
       // rectangle.
       switch (this.nodeDirection)
       {
-        case PositionKind.Down:
+        case PositionKind.Bottom:
           myInPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleBottom);
           myOutPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleTop);
           break;
@@ -527,7 +527,7 @@ namespace Evdania.Kosim.View
           myOutPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleLeft);
           break;
 
-        case PositionKind.Up:
+        case PositionKind.Top:
           myInPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleLeft);
           myOutPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleRight);
           break;
@@ -550,7 +550,7 @@ namespace Evdania.Kosim.View
       // placed at the rectangle's bottom-left.
       switch (this.labelPosition)
       {
-        case PositionKind.Down:
+        case PositionKind.Bottom:
           myLabel.SetSpotLocation(Northwoods.Go.GoObject.BottomLeft, r, Northwoods.Go.GoObject.TopLeft);
           break;
 
@@ -558,7 +558,7 @@ namespace Evdania.Kosim.View
           myLabel.SetSpotLocation(Northwoods.Go.GoObject.MiddleRight, r, Northwoods.Go.GoObject.MiddleLeft);
           break;
 
-        case PositionKind.Up:
+        case PositionKind.Top:
           myLabel.SetSpotLocation(Northwoods.Go.GoObject.MiddleLeft, r, Northwoods.Go.GoObject.MiddleRight);
           break;
 

@@ -205,9 +205,9 @@ namespace Evdania.Kosim.View
 		{
 			// Each key used here must have been registered in Init, otherwise the indexer lookup
 			// has no entry to set.
-			base.PropertyCommands["Regenstation"].Visible = (typUeberregnung == Data.Inventory.UeberregnungKind.Regenstation);
-			base.PropertyCommands["Gebietsgefaelle"].Visible = (typNeigungsberechnung == Data.Inventory.TypEinflusswertKanalablagerungKind.Berechnen);
-			base.PropertyCommands["Neigungsgruppe"].Visible = (typNeigungsberechnung == Data.Inventory.TypEinflusswertKanalablagerungKind.Parametersatz);
+			base.PropertyCommands["Regenstation"].Visible = (typUeberregnung == Data.Inventory.UeberregnungKind.ungleichmaessig);
+			base.PropertyCommands["Gebietsgefaelle"].Visible = (typNeigungsberechnung == Data.Inventory.TypEinflusswertKanalablagerungKind.DmalIausKanalartM177);
+			base.PropertyCommands["Neigungsgruppe"].Visible = (typNeigungsberechnung == Data.Inventory.TypEinflusswertKanalablagerungKind.Neigungsgruppe);
 			base.PropertyCommands["MaxNiederschlagsbedingterFremdwasserabfluss"].Visible = niederschlagsbedingtesFremdwasser;
 			base.PropertyCommands["TypMaxNiederschlagsbedingterFremdwasserabfluss"].Visible = niederschlagsbedingtesFremdwasser;
 			base.PropertyCommands["GanglinieZulauf"].Visible = bGanglinienausgabe;
@@ -584,7 +584,7 @@ namespace Evdania.Kosim.View
 			// The unit type is relevant only when paved area is created or fully assigned to the
 			// whole area.
 			base.PropertyCommands["TypFlaecheBefestigt"].Visible = 
-				(flaecheBefestigtAnlegen == GenGebietsdaten.WirdAngelegt || flaecheBefestigtAnlegen == GenGebietsdaten.WirdGanzFlaecheZugeordnet);
+				(flaecheBefestigtAnlegen == GenGebietsdaten.Ja || flaecheBefestigtAnlegen == GenGebietsdaten.Flaechen3);
 			base.PropertyCommands["TypFlaecheUnbefestigt"].Visible = flaecheUnbefestigtAnlegen;
 			base.PropertyCommands["TypFlaecheNatuerlich"].Visible = flaecheNatuerlichAnlegen;
 

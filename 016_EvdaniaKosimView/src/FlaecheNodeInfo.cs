@@ -211,12 +211,12 @@ namespace Evdania.Kosim.View
 		{
 			// b1 is true for every area type except the natural one. Urban fields need b1 and
 			// natural fields need !b1, so the two groups are never shown together.
-			bool b1 = (flaechentyp != FlaecheKind.FlaecheNatuerlich);
+			bool b1 = (flaechentyp != FlaecheKind.natuerlich);
 			bool b2 = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.RegressionGleichung);
-			bool b3 = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.Berechnung);
-			bool b4 = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.Handeingabe);
+			bool b3 = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.Fliesszeiten);
+			bool b4 = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.SpeicherkonstanteDirekt);
 
-			PropertyCommands["Regenstation"].Visible					= typUeberregnung != UeberregnungKind.ohne;
+			PropertyCommands["Regenstation"].Visible					= typUeberregnung != UeberregnungKind.gleichmaessig;
 			PropertyCommands["GanglinieZulauf"].Visible				= this.bGanglinienausgabe;
 			PropertyCommands["GanglinieAblauf"].Visible				= this.bGanglinienausgabe;
 			PropertyCommands["TypEinheitFlaeche"].Visible				= b1;
@@ -253,7 +253,7 @@ namespace Evdania.Kosim.View
 
             // Shown only for teilbefestigt areas, although the getter also computes a value for
             // Drainage areas.
-            PropertyCommands["AbmindFaktorFD"].Visible = (flaechentyp == FlaecheKind.FlaecheTeilbefestigt);
+            PropertyCommands["AbmindFaktorFD"].Visible = (flaechentyp == FlaecheKind.teilbefestigt);
 		
 			// Without a given grid the main window's current grid is refreshed. A grid passed in
 			// from the menu hides the rain station and the coordinates before it refreshes.
@@ -275,7 +275,7 @@ namespace Evdania.Kosim.View
 			// ausser vorher gab es keine urbane Flaeche
 			if (bAussengebiet)
 				PropertyCommands["Flaechentyp"].ReadOnly = Aussengebiet.HasUrbaneFlaeche(ref KosimProject.inventoryManager, this.idAussengebiet) &&
-					(flaechentyp == FlaecheKind.FlaecheNatuerlich);
+					(flaechentyp == FlaecheKind.natuerlich);
 		}
 
 
@@ -385,9 +385,9 @@ namespace Evdania.Kosim.View
 				// 0, so the last value is not kept.
 				abmindFaktorFD = 0.00;
 
-				if (flaechentyp == FlaecheKind.FlaecheTeilbefestigt
+				if (flaechentyp == FlaecheKind.teilbefestigt
                     ||
-                    flaechentyp == FlaecheKind.FlaecheDrainage)
+                    flaechentyp == FlaecheKind.befestigt)
                 {
 					// The factor comes from the fixed parameter set the row points to.
 					abmindFaktorFD = ParametersatzAbflussBefestigt.GetAbminderungsFaktor(KosimProject.inventoryManager, row.IDParametersatzAbfluss);
@@ -407,14 +407,14 @@ namespace Evdania.Kosim.View
 
 				// The parameter set name is resolved in the table of the current area type. For a
 				// type not listed here, row.IDParametersatzAbfluss keeps its old value.
-				if (   flaechentyp == FlaecheKind.FlaecheTeilbefestigt
-                    || flaechentyp == FlaecheKind.FlaecheDrainage)
+				if (   flaechentyp == FlaecheKind.teilbefestigt
+                    || flaechentyp == FlaecheKind.befestigt)
 					row.IDParametersatzAbfluss = ParametersatzAbflussBefestigt.
 						GetID(ref KosimProject.inventoryManager, value);
-				else if (flaechentyp == FlaecheKind.FlaecheUnbefestigt)
+				else if (flaechentyp == FlaecheKind.unbefestigt)
 					row.IDParametersatzAbfluss = ParametersatzAbflussUnbefestigt.
 						GetID(ref KosimProject.inventoryManager, value);
-				else if (flaechentyp == FlaecheKind.FlaecheNatuerlich)
+				else if (flaechentyp == FlaecheKind.natuerlich)
 					row.IDParametersatzAbfluss = ParametersatzAbflussNatuerlich.
 						GetID(ref KosimProject.inventoryManager, value);
 				
@@ -916,9 +916,9 @@ namespace Evdania.Kosim.View
                 // no set is found, the previous name stays in place.
                 regenstation			= Regenschreiber.GetStationsname(ref KosimProject.inventoryManager, row.IDRegen);
 					
-                if (flaechentyp == FlaecheKind.FlaecheTeilbefestigt
+                if (flaechentyp == FlaecheKind.teilbefestigt
                     ||
-                    flaechentyp == FlaecheKind.FlaecheDrainage)
+                    flaechentyp == FlaecheKind.befestigt)
                 {
                     KosimInventory.ParametersatzAbflussBefestigtRow	parabBefRow = 
                         ParametersatzAbflussBefestigt.Get(ref KosimProject.inventoryManager, row.IDParametersatzAbfluss);
@@ -926,7 +926,7 @@ namespace Evdania.Kosim.View
                     if (parabBefRow != null)
                         parametersatzAbfluss = parabBefRow.Bezeichnung;
                 }
-                else if (flaechentyp == FlaecheKind.FlaecheUnbefestigt)
+                else if (flaechentyp == FlaecheKind.unbefestigt)
                 {
                     KosimInventory.ParametersatzAbflussUnbefestigtRow	parabUnbefRow = 
                         ParametersatzAbflussUnbefestigt.Get(ref KosimProject.inventoryManager, row.IDParametersatzAbfluss);
@@ -934,7 +934,7 @@ namespace Evdania.Kosim.View
                     if (parabUnbefRow != null)
                         parametersatzAbfluss = parabUnbefRow.Bezeichnung;
                 }
-                else if (flaechentyp == FlaecheKind.FlaecheNatuerlich)
+                else if (flaechentyp == FlaecheKind.natuerlich)
                 {
                     KosimInventory.ParametersatzAbflussNatuerlichRow	parabNatRow = 
                         ParametersatzAbflussNatuerlich.Get(ref KosimProject.inventoryManager, row.IDParametersatzAbfluss);

@@ -144,12 +144,12 @@ namespace Evdania.Kosim.View
                 StoffparameterSBW.Create(ref KosimProject.inventoryManager,
                     ssd.IDBasiselement,
                     TypStoffparameterSonderbauwerkKind.StandardVorgabe,
-                    KosimObjekt.Objekttyp.Knoten); //Objekttyp wird nicht herangezogen
+                    KosimObjekt.Objekttyp.KNOTEN); //Objekttyp wird nicht herangezogen
 
                 StoffparameterSBW.Create(ref KosimProject.inventoryManager,
                     ssd.IDBasiselement,
                     TypStoffparameterSonderbauwerkKind.Regenspeicher,
-                    KosimObjekt.Objekttyp.Knoten);  //Objekttyp wird nicht herangezogen
+                    KosimObjekt.Objekttyp.KNOTEN);  //Objekttyp wird nicht herangezogen
 
                 // On first open, parameter sets for StandardVorgabe and Regenspeicher are created,
                 // and the constructor returns before the grid, its columns, the title and the
@@ -435,7 +435,7 @@ namespace Evdania.Kosim.View
 			// check to pass before the buttons are disabled and the calculation starts.
 			if(!Licence.LizenzManager.Instance.IsDemo)
 			{
-				if(MainForm.App.GetCurrentKosimProject().CheckGlobal(true, CheckKind.normal, false))
+				if(MainForm.App.GetCurrentKosimProject().CheckGlobal(true, CheckKind.Nachweis, false))
 				{
 					//--- Nach dem Aufruf der Simulation alle Parameter wie Laden deaktivieren: ---
 					this.btnCancel.Enabled = this.btnOk.Enabled = this.btnAbsetzwirkungBerechnenA102.Enabled = false;

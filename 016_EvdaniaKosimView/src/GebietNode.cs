@@ -282,7 +282,7 @@ namespace Evdania.Kosim.View
 		{
 			switch(typePort)
 			{
-				case PortKind.output:
+				case PortKind.Ablauf:
 					port = myOutPort;
 					break;
 
@@ -314,7 +314,7 @@ namespace Evdania.Kosim.View
 			// dr is used without a null check, so UserFlags must name an existing area record
 			// here.
 			targetInfo[0].id = dr.IDZiel;
-			targetInfo[0].portType = PortKind.output;
+			targetInfo[0].portType = PortKind.Ablauf;
 
 			for(int i = 1; i < targetInfo.Length; i++)
 			{
@@ -330,7 +330,7 @@ namespace Evdania.Kosim.View
 
 			// A copy gets a new inventory record, and UserFlags holds that id because every record
 			// lookup in this class goes through UserFlags.
-			Int32 id = Gebiet.Create(ref KosimProject.inventoryManager, DatenKind.original);
+			Int32 id = Gebiet.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
 
 			newNode.UserFlags = id;
 
@@ -393,9 +393,9 @@ namespace Evdania.Kosim.View
 			string h;
 			// The caption holds the name and, for this label type, the population equivalents with
 			// no decimals; any other label type gives an empty caption.
-			if( labelType == LabelKind.caption_number_einwohner )
+			if( labelType == LabelKind.FullLabel )
 				h= string.Format(" {0} \n [{1}]={2:0} \n", dr.Bezeichnung, MainForm.Rm.GetString("EinwohnerwerteKurz"), dr.Einwohnerwerte);				//einwohnerwerte
-			else if ( labelType == LabelKind.caption )
+			else if ( labelType == LabelKind.MinLabel )
 				h =	string.Format(" {0} \n", dr.Bezeichnung );
 
 			else
@@ -416,26 +416,26 @@ namespace Evdania.Kosim.View
 				// Each direction puts two corners on one edge of the square and the tip at the
 				// middle of the opposite edge, so the side given by the direction name is the base
 				// of the triangle.
-				case PositionKind.unten:
+				case PositionKind.Bottom:
 					this.myTriangle.A = new PointF(p.X, p.Y + KosimNode.myStdSize*faktorSize);
 					this.myTriangle.B = new PointF(p.X + KosimNode.myStdSize*faktorSize, p.Y + KosimNode.myStdSize*faktorSize);
 					this.myTriangle.C = new PointF(p.X + (KosimNode.myStdSize*faktorSize)/2, p.Y);
 					break;
 					
-				case PositionKind.rechts:
+				case PositionKind.Right:
 					this.myTriangle.A = new PointF(p.X, p.Y + (KosimNode.myStdSize*faktorSize)/2);
 					this.myTriangle.B = new PointF(p.X + KosimNode.myStdSize*faktorSize, p.Y + KosimNode.myStdSize*faktorSize);
 					this.myTriangle.C = new PointF(p.X + KosimNode.myStdSize*faktorSize, p.Y);
 
 					break;
 					
-				case PositionKind.links:
+				case PositionKind.Left:
 					this.myTriangle.A = new PointF(p.X, p.Y );
 					this.myTriangle.B = new PointF(p.X + KosimNode.myStdSize*faktorSize, p.Y + (KosimNode.myStdSize*faktorSize)/2);
 					this.myTriangle.C = new PointF(p.X, p.Y + KosimNode.myStdSize*faktorSize);
 					break;
 					
-				case PositionKind.oben:
+				case PositionKind.Top:
 					this.myTriangle.A = new PointF(p.X, p.Y);
 					this.myTriangle.B = new PointF(p.X + KosimNode.myStdSize*faktorSize, p.Y);
 					this.myTriangle.C = new PointF(p.X + (KosimNode.myStdSize*faktorSize)/2, p.Y + KosimNode.myStdSize*faktorSize);
@@ -457,19 +457,19 @@ namespace Evdania.Kosim.View
 			// puts the port at the top-middle, where the tip is.
 			switch(this.nodeDirection)
 			{
-				case PositionKind.unten:
+				case PositionKind.Bottom:
 					myOutPort.SetSpotLocation(GoObject.Middle, selRect, GoObject.MiddleTop);
 					break;
 					
-				case PositionKind.rechts:
+				case PositionKind.Right:
 					myOutPort.SetSpotLocation(GoObject.Middle, selRect, GoObject.MiddleLeft);
 					break;
 					
-				case PositionKind.links:
+				case PositionKind.Left:
 					myOutPort.SetSpotLocation(GoObject.Middle, selRect, GoObject.MiddleRight);
 					break;
 					
-				case PositionKind.oben:
+				case PositionKind.Top:
 					myOutPort.SetSpotLocation(GoObject.Middle, selRect, GoObject.MiddleBottom);
 					break;
 			}
@@ -484,19 +484,19 @@ namespace Evdania.Kosim.View
 			{
 				// Places the caption outside the square on the chosen side, aligned to the left
 				// edge above or below it and vertically centred to the left or right of it.
-				case PositionKind.unten:
+				case PositionKind.Bottom:
 					this.myLabel.SetSpotLocation(GoObject.BottomLeft, selRect, GoObject.TopLeft);
 					break;
 					
-				case PositionKind.rechts:
+				case PositionKind.Right:
 					this.myLabel.SetSpotLocation(GoObject.Right, selRect, GoObject.Left);
 					break;
 					
-				case PositionKind.links:
+				case PositionKind.Left:
 					this.myLabel.SetSpotLocation(GoObject.Left, selRect, GoObject.Right);
 					break;
 					
-				case PositionKind.oben:
+				case PositionKind.Top:
 					this.myLabel.SetSpotLocation(GoObject.TopLeft, selRect, GoObject.BottomLeft);
 					break;
 			}

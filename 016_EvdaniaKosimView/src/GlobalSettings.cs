@@ -347,7 +347,7 @@ namespace Evdania.Kosim.View
             /// </summary>
             public static ESprache GetFirstLicencedLang()
             {
-                ESprache erg = ESprache.Deutsch;
+                ESprache erg = ESprache.german;
                 foreach (ESprache sprache in Enum.GetValues(typeof(ESprache)))
                 {
                     if (ModuleLicensed(sprache))
@@ -363,9 +363,9 @@ namespace Evdania.Kosim.View
             {
                 switch (sprache)
                 {
-                    case ESprache.Deutsch:
+                    case ESprache.german:
                         return "R0000";
-                    case ESprache.Englisch:
+                    case ESprache.english:
                         return "R0001";
                     default:
                         throw new Exception("Language not supported");

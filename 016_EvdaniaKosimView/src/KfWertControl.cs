@@ -82,7 +82,7 @@ namespace Evdania.Kosim.View
 			{
 				kfArray = myMuldeArray;
 			}
-			else if (typ == KosimObjekt.Objekttyp.RRB)
+			else if (typ == KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN)
 			{
 				kfArray = myRRBArray;
 			}

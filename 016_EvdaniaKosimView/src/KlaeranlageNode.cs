@@ -413,11 +413,11 @@ namespace Evdania.Kosim.View
 
             switch (typePort)
             {
-                case PortKind.Outlet:
+                case PortKind.Ablauf:
                     port = this.myOutPort;
                     break;
 
-                case PortKind.Inlet:
+                case PortKind.Zulauf:
                     port = this.myInPort;
                     break;
             }
@@ -448,10 +448,10 @@ namespace Evdania.Kosim.View
             // The array passed in must have at least two elements: index 0 is the outlet and index
             // 1 the inlet.
             targetInfo[0].id = row.IDZiel;
-            targetInfo[0].portType = PortKind.Outlet;
+            targetInfo[0].portType = PortKind.Ablauf;
 
             targetInfo[1].id = 0;
-            targetInfo[1].portType = PortKind.Inlet;
+            targetInfo[1].portType = PortKind.Zulauf;
         }
 
 
@@ -483,7 +483,7 @@ namespace Evdania.Kosim.View
 
             // Every copy gets a new inventory record, so pasting never shares an id with the
             // source node.
-            kId = Klaeranlage.Create(ref KosimProject.inventoryManager, DatenKind.Node);
+            kId = Klaeranlage.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
             newNode.UserFlags = kId;
 
             i = 0;
@@ -559,9 +559,9 @@ namespace Evdania.Kosim.View
             // whatever the label type is.
             if (KosimProject.modus == ModusKind.NachweisFiktivesZentralbecken)
                 name = string.Format("{0}\n", MainForm.Rm.GetString("FiktivesZentralbeckenLang"));
-            else if (this.labelType == LabelKind.Kurzbezeichnung)
+            else if (this.labelType == LabelKind.MinLabel)
                 name = string.Format(" {0} \n", row.Bezeichnung);
-            else if (this.labelType == LabelKind.Bezeichnung)
+            else if (this.labelType == LabelKind.FullLabel)
                 name = string.Format(" {0} \n", row.Bezeichnung);
             else
                 name = "";
@@ -601,22 +601,22 @@ namespace Evdania.Kosim.View
             // center, so the triangle points the way the water leaves.
             switch (nodeDirection)
             {
-                case PositionKind.Nord:
+                case PositionKind.Top:
                     myTriangle.A = new PointF(center.X, center.Y - radius);
                     myTriangle.B = new PointF(center.X - radius + w_t, center.Y + t);
                     myTriangle.C = new PointF(center.X + radius - w_t, center.Y + t);
                     break;
-                case PositionKind.West:
+                case PositionKind.Left:
                     myTriangle.A = new PointF(center.X - radius, center.Y);
                     myTriangle.B = new PointF(center.X + t, center.Y - radius + w_t);
                     myTriangle.C = new PointF(center.X + t, center.Y + radius - w_t);
                     break;
-                case PositionKind.Ost:
+                case PositionKind.Right:
                     myTriangle.A = new PointF(center.X + radius, center.Y);
                     myTriangle.B = new PointF(center.X - t, center.Y - radius + w_t);
                     myTriangle.C = new PointF(center.X - t, center.Y + radius - w_t);
                     break;
-                case PositionKind.Sued:
+                case PositionKind.Bottom:
                     myTriangle.A = new PointF(center.X, center.Y + radius);
                     myTriangle.B = new PointF(center.X - radius + w_t, center.Y - t);
                     myTriangle.C = new PointF(center.X + radius - w_t, center.Y - t);
@@ -637,19 +637,19 @@ namespace Evdania.Kosim.View
             // tip side.
             switch (nodeDirection)
             {
-                case PositionKind.Nord:
+                case PositionKind.Top:
                     myInPort.SetSpotLocation(GoObject.Center, GraphicField, GoObject.BottomCenter);
                     myOutPort.SetSpotLocation(GoObject.Center, GraphicField, GoObject.TopCenter);
                     break;
-                case PositionKind.West:
+                case PositionKind.Left:
                     myInPort.SetSpotLocation(GoObject.Center, GraphicField, GoObject.RightCenter);
                     myOutPort.SetSpotLocation(GoObject.Center, GraphicField, GoObject.LeftCenter);
                     break;
-                case PositionKind.Ost:
+                case PositionKind.Right:
                     myInPort.SetSpotLocation(GoObject.Center, GraphicField, GoObject.LeftCenter);
                     myOutPort.SetSpotLocation(GoObject.Center, GraphicField, GoObject.RightCenter);
                     break;
-                case PositionKind.Sued:
+                case PositionKind.Bottom:
                     myInPort.SetSpotLocation(GoObject.Center, GraphicField, GoObject.TopCenter);
                     myOutPort.SetSpotLocation(GoObject.Center, GraphicField, GoObject.BottomCenter);
                     break;
@@ -665,16 +665,16 @@ namespace Evdania.Kosim.View
             // value leaves the label where it was.
             switch (labelPosition)
             {
-                case PositionKind.Nord:
+                case PositionKind.Top:
                     this.myLabel.SetSpotLocation(GoObject.BottomLeft, GraphicField, GoObject.TopLeft);
                     break;
-                case PositionKind.West:
+                case PositionKind.Left:
                     this.myLabel.SetSpotLocation(GoObject.RightCenter, GraphicField, GoObject.LeftCenter);
                     break;
-                case PositionKind.Ost:
+                case PositionKind.Right:
                     this.myLabel.SetSpotLocation(GoObject.LeftCenter, GraphicField, GoObject.RightCenter);
                     break;
-                case PositionKind.Sued:
+                case PositionKind.Bottom:
                     this.myLabel.SetSpotLocation(GoObject.TopLeft, GraphicField, GoObject.BottomLeft);
                     break;
             }
@@ -760,19 +760,19 @@ namespace Evdania.Kosim.View
             // of the smaller square, the full width of the larger one.
             switch (nodeDirection)
             {
-                case PositionKind.Nord:
+                case PositionKind.Top:
                     myPath2.AddLine(myInnerGreaterSquare.Left, myInnerSmallerSquare.Bottom,
                                     myInnerGreaterSquare.Right, myInnerSmallerSquare.Bottom);
                     break;
-                case PositionKind.West:
+                case PositionKind.Left:
                     myPath2.AddLine(myInnerSmallerSquare.Right, myInnerGreaterSquare.Bottom,
                                     myInnerSmallerSquare.Right, myInnerGreaterSquare.Top);
                     break;
-                case PositionKind.Ost:
+                case PositionKind.Right:
                     myPath2.AddLine(myInnerSmallerSquare.Left, myInnerGreaterSquare.Bottom,
                                     myInnerSmallerSquare.Left, myInnerGreaterSquare.Top);
                     break;
-                case PositionKind.Sued:
+                case PositionKind.Bottom:
                     myPath2.AddLine(myInnerGreaterSquare.Left, myInnerSmallerSquare.Top,
                                     myInnerGreaterSquare.Right, myInnerSmallerSquare.Top);
                     break;

@@ -226,75 +226,75 @@ namespace Evdania.Kosim.View
 			PropertyCommands["GanglinieAblauf"].Visible = ao;
 			// The separator parameters appear only in Abscheider mode, and only if substance
 			// quantities are defined.
-			PropertyCommands["Abbauleistung"].Visible = an && modus == KlaeranlagenmodusKind.Abscheider;
-			PropertyCommands["Mindestkonzentration"].Visible = an && modus == KlaeranlagenmodusKind.Abscheider;
+			PropertyCommands["Abbauleistung"].Visible = an && modus == KlaeranlagenmodusKind.AbbauleistungMitMindestkonzentration;
+			PropertyCommands["Mindestkonzentration"].Visible = an && modus == KlaeranlagenmodusKind.AbbauleistungMitMindestkonzentration;
 
 			// Everything from here on belongs to the full plant calculation and is shown only in
 			// KA mode. Sub-fields also need their own switch to be on.
-			PropertyCommands["TropfkoerperVorhanden"].Visible = modus == KlaeranlagenmodusKind.KA;
+			PropertyCommands["TropfkoerperVorhanden"].Visible = modus == KlaeranlagenmodusKind.GESIM;
 			// The public property is read here, but it returns the same field the setter writes.
-			PropertyCommands["GrundflaecheTropfkoerper"].Visible = TropfkoerperVorhanden && modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["MittlereHoeheTropfkoerper"].Visible = TropfkoerperVorhanden && modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["SpezBewuchsflaeche"].Visible = TropfkoerperVorhanden && modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["FeststoffTropfkoerperAblauf"].Visible = TropfkoerperVorhanden && modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["FaktNO3Reduktion"].Visible = TropfkoerperVorhanden && modus == KlaeranlagenmodusKind.KA;
+			PropertyCommands["GrundflaecheTropfkoerper"].Visible = TropfkoerperVorhanden && modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["MittlereHoeheTropfkoerper"].Visible = TropfkoerperVorhanden && modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["SpezBewuchsflaeche"].Visible = TropfkoerperVorhanden && modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["FeststoffTropfkoerperAblauf"].Visible = TropfkoerperVorhanden && modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["FaktNO3Reduktion"].Visible = TropfkoerperVorhanden && modus == KlaeranlagenmodusKind.GESIM;
 
-			PropertyCommands["PhosphorFaellung"].Visible = modus == KlaeranlagenmodusKind.KA;
+			PropertyCommands["PhosphorFaellung"].Visible = modus == KlaeranlagenmodusKind.GESIM;
 			// Any phosphorus precipitation other than Keine shows its three parameters.
-			PropertyCommands["FaktorBiolPhopshorElimination"].Visible = modus == KlaeranlagenmodusKind.KA && PhosphorFaellung != PhosphorFaellungKind.Keine;
-			PropertyCommands["MolVerhaeltnisFaellmittel"].Visible = modus == KlaeranlagenmodusKind.KA && PhosphorFaellung != PhosphorFaellungKind.Keine;
-			PropertyCommands["PAblaufkonzentration"].Visible = modus == KlaeranlagenmodusKind.KA && PhosphorFaellung != PhosphorFaellungKind.Keine;
+			PropertyCommands["FaktorBiolPhopshorElimination"].Visible = modus == KlaeranlagenmodusKind.GESIM && PhosphorFaellung != PhosphorFaellungKind.Keine;
+			PropertyCommands["MolVerhaeltnisFaellmittel"].Visible = modus == KlaeranlagenmodusKind.GESIM && PhosphorFaellung != PhosphorFaellungKind.Keine;
+			PropertyCommands["PAblaufkonzentration"].Visible = modus == KlaeranlagenmodusKind.GESIM && PhosphorFaellung != PhosphorFaellungKind.Keine;
 
-			PropertyCommands["FilterNachgeschaltet"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["VerrFaktTSAbtriebNB"].Visible = modus == KlaeranlagenmodusKind.KA && FilterNachgeschaltet;
-			PropertyCommands["VerrFaktNH4_N"].Visible = modus == KlaeranlagenmodusKind.KA && FilterNachgeschaltet;
-			PropertyCommands["VerrFaktPhosphorAbflauf"].Visible = modus == KlaeranlagenmodusKind.KA && FilterNachgeschaltet;
+			PropertyCommands["FilterNachgeschaltet"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["VerrFaktTSAbtriebNB"].Visible = modus == KlaeranlagenmodusKind.GESIM && FilterNachgeschaltet;
+			PropertyCommands["VerrFaktNH4_N"].Visible = modus == KlaeranlagenmodusKind.GESIM && FilterNachgeschaltet;
+			PropertyCommands["VerrFaktPhosphorAbflauf"].Visible = modus == KlaeranlagenmodusKind.GESIM && FilterNachgeschaltet;
 
 
-			PropertyCommands["NitrifikationVorhanden"].Visible = modus == KlaeranlagenmodusKind.KA;
+			PropertyCommands["NitrifikationVorhanden"].Visible = modus == KlaeranlagenmodusKind.GESIM;
 			// These use the field rather than the property, so they follow NitrifikationVorhanden
 			// as last loaded or set.
-			PropertyCommands["ArrheniuskonstanteAutotrophe"].Visible = modus == KlaeranlagenmodusKind.KA && nitrifikationVorhanden;
-			PropertyCommands["SterberateAutotrophe"].Visible = modus == KlaeranlagenmodusKind.KA && nitrifikationVorhanden;
-			PropertyCommands["WachstumsrateAutotrophe"].Visible = modus == KlaeranlagenmodusKind.KA && nitrifikationVorhanden;
-			PropertyCommands["HalbwertskonstanteNH4N"].Visible = modus == KlaeranlagenmodusKind.KA && nitrifikationVorhanden;
+			PropertyCommands["ArrheniuskonstanteAutotrophe"].Visible = modus == KlaeranlagenmodusKind.GESIM && nitrifikationVorhanden;
+			PropertyCommands["SterberateAutotrophe"].Visible = modus == KlaeranlagenmodusKind.GESIM && nitrifikationVorhanden;
+			PropertyCommands["WachstumsrateAutotrophe"].Visible = modus == KlaeranlagenmodusKind.GESIM && nitrifikationVorhanden;
+			PropertyCommands["HalbwertskonstanteNH4N"].Visible = modus == KlaeranlagenmodusKind.GESIM && nitrifikationVorhanden;
 			// A later line sets this same entry again. The last assignment wins, so this condition
 			// has no effect on what is shown.
-			PropertyCommands["AnteilNH4_NGesamtzulauf"].Visible = modus == KlaeranlagenmodusKind.KA && nitrifikationVorhanden;
-			PropertyCommands["AblaufkonzentrationOrg_N"].Visible = modus == KlaeranlagenmodusKind.KA && nitrifikationVorhanden;
+			PropertyCommands["AnteilNH4_NGesamtzulauf"].Visible = modus == KlaeranlagenmodusKind.GESIM && nitrifikationVorhanden;
+			PropertyCommands["AblaufkonzentrationOrg_N"].Visible = modus == KlaeranlagenmodusKind.GESIM && nitrifikationVorhanden;
 
-			PropertyCommands["Denitrifikation"].Visible = modus == KlaeranlagenmodusKind.KA;
+			PropertyCommands["Denitrifikation"].Visible = modus == KlaeranlagenmodusKind.GESIM;
 			// The denitrification share is shown only when a denitrification type other than Keine
 			// is chosen.
-			PropertyCommands["AnteilDenitrifikation"].Visible = modus == KlaeranlagenmodusKind.KA && Denitrifikation != DenitrifikationKind.Keine;
+			PropertyCommands["AnteilDenitrifikation"].Visible = modus == KlaeranlagenmodusKind.GESIM && Denitrifikation != DenitrifikationKind.Keine;
 
-			PropertyCommands["GrundflaecheNKB"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["MittlereHoeheNKB"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["MaxSinkgeschwindigkeitNKB"].Visible = modus == KlaeranlagenmodusKind.KA;
+			PropertyCommands["GrundflaecheNKB"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["MittlereHoeheNKB"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["MaxSinkgeschwindigkeitNKB"].Visible = modus == KlaeranlagenmodusKind.GESIM;
 
-			PropertyCommands["GrundflaecheBB"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["MittlereHoeheBB"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["ErhoehungsfaktorWasser"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["ErhoehungsfaktorSchmutz"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["ArrheniuskonstanteHeterotrophe"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["Ruecklaufschlammverhaeltnis"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["SchlammalterBelebung"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["Schlammindex"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["TSGehaltKAZulauf"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["MittlereTemperaturBB"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["MitJahresgang"].Visible = modus == KlaeranlagenmodusKind.KA;
+			PropertyCommands["GrundflaecheBB"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["MittlereHoeheBB"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["ErhoehungsfaktorWasser"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["ErhoehungsfaktorSchmutz"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["ArrheniuskonstanteHeterotrophe"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["Ruecklaufschlammverhaeltnis"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["SchlammalterBelebung"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["Schlammindex"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["TSGehaltKAZulauf"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["MittlereTemperaturBB"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["MitJahresgang"].Visible = modus == KlaeranlagenmodusKind.GESIM;
 			// The monthly factors are shown only when the year cycle is switched on.
-			PropertyCommands["MonatsfaktorenJahresgang"].Visible = modus == KlaeranlagenmodusKind.KA && mitJahresgang;
-			PropertyCommands["VerhaeltnisCSB_BSB"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["Schlammgehalt"].Visible = modus == KlaeranlagenmodusKind.KA;
+			PropertyCommands["MonatsfaktorenJahresgang"].Visible = modus == KlaeranlagenmodusKind.GESIM && mitJahresgang;
+			PropertyCommands["VerhaeltnisCSB_BSB"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["Schlammgehalt"].Visible = modus == KlaeranlagenmodusKind.GESIM;
 
-			PropertyCommands["VorklaerbeckenVorhanden"].Visible = modus == KlaeranlagenmodusKind.KA;
-			PropertyCommands["MittlereHoeheVKB"].Visible = modus == KlaeranlagenmodusKind.KA && vorklaerbeckenVorhanden;
-			PropertyCommands["GrundflaecheVKB"].Visible = modus == KlaeranlagenmodusKind.KA && vorklaerbeckenVorhanden;
+			PropertyCommands["VorklaerbeckenVorhanden"].Visible = modus == KlaeranlagenmodusKind.GESIM;
+			PropertyCommands["MittlereHoeheVKB"].Visible = modus == KlaeranlagenmodusKind.GESIM && vorklaerbeckenVorhanden;
+			PropertyCommands["GrundflaecheVKB"].Visible = modus == KlaeranlagenmodusKind.GESIM && vorklaerbeckenVorhanden;
 
 			// This overrides the nitrification-dependent line above. The NH4-N share is visible in
 			// KA mode even when nitrification is off.
-			PropertyCommands["AnteilNH4_NGesamtzulauf"].Visible = modus == KlaeranlagenmodusKind.KA;
+			PropertyCommands["AnteilNH4_NGesamtzulauf"].Visible = modus == KlaeranlagenmodusKind.GESIM;
 
 			// A refresh is needed so the grid picks up the changed Visible flags. Without it,
 			// hidden and shown rows would only update on the next reselect.
@@ -1062,7 +1062,7 @@ namespace Evdania.Kosim.View
 		/// </summary>
 		private void ResetPhosporElimination()
 		{
-			PhosphorFaellung = PhosphorFaellungKind.Simultan;
+			PhosphorFaellung = PhosphorFaellungKind.Sim;
 			// The default factor for biological phosphorus elimination is 0.6.
 			FaktorBiolPhopshorElimination = 0.6;
 			MolVerhaeltnisFaellmittel = defaultMolVerhaeltnisFaellmittel;

@@ -91,7 +91,7 @@ namespace Evdania.Kosim.View
       // one.
       StartTransaction();
 
-      GebietNode gebiet = GebietNode.Create(Gebiet.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      GebietNode gebiet = GebietNode.Create(Gebiet.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       gebiet.Location = GetInsertLocation();
       Add(gebiet);
 
@@ -104,7 +104,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      AussengebietNode aussengebiet = AussengebietNode.Create(Aussengebiet.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      AussengebietNode aussengebiet = AussengebietNode.Create(Aussengebiet.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       aussengebiet.Location = GetInsertLocation();
       Add(aussengebiet);
     }
@@ -115,7 +115,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      FlaecheNode flaeche = FlaecheNode.Create(Flaeche.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten, FlaechenBezug.direkt));
+      FlaecheNode flaeche = FlaecheNode.Create(Flaeche.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten, FlaechenBezug.direkt));
       flaeche.Location = GetInsertLocation();
       Add(flaeche);
     }
@@ -126,7 +126,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      EinzeleinleiterNode einzeleinleiter = EinzeleinleiterNode.Create(Einzeleinleiter.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      EinzeleinleiterNode einzeleinleiter = EinzeleinleiterNode.Create(Einzeleinleiter.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       einzeleinleiter.Location = GetInsertLocation();
       Add(einzeleinleiter);
     }
@@ -137,7 +137,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      SchachtNode schacht = SchachtNode.Create(Schacht.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      SchachtNode schacht = SchachtNode.Create(Schacht.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       schacht.Location = GetInsertLocation();
       Add(schacht);
     }
@@ -148,7 +148,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      KnotenNode knoten = KnotenNode.Create(Knoten.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      KnotenNode knoten = KnotenNode.Create(Knoten.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       knoten.Location = GetInsertLocation();
       Add(knoten);
     }
@@ -159,7 +159,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      PumpeNode pumpe = PumpeNode.Create(Pumpe.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      PumpeNode pumpe = PumpeNode.Create(Pumpe.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       pumpe.Location = GetInsertLocation();
       Add(pumpe);
     }
@@ -170,7 +170,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      VerzweigungNode verzweigung = VerzweigungNode.Create(Verzweigung.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      VerzweigungNode verzweigung = VerzweigungNode.Create(Verzweigung.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       verzweigung.Location = GetInsertLocation();
       Add(verzweigung);
     }
@@ -181,7 +181,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      MuldeNode einzeleinleiter = MuldeNode.Create(Mulde.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      MuldeNode einzeleinleiter = MuldeNode.Create(Mulde.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       einzeleinleiter.Location = GetInsertLocation();
       Add(einzeleinleiter);
     }
@@ -192,7 +192,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      RigoleNode einzeleinleiter = RigoleNode.Create(Rigole.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      RigoleNode einzeleinleiter = RigoleNode.Create(Rigole.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       einzeleinleiter.Location = GetInsertLocation();
       Add(einzeleinleiter);
     }
@@ -203,7 +203,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      RegenwassernutzungNode regenwassernutzung = RegenwassernutzungNode.Create(Regenwassernutzung.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      RegenwassernutzungNode regenwassernutzung = RegenwassernutzungNode.Create(Regenwassernutzung.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       regenwassernutzung.Location = GetInsertLocation();
       Add(regenwassernutzung);
     }
@@ -214,7 +214,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      RegenrueckhaltebeckenNode regenrueckhaltebecken = RegenrueckhaltebeckenNode.Create(Regenrueckhaltebecken.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      RegenrueckhaltebeckenNode regenrueckhaltebecken = RegenrueckhaltebeckenNode.Create(Regenrueckhaltebecken.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       regenrueckhaltebecken.Location = GetInsertLocation();
       Add(regenrueckhaltebecken);
     }
@@ -225,7 +225,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      RegenwasserbehandlungNode regenwasserbehandlung = RegenwasserbehandlungNode.Create(Regenwasserbehandlung.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      RegenwasserbehandlungNode regenwasserbehandlung = RegenwasserbehandlungNode.Create(Regenwasserbehandlung.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       regenwasserbehandlung.Location = GetInsertLocation();
       Add(regenwasserbehandlung);
     }
@@ -236,7 +236,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      MischwasserbauwerkNode mischwasserbauwerk = MischwasserbauwerkNode.Create(Mischwasserbauwerk.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      MischwasserbauwerkNode mischwasserbauwerk = MischwasserbauwerkNode.Create(Mischwasserbauwerk.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       mischwasserbauwerk.Location = GetInsertLocation();
       Add(mischwasserbauwerk);
     }
@@ -247,7 +247,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      KlaeranlageNode klaeranlage = KlaeranlageNode.Create(Klaeranlage.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten));
+      KlaeranlageNode klaeranlage = KlaeranlageNode.Create(Klaeranlage.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
       klaeranlage.Location = GetInsertLocation();
       Add(klaeranlage);
     }
@@ -349,7 +349,7 @@ namespace Evdania.Kosim.View
             // The new Transport row ID is stored in UserFlags, which ties the link to its
             // inventory row; RemovedObjectHint later reads it back to delete that row.
             TransportLink newLink = (TransportLink)evt.Object;
-            int x = Transport.Create(ref KosimProject.inventoryManager, DatenKind.LokaleDaten, MainForm.App.GetCurrentPersistManager().kosimPersistUser.Option.DefaultTransporttypKind);
+            int x = Transport.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten, MainForm.App.GetCurrentPersistManager().kosimPersistUser.Option.DefaultTransporttypKind);
             newLink.UserFlags = x;
             newLink.Connect();
           }

@@ -31,11 +31,11 @@ namespace Evdania.Kosim.View {
                 return true;
             }
 
-            if (sprache == ESprache.Deutsch) {
+            if (sprache == ESprache.german) {
                 return GermanModuleLicensed;
             }
 
-            if (sprache == ESprache.Englisch) {
+            if (sprache == ESprache.english) {
                 return EnglishModuleLicensed;
             }
 

@@ -64,7 +64,7 @@ namespace Evdania.Kosim.View
 		/// <summary>
 		/// Min is the initial label detail. SetCheckLabelKind maps it to the Min entry.
 		/// </summary>
-		protected Inventory.LabelKind labelType = Inventory.LabelKind.Min;
+		protected Inventory.LabelKind labelType = Inventory.LabelKind.MinLabel;
 		protected int labelTypeA;
 		protected bool bInInitialize;
 
@@ -545,7 +545,7 @@ namespace Evdania.Kosim.View
 		/// </summary>
 		protected virtual void SetLabelNoMenuItem_Click(object sender, System.EventArgs e)
 		{
-			labelType = LabelKind.No;
+			labelType = LabelKind.NoLabel;
 			SetLabel();
 			GoView view = GoContextMenu.FindView(sender as MenuItem);
 			Inventory.KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, this.UserFlags, this.Location, (int)nodeDirection, (int)labelPosition,(double)myLabel.FontSize,  (int)labelType);
@@ -554,7 +554,7 @@ namespace Evdania.Kosim.View
 
 		protected virtual void SetLabelMinMenuItem_Click(object sender, System.EventArgs e)
 		{
-			labelType = LabelKind.Min;
+			labelType = LabelKind.MinLabel;
 			SetLabel();
 			GoView view = GoContextMenu.FindView(sender as MenuItem);
 			Inventory.KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, this.UserFlags, this.Location, (int)nodeDirection, (int)labelPosition,(double)myLabel.FontSize,  (int)labelType);
@@ -563,7 +563,7 @@ namespace Evdania.Kosim.View
 
 		protected virtual void SetLabelFullMenuItem_Click(object sender, System.EventArgs e)
 		{
-			labelType = LabelKind.Full;
+			labelType = LabelKind.FullLabel;
 			SetLabel();
 			GoView view = GoContextMenu.FindView(sender as MenuItem);
 			Inventory.KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, this.UserFlags, this.Location, (int)nodeDirection, (int)labelPosition,(double)myLabel.FontSize, (int)labelType);
@@ -636,10 +636,10 @@ namespace Evdania.Kosim.View
 			// label-kind item is always checked.
 			switch (labelType)
 			{
-				case LabelKind.Full :
+				case LabelKind.FullLabel :
 					this.menuFullLabel.Checked = true;
 					break;
-				case LabelKind.Min :
+				case LabelKind.MinLabel :
 					this.menuMinLabel.Checked = true;
 					break;
 				default :

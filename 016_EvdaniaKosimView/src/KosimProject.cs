@@ -642,7 +642,7 @@ namespace Evdania.Kosim.View
             bool isMoment8Datei = false;
             bool isDWGDatei = false;
 
-            Formattyp format = Formattyp.kdtb;
+            Formattyp format = Formattyp.BIN;
 
             // An empty path opens a file dialog. Plain opening, or importing into an open project,
             // offers only KOSIM files. Importing without a project offers the import formats, and
@@ -674,13 +674,13 @@ namespace Evdania.Kosim.View
                     //...so die jeweilige Datei öffnen.
                     if (bImport == false || InProject == true)
                     {
-                        format = Formattyp.kdtb;
+                        format = Formattyp.BIN;
                         // The current path is remembered before it is overwritten, so that a merge
                         // into the open project can restore it afterwards.
                         locOld = myLocation;        // for restore, if bImport == true
                     }
-                    else if (openFileDialog.FilterIndex == 1) format = Formattyp.kdtx;
-                    else if (openFileDialog.FilterIndex == 2) format = Formattyp.csv;
+                    else if (openFileDialog.FilterIndex == 1) format = Formattyp.XML;
+                    else if (openFileDialog.FilterIndex == 2) format = Formattyp.CSV;
                     else if (openFileDialog.FilterIndex == 3) isKOSIM6Datei = true;
                     else if (openFileDialog.FilterIndex == 4) isMoment8Datei = true;
                     
@@ -824,7 +824,7 @@ namespace Evdania.Kosim.View
                 if (Load(bImport) == true)
                 {
                     MainForm.App.Modus(ModusKind.NachweisLangzeitsimulation);
-                    inventoryManager.Format = Formattyp.kdtb;        // restore filetype
+                    inventoryManager.Format = Formattyp.BIN;        // restore filetype
 
                     MainForm.App.GetCurrentPersistManager().kosimPersistUser.Option.ExpertenmodusIntern = inventoryManager.ExistBendefKL();
                     // The path is taken back from the manager, because reading or merging may have
@@ -905,7 +905,7 @@ namespace Evdania.Kosim.View
             // Anything else goes through SaveAs.
             if (Location.Length > 0 && bFirstSave == false)
             {			// is not an unnamed document?
-                return Store(Formattyp.kdtb, "");
+                return Store(Formattyp.BIN, "");
             }
             else
             {
@@ -923,7 +923,7 @@ namespace Evdania.Kosim.View
             string backupFileName = FindNewFilename(myLocation, "bak");     // Backup archive
             string saveFileWithoutChanges = FindNewFilename(myLocation, "kdtb");   // without changes
             //restore
-            if (Store(Formattyp.kdtb, saveFileWithoutChanges) == true)
+            if (Store(Formattyp.BIN, saveFileWithoutChanges) == true)
             {
                 dwgGespeichert = true;                              // restore file
                 FileInfo file = new FileInfo(saveFileWithoutChanges);
@@ -958,7 +958,7 @@ namespace Evdania.Kosim.View
                 try
                 {
                     myLocationOld = saveFileDialog.FileName;
-                    Formattyp format = Formattyp.kdtb;
+                    Formattyp format = Formattyp.BIN;
                     Location = myLocationOld;
                     // Store's return value is ignored here. Only exceptions mark SaveAs as failed,
                     // and in that case the path has already been changed to the new name.

@@ -33,7 +33,7 @@ namespace Evdania.Kosim.View
 
 				// The calculation runs only if the project passes the global input check and the
 				// editor service is available.
-				if (MainForm.App.GetCurrentKosimProject().CheckGlobal(true, Evdania.Kosim.Data.Inventory.CheckKind.Input, false) && edSvc != null)
+				if (MainForm.App.GetCurrentKosimProject().CheckGlobal(true, Evdania.Kosim.Data.Inventory.CheckKind.Nachweis, false) && edSvc != null)
 				{
 					leInfo = (LaengsschnittEditorInfo)value;
 

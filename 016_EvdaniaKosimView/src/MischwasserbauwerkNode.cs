@@ -111,17 +111,17 @@ namespace Evdania.Kosim.View
         /// <summary>
         ///
         /// </summary>
-        protected MischwasserbauwerktypKind myTyp = MischwasserbauwerktypKind.DurchlaufbeckenTeilstrom;
+        protected MischwasserbauwerktypKind myTyp = MischwasserbauwerktypKind.DBN;
 
         /// <summary>
         ///
         /// </summary>
-        protected PositionKind myOutPortBeckenPosition = PositionKind.links;
+        protected PositionKind myOutPortBeckenPosition = PositionKind.Left;
 
         /// <summary>
         ///
         /// </summary>
-        protected PositionKind myOutPortKlaerPosition = PositionKind.links;
+        protected PositionKind myOutPortKlaerPosition = PositionKind.Left;
 
         /// <summary>
         /// true, Richtung horizontal
@@ -279,13 +279,13 @@ namespace Evdania.Kosim.View
 
             localRectangle.Bounds = myRectangle.Bounds;
 
-            if (nodeDirection == PositionKind.links || nodeDirection == PositionKind.rechts)
+            if (nodeDirection == PositionKind.Left || nodeDirection == PositionKind.Right)
             {
                 // The greater square is stretched by half a size along the flow axis only, e.g. a
                 // size of 20 gives 30 wide for links/rechts.
                 localRectangle.Width = myStdSize + (myStdSize / 2f);
             }
-            if (nodeDirection == PositionKind.unten || nodeDirection == PositionKind.oben)
+            if (nodeDirection == PositionKind.Bottom || nodeDirection == PositionKind.Top)
             {
                 localRectangle.Height = myStdSize + (myStdSize / 2f);
             }
@@ -688,8 +688,8 @@ namespace Evdania.Kosim.View
                     if (mwPort.PortType == MischwasserbauwerkNodePort.MischwasserbauwerkNodePortKind.Beckenueberlauf ||
                         mwPort.PortType == MischwasserbauwerkNodePort.MischwasserbauwerkNodePortKind.Klaerueberlauf)
                     {
-                        if (myTyp == MischwasserbauwerktypKind.DurchlaufbeckenVollstrom ||
-                            myTyp == MischwasserbauwerktypKind.DurchlaufbeckenTeilstrom ||
+                        if (myTyp == MischwasserbauwerktypKind.DBH ||
+                            myTyp == MischwasserbauwerktypKind.DBN ||
                             myTyp == MischwasserbauwerktypKind.RegenhaltebeckenDrosselung)
                         {
                             if (!ueberlaufEntkoppeln && mwPort.PortType == MischwasserbauwerkNodePort.MischwasserbauwerkNodePortKind.Klaerueberlauf)
@@ -700,8 +700,8 @@ namespace Evdania.Kosim.View
                             }
 
                         }
-                        else if (myTyp == MischwasserbauwerktypKind.FangbeckenVollstrom ||
-                            myTyp == MischwasserbauwerktypKind.FangbeckenTeilstrom ||
+                        else if (myTyp == MischwasserbauwerktypKind.FBH ||
+                            myTyp == MischwasserbauwerktypKind.FBN ||
                             myTyp == MischwasserbauwerktypKind.ZentralbeckenNachweis)
                         {
                             if (mwPort.PortType == MischwasserbauwerkNodePort.MischwasserbauwerkNodePortKind.Klaerueberlauf)
@@ -751,7 +751,7 @@ namespace Evdania.Kosim.View
         {
             switch (typePort)
             {
-                case PortKind.Abfluss:
+                case PortKind.Ablauf:
                     port = myOutPort;
                     break;
 
@@ -763,7 +763,7 @@ namespace Evdania.Kosim.View
                     port = myOutPortKlaer;
                     break;
 
-                case PortKind.Zufluss:
+                case PortKind.Zulauf:
                     port = myInPort;
                     break;
 
@@ -905,7 +905,7 @@ namespace Evdania.Kosim.View
             // abfluss port
             targetInfo[0] = new TargetInfo();
             targetInfo[0].id = 0;
-            targetInfo[0].portType = PortKind.Abfluss;
+            targetInfo[0].portType = PortKind.Ablauf;
 
             // becken ueberlauf
             targetInfo[1] = new TargetInfo();
@@ -929,7 +929,7 @@ namespace Evdania.Kosim.View
 
             // row is not checked for null; the array passed in must hold at least three entries.
             targetInfo[0].id = row.IDZiel;
-            targetInfo[0].portType = PortKind.Abfluss;
+            targetInfo[0].portType = PortKind.Ablauf;
 
             targetInfo[1].id = row.IDBeckenueberlauf;
             targetInfo[1].portType = PortKind.Beckenueberlauf;
@@ -947,7 +947,7 @@ namespace Evdania.Kosim.View
             this.menuUeberlaufRight.Checked = false;
 
             // Any value other than links checks the right-hand menu item.
-            if (myOutPortBeckenPosition == PositionKind.links)
+            if (myOutPortBeckenPosition == PositionKind.Left)
             {
                 menuUeberlaufLeft.Checked = true;
             }
@@ -966,8 +966,8 @@ namespace Evdania.Kosim.View
         {
             // Both overflow sides are set together from the menu, so they can never be chosen
             // separately here.
-            myOutPortBeckenPosition = PositionKind.links;
-            myOutPortKlaerPosition = PositionKind.links;
+            myOutPortBeckenPosition = PositionKind.Left;
+            myOutPortKlaerPosition = PositionKind.Left;
 
             SetPortPosition();
 
@@ -998,8 +998,8 @@ namespace Evdania.Kosim.View
         /// <param name="e"></param>
         protected override void SetUeberlaufRightMenuItem_Click(object sender, System.EventArgs e)
         {
-            myOutPortBeckenPosition = PositionKind.rechts;
-            myOutPortKlaerPosition = PositionKind.rechts;
+            myOutPortBeckenPosition = PositionKind.Right;
+            myOutPortKlaerPosition = PositionKind.Right;
 
             SetPortPosition();
 
@@ -1066,7 +1066,7 @@ namespace Evdania.Kosim.View
             MischwasserbauwerkNode copy = (MischwasserbauwerkNode)base.CopyObject(env);
 
             // create a new node in the Bauwerk table returning an id of the new node
-            int id = Mischwasserbauwerk.Create(ref KosimProject.inventoryManager, DatenKind.Untersuchungsfall);
+            int id = Mischwasserbauwerk.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
             copy.UserFlags = id;
 
             int nr = 0;
@@ -1153,7 +1153,7 @@ namespace Evdania.Kosim.View
             // The volume label shows the throttle flow only when TypDrosselabfluss is 0, which
             // means a constant throttle rate. The Drosselabfluss type has no volume, so for it the
             // volume line is left out.
-            if (labelType == LabelKind.Volumen)
+            if (labelType == LabelKind.FullLabel)
             {
                 if (myTyp == MischwasserbauwerktypKind.Drosselabfluss)
                 {
@@ -1195,7 +1195,7 @@ namespace Evdania.Kosim.View
                     }
                 }
             }
-            else if (labelType == LabelKind.Bezeichnung)
+            else if (labelType == LabelKind.MinLabel)
             {
                 labelText = string.Format(" {0} \n", row.Bezeichnung);
             }
@@ -1231,50 +1231,50 @@ namespace Evdania.Kosim.View
             myInnerGreaterSquare = InnerGreaterSquare();
 
             // Fangbecken
-            if (myTyp == MischwasserbauwerktypKind.FangbeckenVollstrom || myTyp == MischwasserbauwerktypKind.FangbeckenTeilstrom
+            if (myTyp == MischwasserbauwerktypKind.FBH || myTyp == MischwasserbauwerktypKind.FBN
                 || myTyp == MischwasserbauwerktypKind.ZentralbeckenNachweis)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.oben:
+                    case PositionKind.Top:
                         myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom);
                         break;
 
-                    case PositionKind.unten:
+                    case PositionKind.Bottom:
                         myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Top, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
                         break;
 
-                    case PositionKind.links:
+                    case PositionKind.Left:
                         myPath.AddLine(myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
                         break;
 
-                    case PositionKind.rechts:
+                    case PositionKind.Right:
                         myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Left, myInnerGreaterSquare.Top);
                         break;
                 }
             }
 
             // Durchlaufbecken
-            if (myTyp == MischwasserbauwerktypKind.DurchlaufbeckenVollstrom || myTyp == MischwasserbauwerktypKind.DurchlaufbeckenTeilstrom)
+            if (myTyp == MischwasserbauwerktypKind.DBH || myTyp == MischwasserbauwerktypKind.DBN)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.oben:
+                    case PositionKind.Top:
                         myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom);
                         myPath2.AddLine(myInnerSmallerSquare.Left, myInnerSmallerSquare.Top, myInnerSmallerSquare.Right, myInnerSmallerSquare.Top);
                         break;
 
-                    case PositionKind.unten:
+                    case PositionKind.Bottom:
                         myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Top, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
                         myPath2.AddLine(myInnerSmallerSquare.Left, myInnerSmallerSquare.Bottom, myInnerSmallerSquare.Right, myInnerSmallerSquare.Bottom);
                         break;
 
-                    case PositionKind.links:
+                    case PositionKind.Left:
                         myPath.AddLine(myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
                         myPath2.AddLine(myInnerSmallerSquare.Left, myInnerSmallerSquare.Bottom, myInnerSmallerSquare.Left, myInnerSmallerSquare.Top);
                         break;
 
-                    case PositionKind.rechts:
+                    case PositionKind.Right:
                         myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Left, myInnerGreaterSquare.Top);
                         myPath2.AddLine(myInnerSmallerSquare.Right, myInnerSmallerSquare.Bottom, myInnerSmallerSquare.Right, myInnerSmallerSquare.Top);
                         break;
@@ -1286,19 +1286,19 @@ namespace Evdania.Kosim.View
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.oben:
+                    case PositionKind.Top:
                         myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Top, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
                         break;
 
-                    case PositionKind.unten:
+                    case PositionKind.Bottom:
                         myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom);
                         break;
 
-                    case PositionKind.links:
+                    case PositionKind.Left:
                         myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Left, myInnerGreaterSquare.Top);
                         break;
 
-                    case PositionKind.rechts:
+                    case PositionKind.Right:
                         myPath.AddLine(myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
                         break;
                 }
@@ -1309,19 +1309,19 @@ namespace Evdania.Kosim.View
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.oben:
+                    case PositionKind.Top:
                         myPath.AddLine(myRectangle.Left, myRectangle.Bottom, myRectangle.Right, myRectangle.Top);
                         break;
 
-                    case PositionKind.unten:
+                    case PositionKind.Bottom:
                         myPath.AddLine(myRectangle.Left, myRectangle.Top, myRectangle.Right, myRectangle.Bottom);
                         break;
 
-                    case PositionKind.links:
+                    case PositionKind.Left:
                         myPath.AddLine(myRectangle.Right, myRectangle.Top, myRectangle.Left, myRectangle.Bottom);
                         break;
 
-                    case PositionKind.rechts:
+                    case PositionKind.Right:
                         myPath.AddLine(myRectangle.Left, myRectangle.Top, myRectangle.Right, myRectangle.Bottom);
                         break;
                 }
@@ -1342,8 +1342,8 @@ namespace Evdania.Kosim.View
 
             switch (nodeDirection)
             {
-                case PositionKind.unten:
-                case PositionKind.oben:
+                case PositionKind.Bottom:
+                case PositionKind.Top:
 
                     myRectangle.Width = myStdSize;
                     myRectangle.Height = myStdSize * faktorPlus;
@@ -1351,8 +1351,8 @@ namespace Evdania.Kosim.View
 
                     break;
 
-                case PositionKind.links:
-                case PositionKind.rechts:
+                case PositionKind.Left:
+                case PositionKind.Right:
 
                     myRectangle.Width = myStdSize * faktorPlus;
                     myRectangle.Height = myStdSize;
@@ -1377,7 +1377,7 @@ namespace Evdania.Kosim.View
 
             switch (nodeDirection)
             {
-                case PositionKind.unten:
+                case PositionKind.Bottom:
 
                     // set In und Out-Port
                     myInPort.SetSpotLocation(GoObject.Middle, body, GoObject.MiddleTop);
@@ -1385,7 +1385,7 @@ namespace Evdania.Kosim.View
 
                     break;
 
-                case PositionKind.links:
+                case PositionKind.Left:
 
                     // set In und Out-Port
                     myInPort.SetSpotLocation(GoObject.Middle, body, GoObject.MiddleRight);
@@ -1393,7 +1393,7 @@ namespace Evdania.Kosim.View
 
                     break;
 
-                case PositionKind.rechts:
+                case PositionKind.Right:
 
                     // set In und Out-Port
                     myInPort.SetSpotLocation(GoObject.Middle, body, GoObject.MiddleLeft);
@@ -1401,7 +1401,7 @@ namespace Evdania.Kosim.View
 
                     break;
 
-                case PositionKind.oben:
+                case PositionKind.Top:
 
                     // set In und Out-Port
                     myInPort.SetSpotLocation(GoObject.Middle, body, GoObject.MiddleBottom);
@@ -1411,7 +1411,7 @@ namespace Evdania.Kosim.View
             }
 
             // se position of overflows
-            if (myTyp == MischwasserbauwerktypKind.DurchlaufbeckenVollstrom || myTyp == MischwasserbauwerktypKind.DurchlaufbeckenTeilstrom)
+            if (myTyp == MischwasserbauwerktypKind.DBH || myTyp == MischwasserbauwerktypKind.DBN)
             {
                 // With decoupled overflows a flow-through tank gets two separate overflow ports
                 // and returns early; otherwise it falls through to the single-overflow layout
@@ -1423,10 +1423,10 @@ namespace Evdania.Kosim.View
                 }
             }
 
-            if (myTyp == MischwasserbauwerktypKind.FangbeckenVollstrom || myTyp == MischwasserbauwerktypKind.FangbeckenTeilstrom
+            if (myTyp == MischwasserbauwerktypKind.FBH || myTyp == MischwasserbauwerktypKind.FBN
                 || myTyp == MischwasserbauwerktypKind.ZentralbeckenNachweis
                 || myTyp == MischwasserbauwerktypKind.Drosselabfluss
-                || myTyp == MischwasserbauwerktypKind.DurchlaufbeckenVollstrom || myTyp == MischwasserbauwerktypKind.DurchlaufbeckenTeilstrom
+                || myTyp == MischwasserbauwerktypKind.DBH || myTyp == MischwasserbauwerktypKind.DBN
                 || myTyp == MischwasserbauwerktypKind.RegenhaltebeckenDrosselung)
             {
                 SetPortPositionFangbecken();
@@ -1467,44 +1467,44 @@ namespace Evdania.Kosim.View
                 }
             }
 
-            if (myOutPortBeckenPosition == PositionKind.links)
+            if (myOutPortBeckenPosition == PositionKind.Left)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.oben:
+                    case PositionKind.Top:
                         outPortBeckenSpot = GoObject.MiddleLeft;
                         break;
 
-                    case PositionKind.links:
+                    case PositionKind.Left:
                         outPortBeckenSpot = GoObject.MiddleBottom;
                         break;
 
-                    case PositionKind.rechts:
+                    case PositionKind.Right:
                         outPortBeckenSpot = GoObject.MiddleTop;
                         break;
 
-                    case PositionKind.unten:
+                    case PositionKind.Bottom:
                         outPortBeckenSpot = GoObject.MiddleRight;
                         break;
                 }
             }
-            else if (myOutPortBeckenPosition == PositionKind.rechts)
+            else if (myOutPortBeckenPosition == PositionKind.Right)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.oben:
+                    case PositionKind.Top:
                         outPortBeckenSpot = GoObject.MiddleRight;
                         break;
 
-                    case PositionKind.links:
+                    case PositionKind.Left:
                         outPortBeckenSpot = GoObject.MiddleTop;
                         break;
 
-                    case PositionKind.rechts:
+                    case PositionKind.Right:
                         outPortBeckenSpot = GoObject.MiddleBottom;
                         break;
 
-                    case PositionKind.unten:
+                    case PositionKind.Bottom:
                         outPortBeckenSpot = GoObject.MiddleLeft;
                         break;
                 }
@@ -1536,88 +1536,88 @@ namespace Evdania.Kosim.View
             myOutPortKlaer.Visible = true;
 
 
-            if (myOutPortBeckenPosition == PositionKind.links)
+            if (myOutPortBeckenPosition == PositionKind.Left)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.oben:
+                    case PositionKind.Top:
                         outPortBeckenSpot = GoObject.BottomLeft;
                         break;
 
-                    case PositionKind.links:
+                    case PositionKind.Left:
                         outPortBeckenSpot = GoObject.BottomRight;
                         break;
 
-                    case PositionKind.rechts:
+                    case PositionKind.Right:
                         outPortBeckenSpot = GoObject.TopLeft;
                         break;
 
-                    case PositionKind.unten:
+                    case PositionKind.Bottom:
                         outPortBeckenSpot = GoObject.TopRight;
                         break;
                 }
             }
-            else if (myOutPortBeckenPosition == PositionKind.rechts)
+            else if (myOutPortBeckenPosition == PositionKind.Right)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.oben:
+                    case PositionKind.Top:
                         outPortBeckenSpot = GoObject.BottomRight;
                         break;
 
-                    case PositionKind.links:
+                    case PositionKind.Left:
                         outPortBeckenSpot = GoObject.TopRight;
                         break;
 
-                    case PositionKind.rechts:
+                    case PositionKind.Right:
                         outPortBeckenSpot = GoObject.BottomLeft;
                         break;
 
-                    case PositionKind.unten:
+                    case PositionKind.Bottom:
                         outPortBeckenSpot = GoObject.TopLeft;
                         break;
                 }
             }
 
 
-            if (myOutPortKlaerPosition == PositionKind.links)
+            if (myOutPortKlaerPosition == PositionKind.Left)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.oben:
+                    case PositionKind.Top:
                         outPortKlaerSpot = GoObject.TopLeft;
                         break;
 
-                    case PositionKind.links:
+                    case PositionKind.Left:
                         outPortKlaerSpot = GoObject.BottomLeft;
                         break;
 
-                    case PositionKind.rechts:
+                    case PositionKind.Right:
                         outPortKlaerSpot = GoObject.TopRight;
                         break;
 
-                    case PositionKind.unten:
+                    case PositionKind.Bottom:
                         outPortKlaerSpot = GoObject.BottomRight;
                         break;
                 }
             }
-            else if (myOutPortKlaerPosition == PositionKind.rechts)
+            else if (myOutPortKlaerPosition == PositionKind.Right)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.oben:
+                    case PositionKind.Top:
                         outPortKlaerSpot = GoObject.TopRight;
                         break;
 
-                    case PositionKind.links:
+                    case PositionKind.Left:
                         outPortKlaerSpot = GoObject.TopLeft;
                         break;
 
-                    case PositionKind.rechts:
+                    case PositionKind.Right:
                         outPortKlaerSpot = GoObject.BottomRight;
                         break;
 
-                    case PositionKind.unten:
+                    case PositionKind.Bottom:
                         outPortKlaerSpot = GoObject.BottomLeft;
                         break;
                 }
@@ -1640,25 +1640,25 @@ namespace Evdania.Kosim.View
 
             switch (labelPosition)
             {
-                case PositionKind.oben:
+                case PositionKind.Top:
 
                     myLabel.SetSpotLocation(GoObject.BottomLeft, labelBounds, GoObject.TopLeft);
 
                     break;
 
-                case PositionKind.links:
+                case PositionKind.Left:
 
                     myLabel.SetSpotLocation(GoObject.MiddleRight, labelBounds, GoObject.MiddleLeft);
 
                     break;
 
-                case PositionKind.rechts:
+                case PositionKind.Right:
 
                     myLabel.SetSpotLocation(GoObject.MiddleLeft, labelBounds, GoObject.MiddleRight);
 
                     break;
 
-                case PositionKind.unten:
+                case PositionKind.Bottom:
 
                     myLabel.SetSpotLocation(GoObject.TopLeft, labelBounds, GoObject.BottomLeft);
 

@@ -76,12 +76,12 @@ namespace Evdania.Kosim.View
         private bool rueckstauBerechnen;
         private bool rueckstauInRueckstaugefaehrdetesBauwerk;
         private bool beckenOffen;
-        KennlinieDescription strKLInfo = new KennlinieDescription(KennlinienartKind.Steuerkennlinie);
+        KennlinieDescription strKLInfo = new KennlinieDescription(KennlinienartKind.SteuerungDrossel);
         //Kennlinienklassen
         private KennlinieInfo volKLInfo = new KennlinieInfo(KennlinienartKind.Volumen);
         private KennlinieInfo droKLInfo = new KennlinieInfo(KennlinienartKind.Drossel);
-        private KennlinieInfo buebKLInfo = new KennlinieInfo(KennlinienartKind.BeckenUeberlauf);
-        private KennlinieInfo kuebKLInfo = new KennlinieInfo(KennlinienartKind.KlaerUeberlauf);
+        private KennlinieInfo buebKLInfo = new KennlinieInfo(KennlinienartKind.Beckenueberlauf);
+        private KennlinieInfo kuebKLInfo = new KennlinieInfo(KennlinienartKind.Klaerueberlauf);
         //Längsschnitt
         private LaengsschnittEditorInfo laengsschnitt = new LaengsschnittEditorInfo();
         //Planung
@@ -211,21 +211,21 @@ namespace Evdania.Kosim.View
 			// follow these groups rather than the enum names.
 			bool bBecken					= mischwasserbauwerktyp == MischwasserbauwerktypKind.Oelabscheider || mischwasserbauwerktyp == MischwasserbauwerktypKind.Durchflussabtrennung ? true : false;
 			bool bKlaerUeberlauf			= mischwasserbauwerktyp == MischwasserbauwerktypKind.Becken || mischwasserbauwerktyp == MischwasserbauwerktypKind.Kombibecken ? true : false;
-			bool bProf						= mischwasserbauwerktyp == MischwasserbauwerktypKind.Stauraumkanal || mischwasserbauwerktyp == MischwasserbauwerktypKind.Einfachbauwerk ? true : false;
+			bool bProf						= mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE || mischwasserbauwerktyp == MischwasserbauwerktypKind.Einfachbauwerk ? true : false;
 			bool bRUE						= mischwasserbauwerktyp == MischwasserbauwerktypKind.RUE;
-			bool bStauraumkanal				= mischwasserbauwerktyp == MischwasserbauwerktypKind.Stauraumkanal;
+			bool bStauraumkanal				= mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE;
 			bool bEinfachbauwerk			= mischwasserbauwerktyp == MischwasserbauwerktypKind.Einfachbauwerk;
-			bool bDrosselKonstant			= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.Konstant ? true : false;
+			bool bDrosselKonstant			= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.konstant ? true : false;
 			bool bDrosselWE					= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.Wirkungsgradexponent && !bRUE;
 			// For a RUE the diameter and coefficient throttle is never offered. A stored
 			// Wirkungsgradexponent therefore shows as Konstant through TypDrosselabflussRUE.
 			if (bRUE)
 			{
 				bDrosselWE = false;
-				bDrosselKonstant = TypDrosselabflussRUE == TypDrosselabflussMischwasserbauwerkKind.Konstant;
+				bDrosselKonstant = TypDrosselabflussRUE == TypDrosselabflussMischwasserbauwerkKind.konstant;
 			}
-			bool bDrosselSteuer				= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.Gesteuert;
-			bool bKastenQuad				= profiltyp == ProfiltypKind.Kastenprofil ? true : false;
+			bool bDrosselSteuer				= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.gesteuertDurch;
+			bool bKastenQuad				= profiltyp == ProfiltypKind.Rechteck ? true : false;
 			bool bMaxDrossel				= typMaxAbflussKlaerueberlauf == TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind.Drosselabfluss ? true : false;
 			bool bVolKLBenutzerdefiniert	= volKLInfo.Daten.Benutzerdefiniert;
             bool bDroKLBenutzerdefiniert	= droKLInfo.Daten.Benutzerdefiniert;
@@ -744,7 +744,7 @@ namespace Evdania.Kosim.View
             {
                 if (typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.Wirkungsgradexponent)
                 {
-                    return TypDrosselabflussMischwasserbauwerkKind.Konstant;
+                    return TypDrosselabflussMischwasserbauwerkKind.konstant;
                 }
                 else
                 {
@@ -1345,7 +1345,7 @@ namespace Evdania.Kosim.View
 		private void SKL()
 		{
 			BauwerkSteuerung.Delete(ref KosimProject.inventoryManager, myNode.UserFlags, (int)SteuerungZielKind.Drosselbauwerk);
-			if (typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.Gesteuert && !BauwerkSteuerung.IsCreated(ref KosimProject.inventoryManager, myNode.UserFlags, (int)SteuerungZielKind.Drosselbauwerk))
+			if (typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.gesteuertDurch && !BauwerkSteuerung.IsCreated(ref KosimProject.inventoryManager, myNode.UserFlags, (int)SteuerungZielKind.Drosselbauwerk))
 			{
 				BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.Ist, (int)SteuerungZielKind.Drosselbauwerk);
 			}
@@ -1365,7 +1365,7 @@ namespace Evdania.Kosim.View
                 // A RUE has no storage, so its volume is always zero whatever geometry is stored.
                 volumen = 0;
             }
-            else if(mischwasserbauwerktyp == MischwasserbauwerktypKind.Einfachbauwerk || mischwasserbauwerktyp == MischwasserbauwerktypKind.Stauraumkanal)     
+            else if(mischwasserbauwerktyp == MischwasserbauwerktypKind.Einfachbauwerk || mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE)     
 			{
 				// Sewers with storage and simple structures take their volume at the sill height
 				// above the low point, not from an overflow curve.

@@ -177,7 +177,7 @@ namespace Evdania.Kosim.View
 
                 // Overflow channels never get a volume optimization set. Any stored one is ignored
                 // here, and volumen stays false.
-                isRue = Mischwasserbauwerk.IsBauwerkFromTyp(KosimProject.inventoryManager, row.id, MischwasserbauwerktypKind.Regenueberlaufkanal);
+                isRue = Mischwasserbauwerk.IsBauwerkFromTyp(KosimProject.inventoryManager, row.id, MischwasserbauwerktypKind.RUE);
                 if(!isRue)
                 {
                     volumen = OptimierungSet.Exists(ref KosimProject.inventoryManager,

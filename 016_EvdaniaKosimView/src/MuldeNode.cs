@@ -36,7 +36,7 @@ namespace Evdania.Kosim.View
         {
             // The path is [NonSerialized], so each node builds its own here.
             this.myPath = new GraphicsPath();
-            this.myOutPortUeberlaufPosition = PositionKind.LEFT_SIDE;
+            this.myOutPortUeberlaufPosition = PositionKind.Left;
             this.horizontal = true;
 
             // The label starts with the name stored in the inventory under this id.
@@ -122,7 +122,7 @@ namespace Evdania.Kosim.View
         /// <summary>
         /// Protectet globals
         /// </summary>
-        protected PositionKind myOutPortUeberlaufPosition = PositionKind.LEFT_SIDE;
+        protected PositionKind myOutPortUeberlaufPosition = PositionKind.Left;
         protected bool horizontal = true;
 
         protected int numPorts;
@@ -472,13 +472,13 @@ namespace Evdania.Kosim.View
         {
             switch (typePort)
             {
-                case PortKind.OUTPUT:
+                case PortKind.Ablauf:
                     port = myOutPort;
                     break;
-                case PortKind.UEBERLAUF:
+                case PortKind.Ueberlauf:
                     port = myOutPortUeberlauf;
                     break;
-                case PortKind.INPUT:
+                case PortKind.Zulauf:
                     port = myInPort;
                     break;
             }
@@ -515,11 +515,11 @@ namespace Evdania.Kosim.View
             targetInfo = new TargetInfo[sizeTargetInfo];
             targetInfo[0] = new TargetInfo();
             targetInfo[0].id = 0;
-            targetInfo[0].portType = PortKind.OUTPUT;
+            targetInfo[0].portType = PortKind.Ablauf;
 
             targetInfo[1] = new TargetInfo();
             targetInfo[1].id = 0;
-            targetInfo[1].portType = PortKind.UEBERLAUF;
+            targetInfo[1].portType = PortKind.Ueberlauf;
         }
         /// <summary>
         /// Gets target information
@@ -530,11 +530,11 @@ namespace Evdania.Kosim.View
             KosimInventory.MuldeRow row = Mulde.Get(ref KosimProject.inventoryManager, UserFlags);
 
             targetInfo[0].id = row.IDZiel;
-            targetInfo[0].portType = PortKind.OUTPUT;
+            targetInfo[0].portType = PortKind.Ablauf;
             targetInfo[1].id = row.IDUeberlauf;
-            targetInfo[1].portType = PortKind.UEBERLAUF;
+            targetInfo[1].portType = PortKind.Ueberlauf;
             targetInfo[2].id = 0;
-            targetInfo[2].portType = PortKind.INPUT;
+            targetInfo[2].portType = PortKind.Zulauf;
             
         }
 
@@ -549,7 +549,7 @@ namespace Evdania.Kosim.View
             // Any position other than LEFT_SIDE shows as right.
             switch (myOutPortUeberlaufPosition)
             {
-                case PositionKind.LEFT_SIDE:
+                case PositionKind.Left:
                     menuUeberlaufLeft.Checked = true;
                     break;
 
@@ -566,7 +566,7 @@ namespace Evdania.Kosim.View
         /// <param name="e">Apparently not used, so often null</param>
         protected override void SetUeberlaufLeftMenuItem_Click(object sender, EventArgs e)
         {
-            this.myOutPortUeberlaufPosition = PositionKind.LEFT_SIDE;
+            this.myOutPortUeberlaufPosition = PositionKind.Left;
             SetPortPosition();
             GoView view = GoContextMenu.FindView(sender as MenuItem);
             // Saves the new overflow side together with the current location, orientations, font
@@ -585,7 +585,7 @@ namespace Evdania.Kosim.View
         /// <param name="e">Apparently not used, so often null</param>
         protected override void SetUeberlaufRightMenuItem_Click(object sender, EventArgs e)
         {
-            this.myOutPortUeberlaufPosition = PositionKind.RIGHT_SIDE;
+            this.myOutPortUeberlaufPosition = PositionKind.Right;
             SetPortPosition();
             KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, UserFlags, Location,
                                                 (int)this.nodeDirection, (int)this.labelPosition, (int)myOutPortUeberlaufPosition, 0,
@@ -626,7 +626,7 @@ namespace Evdania.Kosim.View
             MuldeNode newobj = (MuldeNode)base.CopyObject(env);
             // The copy gets a new inventory record of its own, so it never shares data with the
             // source node.
-            int id = Mulde.Create(ref KosimProject.inventoryManager, DatenKind.Projekt);
+            int id = Mulde.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
             newobj.UserFlags = id;
 
             int UeberlaufCounter = 0;
@@ -693,7 +693,7 @@ namespace Evdania.Kosim.View
         {
             string type;
             KosimInventory.MuldeRow row = Mulde.Get(ref KosimProject.inventoryManager, UserFlags);
-            if (labelType == LabelKind.INFO)
+            if (labelType == LabelKind.FullLabel)
             {
                 // Example: name "M1", volume 12.345 and kf 0.00025 give the lines "M1", "Vnutz
                 // [m³]=12.3" and "KfWert [MeterProSekunde]=2.5E-4". Argument slots 3 to 5 hold the
@@ -709,7 +709,7 @@ namespace Evdania.Kosim.View
                 aparameter[5] = MainForm.Rm.GetString("MeterProSekunde");
                 type = String.Format(format, aparameter);
             }
-            else if (labelType == LabelKind.ID)
+            else if (labelType == LabelKind.MinLabel)
             {
                 type = String.Format(" {0} \n",
                     row.Bezeichnung);
@@ -782,19 +782,19 @@ namespace Evdania.Kosim.View
             // bottom centre.
             switch (nodeDirection)
             {
-                case PositionKind.TOP_SIDE:
+                case PositionKind.Top:
                     myInPort.SetSpotLocation(GoObject.MiddleCenter, portRectangle, GoObject.BottomCenter);
                     myOutPort.SetSpotLocation(GoObject.MiddleCenter, portRectangle, GoObject.TopCenter);
                     break;
-                case PositionKind.LEFT_SIDE:
+                case PositionKind.Left:
                     myInPort.SetSpotLocation(GoObject.MiddleCenter, portRectangle, GoObject.MiddleRight);
                     myOutPort.SetSpotLocation(GoObject.MiddleCenter, portRectangle, GoObject.MiddleLeft);
                     break;
-                case PositionKind.RIGHT_SIDE:
+                case PositionKind.Right:
                     myInPort.SetSpotLocation(GoObject.MiddleCenter, portRectangle, GoObject.MiddleLeft);
                     myOutPort.SetSpotLocation(GoObject.MiddleCenter, portRectangle, GoObject.MiddleRight);
                     break;
-                case PositionKind.BOTTOM_SIDE:
+                case PositionKind.Bottom:
                     myInPort.SetSpotLocation(GoObject.MiddleCenter, portRectangle, GoObject.TopCenter);
                     myOutPort.SetSpotLocation(GoObject.MiddleCenter, portRectangle, GoObject.BottomCenter);
                     break;
@@ -815,41 +815,41 @@ namespace Evdania.Kosim.View
 
             // Stays 0 if the overflow position is neither LEFT_SIDE nor RIGHT_SIDE.
             int alignment = 0;
-            if (myOutPortUeberlaufPosition == PositionKind.LEFT_SIDE)
+            if (myOutPortUeberlaufPosition == PositionKind.Left)
             {
                 // Left and right are taken relative to the flow direction. With flow to the top,
                 // the left overflow sits at the middle of the left side. With flow to the left, it
                 // sits at the bottom.
                 switch (nodeDirection)
                 {
-                    case PositionKind.TOP_SIDE:
+                    case PositionKind.Top:
                         alignment = GoObject.MiddleLeft;
                         break;
-                    case PositionKind.LEFT_SIDE:
+                    case PositionKind.Left:
                         alignment = GoObject.BottomCenter;
                         break;
-                    case PositionKind.RIGHT_SIDE:
+                    case PositionKind.Right:
                         alignment = GoObject.TopCenter;
                         break;
-                    case PositionKind.BOTTOM_SIDE:
+                    case PositionKind.Bottom:
                         alignment = GoObject.MiddleRight;
                         break;
                 }
             }
-            else if (myOutPortUeberlaufPosition == PositionKind.RIGHT_SIDE)
+            else if (myOutPortUeberlaufPosition == PositionKind.Right)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.TOP_SIDE:
+                    case PositionKind.Top:
                         alignment = GoObject.MiddleRight;
                         break;
-                    case PositionKind.LEFT_SIDE:
+                    case PositionKind.Left:
                         alignment = GoObject.TopCenter;
                         break;
-                    case PositionKind.RIGHT_SIDE:
+                    case PositionKind.Right:
                         alignment = GoObject.BottomCenter;
                         break;
-                    case PositionKind.BOTTOM_SIDE:
+                    case PositionKind.Bottom:
                         alignment = GoObject.MiddleLeft;
                         break;
                 }
@@ -870,16 +870,16 @@ namespace Evdania.Kosim.View
             // The label lies outside the body on the chosen side, with its edge against that side.
             switch (labelPosition)
             {
-                case PositionKind.TOP_SIDE:
+                case PositionKind.Top:
                     myLabel.SetSpotLocation(GoObject.BottomLeft, labelRectangle, GoObject.TopLeft);
                     break;
-                case PositionKind.LEFT_SIDE:
+                case PositionKind.Left:
                     myLabel.SetSpotLocation(GoObject.MiddleRight, labelRectangle, GoObject.MiddleLeft);
                     break;
-                case PositionKind.RIGHT_SIDE:
+                case PositionKind.Right:
                     myLabel.SetSpotLocation(GoObject.MiddleLeft, labelRectangle, GoObject.MiddleRight);
                     break;
-                case PositionKind.BOTTOM_SIDE:
+                case PositionKind.Bottom:
                     myLabel.SetSpotLocation(GoObject.TopLeft, labelRectangle, GoObject.BottomLeft);
                     break;
             }

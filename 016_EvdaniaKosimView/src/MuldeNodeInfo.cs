@@ -41,9 +41,9 @@ namespace Evdania.Kosim.View
     private double bemessungshaeufigkeitSoll;
     private bool beckenOffen;
 
-    private KennlinieInfo volKLInfo = new KennlinieInfo(KennlinienartKind.Mulde_Volumen);
-    private KennlinieInfo verKLInfo = new KennlinieInfo(KennlinienartKind.Mulde_Versickerung);
-    private KennlinieInfo uebKLInfo = new KennlinieInfo(KennlinienartKind.Mulde_Ueberlauf);
+    private KennlinieInfo volKLInfo = new KennlinieInfo(KennlinienartKind.Volumen);
+    private KennlinieInfo verKLInfo = new KennlinieInfo(KennlinienartKind.Versickerung);
+    private KennlinieInfo uebKLInfo = new KennlinieInfo(KennlinienartKind.Ueberlauf);
 
     private GKKInfo gkk = new GKKInfo();
     #endregion

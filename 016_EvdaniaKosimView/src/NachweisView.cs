@@ -775,13 +775,13 @@ namespace Evdania.Kosim.View
 					KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, userFlag, ref p, ref richtung1, ref richtung2, ref drehung, ref FMellipse);
 					nNode.Location = p;
 					nNode.NodeDirection = (PositionKind)richtung1;
-					if (nNode.NodeDirection == PositionKind.OBEN)
-						nNode.LabelPosition = PositionKind.UNTEN;
+					if (nNode.NodeDirection == PositionKind.Top)
+						nNode.LabelPosition = PositionKind.Bottom;
 					else
 					if (nNode.NodeDirection == PositionKind.SONSTIGES)
-						nNode.LabelPosition = PositionKind.UNTEN;
+						nNode.LabelPosition = PositionKind.Bottom;
 					else
-						nNode.LabelPosition = PositionKind.OBEN;
+						nNode.LabelPosition = PositionKind.Top;
 					
 					nNode.SetLabelPosition();
 					nNode.SetNodeDirection();
@@ -976,7 +976,7 @@ namespace Evdania.Kosim.View
 
                 if (!Enum.TryParse<PositionKind>(strPositionKindText, out m_positionKindText))
                 {
-                    m_positionKindText = PositionKind.OBEN;
+                    m_positionKindText = PositionKind.Top;
                 } // if
             } // constructor
 

@@ -23,7 +23,7 @@ namespace Evdania.Kosim.View
 		private double drosselleistung;
 		private BauwerkSelectElement gesteuertDurch = new BauwerkSelectElement();
 		private KennlinieDescription strKLInfo =
-			new KennlinieDescription(KennlinienartKind.QdrosselgesteuertDurch);
+			new KennlinieDescription(KennlinienartKind.SteuerungDrossel);
 		private double nutzbaresMuldenvolumen;
 		private double porenanteil;
 		private double wandstaerkeDraenrohr;
@@ -34,13 +34,13 @@ namespace Evdania.Kosim.View
 		private Evdania.Kosim.Data.Inventory.TypMaxUeberlaufRigoleKind typMaxUeberlauf;
 		private double anfangsvolumen;
 		private KennlinieInfo verKLInfo =
-			new KennlinieInfo(KennlinienartKind.QVersickerung);
+			new KennlinieInfo(KennlinienartKind.Versickerung);
 		private KennlinieInfo volKLInfo =
 			new KennlinieInfo(KennlinienartKind.Volumen);
 		private KennlinieInfo droKLInfo =
 			new KennlinieInfo(KennlinienartKind.Drossel);
 		private KennlinieInfo uebKLInfo =
-			new KennlinieInfo(KennlinienartKind.QUeberlauf);
+			new KennlinieInfo(KennlinienartKind.Ueberlauf);
 		private bool ganglinieVersickerung;
 		private bool ganglinieUeberlauf;
 		private bool ganglinieDrossel;
@@ -123,7 +123,7 @@ namespace Evdania.Kosim.View
 
 			// Controlled throttling shows the controller and its curve in place of the fixed
 			// throttle capacity; every other type shows Drosselleistung instead.
-			if (typDrosselabfluss == TypDrosselabflussRigoleKind.gesteuert)
+			if (typDrosselabfluss == TypDrosselabflussRigoleKind.gesteuertDurch)
 			{
 				showStrKennlinie = true;
 			}
@@ -646,9 +646,9 @@ namespace Evdania.Kosim.View
             
 			// After the two deletes IsCreated is expected to be false, so for gesteuert the Create
 			// always runs.
-			if (typDrosselabfluss == TypDrosselabflussRigoleKind.gesteuert &&
+			if (typDrosselabfluss == TypDrosselabflussRigoleKind.gesteuertDurch &&
 				!BauwerkSteuerung.IsCreated(ref KosimProject.inventoryManager, myNode.UserFlags, 0))
-				BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.gesteuertDurch, 0);
+				BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.Kennlinie, 0);
 		}
 
 		/// <summary>

@@ -409,12 +409,12 @@ namespace Evdania.Kosim.View
             PropertyCommands["TypMinimierungBeckenvolumen"].Visible = (prow.Zielgroesse == (int)ZielgroesseKind.Beckenvolumen);
             // Volume and load limits share one stored value. Only the one matching the chosen
             // minimisation type is shown.
-            PropertyCommands["EntlastungsmengeMax"].Visible = ((prow.Zielgroesse == (int)ZielgroesseKind.Beckenvolumen) && (typMinimierungBeckenvolumen == TypMinimierungBeckenvolumenKind.Volumen));
-            PropertyCommands["EntlastungsfrachtMax"].Visible = ((prow.Zielgroesse == (int)ZielgroesseKind.Beckenvolumen) && (typMinimierungBeckenvolumen == TypMinimierungBeckenvolumenKind.Fracht) && this.an);
+            PropertyCommands["EntlastungsmengeMax"].Visible = ((prow.Zielgroesse == (int)ZielgroesseKind.Beckenvolumen) && (typMinimierungBeckenvolumen == TypMinimierungBeckenvolumenKind.Entlastungsmenge));
+            PropertyCommands["EntlastungsfrachtMax"].Visible = ((prow.Zielgroesse == (int)ZielgroesseKind.Beckenvolumen) && (typMinimierungBeckenvolumen == TypMinimierungBeckenvolumenKind.Entlastungsfracht) && this.an);
 
             // A pollutant is only needed when a load is involved: either the target is the
             // overflow load, or a basin volume is minimised by load.
-            PropertyCommands["IndexStoffgroesse"].Visible = (((prow.Zielgroesse == (int)ZielgroesseKind.Entlastungsfracht) || ((prow.Zielgroesse == (int)ZielgroesseKind.Beckenvolumen) && (typMinimierungBeckenvolumen == TypMinimierungBeckenvolumenKind.Fracht))) && this.an);
+            PropertyCommands["IndexStoffgroesse"].Visible = (((prow.Zielgroesse == (int)ZielgroesseKind.Entlastungsfracht) || ((prow.Zielgroesse == (int)ZielgroesseKind.Beckenvolumen) && (typMinimierungBeckenvolumen == TypMinimierungBeckenvolumenKind.Entlastungsfracht))) && this.an);
 
             MainForm.App.GetCurrentPropertyGrid().Refresh();
         }

@@ -70,7 +70,7 @@ namespace Evdania.Kosim.View{
             // The Bemessung and Fiktives Zentralbecken categories, including their A102 variants,
             // are offered only when the product language is German. In other languages even
             // Vollstaendig leaves these four nodes null.
-            if ((ESprache)ProduktSettings.Instance.Sprache == ESprache.Deutsch)
+            if ((ESprache)ProduktSettings.Instance.Sprache == ESprache.german)
             {
                 if (darstellungsumfang == OptionsFormKind.Vollstaendig || darstellungsumfang == OptionsFormKind.Bemessung)
                 {

@@ -95,8 +95,8 @@ namespace Evdania.Kosim.View
 			// With standard A128 design on, all influence-factor and rate overrides are hidden,
 			// whatever their stored values.
 			bool standard = standardbemessungA128;
-			bool hnajn = this.typEinflusswertJahresniederschlagshoehe == TypEinflusswertJahresniederschlagshoeheKind.JaFestlegen;
-			bool datjn = mittlereJahresniederschlagshoeheAusZeitreihe == TypMittlereJahresniederschlagshoeheKind.Festlegen;
+			bool hnajn = this.typEinflusswertJahresniederschlagshoehe == TypEinflusswertJahresniederschlagshoeheKind.Eingabewert;
+			bool datjn = mittlereJahresniederschlagshoeheAusZeitreihe == TypMittlereJahresniederschlagshoeheKind.direkt;
 
 			PropertyCommands["MittlereJahresniederschlagshoehe"].Visible = datjn;
 			PropertyCommands["MinimalerEinflusswertStarkverschmutzer"].Visible = !standard;
@@ -141,7 +141,7 @@ namespace Evdania.Kosim.View
 				// Switching to the time-series source reruns the design view first, so
 				// MittlereJahresniederschlagshoehe is refreshed from the row before Calculate uses
 				// it.
-				if (mittlereJahresniederschlagshoeheAusZeitreihe == TypMittlereJahresniederschlagshoeheKind.AusZeitreihe) {
+				if (mittlereJahresniederschlagshoeheAusZeitreihe == TypMittlereJahresniederschlagshoeheKind.ausZeitreihe) {
 					CalculatePTC();
 				}
 
@@ -406,7 +406,7 @@ namespace Evdania.Kosim.View
 			// without one are skipped.
 			foreach (KosimInventory.MischwasserbauwerkRow row in KosimProject.inventoryManager.dsKosimInventory.Mischwasserbauwerk)
 			{
-				KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref KosimProject.inventoryManager, row.id, TypA128Kind.MWBErmittelt);
+				KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref KosimProject.inventoryManager, row.id, TypA128Kind.Bemessung);
 				if (a128Row != null)
 				{
 					MischwasserbauwerktypKind mwbTyp = (MischwasserbauwerktypKind)row.mischwasserbauwerktyp;
@@ -418,14 +418,14 @@ namespace Evdania.Kosim.View
 			// treatment plants are recalculated.
 			if (KosimProject.inventoryManager.dsKosimInventory.Mischwasserbauwerk.Rows.Count > 0)
 			{
-				Evdania.Kosim.Data.Inventory.Check.CheckAllBemessung(ref KosimProject.inventoryManager, CheckKind.CheckAllB);
+				Evdania.Kosim.Data.Inventory.Check.CheckAllBemessung(ref KosimProject.inventoryManager, CheckKind.Bemessung);
 			}
 
 			// Treatment plants are recalculated after the structures, all using the Klaeranlage
 			// type.
 			foreach (KosimInventory.KlaeranlageRow row in KosimProject.inventoryManager.dsKosimInventory.Klaeranlage)
 			{
-				KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref KosimProject.inventoryManager, row.id, TypA128Kind.KAErmittelt);
+				KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref KosimProject.inventoryManager, row.id, TypA128Kind.FiktivesZentralbecken);
 				if (a128Row != null)
 				{
 					new Evdania.Kosim.Misc.Bemessung.A128().Calculate(ref KosimProject.inventoryManager, ref a128Row, MischwasserbauwerktypKind.Klaeranlage);

@@ -98,7 +98,7 @@ namespace Evdania.Kosim.View
 		{
 			// Standard parameter sets are read-only in the grid, apart from the F_D factor and its
 			// switch, which are re-enabled below.
-			bool standard = parametersatztyp == ParametertypKind.Standardparameter;
+			bool standard = parametersatztyp == ParametertypKind.vorbelegt;
 
 			// The variable-storage-constant inputs are shown only when the storage constant is not
 			// fixed.

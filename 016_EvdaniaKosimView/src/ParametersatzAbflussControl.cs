@@ -68,7 +68,7 @@ namespace Evdania.Kosim.View
           }
         }
       }
-      else if (flaechentyp == Evdania.Kosim.Data.Inventory.FlaecheKind.dachflaeche)
+      else if (flaechentyp == Evdania.Kosim.Data.Inventory.FlaecheKind.teilbefestigt)
       {
         // Roof areas read the same table as befestigt but keep rows whose flaechentyp is 1, and
         // list them in table order without sorting.

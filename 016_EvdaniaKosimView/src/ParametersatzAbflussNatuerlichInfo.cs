@@ -122,7 +122,7 @@ namespace Evdania.Kosim.View
 		{
 			// Readonly-Status aktualsieren
 			// ----------------------------
-			bool ro = (parametersatztyp == ParametertypKind.InfiltrationsabflussraumBerkha);
+			bool ro = (parametersatztyp == ParametertypKind.vorbelegt);
 
 			// all elements readonly
 			foreach (PropertyCommand pc in PropertyCommands)

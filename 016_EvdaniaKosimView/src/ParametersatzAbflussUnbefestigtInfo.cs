@@ -99,7 +99,7 @@ namespace Evdania.Kosim.View
 		{
             // A BasispaB set is read-only throughout. This loop runs first because the
             // infiltration rules below override its result for four properties.
-            bool readOnly = (parametersatztyp == ParametertypKind.BasispaB ? true : false);
+            bool readOnly = (parametersatztyp == ParametertypKind.vorbelegt ? true : false);
             foreach (PropertyCommand item in PropertyCommands)
                 item.ReadOnly = readOnly;
 
@@ -115,7 +115,7 @@ namespace Evdania.Kosim.View
 
             // The four infiltration values can be edited only for a user-defined soil type on a
             // non-basis set. Other soil types take them from DefaultValueBodenart.
-            bool f = (Bodentyp == BodentypKind.Userdefined && parametersatztyp != ParametertypKind.BasispaB);
+            bool f = (Bodentyp == BodentypKind.Benutzerdefiniert && parametersatztyp != ParametertypKind.vorbelegt);
 
             PropertyCommands["Anfangsinfiltrationsrate"].ReadOnly = !f;
             PropertyCommands["Endinfiltrationsrate"].ReadOnly = !f;
@@ -467,7 +467,7 @@ namespace Evdania.Kosim.View
                 bodentyp = (BodentypKind)row.TypBoden;
                 // A user-defined soil type keeps the values stored in the row. Any other type
                 // takes its defaults in place of what was stored.
-                if (bodentyp != BodentypKind.Userdefined)
+                if (bodentyp != BodentypKind.Benutzerdefiniert)
                     GetDefaultDataBodentyp(bodentyp);
 
                 if (myNode != null) myNode.Text = bezeichnung;
@@ -480,7 +480,7 @@ namespace Evdania.Kosim.View
 					colStoffRWElementInfo.Clear();
 
 					// Pollutant entries on a basis set are created read-only, matching Toggle.
-					bool isParametersatztypBasispaB = (parametersatztyp == ParametertypKind.BasispaB);
+					bool isParametersatztypBasispaB = (parametersatztyp == ParametertypKind.vorbelegt);
 
 					// Scans every StoffRW row for this object and, for each match, every
 					// StoffRWElement row. The cost grows with the product of both table sizes.

@@ -31,8 +31,8 @@ namespace Evdania.Kosim.View
         /// Each period selector is created with its own period kind, one for per-capita flow and
         /// one for infiltration water.
         /// </summary>
-        private PeriodeSelectElement periodeSpezifischerWasserverbrauch = new PeriodeSelectElement(TypPeriodeKind.AbflussspendePW);
-        private PeriodeSelectElement periodeSpezifischerFremdwasseranfall = new PeriodeSelectElement(TypPeriodeKind.AbflussspendeFW);
+        private PeriodeSelectElement periodeSpezifischerWasserverbrauch = new PeriodeSelectElement(TypPeriodeKind.Schmutzwasserabfluss);
+        private PeriodeSelectElement periodeSpezifischerFremdwasseranfall = new PeriodeSelectElement(TypPeriodeKind.Fremdwasserabfluss);
         private StoffTWElementInfo_Collection colStoffTWElementInfo = new StoffTWElementInfo_Collection();
 				
 
@@ -231,7 +231,7 @@ namespace Evdania.Kosim.View
 					colStoffTWElementInfo.Clear();
 
 					// Pollutant entries on a basis set are created read-only.
-					bool isBasispaB = (parametersatztyp == ParametertypKind.BasispaB ? true : false);
+					bool isBasispaB = (parametersatztyp == ParametertypKind.vorbelegt ? true : false);
 
 					// Matches StoffTW rows by object id, then their StoffTWElement rows by StoffTW
 					// id. The cost grows with the product of both table sizes.

@@ -107,11 +107,11 @@ namespace Evdania.Kosim.View
 			bool isEnableWeekDays;
 			isEnableWeekDays = !alleWochentageGleich;						
 			bool isEnableParams;
-			isEnableParams = berechnungstyp == TypBerechnungPeriodeKind.Berechnung;			
+			isEnableParams = berechnungstyp == TypBerechnungPeriodeKind.BerechneteGanglinen;			
 			bool isEnableJahresgang;
 			isEnableJahresgang = berechnungstyp == TypBerechnungPeriodeKind.BerechnungOhneTagesgang;			
 			bool isVorbelegt;			
-			isVorbelegt = berechnungstyp == TypBerechnungPeriodeKind.Vorbelegung;
+			isVorbelegt = berechnungstyp == TypBerechnungPeriodeKind.VorbelegteGanglinen;
 
 			// Exactly one of the two curve sets is shown: either the single shared day curve or
 			// the seven per-weekday curves, never both.
@@ -494,7 +494,7 @@ namespace Evdania.Kosim.View
 				// The grid holds the curve name, and the row holds the ID of the day-type curve
 				// found by that name.
 				tagesgangGleich = value;
-				row.IDTagesgangGleich = PGanglinie.GetID(KosimProject.inventoryManager, value, PGanglinieTypKind.Tag);
+				row.IDTagesgangGleich = PGanglinie.GetID(KosimProject.inventoryManager, value, PGanglinieTypKind.Tagesgang);
 				SetKosimProjectModified();
 			}
 		}
@@ -511,7 +511,7 @@ namespace Evdania.Kosim.View
 				// Looked up among curves of type Jahr, so a day curve with the same name is not
 				// matched.
 				jahresgang = value;
-				row.IDJahresgang = PGanglinie.GetID(KosimProject.inventoryManager, value, PGanglinieTypKind.Jahr);
+				row.IDJahresgang = PGanglinie.GetID(KosimProject.inventoryManager, value, PGanglinieTypKind.Jahresgang);
 				SetKosimProjectModified();
 			}
 		}
@@ -548,31 +548,31 @@ namespace Evdania.Kosim.View
 			
 			// IDs are turned back into curve names for display. Day curves are resolved with type
 			// Tag and the yearly curve with type Jahr.
-			tagesgangGleich = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangGleich, PGanglinieTypKind.Tag);
+			tagesgangGleich = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangGleich, PGanglinieTypKind.Tagesgang);
 			
 			// Each weekday description keeps a day-curve name plus a relative factor from the row.
-			montag.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangMontag, PGanglinieTypKind.Tag);
+			montag.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangMontag, PGanglinieTypKind.Tagesgang);
 			montag.Relativfaktor = row.RelativfaktorMontag;
 
-			dienstag.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangDienstag, PGanglinieTypKind.Tag);
+			dienstag.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangDienstag, PGanglinieTypKind.Tagesgang);
 			dienstag.Relativfaktor = row.RelativfaktorDienstag;
 
-			mittwoch.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangMittwoch, PGanglinieTypKind.Tag);
+			mittwoch.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangMittwoch, PGanglinieTypKind.Tagesgang);
 			mittwoch.Relativfaktor = row.RelativfaktorMittwoch;
 
-			donnerstag.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangDonnerstag, PGanglinieTypKind.Tag);
+			donnerstag.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangDonnerstag, PGanglinieTypKind.Tagesgang);
 			donnerstag.Relativfaktor = row.RelativfaktorDonnerstag;
 
-			freitag.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangFreitag, PGanglinieTypKind.Tag);
+			freitag.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangFreitag, PGanglinieTypKind.Tagesgang);
 			freitag.Relativfaktor = row.RelativfaktorFreitag;
 
-			samstag.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangSamstag, PGanglinieTypKind.Tag);
+			samstag.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangSamstag, PGanglinieTypKind.Tagesgang);
 			samstag.Relativfaktor = row.RelativfaktorSamstag;
 
-			sonntag.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangSonntag, PGanglinieTypKind.Tag);
+			sonntag.Tagesgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDTagesgangSonntag, PGanglinieTypKind.Tagesgang);
 			sonntag.Relativfaktor = row.RelativfaktorSonntag;
 
-			jahresgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDJahresgang, PGanglinieTypKind.Jahr);			
+			jahresgang = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDJahresgang, PGanglinieTypKind.Jahresgang);			
 		}
 
 		/// <summary>
@@ -583,25 +583,25 @@ namespace Evdania.Kosim.View
 			if (row == null) return;
 
 			// Converts each weekday's curve name back to a day-curve ID.
-			row.IDTagesgangMontag = PGanglinie.GetID(KosimProject.inventoryManager, montag.Tagesgang, PGanglinieTypKind.Tag);
+			row.IDTagesgangMontag = PGanglinie.GetID(KosimProject.inventoryManager, montag.Tagesgang, PGanglinieTypKind.Tagesgang);
 			row.RelativfaktorMontag = montag.Relativfaktor;
 	
-			row.IDTagesgangDienstag = PGanglinie.GetID(KosimProject.inventoryManager, dienstag.Tagesgang, PGanglinieTypKind.Tag);
+			row.IDTagesgangDienstag = PGanglinie.GetID(KosimProject.inventoryManager, dienstag.Tagesgang, PGanglinieTypKind.Tagesgang);
 			row.RelativfaktorDienstag = dienstag.Relativfaktor;
 	
-			row.IDTagesgangMittwoch = PGanglinie.GetID(KosimProject.inventoryManager, mittwoch.Tagesgang, PGanglinieTypKind.Tag);
+			row.IDTagesgangMittwoch = PGanglinie.GetID(KosimProject.inventoryManager, mittwoch.Tagesgang, PGanglinieTypKind.Tagesgang);
 			row.RelativfaktorMittwoch = mittwoch.Relativfaktor;
 	
-			row.IDTagesgangDonnerstag = PGanglinie.GetID(KosimProject.inventoryManager, donnerstag.Tagesgang, PGanglinieTypKind.Tag);
+			row.IDTagesgangDonnerstag = PGanglinie.GetID(KosimProject.inventoryManager, donnerstag.Tagesgang, PGanglinieTypKind.Tagesgang);
 			row.RelativfaktorDonnerstag = donnerstag.Relativfaktor;
 	
-			row.IDTagesgangFreitag = PGanglinie.GetID(KosimProject.inventoryManager, freitag.Tagesgang, PGanglinieTypKind.Tag);
+			row.IDTagesgangFreitag = PGanglinie.GetID(KosimProject.inventoryManager, freitag.Tagesgang, PGanglinieTypKind.Tagesgang);
 			row.RelativfaktorFreitag = freitag.Relativfaktor;
 	
-			row.IDTagesgangSamstag = PGanglinie.GetID(KosimProject.inventoryManager, samstag.Tagesgang, PGanglinieTypKind.Tag);
+			row.IDTagesgangSamstag = PGanglinie.GetID(KosimProject.inventoryManager, samstag.Tagesgang, PGanglinieTypKind.Tagesgang);
 			row.RelativfaktorSamstag = samstag.Relativfaktor;
 	
-			row.IDTagesgangSonntag = PGanglinie.GetID(KosimProject.inventoryManager, sonntag.Tagesgang, PGanglinieTypKind.Tag);
+			row.IDTagesgangSonntag = PGanglinie.GetID(KosimProject.inventoryManager, sonntag.Tagesgang, PGanglinieTypKind.Tagesgang);
 			row.RelativfaktorSonntag = sonntag.Relativfaktor;								
 		}
 	}

@@ -316,10 +316,10 @@ namespace Evdania.Kosim.View
 				// Help depends on both the parameter set type and the surface type, giving four
 				// topics.
 				if ((myPropertyGrid.SelectedObject as ParametersatzAbflussBefestigtInfo).Parametersatztyp 
-					== ParametertypKind.Typisierungsdaten)
+					== ParametertypKind.vorbelegt)
 				{
 					if ((myPropertyGrid.SelectedObject as ParametersatzAbflussBefestigtInfo).Flaechentyp 
-						== FlaechentypParamKind.Dach)
+						== FlaechentypParamKind.teilbefestigt)
 					{
 						KosimHelp.ShowTopic(KosimHelpID.MenueParabcefDachtypisreg);
 					}
@@ -331,7 +331,7 @@ namespace Evdania.Kosim.View
 				else
 				{
 					if ((myPropertyGrid.SelectedObject as ParametersatzAbflussBefestigtInfo).Flaechentyp 
-						== FlaechentypParamKind.Dach)
+						== FlaechentypParamKind.teilbefestigt)
 					{
 						KosimHelp.ShowTopic(KosimHelpID.MenueParabcefDach);
 					}
@@ -344,7 +344,7 @@ namespace Evdania.Kosim.View
 			else if (myPropertyGrid.SelectedObject is ParametersatzAbflussUnbefestigtInfo)
 			{
 				if ((myPropertyGrid.SelectedObject as ParametersatzAbflussUnbefestigtInfo).Parametersatztyp 
-					== ParametertypKind.Typisierungsdaten)
+					== ParametertypKind.vorbelegt)
 				{
 					KosimHelp.ShowTopic(KosimHelpID.MenueParabcgUnbefltypisreg);
 				}
@@ -356,7 +356,7 @@ namespace Evdania.Kosim.View
 			else if (myPropertyGrid.SelectedObject is ParametersatzAbflussNatuerlichInfo)
 			{
 				if ((myPropertyGrid.SelectedObject as ParametersatzAbflussNatuerlichInfo).Parametersatztyp 
-					== ParametertypKind.Typisierungsdaten)
+					== ParametertypKind.vorbelegt)
 				{
 					KosimHelp.ShowTopic(KosimHelpID.MenueParabcgNatuerltypisreg);
 				}
@@ -401,7 +401,7 @@ namespace Evdania.Kosim.View
 			{
 				PGanglinieInfo pganglinie = myPropertyGrid.SelectedObject as PGanglinieInfo;
 				// Topic depends on the curve type and on whether the curve is preset.
-				if (pganglinie.PGanglinieTyp == PGanglinieTypKind.Verdunstung)
+				if (pganglinie.PGanglinieTyp == PGanglinieTypKind.Jahresgang)
 				{
 					if (pganglinie.Vorbelegt)
 					{

@@ -54,7 +54,7 @@ namespace Evdania.Kosim.View
         /// </summary>
         public override void Toggle()
         {
-            bool enable = (this.Modus == TypModusStoffRWElementKind.ttmkODE);
+            bool enable = (this.Modus == TypModusStoffRWElementKind.benutzerdefiniert);
             
             PropertyCommands["Pab"].Visible = (!enable && !bPAN);
             PropertyCommands["CrConst"].Visible = (enable || bPAN);

@@ -122,7 +122,7 @@ namespace Evdania.Kosim.View
         /// <summary>
         /// Defaults to the non-precipitation period until GetData loads the stored one.
         /// </summary>
-        private PeriodeSelectElement periode = new PeriodeSelectElement(TypPeriodeKind.pkNichtNiederschlag);
+        private PeriodeSelectElement periode = new PeriodeSelectElement(TypPeriodeKind.Schmutzwasserfrachtraten);
         [Editor(typeof(PeriodeSelectEditor), typeof(UITypeEditor))]
         public PeriodeSelectElement Periode
         {

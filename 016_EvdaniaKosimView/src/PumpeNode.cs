@@ -275,10 +275,10 @@ namespace Evdania.Kosim.View {
         /// </summary>
         public override void Connect(PortKind typePort, ref IGoPort port) {
             switch (typePort) {
-                case PortKind.In:
+                case PortKind.Zulauf:
                     port = myInPort;
                     break;
-                case PortKind.Out:
+                case PortKind.Ablauf:
                     port = myOutPort;
                     break;
             }
@@ -304,7 +304,7 @@ namespace Evdania.Kosim.View {
             // Only slot 0 carries a target, so targetInfo must have at least one element. The
             // remaining slots are zeroed.
             targetInfo[0].id = pumpeRow.IDZiel;
-            targetInfo[0].portType = PortKind.Out;
+            targetInfo[0].portType = PortKind.Ablauf;
 
             for (int i = 1; i < targetInfo.Length; i++)
                 targetInfo[i].id = 0;
@@ -316,7 +316,7 @@ namespace Evdania.Kosim.View {
         public override GoObject CopyObject(GoCopyDictionary env) {
             PumpeNode node = (PumpeNode)base.CopyObject(env);
             // Each copy gets its own pump record, so the copy and the source never share an id.
-            int newId = Pumpe.Create(ref KosimProject.inventoryManager, DatenKind.Pumpe);
+            int newId = Pumpe.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
             node.UserFlags = newId;
 
             // The node fields are reassigned by type from the copy's own children, so the copy
@@ -372,12 +372,12 @@ namespace Evdania.Kosim.View {
             // With {1:0} the sump volume is rounded to a whole number. With {2:0.0#} the sump
             // floor height shows one or two decimals, e.g. 12 gives "12.0" and 12.345 gives
             // "12.35". Label kinds other than Detailliert and Kurz produce an empty label.
-            if (this.labelType == LabelKind.Detailliert)
+            if (this.labelType == LabelKind.FullLabel)
             {
                 pumpeText = string.Format(" {0}\n Vol. Pumpens.[m³]={1:0} \n Sohlh. Pumpens.[m]={2:0.0#} \n",
                     pumpeRow.Bezeichnung, pumpeRow.VolumenPumpensumpf, pumpeRow.SohlhoehePumpensumpf);
             }
-            else if (this.labelType == LabelKind.Kurz)
+            else if (this.labelType == LabelKind.MinLabel)
             {
                 pumpeText = string.Format(" {0}\n", pumpeRow.Bezeichnung);
 
@@ -417,22 +417,22 @@ namespace Evdania.Kosim.View {
             // Any other direction leaves the triangle's corners as they were, but the ports are
             // still repositioned below.
             switch (this.nodeDirection) {
-                case PositionKind.OBEN:
+                case PositionKind.Top:
                     myTriangle.A = new System.Drawing.PointF(p.X, p.Y - delta);
                     myTriangle.B = new System.Drawing.PointF(p.X - delta + kuerzung, p.Y + deltaRect);
                     myTriangle.C = new System.Drawing.PointF(p.X + delta - kuerzung, p.Y + deltaRect);
                     break;
-                case PositionKind.LINKS:
+                case PositionKind.Left:
                     myTriangle.A = new System.Drawing.PointF(p.X - delta, p.Y);
                     myTriangle.B = new System.Drawing.PointF(p.X + deltaRect, p.Y - delta + kuerzung);
                     myTriangle.C = new System.Drawing.PointF(p.X + deltaRect, p.Y + delta - kuerzung);
                     break;
-                case PositionKind.RECHTS:
+                case PositionKind.Right:
                     myTriangle.A = new System.Drawing.PointF(p.X + delta, p.Y);
                     myTriangle.B = new System.Drawing.PointF(p.X - deltaRect, p.Y - delta + kuerzung);
                     myTriangle.C = new System.Drawing.PointF(p.X - deltaRect, p.Y + delta - kuerzung);
                     break;
-                case PositionKind.UNTEN:
+                case PositionKind.Bottom:
                     myTriangle.A = new System.Drawing.PointF(p.X, p.Y + delta);
                     myTriangle.B = new System.Drawing.PointF(p.X - delta + kuerzung, p.Y - deltaRect);
                     myTriangle.C = new System.Drawing.PointF(p.X + delta - kuerzung, p.Y - deltaRect);
@@ -455,22 +455,22 @@ namespace Evdania.Kosim.View {
                 default:
                     return;
 
-                    case PositionKind.OBEN:
+                    case PositionKind.Top:
                         myInPort.SetSpotLocation(GoObject.Middle, rec, GoObject.BottomCenter);
                         myOutPort.SetSpotLocation(GoObject.Middle, rec, GoObject.TopCenter);
                         return;
 
-                    case PositionKind.LINKS:
+                    case PositionKind.Left:
                         myInPort.SetSpotLocation(GoObject.Middle, rec, GoObject.MiddleRight);
                         myOutPort.SetSpotLocation(GoObject.Middle, rec, GoObject.MiddleLeft);
                         return;
 
-                    case PositionKind.RECHTS:
+                    case PositionKind.Right:
                         myInPort.SetSpotLocation(GoObject.Middle, rec, GoObject.MiddleLeft);
                         myOutPort.SetSpotLocation(GoObject.Middle, rec, GoObject.MiddleRight);
                         return;
 
-                    case PositionKind.UNTEN:
+                    case PositionKind.Bottom:
                         myInPort.SetSpotLocation(GoObject.Middle, rec, GoObject.TopCenter);
                         myOutPort.SetSpotLocation(GoObject.Middle, rec, GoObject.BottomCenter);
                         return;
@@ -495,19 +495,19 @@ namespace Evdania.Kosim.View {
                 default:
                     return;
 
-                case PositionKind.OBEN:
+                case PositionKind.Top:
                     myLabel.SetSpotLocation(GoObject.BottomLeft, rec, GoObject.TopLeft);
                     return;
 
-                case PositionKind.LINKS:
+                case PositionKind.Left:
                     myLabel.SetSpotLocation(GoObject.MiddleRight, rec, GoObject.MiddleLeft);
                     return;
 
-                case PositionKind.RECHTS:
+                case PositionKind.Right:
                     myLabel.SetSpotLocation(GoObject.MiddleLeft, rec, GoObject.MiddleRight);
                     return;
 
-                case PositionKind.UNTEN:
+                case PositionKind.Bottom:
                     myLabel.SetSpotLocation(GoObject.TopLeft, rec, GoObject.BottomLeft);
                     return;
             }

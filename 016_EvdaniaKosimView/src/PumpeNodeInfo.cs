@@ -72,7 +72,7 @@ namespace Evdania.Kosim.View
 		/// </summary>
 		public override void Toggle()
 		{
-			bool boolPS = ( pumpentyp == TypPumpeKind.PS );
+			bool boolPS = ( pumpentyp == TypPumpeKind.Schaltstufen );
 
 			PropertyCommands[ "AnzahlSchaltstufen" ].Visible = !boolPS;
 			PropertyCommands[ "Schaltstufe" ].Visible = !boolPS;
@@ -372,16 +372,16 @@ namespace Evdania.Kosim.View
 		/// </summary>
 		private void SKL()
 		{
-			if ( Pumpentyp == TypPumpeKind.PS )
+			if ( Pumpentyp == TypPumpeKind.Schaltstufen )
 			{
 				// anlegen wenn nicht vorhanden
-				if ( !Evdania.Kosim.Data.Inventory.Kennlinie.IsCreated( ref KosimProject.inventoryManager, myNode.UserFlags, KennlinienartKind.PS ) )
-					Evdania.Kosim.Data.Inventory.Kennlinie.Create( ref KosimProject.inventoryManager, myNode.UserFlags, KennlinienartKind.PS );
+				if ( !Evdania.Kosim.Data.Inventory.Kennlinie.IsCreated( ref KosimProject.inventoryManager, myNode.UserFlags, KennlinienartKind.Pumpe ) )
+					Evdania.Kosim.Data.Inventory.Kennlinie.Create( ref KosimProject.inventoryManager, myNode.UserFlags, KennlinienartKind.Pumpe );
 			}
 			else
 			{
 				// ansonsten löschen
-				Evdania.Kosim.Data.Inventory.Kennlinie.Delete( ref KosimProject.inventoryManager, myNode.UserFlags, KennlinienartKind.PS );
+				Evdania.Kosim.Data.Inventory.Kennlinie.Delete( ref KosimProject.inventoryManager, myNode.UserFlags, KennlinienartKind.Pumpe );
 			}
 		}
 		#endregion
@@ -407,7 +407,7 @@ namespace Evdania.Kosim.View
 		/// <summary>
 		/// Starts as a PS curve, which fits the only type for which SKL keeps a curve.
 		/// </summary>
-		private KennlinieDescription KLInfo = new KennlinieDescription( KennlinienartKind.PS );
+		private KennlinieDescription KLInfo = new KennlinieDescription( KennlinienartKind.Pumpe );
 		private SchaltstufeDescription SchaltstufeInfo = new SchaltstufeDescription();
 
 		private GKKInfo gkk = new GKKInfo();

@@ -443,7 +443,7 @@ namespace Evdania.Kosim.View
         {
             switch (typePort)
             {
-                case PortKind.Zufluss:
+                case PortKind.Zulauf:
                     port = myInPort;
                     break;
                 case PortKind.Ablauf1:
@@ -621,7 +621,7 @@ namespace Evdania.Kosim.View
         public override GoObject CopyObject(GoCopyDictionary env)
         {
             RegenrueckhaltebeckenNode node = (RegenrueckhaltebeckenNode)base.CopyObject(env);
-            int newId = Regenrueckhaltebecken.Create(ref KosimProject.inventoryManager, DatenKind.Bestand);
+            int newId = Regenrueckhaltebecken.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
             node.UserFlags = newId;
             int ausgangscounter = 0;
             foreach (GoObject child in node)
@@ -695,12 +695,12 @@ namespace Evdania.Kosim.View
             string labelText;
 
             KosimInventory.RegenrueckhaltebeckenRow row = Evdania.Kosim.Data.Inventory.Regenrueckhaltebecken.Get(ref KosimProject.inventoryManager, UserFlags);
-            if (labelType == LabelKind.Tech)
+            if (labelType == LabelKind.FullLabel)
             {
                 labelText = string.Format(" {0} \n {3} [m³]={1:0} \n {4} [{5}]={2:0.0#} \n", row.Bezeichnung, row.Volumen, row.DrosselleistungKonstantDrossel1, 
                                           MainForm.Rm.GetString("VolumenKurz"), MainForm.Rm.GetString("DrosselabflussKurz1"), MainForm.Rm.GetString("LiterProSekunde"));
             }
-            else if (labelType == LabelKind.Name)
+            else if (labelType == LabelKind.MinLabel)
             {
                 labelText = string.Format(" {0} \n", row.Bezeichnung);
             }

@@ -457,7 +457,7 @@ namespace Evdania.Kosim.View
             }
         }
 
-        KennlinieDescription strKLDrossel1Info = new KennlinieDescription((KennlinienartKind)KennlinienartKind.Steuerkennlinie1);
+        KennlinieDescription strKLDrossel1Info = new KennlinieDescription((KennlinienartKind)KennlinienartKind.SteuerungDrossel);
         [System.ComponentModel.Editor(typeof(KennlinieEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public KennlinieDescription SteuerkennlinieDrossel1
         {
@@ -554,7 +554,7 @@ namespace Evdania.Kosim.View
             }
         }	
 
-        KennlinieDescription strKLDrossel2Info = new KennlinieDescription((KennlinienartKind)KennlinienartKind.Steuerkennlinie2);
+        KennlinieDescription strKLDrossel2Info = new KennlinieDescription((KennlinienartKind)KennlinienartKind.SteuerungDrossel2);
         [System.ComponentModel.Editor(typeof(KennlinieEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public KennlinieDescription SteuerkennlinieDrossel2
         {
@@ -673,15 +673,15 @@ namespace Evdania.Kosim.View
             set { ; } //Get und Set geben hier keinen Sinn
         }
 
-        KennlinieInfo volKLInfo = new KennlinieInfo(KennlinienartKind.Volumenkennlinie);
+        KennlinieInfo volKLInfo = new KennlinieInfo(KennlinienartKind.Volumen);
         public KennlinieInfo Volumenkennlinie { get { return volKLInfo; } set { volKLInfo = value; } }
-        KennlinieInfo dro1KLInfo = new KennlinieInfo(KennlinienartKind.Drosselkennlinie1);
+        KennlinieInfo dro1KLInfo = new KennlinieInfo(KennlinienartKind.Drossel);
         public KennlinieInfo Drosselkennlinie1 { get { return dro1KLInfo; } set { dro1KLInfo = value; } }
-        KennlinieInfo dro2KLInfo = new KennlinieInfo(KennlinienartKind.Drosselkennlinie2);
+        KennlinieInfo dro2KLInfo = new KennlinieInfo(KennlinienartKind.Drossel2);
         public KennlinieInfo Drosselkennlinie2 { get { return dro2KLInfo; } set { dro2KLInfo = value; } }
-        KennlinieInfo verKLInfo = new KennlinieInfo(KennlinienartKind.Versickerungskennlinie);
+        KennlinieInfo verKLInfo = new KennlinieInfo(KennlinienartKind.Versickerung);
         public KennlinieInfo Versickerungskennlinie { get { return verKLInfo; } set { verKLInfo = value; } }
-        KennlinieInfo uebKLInfo = new KennlinieInfo(KennlinienartKind.Ueberlaufkennlinie);
+        KennlinieInfo uebKLInfo = new KennlinieInfo(KennlinienartKind.Ueberlauf);
         public KennlinieInfo Ueberlaufkennlinie { get { return uebKLInfo; } set { uebKLInfo = value; } }
 
         bool ganglinieAblauf = default(Boolean);

@@ -122,7 +122,7 @@ namespace Evdania.Kosim.View
         [NonSerialized()]
         private GraphicsPath myPath = new GraphicsPath();
 
-        protected PositionKind myOutPortUeberlaufPosition = PositionKind.links;
+        protected PositionKind myOutPortUeberlaufPosition = PositionKind.Left;
         protected bool horizontal = true;
 
         public RegenwassernutzungNode()
@@ -134,7 +134,7 @@ namespace Evdania.Kosim.View
         public RegenwassernutzungNode(int id)
         {
             myPath = new GraphicsPath();
-            myOutPortUeberlaufPosition = PositionKind.links;
+            myOutPortUeberlaufPosition = PositionKind.Left;
             horizontal = true;
 
             Initialize(id, Regenwassernutzung.GetBezeichnung(ref KosimProject.inventoryManager, id));
@@ -417,9 +417,9 @@ namespace Evdania.Kosim.View
         {
             switch (typePort)
             {
-                case PortKind.AbflussPort: { port = myOutPort; break; }
-                case PortKind.UeberlaufPort: { port = myOutPortUeberlauf; break; }
-                case PortKind.ZuflussPort:
+                case PortKind.Ablauf: { port = myOutPort; break; }
+                case PortKind.Ueberlauf: { port = myOutPortUeberlauf; break; }
+                case PortKind.Zulauf:
                 case PortKind.MassnahmePort: { break; }
                 case PortKind.NachweisPort: { port = myInPort; break; }
                 default: { break; }
@@ -467,10 +467,10 @@ namespace Evdania.Kosim.View
 
             targetInfo[0] = new TargetInfo();
             targetInfo[0].id = 0;
-            targetInfo[0].portType = PortKind.AbflussPort;
+            targetInfo[0].portType = PortKind.Ablauf;
             targetInfo[1] = new TargetInfo();
             targetInfo[1].id = 0;
-            targetInfo[1].portType = PortKind.UeberlaufPort;
+            targetInfo[1].portType = PortKind.Ueberlauf;
         }
 
         public override void GetTargetInfo(ref TargetInfo[] targetInfo)
@@ -478,10 +478,10 @@ namespace Evdania.Kosim.View
             KosimInventory.RegenwassernutzungRow tmpRow = Regenwassernutzung.Get(ref KosimProject.inventoryManager, this.UserFlags);
 
             targetInfo[0].id = tmpRow.IDZiel;
-            targetInfo[0].portType = PortKind.AbflussPort;
+            targetInfo[0].portType = PortKind.Ablauf;
 
             targetInfo[1].id = tmpRow.IDUeberlauf;
-            targetInfo[1].portType = PortKind.UeberlaufPort;
+            targetInfo[1].portType = PortKind.Ueberlauf;
 
             targetInfo[2].id = 0;
             targetInfo[2].portType = PortKind.NachweisPort;
@@ -497,8 +497,8 @@ namespace Evdania.Kosim.View
 
             switch (myOutPortUeberlaufPosition)
             {
-                case PositionKind.links: { menuUeberlaufLeft.Checked = true; break; }
-                case PositionKind.rechts: { menuUeberlaufRight.Checked = true; break; }
+                case PositionKind.Left: { menuUeberlaufLeft.Checked = true; break; }
+                case PositionKind.Right: { menuUeberlaufRight.Checked = true; break; }
                 default: { menuUeberlaufRight.Checked = true; break; }
             }
         }
@@ -509,7 +509,7 @@ namespace Evdania.Kosim.View
         /// </summary>
         protected override void SetUeberlaufLeftMenuItem_Click(Object sender, EventArgs e)
         {
-            this.myOutPortUeberlaufPosition = PositionKind.links;
+            this.myOutPortUeberlaufPosition = PositionKind.Left;
             SetPortPosition();
 
             GoView v = GoContextMenu.FindView(sender as MenuItem);
@@ -522,7 +522,7 @@ namespace Evdania.Kosim.View
 
         protected override void SetUeberlaufRightMenuItem_Click(Object sender, EventArgs e)
         {
-            this.myOutPortUeberlaufPosition = PositionKind.rechts;
+            this.myOutPortUeberlaufPosition = PositionKind.Right;
             SetPortPosition();
 
             Data.Inventory.KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, this.UserFlags, this.Location,
@@ -561,7 +561,7 @@ namespace Evdania.Kosim.View
             RegenwassernutzungNode node =
                 (RegenwassernutzungNode)base.CopyObject(env);
 
-            int newId = Regenwassernutzung.Create(ref KosimProject.inventoryManager, global::Evdania.Kosim.Data.Inventory.DatenKind.plausibel);
+            int newId = Regenwassernutzung.Create(ref KosimProject.inventoryManager, global::Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
             node.UserFlags = newId;
 
             int cntPorts = 0;
@@ -646,12 +646,12 @@ namespace Evdania.Kosim.View
 
             KosimInventory.RegenwassernutzungRow tmpNode = Regenwassernutzung.Get(ref KosimProject.inventoryManager, this.UserFlags);
 
-            if (this.labelType == LabelKind.volumen)
+            if (this.labelType == LabelKind.FullLabel)
             {
                 label = String.Format(" {0} \n {3} [m³]={1:0.###} \n {4} [m³]={2:0.###} \n", tmpNode.Bezeichnung,
                     tmpNode.Nutzungsvolumen, tmpNode.Retentionsvolumen, MainForm.Rm.GetString("Vnutz"), MainForm.Rm.GetString("Vret"));
             }
-            else if (this.labelType == LabelKind.bezeichnung)
+            else if (this.labelType == LabelKind.MinLabel)
             {
                 label = String.Format(" {0} \n", tmpNode.Bezeichnung);
             }
@@ -680,25 +680,25 @@ namespace Evdania.Kosim.View
 
             switch (this.nodeDirection)
             {
-                case PositionKind.unten:
+                case PositionKind.Bottom:
                     {
                         myInPort.SetSpotLocation(GoObject.Middle, P, GoObject.TopCenter);
                         myOutPort.SetSpotLocation(GoObject.Middle, P, GoObject.BottomCenter);
                         break;
                     }
-                case PositionKind.links:
+                case PositionKind.Left:
                     {
                         myInPort.SetSpotLocation(GoObject.Middle, P, GoObject.RightCenter);
                         myOutPort.SetSpotLocation(GoObject.Middle, P, GoObject.LeftCenter);
                         break;
                     }
-                case PositionKind.rechts:
+                case PositionKind.Right:
                     {
                         myInPort.SetSpotLocation(GoObject.Middle, P, GoObject.LeftCenter);
                         myOutPort.SetSpotLocation(GoObject.Middle, P, GoObject.RightCenter);
                         break;
                     }
-                case PositionKind.oben:
+                case PositionKind.Top:
                     {
                         myInPort.SetSpotLocation(GoObject.Middle, P, GoObject.BottomCenter);
                         myOutPort.SetSpotLocation(GoObject.Middle, P, GoObject.TopCenter);
@@ -722,25 +722,25 @@ namespace Evdania.Kosim.View
             P.Bounds = BoundingRect;
             int pos = 0;
 
-            if (this.myOutPortUeberlaufPosition == PositionKind.links)
+            if (this.myOutPortUeberlaufPosition == PositionKind.Left)
             {
                 switch (this.nodeDirection)
                 {
-                    case PositionKind.unten: { pos = GoObject.RightCenter; break; }
-                    case PositionKind.links: { pos = GoObject.BottomCenter; break; }
-                    case PositionKind.rechts: { pos = GoObject.TopCenter; break; }
-                    case PositionKind.oben: { pos = GoObject.LeftCenter; break; }
+                    case PositionKind.Bottom: { pos = GoObject.RightCenter; break; }
+                    case PositionKind.Left: { pos = GoObject.BottomCenter; break; }
+                    case PositionKind.Right: { pos = GoObject.TopCenter; break; }
+                    case PositionKind.Top: { pos = GoObject.LeftCenter; break; }
                     default: { break; }
                 }
             }
-            else if (this.myOutPortUeberlaufPosition == PositionKind.rechts)
+            else if (this.myOutPortUeberlaufPosition == PositionKind.Right)
             {
                 switch (this.nodeDirection)
                 {
-                    case PositionKind.unten: { pos = GoObject.LeftCenter; break; }
-                    case PositionKind.links: { pos = GoObject.TopCenter; break; }
-                    case PositionKind.rechts: { pos = GoObject.BottomCenter; break; }
-                    case PositionKind.oben: { pos = GoObject.RightCenter; break; }
+                    case PositionKind.Bottom: { pos = GoObject.LeftCenter; break; }
+                    case PositionKind.Left: { pos = GoObject.TopCenter; break; }
+                    case PositionKind.Right: { pos = GoObject.BottomCenter; break; }
+                    case PositionKind.Top: { pos = GoObject.RightCenter; break; }
                     default: { break; }
                 }
             }
@@ -755,22 +755,22 @@ namespace Evdania.Kosim.View
 
             switch (labelPosition)
             {
-                case PositionKind.unten:
+                case PositionKind.Bottom:
                     {
                         myLabel.SetSpotLocation(GoObject.TopLeft, P, GoObject.BottomLeft);
                         break;
                     }
-                case PositionKind.links:
+                case PositionKind.Left:
                     {
                         myLabel.SetSpotLocation(GoObject.MiddleRight, P, GoObject.MiddleLeft);
                         break;
                     }
-                case PositionKind.rechts:
+                case PositionKind.Right:
                     {
                         myLabel.SetSpotLocation(GoObject.MiddleLeft, P, GoObject.MiddleRight);
                         break;
                     }
-                case PositionKind.oben:
+                case PositionKind.Top:
                     {
                         myLabel.SetSpotLocation(GoObject.BottomLeft, P, GoObject.TopLeft);
                         break;

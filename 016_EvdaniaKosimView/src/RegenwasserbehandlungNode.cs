@@ -135,7 +135,7 @@ namespace Evdania.Kosim.View
             {
                 o.Width = (float)myStdSize + (float)myStdSize / 2;
             }
-            if ((nodeDirection == PositionKind.Up) || (nodeDirection == PositionKind.Down))
+            if ((nodeDirection == PositionKind.Top) || (nodeDirection == PositionKind.Bottom))
             {
                 o.Height = (float)myStdSize + (float)myStdSize / 2;
             }
@@ -548,7 +548,7 @@ namespace Evdania.Kosim.View
 			RegenwasserbehandlungNode newnode = (RegenwasserbehandlungNode)base.CopyObject(env);
 
 			//Eintrag in der Inventardatenbank erstellen
-			int id = Regenwasserbehandlung.Create(ref KosimProject.inventoryManager, DatenKind.Original);
+			int id = Regenwasserbehandlung.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
 			newnode.UserFlags = id;
 
             int n = 0;
@@ -627,7 +627,7 @@ namespace Evdania.Kosim.View
 
             KosimInventory.RegenwasserbehandlungRow knotenRow = Regenwasserbehandlung.Get(ref KosimProject.inventoryManager, UserFlags);
 
-            if (this.labelType == LabelKind.kDetailed)
+            if (this.labelType == LabelKind.FullLabel)
             {
                 labelText = String.Format(" {0} \n {3} [m³]={1:0} \n {4} [{5}]={2:0.0#} \n",
                     knotenRow.Bezeichnung, knotenRow.Volumen, knotenRow.Ablaufleistung,
@@ -635,7 +635,7 @@ namespace Evdania.Kosim.View
                     MainForm.Rm.GetString("DrosselabflussKurz"),
                     MainForm.Rm.GetString("LiterProSekunde"));
             }
-            else if (labelType == LabelKind.kSimple)
+            else if (labelType == LabelKind.MinLabel)
             {
                 labelText = String.Format(" {0} \n", knotenRow.Bezeichnung);
             }
@@ -666,8 +666,8 @@ namespace Evdania.Kosim.View
 
 			switch (nodeDirection)
 			{
-				case PositionKind.Up:
-				case PositionKind.Down:
+				case PositionKind.Top:
+				case PositionKind.Bottom:
 					// Vertical direction swaps the sides. With myStdSize 40 the box becomes 40
 					// wide and 72 high.
 					myRectangle.Width = (float)myStdSize;
@@ -699,7 +699,7 @@ namespace Evdania.Kosim.View
             temp.Bounds = this.BoundingRect;
 			switch (nodeDirection)
 			{
-				case PositionKind.Up:
+				case PositionKind.Top:
                     myInPort.SetSpotLocation(GoObject.Middle, temp, GoObject.BottomCenter);
                     myOutPort.SetSpotLocation(GoObject.Middle, temp, GoObject.TopCenter);
 					break;
@@ -711,7 +711,7 @@ namespace Evdania.Kosim.View
                     myInPort.SetSpotLocation(GoObject.Middle, temp, GoObject.MiddleLeft);
                     myOutPort.SetSpotLocation(GoObject.Middle, temp, GoObject.MiddleRight);
 					break;
-				case PositionKind.Down:
+				case PositionKind.Bottom:
                     myInPort.SetSpotLocation(GoObject.Middle, temp, GoObject.TopCenter);
                     myOutPort.SetSpotLocation(GoObject.Middle, temp, GoObject.BottomCenter);
 					break;
@@ -743,7 +743,7 @@ namespace Evdania.Kosim.View
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.Up:
+                    case PositionKind.Top:
                         p = (int)GoObject.MiddleRight;
                         break;
                     
@@ -754,7 +754,7 @@ namespace Evdania.Kosim.View
                         p = (int)GoObject.BottomCenter;
                         break;
                     
-                    case PositionKind.Down:
+                    case PositionKind.Bottom:
                         p = (int)GoObject.MiddleLeft;
                         break;
                     
@@ -765,7 +765,7 @@ namespace Evdania.Kosim.View
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.Up:
+                    case PositionKind.Top:
                         p = (int)GoObject.MiddleLeft;
                         break;
 
@@ -777,7 +777,7 @@ namespace Evdania.Kosim.View
                         p = (int)GoObject.TopCenter;
                         break;
 
-                    case PositionKind.Down:
+                    case PositionKind.Bottom:
                         p = (int)GoObject.MiddleRight;
                         break;
 
@@ -809,7 +809,7 @@ namespace Evdania.Kosim.View
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.Up:
+                    case PositionKind.Top:
                         p = (int)GoObject.TopLeft;
                         break;
 
@@ -820,7 +820,7 @@ namespace Evdania.Kosim.View
                         p = (int)GoObject.TopRight;
                         break;
 
-                    case PositionKind.Down:
+                    case PositionKind.Bottom:
                         p = (int)GoObject.BottomRight;
                         break;
 
@@ -831,7 +831,7 @@ namespace Evdania.Kosim.View
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.Up:
+                    case PositionKind.Top:
                         p = (int)GoObject.TopRight;
                         break;
 
@@ -843,7 +843,7 @@ namespace Evdania.Kosim.View
                         p = (int)GoObject.BottomRight;
                         break;
 
-                    case PositionKind.Down:
+                    case PositionKind.Bottom:
                         p = (int)GoObject.BottomLeft;
                         break;
 
@@ -863,7 +863,7 @@ namespace Evdania.Kosim.View
             temp.Bounds = this.BoundingRect;
             switch (labelPosition)
             {
-                case PositionKind.Up:
+                case PositionKind.Top:
                     myLabel.SetSpotLocation(GoObject.BottomLeft, temp, GoObject.TopLeft);
                     break;
 
@@ -875,7 +875,7 @@ namespace Evdania.Kosim.View
                     myLabel.SetSpotLocation(GoObject.MiddleLeft, temp, GoObject.MiddleRight);
                     break;
 
-                case PositionKind.Down:
+                case PositionKind.Bottom:
                     myLabel.SetSpotLocation(GoObject.TopLeft, temp, GoObject.BottomLeft);
                     break;
             }

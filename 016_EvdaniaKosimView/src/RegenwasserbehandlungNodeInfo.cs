@@ -53,12 +53,12 @@ namespace Evdania.Kosim.View
         private bool beckenOffen;
 
         private BauwerkSelectElement gesteuertDurch = new BauwerkSelectElement();
-        private KennlinieDescription strKLInfo = new KennlinieDescription(Data.Inventory.KennlinienartKind.STEUER);
-        private KennlinieInfo buebKLInfo = new KennlinieInfo(Data.Inventory.KennlinienartKind.BNUE);
-        private KennlinieInfo kuebKLInfo = new KennlinieInfo(Data.Inventory.KennlinienartKind.KNUE);
-        private KennlinieInfo verKLInfo = new KennlinieInfo(Data.Inventory.KennlinienartKind.VERS);
-        private KennlinieInfo volKLInfo = new KennlinieInfo(Data.Inventory.KennlinienartKind.VOLU);
-        private KennlinieInfo droKLInfo = new KennlinieInfo(Data.Inventory.KennlinienartKind.DROS);
+        private KennlinieDescription strKLInfo = new KennlinieDescription(Data.Inventory.KennlinienartKind.SteuerungDrossel);
+        private KennlinieInfo buebKLInfo = new KennlinieInfo(Data.Inventory.KennlinienartKind.Beckenueberlauf);
+        private KennlinieInfo kuebKLInfo = new KennlinieInfo(Data.Inventory.KennlinienartKind.Klaerueberlauf);
+        private KennlinieInfo verKLInfo = new KennlinieInfo(Data.Inventory.KennlinienartKind.Versickerung);
+        private KennlinieInfo volKLInfo = new KennlinieInfo(Data.Inventory.KennlinienartKind.Volumen);
+        private KennlinieInfo droKLInfo = new KennlinieInfo(Data.Inventory.KennlinienartKind.Drossel);
         private StoffparameterSonderbauwerkDescription mindestkonzentration = new StoffparameterSonderbauwerkDescription(Data.Inventory.TypStoffparameterSonderbauwerkKind.Mindestkonzentration);
         private StoffparameterSonderbauwerkDescription abbauleistung = new StoffparameterSonderbauwerkDescription(Data.Inventory.TypStoffparameterSonderbauwerkKind.Abbauleistung);
         private GKKInfo gkk = new GKKInfo();
@@ -152,7 +152,7 @@ namespace Evdania.Kosim.View
             // its own user-defined flag into the matching row column.
             switch ((sender as KennlinieDescription).Art)
             {
-                case Data.Inventory.KennlinienartKind.DROS:
+                case Data.Inventory.KennlinienartKind.Drossel:
                     {
                         row.DrosselkennlinieBenDef = droKLInfo.Daten.Benutzerdefiniert;
                         if (row.DrosselkennlinieBenDef)
@@ -167,18 +167,18 @@ namespace Evdania.Kosim.View
                         UpdateDrosselwert();
                     }
                     break;
-                case Data.Inventory.KennlinienartKind.BNUE:
+                case Data.Inventory.KennlinienartKind.Beckenueberlauf:
                     {
                         row.BeckenueberlaufkennlinieBenDef = buebKLInfo.Daten.Benutzerdefiniert;
                     }
                     break;
-                case Data.Inventory.KennlinienartKind.VOLU:
+                case Data.Inventory.KennlinienartKind.Volumen:
                 case Data.Inventory.KennlinienartKind.STRU:
                     {
                         row.VolumenkennlinieBenDef = volKLInfo.Daten.Benutzerdefiniert;
                     }
                     break;
-                case Data.Inventory.KennlinienartKind.KNUE:
+                case Data.Inventory.KennlinienartKind.Klaerueberlauf:
                     {
                         row.KlaerueberlaufkennlinieBenDef = kuebKLInfo.Daten.Benutzerdefiniert;
                         if (row.KlaerueberlaufkennlinieBenDef)
@@ -209,16 +209,16 @@ namespace Evdania.Kosim.View
             // input. Entleerung shows the rate and also marks the emptying mode.
             switch (typAblaufleistung)
             {
-                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Steuerhoehe:
+                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.gesteuertDurch:
                     bVisibleSteuerung = true;
                     break;
-                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Drosselabfluss:
+                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.LiterProSekunde:
                     bVisibleDrosselabfluss = true;
                     break;
-                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Drosselspende:
+                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.LiterProSekundeM2:
                     bReadOnlyDrosselspende = true;
                     break;
-                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Entleerung:
+                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.NachRegenendeEntleeren:
                     bVisibleDrosselabfluss = true;
                     bVisibleDrosselN = true;
                     break;
@@ -243,10 +243,10 @@ namespace Evdania.Kosim.View
 
             PropertyCommands["GanglinieZulauf"].Visible = ao;
             PropertyCommands["GanglinieBeckenueberlauf"].Visible =
-                ao && typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Uebelauf | isRKB;
+                ao && typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Becken | isRKB;
             PropertyCommands["GanglinieAblauf"].Visible = ao;
             PropertyCommands["GanglinieKlaerueberlauf"].Visible =
-                ao && typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Klaereinrichtung | isRKB;
+                ao && typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Klaer | isRKB;
             PropertyCommands["GanglinieWasserstand"].Visible = ao;
             PropertyCommands["OberhalbDB"].Visible = !isRKB;
             PropertyCommands["Porenvolumen"].Visible = !isRKB;
@@ -254,10 +254,10 @@ namespace Evdania.Kosim.View
             PropertyCommands["HoeheRetRaum"].Visible = !isRKB;
             PropertyCommands["Volumenkennlinie"].Visible = bExpertenmodus;
             var visibleBeckenueberlauf =
-                bExpertenmodus && (typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Uebelauf || isRKB);
+                bExpertenmodus && (typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Becken || isRKB);
             PropertyCommands["Beckenueberlaufkennlinie"].Visible = visibleBeckenueberlauf;
             PropertyCommands["Klaerueberlaufkennlinie"].Visible = bExpertenmodus && (
-                typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Klaereinrichtung ||
+                typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Klaer ||
                 Data.Inventory.Regenwasserbehandlung.IsRKB(typUeberlauf));
             // With Steuerhoehe or Entleerung the throttle curve is hidden even in expert mode.
             // TypAblaufleistung also clears its user-defined flag when Entleerung is chosen.
@@ -268,8 +268,8 @@ namespace Evdania.Kosim.View
             PropertyCommands["NachRegenende"].Visible = isRKB
                                                         && typAblaufleistung ==
                                                         Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind
-                                                            .Entleerung;
-            PropertyCommands["HoeheDauerstau"].Visible = typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Dauerstau;
+                                                            .NachRegenendeEntleeren;
+            PropertyCommands["HoeheDauerstau"].Visible = typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.RkbMitDauerstau;
             PropertyCommands["FaktorOberflaechenErhoehung"].Visible = schraegklaerer & isRKB;
             // A user-defined curve supplies these maxima through the curve handler, so manual
             // input is blocked while one is active.
@@ -455,11 +455,11 @@ namespace Evdania.Kosim.View
                 typMaxAbflussKlaerueberlauf = Data.Inventory.TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind.Unendlich;
                 return;
             }
-            if (typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Uebelauf)
+            if (typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Becken)
             {
                 typMaxAbflussKlaerueberlauf = Data.Inventory.TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind.der_Uebelauf;
             }
-            else if (typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Klaereinrichtung)
+            else if (typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Klaer)
             {
                 typMaxAbflussKlaerueberlauf =
                     Data.Inventory.TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind.der_Klaereinrichtung;
@@ -483,17 +483,17 @@ namespace Evdania.Kosim.View
                 // control entry are updated as well.
                 if (Evdania.Kosim.Data.Inventory.Regenwasserbehandlung.IsRKB(typUeberlauf)
                     && typAblaufleistung ==
-                    Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Drosselspende)
+                    Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.LiterProSekundeM2)
                 {
                     TypAblaufleistung =
-                        Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Drosselabfluss;
+                        Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.LiterProSekunde;
                 }
                 else if (!Evdania.Kosim.Data.Inventory.Regenwasserbehandlung.IsRKB(typUeberlauf)
                     && typAblaufleistung ==
-                    Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Entleerung)
+                    Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.NachRegenendeEntleeren)
                 {
                     TypAblaufleistung =
-                        Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Drosselabfluss;
+                        Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.LiterProSekunde;
                 }
                 // SetTypMaxKue must run before Toggle, and UpdateDrosselwert and BerechneVolumen
                 // after the new type is stored, because both use IsRKB(typUeberlauf) to choose
@@ -705,7 +705,7 @@ namespace Evdania.Kosim.View
                 row.TypAblaufleistung = (int)value;
                 // Emptying does not work with a user-defined throttle curve, so the curve is
                 // switched back to its default before Toggle hides it.
-                if (value == Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Entleerung &&
+                if (value == Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.NachRegenendeEntleeren &&
                     droKLInfo.KennlinieBenutzerdefiniert)
                 {
                     droKLInfo.KennlinieBenutzerdefiniert = false;
@@ -1140,7 +1140,7 @@ namespace Evdania.Kosim.View
         {
             switch (typAblaufleistung)
             {
-                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Steuerhoehe:
+                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.gesteuertDurch:
                     return 0;
                 default:
                     return 0;
@@ -1153,11 +1153,11 @@ namespace Evdania.Kosim.View
             // only when the outflow type is Steuerhoehe, so switching away from Steuerhoehe leaves
             // no control entry behind.
             Evdania.Kosim.Data.Inventory.BauwerkSteuerung.Delete(ref KosimProject.inventoryManager, myNode.UserFlags, 0);
-            if (typAblaufleistung == Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Steuerhoehe &&
+            if (typAblaufleistung == Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.gesteuertDurch &&
                 !Evdania.Kosim.Data.Inventory.BauwerkSteuerung.IsCreated(ref KosimProject.inventoryManager, myNode.UserFlags, 0))
             {
                 Evdania.Kosim.Data.Inventory.BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags,
-                    Data.Inventory.BauwerkSteuerungKind.Standard, 0);
+                    Data.Inventory.BauwerkSteuerungKind.Kennlinie, 0);
             }
         }
 
@@ -1172,7 +1172,7 @@ namespace Evdania.Kosim.View
             if (volKLInfo.Daten.Benutzerdefiniert)
             {
                 var fHoeheDauerstau = 0.0;
-                if (typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Uebelauf)
+                if (typUeberlauf == Data.Inventory.TypUeberlaufRegenwasserbehandlungKind.Becken)
                 {
                     fHoeheDauerstau = buebKLInfo.Daten.GetXMax();
                 }
@@ -1208,14 +1208,14 @@ namespace Evdania.Kosim.View
                 : 2 * HoeheRetRaum * Boeschungsneigung;
             switch (typAblaufleistung)
             {
-                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Steuerhoehe:
-                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Drosselabfluss:
+                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.gesteuertDurch:
+                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.LiterProSekunde:
                     ablaufspende =
                         Math.Round(Evdania.Kosim.Data.Inventory.FormelRechner.BerechneSpendeVonFlaeche(ablaufleistung,
                             laenge - fBoeschungsbreite, breite - fBoeschungsbreite), 2);
                     bRefresh = true;
                     break;
-                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Drosselspende:
+                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.LiterProSekundeM2:
                     ablaufleistung =
                         Math.Round(
                             Evdania.Kosim.Data.Inventory.FormelRechner.BerechneLeistungVonFlaeche(ablaufspende,
@@ -1225,7 +1225,7 @@ namespace Evdania.Kosim.View
                     row.Ablaufleistung = ablaufleistung;
                     bRefresh = true;
                     break;
-                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.Entleerung:
+                case Data.Inventory.TypAblaufleistungRegenwasserbehandlungKind.NachRegenendeEntleeren:
                     ablaufspende =
                         Math.Round(Evdania.Kosim.Data.Inventory.FormelRechner.BerechneSpendeVonFlaeche(ablaufleistung,
                             laenge - fBoeschungsbreite, breite - fBoeschungsbreite), 2);

@@ -26,12 +26,12 @@ namespace Evdania.Kosim.View
     private string beschreibung;
     private double nutzungsvolumen;
     private double retentionsvolumen;
-    private PeriodeSelectElement periodeEntnahme = new PeriodeSelectElement(TypPeriodeKind.Entnahmerate);
+    private PeriodeSelectElement periodeEntnahme = new PeriodeSelectElement(TypPeriodeKind.Regenwassernutzung);
     private double mittlereEntnahmerate;
     private TypDrosselleistungRegenwassernutzungKind typDrosselleistung;
     private double drosselleistung;
     private BauwerkSelectElement gesteuertDurch = new BauwerkSelectElement();
-    private KennlinieDescription strKLInfo = new KennlinieDescription(KennlinienartKind.Steuerkennlinie);
+    private KennlinieDescription strKLInfo = new KennlinieDescription(KennlinienartKind.SteuerungDrossel);
     private double anfangsvolumen;
     private KennlinieInfo volKLInfo = new KennlinieInfo(KennlinienartKind.Volumen);
     private KennlinieInfo droKLInfo = new KennlinieInfo(KennlinienartKind.Drossel);
@@ -117,7 +117,7 @@ namespace Evdania.Kosim.View
     {
       bool isDrosselabfluss = false;
       bool isSteuerkennlinie=false;
-      if (typDrosselleistung == TypDrosselleistungRegenwassernutzungKind.Steuerkennlinie) 
+      if (typDrosselleistung == TypDrosselleistungRegenwassernutzungKind.gesteuertDurch) 
       {
         isSteuerkennlinie = true;
       }
@@ -467,7 +467,7 @@ namespace Evdania.Kosim.View
     private void SKL()
     {
       BauwerkSteuerung.Delete(ref KosimProject.inventoryManager, myNode.UserFlags, 0);
-      if (typDrosselleistung == TypDrosselleistungRegenwassernutzungKind.Steuerkennlinie
+      if (typDrosselleistung == TypDrosselleistungRegenwassernutzungKind.gesteuertDurch
         && !BauwerkSteuerung.IsCreated(ref KosimProject.inventoryManager, myNode.UserFlags, 0))
         BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.Hochwasserschutz, 0);
     }

@@ -41,7 +41,7 @@ namespace Evdania.Kosim.View
 		/// This pattern draws 4 units of line and then a 2 unit gap. Both dashed pens use it.
 		/// </summary>
 		protected float[] dashValues = new float[2]{ 4, 2 };
-		protected PositionKind myOutPortUeberlaufPosition = PositionKind.left; //   right, left
+		protected PositionKind myOutPortUeberlaufPosition = PositionKind.Left; //   right, left
 		protected bool horizontal = true;
 
 
@@ -345,11 +345,11 @@ namespace Evdania.Kosim.View
 		{
 			switch (typePort)
 			{
-				case PortKind.Zufluss:
+				case PortKind.Zulauf:
 					port = myInPort;
 					break;
 
-				case PortKind.Abfluss:
+				case PortKind.Ablauf:
 					port = myOutPort;
 					break;
 
@@ -391,7 +391,7 @@ namespace Evdania.Kosim.View
 			
 			targetInfo[0] = new TargetInfo();
 			targetInfo[0].id = 0;
-			targetInfo[0].portType = PortKind.Abfluss;
+			targetInfo[0].portType = PortKind.Ablauf;
 			
 			targetInfo[1] = new TargetInfo();
 			targetInfo[1].id = 0;
@@ -407,13 +407,13 @@ namespace Evdania.Kosim.View
             KosimInventory.RigoleRow row = Rigole.Get(ref KosimProject.inventoryManager, this.UserFlags);
                         
 			targetInfo[0].id = row.IDZiel;
-			targetInfo[0].portType = PortKind.Abfluss;
+			targetInfo[0].portType = PortKind.Ablauf;
 			
 			targetInfo[1].id = row.IDUeberlauf;
 			targetInfo[1].portType = PortKind.Ueberlauf;
 
 			targetInfo[2].id = 0;                       
-			targetInfo[2].portType = PortKind.Zufluss;
+			targetInfo[2].portType = PortKind.Zulauf;
 		}
 		
 		protected override void SetCheckUeberlauf()
@@ -423,7 +423,7 @@ namespace Evdania.Kosim.View
 			menuUeberlaufRight.Checked = false;
 			switch (this.myOutPortUeberlaufPosition)
 			{
-				case PositionKind.left:
+				case PositionKind.Left:
 					menuUeberlaufLeft.Checked = true;
 					break;
 				default:
@@ -434,7 +434,7 @@ namespace Evdania.Kosim.View
 
 		protected override void SetUeberlaufLeftMenuItem_Click(object sender, EventArgs e)
 		{
-			myOutPortUeberlaufPosition = PositionKind.left;
+			myOutPortUeberlaufPosition = PositionKind.Left;
 			this.SetPortPosition();
             // The overflow side is saved right away, and the views are then redrawn so that the
             // moved port shows.
@@ -446,7 +446,7 @@ namespace Evdania.Kosim.View
 
 		protected override void SetUeberlaufRightMenuItem_Click(object sender, EventArgs e)
 		{
-			myOutPortUeberlaufPosition = PositionKind.right;
+			myOutPortUeberlaufPosition = PositionKind.Right;
 			this.SetPortPosition();
             KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, this.UserFlags, this.Location, (int)this.nodeDirection, (int)this.labelPosition, (int)myOutPortUeberlaufPosition, 0, myLabel.FontSize, (int)this.labelType);
 
@@ -471,7 +471,7 @@ namespace Evdania.Kosim.View
 		{
 			RigoleNode newNode = (RigoleNode)base.CopyObject(env);
 			
-            int id = Rigole.Create(ref KosimProject.inventoryManager, DatenKind.Datenbasis);
+            int id = Rigole.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
 			
 			newNode.UserFlags = id;
 
@@ -538,7 +538,7 @@ namespace Evdania.Kosim.View
 			// {1:0.0} shows the volume with one decimal. {2:0.##E+0} shows the Kf value in
 			// exponent form, so 0.00001 shows as 1E-5. Labels other than complete and justName are
 			// empty.
-			if (labelType == LabelKind.complete)
+			if (labelType == LabelKind.FullLabel)
 				label = String.Format(" {0} \n {3} [m³]={1:0.0} \n {4} [{5}]={2:0.##E+0} \n",
 					row.Bezeichnung,
 					row.NutzbaresMuldenvolumen,
@@ -546,7 +546,7 @@ namespace Evdania.Kosim.View
 					MainForm.Rm.GetString("Vnutz"),
 					MainForm.Rm.GetString("KfWert"),
 					MainForm.Rm.GetString("MeterProSekunde"));
-			else if (labelType == LabelKind.justName)
+			else if (labelType == LabelKind.MinLabel)
 				label = String.Format(" {0} \n", row.Bezeichnung);
 			else label = "";
 
@@ -654,7 +654,7 @@ namespace Evdania.Kosim.View
 
 			int spot = 0;
 
-			if (myOutPortUeberlaufPosition == PositionKind.left)
+			if (myOutPortUeberlaufPosition == PositionKind.Left)
 			{
 				switch (nodeDirection)
 				{
@@ -674,7 +674,7 @@ namespace Evdania.Kosim.View
 						break;
 				}
 			}
-			else if (myOutPortUeberlaufPosition == PositionKind.right)
+			else if (myOutPortUeberlaufPosition == PositionKind.Right)
 			{
 				switch (nodeDirection)
 				{

@@ -79,7 +79,7 @@ namespace Evdania.Kosim.View
             this.Movable = true;
             this.Resizable = false;
             this.Size = new System.Drawing.SizeF(myStdSize, myStdSize);
-            this.labelType = LabelKind.KNOTENNAME;
+            this.labelType = LabelKind.MinLabel;
             // UserFlags holds the inventory id; Connect, SetLabel, ClearTargetInfo and
             // GetTargetInfo all look up the row through it.
             this.UserFlags = id;
@@ -247,10 +247,10 @@ namespace Evdania.Kosim.View
         {
             switch (typePort)
             {
-                case Evdania.Kosim.Data.Inventory.PortKind.Out:
+                case Evdania.Kosim.Data.Inventory.PortKind.Ablauf:
                     port = myOutPort;
                     break;
-                case Evdania.Kosim.Data.Inventory.PortKind.In:
+                case Evdania.Kosim.Data.Inventory.PortKind.Zulauf:
                     port = myInPort;
                     break;
                 default:
@@ -276,7 +276,7 @@ namespace Evdania.Kosim.View
             // Only slot 0 carries a target, always as an Out port; every later slot is reset to 0,
             // so stale ids cannot survive from an earlier call.
             targetInfo[0].id = schachtRow.IDZiel;
-            targetInfo[0].portType = Evdania.Kosim.Data.Inventory.PortKind.Out;
+            targetInfo[0].portType = Evdania.Kosim.Data.Inventory.PortKind.Ablauf;
             for (int i = 1; i < targetInfo.Length; i++)
             {
                 targetInfo[i].id = 0;
@@ -291,7 +291,7 @@ namespace Evdania.Kosim.View
         {
             SchachtNode node = (SchachtNode)base.CopyObject(env);
 
-            int id = Schacht.Create(ref KosimProject.inventoryManager, DatenKind.Kopiert);
+            int id = Schacht.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
             node.UserFlags = id;
 
             Northwoods.Go.GoObject tmp = null;
@@ -357,7 +357,7 @@ namespace Evdania.Kosim.View
         {
             string labelString;
             KosimInventory.SchachtRow schachtRow = Schacht.Get(ref KosimProject.inventoryManager, this.UserFlags);
-            if (labelType == LabelKind.KNOTENNAME)
+            if (labelType == LabelKind.MinLabel)
             {
                 // The name is padded with spaces and ends in a newline; other label types give an
                 // empty label.
@@ -397,16 +397,16 @@ namespace Evdania.Kosim.View
             // the node.
             switch (labelPosition)
             {
-                case Evdania.Kosim.Data.Inventory.PositionKind.Oben:
+                case Evdania.Kosim.Data.Inventory.PositionKind.Top:
                     myLabel.SetSpotLocation(Northwoods.Go.GoObject.BottomLeft, shape, Northwoods.Go.GoObject.TopLeft);
                     break;
-                case Evdania.Kosim.Data.Inventory.PositionKind.Rechts:
+                case Evdania.Kosim.Data.Inventory.PositionKind.Right:
                     myLabel.SetSpotLocation(Northwoods.Go.GoObject.MiddleRight, shape, Northwoods.Go.GoObject.MiddleLeft);
                     break;
-                case Evdania.Kosim.Data.Inventory.PositionKind.Unten:
+                case Evdania.Kosim.Data.Inventory.PositionKind.Bottom:
                     myLabel.SetSpotLocation(Northwoods.Go.GoObject.MiddleLeft, shape, Northwoods.Go.GoObject.MiddleRight);
                     break;
-                case Evdania.Kosim.Data.Inventory.PositionKind.Links:
+                case Evdania.Kosim.Data.Inventory.PositionKind.Left:
                     myLabel.SetSpotLocation(Northwoods.Go.GoObject.TopLeft, shape, Northwoods.Go.GoObject.BottomLeft);
                     break;
                 default:

@@ -101,7 +101,7 @@ namespace Evdania.Kosim.View
 			// visibility calls Toggle afterwards.
 			PropertyCommands["StatVolumenVerringerungQt24"].Visible = statRueckstauInHaltung;
 			PropertyCommands["MindestDNBeiRueckstau"].Visible = statRueckstauInHaltung;
-			PropertyCommands["Regenstation"].Visible = typUeberregnung == UeberregnungKind.Shifted;
+			PropertyCommands["Regenstation"].Visible = typUeberregnung == UeberregnungKind.ungleichmaessig;
 			PropertyCommands["Ganglinienbeginn"].Visible = ganglinienausgabe;
 			PropertyCommands["Ganglinienende"].Visible = ganglinienausgabe;
 
@@ -227,7 +227,7 @@ namespace Evdania.Kosim.View
 				_JahresgangWind = value;
 				// The name is stored in the row as the ID of the matching year curve; the field
 				// keeps the name for display.
-				row.IDJahresgangWind = PGanglinie.GetID(KosimProject.inventoryManager, value, PGanglinieTypKind.Jahresganglinien);
+				row.IDJahresgangWind = PGanglinie.GetID(KosimProject.inventoryManager, value, PGanglinieTypKind.Jahresgang);
 				SetKosimProjectModified();
 				Toggle();
 			}
@@ -379,7 +379,7 @@ namespace Evdania.Kosim.View
 			TimeSpan ts = new TimeSpan(1, 0, 0, 0);
 			TimeSpan dtSpan;
 			// Minutendiskret counts deltaT in minutes; every other kind counts it in seconds.
-			if (typDeltaT == DeltaTKind.Minutendiskret)
+			if (typDeltaT == DeltaTKind.m)
 				dtSpan = new TimeSpan(0, deltaT, 0);
 			else
 				dtSpan = new TimeSpan(0, 0, deltaT);
@@ -625,7 +625,7 @@ namespace Evdania.Kosim.View
 				_JahresgangWindVerwenden = row.JahresgangwindVerwenden;
 				// The stored curve ID is turned back into the name that the editor shows.
 				_JahresgangWind = PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, row.IDJahresgangWind,
-				                                            PGanglinieTypKind.Jahresganglinien);
+				                                            PGanglinieTypKind.Jahresgang);
 
 				_Windgeschwindigkeit = row.IsWindGeschwindigkeitNull() ? 0 : row.WindGeschwindigkeit;
 			}

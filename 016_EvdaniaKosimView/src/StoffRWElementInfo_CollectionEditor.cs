@@ -194,19 +194,19 @@ namespace Evdania.Kosim.View
                         collectionForm.IDRWObjekt = parametersatz.IDRWObjekt;
                         // Entries are read-only only when the parameter set holds type data; any
                         // other type leaves them editable.
-                        collectionForm.ReadOnly = (parametersatz.Parametersatztyp == Data.Inventory.ParametertypKind.kTypDaten);
+                        collectionForm.ReadOnly = (parametersatz.Parametersatztyp == Data.Inventory.ParametertypKind.vorbelegt);
                     }
                     else if (context.Instance is ParametersatzAbflussUnbefestigtInfo)
                     {
                         var parametersatz = (ParametersatzAbflussUnbefestigtInfo)context.Instance;
                         collectionForm.IDRWObjekt = parametersatz.IDRWObjekt;
-                        collectionForm.ReadOnly = (parametersatz.Parametersatztyp == Data.Inventory.ParametertypKind.kTypDaten);
+                        collectionForm.ReadOnly = (parametersatz.Parametersatztyp == Data.Inventory.ParametertypKind.vorbelegt);
                     }
                     else if (context.Instance is ParametersatzAbflussNatuerlichInfo)
                     {
                         var parametersatz = (ParametersatzAbflussNatuerlichInfo)context.Instance;
                         collectionForm.IDRWObjekt = parametersatz.IDRWObjekt;
-                        collectionForm.ReadOnly = (parametersatz.Parametersatztyp == Data.Inventory.ParametertypKind.kTypDaten);
+                        collectionForm.ReadOnly = (parametersatz.Parametersatztyp == Data.Inventory.ParametertypKind.vorbelegt);
                     }
 
                     collectionForm.Collection = (IList)value;

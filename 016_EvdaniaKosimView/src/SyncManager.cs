@@ -45,7 +45,7 @@ namespace Evdania.Kosim.View
 		private PersistManager			myPersistManager	= null;
 		private DataTable				currentTable		= null;
 		private DataTable				lastTable			= null;
-		private KosimObjekt.Objekttyp	_lastTyp			= KosimObjekt.Objekttyp.Undefiniert;
+		private KosimObjekt.Objekttyp	_lastTyp			= KosimObjekt.Objekttyp.NICHT_DEFINIERT;
 		#endregion
 		#region Properties and Variables
 		private Objekttyp lastTyp
@@ -142,7 +142,7 @@ namespace Evdania.Kosim.View
 					SetTable(null, true);
 				}
 				// 0 is used as "no type" throughout this class and in the tests against
-				// Objekttyp.Undefiniert.
+				// Objekttyp.NICHT_DEFINIERT.
 				lastTyp = 0;
 			}
 		}
@@ -326,133 +326,133 @@ namespace Evdania.Kosim.View
 						SetPropertyGrid (new FlaecheNodeInfo(fnode), true);
 						// The table is reloaded only when the object type changes. Selecting
 						// another object of the same type just moves the row cursor.
-						if (lastTyp != KosimObjekt.Objekttyp.Flaeche)
+						if (lastTyp != KosimObjekt.Objekttyp.FLAECHE)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Flaeche, false);
 						}
-						SetCursor(Objekttyp.Flaeche, fnode.UserFlags);
+						SetCursor(Objekttyp.FLAECHE, fnode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Flaeche;
+						lastTyp = Objekttyp.FLAECHE;
 					}
 					else if (primarySelection is GebietNode)
 					{
 						GebietNode gnode = (GebietNode)primarySelection;
 						ID = gnode.UserFlags;
 						SetPropertyGrid (new GebietNodeInfo(gnode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Gebiet)
+						if (lastTyp != KosimObjekt.Objekttyp.GEBIET)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Gebiet, false);
 						}
 
-						SetCursor(Objekttyp.Gebiet, gnode.UserFlags);
+						SetCursor(Objekttyp.GEBIET, gnode.UserFlags);
 						lastID = ID;
-					    lastTyp = Objekttyp.Gebiet;
+					    lastTyp = Objekttyp.GEBIET;
 					}
 					else if (primarySelection is AussengebietNode)
 					{
 						AussengebietNode agnode = (AussengebietNode)primarySelection;
 						ID = agnode.UserFlags;
 						SetPropertyGrid (new AussengebietNodeInfo(agnode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Aussengebiet)
+						if (lastTyp != KosimObjekt.Objekttyp.AUSSENGEBIET)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Aussengebiet, false);
 						}
 
-						SetCursor(Objekttyp.Aussengebiet, agnode.UserFlags);
+						SetCursor(Objekttyp.AUSSENGEBIET, agnode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Aussengebiet;
+						lastTyp = Objekttyp.AUSSENGEBIET;
 					}	
 					else if (primarySelection is SchachtNode)
 					{
 						SchachtNode snode = (SchachtNode)primarySelection;
 						ID = snode.UserFlags;
 						SetPropertyGrid (new SchachtNodeInfo(snode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Schacht)
+						if (lastTyp != KosimObjekt.Objekttyp.SCHACHT)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Schacht, false);
 						}
 
-						SetCursor(Objekttyp.Schacht, snode.UserFlags);
+						SetCursor(Objekttyp.SCHACHT, snode.UserFlags);
 						lastID = ID;
-					    lastTyp = Objekttyp.Schacht;
+					    lastTyp = Objekttyp.SCHACHT;
 					}	
 					else if (primarySelection is KnotenNode)
 					{
 						KnotenNode knnode = (KnotenNode)primarySelection;
 						ID = knnode.UserFlags;
 						SetPropertyGrid (new KnotenNodeInfo(knnode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Knoten)
+						if (lastTyp != KosimObjekt.Objekttyp.KNOTEN)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Knoten, false);
 						}
-						SetCursor(Objekttyp.Knoten, knnode.UserFlags);
+						SetCursor(Objekttyp.KNOTEN, knnode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Knoten;
+						lastTyp = Objekttyp.KNOTEN;
 					}	
 					else if (primarySelection is EinleitstelleNode)
 					{
 						EinleitstelleNode eiNode = (EinleitstelleNode)primarySelection;
 						ID = eiNode.UserFlags;
 						SetPropertyGrid (new EinleitstelleNodeInfo(eiNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Einleitstelle)
+						if (lastTyp != KosimObjekt.Objekttyp.EINLEITSTELLE)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Einleitstelle, false);
 						}
-						SetCursor(Objekttyp.Einleitstelle, eiNode.UserFlags);
+						SetCursor(Objekttyp.EINLEITSTELLE, eiNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Einleitstelle;
+						lastTyp = Objekttyp.EINLEITSTELLE;
 					}	
 					else if (primarySelection is PumpeNode)
 					{
 						PumpeNode pNode = (PumpeNode)primarySelection;
 						ID = pNode.UserFlags;
 						SetPropertyGrid (new PumpeNodeInfo(pNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Pumpe)
+						if (lastTyp != KosimObjekt.Objekttyp.PUMPE)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Pumpe, false);
 						}
-						SetCursor(Objekttyp.Pumpe, pNode.UserFlags);
+						SetCursor(Objekttyp.PUMPE, pNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Pumpe;
+						lastTyp = Objekttyp.PUMPE;
 					}	
 					else if (primarySelection is VerzweigungNode)
 					{
 						VerzweigungNode vNode = (VerzweigungNode)primarySelection;
 						ID = vNode.UserFlags;
 						SetPropertyGrid (new VerzweigungNodeInfo(vNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Verzweigung)
+						if (lastTyp != KosimObjekt.Objekttyp.VERZWEIGUNG)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Verzweigung, false);
 						}
-						SetCursor(Objekttyp.Verzweigung, vNode.UserFlags);
+						SetCursor(Objekttyp.VERZWEIGUNG, vNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Verzweigung;
+						lastTyp = Objekttyp.VERZWEIGUNG;
 					}	
 					else if (primarySelection is MischwasserbauwerkNode)
 					{
 						MischwasserbauwerkNode wNode = (MischwasserbauwerkNode)primarySelection;
 						ID = wNode.UserFlags;
 						SetPropertyGrid (new MischwasserbauwerkNodeInfo(wNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Mischwasserbauwerk)
+						if (lastTyp != KosimObjekt.Objekttyp.MISCHWASSERBAUWERK)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Mischwasserbauwerk, false);
 						}
-						SetCursor(Objekttyp.Mischwasserbauwerk, wNode.UserFlags);
+						SetCursor(Objekttyp.MISCHWASSERBAUWERK, wNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Mischwasserbauwerk;
+						lastTyp = Objekttyp.MISCHWASSERBAUWERK;
 					}	
 					else if (primarySelection is KlaeranlageNode)
 					{
 						KlaeranlageNode wNode = (KlaeranlageNode)primarySelection;
 						ID = wNode.UserFlags;
 						SetPropertyGrid (new KlaeranlageNodeInfo(wNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Klaeranlage)
+						if (lastTyp != KosimObjekt.Objekttyp.KLAERANLAGE)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Klaeranlage, false);
 						}
-						SetCursor(Objekttyp.Klaeranlage, wNode.UserFlags);
+						SetCursor(Objekttyp.KLAERANLAGE, wNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Klaeranlage;
+						lastTyp = Objekttyp.KLAERANLAGE;
 					}	
 
 					else if (primarySelection is MuldeNode)
@@ -460,91 +460,91 @@ namespace Evdania.Kosim.View
 						MuldeNode wNode = (MuldeNode)primarySelection;
 						ID = wNode.UserFlags;
 						SetPropertyGrid (new MuldeNodeInfo(wNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Mulde)
+						if (lastTyp != KosimObjekt.Objekttyp.MULDE)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Mulde, false);
 						}
-						SetCursor(Objekttyp.Mulde, wNode.UserFlags);
+						SetCursor(Objekttyp.MULDE, wNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Mulde;
+						lastTyp = Objekttyp.MULDE;
 					}	
 					else if (primarySelection is RigoleNode)
 					{
 						RigoleNode wNode = (RigoleNode)primarySelection;
 						ID = wNode.UserFlags;
 						SetPropertyGrid (new RigoleNodeInfo(wNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Rigole)
+						if (lastTyp != KosimObjekt.Objekttyp.RIGOLE)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Rigole, false);
 						}
-						SetCursor(Objekttyp.Rigole, wNode.UserFlags);
+						SetCursor(Objekttyp.RIGOLE, wNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Rigole;
+						lastTyp = Objekttyp.RIGOLE;
 					}	
 					else if (primarySelection is RegenrueckhaltebeckenNode)
 					{
 						RegenrueckhaltebeckenNode wNode = (RegenrueckhaltebeckenNode)primarySelection;
 						ID = wNode.UserFlags;
 						SetPropertyGrid (new RegenrueckhaltebeckenNodeInfo(wNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Regenrueckhaltebecken)
+						if (lastTyp != KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Regenrueckhaltebecken, false);
 						}
-						SetCursor(Objekttyp.Regenrueckhaltebecken, wNode.UserFlags);
+						SetCursor(Objekttyp.REGENRUECKHALTEBECKEN, wNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Regenrueckhaltebecken;
+						lastTyp = Objekttyp.REGENRUECKHALTEBECKEN;
 					}	
 					else if (primarySelection is RegenwasserbehandlungNode)
 					{
 						RegenwasserbehandlungNode wNode = (RegenwasserbehandlungNode)primarySelection;
 						ID = wNode.UserFlags;
 						SetPropertyGrid (new RegenwasserbehandlungNodeInfo(wNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Regenwasserbehandlung)
+						if (lastTyp != KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Regenwasserbehandlung, false);
 						}
-						SetCursor(Objekttyp.Regenwasserbehandlung, wNode.UserFlags);
+						SetCursor(Objekttyp.REGENWASSERBEHANDLUNG, wNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Regenwasserbehandlung;
+						lastTyp = Objekttyp.REGENWASSERBEHANDLUNG;
 					}	
 					else if (primarySelection is RegenwassernutzungNode)
 					{
 						RegenwassernutzungNode wNode = (RegenwassernutzungNode)primarySelection;
 						ID = wNode.UserFlags;
 						SetPropertyGrid (new RegenwassernutzungNodeInfo(wNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Regenwassernutzung)
+						if (lastTyp != KosimObjekt.Objekttyp.REGENWASSERNUTZUNG)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Regenwassernutzung, false);
 						}
-						SetCursor(Objekttyp.Regenwassernutzung, wNode.UserFlags);
+						SetCursor(Objekttyp.REGENWASSERNUTZUNG, wNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Regenwassernutzung;
+						lastTyp = Objekttyp.REGENWASSERNUTZUNG;
 					}	
 					else if (primarySelection is EinzeleinleiterNode)
 					{
 						EinzeleinleiterNode wNode = (EinzeleinleiterNode)primarySelection;
 						ID = wNode.UserFlags;
 						SetPropertyGrid (new EinzeleinleiterNodeInfo(wNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Einzeleinleiter)
+						if (lastTyp != KosimObjekt.Objekttyp.EINZELEINLEITER)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Einzeleinleiter, false);
 						}
-						SetCursor(Objekttyp.Einzeleinleiter, wNode.UserFlags);
+						SetCursor(Objekttyp.EINZELEINLEITER, wNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Einzeleinleiter;
+						lastTyp = Objekttyp.EINZELEINLEITER;
 					}	
 					else if (primarySelection is TransportLink)
 					{
 						TransportLink wNode = (TransportLink)primarySelection;
 						ID = wNode.UserFlags;
 						SetPropertyGrid (new TransportLinkInfo(wNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Transport)
+						if (lastTyp != KosimObjekt.Objekttyp.TRANSPORT)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Transport, false);
 						}
-						SetCursor(Objekttyp.Transport, wNode.UserFlags);
+						SetCursor(Objekttyp.TRANSPORT, wNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Transport;
+						lastTyp = Objekttyp.TRANSPORT;
 					}
 					else if (primarySelection is GoComment)
 					{
@@ -607,7 +607,7 @@ namespace Evdania.Kosim.View
 					}
 					else
 					{
-						if(lastTyp != KosimObjekt.Objekttyp.Undefiniert)
+						if(lastTyp != KosimObjekt.Objekttyp.NICHT_DEFINIERT)
 						{
 							SetTable (null, false);
 						}
@@ -664,7 +664,7 @@ namespace Evdania.Kosim.View
 					}
 					else
 					{
-						if(lastTyp != KosimObjekt.Objekttyp.Undefiniert)
+						if(lastTyp != KosimObjekt.Objekttyp.NICHT_DEFINIERT)
 						{
 							SetTable (null, false);
 						}
@@ -698,7 +698,7 @@ namespace Evdania.Kosim.View
 						ID = fnode.UserFlags;
 						SetPropertyGrid (new FlaecheNodeInfo(fnode), true);
 						lastID = ID;
-						lastTyp = Objekttyp.Flaeche;
+						lastTyp = Objekttyp.FLAECHE;
 					}
 					else if (primarySelection is GebietNode)
 					{
@@ -706,7 +706,7 @@ namespace Evdania.Kosim.View
 						ID = gnode.UserFlags;
 						SetPropertyGrid (new GebietNodeInfo(gnode), true);
 						lastID = ID;
-					    lastTyp = Objekttyp.Gebiet;
+					    lastTyp = Objekttyp.GEBIET;
 					}	
 					else if (primarySelection is SchachtNode)
 					{
@@ -715,7 +715,7 @@ namespace Evdania.Kosim.View
 						SetPropertyGrid (new SchachtNodeInfo(snode), true);
 						// lastID is not updated in this branch, unlike the other branches of this
 						// method.
-						lastTyp = Objekttyp.Schacht;
+						lastTyp = Objekttyp.SCHACHT;
 					}	
 					else if (primarySelection is KnotenNode)
 					{
@@ -723,7 +723,7 @@ namespace Evdania.Kosim.View
 						ID = knnode.UserFlags;
 						SetPropertyGrid (new KnotenNodeInfo(knnode), true);
 						lastID = ID;
-						lastTyp = Objekttyp.Knoten;
+						lastTyp = Objekttyp.KNOTEN;
 					}	
 					else if (primarySelection is EinleitstelleNode)
 					{
@@ -731,7 +731,7 @@ namespace Evdania.Kosim.View
 						ID = eiNode.UserFlags;
 						SetPropertyGrid (new EinleitstelleNodeInfo(eiNode), true);
 						lastID = ID;
-						lastTyp = Objekttyp.Einleitstelle;
+						lastTyp = Objekttyp.EINLEITSTELLE;
 					}	
 					else if (primarySelection is PumpeNode)
 					{
@@ -739,7 +739,7 @@ namespace Evdania.Kosim.View
 						ID = pNode.UserFlags;
 						SetPropertyGrid (new PumpeNodeInfo(pNode), true);
 						lastID = ID;
-						lastTyp = Objekttyp.Pumpe;
+						lastTyp = Objekttyp.PUMPE;
 					}	
 					else if (primarySelection is VerzweigungNode)
 					{
@@ -747,7 +747,7 @@ namespace Evdania.Kosim.View
 						ID = vNode.UserFlags;
 						SetPropertyGrid (new VerzweigungNodeInfo(vNode), true);
 						lastID = ID;
-						lastTyp = Objekttyp.Verzweigung;
+						lastTyp = Objekttyp.VERZWEIGUNG;
 					}	
 					else if (primarySelection is MischwasserbauwerkNode)
 					{
@@ -755,7 +755,7 @@ namespace Evdania.Kosim.View
 						ID = wNode.UserFlags;
 						SetPropertyGrid (new MischwasserbauwerkOptimierungInfo(wNode), true);
 						lastID = ID;
-						lastTyp = Objekttyp.Mischwasserbauwerk;
+						lastTyp = Objekttyp.MISCHWASSERBAUWERK;
 					}	
 					else if (primarySelection is KlaeranlageNode)
 					{
@@ -763,88 +763,88 @@ namespace Evdania.Kosim.View
 						ID = kNode.UserFlags;
 						SetPropertyGrid (new KlaeranlageNodeInfo(kNode), true);
 						lastID = ID;
-						lastTyp = Objekttyp.Klaeranlage;
+						lastTyp = Objekttyp.KLAERANLAGE;
 					}	
 					else if (primarySelection is MuldeNode)
 					{
 						MuldeNode mNode = (MuldeNode)primarySelection;
 						ID = mNode.UserFlags;
 						SetPropertyGrid (new MuldeNodeInfo(mNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Mulde)
+						if (lastTyp != KosimObjekt.Objekttyp.MULDE)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Mulde, false);
 						}
-						SetCursor(Objekttyp.Mulde, mNode.UserFlags);
+						SetCursor(Objekttyp.MULDE, mNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Mulde;
+						lastTyp = Objekttyp.MULDE;
 					}	
 					else if (primarySelection is RigoleNode)
 					{
 						RigoleNode rNode = (RigoleNode)primarySelection;
 						ID = rNode.UserFlags;
 						SetPropertyGrid (new RigoleNodeInfo(rNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Rigole)
+						if (lastTyp != KosimObjekt.Objekttyp.RIGOLE)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Rigole, false);
 						}
-						SetCursor(Objekttyp.Rigole, rNode.UserFlags);
+						SetCursor(Objekttyp.RIGOLE, rNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Rigole;
+						lastTyp = Objekttyp.RIGOLE;
 					}	
 					else if (primarySelection is RegenrueckhaltebeckenNode)
 					{
 						RegenrueckhaltebeckenNode rNode = (RegenrueckhaltebeckenNode)primarySelection;
 						ID = rNode.UserFlags;
 						SetPropertyGrid (new RegenrueckhaltebeckenOptimierungInfo(rNode), true);
-						SetCursor(Objekttyp.Regenrueckhaltebecken, rNode.UserFlags);
+						SetCursor(Objekttyp.REGENRUECKHALTEBECKEN, rNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Regenrueckhaltebecken;
+						lastTyp = Objekttyp.REGENRUECKHALTEBECKEN;
 					}	
 					else if (primarySelection is RegenwasserbehandlungNode)
 					{
 						RegenwasserbehandlungNode reNode = (RegenwasserbehandlungNode)primarySelection;
 						ID = reNode.UserFlags;
 						SetPropertyGrid (new RegenwasserbehandlungNodeInfo(reNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Regenwasserbehandlung)
+						if (lastTyp != KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Regenwasserbehandlung, false);
 						}
-						SetCursor(Objekttyp.Regenwasserbehandlung, reNode.UserFlags);
+						SetCursor(Objekttyp.REGENWASSERBEHANDLUNG, reNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Regenwasserbehandlung;
+						lastTyp = Objekttyp.REGENWASSERBEHANDLUNG;
 					}	
 					else if (primarySelection is RegenwassernutzungNode)
 					{
 						RegenwassernutzungNode rNode = (RegenwassernutzungNode)primarySelection;
 						ID = rNode.UserFlags;
 						SetPropertyGrid (new RegenwassernutzungNodeInfo(rNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Regenwassernutzung)
+						if (lastTyp != KosimObjekt.Objekttyp.REGENWASSERNUTZUNG)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Regenwassernutzung, false);
 						}
-						SetCursor(Objekttyp.Regenwassernutzung, rNode.UserFlags);
+						SetCursor(Objekttyp.REGENWASSERNUTZUNG, rNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Regenwassernutzung;
+						lastTyp = Objekttyp.REGENWASSERNUTZUNG;
 					}	
 					else if (primarySelection is EinzeleinleiterNode)
 					{
 						EinzeleinleiterNode eNode = (EinzeleinleiterNode)primarySelection;
 						ID = eNode.UserFlags;
 						SetPropertyGrid (new EinzeleinleiterNodeInfo(eNode), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Einzeleinleiter)
+						if (lastTyp != KosimObjekt.Objekttyp.EINZELEINLEITER)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Einzeleinleiter, false);
 						}
-						SetCursor(Objekttyp.Einzeleinleiter, eNode.UserFlags);
+						SetCursor(Objekttyp.EINZELEINLEITER, eNode.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Einzeleinleiter;
+						lastTyp = Objekttyp.EINZELEINLEITER;
 					}	
 					else if (primarySelection is TransportLink)
 					{
 						TransportLink tlink = (TransportLink)primarySelection;
 						ID = tlink.UserFlags;
 						SetPropertyGrid (new TransportLinkInfo(tlink), true);
-						if (lastTyp != KosimObjekt.Objekttyp.Transport)
+						if (lastTyp != KosimObjekt.Objekttyp.TRANSPORT)
 						{
 							// Only transport rows with transporttyp below 2 are listed in the
 							// optimisation view.
@@ -852,9 +852,9 @@ namespace Evdania.Kosim.View
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Transport, false);
 							tableFilter = "";
 						}
-						SetCursor(Objekttyp.Transport, tlink.UserFlags);
+						SetCursor(Objekttyp.TRANSPORT, tlink.UserFlags);
 						lastID = ID;
-						lastTyp = Objekttyp.Transport;
+						lastTyp = Objekttyp.TRANSPORT;
 					}
 					myTreeView.SelectedNode = null;
 					myBemessungView.Selection.Clear();
@@ -955,67 +955,67 @@ namespace Evdania.Kosim.View
 					bool vorbelegt = false;
 					if (baseInfo is RechenlaufdatenInfo)
 					{
-						if (lastTyp != KosimObjekt.Objekttyp.Rechenlaufdaten)
+						if (lastTyp != KosimObjekt.Objekttyp.RECHENLAUFDATEN)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Rechenlaufdaten, false);
 						}
-						lastTyp = KosimObjekt.Objekttyp.Rechenlaufdaten;
+						lastTyp = KosimObjekt.Objekttyp.RECHENLAUFDATEN;
 					}
 					else if (baseInfo is StoffgroessenInfo)
 					{
-						if (lastTyp != KosimObjekt.Objekttyp.Stoffgroessen)
+						if (lastTyp != KosimObjekt.Objekttyp.STOFFGROESSEN)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Stoffgroessen, false);
 						}
-						lastTyp = KosimObjekt.Objekttyp.Stoffgroessen;
+						lastTyp = KosimObjekt.Objekttyp.STOFFGROESSEN;
 					}
 					else if (baseInfo is SimulationsgrunddatenInfo)
 					{
-						if (lastTyp != KosimObjekt.Objekttyp.Simulationsgrunddaten)
+						if (lastTyp != KosimObjekt.Objekttyp.SIMULATIONSGRUNDDATEN)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Simulationsgrunddaten, false);
 						}
-						lastTyp = KosimObjekt.Objekttyp.Simulationsgrunddaten;
+						lastTyp = KosimObjekt.Objekttyp.SIMULATIONSGRUNDDATEN;
 					}
 					else if (baseInfo is ProjektdatenInfo)
 					{
-						if (lastTyp != KosimObjekt.Objekttyp.Projektdaten)
+						if (lastTyp != KosimObjekt.Objekttyp.PROJEKTDATEN)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Projektdaten, false);
 						}
-						lastTyp = KosimObjekt.Objekttyp.Projektdaten;
+						lastTyp = KosimObjekt.Objekttyp.PROJEKTDATEN;
 					}
 					else if (baseInfo is VerdunstungInfo)
 					{
-						if (lastTyp != KosimObjekt.Objekttyp.Verdunstung)
+						if (lastTyp != KosimObjekt.Objekttyp.VERDUNSTUNG)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Verdunstung, false);
 						}
-						lastTyp = KosimObjekt.Objekttyp.Verdunstung;
+						lastTyp = KosimObjekt.Objekttyp.VERDUNSTUNG;
 					}
 					else if (baseInfo is RegenschreiberInfo)
 					{
-						if (lastTyp != KosimObjekt.Objekttyp.Regenschreiber)
+						if (lastTyp != KosimObjekt.Objekttyp.REGENSCHREIBER)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Regenschreiber, false);
 						}
-						lastTyp = KosimObjekt.Objekttyp.Regenschreiber;
+						lastTyp = KosimObjekt.Objekttyp.REGENSCHREIBER;
 					}
 
 					else if (baseInfo is A128ParameterInfo)
 					{
-						if (lastTyp != KosimObjekt.Objekttyp.A128Parameter)
+						if (lastTyp != KosimObjekt.Objekttyp.A128_PARAMETER)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.A128Parameter, false);
 						}
-						lastTyp = KosimObjekt.Objekttyp.A128Parameter;
+						lastTyp = KosimObjekt.Objekttyp.A128_PARAMETER;
 					}
 					else if (baseInfo is ParametersatzAbflussUnbefestigtInfo)
 					{
 						ParametersatzAbflussUnbefestigtInfo panInfo = baseInfo as ParametersatzAbflussUnbefestigtInfo;
 						int Parametertyp = (int)panInfo.Parametersatztyp;
-						vorbelegt = (panInfo.Parametersatztyp == ParametertypKind.Vordefiniert);
-						Objekttyp panTyp = panInfo.Parametersatztyp == ParametertypKind.Vordefiniert ? Objekttyp.ParametersatzAbflussUnbefestigtVordefiniert : Objekttyp.ParametersatzAbflussUnbefestigtBenutzerdefiniert;
+						vorbelegt = (panInfo.Parametersatztyp == ParametertypKind.vorbelegt);
+						Objekttyp panTyp = panInfo.Parametersatztyp == ParametertypKind.vorbelegt ? Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTVORBELEGT : Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTBENUTZERDEFINIERT;
 
 						if (lastTyp != panTyp)
 						{
@@ -1031,8 +1031,8 @@ namespace Evdania.Kosim.View
 						ParametersatzAbflussBefestigtInfo pbfInfo = baseInfo as ParametersatzAbflussBefestigtInfo;
 						int Parametertyp = (int)pbfInfo.Parametersatztyp;
 						int Flaechentyp = (int)pbfInfo.Flaechentyp;
-						vorbelegt = (pbfInfo.Parametersatztyp == ParametertypKind.Vordefiniert);
-						Objekttyp pbfTyp = pbfInfo.Parametersatztyp == ParametertypKind.Vordefiniert ? Objekttyp.ParametersatzAbflussBefestigtVordefiniert : Objekttyp.ParametersatzAbflussBefestigtBenutzerdefiniert;
+						vorbelegt = (pbfInfo.Parametersatztyp == ParametertypKind.vorbelegt);
+						Objekttyp pbfTyp = pbfInfo.Parametersatztyp == ParametertypKind.vorbelegt ? Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTVORBELEGT : Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTBENUTZERDEFINIERT;
 
 						if (lastTyp != pbfTyp)
 						{
@@ -1047,8 +1047,8 @@ namespace Evdania.Kosim.View
 					{
 						ParametersatzAbflussNatuerlichInfo panInfo = baseInfo as ParametersatzAbflussNatuerlichInfo;
 						int Parametertyp = (int)panInfo.Parametersatztyp;
-						vorbelegt = (panInfo.Parametersatztyp == ParametertypKind.Vordefiniert);
-						Objekttyp panTyp = panInfo.Parametersatztyp == ParametertypKind.Vordefiniert ? Objekttyp.ParametersatzAbflussNatuerlichVordefiniert : Objekttyp.ParametersatzAbflussNatuerlichBenutzerdefiniert;
+						vorbelegt = (panInfo.Parametersatztyp == ParametertypKind.vorbelegt);
+						Objekttyp panTyp = panInfo.Parametersatztyp == ParametertypKind.vorbelegt ? Objekttyp.PARAMETERSATZABFLUSSNATUERLICHVORBELEGT : Objekttyp.PARAMETERSATZABFLUSSNATUERLICHBENUTZERDEFINIERT;
 
 						if (lastTyp != panTyp)
 						{
@@ -1061,7 +1061,7 @@ namespace Evdania.Kosim.View
 					}
 					else if (baseInfo is ParametersatzTWAbflussspendeInfo)
 					{
-						Objekttyp ptwaTyp = (baseInfo as ParametersatzTWAbflussspendeInfo).Parametersatztyp == ParametertypKind.Vordefiniert ? Objekttyp.ParametersatzTWAbflussspendeVordefiniert : Objekttyp.ParametersatzTWAbflussspendeBenutzerdefiniert;
+						Objekttyp ptwaTyp = (baseInfo as ParametersatzTWAbflussspendeInfo).Parametersatztyp == ParametertypKind.vorbelegt ? Objekttyp.PARAMETERSATZTWABFLUSSSPENDEVORBELEGT : Objekttyp.PARAMETERSATZTWABFLUSSSPENDEBENUTZERDEFINIERT;
 						if (lastTyp != ptwaTyp)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.ParametersatzTWAbflussspende, false);
@@ -1073,8 +1073,8 @@ namespace Evdania.Kosim.View
 					{
 						PeriodeInfo perInfo = baseInfo as PeriodeInfo;
 						int Berechnungstyp = (int)perInfo.Berechnungstyp;
-						Objekttyp perTyp = perInfo.Berechnungstyp == TypBerechnungPeriodeKind.Vordefiniert ? Objekttyp.PeriodenVordefiniert : Objekttyp.PeriodenBenutzerdefiniert;
-						vorbelegt = perInfo.Berechnungstyp == TypBerechnungPeriodeKind.Vordefiniert;
+						Objekttyp perTyp = perInfo.Berechnungstyp == TypBerechnungPeriodeKind.VorbelegteGanglinen ? Objekttyp.PERIODEVORBELEGT : Objekttyp.PERIODEBENUTZERDEFINIERT;
+						vorbelegt = perInfo.Berechnungstyp == TypBerechnungPeriodeKind.VorbelegteGanglinen;
 						if (lastTyp != perTyp)
 						{
 							tableFilter = "berechnungstyp = " + Berechnungstyp;
@@ -1089,22 +1089,22 @@ namespace Evdania.Kosim.View
 					else if (baseInfo is PGanglinieInfo)
 					{
 						PGanglinieInfo pgInfo = baseInfo as PGanglinieInfo;
-						Objekttyp pgTyp = Objekttyp.Undefiniert;
-						if (pgInfo.PGanglinieTyp == PGanglinieTypKind.Tagesganglinie && pgInfo.Vorbelegt)
+						Objekttyp pgTyp = Objekttyp.NICHT_DEFINIERT;
+						if (pgInfo.PGanglinieTyp == PGanglinieTypKind.Tagesgang && pgInfo.Vorbelegt)
 						{
-							pgTyp = Objekttyp.TagesganglinieVordefiniert;
+							pgTyp = Objekttyp.TAGESGANGVORBELEGT;
 						}
-						else if (pgInfo.PGanglinieTyp == PGanglinieTypKind.Tagesganglinie && !pgInfo.Vorbelegt)
+						else if (pgInfo.PGanglinieTyp == PGanglinieTypKind.Tagesgang && !pgInfo.Vorbelegt)
 						{
-							pgTyp = Objekttyp.TagesganglinieBenutzerdefiniert;
+							pgTyp = Objekttyp.TAGESGANGBENUTZERDEFINIERT;
 						}
-						else if (pgInfo.PGanglinieTyp == PGanglinieTypKind.Jahresganglinie && pgInfo.Vorbelegt)
+						else if (pgInfo.PGanglinieTyp == PGanglinieTypKind.Jahresgang && pgInfo.Vorbelegt)
 						{
-							pgTyp = Objekttyp.JahresganglinieVordefiniert;
+							pgTyp = Objekttyp.JAHRESGANGVORBELEGT;
 						}
-						else if (pgInfo.PGanglinieTyp == PGanglinieTypKind.Jahresganglinie && !pgInfo.Vorbelegt)
+						else if (pgInfo.PGanglinieTyp == PGanglinieTypKind.Jahresgang && !pgInfo.Vorbelegt)
 						{
-							pgTyp = Objekttyp.JahresganglinieBenutzerdefiniert;
+							pgTyp = Objekttyp.JAHRESGANGBENUTZERDEFINIERT;
 						}
 						
 						if (lastTyp != pgTyp)
@@ -1112,7 +1112,7 @@ namespace Evdania.Kosim.View
 							// The PGanglinie filter combines the curve kind (0 for daily, 1 for
 							// yearly) with the predefined flag, giving four separate table views
 							// of one table.
-							tableFilter = "pganglinietyp = " + (pgInfo.PGanglinieTyp == PGanglinieTypKind.Tagesganglinie	? "0" : "1"); 
+							tableFilter = "pganglinietyp = " + (pgInfo.PGanglinieTyp == PGanglinieTypKind.Tagesgang	? "0" : "1"); 
 							if (pgInfo.Vorbelegt == false)
 							{
 								tableFilter += " AND Vorbelegt = false";
@@ -1131,52 +1131,52 @@ namespace Evdania.Kosim.View
 					}
 					else if (baseInfo is ZeitreiheInfo)
 					{
-						if (lastTyp != KosimObjekt.Objekttyp.Zeitreihe)
+						if (lastTyp != KosimObjekt.Objekttyp.ZEITREIHE)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Zeitreihe, false);
 						}
-						SetCursor(Objekttyp.Zeitreihe, idCurrentElement);
-						lastTyp = Objekttyp.Zeitreihe;
+						SetCursor(Objekttyp.ZEITREIHE, idCurrentElement);
+						lastTyp = Objekttyp.ZEITREIHE;
 					}
 
 					else if (idCurrentElement == (int)IdKinde.ListeRegenschreiber)
 					{
-						if (lastTyp != KosimObjekt.Objekttyp.Regenschreiber)
+						if (lastTyp != KosimObjekt.Objekttyp.REGENSCHREIBER)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Regenschreiber, false);
 						}
-						SetCursor(Objekttyp.Regenschreiber, 0);
-						lastTyp = Objekttyp.Regenschreiber;
+						SetCursor(Objekttyp.REGENSCHREIBER, 0);
+						lastTyp = Objekttyp.REGENSCHREIBER;
 					}							
 			
 					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussBefestigt)
 					{
-						if (lastTyp != Objekttyp.ParametersatzAbflussBefestigt)
+						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT)
 						{
 							int iFlaechentyp = 0;
 							tableFilter = "flaechentyp = " + iFlaechentyp;
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.ParametersatzAbflussBefestigt, true);
 							tableFilter = "";
 						}
-						SetCursor(Objekttyp.ParametersatzAbflussBefestigt, 0);
-						lastTyp = Objekttyp.ParametersatzAbflussBefestigt;
+						SetCursor(Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT, 0);
+						lastTyp = Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussBefestigtVordefiniert)
 					{
-						if (lastTyp != Objekttyp.ParametersatzAbflussBefestigtVordefiniert)
+						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTVORBELEGT)
 						{
-							int iParametertyp = (int)ParametertypKind.Vordefiniert; 
+							int iParametertyp = (int)ParametertypKind.vorbelegt; 
 							int iFlaechentyp = 0;
 							tableFilter = "parametersatztyp = " + iParametertyp + " AND flaechentyp = " + iFlaechentyp;
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.ParametersatzAbflussBefestigt, true);
 							tableFilter = "";
 						}
-						SetCursor(Objekttyp.ParametersatzAbflussBefestigtVordefiniert, 0);
-						lastTyp = Objekttyp.ParametersatzAbflussBefestigtVordefiniert;
+						SetCursor(Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTVORBELEGT, 0);
+						lastTyp = Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTVORBELEGT;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussBefestigtBenutzerdefiniert)
 					{
-						if (lastTyp != Objekttyp.ParametersatzAbflussBefestigtBenutzerdefiniert)
+						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTBENUTZERDEFINIERT)
 						{
 							int iParametertyp = 1; 
 							int iFlaechentyp = 0;
@@ -1184,113 +1184,113 @@ namespace Evdania.Kosim.View
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.ParametersatzAbflussBefestigt, false);
 							tableFilter = "";
 						}
-						SetCursor(Objekttyp.ParametersatzAbflussBefestigtBenutzerdefiniert, 0);
-						lastTyp = Objekttyp.ParametersatzAbflussBefestigtBenutzerdefiniert;
+						SetCursor(Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTBENUTZERDEFINIERT, 0);
+						lastTyp = Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTBENUTZERDEFINIERT;
 					}
 
 					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussUnbefestigt)
 					{
-						if (lastTyp != Objekttyp.ParametersatzAbflussUnbefestigt)
+						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.ParametersatzAbflussUnbefestigt, true);
 						}
-						SetCursor(Objekttyp.ParametersatzAbflussUnbefestigt, 0);
-						lastTyp = Objekttyp.ParametersatzAbflussUnbefestigt;
+						SetCursor(Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT, 0);
+						lastTyp = Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussUnbefestigtVordefiniert)
 					{
-						if (lastTyp != Objekttyp.ParametersatzAbflussUnbefestigtVordefiniert)
+						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTVORBELEGT)
 						{
-							int iParametertyp = (int)ParametertypKind.Vordefiniert;
+							int iParametertyp = (int)ParametertypKind.vorbelegt;
 							tableFilter = "parametersatztyp = " + iParametertyp;
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.ParametersatzAbflussUnbefestigt, true);
 							tableFilter = "";
 						}
-						SetCursor(Objekttyp.ParametersatzAbflussUnbefestigtVordefiniert, 0);
-						lastTyp = Objekttyp.ParametersatzAbflussUnbefestigtVordefiniert;
+						SetCursor(Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTVORBELEGT, 0);
+						lastTyp = Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTVORBELEGT;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussUnbefestigtBenutzerdefiniert)
 					{
-						if (lastTyp != Objekttyp.ParametersatzAbflussUnbefestigtBenutzerdefiniert)
+						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTBENUTZERDEFINIERT)
 						{
 							int iParametertyp = 1;
 							tableFilter = "parametersatztyp = " + iParametertyp;
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.ParametersatzAbflussUnbefestigt, false);
 							tableFilter = "";
 						}
-						SetCursor(Objekttyp.ParametersatzAbflussUnbefestigtBenutzerdefiniert, 0);
-						lastTyp = Objekttyp.ParametersatzAbflussUnbefestigtBenutzerdefiniert;
+						SetCursor(Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTBENUTZERDEFINIERT, 0);
+						lastTyp = Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTBENUTZERDEFINIERT;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussNatuerlich)
 					{
-						if (lastTyp != Objekttyp.ParametersatzAbflussNatuerlich)
+						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSNATUERLICH)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.ParametersatzAbflussNatuerlich, true);
 						}
-						SetCursor(Objekttyp.ParametersatzAbflussNatuerlich, 0);
-						lastTyp = Objekttyp.ParametersatzAbflussNatuerlich;
+						SetCursor(Objekttyp.PARAMETERSATZABFLUSSNATUERLICH, 0);
+						lastTyp = Objekttyp.PARAMETERSATZABFLUSSNATUERLICH;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussNatuerlichVordefiniert)
 					{
-						if (lastTyp != Objekttyp.ParametersatzAbflussNatuerlichVordefiniert)
+						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSNATUERLICHVORBELEGT)
 						{
-							int iParametertyp = (int)ParametertypKind.Vordefiniert;
+							int iParametertyp = (int)ParametertypKind.vorbelegt;
 							tableFilter = "parametersatztyp = " + iParametertyp;
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.ParametersatzAbflussNatuerlich, true);
 							tableFilter = "";
 						}
-						SetCursor(Objekttyp.ParametersatzAbflussNatuerlichVordefiniert, 0);
-						lastTyp = Objekttyp.ParametersatzAbflussNatuerlichVordefiniert;
+						SetCursor(Objekttyp.PARAMETERSATZABFLUSSNATUERLICHVORBELEGT, 0);
+						lastTyp = Objekttyp.PARAMETERSATZABFLUSSNATUERLICHVORBELEGT;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussNatuerlichBenutzerdefiniert)
 					{
-						if (lastTyp != Objekttyp.ParametersatzAbflussNatuerlichBenutzerdefiniert)
+						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSNATUERLICHBENUTZERDEFINIERT)
 						{
 							int iParametertyp = 1;
 							tableFilter = "parametersatztyp = " + iParametertyp;
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.ParametersatzAbflussNatuerlich, false);
 							tableFilter = "";
 						}
-						SetCursor(Objekttyp.ParametersatzAbflussNatuerlichBenutzerdefiniert, 0);
-						lastTyp = Objekttyp.ParametersatzAbflussNatuerlichBenutzerdefiniert;
+						SetCursor(Objekttyp.PARAMETERSATZABFLUSSNATUERLICHBENUTZERDEFINIERT, 0);
+						lastTyp = Objekttyp.PARAMETERSATZABFLUSSNATUERLICHBENUTZERDEFINIERT;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListeParametersTWAbflussspende)
 					{
-						if (lastTyp != Objekttyp.ParametersatzTWAbflussspende)
+						if (lastTyp != Objekttyp.PARAMETERSATZTWABFLUSSSPENDE)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.ParametersatzTWAbflussspende, false);
 						}
-						SetCursor(Objekttyp.ParametersatzTWAbflussspende, 0);
-						lastTyp = Objekttyp.ParametersatzTWAbflussspende;
+						SetCursor(Objekttyp.PARAMETERSATZTWABFLUSSSPENDE, 0);
+						lastTyp = Objekttyp.PARAMETERSATZTWABFLUSSSPENDE;
 					}
 
 					else if (idCurrentElement == (int)IdKinde.ListePeriodenVordefiniert)
 					{
-						if (lastTyp != Objekttyp.PeriodenVordefiniert)
+						if (lastTyp != Objekttyp.PERIODEVORBELEGT)
 						{
-							int iVordefiniertPeriode = (int)TypBerechnungPeriodeKind.Vordefiniert;
+							int iVordefiniertPeriode = (int)TypBerechnungPeriodeKind.VorbelegteGanglinen;
 							tableFilter = "berechnungstyp = " + iVordefiniertPeriode;
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Periode, true);
 							tableFilter = "";
 						}
-						SetCursor(Objekttyp.PeriodenVordefiniert, 0);
-						lastTyp = Objekttyp.PeriodenVordefiniert;
+						SetCursor(Objekttyp.PERIODEVORBELEGT, 0);
+						lastTyp = Objekttyp.PERIODEVORBELEGT;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListePeriodenBenutzerdefiniert)
 					{
-						if (lastTyp != Objekttyp.PeriodenBenutzerdefiniert)
+						if (lastTyp != Objekttyp.PERIODEBENUTZERDEFINIERT)
 						{
 							int iBenutzerdefiniertPeriode = 2;
 							tableFilter = "berechnungstyp = " + iBenutzerdefiniertPeriode;
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Periode, false);
 							tableFilter = "";
 						}
-						SetCursor(Objekttyp.PeriodenBenutzerdefiniert, 0);
-						lastTyp = Objekttyp.PeriodenBenutzerdefiniert;
+						SetCursor(Objekttyp.PERIODEBENUTZERDEFINIERT, 0);
+						lastTyp = Objekttyp.PERIODEBENUTZERDEFINIERT;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListeTagesganglinieVordefiniert)
 					{
-						if (lastTyp != Objekttyp.TagesganglinieVordefiniert)
+						if (lastTyp != Objekttyp.TAGESGANGVORBELEGT)
 						{
 							tableFilter = "pganglinietyp = 0 AND Vorbelegt = true";
 							
@@ -1298,55 +1298,55 @@ namespace Evdania.Kosim.View
 							tableFilter = "";
 						}
 
-						SetCursor(Objekttyp.TagesganglinieVordefiniert, 0);
+						SetCursor(Objekttyp.TAGESGANGVORBELEGT, 0);
 						
-						lastTyp = Objekttyp.TagesganglinieVordefiniert;
+						lastTyp = Objekttyp.TAGESGANGVORBELEGT;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListeJahresganglinieVordefiniert)
 					{
-						if (lastTyp != Objekttyp.JahresganglinieVordefiniert)
+						if (lastTyp != Objekttyp.JAHRESGANGVORBELEGT)
 						{
 							tableFilter = "pganglinietyp = 1 AND Vorbelegt = true";
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.PGanglinie, true);
 							tableFilter = "";
 						}
-						SetCursor(Objekttyp.JahresganglinieVordefiniert, 0);
-						lastTyp = Objekttyp.JahresganglinieVordefiniert;
+						SetCursor(Objekttyp.JAHRESGANGVORBELEGT, 0);
+						lastTyp = Objekttyp.JAHRESGANGVORBELEGT;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListeTagesganglinieBenutzerdefiniert)
 					{
-						if (lastTyp != Objekttyp.TagesganglinieBenutzerdefiniert)
+						if (lastTyp != Objekttyp.TAGESGANGBENUTZERDEFINIERT)
 						{
 							tableFilter = "pganglinietyp = 0 AND Vorbelegt = false";
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.PGanglinie, false);
 							tableFilter = "";
 						}
-						SetCursor(Objekttyp.TagesganglinieBenutzerdefiniert, 0);
-						lastTyp = Objekttyp.TagesganglinieBenutzerdefiniert;
+						SetCursor(Objekttyp.TAGESGANGBENUTZERDEFINIERT, 0);
+						lastTyp = Objekttyp.TAGESGANGBENUTZERDEFINIERT;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListeJahresganglinieBenutzerdefiniert)
 					{
-						if (lastTyp != Objekttyp.JahresganglinieBenutzerdefiniert)
+						if (lastTyp != Objekttyp.JAHRESGANGBENUTZERDEFINIERT)
 						{
 							tableFilter = "pganglinietyp = 1 AND Vorbelegt = false";
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.PGanglinie, false);
 							tableFilter = "";
 						}
-						SetCursor(Objekttyp.JahresganglinieBenutzerdefiniert, 0);
-						lastTyp = Objekttyp.JahresganglinieBenutzerdefiniert;
+						SetCursor(Objekttyp.JAHRESGANGBENUTZERDEFINIERT, 0);
+						lastTyp = Objekttyp.JAHRESGANGBENUTZERDEFINIERT;
 					}
 					else if (idCurrentElement == (int)IdKinde.ListeZeitreihen)
 					{
-						if (lastTyp != KosimObjekt.Objekttyp.Zeitreihe)
+						if (lastTyp != KosimObjekt.Objekttyp.ZEITREIHE)
 						{
 							SetTable(KosimProject.inventoryManager.dsKosimInventory.Zeitreihe, false);
 						}
-						SetCursor(Objekttyp.Zeitreihe, 0);
-						lastTyp = Objekttyp.Zeitreihe;
+						SetCursor(Objekttyp.ZEITREIHE, 0);
+						lastTyp = Objekttyp.ZEITREIHE;
 					}
 					else if (KosimProject.modus != ModusKind.Systemoptimierung)
 					{
-						if(lastTyp != KosimObjekt.Objekttyp.Undefiniert)
+						if(lastTyp != KosimObjekt.Objekttyp.NICHT_DEFINIERT)
 						{
 							SetTable (null, false);
 						}
@@ -1447,7 +1447,7 @@ namespace Evdania.Kosim.View
 					// property-grid values back over the table edit while the node is being
 					// selected.
 					bAttributesChangedInTable	= true;
-					if (lastTyp == Objekttyp.Flaeche)
+					if (lastTyp == Objekttyp.FLAECHE)
 					{
 						bLocked			= true;
 						int ID			= GetValueColumnID(row);
@@ -1467,11 +1467,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}
-					else if (lastTyp == Objekttyp.Gebiet)
+					else if (lastTyp == Objekttyp.GEBIET)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Gebiet)
+						if (lastTyp == Objekttyp.GEBIET)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1491,11 +1491,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}	
-					else if (lastTyp == Objekttyp.Schacht)
+					else if (lastTyp == Objekttyp.SCHACHT)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Schacht)
+						if (lastTyp == Objekttyp.SCHACHT)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1515,11 +1515,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}					
-					else if (lastTyp == Objekttyp.Knoten)
+					else if (lastTyp == Objekttyp.KNOTEN)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Knoten)
+						if (lastTyp == Objekttyp.KNOTEN)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1539,11 +1539,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}			
-					else if (lastTyp == Objekttyp.Einleitstelle)
+					else if (lastTyp == Objekttyp.EINLEITSTELLE)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Einleitstelle)
+						if (lastTyp == Objekttyp.EINLEITSTELLE)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1563,11 +1563,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}				
-					else if (lastTyp == Objekttyp.Pumpe)
+					else if (lastTyp == Objekttyp.PUMPE)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Pumpe)
+						if (lastTyp == Objekttyp.PUMPE)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1587,11 +1587,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}
-					else if (lastTyp == Objekttyp.Verzweigung)
+					else if (lastTyp == Objekttyp.VERZWEIGUNG)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Verzweigung)
+						if (lastTyp == Objekttyp.VERZWEIGUNG)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1611,11 +1611,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}
-					else if (lastTyp == Objekttyp.Mischwasserbauwerk)
+					else if (lastTyp == Objekttyp.MISCHWASSERBAUWERK)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Mischwasserbauwerk)
+						if (lastTyp == Objekttyp.MISCHWASSERBAUWERK)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1640,11 +1640,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}					
-					else if (lastTyp == Objekttyp.Klaeranlage)
+					else if (lastTyp == Objekttyp.KLAERANLAGE)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Klaeranlage)
+						if (lastTyp == Objekttyp.KLAERANLAGE)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1666,11 +1666,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}	
-					else if (lastTyp == Objekttyp.Mulde)
+					else if (lastTyp == Objekttyp.MULDE)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Mulde)
+						if (lastTyp == Objekttyp.MULDE)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1690,11 +1690,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}	
-					else if (lastTyp == Objekttyp.Rigole)
+					else if (lastTyp == Objekttyp.RIGOLE)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Rigole)
+						if (lastTyp == Objekttyp.RIGOLE)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1714,11 +1714,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}
-					else if (lastTyp == Objekttyp.Regenrueckhaltebecken)
+					else if (lastTyp == Objekttyp.REGENRUECKHALTEBECKEN)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Regenrueckhaltebecken)
+						if (lastTyp == Objekttyp.REGENRUECKHALTEBECKEN)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1738,11 +1738,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}
-					else if (lastTyp == Objekttyp.Regenwasserbehandlung)
+					else if (lastTyp == Objekttyp.REGENWASSERBEHANDLUNG)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Regenwasserbehandlung)
+						if (lastTyp == Objekttyp.REGENWASSERBEHANDLUNG)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1762,11 +1762,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}	
-					else if (lastTyp == Objekttyp.Regenwassernutzung)
+					else if (lastTyp == Objekttyp.REGENWASSERNUTZUNG)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Regenwassernutzung)
+						if (lastTyp == Objekttyp.REGENWASSERNUTZUNG)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1786,11 +1786,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}	
-					else if (lastTyp == Objekttyp.Einzeleinleiter)
+					else if (lastTyp == Objekttyp.EINZELEINLEITER)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Einzeleinleiter)
+						if (lastTyp == Objekttyp.EINZELEINLEITER)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1810,11 +1810,11 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}
-					else if (lastTyp == Objekttyp.Aussengebiet)
+					else if (lastTyp == Objekttyp.AUSSENGEBIET)
 					{
 						bLocked			= true;
 						bAttributesChangedInTable	= true;
-						if (lastTyp == Objekttyp.Aussengebiet)
+						if (lastTyp == Objekttyp.AUSSENGEBIET)
 						{
 							int ID			= GetValueColumnID(row);
 							foreach (GoObject g in myNachweisView.Doc)
@@ -1835,7 +1835,7 @@ namespace Evdania.Kosim.View
 						}
 					}	
 
-					else if (lastTyp == Objekttyp.Transport)
+					else if (lastTyp == Objekttyp.TRANSPORT)
 					{
 						int ID			= GetValueColumnID(row);
 						foreach (GoObject g in myNachweisView.Doc)
@@ -1854,57 +1854,57 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}	
-					else if (lastTyp == Objekttyp.ParametersatzAbflussBefestigtVordefiniert)
+					else if (lastTyp == Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTVORBELEGT)
 					{
 						int ID = GetValueColumnID(row);
 						SetPropertyGrid(new ParametersatzAbflussBefestigtInfo(ID, MainForm.App.GetCurrentTreeViewManager().GetChildNode(ID, MainForm.App.GetCurrentTreeViewManager().NodeParametersatzAbflussBefestigtVordefiniertGruppe)), true);
 					}
-					else if (lastTyp == Objekttyp.ParametersatzAbflussBefestigtBenutzerdefiniert)
+					else if (lastTyp == Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTBENUTZERDEFINIERT)
 					{
 						int ID = GetValueColumnID(row);
 						SetPropertyGrid(new ParametersatzAbflussBefestigtInfo(ID, MainForm.App.GetCurrentTreeViewManager().GetChildNode(ID, MainForm.App.GetCurrentTreeViewManager().NodeParametersatzAbflussBefestigtBenutzerdefiniertGruppe)), true);
 					}
-					else if (lastTyp == Objekttyp.ParametersatzAbflussUnbefestigtVordefiniert)
+					else if (lastTyp == Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTVORBELEGT)
 					{
 						int ID = GetValueColumnID(row);
 						SetPropertyGrid(new ParametersatzAbflussUnbefestigtInfo(ID, MainForm.App.GetCurrentTreeViewManager().GetChildNode(ID, MainForm.App.GetCurrentTreeViewManager().NodeParametersatzAbflussUnbefestigtVordefiniertGruppe)), true);
 					}
-					else if (lastTyp == Objekttyp.ParametersatzAbflussUnbefestigtBenutzerdefiniert)
+					else if (lastTyp == Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTBENUTZERDEFINIERT)
 					{
 						int ID = GetValueColumnID(row);
 						SetPropertyGrid(new ParametersatzAbflussUnbefestigtInfo(ID, MainForm.App.GetCurrentTreeViewManager().GetChildNode(ID, MainForm.App.GetCurrentTreeViewManager().NodeParametersatzAbflussUnbefestigtBenutzerdefiniertGruppe)), true);
 					}
-					else if (lastTyp == Objekttyp.ParametersatzAbflussNatuerlichVordefiniert)
+					else if (lastTyp == Objekttyp.PARAMETERSATZABFLUSSNATUERLICHVORBELEGT)
 					{
 						int ID = GetValueColumnID(row);
 						SetPropertyGrid(new ParametersatzAbflussNatuerlichInfo(ID, MainForm.App.GetCurrentTreeViewManager().GetChildNode(ID, MainForm.App.GetCurrentTreeViewManager().NodeParametersatzAbflussNatuerlichVordefiniertGruppe)), true);
 					}
-					else if (lastTyp == Objekttyp.ParametersatzAbflussNatuerlichBenutzerdefiniert)
+					else if (lastTyp == Objekttyp.PARAMETERSATZABFLUSSNATUERLICHBENUTZERDEFINIERT)
 					{
 						int ID = GetValueColumnID(row);
 						SetPropertyGrid(new ParametersatzAbflussNatuerlichInfo(ID, MainForm.App.GetCurrentTreeViewManager().GetChildNode(ID, MainForm.App.GetCurrentTreeViewManager().NodeParametersatzAbflussNatuerlichBenutzerdefiniertGruppe)), true);
 					}
-					else if (lastTyp == Objekttyp.ParametersatzAbflussBefestigt)
+					else if (lastTyp == Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT)
 					{
 						int ID = GetValueColumnID(row);
 						SetPropertyGrid(new ParametersatzAbflussBefestigtInfo(ID, MainForm.App.GetCurrentTreeViewManager().GetChildNode(ID, MainForm.App.GetCurrentTreeViewManager().NodeParametersatzAbflussBefestigtGruppe)), true);
 					}
-					else if (lastTyp == Objekttyp.ParametersatzAbflussUnbefestigt)
+					else if (lastTyp == Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT)
 					{
 						int ID = GetValueColumnID(row);
 						SetPropertyGrid(new ParametersatzAbflussUnbefestigtInfo(ID, MainForm.App.GetCurrentTreeViewManager().GetChildNode(ID, MainForm.App.GetCurrentTreeViewManager().NodeParametersatzAbflussUnbefestigtGruppe)), true);
 					}
-					else if (lastTyp == Objekttyp.ParametersatzAbflussNatuerlich)
+					else if (lastTyp == Objekttyp.PARAMETERSATZABFLUSSNATUERLICH)
 					{
 						int ID = GetValueColumnID(row);
 						SetPropertyGrid(new ParametersatzAbflussNatuerlichInfo(ID, MainForm.App.GetCurrentTreeViewManager().GetChildNode(ID, MainForm.App.GetCurrentTreeViewManager().NodeParametersatzAbflussNatuerlichGruppe)), true);
 					}
-					else if (lastTyp == Objekttyp.ParametersatzTWAbflussspendeBenutzerdefiniert)
+					else if (lastTyp == Objekttyp.PARAMETERSATZTWABFLUSSSPENDEBENUTZERDEFINIERT)
 					{
 						int ID = GetValueColumnID(row);
 						SetPropertyGrid(new ParametersatzTWAbflussspendeInfo(ID, MainForm.App.GetCurrentTreeViewManager().GetChildNode(ID, MainForm.App.GetCurrentTreeViewManager().NodeParametersatzTWAbflussspendeGruppe)), true);
 					}
-					else if (lastTyp == Objekttyp.PeriodenBenutzerdefiniert || lastTyp == Objekttyp.PeriodenVordefiniert)
+					else if (lastTyp == Objekttyp.PERIODEBENUTZERDEFINIERT || lastTyp == Objekttyp.PERIODEVORBELEGT)
 					{
 						int ID = GetValueColumnID(row);
 						// Predefined periods and curves open in the grid with the help pane
@@ -1918,12 +1918,12 @@ namespace Evdania.Kosim.View
 							SetPropertyGrid(new PeriodeInfo(ID, MainForm.App.GetCurrentTreeViewManager().GetChildNode(ID, MainForm.App.GetCurrentTreeViewManager().NodePeriodeBenutzerdefiniertGruppe)), true);
 						}
 					}
-					else if (lastTyp == Objekttyp.TagesganglinieBenutzerdefiniert || lastTyp == Objekttyp.TagesganglinieVordefiniert || lastTyp == Objekttyp.JahresganglinieBenutzerdefiniert || lastTyp == Objekttyp.JahresganglinieVordefiniert)
+					else if (lastTyp == Objekttyp.TAGESGANGBENUTZERDEFINIERT || lastTyp == Objekttyp.TAGESGANGVORBELEGT || lastTyp == Objekttyp.JAHRESGANGBENUTZERDEFINIERT || lastTyp == Objekttyp.JAHRESGANGVORBELEGT)
 					{
 						int ID = GetValueColumnID(row);
 						PGanglinieTypKind pgkind = PGanglinie.GetTyp(ref KosimProject.inventoryManager, ID);
 						bool bVorbelegt = PGanglinie.IsVorbelegt(ref KosimProject.inventoryManager,ID);
-						if (pgkind == PGanglinieTypKind.Tagesganglinie)
+						if (pgkind == PGanglinieTypKind.Tagesgang)
 						{
 							if (bVorbelegt )
 							{
@@ -1946,7 +1946,7 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}
-					else if (lastTyp == Objekttyp.Zeitreihe)
+					else if (lastTyp == Objekttyp.ZEITREIHE)
 					{
 						int ID = GetValueColumnID(row);
 						SetPropertyGrid(new ZeitreiheInfo(ID, MainForm.App.GetCurrentTreeViewManager().GetChildNode(ID, MainForm.App.GetCurrentTreeViewManager().NodeZeitreiheGruppe)), true);
@@ -1967,7 +1967,7 @@ namespace Evdania.Kosim.View
 			if (!bLocked)
 			{
 				bLocked			= true;
-				if (lastTyp == Objekttyp.Flaeche)
+				if (lastTyp == Objekttyp.FLAECHE)
 				{
 					int ID			= GetValueColumnID(row);
 					foreach (GoObject g in myNachweisView.Doc)
@@ -1986,7 +1986,7 @@ namespace Evdania.Kosim.View
 						}
 					}
 				} 
-				else if (lastTyp == Objekttyp.Gebiet)
+				else if (lastTyp == Objekttyp.GEBIET)
 					{
 						int ID			= GetValueColumnID(row);
 						foreach (GoObject g in myNachweisView.Doc)
@@ -2003,7 +2003,7 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}
-				else if (lastTyp == Objekttyp.Schacht)
+				else if (lastTyp == Objekttyp.SCHACHT)
 					{
 						int ID			= GetValueColumnID(row);
 						foreach (GoObject g in myNachweisView.Doc)
@@ -2020,7 +2020,7 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}					
-				else if (lastTyp == Objekttyp.Pumpe)
+				else if (lastTyp == Objekttyp.PUMPE)
 					{
 						int ID			= GetValueColumnID(row);
 						foreach (GoObject g in myNachweisView.Doc)
@@ -2037,7 +2037,7 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}					
-				else if (lastTyp == Objekttyp.Verzweigung)
+				else if (lastTyp == Objekttyp.VERZWEIGUNG)
 					{
 						int ID			= GetValueColumnID(row);
 						foreach (GoObject g in myNachweisView.Doc)
@@ -2054,7 +2054,7 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}	
-				else if (lastTyp == Objekttyp.Mischwasserbauwerk)
+				else if (lastTyp == Objekttyp.MISCHWASSERBAUWERK)
 					{
 						int ID			= GetValueColumnID(row);
 						foreach (GoObject g in myNachweisView.Doc)
@@ -2071,7 +2071,7 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}					
-				else if (lastTyp == Objekttyp.Klaeranlage)
+				else if (lastTyp == Objekttyp.KLAERANLAGE)
 					{
 						int ID			= GetValueColumnID(row);
 						foreach (GoObject g in myNachweisView.Doc)
@@ -2088,7 +2088,7 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}					
-				else if (lastTyp == Objekttyp.Mulde)
+				else if (lastTyp == Objekttyp.MULDE)
 					{
 						int ID			= GetValueColumnID(row);
 						foreach (GoObject g in myNachweisView.Doc)
@@ -2105,7 +2105,7 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}			
-				else if (lastTyp == Objekttyp.Rigole)
+				else if (lastTyp == Objekttyp.RIGOLE)
 					{
 						int ID			= GetValueColumnID(row);
 						foreach (GoObject g in myNachweisView.Doc)
@@ -2122,7 +2122,7 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}				
-				else if (lastTyp == Objekttyp.Regenrueckhaltebecken)
+				else if (lastTyp == Objekttyp.REGENRUECKHALTEBECKEN)
 					{
 						int ID			= GetValueColumnID(row);
 						foreach (GoObject g in myNachweisView.Doc)
@@ -2139,7 +2139,7 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}
-				else if (lastTyp == Objekttyp.Regenwasserbehandlung)
+				else if (lastTyp == Objekttyp.REGENWASSERBEHANDLUNG)
 					{
 						int ID			= GetValueColumnID(row);
 						foreach (GoObject g in myNachweisView.Doc)
@@ -2156,7 +2156,7 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}			
-				else if (lastTyp == Objekttyp.Regenwassernutzung)
+				else if (lastTyp == Objekttyp.REGENWASSERNUTZUNG)
 					{
 						int ID			= GetValueColumnID(row);
 						foreach (GoObject g in myNachweisView.Doc)
@@ -2173,7 +2173,7 @@ namespace Evdania.Kosim.View
 							}
 						}
 					}				
-				else if (lastTyp == Objekttyp.Einzeleinleiter)
+				else if (lastTyp == Objekttyp.EINZELEINLEITER)
 					{
 						int ID			= GetValueColumnID(row);
 						foreach (GoObject g in myNachweisView.Doc)

@@ -147,10 +147,10 @@ namespace Evdania.Kosim.View
 			}
 
 			bool vollfuellung = transportmodus == TransportmodusKind.Vollfuellung;
-			bool freierAbfluss = transportmodus == TransportmodusKind.FreierAbfluss;
+			bool freierAbfluss = transportmodus == TransportmodusKind.Translation;
 
 			PropertyCommands["TypQmax"].Visible = true;
-			PropertyCommands["Qmax"].Visible = (typQmax == TypQmaxKind.QmaxAngeben);
+			PropertyCommands["Qmax"].Visible = (typQmax == TypQmaxKind.LiterProSekunde);
 
 			// Backwater risk is offered only when the project uses static backwater and the link
 			// is not running full.
@@ -288,7 +288,7 @@ namespace Evdania.Kosim.View
 
 				// Under static backwater, free flow on a link at risk forces the slope to be
 				// computed. This keeps the rule in step with Rueckstaugefaehrdet and GetData.
-				if (transportmodus == TransportmodusKind.FreierAbfluss && rueckstaugefaehrdet && bStatischerRueckstau) {
+				if (transportmodus == TransportmodusKind.Translation && rueckstaugefaehrdet && bStatischerRueckstau) {
 					SohlgefaelleBerechnen = true;
 				}
 				Toggle();
@@ -602,7 +602,7 @@ namespace Evdania.Kosim.View
 				myLink.Rueckstau = value;
 				// Same forced-slope rule as in Transportmodus. Setting the property instead of the
 				// field also recalculates the slope and the flow time.
-				if (transportmodus == TransportmodusKind.FreierAbfluss && rueckstaugefaehrdet && bStatischerRueckstau) {
+				if (transportmodus == TransportmodusKind.Translation && rueckstaugefaehrdet && bStatischerRueckstau) {
 					SohlgefaelleBerechnen = true;
 				}
 				Toggle();
@@ -720,7 +720,7 @@ namespace Evdania.Kosim.View
 
 				// The forced-slope rule is applied only to the field here. The row keeps its
 				// stored flag until a setter runs.
-				if (transportmodus == TransportmodusKind.FreierAbfluss && rueckstaugefaehrdet && bStatischerRueckstau) {
+				if (transportmodus == TransportmodusKind.Translation && rueckstaugefaehrdet && bStatischerRueckstau) {
 					sohlgefaelleBerechnen = true;
 				}
 
@@ -817,7 +817,7 @@ namespace Evdania.Kosim.View
             // written to the fields and the row without going through the setters.
             if (transporttyp == TransporttypKind.Qmax && transportmodusMin == TransportmodusKind.Vollfuellung) 
             {
-				transportmodusMin = TransportmodusKind.FreierAbfluss;
+				transportmodusMin = TransportmodusKind.Translation;
 				transportmodus = transportmodusMin;
 				row.transportmodus = (int)transportmodusMin;
 				MainForm.App.GetCurrentPropertyGrid().Refresh();

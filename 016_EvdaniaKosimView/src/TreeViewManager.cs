@@ -892,16 +892,16 @@ namespace Evdania.Kosim.View
 
         switch (KosimSystem.getTyp(ref KosimProject.inventoryManager, idCurrentElement))
         {
-          case KosimObjekt.Objekttyp.ParametersatzAbflussBefestigt:
+          case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT:
             {
               // The help topic depends on both the parameter type (predefined or user-defined) and
               // the surface type, which gives four topics for this one inventory type.
               if (ParametersatzAbflussBefestigt.GetParametertyp(ref KosimProject.inventoryManager, idCurrentElement) ==
-                  ParametertypKind.Vordefiniert)
+                  ParametertypKind.vorbelegt)
               {
                 if (
                   ParametersatzAbflussBefestigt.GetFlaechentyp(ref KosimProject.inventoryManager, idCurrentElement) ==
-                  FlaechentypParamKind.Pflaeche)
+                  FlaechentypParamKind.befestigt)
                 {
                   KosimHelp.ShowTopic(KosimHelpID.ParametersatzAbflussBefestigtVordefiniert);
                 }
@@ -914,7 +914,7 @@ namespace Evdania.Kosim.View
               {
                 if (
                   ParametersatzAbflussBefestigt.GetFlaechentyp(ref KosimProject.inventoryManager, idCurrentElement) ==
-                  FlaechentypParamKind.Pflaeche)
+                  FlaechentypParamKind.befestigt)
                 {
                   KosimHelp.ShowTopic(KosimHelpID.ParametersatzAbflussBefestigtBenutzerdefiniert);
                 }
@@ -925,10 +925,10 @@ namespace Evdania.Kosim.View
               }
             }
             break;
-          case KosimObjekt.Objekttyp.ParametersatzAbflussUnbefestigt:
+          case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT:
             {
               if (ParametersatzAbflussUnbefestigt.GetParametertyp(ref KosimProject.inventoryManager, idCurrentElement) ==
-                  ParametertypKind.Vordefiniert)
+                  ParametertypKind.vorbelegt)
               {
                 KosimHelp.ShowTopic(KosimHelpID.ParametersatzAbflussUnbefestigtVordefiniert);
               }
@@ -938,10 +938,10 @@ namespace Evdania.Kosim.View
               }
             }
             break;
-          case KosimObjekt.Objekttyp.ParametersatzAbflussNatuerlich:
+          case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSNATUERLICH:
             {
               if (ParametersatzAbflussNatuerlich.GetParametertyp(ref KosimProject.inventoryManager, idCurrentElement) ==
-                  ParametertypKind.Vordefiniert)
+                  ParametertypKind.vorbelegt)
               {
                 KosimHelp.ShowTopic(KosimHelpID.ParametersatzAbflussNatuerlichVordefiniert);
               }
@@ -951,16 +951,16 @@ namespace Evdania.Kosim.View
               }
             }
             break;
-          case KosimObjekt.Objekttyp.ParametersatzTWAbflussspende:
+          case KosimObjekt.Objekttyp.PARAMETERSATZTWABFLUSSSPENDE:
             KosimHelp.ShowTopic(KosimHelpID.ParametersatzTWAbflussspende);
             break;
-          case KosimObjekt.Objekttyp.Verdunstung:
+          case KosimObjekt.Objekttyp.VERDUNSTUNG:
             KosimHelp.ShowTopic(KosimHelpID.VerdunstungParametersatz);
             break;
-          case KosimObjekt.Objekttyp.Regenschreiber:
+          case KosimObjekt.Objekttyp.REGENSCHREIBER:
             KosimHelp.ShowTopic(KosimHelpID.Regenschreiber);
             break;
-          case KosimObjekt.Objekttyp.Periode:
+          case KosimObjekt.Objekttyp.PERIODE:
             {
               if (!Periode.IsVorbelegt(ref KosimProject.inventoryManager, idCurrentElement))
               {
@@ -972,9 +972,9 @@ namespace Evdania.Kosim.View
               }
             }
             break;
-          case KosimObjekt.Objekttyp.PGanglinie:
+          case KosimObjekt.Objekttyp.PGANGLINIE:
             {
-              if (PGanglinie.GetTyp(ref KosimProject.inventoryManager, idCurrentElement) == PGanglinieTypKind.Tagesganglinie)
+              if (PGanglinie.GetTyp(ref KosimProject.inventoryManager, idCurrentElement) == PGanglinieTypKind.Tagesgang)
               {
                 if (!PGanglinie.IsVorbelegt(ref KosimProject.inventoryManager, idCurrentElement))
                 {
@@ -999,9 +999,9 @@ namespace Evdania.Kosim.View
             }
             break;
           // Time series elements open no help topic.
-          case KosimObjekt.Objekttyp.Zeitreihe:
+          case KosimObjekt.Objekttyp.ZEITREIHE:
             break;
-          case KosimObjekt.Objekttyp.Optimierung:
+          case KosimObjekt.Objekttyp.OPTIMIERUNG_SET:
             KosimHelp.ShowTopic(KosimHelpID.MKULSIMParameter);
             break;
           // Inventory types without a matching topic open the table of contents of the help.
@@ -1259,31 +1259,31 @@ namespace Evdania.Kosim.View
 
         switch (KosimSystem.getTyp(ref KosimProject.inventoryManager, idCurrentElement))
         {
-          case KosimObjekt.Objekttyp.ParametersatzAbflussBefestigt:
+          case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT:
             NodeDelete();
             break;
-          case KosimObjekt.Objekttyp.ParametersatzAbflussUnbefestigt:
+          case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT:
             NodeDelete();
             break;
-          case KosimObjekt.Objekttyp.ParametersatzAbflussNatuerlich:
+          case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSNATUERLICH:
             NodeDelete();
             break;
-          case KosimObjekt.Objekttyp.ParametersatzTWAbflussspende:
+          case KosimObjekt.Objekttyp.PARAMETERSATZTWABFLUSSSPENDE:
             NodeDelete();
             break;
-          case KosimObjekt.Objekttyp.Verdunstung:
+          case KosimObjekt.Objekttyp.VERDUNSTUNG:
             NodeDelete();
             break;
-          case KosimObjekt.Objekttyp.Regenschreiber:
+          case KosimObjekt.Objekttyp.REGENSCHREIBER:
             NodeDelete();
             break;
-          case KosimObjekt.Objekttyp.Periode:
+          case KosimObjekt.Objekttyp.PERIODE:
             NodeDelete();
             break;
-          case KosimObjekt.Objekttyp.PGanglinie:
+          case KosimObjekt.Objekttyp.PGANGLINIE:
             NodeDelete();
             break;
-          case KosimObjekt.Objekttyp.Zeitreihe:
+          case KosimObjekt.Objekttyp.ZEITREIHE:
             NodeDelete();
             break;
         }
@@ -1313,12 +1313,12 @@ namespace Evdania.Kosim.View
 
         switch (KosimSystem.getTyp(ref KosimProject.inventoryManager, idCurrentElement))
         {
-          case KosimObjekt.Objekttyp.ParametersatzAbflussBefestigt:
+          case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT:
             {
               // A fixed (befestigt) parameter set can hold either a paved or a partly paved
               // surface type. The surface type, not the tree group, decides which handler runs.
               if (ParametersatzAbflussBefestigt.GetFlaechentyp(ref KosimProject.inventoryManager, idCurrentElement) ==
-                FlaechentypParamKind.Pflaeche)
+                FlaechentypParamKind.befestigt)
               {
                 ParametersatzAbflussBefestigtSelected();
               }
@@ -1328,29 +1328,29 @@ namespace Evdania.Kosim.View
               }
             }
             break;
-          case KosimObjekt.Objekttyp.ParametersatzAbflussUnbefestigt:
+          case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT:
             ParametersatzAbflussUnbefestigtSelected();
             break;
-          case KosimObjekt.Objekttyp.ParametersatzAbflussNatuerlich:
+          case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSNATUERLICH:
             ParametersatzAbflussNatuerlichSelected();
             break;
-          case KosimObjekt.Objekttyp.ParametersatzTWAbflussspende:
+          case KosimObjekt.Objekttyp.PARAMETERSATZTWABFLUSSSPENDE:
             ParametersatzTWAbflussspendeSelected();
             break;
-          case KosimObjekt.Objekttyp.Verdunstung:
+          case KosimObjekt.Objekttyp.VERDUNSTUNG:
             VerdunstungSelected();
             break;
-          case KosimObjekt.Objekttyp.Regenschreiber:
+          case KosimObjekt.Objekttyp.REGENSCHREIBER:
             RegenschreiberSelected();
             break;
-          case KosimObjekt.Objekttyp.Periode:
+          case KosimObjekt.Objekttyp.PERIODE:
             PeriodeSelected();
             break;
-          case KosimObjekt.Objekttyp.PGanglinie:
+          case KosimObjekt.Objekttyp.PGANGLINIE:
             {
               // Daily and annual hydrographs share one inventory type, so the hydrograph kind
               // stored with the element picks the handler.
-              if (PGanglinie.GetTyp(ref KosimProject.inventoryManager, idCurrentElement) == PGanglinieTypKind.Tagesganglinie)
+              if (PGanglinie.GetTyp(ref KosimProject.inventoryManager, idCurrentElement) == PGanglinieTypKind.Tagesgang)
               {
                 TagesganglinieSelected();
               }
@@ -1360,7 +1360,7 @@ namespace Evdania.Kosim.View
               }
             }
             break;
-          case KosimObjekt.Objekttyp.Zeitreihe:
+          case KosimObjekt.Objekttyp.ZEITREIHE:
             ZeitreiheSelected();
             break;
         }
@@ -1489,7 +1489,7 @@ namespace Evdania.Kosim.View
 
         switch (KosimSystem.getTyp(ref KosimProject.inventoryManager, idCurrentElement))
         {
-          case KosimObjekt.Objekttyp.ParametersatzAbflussBefestigt:
+          case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT:
             {
               MenuItem miTmp = new MenuItem(rm.GetString("delete"), new EventHandler(NodeDelete_Click));
               cmenu.MenuItems.Add(miTmp);
@@ -1497,7 +1497,7 @@ namespace Evdania.Kosim.View
               cmenu.Show(myTreeView, new Point(X, Y));
             }
             break;
-          case KosimObjekt.Objekttyp.ParametersatzAbflussUnbefestigt:
+          case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT:
             {
               MenuItem miTmp = new MenuItem(rm.GetString("delete"), new EventHandler(NodeDelete_Click));
               cmenu.MenuItems.Add(miTmp);
@@ -1505,7 +1505,7 @@ namespace Evdania.Kosim.View
               cmenu.Show(myTreeView, new Point(X, Y));
             }
             break;
-          case KosimObjekt.Objekttyp.ParametersatzAbflussNatuerlich:
+          case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSNATUERLICH:
             {
               MenuItem miTmp = new MenuItem(rm.GetString("delete"), new EventHandler(NodeDelete_Click));
               cmenu.MenuItems.Add(miTmp);
@@ -1513,7 +1513,7 @@ namespace Evdania.Kosim.View
               cmenu.Show(myTreeView, new Point(X, Y));
             }
             break;
-          case KosimObjekt.Objekttyp.ParametersatzTWAbflussspende:
+          case KosimObjekt.Objekttyp.PARAMETERSATZTWABFLUSSSPENDE:
             {
               MenuItem miTmp = new MenuItem(rm.GetString("delete"), new EventHandler(NodeDelete_Click));
               cmenu.MenuItems.Add(miTmp);
@@ -1521,7 +1521,7 @@ namespace Evdania.Kosim.View
               cmenu.Show(myTreeView, new Point(X, Y));
             }
             break;
-          case KosimObjekt.Objekttyp.Regenschreiber:
+          case KosimObjekt.Objekttyp.REGENSCHREIBER:
             {// Für "Vorbelegt" und "Benutzerdefiniert" "Löschen" in den Kontextmenüs ist die Übertragung ans Backend derzeit
               // noch nicht gesondert betrachtet.
               MenuItem miTmp = new MenuItem(rm.GetString("delete"), new EventHandler(NodeDelete_Click));
@@ -1530,7 +1530,7 @@ namespace Evdania.Kosim.View
               cmenu.Show(myTreeView, new Point(X, Y));
             }
             break;
-          case KosimObjekt.Objekttyp.Periode:
+          case KosimObjekt.Objekttyp.PERIODE:
             {
               MenuItem miTmp = new MenuItem(rm.GetString("delete"), new EventHandler(NodeDelete_Click));
               cmenu.MenuItems.Add(miTmp);
@@ -1538,7 +1538,7 @@ namespace Evdania.Kosim.View
               cmenu.Show(myTreeView, new Point(X, Y));
             }
             break;
-          case KosimObjekt.Objekttyp.PGanglinie:
+          case KosimObjekt.Objekttyp.PGANGLINIE:
             {
               MenuItem miTmp = new MenuItem(rm.GetString("delete"), new EventHandler(NodeDelete_Click));
               cmenu.MenuItems.Add(miTmp);
@@ -1546,7 +1546,7 @@ namespace Evdania.Kosim.View
               cmenu.Show(myTreeView, new Point(X, Y));
             }
             break;
-          case KosimObjekt.Objekttyp.Zeitreihe:
+          case KosimObjekt.Objekttyp.ZEITREIHE:
             {
               MenuItem miTmp = new MenuItem(rm.GetString("delete"), new EventHandler(NodeDelete_Click));
               cmenu.MenuItems.Add(miTmp);
@@ -1926,7 +1926,7 @@ namespace Evdania.Kosim.View
         }
 
       BaseInfo info = new PGanglinieInfo(idCurrentElement, myTreeView.SelectedNode, 
-                                         PGanglinieTypKind.Tagesganglinie, setModified);
+                                         PGanglinieTypKind.Tagesgang, setModified);
       MainForm.App.GetCurrentSyncManager().TreeViewChanged(ref info, idCurrentElement);
     }
 
@@ -1951,7 +1951,7 @@ namespace Evdania.Kosim.View
             setModified = true;
         }
         BaseInfo info = new PGanglinieInfo(idCurrentElement, myTreeView.SelectedNode, 
-                                           PGanglinieTypKind.Jahresganglinie, setModified);
+                                           PGanglinieTypKind.Jahresgang, setModified);
       MainForm.App.GetCurrentSyncManager().TreeViewChanged(ref info, idCurrentElement);
     }
 
@@ -2029,8 +2029,8 @@ namespace Evdania.Kosim.View
       // Create returns the new inventory id. The node is added under the group node that is
       // currently selected, so the insert must be started while that group is selected.
       idCurrentElement = ParametersatzAbflussBefestigt.Create(ref KosimProject.inventoryManager,
-                                                              DatenKind.Benutzerdefiniert,
-                                                              FlaechentypParamKind.Pflaeche);
+                                                              DatenKind.Kosimdaten,
+                                                              FlaechentypParamKind.befestigt);
 
       TreeNode tmpNode =
         new TreeNode(ParametersatzAbflussBefestigt.GetBezeichnung(ref KosimProject.inventoryManager, idCurrentElement));
@@ -2061,8 +2061,8 @@ namespace Evdania.Kosim.View
     private void ParametersatzAbflussTeilbefestigtBenutzerdefiniertInsert()
     {
       idCurrentElement = ParametersatzAbflussBefestigt.Create(ref KosimProject.inventoryManager,
-          DatenKind.Benutzerdefiniert,
-          FlaechentypParamKind.Teilflaeche);
+          DatenKind.Kosimdaten,
+          FlaechentypParamKind.teilbefestigt);
 
       TreeNode tmpNode =
         new TreeNode(ParametersatzAbflussBefestigt.GetBezeichnung(ref KosimProject.inventoryManager, idCurrentElement));
@@ -2088,7 +2088,7 @@ namespace Evdania.Kosim.View
     private void ParametersatzAbflussUnbefestigtBenutzerdefiniertInsert()
     {
       idCurrentElement = ParametersatzAbflussUnbefestigt.Create(ref KosimProject.inventoryManager,
-                                                                DatenKind.Benutzerdefiniert);
+                                                                DatenKind.Kosimdaten);
 
       TreeNode tmpNode =
         new TreeNode(
@@ -2115,7 +2115,7 @@ namespace Evdania.Kosim.View
     private void ParametersatzAbflussNatuerlichBenutzerdefiniertInsert()
     {
       idCurrentElement = ParametersatzAbflussNatuerlich.Create(ref KosimProject.inventoryManager,
-                                                               DatenKind.Benutzerdefiniert);
+                                                               DatenKind.Kosimdaten);
 
       TreeNode tmpNode =
         new TreeNode(
@@ -2143,7 +2143,7 @@ namespace Evdania.Kosim.View
     private void ParametersatzTWAbflussspendeInsert()
     {
       idCurrentElement = ParametersatzTWAbflussspende.Create(ref KosimProject.inventoryManager, 
-                                                             DatenKind.Benutzerdefiniert);
+                                                             DatenKind.Kosimdaten);
 
       TreeNode tmpNode =
         new TreeNode(
@@ -2169,7 +2169,7 @@ namespace Evdania.Kosim.View
     /// </summary>
     private void RegenschreiberInsert()
     {
-      idCurrentElement = Regenschreiber.Create(ref KosimProject.inventoryManager, DatenKind.Benutzerdefiniert);
+      idCurrentElement = Regenschreiber.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
       string tmpStr = Regenschreiber.GetStationsname(ref KosimProject.inventoryManager, idCurrentElement);
       // A new rain gauge may have an empty station name. A resource text stands in so that the
       // node never shows up blank.
@@ -2202,7 +2202,7 @@ namespace Evdania.Kosim.View
     /// </summary>
     private void PeriodeInsert()
     {
-      idCurrentElement = Periode.Create(ref KosimProject.inventoryManager, DatenKind.Benutzerdefiniert);
+      idCurrentElement = Periode.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
       TreeNode tmpNode = new TreeNode(Periode.GetBezeichnung(ref KosimProject.inventoryManager, idCurrentElement));
       tmpNode.Tag = idCurrentElement;
       myTreeView.SelectedNode.Nodes.Add(tmpNode);
@@ -2225,7 +2225,7 @@ namespace Evdania.Kosim.View
     /// </summary>
     private void PeriodeBenutzerdefiniertInsert()
     {
-      idCurrentElement = Periode.Create(ref KosimProject.inventoryManager, DatenKind.Benutzerdefiniert);
+      idCurrentElement = Periode.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
       TreeNode tmpNode = new TreeNode(Periode.GetBezeichnung(ref KosimProject.inventoryManager, idCurrentElement));
       tmpNode.Tag = idCurrentElement;
       // Same offset rule as in FillTreeWithElements: the new period goes in front of the two
@@ -2256,7 +2256,7 @@ namespace Evdania.Kosim.View
     /// </summary>
     private void PeriodeBerechnetInsert()
     {
-      idCurrentElement = Periode.Create(ref KosimProject.inventoryManager, DatenKind.Benutzerdefiniert);
+      idCurrentElement = Periode.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
 
       TreeNode tmpNode = new TreeNode(Periode.GetBezeichnung(ref KosimProject.inventoryManager, idCurrentElement));
       tmpNode.Tag = idCurrentElement;
@@ -2281,10 +2281,10 @@ namespace Evdania.Kosim.View
     private void TagesganglinieBenutzerdefiniertInsert()
     {
       idCurrentElement = PGanglinie.Create(ref KosimProject.inventoryManager, 
-                                           PGanglinieTypKind.Tagesganglinie);
+                                           PGanglinieTypKind.Tagesgang);
 
       TreeNode tmpNode =
-        new TreeNode(PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, idCurrentElement, PGanglinieTypKind.Tagesganglinie));
+        new TreeNode(PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, idCurrentElement, PGanglinieTypKind.Tagesgang));
       tmpNode.Tag = idCurrentElement;
       myTreeView.SelectedNode.Nodes.Add(tmpNode);
       myTreeView.SelectedNode = tmpNode;
@@ -2307,11 +2307,11 @@ namespace Evdania.Kosim.View
     private void JahresganglinieBenutzerdefiniertInsert()
     {
       idCurrentElement = PGanglinie.Create(ref KosimProject.inventoryManager,
-                                           PGanglinieTypKind.Jahresganglinie);
+                                           PGanglinieTypKind.Jahresgang);
 
       TreeNode tmpNode =
         new TreeNode(PGanglinie.GetBezeichnung(ref KosimProject.inventoryManager, idCurrentElement,
-                     PGanglinieTypKind.Jahresganglinie));
+                     PGanglinieTypKind.Jahresgang));
       tmpNode.Tag = idCurrentElement;
       myTreeView.SelectedNode.Nodes.Add(tmpNode);
       myTreeView.SelectedNode = tmpNode;

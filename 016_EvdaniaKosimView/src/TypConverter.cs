@@ -149,18 +149,17 @@ namespace Evdania.Kosim.View {
 				CultureInfo culture, object value) {
 			if (value is string) {
 				string svalue = (string)value;
-				// Each label maps to exactly one member. LiterProSekunde becomes LSek, and the
-				// per-inhabitant labels become LE_Tag and M3EW_Jahr.
+				// Each label maps to exactly one member, the one of the same name.
 				if (svalue == MainForm.Rm.GetString("LiterProSekunde")) {
-					return Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.LSek;
+					return Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.LiterProSekunde;
 				} else if (svalue == MainForm.Rm.GetString("LiterProTag")) {
-					return Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.LTag;
+					return Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.LiterProTag;
 				} else if (svalue == MainForm.Rm.GetString("KubikmeterProJahr")) {
-					return Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.M3Jahr;
+					return Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.KubikmeterProJahr;
 				} else if (svalue == MainForm.Rm.GetString("LiterProEinwohnerTag")) {
-					return Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.LE_Tag;
+					return Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.LiterProEinwohnerTag;
 				} else if (svalue == MainForm.Rm.GetString("KubikmeterProEinwohnerJahr")) {
-					return Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.M3EW_Jahr;
+					return Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.KubikmeterProEinwohnerJahr;
 				} else {
 					return svalue;
 				}
@@ -188,15 +187,15 @@ namespace Evdania.Kosim.View {
 				// at this cast as well.
 				Data.Inventory.TypWasserverbrauchEinzeleinleiterKind konstante =
 						(Data.Inventory.TypWasserverbrauchEinzeleinleiterKind)value;
-				if (konstante == Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.LSek) {
+				if (konstante == Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.LiterProSekunde) {
 					return MainForm.Rm.GetString("LiterProSekunde");
-				} else if (konstante == Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.LTag) {
+				} else if (konstante == Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.LiterProTag) {
 					return MainForm.Rm.GetString("LiterProTag");
-				} else if (konstante == Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.M3Jahr) {
+				} else if (konstante == Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.KubikmeterProJahr) {
 					return MainForm.Rm.GetString("KubikmeterProJahr");
-				} else if (konstante == Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.LE_Tag) {
+				} else if (konstante == Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.LiterProEinwohnerTag) {
 					return MainForm.Rm.GetString("LiterProEinwohnerTag");
-				} else if (konstante == Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.M3EW_Jahr) {
+				} else if (konstante == Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.KubikmeterProEinwohnerJahr) {
 					return MainForm.Rm.GetString("KubikmeterProEinwohnerJahr");
 				}
 			}
@@ -247,19 +246,19 @@ namespace Evdania.Kosim.View {
 			if (value is string) {
 				string svalue = (string)value;
 				if (svalue == MainForm.Rm.GetString("LiterProSekunde")) {
-					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LSek;
+					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProSekunde;
 				} else if (svalue == MainForm.Rm.GetString("LiterProTag")) {
-					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LTag;
+					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProTag;
 				} else if (svalue == MainForm.Rm.GetString("KubikmeterProJahr")) {
-					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.M3Jahr;
+					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.KubikmeterProJahr;
 				} else if (svalue == MainForm.Rm.GetString("LiterProEinwohnerTag")) {
-					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LE_Tag;
+					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProEinwohnerTag;
 				} else if (svalue == MainForm.Rm.GetString("KubikmeterProEinwohnerJahr")) {
-					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.M3EW_Jahr;
+					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.KubikmeterProEinwohnerJahr;
 				} else if (svalue == MainForm.Rm.GetString("LiterProSekundeHaBef")) {
-					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LsekBEF;
+					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProSekundeHaBef;
 				} else if (svalue == MainForm.Rm.GetString("LiterProSekundeHaGesamt")) {
-					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LsekGesamt;
+					return Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProSekundeHaGesamt;
 				} else {
 					return svalue;
 				}
@@ -291,19 +290,19 @@ namespace Evdania.Kosim.View {
 				// the Einzeleinleiter enum with the same member name still throws.
 				Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind konstante =
 						(Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind)value;
-				if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LSek) {
+				if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProSekunde) {
 					return MainForm.Rm.GetString("LiterProSekunde");
-				} else if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LTag) {
+				} else if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProTag) {
 					return MainForm.Rm.GetString("LiterProTag");
-				} else if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.M3Jahr) {
+				} else if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.KubikmeterProJahr) {
 					return MainForm.Rm.GetString("KubikmeterProJahr");
-				} else if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LE_Tag) {
+				} else if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProEinwohnerTag) {
 					return MainForm.Rm.GetString("LiterProEinwohnerTag");
-				} else if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.M3EW_Jahr) {
+				} else if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.KubikmeterProEinwohnerJahr) {
 					return MainForm.Rm.GetString("KubikmeterProEinwohnerJahr");
-				} else if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LsekBEF) {
+				} else if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProSekundeHaBef) {
 					return MainForm.Rm.GetString("LiterProSekundeHaBef");
-				} else if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LsekGesamt) {
+				} else if (konstante == Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProSekundeHaGesamt) {
 					return MainForm.Rm.GetString("LiterProSekundeHaGesamt");
 				}
 			}
@@ -328,7 +327,7 @@ namespace Evdania.Kosim.View {
 ///<param name="context">An ITypeDescriptorContext that specifies the source to retrieve the values from.</param>
 ///<remarks>The StandardValuesCollection that contains the standard values valid for the source, or null if no standard values are supported.</remarks>
 		public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context) {
-			// The four labels map to MGProL, KGTag, TonJahr and GEWTag. The same keys must appear
+			// The four labels map to the members of the same name. The same keys must appear
 			// in ConvertFrom and ConvertTo, or a choice made here cannot be turned back into a
 			// label.
 			return new StandardValuesCollection(
@@ -351,13 +350,13 @@ namespace Evdania.Kosim.View {
 			if (value is string) {
 				string svalue = (string)value;
 				if (svalue == MainForm.Rm.GetString("MilligrammProLiter")) {
-					return Data.Inventory.TypVerschmutzungTrockenwetterKind.MGProL;
+					return Data.Inventory.TypVerschmutzungTrockenwetterKind.MilligrammProLiter;
 				} else if (svalue == MainForm.Rm.GetString("KilogrammProTag")) {
-					return Data.Inventory.TypVerschmutzungTrockenwetterKind.KGTag;
+					return Data.Inventory.TypVerschmutzungTrockenwetterKind.KilogrammProTag;
 				} else if (svalue == MainForm.Rm.GetString("TonnenProJahr")) {
-					return Data.Inventory.TypVerschmutzungTrockenwetterKind.TonJahr;
+					return Data.Inventory.TypVerschmutzungTrockenwetterKind.TonnenProJahr;
 				} else if (svalue == MainForm.Rm.GetString("GrammProEinwohnerTag")) {
-					return Data.Inventory.TypVerschmutzungTrockenwetterKind.GEWTag;
+					return Data.Inventory.TypVerschmutzungTrockenwetterKind.GrammProEinwohnerTag;
 				} else {
 					// Unmatched text is returned as a string, the same as in the other lists.
 					return svalue;
@@ -383,13 +382,13 @@ namespace Evdania.Kosim.View {
 				// Only TypVerschmutzungTrockenwetterKind unboxes here.
 				Data.Inventory.TypVerschmutzungTrockenwetterKind konstante =
 						(Data.Inventory.TypVerschmutzungTrockenwetterKind)value;
-				if (konstante == Data.Inventory.TypVerschmutzungTrockenwetterKind.MGProL) {
+				if (konstante == Data.Inventory.TypVerschmutzungTrockenwetterKind.MilligrammProLiter) {
 					return MainForm.Rm.GetString("MilligrammProLiter");
-				} else if (konstante == Data.Inventory.TypVerschmutzungTrockenwetterKind.KGTag) {
+				} else if (konstante == Data.Inventory.TypVerschmutzungTrockenwetterKind.KilogrammProTag) {
 					return MainForm.Rm.GetString("KilogrammProTag");
-				} else if (konstante == Data.Inventory.TypVerschmutzungTrockenwetterKind.TonJahr) {
+				} else if (konstante == Data.Inventory.TypVerschmutzungTrockenwetterKind.TonnenProJahr) {
 					return MainForm.Rm.GetString("TonnenProJahr");
-				} else if (konstante == Data.Inventory.TypVerschmutzungTrockenwetterKind.GEWTag) {
+				} else if (konstante == Data.Inventory.TypVerschmutzungTrockenwetterKind.GrammProEinwohnerTag) {
 					return MainForm.Rm.GetString("GrammProEinwohnerTag");
 				}
 			}
@@ -438,18 +437,18 @@ namespace Evdania.Kosim.View {
 			if (value is string) {
 				string svalue = (string)value;
 				if (svalue == MainForm.Rm.GetString("ProzentQsd")) {
-					return Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.ProzentQsd;
+					return Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.Prozent;
 				} else if (svalue == MainForm.Rm.GetString("ProzentQtd")) {
 					return Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.ProzentQtd;
 				} else if (svalue == MainForm.Rm.GetString("LiterProSekunde")) {
-					return Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.LSek;
+					return Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.LiterProSekunde;
 				} else if (svalue == MainForm.Rm.GetString("LiterProSekundeHa")) {
-					// lSekFlStrich converts in both directions, but "LiterProSekundeHa" is not
-					// among the standard values of this list. A stored lSekFlStrich therefore
+					// LiterProSekundeHa converts in both directions, but "LiterProSekundeHa" is not
+					// among the standard values of this list. A stored LiterProSekundeHa therefore
 					// displays, but it can only be entered again by typing the label text.
-					return Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.lSekFlStrich;
+					return Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.LiterProSekundeHa;
 				} else if (svalue == MainForm.Rm.GetString("KubikmeterProJahr")) {
-					return Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.M3Jahr;
+					return Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.KubikmeterProJahr;
 				} else {
 					return svalue;
 				}
@@ -479,13 +478,13 @@ namespace Evdania.Kosim.View {
 				// members have the same names as those of the Parametersatz enum.
 				Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind konstante =
 						(Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind)value;
-				if (konstante == Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.ProzentQsd) {
+				if (konstante == Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.Prozent) {
 					return MainForm.Rm.GetString("ProzentQsd");
-				} else if (konstante == Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.LSek) {
+				} else if (konstante == Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.LiterProSekunde) {
 					return MainForm.Rm.GetString("LiterProSekunde");
-				} else if (konstante == Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.lSekFlStrich) {
+				} else if (konstante == Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.LiterProSekundeHa) {
 					return MainForm.Rm.GetString("LiterProSekundeHa");
-				} else if (konstante == Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.M3Jahr) {
+				} else if (konstante == Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.KubikmeterProJahr) {
 					return MainForm.Rm.GetString("KubikmeterProJahr");
 				} else if (konstante == Data.Inventory.TypFremdwasseranfallEinzeleinleiterKind.ProzentQtd) {
 					return MainForm.Rm.GetString("ProzentQtd");
@@ -513,7 +512,7 @@ namespace Evdania.Kosim.View {
 ///<remarks>The StandardValuesCollection that contains the standard values valid for the source, or null if no standard values are supported.</remarks>
 		public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context) {
 			// This list adds the two per-hectare keys shared with TypWasserverbrauchPAConverter.
-			// Here they map to LSekFlGestrichBef and LSekFlGestrichGesamt of the Fremdwasser enum.
+			// Here they map to LiterProSekundeHaBef and LiterProSekundeHaGesamt of the Fremdwasser enum.
 			return new StandardValuesCollection(
 					new string[] {
 							MainForm.Rm.GetString("ProzentQsd"),
@@ -537,20 +536,20 @@ namespace Evdania.Kosim.View {
 			if (value is string) {
 				string svalue = (string)value;
 				if (svalue == MainForm.Rm.GetString("ProzentQsd")) {
-					return Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.ProzentQsd;
+					return Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.Prozent;
 				} else if (svalue == MainForm.Rm.GetString("LiterProSekunde")) {
-					return Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LSek;
+					return Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekunde;
 				} else if (svalue == MainForm.Rm.GetString("LiterProSekundeHa")) {
-					// As in the Einzeleinleiter list, "LiterProSekundeHa" maps to lSekFlStrich
+					// As in the Einzeleinleiter list, "LiterProSekundeHa" maps to LiterProSekundeHa
 					// here but is not offered in GetStandardValues, so it is reachable only by
 					// typed text or an existing value.
-					return Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.lSekFlStrich;
+					return Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekundeHa;
 				} else if (svalue == MainForm.Rm.GetString("KubikmeterProJahr")) {
-					return Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.M3Jahr;
+					return Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.KubikmeterProJahr;
 				} else if (svalue == MainForm.Rm.GetString("LiterProSekundeHaBef")) {
-					return Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LSekFlGestrichBef;
+					return Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekundeHaBef;
 				} else if (svalue == MainForm.Rm.GetString("LiterProSekundeHaGesamt")) {
-					return Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LSekFlGestrichGesamt;
+					return Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekundeHaGesamt;
 				} else if (svalue == MainForm.Rm.GetString("ProzentQtd")) {
 					return Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.ProzentQtd;
 				} else {
@@ -583,17 +582,17 @@ namespace Evdania.Kosim.View {
 				// Only TypFremdwasseranfallParametersatzTWAbflussspendeKind unboxes here.
 				Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind konstante =
 						(Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind)value;
-				if (konstante == Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.ProzentQsd) {
+				if (konstante == Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.Prozent) {
 					return MainForm.Rm.GetString("ProzentQsd");
-				} else if (konstante == Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LSek) {
+				} else if (konstante == Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekunde) {
 					return MainForm.Rm.GetString("LiterProSekunde");
-				} else if (konstante == Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.lSekFlStrich) {
+				} else if (konstante == Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekundeHa) {
 					return MainForm.Rm.GetString("LiterProSekundeHa");
-				} else if (konstante == Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.M3Jahr) {
+				} else if (konstante == Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.KubikmeterProJahr) {
 					return MainForm.Rm.GetString("KubikmeterProJahr");
-				} else if (konstante == Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LSekFlGestrichBef) {
+				} else if (konstante == Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekundeHaBef) {
 					return MainForm.Rm.GetString("LiterProSekundeHaBef");
-				} else if (konstante == Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LSekFlGestrichGesamt) {
+				} else if (konstante == Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekundeHaGesamt) {
 					return MainForm.Rm.GetString("LiterProSekundeHaGesamt");
 				} else if (konstante == Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.ProzentQtd) {
 					return MainForm.Rm.GetString("ProzentQtd");
@@ -620,9 +619,7 @@ namespace Evdania.Kosim.View {
 ///<param name="context">An ITypeDescriptorContext that specifies the source to retrieve the values from.</param>
 ///<remarks>The StandardValuesCollection that contains the standard values valid for the source, or null if no standard values are supported.</remarks>
 		public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context) {
-			// The key ProzentVonQtx maps to the member ProzentsatzVonQtx, so key and member names
-			// differ. LiterProSekunde and LiterProSekundeHa are the same keys the other lists use
-			// for LSek and lSekFlStrich, and here they become LSekAbs and lSekFlAbs.
+			// LiterProSekunde and LiterProSekundeHa are the same keys the other lists use.
 			return new StandardValuesCollection(
 					new string[] {
 							MainForm.Rm.GetString("ProzentVonQtx"),
@@ -645,11 +642,11 @@ namespace Evdania.Kosim.View {
 				// The key and the member name differ here, so a search for one does not find the
 				// other.
 				if (svalue == MainForm.Rm.GetString("ProzentVonQtx")) {
-					return Data.Inventory.TypMaxNiederschlagsbedingterFremdwasserabflussKind.ProzentsatzVonQtx;
+					return Data.Inventory.TypMaxNiederschlagsbedingterFremdwasserabflussKind.ProzentVonQtx;
 				} else if (svalue == MainForm.Rm.GetString("LiterProSekunde")) {
-					return Data.Inventory.TypMaxNiederschlagsbedingterFremdwasserabflussKind.LSekAbs;
+					return Data.Inventory.TypMaxNiederschlagsbedingterFremdwasserabflussKind.LiterProSekunde;
 				} else if (svalue == MainForm.Rm.GetString("LiterProSekundeHa")) {
-					return Data.Inventory.TypMaxNiederschlagsbedingterFremdwasserabflussKind.lSekFlAbs;
+					return Data.Inventory.TypMaxNiederschlagsbedingterFremdwasserabflussKind.LiterProSekundeHa;
 				} else {
 					return svalue;
 				}
@@ -675,13 +672,13 @@ namespace Evdania.Kosim.View {
 				// The label keys below must stay the same as those in ConvertFrom, or a value
 				// written back from the list will not be recognised on the next conversion.
 				if (konstante == Data.Inventory.TypMaxNiederschlagsbedingterFremdwasserabflussKind
-						.ProzentsatzVonQtx) {
+						.ProzentVonQtx) {
 					return MainForm.Rm.GetString("ProzentVonQtx");
 				} else if (konstante == Data.Inventory.TypMaxNiederschlagsbedingterFremdwasserabflussKind
-				.LSekAbs) {
+				.LiterProSekunde) {
 					return MainForm.Rm.GetString("LiterProSekunde");
 				} else if (konstante == Data.Inventory.TypMaxNiederschlagsbedingterFremdwasserabflussKind
-				.lSekFlAbs) {
+				.LiterProSekundeHa) {
 					return MainForm.Rm.GetString("LiterProSekundeHa");
 				}
 			}

@@ -59,10 +59,10 @@ namespace Evdania.Kosim.View
 		{
 			// The daily and yearly switches only count for variable evaporation; the curve pickers
 			// also need their own switch set.
-			base.PropertyCommands["Jahresgang"].Visible = verdunstungstyp == VerdunstungKind.Variabel;
-			base.PropertyCommands["Tagesgang"].Visible = verdunstungstyp == VerdunstungKind.Variabel;
-			base.PropertyCommands["Tagesganglinie"].Visible = tagesgang && verdunstungstyp == VerdunstungKind.Variabel;
-			base.PropertyCommands["Jahresganglinie"].Visible = jahresgang && verdunstungstyp == VerdunstungKind.Variabel;
+			base.PropertyCommands["Jahresgang"].Visible = verdunstungstyp == VerdunstungKind.periodisch;
+			base.PropertyCommands["Tagesgang"].Visible = verdunstungstyp == VerdunstungKind.periodisch;
+			base.PropertyCommands["Tagesganglinie"].Visible = tagesgang && verdunstungstyp == VerdunstungKind.periodisch;
+			base.PropertyCommands["Jahresganglinie"].Visible = jahresgang && verdunstungstyp == VerdunstungKind.periodisch;
 
 			// A null or zero curve ID is replaced by a default curve, so a variable setting always
 			// points at a curve.

@@ -362,7 +362,7 @@ namespace Evdania.Kosim.View
 		{
 			switch (typePort)
 			{
-				case PortKind.Qab2:
+				case PortKind.Ablauf2:
                     // Qab2 and Qab3 map to the first and second outflow, the same pairing
                     // InitTargetInfo uses; any other kind leaves port unchanged.
                     port = myOutPort1;
@@ -372,7 +372,7 @@ namespace Evdania.Kosim.View
 					port = myOutPort2;
 					break;
 
-				case PortKind.Qzu:
+				case PortKind.Zulauf:
                     port = myInPort;
 					break;
 
@@ -426,7 +426,7 @@ namespace Evdania.Kosim.View
                 
 			this.targetInfo[0] = new TargetInfo();
 			this.targetInfo[0].id = 0;
-			this.targetInfo[0].portType = Evdania.Kosim.Data.Inventory.PortKind.Qab2;
+			this.targetInfo[0].portType = Evdania.Kosim.Data.Inventory.PortKind.Ablauf2;
                 
 			this.targetInfo[1] = new TargetInfo();
 			this.targetInfo[1].id = 0;
@@ -445,7 +445,7 @@ namespace Evdania.Kosim.View
 			// The caller's array must hold at least two entries with objects already in them;
 			// entries from index 2 on only have their id set to 0.
 			targetInfo[0].id = verzweigungRow.IDZiel1;
-			targetInfo[0].portType = Evdania.Kosim.Data.Inventory.PortKind.Qab2;
+			targetInfo[0].portType = Evdania.Kosim.Data.Inventory.PortKind.Ablauf2;
                 
 			targetInfo[1].id = verzweigungRow.IDZiel2;
 			targetInfo[1].portType = Evdania.Kosim.Data.Inventory.PortKind.Qab3;
@@ -465,7 +465,7 @@ namespace Evdania.Kosim.View
             VerzweigungNode node = (VerzweigungNode)base.CopyObject(env);
 
 			// DVZV-Satz in Datenbasis erstellen
-			int newID = Verzweigung.Create(ref KosimProject.inventoryManager, DatenKind.Entwurf);
+			int newID = Verzweigung.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
 			// The copy gets its own new inventory record, so it never shares an id with the source
 			// node; its targets are not copied into the record.
 			node.UserFlags = newID;
@@ -536,13 +536,13 @@ namespace Evdania.Kosim.View
 			
 			KosimInventory.VerzweigungRow row = Verzweigung.Get(ref KosimProject.inventoryManager, UserFlags);
 
-            if (labelType == LabelKind.Id)
+            if (labelType == LabelKind.FullLabel)
             {
 				// Format index 3 is the localized word for outflow; the shares are rounded to
 				// whole percent, e.g. 33.4 shows as "33%".
 				lbl = string.Format(" {0} \n {3}1={1:0}% \n {3}2={2:0}% \n", row.Bezeichnung, row.Ablauf1, row.Ablauf2, MainForm.Rm.GetString("Ablauf"));
             }
-            else if (labelType == LabelKind.Bezeichnung)
+            else if (labelType == LabelKind.MinLabel)
             {
                 lbl = string.Format(" {0} \n", row.Bezeichnung);
             }
@@ -575,12 +575,12 @@ namespace Evdania.Kosim.View
 			{
 				// For Down the inflow end Q sits at the top middle and both outflow ends at the
 				// bottom corners, matching the ports set in SetPortPosition.
-				case PositionKind.Down:
+				case PositionKind.Bottom:
                     Z1 = new PointF(p0.X + misc, p0.Y + myStdSizeLocal - misc);
 					Z2 = new PointF(p0.X + myStdSizeLocal - misc, p0.Y + myStdSizeLocal - misc);
 					Q = new PointF(p0.X + myStdSizeLocal / 2, p0.Y + misc);
 					break;
-				case PositionKind.Up:
+				case PositionKind.Top:
                     Z1 = new PointF(p0.X + misc, p0.Y + misc);
 					Z2 = new PointF(p0.X + myStdSizeLocal - misc, p0.Y + misc);
 					Q = new PointF(p0.X + myStdSizeLocal / 2, p0.Y + myStdSizeLocal - misc);
@@ -612,7 +612,7 @@ namespace Evdania.Kosim.View
 
 			switch (nodeDirection)
 			{
-			case PositionKind.Up:
+			case PositionKind.Top:
                 // Each port's centre is placed on a corner or edge midpoint of the node rectangle,
                 // at the end of the line drawn for that direction.
                 myInPort.SetSpotLocation(GoObject.MiddleCenter, rec, GoObject.BottomCenter);
@@ -629,7 +629,7 @@ namespace Evdania.Kosim.View
                 myOutPort1.SetSpotLocation(GoObject.MiddleCenter, rec, GoObject.BottomRight);
 				myOutPort2.SetSpotLocation(GoObject.MiddleCenter, rec, GoObject.TopRight);
 				break;
-            case PositionKind.Down:
+            case PositionKind.Bottom:
                 myInPort.SetSpotLocation(GoObject.MiddleCenter, rec, GoObject.TopCenter);
                 myOutPort1.SetSpotLocation(GoObject.MiddleCenter, rec, GoObject.BottomLeft);
                 myOutPort2.SetSpotLocation(GoObject.MiddleCenter, rec, GoObject.BottomRight);
@@ -651,7 +651,7 @@ namespace Evdania.Kosim.View
 			{
 			// The label is placed just outside the node on the chosen side, with its opposite edge
 			// touching the node.
-			case PositionKind.Up:
+			case PositionKind.Top:
 				myLabel.SetSpotLocation(GoObject.BottomLeft, rec, GoObject.TopLeft);
 				break;
 			case PositionKind.Right:
@@ -660,7 +660,7 @@ namespace Evdania.Kosim.View
 			case PositionKind.Left:
 				myLabel.SetSpotLocation(GoObject.MiddleLeft, rec, GoObject.MiddleRight);
 				break;
-			case PositionKind.Down:
+			case PositionKind.Bottom:
 				myLabel.SetSpotLocation(GoObject.TopLeft, rec, GoObject.BottomLeft);
 				break;
 			}

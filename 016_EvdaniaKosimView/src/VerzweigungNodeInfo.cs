@@ -27,7 +27,7 @@ namespace Evdania.Kosim.View
 		private bool		ganglinieAblauf1;
 		private bool		ganglinieAblauf2;
 		private bool		ganglinieZulauf;
-		private KennlinieInfo	ablKLInfo = new KennlinieInfo( KennlinienartKind.Verzweigung );
+		private KennlinieInfo	ablKLInfo = new KennlinieInfo( KennlinienartKind.Ablauf );
 		private GKKInfo			gkk = new GKKInfo();
 		#endregion
 

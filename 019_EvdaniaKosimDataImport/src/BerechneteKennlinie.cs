@@ -152,7 +152,7 @@ namespace Evdania.Kosim.Data.Import
                     // Partial groups are dropped: 20 fields give (20-1)/9 = 2 points, the last
                     // field unused.
                     berKL = new BerechneteKennlinie[(count - 1) / 9];
-                    momentManager.sw.WriteLine("{0,-20} {1,-15} Kennlinien", Inventory.KosimObjekt.Objekttyp.Kennlinie, item.bez + "_ber");
+                    momentManager.sw.WriteLine("{0,-20} {1,-15} Kennlinien", Inventory.KosimObjekt.Objekttyp.KENNLINIE, item.bez + "_ber");
                     momentManager.sw.WriteLine("   {0,10} {1,10} {2,10} {3,10} {4,10} {5,10} {6,10}",
                         "h", "Qd", "Qku", "Qbu", "Vbek", "VKan", "h_oben");
                     for (int i = 0; i < (count - 1) / 9; i++)
@@ -181,7 +181,7 @@ namespace Evdania.Kosim.Data.Import
                 }
                 else
                 {
-                    momentManager.Meldung(Inventory.KosimObjekt.Objekttyp.Bauwerk, item.bez, "", "Bauwerk besitzt keine KL-Informationen");
+                    momentManager.Meldung(Inventory.KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, item.bez, "", "Bauwerk besitzt keine KL-Informationen");
                 }
             }
 
@@ -194,7 +194,7 @@ namespace Evdania.Kosim.Data.Import
                 {
                     int count = subitems.Length;
                     qdKL = new QdKennlinie[(count - 1) / 9];
-                    momentManager.sw.WriteLine("{0,-20} {1,-15} Kennlinien", Inventory.KosimObjekt.Objekttyp.Kennlinie, item.bez + "_Qd");
+                    momentManager.sw.WriteLine("{0,-20} {1,-15} Kennlinien", Inventory.KosimObjekt.Objekttyp.KENNLINIE, item.bez + "_Qd");
                     momentManager.sw.WriteLine("   {0,10} {1,10} {2,10} {3,10} {4,10} {5,10} {6,10}",
                         "h", "Qd", "Qku", "Qbu", "Vbek", "VKan", "h_oben");
                     for (int i = 0; i < (count - 1) / 9; i++)
@@ -221,7 +221,7 @@ namespace Evdania.Kosim.Data.Import
                 {
                     int count = subitems.Length;
                     volKL = new VolumenKennlinie[(count - 1) / 9];
-                    momentManager.sw.WriteLine("{0,-20} {1,-15} Kennlinien", Inventory.KosimObjekt.Objekttyp.Kennlinie, item.bez + "_Vol");
+                    momentManager.sw.WriteLine("{0,-20} {1,-15} Kennlinien", Inventory.KosimObjekt.Objekttyp.KENNLINIE, item.bez + "_Vol");
                     momentManager.sw.WriteLine("   {0,10} {1,10} {2,10} {3,10} {4,10} {5,10} {6,10}",
                         "h", "Qd", "Qku", "Qbu", "Vbek", "VKan", "h_oben");
                     for (int i = 0; i < (count - 1) / 9; i++)

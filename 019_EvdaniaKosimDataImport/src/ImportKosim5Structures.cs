@@ -174,7 +174,7 @@ namespace Evdania.Kosim.Data.Import
 
             for (int i = 0; i < data.Count; i++)
             {
-                int id = Mischwasserbauwerk.Create(ref manager, DatenKind.Importdaten);
+                int id = Mischwasserbauwerk.Create(ref manager, DatenKind.Kosimdaten);
                 // PreInit reads record i, so the data list must be filled by Read before this loop
                 // runs.
                 PreInit(ref manager, i, id);
@@ -202,25 +202,25 @@ namespace Evdania.Kosim.Data.Import
      		switch (ImportKosim6Manager.rm.GetString(item[index].Bauwerkstyp))
 		    {
 			case "DBH":
-				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.Beckenkanal;
+				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.DBH;
 				break;
 			case "DBN":
-				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.Regenbecken;
+				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.DBN;
 				break;
 			case "SKUE":
-				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.RegenueberlaufKanalmitVerstopfung;
+				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.SKUE;
 				break;
 			case "SKOE":
-				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.RegenueberlaufKanalmitDrossel;
+				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.SKOE;
 				break;
 			case "FBH":
-				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.Beckenfilter;
+				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.FBH;
 				break;
 			case "FBN":
-				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.RegenbeckenmitFilter;
+				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.FBN;
 				break;
 			case "RUE":
-				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.Regenueberlauf;
+				row.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.RUE;
 				break;
 			}
 
@@ -238,8 +238,8 @@ namespace Evdania.Kosim.Data.Import
 			// Overflow channels take their profile from Profiltyp, all other types from
 			// ProfiltypStatKan. A name that matches none of the four resources leaves Profiltyp
 			// unchanged.
-			if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.RegenueberlaufKanalmitDrossel
-				| row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.RegenueberlaufKanalmitVerstopfung)
+			if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKOE
+				| row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE)
 			{
 				if (item[index].Profiltyp == ImportKosim6Manager.rm.GetString("Ei"))
 				{ 
@@ -326,7 +326,7 @@ namespace Evdania.Kosim.Data.Import
 			if (item[index].SteuerVKL == 1)
 			{
 				// A user-defined volume curve is ignored for the plain overflow type.
-				if (row.mischwasserbauwerktyp != (int)MischwasserbauwerktypKind.Regenueberlauf)
+				if (row.mischwasserbauwerktyp != (int)MischwasserbauwerktypKind.RUE)
 				{
 					row.VolumenkennlinieBenDef = true;
 				}
@@ -350,7 +350,7 @@ namespace Evdania.Kosim.Data.Import
 			if (item[index].SteuerKKL == 1)
 			{
 				//... bei den Strukturen Beckenkanal und Regenbecken
-				if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.Beckenkanal | row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.Regenbecken)
+				if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.DBH | row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.DBN)
 				{
 					row.KlaerueberlaufkennlinieBenDef = true;
 				}
@@ -367,11 +367,11 @@ namespace Evdania.Kosim.Data.Import
 			//...de definierte BKL
 			if (item[index].SteuerBKL == 1)
 			{
-				if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.Regenueberlauf)
+				if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.RUE)
 				{
 					row.BeckenueberlaufkennlinieBenDef = false;
 				}
-				if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.RegenueberlaufKanalmitVerstopfung)
+				if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE)
 				{
 					row.KlaerueberlaufkennlinieBenDef = true;
 				}
@@ -382,7 +382,7 @@ namespace Evdania.Kosim.Data.Import
 			}
 			else
 			{
-				if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.RegenueberlaufKanalmitVerstopfung)
+				if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE)
 				{
 					row.KlaerueberlaufkennlinieBenDef = false;
 				}
@@ -445,19 +445,19 @@ namespace Evdania.Kosim.Data.Import
 
                 if (mwbRow.VolumenkennlinieBenDef)
                 {
-                    Kosim6Kennlinie.Create(mwbRow.Bezeichnung, mwbRow.id, KennlinienartKind.Volumenkennlinie, ref manager);
+                    Kosim6Kennlinie.Create(mwbRow.Bezeichnung, mwbRow.id, KennlinienartKind.Volumen, ref manager);
                 }
                 if (mwbRow.DrosselkennlinieBenDef)
                 {
-                    Kosim6Kennlinie.Create(mwbRow.Bezeichnung, mwbRow.id, KennlinienartKind.Drosselkennlinie, ref manager);
+                    Kosim6Kennlinie.Create(mwbRow.Bezeichnung, mwbRow.id, KennlinienartKind.Drossel, ref manager);
                 }
                 if (mwbRow.BeckenueberlaufkennlinieBenDef)
                 {
-                    Kosim6Kennlinie.Create(mwbRow.Bezeichnung, mwbRow.id, KennlinienartKind.Ueberlaufcharakteristik, ref manager, mwbRow.mischwasserbauwerktyp);
+                    Kosim6Kennlinie.Create(mwbRow.Bezeichnung, mwbRow.id, KennlinienartKind.Ueberlauf, ref manager, mwbRow.mischwasserbauwerktyp);
                 }
                 if (mwbRow.KlaerueberlaufkennlinieBenDef)
                 {
-                    Kosim6Kennlinie.Create(mwbRow.Bezeichnung, mwbRow.id, KennlinienartKind.Klaerueberlaufcharakteristik, ref manager, mwbRow.mischwasserbauwerktyp);
+                    Kosim6Kennlinie.Create(mwbRow.Bezeichnung, mwbRow.id, KennlinienartKind.Klaerueberlauf, ref manager, mwbRow.mischwasserbauwerktyp);
                 }
 
                 // The literal "[nicht belegt]" marks an unassigned control structure; any other
@@ -468,7 +468,7 @@ namespace Evdania.Kosim.Data.Import
                     if (idMWBst > 0)
                     {
                         BauwerkSteuerung.Create(ref manager, mwbRow.id, idMWBst);
-                        Kosim6Kennlinie.Create(mwbRow.Bezeichnung, mwbRow.id, KennlinienartKind.Steuerkurve, ref manager, mwbRow.mischwasserbauwerktyp);
+                        Kosim6Kennlinie.Create(mwbRow.Bezeichnung, mwbRow.id, KennlinienartKind.SteuerungDrossel, ref manager, mwbRow.mischwasserbauwerktyp);
                     }
                 }
             }
@@ -503,25 +503,25 @@ namespace Evdania.Kosim.Data.Import
                         // switch unchanged.
                         switch ((MischwasserbauwerktypKind)rowMWB.mischwasserbauwerktyp)
                         {
-                            case MischwasserbauwerktypKind.Beckenkanal:
+                            case MischwasserbauwerktypKind.DBH:
                             {
                                 ConvertKanalstauvolumen(rowMWB, ref inventoryManager);
                                 convertierungOccured = true;
                                 break;
                             }
-                            case MischwasserbauwerktypKind.Regenbecken:
+                            case MischwasserbauwerktypKind.DBN:
                             {
                                 ConvertKanalstauvolumen(rowMWB, ref inventoryManager);
                                 convertierungOccured = true;
                                 break;
                             }
-                            case MischwasserbauwerktypKind.Beckenfilter:
+                            case MischwasserbauwerktypKind.FBH:
                             {
                                 ConvertKanalstauvolumen(rowMWB, ref inventoryManager);
                                 convertierungOccured = true;
                                 break;
                             }
-                            case MischwasserbauwerktypKind.RegenbeckenmitFilter:
+                            case MischwasserbauwerktypKind.FBN:
                             {
                                 ConvertKanalstauvolumen(rowMWB, ref inventoryManager);
                                 convertierungOccured = true;
@@ -569,11 +569,11 @@ namespace Evdania.Kosim.Data.Import
             ArrayList tmpAL = inventoryManager.GetPredecessorsIDs(rowMWB.id);
 
             // Neues Transportglied, das das Kanalstauvolumen ersetzt anlegen und weiterverarbeiten
-            int idStK = Transport.Create(ref inventoryManager, DatenKind.Importdaten);
+            int idStK = Transport.Create(ref inventoryManager, DatenKind.Kosimdaten);
             SetTransportForKanalstauvolumen(ref inventoryManager, rowMWB, idStK);
 
             // Knoten von Hand anlegen und intialisieren       
-            int idKnotenBW = Knoten.Create(ref inventoryManager, DatenKind.Importdaten);
+            int idKnotenBW = Knoten.Create(ref inventoryManager, DatenKind.Kosimdaten);
             // The new node points at the new segment, which points at the structure: former
             // predecessors then drain node, segment, structure in that order.
             SetIDZielKnoten(ref inventoryManager, idKnotenBW, idStK);
@@ -634,7 +634,7 @@ namespace Evdania.Kosim.Data.Import
             // The new transport segment drains into the structure whose backwater volume it
             // replaces, so it sits directly upstream of that structure.
             rowTransport.IDZiel = rowMWB.id;
-            rowTransport.transporttyp = (int)TransporttypKind.Kanal;
+            rowTransport.transporttyp = (int)TransporttypKind.Haltung;
             rowTransport.transportmodus = (int)TransportmodusKind.mitKonstantemGefaelle;
             rowTransport.Rueckstaugefaehrdet = true;
 
@@ -790,7 +790,7 @@ namespace Evdania.Kosim.Data.Import
 
             for (int i = 0; i < data.Count; i++)
             {
-                int id = Mulde.Create(ref manager, DatenKind.Importdaten);
+                int id = Mulde.Create(ref manager, DatenKind.Kosimdaten);
                 PreInit(ref manager, i, id);
 
                 ImportKosim6Manager.TakeOverSystemcoordinates(
@@ -911,15 +911,15 @@ namespace Evdania.Kosim.Data.Import
 
                 if (muldeRow.VolumenkennlinieBenDef)
                 {
-                    Kosim6Kennlinie.Create(muldeRow.Bezeichnung, muldeRow.id, KennlinienartKind.Volumenkennlinie, ref manager);
+                    Kosim6Kennlinie.Create(muldeRow.Bezeichnung, muldeRow.id, KennlinienartKind.Volumen, ref manager);
                 }
                 if (muldeRow.VersickerungskennlinieBenDef)
                 {
-                    Kosim6Kennlinie.Create(muldeRow.Bezeichnung, muldeRow.id, KennlinienartKind.Versickerungscharakteristik, ref manager);
+                    Kosim6Kennlinie.Create(muldeRow.Bezeichnung, muldeRow.id, KennlinienartKind.Versickerung, ref manager);
                 }
                 if (muldeRow.UeberlaufkennlinieBenDef)
                 {
-                    Kosim6Kennlinie.Create(muldeRow.Bezeichnung, muldeRow.id, KennlinienartKind.Ueberlaufkennlinie, ref manager);
+                    Kosim6Kennlinie.Create(muldeRow.Bezeichnung, muldeRow.id, KennlinienartKind.Ueberlauf, ref manager);
                 }
             }
         }

@@ -44,7 +44,7 @@ namespace Evdania.Kosim.Data.Import
         internal TypWasserverbrauchParametersatzTWAbflussspendeKind einheit_qh;
         internal TypWasserverbrauchEinzeleinleiterKind einheit_qg;
 
-        internal TypFremdwasseranfallParametersatzTWAbflussspendeKind einheit_qf = TypFremdwasseranfallParametersatzTWAbflussspendeKind.von_KW_und_bef_Flaeche;
+        internal TypFremdwasseranfallParametersatzTWAbflussspendeKind einheit_qf = TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekundeHaBef;
         internal Boolean bNurErzeugenWennInHaltungslogik;
         /// <summary>
         /// This factor spreads the null-system path indices far enough apart for the subsystem
@@ -1224,14 +1224,14 @@ namespace Evdania.Kosim.Data.Import
                 // dim_qf 0 means infiltration water is relative to dry weather. Any other value
                 // means it is relative to the sewage flow and the impervious area.
                 if (!daten.Isdim_qfNull())
-                    einheit_qf = (daten.dim_qf == 0) ? TypFremdwasseranfallParametersatzTWAbflussspendeKind.von_trockenwetter : TypFremdwasseranfallParametersatzTWAbflussspendeKind.von_KW_und_bef_Flaeche;
+                    einheit_qf = (daten.dim_qf == 0) ? TypFremdwasseranfallParametersatzTWAbflussspendeKind.ProzentQtd : TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekundeHaBef;
                 // Any given value sets water use from sewage flow.
                 if (!daten.Isdim_qgNull())
                     einheit_qg = TypWasserverbrauchEinzeleinleiterKind.aus_Abwasseranfall;
 
                 // The water-use unit.
                 if (!daten.Isdim_qhNull())
-                    einheit_qh = (daten.dim_qg == 0) ? TypWasserverbrauchParametersatzTWAbflussspendeKind.von_EW_und_zugeh_SAF : TypWasserverbrauchParametersatzTWAbflussspendeKind.von_bef_Flaechen;
+                    einheit_qh = (daten.dim_qg == 0) ? TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProEinwohnerTag : TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProSekundeHaBef;
             }
 
             // All rain gauges.
@@ -1241,7 +1241,7 @@ namespace Evdania.Kosim.Data.Import
             foreach (var daten2 in reg)
             {
                 // One rain gauge is created per row. idReg keeps the last one.
-                idReg = Regenschreiber.Create(ref manager, DatenKind.Eingabedaten);
+                idReg = Regenschreiber.Create(ref manager, DatenKind.Kosimdaten);
                 // Fetches the new gauge.
                 KosimInventory.RegenschreiberRow regenschreiber = Regenschreiber.Get(ref manager, idReg);
                 // The gauge is named by its number.
@@ -1316,7 +1316,7 @@ namespace Evdania.Kosim.Data.Import
             foreach (var daten in jggs)
             {
                 // The yearly curve is named by its key.
-                Int32 idPG = PGanglinie.Create(manager, PGanglinieTypKind.JGangRelativ, daten.kjg.ToString(), "Importiert aus MOMENT", TypVorschlagId.a1w_Bemessung);
+                Int32 idPG = PGanglinie.Create(manager, PGanglinieTypKind.Jahresgang, daten.kjg.ToString(), "Importiert aus MOMENT", TypVorschlagId.Regulaer);
                 // Fetches the new curve.
                 KosimInventory.PGanglinieRow pganglinie = PGanglinie.Get(ref manager, idPG);
                 // Imported curves are not marked as predefined.
@@ -1339,10 +1339,10 @@ namespace Evdania.Kosim.Data.Import
                 PGanglinieElement.Create(manager, idPG, 334, daten.ajg_12 / 31.0 * faktor);
 
                 // Yearly periods pair each yearly curve with the constant daily curve.
-                Int32 idConst = PGanglinie.GetIDKonstant(ref manager, PGanglinieTypKind.TGangAbsolut);
+                Int32 idConst = PGanglinie.GetIDKonstant(ref manager, PGanglinieTypKind.Tagesgang);
                 // The period name is the curve key with the suffix "_J". EIN later resolves yearly
                 // periods by exactly this name, so the suffix must stay in step with it.
-                Int32 idPeriode = Periode.Create(ref manager, daten.kjg.ToString() + "_J", "AUTOGENERIERT", idConst, idPG, false, TypPeriodeKind.PGL, TypBerechnungPeriodeKind.JGang, TypVorschlagId.a1w_Bemessung);
+                Int32 idPeriode = Periode.Create(ref manager, daten.kjg.ToString() + "_J", "AUTOGENERIERT", idConst, idPG, false, TypPeriodeKind.PGL, TypBerechnungPeriodeKind.BenutzerdefinierteGanglinen, TypVorschlagId.Regulaer);
             }
 
         }
@@ -1466,7 +1466,7 @@ namespace Evdania.Kosim.Data.Import
             foreach (var daten in tggutEinh1)
             {
                 // The curve is named by its key, and one group holds one key.
-                Int32 idPG = PGanglinie.Create(manager, PGanglinieTypKind.TGangAbsolut, daten.ElementAt(0).ktg.ToString(), "", TypVorschlagId.a1w_Bemessung);
+                Int32 idPG = PGanglinie.Create(manager, PGanglinieTypKind.Tagesgang, daten.ElementAt(0).ktg.ToString(), "", TypVorschlagId.Regulaer);
                 // Fetches the new curve.
                 KosimInventory.PGanglinieRow pganglinie = PGanglinie.Get(ref manager, idPG);
                 // Not predefined.
@@ -1475,11 +1475,11 @@ namespace Evdania.Kosim.Data.Import
                 pganglinie.Beschreibung = "Importiert aus MOMENT";
 
                 // Daily periods pair each daily curve with the constant yearly curve.
-                Int32 idConst = PGanglinie.GetIDKonstant(ref manager, PGanglinieTypKind.JGangRelativ);
+                Int32 idConst = PGanglinie.GetIDKonstant(ref manager, PGanglinieTypKind.Jahresgang);
                 // The period name is the curve key with the suffix "_T". EIN looks up daily
                 // periods by this name. The daily curve is paired with the constant yearly curve,
                 // the reverse of Jahresgang.
-                Int32 idPeriode = Periode.Create(ref manager, daten.ElementAt(0).ktg.ToString() + "_T", "AUTOGENERIERT", idPG, idConst, false, TypPeriodeKind.PGL, TypBerechnungPeriodeKind.JGang, TypVorschlagId.a1w_Bemessung);
+                Int32 idPeriode = Periode.Create(ref manager, daten.ElementAt(0).ktg.ToString() + "_T", "AUTOGENERIERT", idPG, idConst, false, TypPeriodeKind.PGL, TypBerechnungPeriodeKind.BenutzerdefinierteGanglinen, TypVorschlagId.Regulaer);
 
                 // Point being parsed.
                 dt_value dtvalue;
@@ -1536,15 +1536,15 @@ namespace Evdania.Kosim.Data.Import
             foreach (var daten in tggut)
             {
                 // One daily curve per key.
-                Int32 idPG = PGanglinie.Create(manager, PGanglinieTypKind.TGangAbsolut, daten.ElementAt(0).ktg.ToString(), "", TypVorschlagId.a1w_Bemessung);
+                Int32 idPG = PGanglinie.Create(manager, PGanglinieTypKind.Tagesgang, daten.ElementAt(0).ktg.ToString(), "", TypVorschlagId.Regulaer);
                 // Same as the newer layout, but built from hourly rows.
                 KosimInventory.PGanglinieRow pganglinie = PGanglinie.Get(ref manager, idPG);
                 pganglinie.Vorbelegt = false;
                 pganglinie.Beschreibung = "Importiert aus MOMENT";
                 // Constant yearly curve.
-                Int32 idConst = PGanglinie.GetIDKonstant(ref manager, PGanglinieTypKind.JGangRelativ);
+                Int32 idConst = PGanglinie.GetIDKonstant(ref manager, PGanglinieTypKind.Jahresgang);
                 // Daily period, named with "_T".
-                Int32 idPeriode = Periode.Create(ref manager, daten.ElementAt(0).ktg.ToString() + "_T", "AUTOGENERIERT", idPG, idConst, false, TypPeriodeKind.PGL, TypBerechnungPeriodeKind.JGang, TypVorschlagId.a1w_Bemessung);
+                Int32 idPeriode = Periode.Create(ref manager, daten.ElementAt(0).ktg.ToString() + "_T", "AUTOGENERIERT", idPG, idConst, false, TypPeriodeKind.PGL, TypBerechnungPeriodeKind.BenutzerdefinierteGanglinen, TypVorschlagId.Regulaer);
 
                 // Points of this key.
                 dt_value dtvalue;
@@ -1588,7 +1588,7 @@ namespace Evdania.Kosim.Data.Import
                         continue;
                 }
                 // Missing names are logged as "***".
-                sw.WriteLine("{0} nicht erstellt", !daten.IsbezNull() ? daten.bez : SetTo(KosimObjekt.Objekttyp.Aussengebiet, "***", "Bezeichnung", "***", ProtoWert.gesetzt_auf));
+                sw.WriteLine("{0} nicht erstellt", !daten.IsbezNull() ? daten.bez : SetTo(KosimObjekt.Objekttyp.AUSSENGEBIET, "***", "Bezeichnung", "***", ProtoWert.gesetzt_auf));
             }
         }
         /// <summary>
@@ -1616,22 +1616,22 @@ namespace Evdania.Kosim.Data.Import
                         continue;
                 }
                 // Creates the discharger.
-                Int32 id = Einzeleinleiter.Create(ref manager, DatenKind.Eingabedaten);
+                Int32 id = Einzeleinleiter.Create(ref manager, DatenKind.Kosimdaten);
                 // Fetches the discharger.
                 KosimInventory.EinzeleinleiterRow einzeleinleiter = Einzeleinleiter.Get(ref manager, id);
                 // The name fallback matches the filter key "***".
-                einzeleinleiter.Bezeichnung = !daten.IsbezNull() ? bezeichnung : SetTo(KosimObjekt.Objekttyp.Einzeleinleiter, "***", "Bezeichnung", "***", ProtoWert.gesetzt_auf);
+                einzeleinleiter.Bezeichnung = !daten.IsbezNull() ? bezeichnung : SetTo(KosimObjekt.Objekttyp.EINZELEINLEITER, "***", "Bezeichnung", "***", ProtoWert.gesetzt_auf);
                 // The description comes from the element table, or is empty.
                 einzeleinleiter.Beschreibung = GetElementBeschreibung(einzeleinleiter.Bezeichnung);
 
                 // Registers the id for connecting.
-                Moment8Logik.SetIdUndTyp(einzeleinleiter.Bezeichnung, id, KosimObjekt.Objekttyp.Einzeleinleiter);
+                Moment8Logik.SetIdUndTyp(einzeleinleiter.Bezeichnung, id, KosimObjekt.Objekttyp.EINZELEINLEITER);
                 // Rounded to 3 decimals; a missing value becomes 0 and is logged.
-                einzeleinleiter.Wasserverbrauch = !daten.IsqeNull() ? Math.Round(daten.qe, 3) : SetTo(KosimObjekt.Objekttyp.Einzeleinleiter, einzeleinleiter.Bezeichnung, "Schmutzwasserzufluss", 0, ProtoWert.gesetzt_auf);
+                einzeleinleiter.Wasserverbrauch = !daten.IsqeNull() ? Math.Round(daten.qe, 3) : SetTo(KosimObjekt.Objekttyp.EINZELEINLEITER, einzeleinleiter.Bezeichnung, "Schmutzwasserzufluss", 0, ProtoWert.gesetzt_auf);
                 // Rounded to 3 decimals; a missing value becomes 0 and is logged.
-                einzeleinleiter.Fremdwasseranfall = !daten.Isqf_einNull() ? Math.Round(daten.qf_ein, 3) : SetTo(KosimObjekt.Objekttyp.Einzeleinleiter, einzeleinleiter.Bezeichnung, "Fremdwasserzufluss", 0, ProtoWert.gesetzt_auf);
+                einzeleinleiter.Fremdwasseranfall = !daten.Isqf_einNull() ? Math.Round(daten.qf_ein, 3) : SetTo(KosimObjekt.Objekttyp.EINZELEINLEITER, einzeleinleiter.Bezeichnung, "Fremdwasserzufluss", 0, ProtoWert.gesetzt_auf);
                 // Dischargers always get infiltration water relative to dry weather.
-                einzeleinleiter.TypFremdwasseranfall = (Int32)TypFremdwasseranfallEinzeleinleiterKind.von_trockenwetter;
+                einzeleinleiter.TypFremdwasseranfall = (Int32)TypFremdwasseranfallEinzeleinleiterKind.ProzentQtd;
                 // Water use uses the daily period of the same key.
                 einzeleinleiter.IDPeriodeWasserverbrauch = Periode.GetID(ref manager, !daten.Iskt_qeNull() ? daten.kt_qe.ToString() + "_T" : "");
                 // Infiltration uses the yearly period of the same key.
@@ -1728,14 +1728,14 @@ namespace Evdania.Kosim.Data.Import
             {
                 // A missing name becomes "***" and is logged before the flow-logic filter. It is
                 // therefore usually skipped.
-                String bezeichnung = !daten.IsbezNull() ? daten.bez : SetTo(KosimObjekt.Objekttyp.Transport, "***", "Bezeichnung", "***", ProtoWert.gesetzt_auf);
+                String bezeichnung = !daten.IsbezNull() ? daten.bez : SetTo(KosimObjekt.Objekttyp.TRANSPORT, "***", "Bezeichnung", "***", ProtoWert.gesetzt_auf);
                 if (bNurErzeugenWennInHaltungslogik)
                 {
                     if (!NameTeilsystemHaltungslogik.ContainsKey(bezeichnung))
                         continue;
                 }
                 // Pipes start as plain sections.
-                Int32 id = Transport.Create(ref manager, DatenKind.Eingabedaten, TransporttypKind.Strecke);
+                Int32 id = Transport.Create(ref manager, DatenKind.Kosimdaten, TransporttypKind.Transportstrecke);
                 // Fetches the pipe.
                 KosimInventory.TransportRow transport = Transport.Get(ref manager, id);
                 // The name must match the flow logic for SetIdUndTyp.
@@ -1744,7 +1744,7 @@ namespace Evdania.Kosim.Data.Import
                 transport.Beschreibung = GetElementBeschreibung(transport.Bezeichnung);
                 
                 // Registers the id for the connection step.
-                Moment8Logik.SetIdUndTyp(transport.Bezeichnung, id, KosimObjekt.Objekttyp.Transport);
+                Moment8Logik.SetIdUndTyp(transport.Bezeichnung, id, KosimObjekt.Objekttyp.TRANSPORT);
 
                 // The trimmed profile code.
                 String ptyp = "";
@@ -1764,7 +1764,7 @@ namespace Evdania.Kosim.Data.Import
                             } break;
                         case "E":
                             {
-                                transport.Profiltyp = (Int32)ProfiltypKind.Eiprofil;
+                                transport.Profiltyp = (Int32)ProfiltypKind.Ei;
                             } break;
                         case "M":
                             {
@@ -1776,31 +1776,31 @@ namespace Evdania.Kosim.Data.Import
                             } break;
                         case "81":
                             {
-                                transport.Profiltyp = (Int32)ProfiltypKind.Eiprofil;
+                                transport.Profiltyp = (Int32)ProfiltypKind.Ei;
                                 bSonderprofil = true;
                                 bteilqueroeffnet = true;
                                 transport.Profilhoehe = 2560;
                                 transport.Profilbreite = 1710;
                                 // Logs the mapping.
-                                Meldung(KosimObjekt.Objekttyp.Transport, transport.Bezeichnung, "Profiltyp", String.Format("Sonderprofil Nr. '{0}' umgesetzt auf Profilyp Ei", ptyp));
+                                Meldung(KosimObjekt.Objekttyp.TRANSPORT, transport.Bezeichnung, "Profiltyp", String.Format("Sonderprofil Nr. '{0}' umgesetzt auf Profilyp Ei", ptyp));
                             } break;
                         case "82":
                             {
-                                transport.Profiltyp = (Int32)ProfiltypKind.Eiprofil;
+                                transport.Profiltyp = (Int32)ProfiltypKind.Ei;
                                 bSonderprofil = true;
                                 bteilqueroeffnet = true;
                                 transport.Profilhoehe = 3500;
                                 transport.Profilbreite = 2330;
-                                Meldung(KosimObjekt.Objekttyp.Transport, transport.Bezeichnung, "Profiltyp", String.Format("Sonderprofil Nr. '{0}' umgesetzt auf Profilyp Ei", ptyp));
+                                Meldung(KosimObjekt.Objekttyp.TRANSPORT, transport.Bezeichnung, "Profiltyp", String.Format("Sonderprofil Nr. '{0}' umgesetzt auf Profilyp Ei", ptyp));
                             } break;
                         case "83":
                             {
-                                transport.Profiltyp = (Int32)ProfiltypKind.Eiprofil;
+                                transport.Profiltyp = (Int32)ProfiltypKind.Ei;
                                 bSonderprofil = true;
                                 bteilqueroeffnet = true;
                                 transport.Profilhoehe = 4030;
                                 transport.Profilbreite = 2700;
-                                Meldung(KosimObjekt.Objekttyp.Transport, transport.Bezeichnung, "Profiltyp", String.Format("Sonderprofil Nr. '{0}' umgesetzt auf Profilyp Ei", ptyp));
+                                Meldung(KosimObjekt.Objekttyp.TRANSPORT, transport.Bezeichnung, "Profiltyp", String.Format("Sonderprofil Nr. '{0}' umgesetzt auf Profilyp Ei", ptyp));
                             } break;
 
                         default: 
@@ -1809,7 +1809,7 @@ namespace Evdania.Kosim.Data.Import
                                 // fallback is logged.
                                 transport.Profiltyp = (Int32)ProfiltypKind.Kreis;
                                 // Logs the fallback.
-                                Meldung(KosimObjekt.Objekttyp.Transport, transport.Bezeichnung, "Profiltyp", String.Format("Sonderprofil Nr. '{0}' in KOSIM nicht möglich", ptyp));
+                                Meldung(KosimObjekt.Objekttyp.TRANSPORT, transport.Bezeichnung, "Profiltyp", String.Format("Sonderprofil Nr. '{0}' in KOSIM nicht möglich", ptyp));
                             } break;
                     }
                 }
@@ -1823,12 +1823,12 @@ namespace Evdania.Kosim.Data.Import
                 {
                     // Heights and widths are stored in metres in the source and in millimetres
                     // here (*1000). A missing height is set to 1 and logged.
-                    transport.Profilhoehe = !daten.IshNull() ? (Int32)(daten.h * 1000.0) : SetTo(KosimObjekt.Objekttyp.Transport, transport.Bezeichnung, "Profilhöhe", 1, ProtoWert.gesetzt_auf);
+                    transport.Profilhoehe = !daten.IshNull() ? (Int32)(daten.h * 1000.0) : SetTo(KosimObjekt.Objekttyp.TRANSPORT, transport.Bezeichnung, "Profilhöhe", 1, ProtoWert.gesetzt_auf);
                     if (transport.Profiltyp != (Int32)ProfiltypKind.Kreis)
                      {
                          // Width is only read for non-circular profiles. Circles keep their
                          // default width.
-                         transport.Profilbreite = !daten.IsbNull() ? (Int32)(daten.b * 1000) : SetTo(KosimObjekt.Objekttyp.Transport, transport.Bezeichnung, "Profilbreite", 0, ProtoWert.gesetzt_auf);
+                         transport.Profilbreite = !daten.IsbNull() ? (Int32)(daten.b * 1000) : SetTo(KosimObjekt.Objekttyp.TRANSPORT, transport.Bezeichnung, "Profilbreite", 0, ProtoWert.gesetzt_auf);
                     }
                     // Any positive dimension marks the cross-section as usable for a pipe link.
                     if ( transport.Profilhoehe > 0 || transport.Profilbreite > 0 )
@@ -1838,16 +1838,16 @@ namespace Evdania.Kosim.Data.Import
                 }
 
                 // The length is truncated to whole metres.
-                transport.Laenge = !daten.Isl_samNull() ? (Int32)daten.l_sam : SetTo(KosimObjekt.Objekttyp.Transport, transport.Bezeichnung, "Laenge", 0, ProtoWert.gesetzt_auf);
+                transport.Laenge = !daten.Isl_samNull() ? (Int32)daten.l_sam : SetTo(KosimObjekt.Objekttyp.TRANSPORT, transport.Bezeichnung, "Laenge", 0, ProtoWert.gesetzt_auf);
 
                 // A missing upper invert becomes 0 and is logged.
-                transport.SohlhoeheAnfang = !daten.Iss_oNull() ? daten.s_o : SetTo(KosimObjekt.Objekttyp.Transport, transport.Bezeichnung, "SohlhoeheAnfang", 0, ProtoWert.gesetzt_auf);
+                transport.SohlhoeheAnfang = !daten.Iss_oNull() ? daten.s_o : SetTo(KosimObjekt.Objekttyp.TRANSPORT, transport.Bezeichnung, "SohlhoeheAnfang", 0, ProtoWert.gesetzt_auf);
                 // The invert levels are rounded to 3 decimals (millimetres) before the gradient is
                 // computed.
                 transport.SohlhoeheAnfang = Math.Round(transport.SohlhoeheAnfang, 3);
 
                 // A missing lower invert becomes 0 and is logged.
-                transport.SohlhoeheEnde = !daten.Iss_uNull() ? daten.s_u : SetTo(KosimObjekt.Objekttyp.Transport, transport.Bezeichnung, "SohlhoeheEnde", 0, ProtoWert.gesetzt_auf);
+                transport.SohlhoeheEnde = !daten.Iss_uNull() ? daten.s_u : SetTo(KosimObjekt.Objekttyp.TRANSPORT, transport.Bezeichnung, "SohlhoeheEnde", 0, ProtoWert.gesetzt_auf);
                 transport.SohlhoeheEnde = Math.Round(transport.SohlhoeheEnde, 3);
 
                 // The gradient is left unset for zero length, to avoid dividing by zero.
@@ -1897,9 +1897,9 @@ namespace Evdania.Kosim.Data.Import
                     transport.transporttyp = (Int32)TransporttypKind.SWMM_5_DummyLink;
 
                 // A missing full-flow capacity becomes 0 and is logged.
-                transport.QVoll = !daten.IsqvollNull() ? daten.qvoll : SetTo(KosimObjekt.Objekttyp.Transport, transport.Bezeichnung, "QVoll", 0, ProtoWert.gesetzt_auf);
+                transport.QVoll = !daten.IsqvollNull() ? daten.qvoll : SetTo(KosimObjekt.Objekttyp.TRANSPORT, transport.Bezeichnung, "QVoll", 0, ProtoWert.gesetzt_auf);
                 // A missing roughness becomes 0 and is logged.
-                transport.Betriebsrauheit = !daten.IskbNull() ? daten.kb : SetTo(KosimObjekt.Objekttyp.Transport, transport.Bezeichnung, "Betriebsrauheit", 0, ProtoWert.gesetzt_auf);
+                transport.Betriebsrauheit = !daten.IskbNull() ? daten.kb : SetTo(KosimObjekt.Objekttyp.TRANSPORT, transport.Bezeichnung, "Betriebsrauheit", 0, ProtoWert.gesetzt_auf);
             }
 
         }
@@ -1922,7 +1922,7 @@ namespace Evdania.Kosim.Data.Import
                 if (sysEle != null)
                 {
                     // Nicht die Kläranlage vom Nullsystem verwenden, sondern eine neue einführen
-                    Int32 id = Knoten.Create(ref manager, DatenKind.Eingabedaten);
+                    Int32 id = Knoten.Create(ref manager, DatenKind.Kosimdaten);
                     // The replacement node for the subsystem's plant.
                     KosimInventory.KnotenRow knoten = Knoten.Get(ref manager, id);
                     // Example: KLA in subsystem C_7 becomes node "KLA_C_7".
@@ -1953,7 +1953,7 @@ namespace Evdania.Kosim.Data.Import
                     // Node id.
                     element.id = id;
                     // Now a node.
-                    element.typ = KosimObjekt.Objekttyp.Knoten;
+                    element.typ = KosimObjekt.Objekttyp.KNOTEN;
                     // The node drains where the subsystem entry drained in the null system.
                     element.ablauf1 = sysEle.ablauf1;
                     // Second outlet.
@@ -1974,7 +1974,7 @@ namespace Evdania.Kosim.Data.Import
                 if (syselement != null)
                 {
                     // The null-system KLA becomes the plant.
-                    Int32 id = Klaeranlage.Create(ref manager, DatenKind.Eingabedaten);
+                    Int32 id = Klaeranlage.Create(ref manager, DatenKind.Kosimdaten);
                     // Fetches the plant.
                     KosimInventory.KlaeranlageRow klaeranlage = Klaeranlage.Get(ref manager, id);
                     // Keeps the name "KLA".
@@ -1983,7 +1983,7 @@ namespace Evdania.Kosim.Data.Import
                     klaeranlage.Beschreibung = GetElementBeschreibung(klaeranlage.Bezeichnung);
                     
                     // Registers the plant's id for connecting.
-                    Moment8Logik.SetIdUndTyp(klaeranlage.Bezeichnung, id, KosimObjekt.Objekttyp.Klaeranlage);
+                    Moment8Logik.SetIdUndTyp(klaeranlage.Bezeichnung, id, KosimObjekt.Objekttyp.KLAERANLAGE);
                 }
             }
             catch (System.Exception e)
@@ -2006,7 +2006,7 @@ namespace Evdania.Kosim.Data.Import
                 if (item.IDGebiet == 0)
                 {
                    // There must be at most one match, or SingleOrDefault throws.
-                   Systemelement element = Moment8Logik.Systemelemente.Where(systemelement => systemelement.bezeichnung == item.Bezeichnung && systemelement.typ == KosimObjekt.Objekttyp.Transport).SingleOrDefault();
+                   Systemelement element = Moment8Logik.Systemelemente.Where(systemelement => systemelement.bezeichnung == item.Bezeichnung && systemelement.typ == KosimObjekt.Objekttyp.TRANSPORT).SingleOrDefault();
 
                    // Only areas with a transport of the same name.
                    if (element != null)
@@ -2078,10 +2078,10 @@ namespace Evdania.Kosim.Data.Import
                     // Kept for the log.
                     Systemelement vorgaenger = element.Vorgaenger[0];
                     // A transport element is linked directly or through a node.
-                    if (element.typ == KosimObjekt.Objekttyp.Transport)
+                    if (element.typ == KosimObjekt.Objekttyp.TRANSPORT)
                     {
                         // Transport after transport.
-                        if (element.Vorgaenger[0].typ == KosimObjekt.Objekttyp.Transport)
+                        if (element.Vorgaenger[0].typ == KosimObjekt.Objekttyp.TRANSPORT)
                         {
                             // The lookup uses this element's id.
                             KosimInventory.TransportRow VorgaengerRow = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager, element.id);
@@ -2093,7 +2093,7 @@ namespace Evdania.Kosim.Data.Import
                                 // Two transports in a row are joined by a generated node. The
                                 // upstream transport points to the node, and the node points
                                 // downstream.
-                                Int32 idKnoten = Knoten.Create(ref manager, DatenKind.Eingabedaten);
+                                Int32 idKnoten = Knoten.Create(ref manager, DatenKind.Kosimdaten);
                                 // Fetches the new node.
                                 KosimInventory.KnotenRow knoten = Knoten.Get(ref manager, idKnoten);
                                 // The node name joins both transport names.
@@ -2117,7 +2117,7 @@ namespace Evdania.Kosim.Data.Import
                             // Dispatches on the predecessor's type.
                             switch (element.Vorgaenger[0].typ)
                             {
-                                case KosimObjekt.Objekttyp.Flaeche:
+                                case KosimObjekt.Objekttyp.FLAECHE:
                                     {
                                         // The predecessor drains straight into this transport.
                                         KosimInventory.FlaecheRow VorgaengerRow = Evdania.Kosim.Data.Inventory.Flaeche.Get(ref manager, element.Vorgaenger[0].id);
@@ -2133,7 +2133,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Gebiet:
+                                case KosimObjekt.Objekttyp.GEBIET:
                                     {
                                         // Catchment row.
                                         KosimInventory.GebietRow VorgaengerRow = Evdania.Kosim.Data.Inventory.Gebiet.Get(ref manager, element.Vorgaenger[0].id);
@@ -2149,7 +2149,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Einzeleinleiter:
+                                case KosimObjekt.Objekttyp.EINZELEINLEITER:
                                     {
                                         // Discharger row.
                                         KosimInventory.EinzeleinleiterRow VorgaengerRow = Einzeleinleiter.Get(ref manager, element.Vorgaenger[0].id);
@@ -2164,7 +2164,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Mischwasserbauwerk:
+                                case KosimObjekt.Objekttyp.MISCHWASSERBAUWERK:
                                     {
                                         // Combined-sewer structures have two outlets.
                                         KosimInventory.MischwasserbauwerkRow VorgaengerRow = Mischwasserbauwerk.Get(ref manager, element.Vorgaenger[0].id);
@@ -2183,7 +2183,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Regenrueckhaltebecken:
+                                case KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN:
                                     {
                                         // Retention basins have two outlets.
                                         KosimInventory.RegenrueckhaltebeckenRow VorgaengerRow = Regenrueckhaltebecken.Get(ref manager, element.Vorgaenger[0].id);
@@ -2202,7 +2202,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Regenwasserbehandlung:
+                                case KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG:
                                     {
                                         // Treatment structures have two outlets.
                                         KosimInventory.RegenwasserbehandlungRow VorgaengerRow = Regenwasserbehandlung.Get(ref manager, element.Vorgaenger[0].id);
@@ -2221,7 +2221,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Klaeranlage:
+                                case KosimObjekt.Objekttyp.KLAERANLAGE:
                                     {
                                         // Plant row.
                                         KosimInventory.KlaeranlageRow VorgaengerRow = Klaeranlage.Get(ref manager, element.Vorgaenger[0].id);
@@ -2236,7 +2236,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Verzweigung:
+                                case KosimObjekt.Objekttyp.VERZWEIGUNG:
                                     {
                                         // Branches have two targets.
                                         KosimInventory.VerzweigungRow VorgaengerRow = Verzweigung.Get(ref manager, element.Vorgaenger[0].id);
@@ -2254,7 +2254,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Schacht:
+                                case KosimObjekt.Objekttyp.SCHACHT:
                                     {
                                         // Manholes have one target.
                                         KosimInventory.SchachtRow VorgaengerRow = Schacht.Get(ref manager, element.Vorgaenger[0].id);
@@ -2269,7 +2269,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Knoten:
+                                case KosimObjekt.Objekttyp.KNOTEN:
                                     {
                                         // Nodes have one target.
                                         KosimInventory.KnotenRow VorgaengerRow = Knoten.Get(ref manager, element.Vorgaenger[0].id);
@@ -2291,10 +2291,10 @@ namespace Evdania.Kosim.Data.Import
                     {
                         // Non-transport elements need a transport between them and their
                         // predecessor.
-                        if (element.Vorgaenger[0].typ != KosimObjekt.Objekttyp.Transport)
+                        if (element.Vorgaenger[0].typ != KosimObjekt.Objekttyp.TRANSPORT)
                         {
                             // neues Transportelement einführen
-                            Int32 idTransport = Transport.Create(ref manager, DatenKind.Eingabedaten, TransporttypKind.Standardtransport);
+                            Int32 idTransport = Transport.Create(ref manager, DatenKind.Kosimdaten, TransporttypKind.Transportstrecke);
                             // Fetches the new transport.
                             KosimInventory.TransportRow transport = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager, idTransport);
                             // Generated transports are marked for identification.
@@ -2302,7 +2302,7 @@ namespace Evdania.Kosim.Data.Import
                             // Dispatches on the predecessor's type.
                             switch (element.Vorgaenger[0].typ)
                             {
-                                case KosimObjekt.Objekttyp.Flaeche:
+                                case KosimObjekt.Objekttyp.FLAECHE:
                                     {
                                         // Area row.
                                         KosimInventory.FlaecheRow FlaecheRow = Evdania.Kosim.Data.Inventory.Flaeche.Get(ref manager, element.Vorgaenger[0].id);
@@ -2318,7 +2318,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Gebiet:
+                                case KosimObjekt.Objekttyp.GEBIET:
                                     {
                                         // Catchment row.
                                         KosimInventory.GebietRow GebietRow = Evdania.Kosim.Data.Inventory.Gebiet.Get(ref manager, element.Vorgaenger[0].id);
@@ -2333,7 +2333,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Einzeleinleiter:
+                                case KosimObjekt.Objekttyp.EINZELEINLEITER:
                                     {
                                         // Discharger row.
                                         KosimInventory.EinzeleinleiterRow EinzeleinleiterRow = Einzeleinleiter.Get(ref manager, element.Vorgaenger[0].id);
@@ -2348,7 +2348,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Mischwasserbauwerk:
+                                case KosimObjekt.Objekttyp.MISCHWASSERBAUWERK:
                                     {
                                         // Combined-sewer structure row.
                                         KosimInventory.MischwasserbauwerkRow MischwasserbauwerkRow = Mischwasserbauwerk.Get(ref manager, element.Vorgaenger[0].id);
@@ -2367,7 +2367,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Regenrueckhaltebecken:
+                                case KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN:
                                     {
                                         // Retention basin row.
                                         KosimInventory.RegenrueckhaltebeckenRow RegenrueckhaltebeckenRow = Regenrueckhaltebecken.Get(ref manager, element.Vorgaenger[0].id);
@@ -2386,7 +2386,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Regenwasserbehandlung:
+                                case KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG:
                                     {
                                         // Treatment row.
                                         KosimInventory.RegenwasserbehandlungRow RegenwasserbehandlungRow = Regenwasserbehandlung.Get(ref manager, element.Vorgaenger[0].id);
@@ -2405,7 +2405,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Klaeranlage:
+                                case KosimObjekt.Objekttyp.KLAERANLAGE:
                                     {
                                         // Plant row.
                                         KosimInventory.KlaeranlageRow KlaeranlageRow = Klaeranlage.Get(ref manager, element.Vorgaenger[0].id);
@@ -2420,7 +2420,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Verzweigung:
+                                case KosimObjekt.Objekttyp.VERZWEIGUNG:
                                     {
                                         // Branch row.
                                         KosimInventory.VerzweigungRow VerzweigungRow = Verzweigung.Get(ref manager, element.Vorgaenger[0].id);
@@ -2438,7 +2438,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Schacht:
+                                case KosimObjekt.Objekttyp.SCHACHT:
                                     {
                                         // Manhole row.
                                         KosimInventory.SchachtRow SchachtRow = Schacht.Get(ref manager, element.Vorgaenger[0].id);
@@ -2453,7 +2453,7 @@ namespace Evdania.Kosim.Data.Import
                                         }
                                         break;
                                     }
-                                case KosimObjekt.Objekttyp.Knoten:
+                                case KosimObjekt.Objekttyp.KNOTEN:
                                     {
                                         // Node row.
                                         KosimInventory.KnotenRow KnotenRow = Knoten.Get(ref manager, element.Vorgaenger[0].id);
@@ -2500,15 +2500,15 @@ namespace Evdania.Kosim.Data.Import
                     Int32 idTransport = element.id;
                     // For a transport element, the element's own row is used as the collector's
                     // outflow.
-                    if (element.typ != KosimObjekt.Objekttyp.Transport)
+                    if (element.typ != KosimObjekt.Objekttyp.TRANSPORT)
                     {
                         // A new transport for a non-transport element.
-                        idTransport = Transport.Create(ref manager, DatenKind.Eingabedaten, TransporttypKind.Standardtransport);
+                        idTransport = Transport.Create(ref manager, DatenKind.Kosimdaten, TransporttypKind.Transportstrecke);
                     }
                     // Fetches the collector transport.
                     transport = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager, idTransport);
                     // Only generated collectors get a name.
-                    if (element.typ != KosimObjekt.Objekttyp.Transport)
+                    if (element.typ != KosimObjekt.Objekttyp.TRANSPORT)
                     {
                         // The collector transport is named after the element with a "__" prefix.
                         transport.Bezeichnung = String.Format("__{0}", element.bezeichnung);
@@ -2530,7 +2530,7 @@ namespace Evdania.Kosim.Data.Import
                     transport.IDZiel = element.id;
 
                     // The collector node feeds the transport found above.
-                    Int32 idKnoten = Knoten.Create(ref manager, DatenKind.Eingabedaten);
+                    Int32 idKnoten = Knoten.Create(ref manager, DatenKind.Kosimdaten);
                     // Fetches the node.
                     KosimInventory.KnotenRow knoten = Knoten.Get(ref manager, idKnoten);
                     // The collector node shares the "__" name.
@@ -2554,7 +2554,7 @@ namespace Evdania.Kosim.Data.Import
                         // Dispatches on the predecessor's type.
                         switch (vorgaenger.typ)
                         {
-                            case KosimObjekt.Objekttyp.Flaeche:
+                            case KosimObjekt.Objekttyp.FLAECHE:
                                 {
                                     // Area row.
                                     KosimInventory.FlaecheRow VorgaengerRow = Evdania.Kosim.Data.Inventory.Flaeche.Get(ref manager, vorgaenger.id);
@@ -2563,7 +2563,7 @@ namespace Evdania.Kosim.Data.Import
                                         // Placeholder before creation.
                                         Int32 tmpIdId = element.id;
                                         // The element's id is replaced by a new transport id.
-                                        tmpIdId = Transport.Create(ref manager, DatenKind.Eingabedaten, TransporttypKind.Standardtransport);
+                                        tmpIdId = Transport.Create(ref manager, DatenKind.Kosimdaten, TransporttypKind.Transportstrecke);
                                         // Fetches the feeder.
                                         transport = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager, tmpIdId);
                                         // Feeder name with its number.
@@ -2582,7 +2582,7 @@ namespace Evdania.Kosim.Data.Import
                                     }
                                     break;
                                 }
-                            case KosimObjekt.Objekttyp.Gebiet:
+                            case KosimObjekt.Objekttyp.GEBIET:
                                 {
                                     // Catchment row.
                                     KosimInventory.GebietRow VorgaengerRow = Evdania.Kosim.Data.Inventory.Gebiet.Get(ref manager, vorgaenger.id);
@@ -2590,7 +2590,7 @@ namespace Evdania.Kosim.Data.Import
                                     {
                                         Int32 tmpIdId = element.id;
                                         // New feeder transport.
-                                        tmpIdId = Transport.Create(ref manager, DatenKind.Eingabedaten, TransporttypKind.Standardtransport);
+                                        tmpIdId = Transport.Create(ref manager, DatenKind.Kosimdaten, TransporttypKind.Transportstrecke);
                                         // Fetches the feeder.
                                         transport = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager, tmpIdId);
                                         // Feeder name with its number.
@@ -2607,7 +2607,7 @@ namespace Evdania.Kosim.Data.Import
                                     }
                                     break;
                                 }
-                            case KosimObjekt.Objekttyp.Transport:
+                            case KosimObjekt.Objekttyp.TRANSPORT:
                                 {
                                     // A transport predecessor leads straight into the collector
                                     // node, with no extra transport.
@@ -2623,7 +2623,7 @@ namespace Evdania.Kosim.Data.Import
                                     }
                                     break;
                                 }
-                            case KosimObjekt.Objekttyp.Einzeleinleiter:
+                            case KosimObjekt.Objekttyp.EINZELEINLEITER:
                                 {
                                     // Discharger row.
                                     KosimInventory.EinzeleinleiterRow VorgaengerRow = Evdania.Kosim.Data.Inventory.Einzeleinleiter.Get(ref manager, vorgaenger.id);
@@ -2631,7 +2631,7 @@ namespace Evdania.Kosim.Data.Import
                                     {
                                         Int32 tmpIdId = element.id;
                                         // New feeder transport.
-                                        tmpIdId = Transport.Create(ref manager, DatenKind.Eingabedaten, TransporttypKind.Standardtransport);
+                                        tmpIdId = Transport.Create(ref manager, DatenKind.Kosimdaten, TransporttypKind.Transportstrecke);
                                         transport = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager, tmpIdId);
                                         transport.Bezeichnung = String.Format("__{0}_{1}", element.bezeichnung, index1);
                                         transport.Beschreibung = "GENERIERT BEIM IMPORT";
@@ -2646,7 +2646,7 @@ namespace Evdania.Kosim.Data.Import
                                     }
                                     break;
                                 }
-                            case KosimObjekt.Objekttyp.Mischwasserbauwerk:
+                            case KosimObjekt.Objekttyp.MISCHWASSERBAUWERK:
                                 {
                                     // Combined-sewer structure row.
                                     KosimInventory.MischwasserbauwerkRow VorgaengerRow = Evdania.Kosim.Data.Inventory.Mischwasserbauwerk.Get(ref manager, vorgaenger.id);
@@ -2654,7 +2654,7 @@ namespace Evdania.Kosim.Data.Import
                                     {
                                         Int32 tmpIdId = element.id;
                                         // New feeder transport.
-                                        tmpIdId = Transport.Create(ref manager, DatenKind.Eingabedaten, TransporttypKind.Standardtransport);
+                                        tmpIdId = Transport.Create(ref manager, DatenKind.Kosimdaten, TransporttypKind.Transportstrecke);
                                         transport = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager, tmpIdId);
                                         transport.Bezeichnung = String.Format("__{0}_{1}", element.bezeichnung, index1);
                                         transport.Beschreibung = "GENERIERT BEIM IMPORT";
@@ -2674,7 +2674,7 @@ namespace Evdania.Kosim.Data.Import
                                     }
                                     break;
                                 }
-                            case KosimObjekt.Objekttyp.Regenrueckhaltebecken:
+                            case KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN:
                                 {
                                     // Retention basin row.
                                     KosimInventory.RegenrueckhaltebeckenRow VorgaengerRow = Evdania.Kosim.Data.Inventory.Regenrueckhaltebecken.Get(ref manager, vorgaenger.id);
@@ -2682,7 +2682,7 @@ namespace Evdania.Kosim.Data.Import
                                     {
                                         Int32 tmpIdId = element.id;
                                         // New feeder transport.
-                                        tmpIdId = Transport.Create(ref manager, DatenKind.Eingabedaten, TransporttypKind.Standardtransport);
+                                        tmpIdId = Transport.Create(ref manager, DatenKind.Kosimdaten, TransporttypKind.Transportstrecke);
                                         transport = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager, tmpIdId);
                                         transport.Bezeichnung = String.Format("__{0}_{1}", element.bezeichnung, index1);
                                         transport.Beschreibung = "GENERIERT BEIM IMPORT";
@@ -2701,7 +2701,7 @@ namespace Evdania.Kosim.Data.Import
                                     }
                                     break;
                                 }
-                            case KosimObjekt.Objekttyp.Regenwasserbehandlung:
+                            case KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG:
                                 {
                                     // Treatment row.
                                     KosimInventory.RegenwasserbehandlungRow VorgaengerRow = Evdania.Kosim.Data.Inventory.Regenwasserbehandlung.Get(ref manager, vorgaenger.id);
@@ -2709,7 +2709,7 @@ namespace Evdania.Kosim.Data.Import
                                     {
                                         Int32 tmpIdId = element.id;
                                         // New feeder transport.
-                                        tmpIdId = Transport.Create(ref manager, DatenKind.Eingabedaten, TransporttypKind.Standardtransport);
+                                        tmpIdId = Transport.Create(ref manager, DatenKind.Kosimdaten, TransporttypKind.Transportstrecke);
                                         transport = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager, tmpIdId);
                                         transport.Bezeichnung = String.Format("__{0}_{1}", element.bezeichnung, index1);
                                         transport.Beschreibung = "GENERIERT BEIM IMPORT";
@@ -2726,7 +2726,7 @@ namespace Evdania.Kosim.Data.Import
                                     }
                                     break;
                                 }
-                            case KosimObjekt.Objekttyp.Klaeranlage:
+                            case KosimObjekt.Objekttyp.KLAERANLAGE:
                                 {
                                     // Plant row.
                                     KosimInventory.KlaeranlageRow VorgaengerRow = Evdania.Kosim.Data.Inventory.Klaeranlage.Get(ref manager, vorgaenger.id);
@@ -2734,7 +2734,7 @@ namespace Evdania.Kosim.Data.Import
                                     {
                                         Int32 tmpIdId = element.id;
                                         // New feeder transport.
-                                        tmpIdId = Transport.Create(ref manager, DatenKind.Eingabedaten, TransporttypKind.Standardtransport);
+                                        tmpIdId = Transport.Create(ref manager, DatenKind.Kosimdaten, TransporttypKind.Transportstrecke);
                                         transport = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager, tmpIdId);
                                         transport.Bezeichnung = String.Format("__{0}_{1}", element.bezeichnung, index1);
                                         transport.Beschreibung = "GENERIERT BEIM IMPORT";
@@ -2749,7 +2749,7 @@ namespace Evdania.Kosim.Data.Import
                                     }
                                     break;
                                 }
-                            case KosimObjekt.Objekttyp.Verzweigung:
+                            case KosimObjekt.Objekttyp.VERZWEIGUNG:
                                 {
                                     // Branch row.
                                     KosimInventory.VerzweigungRow VorgaengerRow = Evdania.Kosim.Data.Inventory.Verzweigung.Get(ref manager, vorgaenger.id);
@@ -2757,7 +2757,7 @@ namespace Evdania.Kosim.Data.Import
                                     {
                                         Int32 tmpIdId = element.id;
                                         // New feeder transport.
-                                        tmpIdId = Transport.Create(ref manager, DatenKind.Eingabedaten, TransporttypKind.Standardtransport);
+                                        tmpIdId = Transport.Create(ref manager, DatenKind.Kosimdaten, TransporttypKind.Transportstrecke);
                                         transport = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager, tmpIdId);
                                         transport.Bezeichnung = String.Format("__{0}_{1}", element.bezeichnung, index1);
                                         transport.Beschreibung = "GENERIERT BEIM IMPORT";
@@ -2775,7 +2775,7 @@ namespace Evdania.Kosim.Data.Import
                                     }
                                     break;
                                 }
-                            case KosimObjekt.Objekttyp.Schacht:
+                            case KosimObjekt.Objekttyp.SCHACHT:
                                 {
                                     // Manhole row.
                                     KosimInventory.SchachtRow VorgaengerRow = Evdania.Kosim.Data.Inventory.Schacht.Get(ref manager, vorgaenger.id);
@@ -2783,7 +2783,7 @@ namespace Evdania.Kosim.Data.Import
                                     {
                                         Int32 tmpIdId = element.id;
                                         // New feeder transport.
-                                        tmpIdId = Transport.Create(ref manager, DatenKind.Eingabedaten, TransporttypKind.Standardtransport);
+                                        tmpIdId = Transport.Create(ref manager, DatenKind.Kosimdaten, TransporttypKind.Transportstrecke);
                                         transport = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager, tmpIdId);
                                         transport.Bezeichnung = String.Format("__{0}_{1}", element.bezeichnung, index1);
                                         transport.Beschreibung = "GENERIERT BEIM IMPORT";
@@ -2798,7 +2798,7 @@ namespace Evdania.Kosim.Data.Import
                                     }
                                     break;
                                 }
-                            case KosimObjekt.Objekttyp.Knoten:
+                            case KosimObjekt.Objekttyp.KNOTEN:
                                 {
                                     // Node row.
                                     KosimInventory.KnotenRow VorgaengerRow = Evdania.Kosim.Data.Inventory.Knoten.Get(ref manager, vorgaenger.id);
@@ -2806,7 +2806,7 @@ namespace Evdania.Kosim.Data.Import
                                     {
                                         Int32 tmpIdId = element.id;
                                         // New feeder transport.
-                                        tmpIdId = Transport.Create(ref manager, DatenKind.Eingabedaten, TransporttypKind.Standardtransport);
+                                        tmpIdId = Transport.Create(ref manager, DatenKind.Kosimdaten, TransporttypKind.Transportstrecke);
                                         transport = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager, tmpIdId);
                                         transport.Bezeichnung = String.Format("__{0}_{1}", element.bezeichnung, index1);
                                         transport.Beschreibung = "GENERIERT BEIM IMPORT";

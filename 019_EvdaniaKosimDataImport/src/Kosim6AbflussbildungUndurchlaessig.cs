@@ -87,7 +87,7 @@ namespace Evdania.Kosim.Data.Import
 
 			for (int i = 0; i < data.Count; i++)
 			{
-				int id = ParametersatzAbflussBefestigt.Create(ref manager, DatenKind.Benutzer);
+				int id = ParametersatzAbflussBefestigt.Create(ref manager, DatenKind.Kosimdaten);
 				PreInit(ref manager, i, id);
 				Kosim6StoffRW.PreInit(ref manager, datentemp[i].Name, id);
 			}

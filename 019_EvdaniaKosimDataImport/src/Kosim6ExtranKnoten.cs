@@ -83,7 +83,7 @@ namespace Evdania.Kosim.Data.Import
 
 			for (int i = 0; i < data.Count; i++)
 			{
-				int id = Inventory.Schacht.Create(ref manager, DatenKind.Benutzer);
+				int id = Inventory.Schacht.Create(ref manager, DatenKind.Kosimdaten);
 				PreInit(ref manager, i, id);
 				ImportKosim6Manager.TakeOverSystemcoordinates(
 					ref manager, id, datentemp[i].SystemX, datentemp[i].SystemY);

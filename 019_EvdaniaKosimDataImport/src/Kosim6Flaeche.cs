@@ -149,7 +149,7 @@ namespace Evdania.Kosim.Data.Import
 			
 			for (int i = 0; i < data.Count; i ++)
 			{
-				int id = Inventory.Flaeche.Create(ref manager, DatenKind.Benutzer, 0);
+				int id = Inventory.Flaeche.Create(ref manager, DatenKind.Kosimdaten, 0);
 				PreInit(ref manager, i, id);
 			}
 		}

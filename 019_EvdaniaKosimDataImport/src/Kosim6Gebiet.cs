@@ -120,7 +120,7 @@ namespace Evdania.Kosim.Data.Import
 			// record i.
 			for (int i=0; i<data.Count; i++)
 			{
-				int id = Gebiet.CreateOverImport(ref manager, DatenKind.Import);
+				int id = Gebiet.CreateOverImport(ref manager, DatenKind.Kosimdaten);
 				PreInit(ref manager, i, id);
 				ImportKosim6Manager.TakeOverSystemcoordinates(ref manager, id, gebiet[i].SystemX, gebiet[i].SystemY);
 			}

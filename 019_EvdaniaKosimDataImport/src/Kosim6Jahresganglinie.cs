@@ -110,7 +110,7 @@ namespace Evdania.Kosim.Data.Import
 
 			for (int i=0; i<data.Count; i++)
 			{
-				int id = PGanglinie.Create(ref manager, DatenKind.Import);
+				int id = PGanglinie.Create(ref manager, DatenKind.Kosimdaten);
 				PreInit(ref manager, i, id);
 			}
 		}

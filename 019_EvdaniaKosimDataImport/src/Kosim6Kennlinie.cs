@@ -233,7 +233,7 @@ namespace Evdania.Kosim.Data.Import
 					{
 						KosimInventory.StoffparameterSBWRow stoffOut = StoffparameterSBW.GetByIDObjekt(ref manager,
 																									sbwOID, 
-																									TypStoffparameterSonderbauwerkKind.Absetzanlage);
+																									TypStoffparameterSonderbauwerkKind.Absetzwirkung);
 
 						//Foreach-Schleife:
 						//Eine On-Tabelle der foreach-Schleife in der echten Tabelle enthaltene Zeile wird abgefragt, fängt bei erster Zeile an
@@ -259,7 +259,7 @@ namespace Evdania.Kosim.Data.Import
 					{
 						KosimInventory.StoffparameterSBWRow stoffOut = StoffparameterSBW.GetByIDObjekt(ref manager,
 																									sbwOID, 
-																									TypStoffparameterSonderbauwerkKind.Abschlagsbauwerk);
+																									TypStoffparameterSonderbauwerkKind.Mindestkonzentration);
 						for (int i=0; i<temp_maxid; i++)
 						{
 							foreach(KosimInventory.StoffparameterSBWElementRow element in manager.dsKosimInventory.StoffparameterSBWElement)

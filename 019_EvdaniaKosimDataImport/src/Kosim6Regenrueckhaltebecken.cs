@@ -141,7 +141,7 @@ namespace Evdania.Kosim.Data.Import
 			
 			for(int i = 0; i < data.Count; i++)
 			{
-				int id = Regenrueckhaltebecken.Create(ref manager, DatenKind.Import);
+				int id = Regenrueckhaltebecken.Create(ref manager, DatenKind.Kosimdaten);
 				PreInit(ref manager, i,id);
 				ImportKosim6Manager.TakeOverSystemcoordinates(ref manager,id, 
 					tempdata[i].SystemX, 
@@ -277,7 +277,7 @@ namespace Evdania.Kosim.Data.Import
 					Kosim6Kennlinie.Create(
 						row.Bezeichnung,
 						row.id,
-						KennlinienartKind.DrosselD1,
+						KennlinienartKind.Drossel,
 						ref manager
 						);
 				}
@@ -286,7 +286,7 @@ namespace Evdania.Kosim.Data.Import
 					Kosim6Kennlinie.Create(
 						row.Bezeichnung,
 						row.id,
-						KennlinienartKind.DrosselD2,
+						KennlinienartKind.Drossel2,
 						ref manager
 						);
 				}

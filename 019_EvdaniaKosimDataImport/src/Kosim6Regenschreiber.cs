@@ -49,7 +49,7 @@ namespace Evdania.Kosim.Data.Import
 			
 			for(int i = 0; i < data.Count; i++)
 			{
-				int id = Regenschreiber.Create(ref manager, DatenKind.Import);
+				int id = Regenschreiber.Create(ref manager, DatenKind.Kosimdaten);
 				PreInit(ref manager, i,id);
 			}
 		}

@@ -96,7 +96,7 @@ namespace Evdania.Kosim.Data.Import
 			
 			for(int i = 0; i < data.Count; i++)
 			{
-				int id = Regenwasserbehandlung.Create(ref manager, DatenKind.Import);
+				int id = Regenwasserbehandlung.Create(ref manager, DatenKind.Kosimdaten);
 				PreInit(ref manager, i,id);
 				ImportKosim6Manager.TakeOverSystemcoordinates(ref manager,id, 
 					tempdata[i].SystemX, 
@@ -199,7 +199,7 @@ namespace Evdania.Kosim.Data.Import
 					Kosim6Kennlinie.Create(
 						row.Bezeichnung,
 						row.id,
-						KennlinienartKind.BeckenUeberlauf,
+						KennlinienartKind.Beckenueberlauf,
 						KennlinienartKind.Ueberlauf,
 						ref manager
 						);

@@ -100,7 +100,7 @@ namespace Evdania.Kosim.Data.Import
 			
 			for(int i = 0; i < data.Count; i++)
 			{
-				int id = Regenwassernutzung.Create(ref manager, DatenKind.Import);
+				int id = Regenwassernutzung.Create(ref manager, DatenKind.Kosimdaten);
 				PreInit(ref manager, i,id);
 				ImportKosim6Manager.TakeOverSystemcoordinates(ref manager,id, 
 					tempdata[i].SystemX, 

@@ -163,7 +163,7 @@ namespace Evdania.Kosim.Data.Import
 				// One database row per imported record, created in list order; PreInit relies on
 				// the index i matching the row just created.
 				int id = Evdania.Kosim.Data.Inventory.Rigole.Create(
-					ref manager, DatenKind.BenutzerDefiniert);	// create row in kosim database table
+					ref manager, DatenKind.Kosimdaten);	// create row in kosim database table
 				PreInit(ref manager, i, id);							// fill all fields
 				// Coordinates are written after PreInit so they apply to a row whose fields are
 				// already filled.

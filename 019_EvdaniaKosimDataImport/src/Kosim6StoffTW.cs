@@ -297,7 +297,7 @@ namespace Evdania.Kosim.Data.Import
 							{
 								row.IDPeriode = Evdania.Kosim.Data.Inventory.Periode.
 									GetID(ref manager, data.NameTWGang[num],
-									TypBerechnungPeriodeKind.TagesWochenganglinie);
+									TypBerechnungPeriodeKind.BenutzerdefinierteGanglinen);
 							}
 						}
 					} 

@@ -105,7 +105,7 @@ namespace Evdania.Kosim.Data.Import
 			{
 				// Created as user-defined data; PreInit then fills name, type and factors.
 				int id = Evdania.Kosim.Data.Inventory.PGanglinie.Create(
-					ref manager, DatenKind.BenutzerDefiniert);	// create row in kosim database table
+					ref manager, DatenKind.Kosimdaten);	// create row in kosim database table
 				PreInit(ref manager, i, id);							// fill all fields
 			}	
 		}

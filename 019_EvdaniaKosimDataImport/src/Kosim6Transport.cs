@@ -130,7 +130,7 @@ namespace Evdania.Kosim.Data.Import
 			{
 				// One Transport row per record, created in list order so PreInit(i) fills the row
 				// matching record i.
-				int ibase = Transport.Create(ref manager, DatenKind.eBasis);
+				int ibase = Transport.Create(ref manager, DatenKind.Kosimdaten);
 
 				PreInit(ref manager, i, ibase);
 
@@ -273,7 +273,7 @@ namespace Evdania.Kosim.Data.Import
 		public static int	CreateConnection(ref InventoryManager manager, int idZiel)
 		{
 			// Zusätzliche Transportsenke anlegen
-			int newID = Transport.Create(ref manager, DatenKind.eBasis);
+			int newID = Transport.Create(ref manager, DatenKind.Kosimdaten);
 			KosimInventory.TransportRow ir = Transport.Get(ref manager, newID);
 			ir.transporttyp = (int)Evdania.Kosim.Data.Inventory.TransportTypKind.eKonnektor;
 			ir.IDZiel = idZiel;

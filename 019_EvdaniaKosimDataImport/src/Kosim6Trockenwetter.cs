@@ -149,7 +149,7 @@ namespace Evdania.Kosim.Data.Import
 					// existiert in der DS noch nicht
 					mylist.Add(tmp[i].NameGebiet);
 
-					int ibase = ParametersatzTWAbflussspende.Create (ref manager, DatenKind.eBasis);
+					int ibase = ParametersatzTWAbflussspende.Create (ref manager, DatenKind.Kosimdaten);
 
 					PreInit(ref manager, i, ibase);
 
@@ -159,7 +159,7 @@ namespace Evdania.Kosim.Data.Import
 				else			// bereits existierenden TW-Eintrag verwenden
 				{
 					// neu als Einzeleinleiter anlegen
-					int ibase = Einzeleinleiter.Create (ref manager, DatenKind.eBasis);
+					int ibase = Einzeleinleiter.Create (ref manager, DatenKind.Kosimdaten);
 
 					PreInitEinzeleinleiter(ref manager, i, ibase);
 
@@ -373,7 +373,7 @@ namespace Evdania.Kosim.Data.Import
 				{
 					// If no pattern matches the name, the discharger keeps its previous weekly
 					// pattern ID.
-					if (rw.berechnungstyp == (int)Periode.PeriodeBerechnungsTypKind.eBerechnung
+					if (rw.berechnungstyp == (int)TypBerechnungPeriodeKind.BerechneteGanglinen
 						&& tmp[j].NameTWGangTW == rw.Bezeichnung)
 					{
 						dr.IDPeriodeWasserverbrauch = rw.id;
@@ -396,7 +396,7 @@ namespace Evdania.Kosim.Data.Import
 			// Gibt nichts, dann anlegen
 			foreach (KosimInventory.PeriodeRow dr in manager.dsKosimInventory.Periode.Rows)
 			{
-				if (dr.berechnungstyp == (int)Periode.PeriodeBerechnungsTypKind.eBerechnung
+				if (dr.berechnungstyp == (int)TypBerechnungPeriodeKind.BerechneteGanglinen
 					&& suchkey == dr.Bezeichnung)
 				{
 					return dr.id;
@@ -483,11 +483,11 @@ namespace Evdania.Kosim.Data.Import
 
 			if (id == 0)
 			{
-				id = ParametersatzTWAbflussspende.Create(ref manager, DatenKind.eBasis);
+				id = ParametersatzTWAbflussspende.Create(ref manager, DatenKind.Kosimdaten);
 				KosimInventory.ParametersatzTWAbflussspendeRow rw = ParametersatzTWAbflussspende.Get(ref manager, id);
 				rw.Bezeichnung = ImportKosim6Manager.rmStr.GetString("keinTW");
 				rw.Beschreibung = "";
-				rw.parametersatztyp =  (int)ParametersatzTWAbflussspende.ParametersatzTyp.Eigene;
+				rw.parametersatztyp =  (int)ParametertypKind.benutzerdefiniert;
 
 				// nur konstante Periode
 				rw.IDPeriodeFremdwasserganglinie = Periode.GetIDKonstant(ref manager);
@@ -498,7 +498,7 @@ namespace Evdania.Kosim.Data.Import
 
 				// Eintrag nicht verfügbar
 				rw.TypSpezFremdwasseranfall = 0;
-				rw.TypSpezifischerWasserverbrauch = (int)ParametersatzTWAbflussspende.TypSpezWasserverbrauch.GesamtWasserverbrauch;
+				rw.TypSpezifischerWasserverbrauch = (int)TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProSekunde;
 			}
 			return id;
 		}

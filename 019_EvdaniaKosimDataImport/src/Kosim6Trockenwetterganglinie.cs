@@ -94,7 +94,7 @@ namespace Evdania.Kosim.Data.Import
 
 			for (int i = 0; i < data.Count; i++)
 			{
-				int ibase = Periode.Create(ref manager, DatenKind.eBasis);
+				int ibase = Periode.Create(ref manager, DatenKind.Kosimdaten);
 
 				PreInit(ref manager, i, ibase);
 			}
@@ -108,10 +108,10 @@ namespace Evdania.Kosim.Data.Import
 			KosimInventory.PeriodeRow ir = Periode.Get(ref manager, id);
 
 			// Periode im Tabelle PGanglinie
-			ir.periodentyp = (int)Periode.PeriodentypKind.ePGanglinie;
+			ir.periodentyp = (int)TypPeriodeKind.PGL;
 
 			// Berechnungstyp: Wochentagesganglinie
-			ir.berechnungstyp = (int)Periode.PeriodeBerechnungsTypKind.eBerechnung;	//<ds.Periode.BerechnungstypDefault>
+			ir.berechnungstyp = (int)TypBerechnungPeriodeKind.BerechneteGanglinen;	//<ds.Periode.BerechnungstypDefault>
 
 			// Name der Periode
 			ir.Bezeichnung = tmp[index].Name;
@@ -128,7 +128,7 @@ namespace Evdania.Kosim.Data.Import
 			}
 
 			// Herkunft der Wochentagesganglinie
-			ir.TypPeriodeVorbelegt = (int)Periode.TypPeriodeVorbelegt.Manuell;
+			ir.TypPeriodeVorbelegt = (int)TypTagesganglinieVorbelegt.Manuell;
 
 			// für alle Wochentage gleiche Wochentagesganglinie
 			ir.AlleWochentageGleich = false;
@@ -149,7 +149,7 @@ namespace Evdania.Kosim.Data.Import
 			// Datentabelle Periode durchgehen
 			foreach (KosimInventory.PeriodeRow dr in manager.dsKosimInventory.Periode.Rows)
 			{
-				if (dr.berechnungstyp == (int)Periode.PeriodeBerechnungsTypKind.eBerechnung)
+				if (dr.berechnungstyp == (int)TypBerechnungPeriodeKind.BerechneteGanglinen)
 				{
 					// Passenden Index der Datentabelle finden
 					for	(i=0; i<data.Count-1; i++)

@@ -101,7 +101,7 @@ namespace Evdania.Kosim.Data.Import
 			KosimInventory.VerdunstungRow ir = Evdania.Kosim.Data.Inventory.Verdunstung.Get(ref manager, id);
 
 			// Verdunstung im Tabelle Pgang
-			ir.verdunstungstyp = (int)Evdania.Kosim.Data.Inventory.Verdunstung.VerdunstungsTypKind.ePGanglinie;
+			ir.verdunstungstyp = (int)Evdania.Kosim.Data.Inventory.VerdunstungKind.periodisch;
 
 			// Name
 			ir.Bezeichnung = tmp[index].Name;
@@ -111,10 +111,10 @@ namespace Evdania.Kosim.Data.Import
 			ir.Verdunstung = tmp[index].Verdunstung;
 
 			// Verdunstung in l/(s*ha)
-			ir.Einheit = (int)Evdania.Kosim.Data.Inventory.Verdunstung.VerdunstungsEinheitKind.eL_S_HA;
+			ir.Einheit = (int)Evdania.Kosim.Data.Inventory.EinheitVerdunstungKind.LiterProSekundeHa;
 
 			// Berechnungstyp
-			ir.verdunstungstyp = (int)Evdania.Kosim.Data.Inventory.Verdunstung.VerdunstungsTypKind.eBerechnung;
+			ir.verdunstungstyp = (int)Evdania.Kosim.Data.Inventory.VerdunstungKind.konstant;
 
 			// Jahresgang
 			ir.Jahresgang = true;

@@ -62,8 +62,8 @@ namespace Evdania.Kosim.Data.Import
                     // Annahme: Typ des Bauwerks in Kosim
                     bool nachfTrennbauwerk = false; // BFB fiktives FANGBECKEN im Hauptschluss von Trennbauwerk...
                     // Defaults used when neither the name prefix nor the type code changes them.
-                    KosimObjekt.Objekttyp typ = KosimObjekt.Objekttyp.Mischwasserbauwerk;
-                    MischwasserbauwerktypKind mischtyp = MischwasserbauwerktypKind.Durchlaufbecken;
+                    KosimObjekt.Objekttyp typ = KosimObjekt.Objekttyp.MISCHWASSERBAUWERK;
+                    MischwasserbauwerktypKind mischtyp = MischwasserbauwerktypKind.DBH;
                     string anordnung = !elementBWK.IsanordNull() ? elementBWK.anord.ToUpper() : "";
                     string typBek = !elementBWK.IstypbekNull() ? elementBWK.typbek.ToUpper() : "";
 
@@ -76,8 +76,8 @@ namespace Evdania.Kosim.Data.Import
                     Moment80DataSet.tbl_bwkRow nachfTrennelement = null;
                     if (bezeichnung.ToUpper().StartsWith("V") == true)
                     {
-                        typ = KosimObjekt.Objekttyp.Verzweigung;
-                        if (typ == KosimObjekt.Objekttyp.Verzweigung)
+                        typ = KosimObjekt.Objekttyp.VERZWEIGUNG;
+                        if (typ == KosimObjekt.Objekttyp.VERZWEIGUNG)
                         {
                             // Find successor
                             nachfTrennelement = (from element in momentManager.dsMoment8.tbl_bwk
@@ -104,19 +104,19 @@ namespace Evdania.Kosim.Data.Import
                         switch (typBek.ToUpper())
                         {
                             case "RRB":
-                                mischtyp = MischwasserbauwerktypKind.Fangbecken;
+                                mischtyp = MischwasserbauwerktypKind.FBH;
                                 break;
                             case "BFB":
-                                typ = KosimObjekt.Objekttyp.RegenwasserBehandlung;
+                                typ = KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG;
                                 break;
                             case "FGB":
-                                mischtyp = MischwasserbauwerktypKind.Fangbecken;
+                                mischtyp = MischwasserbauwerktypKind.FBH;
                                 break;
                             case "SKU":
-                                mischtyp = MischwasserbauwerktypKind.StauraumkanalUeber;
+                                mischtyp = MischwasserbauwerktypKind.SKUE;
                                 break;
                             case "SKO":
-                                mischtyp = MischwasserbauwerktypKind.StaurRaumkanalKlaer;
+                                mischtyp = MischwasserbauwerktypKind.SKOE;
                                 break;
                         }
                     }
@@ -124,23 +124,23 @@ namespace Evdania.Kosim.Data.Import
                     {
                         // Any name not starting with V or B becomes a backflow structure, whatever
                         // its type code says.
-                        typ = KosimObjekt.Objekttyp.Mischwasserbauwerk;
+                        typ = KosimObjekt.Objekttyp.MISCHWASSERBAUWERK;
                         mischtyp = MischwasserbauwerktypKind.Ruecklaufverhinderer;
                     }
                     if (nachfTrennbauwerk == false)
                     {
                         switch (typ)
                         {
-                            case KosimObjekt.Objekttyp.Mischwasserbauwerk:
+                            case KosimObjekt.Objekttyp.MISCHWASSERBAUWERK:
                                 MWB(momentManager, manager, elementBWK, mischtyp, anordnung, momKL);
                                 break;
-                            case KosimObjekt.Objekttyp.Verzweigung:
+                            case KosimObjekt.Objekttyp.VERZWEIGUNG:
                                 VER(momentManager, manager, elementBWK, momKL);
                                 break;
-                            case KosimObjekt.Objekttyp.Regenrueckhaltebecken:
+                            case KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN:
                                 RRB(momentManager, manager, elementBWK, momKL);
                                 break;
-                            case KosimObjekt.Objekttyp.RegenwasserBehandlung:
+                            case KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG:
                                 RWB(momentManager, manager, elementBWK, momKL);
                                 break;
                         }
@@ -176,7 +176,7 @@ namespace Evdania.Kosim.Data.Import
                     // The control row is created with 0 as its controlling id and only then
                     // pointed at the branch. The tank stores the new control id, so all three
                     // assignments are needed for the link.
-                    int idBWS = BauwerkSteuerung.Create(ref manager, sqlBecken.id, BauwerkSteuerungKind.GesteuertDurch, 0);
+                    int idBWS = BauwerkSteuerung.Create(ref manager, sqlBecken.id, BauwerkSteuerungKind.Kennlinie, 0);
                     BauwerkSteuerung.Get(ref manager, idBWS).IDGesteuertDurch = sqlVerzweigung.id;
                     sqlBecken.IDBauwerkSteuerung = idBWS;
 
@@ -185,9 +185,9 @@ namespace Evdania.Kosim.Data.Import
                     sqlBecken.TypDrosselabfluss = 2; // 0 = Drossel auf definiert, 1 = Heberablauf, 2 = Krümmerablauf
 
                     // Drosselschieber auf
-                    double MaxQbuVRUE = Math.Max(Kennlinie.GetYMax(ref manager, sqlVerzweigung.id, KennlinienartKind.Drosselkennlinie), sqlVerzweigung.DrosselleistungKonstant);
+                    double MaxQbuVRUE = Math.Max(Kennlinie.GetYMax(ref manager, sqlVerzweigung.id, KennlinienartKind.Drossel), sqlVerzweigung.DrosselleistungKonstant);
 
-                    int idKennlinieBecken = Kennlinie.GetID(ref manager, sqlBecken.id, KennlinienartKind.DrosselkennlinieStadium);
+                    int idKennlinieBecken = Kennlinie.GetID(ref manager, sqlBecken.id, KennlinienartKind.Drossel);
                     // Stage-dependent throttle for the tank behind the separating structure. At
                     // stage 0 the full branch throttle flow passes, and it falls in steps of 10 %
                     // to 0 at stage 4.0. The x steps shrink (0.76, 0.68, 0.60 … 0.04), so the flow
@@ -232,27 +232,27 @@ namespace Evdania.Kosim.Data.Import
             // types are kept unchanged.
             if (anordnung == "N") // nebengeschlossen wird in Kosim nicht unterstützt (langsamer Stauraumkanal mit Grenzdrossel)
             {
-                if (mtyp == MischwasserbauwerktypKind.Durchlaufbecken)
+                if (mtyp == MischwasserbauwerktypKind.DBH)
                 {
-                    mtyp = MischwasserbauwerktypKind.Zulaufpumpwerk;
+                    mtyp = MischwasserbauwerktypKind.DBN;
                 }
-                else if (mtyp == MischwasserbauwerktypKind.Fangbecken)
+                else if (mtyp == MischwasserbauwerktypKind.FBH)
                 {
-                    mtyp = MischwasserbauwerktypKind.Stauraumkanal_mit_Pumpe;
+                    mtyp = MischwasserbauwerktypKind.FBN;
                 }
             }
 
             // All created objects are stored as planning data.
-            int idMWB = Mischwasserbauwerk.Create(ref manager, DatenKind.Planung);
+            int idMWB = Mischwasserbauwerk.Create(ref manager, DatenKind.Kosimdaten);
             KosimInventory.MischwasserbauwerkRow rowMWB = Mischwasserbauwerk.Get(ref manager, idMWB);
 
             // A row without a name is logged and gets the placeholder from SetTo.
-            rowMWB.Bezeichnung = !item.IsbezNull() ? item.bez : momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, rowMWB.Bezeichnung, "Bezeichnung", "***", ProtoWert.gesetzt_auf);
+            rowMWB.Bezeichnung = !item.IsbezNull() ? item.bez : momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, rowMWB.Bezeichnung, "Bezeichnung", "***", ProtoWert.gesetzt_auf);
             rowMWB.Beschreibung = momentManager.GetElementBeschreibung(rowMWB.Bezeichnung);
 
             // Registers the name with its id and type so that the logic can later find the created
             // object by name.
-            momentManager.Moment8Logik.SetIdUndTyp(rowMWB.Bezeichnung, idMWB, KosimObjekt.Objekttyp.Mischwasserbauwerk);
+            momentManager.Moment8Logik.SetIdUndTyp(rowMWB.Bezeichnung, idMWB, KosimObjekt.Objekttyp.MISCHWASSERBAUWERK);
             rowMWB.mischwasserbauwerktyp = (int)mtyp;
             rowMWB.BeckenOffen = false;
 
@@ -304,22 +304,22 @@ namespace Evdania.Kosim.Data.Import
             {
                 default:
                     break;
-                case MischwasserbauwerktypKind.Durchlaufbecken:
+                case MischwasserbauwerktypKind.DBH:
                     Durchlaufbecken(momentManager, manager, item, rowMWB, mkl);
                     break;
-                case MischwasserbauwerktypKind.Zulaufpumpwerk:
+                case MischwasserbauwerktypKind.DBN:
                     Durchlaufbecken(momentManager, manager, item, rowMWB, mkl);
                     break;
-                case MischwasserbauwerktypKind.StauraumkanalUeber:
+                case MischwasserbauwerktypKind.SKUE:
                     Stauraumkanaele(momentManager, manager, item, rowMWB, mkl);
                     break;
-                case MischwasserbauwerktypKind.StaurRaumkanalKlaer:
+                case MischwasserbauwerktypKind.SKOE:
                     Stauraumkanaele(momentManager, manager, item, rowMWB, mkl);
                     break;
-                case MischwasserbauwerktypKind.Fangbecken:
+                case MischwasserbauwerktypKind.FBH:
                     Fangbecken(momentManager, manager, item, rowMWB, mkl);
                     break;
-                case MischwasserbauwerktypKind.Stauraumkanal_mit_Pumpe:
+                case MischwasserbauwerktypKind.FBN:
                     Fangbecken(momentManager, manager, item, rowMWB, mkl);
                     break;
                 case MischwasserbauwerktypKind.Ruecklaufverhinderer:
@@ -341,22 +341,22 @@ namespace Evdania.Kosim.Data.Import
         {
             // Created like a normal mixed-water structure but always typed Fangbecken. Its
             // description marks it as fictitious.
-            int idMWB = Mischwasserbauwerk.Create(ref manager, DatenKind.Planung);
+            int idMWB = Mischwasserbauwerk.Create(ref manager, DatenKind.Kosimdaten);
             KosimInventory.MischwasserbauwerkRow rowMWB = Mischwasserbauwerk.Get(ref manager, idMWB);
 
             // The fictitious tank takes the V row's name, so the pairing loop in BWK finds it
             // under the V prefix.
-            rowMWB.Bezeichnung = !item.IsbezNull() ? item.bez : momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, rowMWB.Bezeichnung, "Bezeichnung", "***", ProtoWert.gesetzt_auf);
+            rowMWB.Bezeichnung = !item.IsbezNull() ? item.bez : momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, rowMWB.Bezeichnung, "Bezeichnung", "***", ProtoWert.gesetzt_auf);
             rowMWB.Beschreibung = string.Format("Fiktives Fangbecken");
 
-            momentManager.Moment8Logik.SetIdUndTyp(rowMWB.Bezeichnung, idMWB, KosimObjekt.Objekttyp.Mischwasserbauwerk);
-            rowMWB.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.Fangbecken;
+            momentManager.Moment8Logik.SetIdUndTyp(rowMWB.Bezeichnung, idMWB, KosimObjekt.Objekttyp.MISCHWASSERBAUWERK);
+            rowMWB.mischwasserbauwerktyp = (int)MischwasserbauwerktypKind.FBH;
             rowMWB.BeckenOffen = false;
             // Overflow values come from the first structure fields. Defaults of 40.0 and 0.8 are
             // logged when they are empty.
-            rowMWB.LaengeSchwelleBeckenueberlauf = !item.Isluebwk_1Null() ? item.luebwk_1 : momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, rowMWB.Bezeichnung, "LaengeSchwelleBÜ", 40.0, ProtoWert.gesetzt_auf);
+            rowMWB.LaengeSchwelleBeckenueberlauf = !item.Isluebwk_1Null() ? item.luebwk_1 : momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, rowMWB.Bezeichnung, "LaengeSchwelleBÜ", 40.0, ProtoWert.gesetzt_auf);
             rowMWB.SchwelleBeckenueberlauf = !item.Issuebwk_1Null() ? item.suebwk_1 : 0.0F;
-            rowMWB.UeberfallbeiwertBeckenueberlauf = !item.Ismuebwk_1Null() ? item.muebwk_1 : momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, rowMWB.Bezeichnung, "UeberfallbeiwertBÜ", 0.8, ProtoWert.gesetzt_auf);
+            rowMWB.UeberfallbeiwertBeckenueberlauf = !item.Ismuebwk_1Null() ? item.muebwk_1 : momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, rowMWB.Bezeichnung, "UeberfallbeiwertBÜ", 0.8, ProtoWert.gesetzt_auf);
 
 
             int idKennlinieDrosselAB = 0, idKennlinieVolumen = 0, idKennlinieBue = 0;
@@ -384,7 +384,7 @@ namespace Evdania.Kosim.Data.Import
                     rowMWB.DrosselleistungKonstant = mkl.Qd;
                     rowMWB.DrosselkennlinieBenDef = true;
 
-                    idKennlinieDrosselAB = Kennlinie.Create(ref manager, rowMWB.id, KennlinienartKind.Drosselkennlinie);
+                    idKennlinieDrosselAB = Kennlinie.Create(ref manager, rowMWB.id, KennlinienartKind.Drossel);
 
                     // Rising throttle curve from 0 to Qd over 0…4.0 with the same stage steps as
                     // the branch-controlled tank curve in BWK, mirrored. The 4.001 point keeps x
@@ -407,7 +407,7 @@ namespace Evdania.Kosim.Data.Import
                 {
                     rowMWB.DrosselkennlinieBenDef = true;
 
-                    idKennlinieDrosselAB = Kennlinie.Create(ref manager, rowMWB.id, KennlinienartKind.Drosselkennlinie);
+                    idKennlinieDrosselAB = Kennlinie.Create(ref manager, rowMWB.id, KennlinienartKind.Drossel);
                     for (int ii = 0; ii < mkl.berKL.Length; ii++)
                     {
                         // Unlike the other builders, a non-rising stage here is raised from its
@@ -416,7 +416,7 @@ namespace Evdania.Kosim.Data.Import
                         if ((ii > 0) && (hDiff >= h_prev))
                         {   // Monotonieprüfung
                             h_prev = mkl.berKL[ii].h + monotonieDiff - h0;
-                            momentManager.Meldung(KosimObjekt.Objekttyp.Mischwasserbauwerk, rowMWB.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
+                            momentManager.Meldung(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, rowMWB.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
                         }
                         KennlinieElement.Create(ref manager, idKennlinieDrosselAB, h_prev, mkl.berKL[ii].Qd); // Drossel                        
                         double Q_d = isKUebAlsBU ? mkl.berKL[ii].Qku : mkl.berKL[ii].Qbu;
@@ -431,7 +431,7 @@ namespace Evdania.Kosim.Data.Import
             {
                 // VolumenKennlinie, so dass FBS ermittelt werden kann
                 rowMWB.VolumenkennlinieBenDef = true;
-                idKennlinieVolumen = Kennlinie.Create(ref manager, rowMWB.id, KennlinienartKind.Volumenkennlinie);
+                idKennlinieVolumen = Kennlinie.Create(ref manager, rowMWB.id, KennlinienartKind.Volumen);
                 KennlinieElement.Create(ref manager, idKennlinieVolumen, 0.0, 0.0);
                 KennlinieElement.Create(ref manager, idKennlinieVolumen, 3.98, 0.0);
                 KennlinieElement.Create(ref manager, idKennlinieVolumen, 4.0, mkl.berKL[0].Vbek + mkl.berKL[0].VKan);
@@ -439,19 +439,19 @@ namespace Evdania.Kosim.Data.Import
 
             // Fixed dimensions, each logged as set. With the defaults the volume is 0.5 × 0.5 ×
             // 4.0 = 1.0.
-            rowMWB.Tiefe = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, rowMWB.Bezeichnung, "Tiefe", 4.0, ProtoWert.gesetzt_auf);
+            rowMWB.Tiefe = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, rowMWB.Bezeichnung, "Tiefe", 4.0, ProtoWert.gesetzt_auf);
 
-            rowMWB.Laenge = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, rowMWB.Bezeichnung, "Länge", 0.5, ProtoWert.gesetzt_auf);
-            rowMWB.Breite = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, rowMWB.Bezeichnung, "Breite", 0.5, ProtoWert.gesetzt_auf);
-            rowMWB.Drosselbeiwert = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, rowMWB.Bezeichnung, "Drosselbeiwert", 0.7, ProtoWert.gesetzt_auf);
+            rowMWB.Laenge = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, rowMWB.Bezeichnung, "Länge", 0.5, ProtoWert.gesetzt_auf);
+            rowMWB.Breite = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, rowMWB.Bezeichnung, "Breite", 0.5, ProtoWert.gesetzt_auf);
+            rowMWB.Drosselbeiwert = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, rowMWB.Bezeichnung, "Drosselbeiwert", 0.7, ProtoWert.gesetzt_auf);
 
             rowMWB.Volumen = rowMWB.Laenge * rowMWB.Breite * rowMWB.Tiefe;
             // With a multi-point curve the volume and throttle output are taken from the curve
             // maxima and replace the box volume above.
             if (mkl.berKL.Length > 1)
             {
-                rowMWB.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumenkennlinie);    // Suche maximalen y-Wert der Volumenkennlinie
-                rowMWB.DrosselleistungKonstant = Kennlinie.GetYMax(ref manager, idKennlinieDrosselAB, KennlinienartKind.Drosselkennlinie);
+                rowMWB.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumen);    // Suche maximalen y-Wert der Volumenkennlinie
+                rowMWB.DrosselleistungKonstant = Kennlinie.GetYMax(ref manager, idKennlinieDrosselAB, KennlinienartKind.Drossel);
             }
         }
 
@@ -471,9 +471,9 @@ namespace Evdania.Kosim.Data.Import
             // the failure.
             try
             {
-                row.LaengeSchwelleBeckenueberlauf = !item.Isluebwk_1Null() ? item.luebwk_1 : momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "LaengeSchwelleBÜ", 40.0, ProtoWert.gesetzt_auf);
+                row.LaengeSchwelleBeckenueberlauf = !item.Isluebwk_1Null() ? item.luebwk_1 : momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "LaengeSchwelleBÜ", 40.0, ProtoWert.gesetzt_auf);
                 row.SchwelleBeckenueberlauf = !item.Issuebwk_1Null() ? item.suebwk_1 : 0.0f;
-                row.UeberfallbeiwertBeckenueberlauf = !item.Ismuebwk_1Null() ? item.muebwk_1 : momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "UeberfallbeiwertBÜ", 0.8, ProtoWert.gesetzt_auf);
+                row.UeberfallbeiwertBeckenueberlauf = !item.Ismuebwk_1Null() ? item.muebwk_1 : momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "UeberfallbeiwertBÜ", 0.8, ProtoWert.gesetzt_auf);
 
                 int idKennlinieDrosselAB = 0, idKennlinieVolumen = 0, idKennlinieBue = 0;
 
@@ -491,7 +491,7 @@ namespace Evdania.Kosim.Data.Import
                 }
                 else
                 {
-                    row.Tiefe = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Tiefe", 2.0, ProtoWert.gesetzt_auf);
+                    row.Tiefe = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Tiefe", 2.0, ProtoWert.gesetzt_auf);
                 }
 
                 if (mkl.berKL.Length > 0)
@@ -500,7 +500,7 @@ namespace Evdania.Kosim.Data.Import
                     // lowest stage.
                     if (mkl.berKL[0].Qbu > 0)
                     {
-                        momentManager.Meldung(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Kennlinien / Klärüberlauf", "Überlauf springt schon bei Wasserstand 0 an");
+                        momentManager.Meldung(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Kennlinien / Klärüberlauf", "Überlauf springt schon bei Wasserstand 0 an");
                     }
 
                     if (mkl.berKL.Length == 1)
@@ -517,7 +517,7 @@ namespace Evdania.Kosim.Data.Import
 
                         row.BeckenueberlaufkennlinieBenDef = true;
 
-                        idKennlinieBue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.BeckenueberlaufkennlinieStadium);
+                        idKennlinieBue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Beckenueberlauf);
                         // Step curve: no overflow from 0 up to the depth, then q_bu just above it.
                         KennlinieElement.Create(ref manager, idKennlinieBue, 0.0, 0.0);
                         KennlinieElement.Create(ref manager, idKennlinieBue, row.Tiefe, 0);
@@ -531,9 +531,9 @@ namespace Evdania.Kosim.Data.Import
                         row.VolumenkennlinieBenDef = true;
                         row.BeckenueberlaufkennlinieBenDef = true;
 
-                        idKennlinieDrosselAB = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Drosselkennlinie);
-                        idKennlinieVolumen = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Volumenkennlinie);
-                        idKennlinieBue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.BeckenueberlaufkennlinieStadium);  // qAddPCSWMM, Q_u
+                        idKennlinieDrosselAB = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Drossel);
+                        idKennlinieVolumen = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Volumen);
+                        idKennlinieBue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Beckenueberlauf);  // qAddPCSWMM, Q_u
 
                         for (int ii = 0; ii < mkl.berKL.Length; ii++)
                         {
@@ -544,7 +544,7 @@ namespace Evdania.Kosim.Data.Import
                                 // monotonieDiff. Example: h = 0, 0.5, 0.5 becomes 0, 0.5, 0.501. A
                                 // later stage is then checked against the raised value.
                                 h_prev = hDiff + monotonieDiff;
-                                momentManager.Meldung(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
+                                momentManager.Meldung(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
                             }
 
                             ab = mkl.berKL[ii].Qd;
@@ -562,7 +562,7 @@ namespace Evdania.Kosim.Data.Import
                         KennlinieElement.Create(ref manager, idKennlinieVolumen, h_prev + monotonieDiff, vol);
                         KennlinieElement.Create(ref manager, idKennlinieBue, h_prev + monotonieDiff, Q_bu);
 
-                        row.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumenkennlinie);    // Suche maximalen y-Wert der Volumenkennlinie
+                        row.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumen);    // Suche maximalen y-Wert der Volumenkennlinie
                     }
                 }
 
@@ -575,14 +575,14 @@ namespace Evdania.Kosim.Data.Import
                     laenge_breite = Math.Sqrt(row.Volumen / row.Tiefe);
                     laenge_breite = Math.Round(laenge_breite, 3);  // 3 Nachkommastellen
                 }
-                row.Laenge = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Länge", Math.Round(laenge_breite, 3), ProtoWert.berechnet);
-                row.Breite = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Breite", row.Laenge, ProtoWert.berechnet);
+                row.Laenge = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Länge", Math.Round(laenge_breite, 3), ProtoWert.berechnet);
+                row.Breite = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Breite", row.Laenge, ProtoWert.berechnet);
 
                 // Suche maximalen y-Wert aller definierten Kennlinien
                 if (mkl.berKL.Length > 1)
                 {
-                    row.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumenkennlinie);
-                    row.DrosselleistungKonstant = Kennlinie.GetYMax(ref manager, idKennlinieDrosselAB, KennlinienartKind.Drosselkennlinie);
+                    row.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumen);
+                    row.DrosselleistungKonstant = Kennlinie.GetYMax(ref manager, idKennlinieDrosselAB, KennlinienartKind.Drossel);
                 }
 
                 // For this one name the throttle curve and constant are switched off after all the
@@ -613,12 +613,12 @@ namespace Evdania.Kosim.Data.Import
         {
             try
             {
-                row.LaengeSchwelleBeckenueberlauf = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "LaengeSchwelleBÜ", 40.0, ProtoWert.gesetzt_auf);
-                row.LaengeSchwelleKlaerueberlauf = !item.Isluebwk_2Null() ? item.luebwk_2 : momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "LaengeSchwelleKÜ", 40.0, ProtoWert.gesetzt_auf);
+                row.LaengeSchwelleBeckenueberlauf = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "LaengeSchwelleBÜ", 40.0, ProtoWert.gesetzt_auf);
+                row.LaengeSchwelleKlaerueberlauf = !item.Isluebwk_2Null() ? item.luebwk_2 : momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "LaengeSchwelleKÜ", 40.0, ProtoWert.gesetzt_auf);
                 row.SchwelleBeckenueberlauf = !item.Issuebwk_1Null() ? item.suebwk_1 : 0.0f;
                 row.SchwelleKlaerueberlauf = !item.Issuebwk_2Null() ? item.suebwk_2 : 0.0f;
-                row.UeberfallbeiwertBeckenueberlauf = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "UeberfallbeiwertBÜ", 0.8, ProtoWert.gesetzt_auf);
-                row.UeberfallbeiwertKlaerueberlauf = !item.Ismuebwk_2Null() ? item.muebwk_2 : momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "UeberfallbeiwertKÜ", 0.5, ProtoWert.gesetzt_auf);
+                row.UeberfallbeiwertBeckenueberlauf = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "UeberfallbeiwertBÜ", 0.8, ProtoWert.gesetzt_auf);
+                row.UeberfallbeiwertKlaerueberlauf = !item.Ismuebwk_2Null() ? item.muebwk_2 : momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "UeberfallbeiwertKÜ", 0.5, ProtoWert.gesetzt_auf);
 
                 int idKennlinieDrosselAB = 0, idKennlinieVolumen = 0, idKennlinieKue = 0;
 
@@ -632,7 +632,7 @@ namespace Evdania.Kosim.Data.Import
                     // Only logged; the curve is built unchanged.
                     if (mkl.berKL[0].Qku > 0)
                     {
-                        momentManager.Meldung(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Kennlinien / Klärüberlauf", "Überlauf springt schon bei Wasserstand 0 an");
+                        momentManager.Meldung(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Kennlinien / Klärüberlauf", "Überlauf springt schon bei Wasserstand 0 an");
                     }
 
                     if (mkl.berKL.Length == 1)
@@ -653,9 +653,9 @@ namespace Evdania.Kosim.Data.Import
                         row.VolumenkennlinieBenDef = true;
                         row.KlaerueberlaufkennlinieBenDef = true;
 
-                        idKennlinieDrosselAB = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Drosselkennlinie);
-                        idKennlinieVolumen = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Volumenkennlinie);
-                        idKennlinieKue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.MaximalabflusskennlinieKueb);
+                        idKennlinieDrosselAB = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Drossel);
+                        idKennlinieVolumen = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Volumen);
+                        idKennlinieKue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Klaerueberlauf);
 
                         for (int ii = 0; ii < mkl.berKL.Length; ii++)
                         {
@@ -663,7 +663,7 @@ namespace Evdania.Kosim.Data.Import
                             if ((ii > 0) && (hDiff >= h_prev))
                             {   // Monotonieprüfung
                                 h_prev = hDiff + monotonieDiff;
-                                momentManager.Meldung(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
+                                momentManager.Meldung(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
                             }
 
                             ab = mkl.berKL[ii].Qd;
@@ -681,7 +681,7 @@ namespace Evdania.Kosim.Data.Import
                         KennlinieElement.Create(ref manager, idKennlinieVolumen, h_prev + monotonieDiff, vol);
                         KennlinieElement.Create(ref manager, idKennlinieKue, h_prev + monotonieDiff, kue);
 
-                        row.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumenkennlinie);    // Suche maximalen y-Wert der Volumenkennlinie
+                        row.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumen);    // Suche maximalen y-Wert der Volumenkennlinie
                     }
                 }
 
@@ -696,24 +696,24 @@ namespace Evdania.Kosim.Data.Import
                 }
                 else
                 {
-                    row.Tiefe = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Tiefe", 2.0, ProtoWert.gesetzt_auf);
+                    row.Tiefe = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Tiefe", 2.0, ProtoWert.gesetzt_auf);
                 }
 
                 // Square footprint. Example: volume 50 and depth 2 give sqrt(25) = 5.0 for both
                 // length and width.
                 laenge_breite = Math.Sqrt(row.Volumen / row.Tiefe);
                 laenge_breite = Math.Round(laenge_breite, 3);  // 3 Nachkommastellen
-                row.Laenge = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Länge", Math.Round(laenge_breite, 3), ProtoWert.berechnet);
-                row.Breite = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Breite", row.Laenge, ProtoWert.berechnet);
+                row.Laenge = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Länge", Math.Round(laenge_breite, 3), ProtoWert.berechnet);
+                row.Breite = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Breite", row.Laenge, ProtoWert.berechnet);
 
                 // Suche maximalen y-Wert aller definierten Kennlinien
                 if (mkl.berKL.Length > 1)
                 {
-                    row.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumenkennlinie);
-                    row.DrosselleistungKonstant = Kennlinie.GetYMax(ref manager, idKennlinieDrosselAB, KennlinienartKind.Drosselkennlinie);
+                    row.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumen);
+                    row.DrosselleistungKonstant = Kennlinie.GetYMax(ref manager, idKennlinieDrosselAB, KennlinienartKind.Drossel);
                     // The clear-water overflow maximum is taken from the curve maximum, and its
                     // type is reset to 0 as in the single-point case.
-                    row.MaxAbflussKlaerueberlauf = Kennlinie.GetYMax(ref manager, idKennlinieKue, KennlinienartKind.MaximalabflusskennlinieKueb);
+                    row.MaxAbflussKlaerueberlauf = Kennlinie.GetYMax(ref manager, idKennlinieKue, KennlinienartKind.Klaerueberlauf);
                     row.TypMaxAbflussKlaerueberlauf = 0;
                 }
             }
@@ -735,7 +735,7 @@ namespace Evdania.Kosim.Data.Import
             try
             {
                 // Separation sharpness is always set to the default of 1.0 and logged.
-                row.Trennschaerfe = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Trennschärfe", 1.0, ProtoWert.gesetzt_auf);
+                row.Trennschaerfe = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Trennschärfe", 1.0, ProtoWert.gesetzt_auf);
 
                 // Kennlinien erzeugen
                 double h0 = mkl.berKL[0].h; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
@@ -750,7 +750,7 @@ namespace Evdania.Kosim.Data.Import
                     else
                     {
                         row.DrosselkennlinieBenDef = true;
-                        int idKennlinieDrosselAB = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Drosselkennlinie);
+                        int idKennlinieDrosselAB = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Drossel);
 
                         for (int ii = 0; ii < mkl.berKL.Length; ii++)
                         {
@@ -759,7 +759,7 @@ namespace Evdania.Kosim.Data.Import
                             if ((ii > 0) && (hDiff >= mkl.berKL[ii].h))
                             {   // Monotonieprüfung
                                 mkl.berKL[ii].h += monotonieDiff;   // h(index) muss gesetzt werden, nicht eine Kopie
-                                momentManager.Meldung(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
+                                momentManager.Meldung(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
                             }
                             KennlinieElement.Create(ref manager, idKennlinieDrosselAB, mkl.berKL[ii].h - h0, mkl.berKL[ii].Qd); // Drossel                        
                             // The check compares against the previous stage after any raise.
@@ -807,8 +807,8 @@ namespace Evdania.Kosim.Data.Import
                 double hDiff = mkl.berKL[0].h - h0;
                 // Only the matching storage-channel type honours its swap flag. For the other type
                 // the flag is forced to false.
-                bool isBUebAlsKU = (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.StauraumkanalUeber) ? mkl.BueAlsKue : false; // Beckenüberlauf als Klarüberlauf ?
-                bool isKUebAlsBU = (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.StaurRaumkanalKlaer) ? mkl.KueAlsBue : false;   // Klarüberlauf als Beckenüberlauf ?
+                bool isBUebAlsKU = (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE) ? mkl.BueAlsKue : false; // Beckenüberlauf als Klarüberlauf ?
+                bool isKUebAlsBU = (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKOE) ? mkl.KueAlsBue : false;   // Klarüberlauf als Beckenüberlauf ?
 
                 if (mkl.berKL.Length > 0)
                 {
@@ -824,8 +824,8 @@ namespace Evdania.Kosim.Data.Import
                         row.DrosselkennlinieBenDef = true;
                         row.VolumenkennlinieBenDef = true;
 
-                        idKennlinieDrosselAB = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Drosselkennlinie);
-                        idKennlinieVolumen = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Volumenkennlinie);
+                        idKennlinieDrosselAB = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Drossel);
+                        idKennlinieVolumen = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Volumen);
 
                         for (int ii = 0; ii < mkl.berKL.Length; ii++)
                         {
@@ -833,7 +833,7 @@ namespace Evdania.Kosim.Data.Import
                             if ((ii > 0) && (hDiff >= h_prev))
                             {   // Monotonieprüfung
                                 h_prev = hDiff + monotonieDiff;
-                                momentManager.Meldung(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
+                                momentManager.Meldung(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
                             }
 
                             ab = mkl.berKL[ii].Qd;
@@ -848,16 +848,16 @@ namespace Evdania.Kosim.Data.Import
                         KennlinieElement.Create(ref manager, idKennlinieDrosselAB, h_prev + monotonieDiff, ab);
                         KennlinieElement.Create(ref manager, idKennlinieVolumen, h_prev + monotonieDiff, vol);
 
-                        row.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumenkennlinie);    // Suche maximalen y-Wert der Volumenkennlinie
+                        row.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumen);    // Suche maximalen y-Wert der Volumenkennlinie
                     }
                 }
 
                 // Suche maximalen y-Wert aller definierten Kennlinien
                 if (mkl.berKL.Length > 1)
                 {
-                    row.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumenkennlinie);
-                    row.DrosselleistungKonstant = Kennlinie.GetYMax(ref manager, idKennlinieDrosselAB, KennlinienartKind.Drosselkennlinie);
-                    row.MaxAbflussKlaerueberlauf = Kennlinie.GetYMax(ref manager, idKennlinieKue, KennlinienartKind.MaximalabflusskennlinieKueb);
+                    row.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumen);
+                    row.DrosselleistungKonstant = Kennlinie.GetYMax(ref manager, idKennlinieDrosselAB, KennlinienartKind.Drossel);
+                    row.MaxAbflussKlaerueberlauf = Kennlinie.GetYMax(ref manager, idKennlinieKue, KennlinienartKind.Klaerueberlauf);
                 }
 
                 // Rechteckkanal
@@ -865,15 +865,15 @@ namespace Evdania.Kosim.Data.Import
 
                 // The channel length is fixed at 100 and logged. The cross-section follows from
                 // volume / length.
-                row.Stauraumlaenge = (int)momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Stauraumlaenge", 100, ProtoWert.gesetzt_auf);   // ist normal 100
+                row.Stauraumlaenge = (int)momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Stauraumlaenge", 100, ProtoWert.gesetzt_auf);   // ist normal 100
                 laenge_breite = Math.Sqrt(row.Volumen / row.Stauraumlaenge); // Skript
                 // Example: volume 400 over length 100 gives sqrt(4) = 2.0, rounded, times 1000 =
                 // 2000 for height and width.
                 laenge_breite = Math.Round(laenge_breite, 3) * 1000.0; // Issue #130
 
-                row.Profilhoehe = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Profilhoehe", (int)Math.Round(laenge_breite, 3), ProtoWert.berechnet);
+                row.Profilhoehe = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Profilhoehe", (int)Math.Round(laenge_breite, 3), ProtoWert.berechnet);
 
-                row.Profilbreite = momentManager.SetTo(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Profilbreite", row.Profilhoehe, ProtoWert.berechnet);
+                row.Profilbreite = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Profilbreite", row.Profilhoehe, ProtoWert.berechnet);
 
                 // Suche maximalen y-Wert des Beckenüberlaufs
                 if (mkl.berKL.Length > 0)
@@ -883,7 +883,7 @@ namespace Evdania.Kosim.Data.Import
                         row.MaxAbflussKlaerueberlauf = mkl.Qku;
 
                         // Beckenüberlauf ist mindestens ein Punkt der BK gegeben (Wir setzen dann die Kennlinie auf Einstauhoehe Profilhoehe*1000, falls der Rand erst im Volllaufbereich angegeben wird.))
-                        if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.StauraumkanalUeber)
+                        if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE)
                         {
                             var q_bu = isBUebAlsKU ? mkl.berKL[0].Qbu : mkl.berKL[0].Qku;
                             // A near-zero flow is replaced by 99999 so that it is not read as 0
@@ -891,7 +891,7 @@ namespace Evdania.Kosim.Data.Import
                             if (q_bu < 1e-05) q_bu = 99999; // Ues wird nicht gemeldet -> Q=0.0 in Kosim als unlimitiert behandelt.
 
                             row.KlaerueberlaufkennlinieBenDef = true;
-                            idKennlinieKue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.MaximalabflusskennlinieKueb);
+                            idKennlinieKue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Klaerueberlauf);
 
                             KennlinieElement.Create(ref manager, idKennlinieKue, 0.0, 0.0);
                             // Flat at 0 until 36 below the profile height, then the full flow at
@@ -906,7 +906,7 @@ namespace Evdania.Kosim.Data.Import
                             if (q_bu < 1e-05) q_bu = 99999; // Ues wird nicht gemeldet -> Q=0.0 in Kosim als unlimitiert behandelt.
 
                             row.BeckenueberlaufkennlinieBenDef = true;
-                            idKennlinieBue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.BeckenueberlaufkennlinieStadium);
+                            idKennlinieBue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Beckenueberlauf);
 
                             KennlinieElement.Create(ref manager, idKennlinieBue, 0.0, 0.0);
                             KennlinieElement.Create(ref manager, idKennlinieBue, (laenge_breite - 36.0) / 1000, 0.0);
@@ -916,15 +916,15 @@ namespace Evdania.Kosim.Data.Import
                     else
                     {
                         // Kennlinien erzeugen
-                        if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.StauraumkanalUeber)
+                        if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE)
                         {
                             row.KlaerueberlaufkennlinieBenDef = true;
-                            idKennlinieKue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.MaximalabflusskennlinieKueb);
+                            idKennlinieKue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Klaerueberlauf);
                         }
                         else
                         {
                             row.BeckenueberlaufkennlinieBenDef = true;
-                            idKennlinieBue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.BeckenueberlaufkennlinieStadium);
+                            idKennlinieBue = Kennlinie.Create(ref manager, row.id, KennlinienartKind.Beckenueberlauf);
                         }
 
                         double uw = 0;
@@ -934,10 +934,10 @@ namespace Evdania.Kosim.Data.Import
                             if ((ii > 0) && (hDiff >= h_prev))
                             {   // Monotonieprüfung
                                 h_prev = hDiff + monotonieDiff;
-                                momentManager.Meldung(KosimObjekt.Objekttyp.Mischwasserbauwerk, row.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
+                                momentManager.Meldung(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
                             }
 
-                            if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.StauraumkanalUeber)
+                            if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE)
                             {   // UeberAlsBU
                                 // For the overflow type the stage curve goes to the clear-water
                                 // overflow slot, and the swap flag picks which flow fills it.
@@ -951,7 +951,7 @@ namespace Evdania.Kosim.Data.Import
                             }
                             hDiff = h_prev;
                         }
-                        if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.StauraumkanalUeber)
+                        if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE)
                         {
                             // Closing point one step past the last stage, repeating the last flow.
                             KennlinieElement.Create(ref manager, idKennlinieKue, h_prev + monotonieDiff, uw);
@@ -968,7 +968,7 @@ namespace Evdania.Kosim.Data.Import
                 {
                     // Taken again after the overflow curve is built, so this maximum reflects that
                     // curve.
-                    row.MaxAbflussKlaerueberlauf = Kennlinie.GetYMax(ref manager, idKennlinieKue, KennlinienartKind.MaximalabflusskennlinieKueb);   // Suche maximalen y-Wert des Beckenüberlaufs
+                    row.MaxAbflussKlaerueberlauf = Kennlinie.GetYMax(ref manager, idKennlinieKue, KennlinienartKind.Klaerueberlauf);   // Suche maximalen y-Wert des Beckenüberlaufs
                 }
             }
             catch (Exception ex)
@@ -986,13 +986,13 @@ namespace Evdania.Kosim.Data.Import
             Moment80DataSet.tbl_bwkRow item, MomentKennlinie mkl)
         {
             // The branch row is registered under its name like the tanks.
-            int idVer = Verzweigung.Create(ref manager, DatenKind.Planung);
+            int idVer = Verzweigung.Create(ref manager, DatenKind.Kosimdaten);
             KosimInventory.VerzweigungRow rowVer = Verzweigung.Get(ref manager, idVer);
 
-            rowVer.Bezeichnung = !item.IsbezNull() ? item.bez : momentManager.SetTo(KosimObjekt.Objekttyp.Verzweigung, rowVer.Bezeichnung, "Bezeichnung", "***", ProtoWert.gesetzt_auf);
+            rowVer.Bezeichnung = !item.IsbezNull() ? item.bez : momentManager.SetTo(KosimObjekt.Objekttyp.VERZWEIGUNG, rowVer.Bezeichnung, "Bezeichnung", "***", ProtoWert.gesetzt_auf);
             rowVer.Beschreibung = momentManager.GetElementBeschreibung(rowVer.Bezeichnung);
 
-            momentManager.Moment8Logik.SetIdUndTyp(rowVer.Bezeichnung, idVer, KosimObjekt.Objekttyp.Verzweigung);
+            momentManager.Moment8Logik.SetIdUndTyp(rowVer.Bezeichnung, idVer, KosimObjekt.Objekttyp.VERZWEIGUNG);
 
             // Kennlinie erzeugen
             double ab = mkl.berKL[0].Qd + mkl.berKL[0].Qku;
@@ -1003,7 +1003,7 @@ namespace Evdania.Kosim.Data.Import
                 {
                     rowVer.AblaufkennlinieBenDef = true;
 
-                    int idKennlinieAb = Kennlinie.Create(ref manager, rowVer.id, KennlinienartKind.Ablaufkennlinie);
+                    int idKennlinieAb = Kennlinie.Create(ref manager, rowVer.id, KennlinienartKind.Ablauf);
                     KennlinieElement.Create(ref manager, idKennlinieAb, 0.0, 0.0);
                     // Single point: no diversion up to Qd + Qku, then 10 more in gives 10
                     // diverted, then a far end point at x = 99999.
@@ -1015,7 +1015,7 @@ namespace Evdania.Kosim.Data.Import
 
                 rowVer.AblaufkennlinieBenDef = true;
 
-                int idKennlinieAB = Kennlinie.Create(ref manager, rowVer.id, KennlinienartKind.Ablaufkennlinie);
+                int idKennlinieAB = Kennlinie.Create(ref manager, rowVer.id, KennlinienartKind.Ablauf);
                 // The curve starts at the origin before the data points are added.
                 KennlinieElement.Create(ref manager, idKennlinieAB, 0, 0);
 
@@ -1026,7 +1026,7 @@ namespace Evdania.Kosim.Data.Import
                     if ((ii > 0) && (ab <= mkl.berKL[ii].Qd + mkl.berKL[ii].Qku))
                     {   // begrenze max. Abfluss aus Verzweigung (sowohl Drossel als auch Qbu_max), muss monoton fallen (x = max Abfluss links)
                         mkl.berKL[ii].Qd += monotonieDiff;
-                        momentManager.Meldung(KosimObjekt.Objekttyp.Verzweigung, rowVer.Bezeichnung, "Abflusskennlinie", "Wert 1 leicht erhöht (Monotonie, streng)");
+                        momentManager.Meldung(KosimObjekt.Objekttyp.VERZWEIGUNG, rowVer.Bezeichnung, "Abflusskennlinie", "Wert 1 leicht erhöht (Monotonie, streng)");
                     }
 
                     // x is the total of throttle and clear-water overflow, and y is the overflow
@@ -1051,16 +1051,16 @@ namespace Evdania.Kosim.Data.Import
         {
             // Overflow length 20.0 and coefficient 0.8 below are always defaults, not read from
             // the row.
-            int idRRB = Regenrueckhaltebecken.Create(ref manager, DatenKind.Planung);
+            int idRRB = Regenrueckhaltebecken.Create(ref manager, DatenKind.Kosimdaten);
             KosimInventory.RegenrueckhaltebeckenRow rowRRB = Regenrueckhaltebecken.Get(ref manager, idRRB);
 
-            rowRRB.Bezeichnung = !item.IsbezNull() ? item.bez : momentManager.SetTo(KosimObjekt.Objekttyp.Regenrueckhaltebecken, rowRRB.Bezeichnung, "Bezeichnung", "***", ProtoWert.gesetzt_auf);
+            rowRRB.Bezeichnung = !item.IsbezNull() ? item.bez : momentManager.SetTo(KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, rowRRB.Bezeichnung, "Bezeichnung", "***", ProtoWert.gesetzt_auf);
             rowRRB.Beschreibung = momentManager.GetElementBeschreibung(rowRRB.Bezeichnung);
 
-            momentManager.Moment8Logik.SetIdUndTyp(rowRRB.Bezeichnung, idRRB, KosimObjekt.Objekttyp.Regenrueckhaltebecken);
+            momentManager.Moment8Logik.SetIdUndTyp(rowRRB.Bezeichnung, idRRB, KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN);
 
-            rowRRB.LaengeSchwelleUe = momentManager.SetTo(KosimObjekt.Objekttyp.Regenrueckhaltebecken, rowRRB.Bezeichnung, "LaengeSchwelleUe", 20.0, ProtoWert.gesetzt_auf);
-            rowRRB.UeberfallbeiwertUe = momentManager.SetTo(KosimObjekt.Objekttyp.Regenrueckhaltebecken, rowRRB.Bezeichnung, "UeberfallbeiwertUe", 0.8, ProtoWert.gesetzt_auf);
+            rowRRB.LaengeSchwelleUe = momentManager.SetTo(KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, rowRRB.Bezeichnung, "LaengeSchwelleUe", 20.0, ProtoWert.gesetzt_auf);
+            rowRRB.UeberfallbeiwertUe = momentManager.SetTo(KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, rowRRB.Bezeichnung, "UeberfallbeiwertUe", 0.8, ProtoWert.gesetzt_auf);
 
             int idKennlinieDrosselAB = 0, idKennlinieVolumen = 0;
 
@@ -1083,8 +1083,8 @@ namespace Evdania.Kosim.Data.Import
                     rowRRB.DrosselkennlinieBenDef1 = true;
                     rowRRB.VolumenkennlinieBenDef = true;
 
-                    idKennlinieDrosselAB = Kennlinie.Create(ref manager, rowRRB.id, KennlinienartKind.Drosselkennlinie);
-                    idKennlinieVolumen = Kennlinie.Create(ref manager, rowRRB.id, KennlinienartKind.Volumenkennlinie);
+                    idKennlinieDrosselAB = Kennlinie.Create(ref manager, rowRRB.id, KennlinienartKind.Drossel);
+                    idKennlinieVolumen = Kennlinie.Create(ref manager, rowRRB.id, KennlinienartKind.Volumen);
 
                     for (int ii = 0; ii < mkl.berKL.Length; ii++)
                     {
@@ -1092,13 +1092,13 @@ namespace Evdania.Kosim.Data.Import
                         if ((ii > 0) && (hDiff >= h_prev))
                         {   // Monotonieprüfung
                             h_prev = hDiff + monotonieDiff;
-                            momentManager.Meldung(KosimObjekt.Objekttyp.Regenrueckhaltebecken, rowRRB.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
+                            momentManager.Meldung(KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, rowRRB.Bezeichnung, "Kennlinien / Wasserstand", "Wert 1 leicht erhöht (Monotonie, streng)");
                         }
                         KennlinieElement.Create(ref manager, idKennlinieDrosselAB, h_prev, mkl.berKL[ii].Qd);    // Drossel, Gesamtabfluss
                         KennlinieElement.Create(ref manager, idKennlinieVolumen, h_prev, mkl.berKL[ii].Vbek + mkl.berKL[ii].VKan);      // Volumen
                         hDiff = h_prev;
                     }
-                    rowRRB.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumenkennlinie);    // Suche maximalen y-Wert der Volumenkennlinie
+                    rowRRB.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumen);    // Suche maximalen y-Wert der Volumenkennlinie
                 }
             }
 
@@ -1106,19 +1106,19 @@ namespace Evdania.Kosim.Data.Import
             double laenge_breite = 0;
 
             // Depth is always the default of 2.0, regardless of the curve.
-            rowRRB.Tiefe = momentManager.SetTo(KosimObjekt.Objekttyp.Regenrueckhaltebecken, rowRRB.Bezeichnung, "Tiefe", 2.0, ProtoWert.gesetzt_auf);
+            rowRRB.Tiefe = momentManager.SetTo(KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, rowRRB.Bezeichnung, "Tiefe", 2.0, ProtoWert.gesetzt_auf);
 
             // Example: volume 80 at depth 2.0 gives sqrt(40) = 6.325.
             laenge_breite = Math.Sqrt(rowRRB.Volumen / rowRRB.Tiefe);
             laenge_breite = Math.Round(laenge_breite, 3);  // 3 Nachkommastellen
-            rowRRB.Laenge = momentManager.SetTo(KosimObjekt.Objekttyp.Regenrueckhaltebecken, rowRRB.Bezeichnung, "Länge", Math.Round(laenge_breite, 3), ProtoWert.berechnet);
-            rowRRB.Breite = momentManager.SetTo(KosimObjekt.Objekttyp.Regenrueckhaltebecken, rowRRB.Bezeichnung, "Breite", rowRRB.Laenge, ProtoWert.berechnet);
+            rowRRB.Laenge = momentManager.SetTo(KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, rowRRB.Bezeichnung, "Länge", Math.Round(laenge_breite, 3), ProtoWert.berechnet);
+            rowRRB.Breite = momentManager.SetTo(KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, rowRRB.Bezeichnung, "Breite", rowRRB.Laenge, ProtoWert.berechnet);
 
             // Suche maximalen y-Wert aller definierten Kennlinien
             if (mkl.berKL.Length > 1)
             {
-                rowRRB.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumenkennlinie);
-                rowRRB.DrosselleistungKonstantDrossel1 = Kennlinie.GetYMax(ref manager, idKennlinieDrosselAB, KennlinienartKind.Drosselkennlinie);
+                rowRRB.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumen);
+                rowRRB.DrosselleistungKonstantDrossel1 = Kennlinie.GetYMax(ref manager, idKennlinieDrosselAB, KennlinienartKind.Drossel);
             }
 
             // Start level and both permeability values are fixed at 0.
@@ -1138,13 +1138,13 @@ namespace Evdania.Kosim.Data.Import
         public static void RWB(ImportMoment8Manager momentManager, InventoryManager manager,
             Moment80DataSet.tbl_bwkRow item, MomentKennlinie mkl)
         {
-            int idRWB = Regenwasserbehandlung.Create(ref manager, DatenKind.Planung);
+            int idRWB = Regenwasserbehandlung.Create(ref manager, DatenKind.Kosimdaten);
             KosimInventory.RegenwasserbehandlungRow rowRWB = Regenwasserbehandlung.Get(ref manager, idRWB);
 
-            rowRWB.Bezeichnung = !item.IsbezNull() ? item.bez : momentManager.SetTo(KosimObjekt.Objekttyp.RegenwasserBehandlung, rowRWB.Bezeichnung, "Bezeichnung", "***", ProtoWert.gesetzt_auf);
+            rowRWB.Bezeichnung = !item.IsbezNull() ? item.bez : momentManager.SetTo(KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG, rowRWB.Bezeichnung, "Bezeichnung", "***", ProtoWert.gesetzt_auf);
             rowRWB.Beschreibung = momentManager.GetElementBeschreibung(rowRWB.Bezeichnung);
 
-            momentManager.Moment8Logik.SetIdUndTyp(rowRWB.Bezeichnung, idRWB, KosimObjekt.Objekttyp.RegenwasserBehandlung);
+            momentManager.Moment8Logik.SetIdUndTyp(rowRWB.Bezeichnung, idRWB, KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG);
 
             if (mkl.berKL.Length > 0)
             {   // nur Drossel auf für das BFB, ist default () in Entwurf->Uebergabe.cs
@@ -1152,16 +1152,16 @@ namespace Evdania.Kosim.Data.Import
                 if (mkl.berKL.Length == 1)
                 {   // keine Volumenkennlinie, keine Drosselkennlinie
                     // A single point gives only logged defaults: volume 0.1 and outflow 1.0.
-                    rowRWB.Volumen = momentManager.SetTo(KosimObjekt.Objekttyp.RegenwasserBehandlung, rowRWB.Bezeichnung, "Volumen", 0.1, ProtoWert.gesetzt_auf);
-                    rowRWB.Ablaufleistung = momentManager.SetTo(KosimObjekt.Objekttyp.RegenwasserBehandlung, rowRWB.Bezeichnung, "Ablaufleistung", 1.0, ProtoWert.gesetzt_auf);
+                    rowRWB.Volumen = momentManager.SetTo(KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG, rowRWB.Bezeichnung, "Volumen", 0.1, ProtoWert.gesetzt_auf);
+                    rowRWB.Ablaufleistung = momentManager.SetTo(KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG, rowRWB.Bezeichnung, "Ablaufleistung", 1.0, ProtoWert.gesetzt_auf);
                 }
                 else
                 {
                     rowRWB.DrosselkennlinieBenDef = true;
                     rowRWB.VolumenkennlinieBenDef = true;
                     // Kennlinien erzeugen
-                    int idKennlinieDrosselAB = Kennlinie.Create(ref manager, rowRWB.id, KennlinienartKind.Drosselkennlinie);
-                    int idKennlinieVolumen = Kennlinie.Create(ref manager, rowRWB.id, KennlinienartKind.Volumenkennlinie);
+                    int idKennlinieDrosselAB = Kennlinie.Create(ref manager, rowRWB.id, KennlinienartKind.Drossel);
+                    int idKennlinieVolumen = Kennlinie.Create(ref manager, rowRWB.id, KennlinienartKind.Volumen);
                     double h0 = mkl.berKL[0].h; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
 
                     // Stages here are copied without a strict-rise check.
@@ -1170,7 +1170,7 @@ namespace Evdania.Kosim.Data.Import
                         KennlinieElement.Create(ref manager, idKennlinieDrosselAB, mkl.berKL[ii].h - h0, mkl.berKL[ii].Qd);     // Drossel, Gesamtabfluss
                         KennlinieElement.Create(ref manager, idKennlinieVolumen, mkl.berKL[ii].h - h0, mkl.berKL[ii].Vbek + mkl.berKL[ii].VKan);      // Volumen
                     }
-                    rowRWB.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumenkennlinie);    // Suche maximalen y-Wert der Volumenkennlinie
+                    rowRWB.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumen);    // Suche maximalen y-Wert der Volumenkennlinie
                 }
             }
 

@@ -59,12 +59,12 @@ namespace Evdania.Kosim.Data.Import
             // With uniform rainfall one series id is fetched once and shared by all areas. With
             // time series it is resolved per row further down.
             UeberregnungKind ueberregnungskind = Simulationsgrunddaten.Ueberregnung(ref manager);
-            if (ueberregnungskind == UeberregnungKind.Einheitlich)
+            if (ueberregnungskind == UeberregnungKind.gleichmaessig)
                 zeitreihenIDRegen = Simulationsgrunddaten.GetIDRegen(ref manager);
 
             foreach (Moment80DataSet.tbl_fkaRow item in momentManager.dsMoment8.tbl_fka.Select(element => element))
             {
-                string bezeichnung = !item.IsbezNull() ? item.bez : momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.Gebiet, "***", "Bezeichnung", "***", ProtoWert.gesetzt_auf);
+                string bezeichnung = !item.IsbezNull() ? item.bez : momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.GEBIET, "***", "Bezeichnung", "***", ProtoWert.gesetzt_auf);
                 // When the import is restricted to the network logic, rows whose name is missing
                 // from haltungslogik are logged and skipped entirely, so no Gebiet, Flaeche or
                 // parameter set is made for them.
@@ -95,18 +95,18 @@ namespace Evdania.Kosim.Data.Import
                 {
                     gebietstyp = MomentFKA.Gebiettyp.TrennsystemMitFremdanschschluessen;
                 }
-                int idGebiet = Gebiet.CreateOverImport(ref manager, DatenKind.Neu);
+                int idGebiet = Gebiet.CreateOverImport(ref manager, DatenKind.Kosimdaten);
                 KosimInventory.GebietRow row = Gebiet.Get(ref manager, idGebiet);
                 row.Bezeichnung = bezeichnung;
                 row.Beschreibung = momentManager.GetElementBeschreibung(row.Bezeichnung);
-                momentManager.Moment8Logik.SetIdUndTyp(row.Bezeichnung, idGebiet, KosimObjekt.Objekttyp.Gebiet);
-                row.Einwohnerwerte = !item.Ised_absNull() ? item.ed_abs : momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.Flaeche, row.Bezeichnung, "Einwohnerwerte", 0d, ProtoWert.gesetzt_auf);
+                momentManager.Moment8Logik.SetIdUndTyp(row.Bezeichnung, idGebiet, KosimObjekt.Objekttyp.GEBIET);
+                row.Einwohnerwerte = !item.Ised_absNull() ? item.ed_abs : momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.FLAECHE, row.Bezeichnung, "Einwohnerwerte", 0d, ProtoWert.gesetzt_auf);
 
-                if (ueberregnungskind == UeberregnungKind.Zeitreihen)
+                if (ueberregnungskind == UeberregnungKind.ungleichmaessig)
                 {
                     // A missing gauge number is logged and replaced by "9999" before the lookup by
                     // name.
-                    string nr_regSchreiberFKA = !item.Isnr_reg_fkaNull() ? item.nr_reg_fka.ToString() : momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.Gebiet, row.Bezeichnung, "Regenschreiber", "9999", ProtoWert.gesetzt_auf);
+                    string nr_regSchreiberFKA = !item.Isnr_reg_fkaNull() ? item.nr_reg_fka.ToString() : momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.GEBIET, row.Bezeichnung, "Regenschreiber", "9999", ProtoWert.gesetzt_auf);
                     zeitreihenIDRegen = Regenschreiber.GetIDByBezeichnung(ref manager, nr_regSchreiberFKA);
                 }
 
@@ -120,11 +120,11 @@ namespace Evdania.Kosim.Data.Import
 
                     if (gebietstyp == Gebiettyp.Mischwasser)
                     {
-                        row.Neigungsgruppe = !item.IsngNull() ? item.ng : momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.Gebiet, row.Bezeichnung, "Neigungsgruppe", 2d, ProtoWert.gesetzt_auf);
+                        row.Neigungsgruppe = !item.IsngNull() ? item.ng : momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.GEBIET, row.Bezeichnung, "Neigungsgruppe", 2d, ProtoWert.gesetzt_auf);
                     }
                     else
                     {
-                        row.Neigungsgruppe = momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.Gebiet, row.Bezeichnung, "Neigungsgruppe", 2d, ProtoWert.gesetzt_auf);
+                        row.Neigungsgruppe = momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.GEBIET, row.Bezeichnung, "Neigungsgruppe", 2d, ProtoWert.gesetzt_auf);
                         if (!item.Isvg_fkaNull())
                             flaecheBefestigtInHa = item.vg_fka;
                     }
@@ -203,7 +203,7 @@ namespace Evdania.Kosim.Data.Import
                     KosimInventory.StoffTWRow row_Stoff_TWA = null;
                     if (haeuslicheWasserverbrauch > 0)
                     {
-                        id = Einzeleinleiter.Create(ref manager, DatenKind.Neu);
+                        id = Einzeleinleiter.Create(ref manager, DatenKind.Kosimdaten);
                         KosimInventory.EinzeleinleiterRow rowEEL = Einzeleinleiter.Get(ref manager, id);
                         rowEEL.Einwohnerwerte = 0;
                         rowEEL.Bezeichnung = row.Bezeichnung + "_EEL";
@@ -214,7 +214,7 @@ namespace Evdania.Kosim.Data.Import
                         if (element != null)
                         {
                             momentManager.Moment8Logik.Add(rowEEL.Bezeichnung, element.ablauf1, element.ablauf2, element.teilsystem, element.indexweg);
-                            momentManager.Moment8Logik.SetIdUndTypUndAddIndexweg(rowEEL.Bezeichnung, id, Kosim.Data.Inventory.KosimObjekt.Objekttyp.Einzeleinleiter, 1);
+                            momentManager.Moment8Logik.SetIdUndTypUndAddIndexweg(rowEEL.Bezeichnung, id, Kosim.Data.Inventory.KosimObjekt.Objekttyp.EINZELEINLEITER, 1);
                         }
                         rowEEL.Beschreibung = momentManager.GetElementBeschreibung(row.Bezeichnung);
                         rowEEL.Wasserverbrauch = gewerblicherWasserverbrauch;
@@ -294,7 +294,7 @@ namespace Evdania.Kosim.Data.Import
                     row.NiederschlagsbedingtesFW = true;
                     double maxNiederschlagsbedingtesFW = flaeche - fremdwasser - haeuslicheWasserverbrauch - gewerblicherWasserverbrauch;
                     if (maxNiederschlagsbedingtesFW < 0)
-                        maxNiederschlagsbedingtesFW = momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.Gebiet, row.Bezeichnung, "MaxNiederschlagsbedingtesFW berechnet als kleiner 0", 0d, ProtoWert.gesetzt_auf);
+                        maxNiederschlagsbedingtesFW = momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.GEBIET, row.Bezeichnung, "MaxNiederschlagsbedingtesFW berechnet als kleiner 0", 0d, ProtoWert.gesetzt_auf);
                     if (item.IsqtsNull())
                         maxNiederschlagsbedingtesFW = 999999.9;
                     row.MaxNiederschlagsbedingtesFW = maxNiederschlagsbedingtesFW;
@@ -384,7 +384,7 @@ namespace Evdania.Kosim.Data.Import
         private static void CreateFlaeche(ImportMoment8Manager momentManager, ref InventoryManager manager, int idRegen, Moment80DataSet.tbl_fkaRow fkaRow, Gebiettyp gebietstyp, double aek,
             ref double tf, double ta, int idGebiet, KosimInventory.GebietRow row, double flacheInHaBefestigt, string postfix, int BK = -1)
         {
-            int id = Flaeche.Create(ref manager, DatenKind.Neu, idGebiet);
+            int id = Flaeche.Create(ref manager, DatenKind.Kosimdaten, idGebiet);
             KosimInventory.FlaecheRow rowFlaeche = Flaeche.Get(ref manager, id);
             rowFlaeche.Bezeichnung = row.Bezeichnung + postfix;
             rowFlaeche.flaechentyp = 0; // Befestigt
@@ -396,13 +396,13 @@ namespace Evdania.Kosim.Data.Import
             // times the square root of aek, so aek 9 gives 5.0.
             if (gebietstyp == Gebiettyp.TrennsystemMitFremdanschschluessen)
             {
-                tf = momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.Flaeche, rowFlaeche.Bezeichnung, "FließzeitKanal", Math.Round(5d / 3d * Math.Sqrt(aek), 3), ProtoWert.gesetzt_auf);
+                tf = momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.FLAECHE, rowFlaeche.Bezeichnung, "FließzeitKanal", Math.Round(5d / 3d * Math.Sqrt(aek), 3), ProtoWert.gesetzt_auf);
             }
             else
             {
                 if (fkaRow.Istf_fkaNull())
                 {
-                    tf = momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.Flaeche,
+                    tf = momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.FLAECHE,
                         rowFlaeche.Bezeichnung, "FließzeitKanal", Math.Round(5d / 3d * Math.Sqrt(aek), 3), ProtoWert.gesetzt_auf);
                 }
             }
@@ -452,7 +452,7 @@ namespace Evdania.Kosim.Data.Import
         private static KosimInventory.EinzeleinleiterRow CreateEEL(ImportMoment8Manager momentManager, InventoryManager manager, Moment80DataSet.tbl_fkaRow item, KosimInventory.GebietRow row,
             double gewerblicherWasserverbrauch, double hauslicherWasserverbrauch)
         {
-            int id = Einzeleinleiter.Create(ref manager, DatenKind.Neu);
+            int id = Einzeleinleiter.Create(ref manager, DatenKind.Kosimdaten);
             KosimInventory.EinzeleinleiterRow rowEEL = Einzeleinleiter.Get(ref manager, id);
             rowEEL.Einwohnerwerte = 0;
             rowEEL.Bezeichnung = row.Bezeichnung + "_EEL";
@@ -460,7 +460,7 @@ namespace Evdania.Kosim.Data.Import
             if (element != null)
             {
                 momentManager.Moment8Logik.Add(rowEEL.Bezeichnung, element.ablauf1, element.ablauf2, element.teilsystem, element.indexweg);
-                momentManager.Moment8Logik.SetIdUndTypUndAddIndexweg(rowEEL.Bezeichnung, id, Kosim.Data.Inventory.KosimObjekt.Objekttyp.Einzeleinleiter, 1);
+                momentManager.Moment8Logik.SetIdUndTypUndAddIndexweg(rowEEL.Bezeichnung, id, Kosim.Data.Inventory.KosimObjekt.Objekttyp.EINZELEINLEITER, 1);
             }
             rowEEL.Beschreibung = momentManager.GetElementBeschreibung(row.Bezeichnung);
             rowEEL.Wasserverbrauch = gewerblicherWasserverbrauch;
@@ -504,7 +504,7 @@ namespace Evdania.Kosim.Data.Import
             haeuslicherWasserverbrauch = !item.Isqh_absNull() ? Math.Round(item.qh_abs, 3) : 0;
             wasserverbrauchTrocken = haeuslicherWasserverbrauch;
             double wasserverbrauchTrockenTemp = wasserverbrauchTrocken;
-            fremdwasser = !item.Isqf_absNull() ? Math.Round(item.qf_abs, 3) : momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.Flaeche, item.bez, "fremdwasser", 0d, ProtoWert.gesetzt_auf);
+            fremdwasser = !item.Isqf_absNull() ? Math.Round(item.qf_abs, 3) : momentManager.SetTo(Kosim.Data.Inventory.KosimObjekt.Objekttyp.FLAECHE, item.bez, "fremdwasser", 0d, ProtoWert.gesetzt_auf);
             wasserverbrauchTrocken = wasserverbrauchTrocken + fremdwasser;
             // This holds 2·qh + qf, because wasserverbrauchTrocken already includes qh.
             double wasserverbrauchTrockenFremd = wasserverbrauchTrockenTemp + wasserverbrauchTrocken;
@@ -665,7 +665,7 @@ namespace Evdania.Kosim.Data.Import
 
         private static void CreatePab(ImportMoment8Manager momentManager, InventoryManager manager, string bezeichnung, double vmuld, double vben, double psia, double psie, int ng, int BLK = -1)
         {
-            int id = ParametersatzAbflussBefestigt.Create(ref manager, DatenKind.Neu);
+            int id = ParametersatzAbflussBefestigt.Create(ref manager, DatenKind.Kosimdaten);
             KosimInventory.ParametersatzAbflussBefestigtRow row = ParametersatzAbflussBefestigt.Get(ref manager, id);
             row.Bezeichnung = bezeichnung;
             row.VMuld = vmuld;

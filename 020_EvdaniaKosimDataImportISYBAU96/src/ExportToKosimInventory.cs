@@ -168,7 +168,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
         }
         if (bolSchachtNochAnlegen == true)
         {
-          int intID = Evdania.Kosim.Data.Inventory.Schacht.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database);
+          int intID = Evdania.Kosim.Data.Inventory.Schacht.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
           Evdania.Kosim.Data.Inventory.KosimInventory.SchachtRow row_TransportK = Evdania.Kosim.Data.Inventory.Schacht.Get(ref manager.managerInvent, intID);
           row_TransportK.Bezeichnung = row_Schacht.name;
           row_TransportK.SohlhoeheTiefpunkt = row_Schacht.sohle;
@@ -197,7 +197,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
           if (row_Schacht.name.ToString() == row_Einleitstelle.name.ToString())
           {
             //Anlegen der Einleitstelle in Kosim mit den Daten des Schachtes.
-            int intID = Evdania.Kosim.Data.Inventory.Einleitstelle.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database);
+            int intID = Evdania.Kosim.Data.Inventory.Einleitstelle.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
             Evdania.Kosim.Data.Inventory.KosimInventory.EinleitstelleRow row_EinleitstelleK = Evdania.Kosim.Data.Inventory.Einleitstelle.Get(ref manager.managerInvent, intID);
             row_EinleitstelleK.Bezeichnung = row_Schacht.name;
             row_EinleitstelleK.SohlhoeheTiefpunkt = row_Schacht.sohle;
@@ -217,7 +217,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
     {
       foreach (ISYBAU96.TEGebietRow row_TEGebiet in manager.dsIsybau96.TEGebiet.Rows)
       {
-        int intIDGebiet = Evdania.Kosim.Data.Inventory.Gebiet.CreateOverImport(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database);
+        int intIDGebiet = Evdania.Kosim.Data.Inventory.Gebiet.CreateOverImport(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
         Evdania.Kosim.Data.Inventory.KosimInventory.GebietRow row_GebietK = Evdania.Kosim.Data.Inventory.Gebiet.Get(ref manager.managerInvent, intIDGebiet);
 
         row_GebietK.Bezeichnung = row_TEGebiet.name;
@@ -315,7 +315,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
       {
         // Each surface kind is created independently. All of them resolve the same outlet name, so
         // the returned outlet is the same whichever ran last, or 0 when none ran.
-        int intID = Evdania.Kosim.Data.Inventory.Flaeche.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database, idGebiet);
+        int intID = Evdania.Kosim.Data.Inventory.Flaeche.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten, idGebiet);
         Evdania.Kosim.Data.Inventory.KosimInventory.FlaecheRow row_FlaecheK = Evdania.Kosim.Data.Inventory.Flaeche.Get(ref manager.managerInvent, intID);
         row_FlaecheK.Bezeichnung = row_G.name + "Fbef";
         row_FlaecheK.flaechentyp = 0;
@@ -351,7 +351,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
       if (row_G.summeflaechedach > 0
           && Randbedingungen.Dachflaechen == true)
       {
-        int intID = Evdania.Kosim.Data.Inventory.Flaeche.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database, idGebiet);
+        int intID = Evdania.Kosim.Data.Inventory.Flaeche.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten, idGebiet);
         Evdania.Kosim.Data.Inventory.KosimInventory.FlaecheRow row_FlaecheK = Evdania.Kosim.Data.Inventory.Flaeche.Get(ref manager.managerInvent, intID);
         row_FlaecheK.Bezeichnung = row_G.name + ImportISYBAU96Manager.rmStr.GetString("Fdach");
         row_FlaecheK.flaechentyp = 0;
@@ -375,7 +375,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
           && Randbedingungen.NichtbefestigteFlaechen == true
           && row_G.summeflaechegesamt - row_G.summeflaechebefestigt > 0)
       {
-        int intID = Evdania.Kosim.Data.Inventory.Flaeche.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database, idGebiet);
+        int intID = Evdania.Kosim.Data.Inventory.Flaeche.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten, idGebiet);
         Evdania.Kosim.Data.Inventory.KosimInventory.FlaecheRow row_FlaecheK = Evdania.Kosim.Data.Inventory.Flaeche.Get(ref manager.managerInvent, intID);
         row_FlaecheK.Bezeichnung = row_G.name + ImportISYBAU96Manager.rmStr.GetString("Funbef");
         row_FlaecheK.flaechentyp = 1;
@@ -417,7 +417,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
       double fremdwasseranteil,
       double stundenmittel)
     {
-      int intID = Evdania.Kosim.Data.Inventory.ParametersatzTWAbflussspende.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database);
+      int intID = Evdania.Kosim.Data.Inventory.ParametersatzTWAbflussspende.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
       Evdania.Kosim.Data.Inventory.KosimInventory.ParametersatzTWAbflussspendeRow row_ParameterTWA = 
         Evdania.Kosim.Data.Inventory.ParametersatzTWAbflussspende.Get(ref manager.managerInvent, intID);
 
@@ -460,7 +460,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
     /// <returns>Id der angelegten Periode</returns>
     private int CreatePeriode(ref ImportISYBAU96Manager manager, double stundenmittel)
     {
-      int intID = Evdania.Kosim.Data.Inventory.Periode.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database);
+      int intID = Evdania.Kosim.Data.Inventory.Periode.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
       Evdania.Kosim.Data.Inventory.KosimInventory.PeriodeRow row_Periode = Evdania.Kosim.Data.Inventory.Periode.Get(ref manager.managerInvent, intID);
 
       // stundenmittel.ToString() formats with the current culture, so the decimal separator in the
@@ -484,7 +484,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
     {
       foreach (ISYBAU96.HaltungRow row_Haltung in manager.dsIsybau96.Haltung.Rows)
       {
-        int intID = Evdania.Kosim.Data.Inventory.Transport.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database);
+        int intID = Evdania.Kosim.Data.Inventory.Transport.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
         Evdania.Kosim.Data.Inventory.KosimInventory.TransportRow row_Transport = Evdania.Kosim.Data.Inventory.Transport.Get(ref manager.managerInvent, intID);
 
         // Translation pipes run in free-flow mode unless marked backwater-prone, in which case
@@ -492,10 +492,10 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
         if (row_Haltung.translation == true)
         {
           //Translationshaltung
-          row_Transport.transporttyp = (int)Evdania.Kosim.Data.Inventory.Transport.eTransportTyp.TransporttypTranslationsobjekt;
+          row_Transport.transporttyp = (int)Evdania.Kosim.Data.Inventory.TransporttypKind.Haltung;
           if (row_Haltung.rueckstau == false)
           {
-            row_Transport.transportmodus = (int)Evdania.Kosim.Data.Inventory.Transport.eTransportModus.TransportmodusFreierAbfluss;
+            row_Transport.transportmodus = (int)Evdania.Kosim.Data.Inventory.TransportmodusKind.Translation;
           }
           else
           {
@@ -505,7 +505,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
         else
         {
           //Anschlussleitung
-          row_Transport.transporttyp = (int)Evdania.Kosim.Data.Inventory.Transport.eTransportTyp.TransporttypAnschlussleitung;
+          row_Transport.transporttyp = (int)Evdania.Kosim.Data.Inventory.TransporttypKind.Transportstrecke;
           row_Transport.transportmodus = 1;
         }
         
@@ -522,29 +522,29 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
           // to a rectangle and code 4 to a circle without a log entry.
           case 0:
             //Kreis
-            row_Transport.Profiltyp = (int)Evdania.Kosim.Data.Inventory.Transport.eProfiltyp.QP_Kreis;
+            row_Transport.Profiltyp = (int)Evdania.Kosim.Data.Inventory.ProfiltypKind.Kreis;
             break;
           case 1:
             //Ei
-            row_Transport.Profiltyp = (int)Evdania.Kosim.Data.Inventory.Transport.eProfiltyp.QP_Ei0;
+            row_Transport.Profiltyp = (int)Evdania.Kosim.Data.Inventory.ProfiltypKind.Ei;
             break;
           case 2:
             //Ei, Kreis
-            row_Transport.Profiltyp = (int)Evdania.Kosim.Data.Inventory.Transport.eProfiltyp.QP_Kreis;
+            row_Transport.Profiltyp = (int)Evdania.Kosim.Data.Inventory.ProfiltypKind.Kreis;
             Protokoll.WriteInformationXML(
               string.Format(ImportISYBAU96Manager.rmStr.GetString("DasProfilDerHaltungWurdeAufProfilartKreisGesetzt"), 
               row_Transport.Bezeichnung.ToString()));
             break;
           case 3:
             //Hufeisen
-            row_Transport.Profiltyp = (int)Evdania.Kosim.Data.Inventory.Transport.eProfiltyp.QP_Rechteck;
+            row_Transport.Profiltyp = (int)Evdania.Kosim.Data.Inventory.ProfiltypKind.Rechteck;
             break;
           case 4:
             //Kreis, 2/3 gefüllt
-            row_Transport.Profiltyp = (int)Evdania.Kosim.Data.Inventory.Transport.eProfiltyp.QP_Kreis;
+            row_Transport.Profiltyp = (int)Evdania.Kosim.Data.Inventory.ProfiltypKind.Kreis;
             break;
           default:
-            row_Transport.Profiltyp = (int)Evdania.Kosim.Data.Inventory.Transport.eProfiltyp.QP_Kreis;
+            row_Transport.Profiltyp = (int)Evdania.Kosim.Data.Inventory.ProfiltypKind.Kreis;
             Protokoll.WriteInformationXML(
               string.Format(ImportISYBAU96Manager.rmStr.GetString("DasProfilDerHaltung"), 
               row_Transport.Bezeichnung.ToString()));
@@ -632,7 +632,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
     private void CreateMischwasserbauwerk(ref ImportISYBAU96Manager manager, 
       ISYBAU96.SpeichereinrichtungRow row_Isybau)
     {
-      int intID = Evdania.Kosim.Data.Inventory.Mischwasserbauwerk.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database);
+      int intID = Evdania.Kosim.Data.Inventory.Mischwasserbauwerk.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
       Evdania.Kosim.Data.Inventory.KosimInventory.MischwasserbauwerkRow row_Mischwasserbauwerk =
         Evdania.Kosim.Data.Inventory.Mischwasserbauwerk.Get(ref manager.managerInvent, intID);
 
@@ -642,12 +642,12 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
       if (row_Isybau.art == 1)
       {
         //Drosselgerinne
-        row_Mischwasserbauwerk.mischwasserbauwerktyp = (int)Evdania.Kosim.Data.Inventory.Mischwasserbauwerk.eMischwasserbauwerktyp.MischwasserbauwerktypDrosselgerinne;
+        row_Mischwasserbauwerk.mischwasserbauwerktyp = (int)Evdania.Kosim.Data.Inventory.MischwasserbauwerktypKind.Drosselgerinne;
       }
       else if (row_Isybau.art == 2)
       {
         //Stauklappensystem
-        row_Mischwasserbauwerk.mischwasserbauwerktyp = (int)Evdania.Kosim.Data.Inventory.Mischwasserbauwerk.eMischwasserbauwerktyp.MischwasserbauwerktypStauklappensystem;
+        row_Mischwasserbauwerk.mischwasserbauwerktyp = (int)Evdania.Kosim.Data.Inventory.MischwasserbauwerktypKind.Stauklappensystem;
       }
       
       row_Mischwasserbauwerk.SchwelleUeberTiefpunkt = row_Isybau.schwellenhoehe;
@@ -673,7 +673,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
     private void CreateRegenrueckhaltebecken(ref ImportISYBAU96Manager manager, 
       ISYBAU96.SpeichereinrichtungRow row_Isybau)
     {
-      int intID = Evdania.Kosim.Data.Inventory.Regenrueckhaltebecken.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database);
+      int intID = Evdania.Kosim.Data.Inventory.Regenrueckhaltebecken.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
       Evdania.Kosim.Data.Inventory.KosimInventory.RegenrueckhaltebeckenRow row_Regenrueckhaltebecken = 
         Evdania.Kosim.Data.Inventory.Regenrueckhaltebecken.Get(ref manager.managerInvent, intID);
 
@@ -719,14 +719,14 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
     {
       foreach (ISYBAU96.EinzeleinleiterRow row_Einzelzufluss in manager.dsIsybau96.Einzeleinleiter.Rows)
       {
-        int intID = Evdania.Kosim.Data.Inventory.Einzeleinleiter.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database);
+        int intID = Evdania.Kosim.Data.Inventory.Einzeleinleiter.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
         Evdania.Kosim.Data.Inventory.KosimInventory.EinzeleinleiterRow row_EEK = Evdania.Kosim.Data.Inventory.Einzeleinleiter.Get(ref manager.managerInvent, intID);
 
         row_EEK.Bezeichnung = row_Einzelzufluss.name;
         // The target is resolved by manhole name among created nodes and is 0 if none matches.
         row_EEK.IDZiel = GetZielRelation(ref manager, row_Einzelzufluss.schachtname.ToString());
         row_EEK.Wasserverbrauch = row_Einzelzufluss.zufluss;
-        row_EEK.TypWasserverbrauch = (int)Evdania.Kosim.Data.Inventory.Einzeleinleiter.eWasserverbrauchTyp.WasserverbrauchTypKonstant;
+        row_EEK.TypWasserverbrauch = (int)Evdania.Kosim.Data.Inventory.TypWasserverbrauchEinzeleinleiterKind.LiterProSekunde;
 
         //Überprüfen, ob es einen Schacht für den Einzeleinleiter gibt und die Koordinaten übernehmen.
         foreach (ISYBAU96.SchachtRow row_Schacht in manager.dsIsybau96.Schacht.Rows)
@@ -751,7 +751,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
     {
       foreach (ISYBAU96.KlaeranlageRow row_KA in manager.dsIsybau96.Klaeranlage.Rows)
       {
-        int intID = Evdania.Kosim.Data.Inventory.Klaeranlage.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database);
+        int intID = Evdania.Kosim.Data.Inventory.Klaeranlage.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
         Evdania.Kosim.Data.Inventory.KosimInventory.KlaeranlageRow row_KAK = Evdania.Kosim.Data.Inventory.Klaeranlage.Get(ref manager.managerInvent, intID);
         row_KAK.Bezeichnung = row_KA.name;
         foreach (ISYBAU96.SchachtRow row_Schacht in manager.dsIsybau96.Schacht.Rows)
@@ -783,7 +783,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
       int id;
       if (abgehendeHaltungen.Count == 2)
       {
-        id = Evdania.Kosim.Data.Inventory.Verzweigung.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database);
+        id = Evdania.Kosim.Data.Inventory.Verzweigung.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
         Evdania.Kosim.Data.Inventory.KosimInventory.VerzweigungRow row_VerzweigungK = 
           Evdania.Kosim.Data.Inventory.Verzweigung.Get(ref manager.managerInvent, id);
         row_VerzweigungK.Bezeichnung = schachtname + "V" + lfdNr.ToString();
@@ -822,7 +822,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
       }
       else
       {
-        id = Evdania.Kosim.Data.Inventory.Verzweigung.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Database);
+        id = Evdania.Kosim.Data.Inventory.Verzweigung.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten);
         Evdania.Kosim.Data.Inventory.KosimInventory.VerzweigungRow row_VerzweigungK =
           Evdania.Kosim.Data.Inventory.Verzweigung.Get(ref manager.managerInvent, id);
         row_VerzweigungK.Bezeichnung = schachtname + "V" + lfdNr.ToString();

@@ -268,71 +268,71 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
       // yields an empty string.
       switch ((KosimObjekt.Objekttyp)iTyp)
       {
-        case KosimObjekt.Objekttyp.OTParametersatzAbflussBefestigt: typ = rm.GetString("TypParametersatzAbflussBefestigt");
+        case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT: typ = rm.GetString("TypParametersatzAbflussBefestigt");
           break;
-        case KosimObjekt.Objekttyp.OTParametersatzAbflussUnbefestigt: typ = rm.GetString("TypParametersatzAbflussUnbefestigt");
+        case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT: typ = rm.GetString("TypParametersatzAbflussUnbefestigt");
           break;
-        case KosimObjekt.Objekttyp.OTParametersatzAbflussNatürlich: typ = rm.GetString("TypParametersatzAbflussNatuerlich");
+        case KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSNATUERLICH: typ = rm.GetString("TypParametersatzAbflussNatuerlich");
           break;
-        case KosimObjekt.Objekttyp.OTFlaeche: typ = rm.GetString("TypFlaeche");
+        case KosimObjekt.Objekttyp.FLAECHE: typ = rm.GetString("TypFlaeche");
           break;
-        case KosimObjekt.Objekttyp.OTPeriode: typ = rm.GetString("TypPeriode");
+        case KosimObjekt.Objekttyp.PERIODE: typ = rm.GetString("TypPeriode");
           break;
-        case KosimObjekt.Objekttyp.OTPGanglinie: typ = rm.GetString("TypPGanglinie");
+        case KosimObjekt.Objekttyp.PGANGLINIE: typ = rm.GetString("TypPGanglinie");
           break;
-        case KosimObjekt.Objekttyp.OTPGanglinieElement: typ = rm.GetString("TypPGanglinieElement");
+        case KosimObjekt.Objekttyp.PGANGLINIEELEMENT: typ = rm.GetString("TypPGanglinieElement");
           break;
-        case KosimObjekt.Objekttyp.OTKennlinie: typ = rm.GetString("TypKennlinie");
+        case KosimObjekt.Objekttyp.KENNLINIE: typ = rm.GetString("TypKennlinie");
           break;
-        case KosimObjekt.Objekttyp.OTZeitreihe: typ = rm.GetString("TypZeitreihe");
+        case KosimObjekt.Objekttyp.ZEITREIHE: typ = rm.GetString("TypZeitreihe");
           break;
-        case KosimObjekt.Objekttyp.OTGebiet: typ = rm.GetString("TypGebiet");
+        case KosimObjekt.Objekttyp.GEBIET: typ = rm.GetString("TypGebiet");
           break;
-        case KosimObjekt.Objekttyp.OTSchacht: typ = rm.GetString("TypSchacht");
+        case KosimObjekt.Objekttyp.SCHACHT: typ = rm.GetString("TypSchacht");
           break;
-        case KosimObjekt.Objekttyp.OTEinzeleinleiter: typ = rm.GetString("TypEinzeleinleiter");
+        case KosimObjekt.Objekttyp.EINZELEINLEITER: typ = rm.GetString("TypEinzeleinleiter");
           break;
-        case KosimObjekt.Objekttyp.OTMulde: typ = rm.GetString("TypMulde");
+        case KosimObjekt.Objekttyp.MULDE: typ = rm.GetString("TypMulde");
           break;
-        case KosimObjekt.Objekttyp.OTRigole: typ = rm.GetString("TypRigole");
+        case KosimObjekt.Objekttyp.RIGOLE: typ = rm.GetString("TypRigole");
           break;
-        case KosimObjekt.Objekttyp.OTMischwasserbauwerk: typ = rm.GetString("TypMischwasserbauwerk");
+        case KosimObjekt.Objekttyp.MISCHWASSERBAUWERK: typ = rm.GetString("TypMischwasserbauwerk");
           break;
-        case KosimObjekt.Objekttyp.OTRegenrückhaltebecken: typ = rm.GetString("TypRegenrueckhaltebecken");
+        case KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN: typ = rm.GetString("TypRegenrueckhaltebecken");
           break;
-        case KosimObjekt.Objekttyp.OTRegenwassernutzung: typ = rm.GetString("TypRegenwassernutzung");
+        case KosimObjekt.Objekttyp.REGENWASSERNUTZUNG: typ = rm.GetString("TypRegenwassernutzung");
           break;
-        case KosimObjekt.Objekttyp.OTRegenwasserbehandlung: typ = rm.GetString("TypRegenwasserbehandlung");
+        case KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG: typ = rm.GetString("TypRegenwasserbehandlung");
           break;
-        case KosimObjekt.Objekttyp.OTTransport: typ = rm.GetString("TypTransport");
+        case KosimObjekt.Objekttyp.TRANSPORT: typ = rm.GetString("TypTransport");
           break;
-        case KosimObjekt.Objekttyp.OTParametersatzTWAbflussspende: typ = rm.GetString("TypParametersatzTWAbflussspende");
+        case KosimObjekt.Objekttyp.PARAMETERSATZTWABFLUSSSPENDE: typ = rm.GetString("TypParametersatzTWAbflussspende");
           break;
-        case KosimObjekt.Objekttyp.OTKlaeranlage: typ = rm.GetString("TypKlaeranlage");
+        case KosimObjekt.Objekttyp.KLAERANLAGE: typ = rm.GetString("TypKlaeranlage");
           break;
-        case KosimObjekt.Objekttyp.OTVerzweigung: typ = rm.GetString("TypVerzweigung");
+        case KosimObjekt.Objekttyp.VERZWEIGUNG: typ = rm.GetString("TypVerzweigung");
           break;
-        case KosimObjekt.Objekttyp.OTStoffgroessen:	typ = rm.GetString("TypStoffgroessen");
+        case KosimObjekt.Objekttyp.STOFFGROESSEN:	typ = rm.GetString("TypStoffgroessen");
           break;
-        case KosimObjekt.Objekttyp.OTFirmendaten:	typ = rm.GetString("TypFirmendaten");
+        case KosimObjekt.Objekttyp.FIRMENDATEN:	typ = rm.GetString("TypFirmendaten");
           break;
-        case KosimObjekt.Objekttyp.OTProjektdaten:	typ = rm.GetString("TypProjektdaten");
+        case KosimObjekt.Objekttyp.PROJEKTDATEN:	typ = rm.GetString("TypProjektdaten");
           break;
-        case KosimObjekt.Objekttyp.OTSimulationsgrunddaten:	typ = rm.GetString("TypSimulationsgrunddaten");
+        case KosimObjekt.Objekttyp.SIMULATIONSGRUNDDATEN:	typ = rm.GetString("TypSimulationsgrunddaten");
           break;
-        case KosimObjekt.Objekttyp.OTRechenlaufdaten: typ = rm.GetString("TypRechenlaufdaten");
+        case KosimObjekt.Objekttyp.RECHENLAUFDATEN: typ = rm.GetString("TypRechenlaufdaten");
           break;
-        case KosimObjekt.Objekttyp.OTStoffRWElement: typ = rm.GetString("TypStoffRWElement");
+        case KosimObjekt.Objekttyp.STOFFRWELEMENT: typ = rm.GetString("TypStoffRWElement");
           break;
-        case KosimObjekt.Objekttyp.OTStoffRW: typ = rm.GetString("TypStoffRW");
+        case KosimObjekt.Objekttyp.STOFFRW: typ = rm.GetString("TypStoffRW");
           break;
-        case KosimObjekt.Objekttyp.OTStoffTWElement: typ = rm.GetString("TypStoffTWElement");
+        case KosimObjekt.Objekttyp.STOFFTWELEMENT: typ = rm.GetString("TypStoffTWElement");
           break;
-        case KosimObjekt.Objekttyp.OTStoffTW: typ = rm.GetString("TypStoffTW");
+        case KosimObjekt.Objekttyp.STOFFTW: typ = rm.GetString("TypStoffTW");
           break;
-        case KosimObjekt.Objekttyp.OTVerdunstung: typ = rm.GetString("TypVerdunstung");
+        case KosimObjekt.Objekttyp.VERDUNSTUNG: typ = rm.GetString("TypVerdunstung");
           break;
-        case KosimObjekt.Objekttyp.OTRegenschreiber:typ = rm.GetString("TypRegenschreiber");
+        case KosimObjekt.Objekttyp.REGENSCHREIBER:typ = rm.GetString("TypRegenschreiber");
           break;
         default: typ = "";
           break;
@@ -351,71 +351,71 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
       // culture-sensitive and case-sensitive.
       KosimObjekt.Objekttyp typ=0;
       if (sTyp.CompareTo(rm.GetString("TypParametersatzAbflussBefestigt")) == 0)
-        typ = KosimObjekt.Objekttyp.OTParametersatzAbflussBefestigt;
+        typ = KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT;
       else if (sTyp.CompareTo(rm.GetString("TypParametersatzAbflussUnbefestigt")) == 0)
-        typ = KosimObjekt.Objekttyp.OTParametersatzAbflussUnbefestigt;
+        typ = KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT;
       else if (sTyp.CompareTo(rm.GetString("TypParametersatzAbflussNatuerlich")) == 0)
-        typ = KosimObjekt.Objekttyp.OTParametersatzAbflussNatürlich;
+        typ = KosimObjekt.Objekttyp.PARAMETERSATZABFLUSSNATUERLICH;
       else if (sTyp.CompareTo(rm.GetString("TypFlaeche")) == 0)
-        typ = KosimObjekt.Objekttyp.OTFlaeche;
+        typ = KosimObjekt.Objekttyp.FLAECHE;
       else if (sTyp.CompareTo(rm.GetString("TypGebiet")) == 0)
-        typ = KosimObjekt.Objekttyp.OTGebiet;
+        typ = KosimObjekt.Objekttyp.GEBIET;
       else if (sTyp.CompareTo(rm.GetString("TypPeriode")) == 0)
-        typ = KosimObjekt.Objekttyp.OTPeriode;
+        typ = KosimObjekt.Objekttyp.PERIODE;
       else if (sTyp.CompareTo(rm.GetString("TypPGanglinie")) == 0)
-        typ = KosimObjekt.Objekttyp.OTPGanglinie;
+        typ = KosimObjekt.Objekttyp.PGANGLINIE;
       else if (sTyp.CompareTo(rm.GetString("TypPGanglinieElement")) == 0)
-        typ = KosimObjekt.Objekttyp.OTPGanglinieElement;
+        typ = KosimObjekt.Objekttyp.PGANGLINIEELEMENT;
       else if (sTyp.CompareTo(rm.GetString("TypKennlinie")) == 0)
-        typ = KosimObjekt.Objekttyp.OTKennlinie;
+        typ = KosimObjekt.Objekttyp.KENNLINIE;
       else if (sTyp.CompareTo(rm.GetString("TypZeitreihe")) == 0)
-        typ = KosimObjekt.Objekttyp.OTZeitreihe;
+        typ = KosimObjekt.Objekttyp.ZEITREIHE;
       else if (sTyp.CompareTo(rm.GetString("TypSchacht")) == 0)
-        typ = KosimObjekt.Objekttyp.OTSchacht;
+        typ = KosimObjekt.Objekttyp.SCHACHT;
       else if (sTyp.CompareTo(rm.GetString("TypEinzeleinleiter")) == 0)
-        typ = KosimObjekt.Objekttyp.OTEinzeleinleiter;
+        typ = KosimObjekt.Objekttyp.EINZELEINLEITER;
       else if (sTyp.CompareTo(rm.GetString("TypMulde")) == 0)
-        typ = KosimObjekt.Objekttyp.OTMulde;
+        typ = KosimObjekt.Objekttyp.MULDE;
       else if (sTyp.CompareTo(rm.GetString("TypRigole")) == 0)
-        typ = KosimObjekt.Objekttyp.OTRigole;
+        typ = KosimObjekt.Objekttyp.RIGOLE;
       else if (sTyp.CompareTo(rm.GetString("TypMischwasserbauwerk")) == 0)
-        typ = KosimObjekt.Objekttyp.OTMischwasserbauwerk;
+        typ = KosimObjekt.Objekttyp.MISCHWASSERBAUWERK;
       else if (sTyp.CompareTo(rm.GetString("TypRegenrueckhaltebecken")) == 0)
-        typ = KosimObjekt.Objekttyp.OTRegenrückhaltebecken;
+        typ = KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN;
       else if (sTyp.CompareTo(rm.GetString("TypRegenwassernutzung")) == 0)
-        typ = KosimObjekt.Objekttyp.OTRegenwassernutzung;
+        typ = KosimObjekt.Objekttyp.REGENWASSERNUTZUNG;
       else if (sTyp.CompareTo(rm.GetString("TypRegenwasserbehandlung")) == 0)
-        typ = KosimObjekt.Objekttyp.OTRegenwasserbehandlung;
+        typ = KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG;
       else if (sTyp.CompareTo(rm.GetString("TypParametersatzTWAbflussspende")) == 0)
-        typ = KosimObjekt.Objekttyp.OTParametersatzTWAbflussspende;
+        typ = KosimObjekt.Objekttyp.PARAMETERSATZTWABFLUSSSPENDE;
       else if (sTyp.CompareTo(rm.GetString("TypTransport")) == 0)
-        typ = KosimObjekt.Objekttyp.OTTransport;
+        typ = KosimObjekt.Objekttyp.TRANSPORT;
       else if (sTyp.CompareTo(rm.GetString("TypKlaeranlage")) == 0)
-        typ = KosimObjekt.Objekttyp.OTKlaeranlage;
+        typ = KosimObjekt.Objekttyp.KLAERANLAGE;
       else if (sTyp.CompareTo(rm.GetString("TypVerzweigung")) == 0)
-        typ = KosimObjekt.Objekttyp.OTVerzweigung;
+        typ = KosimObjekt.Objekttyp.VERZWEIGUNG;
       else if (sTyp.CompareTo(rm.GetString("TypStoffgroessen")) == 0)
-        typ = KosimObjekt.Objekttyp.OTStoffgroessen;
+        typ = KosimObjekt.Objekttyp.STOFFGROESSEN;
       else if (sTyp.CompareTo(rm.GetString("TypFirmendaten")) == 0)
-        typ = KosimObjekt.Objekttyp.OTFirmendaten;
+        typ = KosimObjekt.Objekttyp.FIRMENDATEN;
       else if (sTyp.CompareTo(rm.GetString("TypProjektdaten")) == 0)
-        typ = KosimObjekt.Objekttyp.OTProjektdaten;
+        typ = KosimObjekt.Objekttyp.PROJEKTDATEN;
       else if (sTyp.CompareTo(rm.GetString("TypSimulationsgrunddaten")) == 0)
-        typ = KosimObjekt.Objekttyp.OTSimulationsgrunddaten;
+        typ = KosimObjekt.Objekttyp.SIMULATIONSGRUNDDATEN;
       else if (sTyp.CompareTo(rm.GetString("TypRechenlaufdaten")) == 0)
-        typ = KosimObjekt.Objekttyp.OTRechenlaufdaten;
+        typ = KosimObjekt.Objekttyp.RECHENLAUFDATEN;
       else if (sTyp.CompareTo(rm.GetString("TypStoffRWElement")) == 0)
-        typ = KosimObjekt.Objekttyp.OTStoffRWElement;
+        typ = KosimObjekt.Objekttyp.STOFFRWELEMENT;
       else if (sTyp.CompareTo(rm.GetString("TypStoffRW")) == 0)
-        typ = KosimObjekt.Objekttyp.OTStoffRW;
+        typ = KosimObjekt.Objekttyp.STOFFRW;
       else if (sTyp.CompareTo(rm.GetString("TypStoffTWElement")) == 0)
-        typ = KosimObjekt.Objekttyp.OTStoffTWElement;
+        typ = KosimObjekt.Objekttyp.STOFFTWELEMENT;
       else if (sTyp.CompareTo(rm.GetString("TypStoffTW")) == 0)
-        typ = KosimObjekt.Objekttyp.OTStoffTW;
+        typ = KosimObjekt.Objekttyp.STOFFTW;
       else if (sTyp.CompareTo(rm.GetString("TypVerdunstung")) == 0)
-        typ = KosimObjekt.Objekttyp.OTVerdunstung;
+        typ = KosimObjekt.Objekttyp.VERDUNSTUNG;
       else if (sTyp.CompareTo(rm.GetString("TypRegenschreiber")) == 0)
-        typ = KosimObjekt.Objekttyp.OTRegenschreiber;
+        typ = KosimObjekt.Objekttyp.REGENSCHREIBER;
 
       return (int)typ;
     }

@@ -92,7 +92,7 @@ namespace Evdania.Kosim.Data.Inventory
                 // generation settings ask for it, and the returned id is ignored.
                 GeneriereAussengebietsdaten(ref manager, id, false);
             }
-            else if (datenKind == DatenKind.Vorbelegungsdaten)
+            else if (datenKind == DatenKind.Vorbelegung)
             {
                 // Datensatz anlegen
                 KosimInventory.AussengebietRow row =
@@ -134,7 +134,7 @@ namespace Evdania.Kosim.Data.Inventory
                 row.Bezeichnung = manager.rm.GetString("Aussengebiet") + " " + id.ToString();
                 manager.dsKosimInventory.Aussengebiet.AddAussengebietRow(row);
             }
-            else if (datenKind == DatenKind.Vorbelegungsdaten)
+            else if (datenKind == DatenKind.Vorbelegung)
             {
                 // Datensatz anlegen
                 KosimInventory.AussengebietRow row =
@@ -277,7 +277,7 @@ namespace Evdania.Kosim.Data.Inventory
 
         public static bool HasUrbaneFlaeche(ref InventoryManager manager, int idGebiet)
         {
-            if (manager.dsKosimInventory.Flaeche.Count(f => f.IDGebiet == idGebiet && f.flaechentyp != (int)FlaecheKind.urban) > 0)
+            if (manager.dsKosimInventory.Flaeche.Count(f => f.IDGebiet == idGebiet && f.flaechentyp != (int)FlaecheKind.natuerlich) > 0)
             {
                 return true;
             }
@@ -318,7 +318,7 @@ namespace Evdania.Kosim.Data.Inventory
             // Only under uniform rainfall does every area without a gauge inherit the global rain
             // gauge. Rows that already have a gauge are kept.
             if (Simulationsgrunddaten.Ueberregnung(ref manager) ==
-                            (int)Simulationsgrunddaten.UeberregnungKind.gleichmaessig)
+                            (int)UeberregnungKind.gleichmaessig)
             {
                 int idRegen = Simulationsgrunddaten.GetIDRegen(ref manager);
 
@@ -514,7 +514,7 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 // Each record is prefixed with its type code so the reader can dispatch to this
                 // class.
-                bin.Write((int)Systemkennung.AUSSENGEBIET);
+                bin.Write((int)Objekttyp.AUSSENGEBIET);
                 bin.Write(row.id);
                 bin.Write(row.Bezeichnung);
                 bin.Write(row.Beschreibung);
@@ -797,7 +797,7 @@ namespace Evdania.Kosim.Data.Inventory
             // Under uniform rainfall the gauge comes from the simulation settings, so the area's
             // own IDRegen is not checked.
             if (Simulationsgrunddaten.Ueberregnung(ref manager)
-                                != (int)Simulationsgrunddaten.UeberregnungKind.gleichmaessig)
+                                != (int)UeberregnungKind.gleichmaessig)
             {
                 count = Check.Compare(
                                     chObjectCaption,

@@ -288,7 +288,7 @@ namespace Evdania.Kosim.Data.Inventory
                 aussengebietBasisAbflussRow = manager.dsMerge.AussengebietBasisabfluss.NewAussengebietBasisabflussRow();
 
             RowInit(ref aussengebietBasisAbflussRow);
-            aussengebietBasisAbflussRow.id = tr.getAttributeInt32("id");
+            aussengebietBasisAbflussRow.id = XMLHelper.getAttributeInt32(tr, "id");
             while (tr.Read())
             {
                 // The interned string is discarded, so every comparison below uses tr.Name.
@@ -297,13 +297,13 @@ namespace Evdania.Kosim.Data.Inventory
                 {
                     case XmlNodeType.Element:
                         if (tr.Name.CompareTo("IDAussengebiet") == 0)
-                            aussengebietBasisAbflussRow.IDAussengebiet = tr.getElementInt32();
+                            aussengebietBasisAbflussRow.IDAussengebiet = XMLHelper.getElementInt32(tr);
                         else if (tr.Name.CompareTo("Basisabfluss") == 0)
-                            aussengebietBasisAbflussRow.Basisabfluss = tr.getElementDouble();
+                            aussengebietBasisAbflussRow.Basisabfluss = XMLHelper.getElementDouble(tr);
                         else if (tr.Name.CompareTo("TypBasisabfluss") == 0)
-                            aussengebietBasisAbflussRow.TypBasisabfluss = tr.getElementInt32();
+                            aussengebietBasisAbflussRow.TypBasisabfluss = XMLHelper.getElementInt32(tr);
                         else if (tr.Name.CompareTo("IDPeriodeBasisabfluss") == 0)
-                            aussengebietBasisAbflussRow.IDPeriodeBasisabfluss = tr.getElementInt32();
+                            aussengebietBasisAbflussRow.IDPeriodeBasisabfluss = XMLHelper.getElementInt32(tr);
                         break;
                     // Closing tags of the child elements pass through here. Only the record's own
                     // closing tag adds the row.
@@ -394,7 +394,7 @@ namespace Evdania.Kosim.Data.Inventory
         public static int CheckIDAussengebiet(string bezeichnung, int idAussengebiet, ProtokollKind pK)
         {
             InventoryManager manager = Manager;
-            return Check.Compare<Int32>(chObjectCaption, bezeichnung: bezeichnung, chrm.GetString("IDAussengebiet"), idAussengebiet,
+            return Check.Compare(chObjectCaption, bezeichnung, chrm.GetString("IDAussengebiet"), idAussengebiet,
                 Objekttyp.AUSSENGEBIETTEILFLAECHE, chIDAussengebiet, pK);
         }
         #endregion

@@ -325,7 +325,7 @@ namespace Evdania.Kosim.Data.Inventory
                 aussengebietTeilflaecheRow = manager.dsMerge.AussengebietTeilflaeche.NewAussengebietTeilflaecheRow();
 
             RowInit(ref aussengebietTeilflaecheRow);
-            aussengebietTeilflaecheRow.id = tr.getAttributeInt32(manager.rm.GetString("id"));
+            aussengebietTeilflaecheRow.id = XMLHelper.getAttributeInt32(tr, manager.rm.GetString("id"));
             while (tr.Read())
             {
                 // The interned name is compared against the resource strings for every node.
@@ -335,15 +335,15 @@ namespace Evdania.Kosim.Data.Inventory
                     case XmlNodeType.Element:
                         if (elementname.CompareTo(manager.rm.GetString("IDAussengebiet")) == 0)
                         {
-                            aussengebietTeilflaecheRow.IDAussengebiet = tr.getElementInt32();
+                            aussengebietTeilflaecheRow.IDAussengebiet = XMLHelper.getElementInt32(tr);
                         }
                         else if (elementname.CompareTo(manager.rm.GetString("Flaeche")) == 0)
                         {
-                            aussengebietTeilflaecheRow.Flaeche = tr.getElementDouble();
+                            aussengebietTeilflaecheRow.Flaeche = XMLHelper.getElementDouble(tr);
                         }
                         else if (elementname.CompareTo(manager.rm.GetString("TypLandBodennutzung")) == 0)
                         {
-                            aussengebietTeilflaecheRow.TypLandBodennutzung = tr.getElementInt32();
+                            aussengebietTeilflaecheRow.TypLandBodennutzung = XMLHelper.getElementInt32(tr);
                         }
                         break;
                     case XmlNodeType.EndElement:
@@ -434,7 +434,7 @@ namespace Evdania.Kosim.Data.Inventory
         public static int CheckIDAussengebiet(string bezeichnung, int idAussengebiet, ProtokollKind pK)
         {
             InventoryManager manager = Manager;
-            return Check.Compare<Int32>(chObjectCaption, bezeichnung: bezeichnung, chrm.GetString("IDAussengebiet"), idAussengebiet,
+            return Check.Compare(chObjectCaption, bezeichnung, chrm.GetString("IDAussengebiet"), idAussengebiet,
                 Objekttyp.AUSSENGEBIETTEILFLAECHE, chIDAussengebiet, pK);
         }
         #endregion

@@ -4,7 +4,6 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 
-using Evdania.Gesim.Core;
 using Evdania.IO;
 using Evdania.Kosim.Data.Tools;
 using Evdania.Kosim.Data.Database;

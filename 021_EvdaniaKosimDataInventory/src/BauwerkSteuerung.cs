@@ -13,6 +13,15 @@ namespace Evdania.Kosim.Data.Inventory
         public const String CSBZulaufkonzentration = "[CSB-Zulaufkonzentration]";
         public const Int32 IDCSBZulaufkonzentration = 999999;
 
+        /// <summary>
+        /// Relation code passed as ziel to GetIDGesteuertDurch/SetIDGesteuertDurch; Keine is the
+        /// plain control with no particular target (ziel 0).
+        /// </summary>
+        public enum HilfsrelationCode
+        {
+            Keine = 0
+        }
+
         #region BauwerkSteuerung Create, RowInit, Exist, Delete, Get, IsCreated
 
         /// <summary>

@@ -7,6 +7,9 @@ namespace Evdania.Kosim.Data.Inventory
     public enum BauwerkSteuerungKind : int
     {
         Kennlinie = 0,
-        Matrix = 1
+        Matrix = 1,
+        Hochwasserschutz = 2,
+        Ist = 3,
+        QzuKorrigiert = 4
     }
 }

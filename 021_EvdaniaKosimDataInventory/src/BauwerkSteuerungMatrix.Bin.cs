@@ -1,5 +1,4 @@
 using System.IO;
-using Evdania.KosimResources;
 using System.Windows.Forms;
 
 //-----------------------------------------------------------------------------

@@ -1,5 +1,4 @@
 using Evdania.IO;
-using Evdania.KosimResources;
 using System.Windows.Forms;
 
 //-----------------------------------------------------------------------------

@@ -2,7 +2,6 @@ using Evdania.IO;
 using System;
 using System.Xml;
 using System.Data;
-using Evdania.KosimResources;
 using System.Windows.Forms;
 
 //-----------------------------------------------------------------------------

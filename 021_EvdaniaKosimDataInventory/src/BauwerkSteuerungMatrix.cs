@@ -1,7 +1,6 @@
 using Evdania.IO;
 using System.IO;
 using System.Data;
-using Evdania.KosimResources;
 using System.Windows.Forms;
 //-----------------------------------------------------------------------------
 // <Inhalt>

@@ -5,7 +5,6 @@ using System.Data;
 using System.IO;
 using System.Xml;
 using System.Resources;
-using evdania.Gesim.Core.Common;
 using Evdania.IO;
 
 namespace Evdania.Kosim.Data.Inventory

@@ -289,14 +289,14 @@ namespace Evdania.Kosim.Data.Inventory
                 //Layer
                 else if (strRecord == manager.rm.GetString("CSVKennungLayer"))
                     Layer.Read(ref manager, ref richsc);
-                else if (strRecord == manager.rm.GetString("CSVOptimierungSet"))
+                else if (strRecord == manager.rm.GetString("CSVKennungOptimierungSet"))
                     OptimierungSet.Read(ref manager, ref richsc);
-                else if (strRecord == manager.rm.GetString("CSVOptimierungKriterium"))
+                else if (strRecord == manager.rm.GetString("CSVKennungOptimierungKriterium"))
                     OptimierungKriterium.Read(ref manager, ref richsc);
-                else if (strRecord == manager.rm.GetString("CSVOptimierungParameter"))
+                else if (strRecord == manager.rm.GetString("CSVKennungOptimierungParameter"))
                     OptimierungParameter.Read(ref manager, ref richsc);
                 //Regel
-                else if (strRecord == manager.rm.GetString("CSVRegel"))
+                else if (strRecord == manager.rm.GetString("CSVKennungRegel"))
                     Regel.Read(ref manager, ref richsc);
             }
 

@@ -395,11 +395,11 @@ namespace Evdania.Kosim.Data.Inventory
 				manager.CheckUeberregnung(true);
 				// These branches are exclusive: only the first failing prerequisite is reported,
 				// and the dimensioning runs only if all of them pass.
-				if (!Stoffgroessen.A102NamenGesetzt(ref manager) && (manager.Arbeitsblatt == Norm.A118)) {
+				if (!Stoffgroessen.A102NamenGesetzt(ref manager) && (manager.Arbeitsblatt == Norm.A102)) {
 					CreateMeldung(KosimObjektX.Bemessung, KosimObjektX.ModusNichtMoeglich, "",
 						Evdania.Kosim.Data.Inventory.Properties.Resources.StoffGrosseA102Fehlt, Meldungstyp.Fehler, ProtokollKind.DataSet);
 				}
-				else if (!(StoffRW.CheckVerwendeteParSaetzeKonstSF(manager, ref feldnameX)) && (manager.Arbeitsblatt == Norm.A118)) {
+				else if (!(StoffRW.CheckVerwendeteParSaetzeKonstSF(manager, ref feldnameX)) && (manager.Arbeitsblatt == Norm.A102)) {
 						CreateMeldung(KosimObjektX.Bemessung, KosimObjektX.ModusNichtMoeglich, "",
 							string.Format(KosimObjektX.UsedParRwBenDefStoffKonzentration, feldnameX), Meldungstyp.Fehler, ProtokollKind.DataSet);
 				}
@@ -784,7 +784,7 @@ namespace Evdania.Kosim.Data.Inventory
 					KosimObjekt.Objekttyp tmpTypVgl = KosimSystem.getTyp(ref manager, id);
 					// Beyond the lower bound, the control reference only has to point to an object
 					// of known type; the type itself is not compared.
-					if (tmpTypVgl == KosimObjekt.Objekttyp.UNBEKANNT)
+					if (tmpTypVgl == KosimObjekt.Objekttyp.NICHT_DEFINIERT)
 						berror = true;
 				}
 			}

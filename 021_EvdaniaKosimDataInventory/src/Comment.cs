@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Drawing;
-using Kosim.Data.Database;
 
 namespace Evdania.Kosim.Data.Inventory
 {

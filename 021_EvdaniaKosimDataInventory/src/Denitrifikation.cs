@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Evdania.KosimDaten;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;

@@ -6,6 +6,7 @@ namespace Evdania.Kosim.Data.Inventory
     public enum EinheitVerdunstungKind : int
     {
         mmProJahr = 0,
-        mmProTag = 1
+        mmProTag = 1,
+        LiterProSekundeHa = 2
     }
 }

@@ -110,7 +110,7 @@ namespace Evdania.Kosim.Data.Inventory
                 // CompleteStoffTW restores the entry when it is missing.
                 StoffTW.Create(ref manager, id);
             }
-            else if (datenKind == DatenKind.VorbelegungsDaten)
+            else if (datenKind == DatenKind.Vorbelegung)
             {
                 KosimInventory.EinzeleinleiterRow vblgRow = manager.dsVorbelegung.Einzeleinleiter.NewEinzeleinleiterRow();
                 RowInit(ref manager, ref vblgRow);

@@ -58,20 +58,20 @@ namespace Evdania.Kosim.Data.Inventory
             row.IDRegen = 0;
             row.AnzahlSpeicherN = 3;
             row.Speicherkonstante = 0.01;
-            row.TypBerechnungSpeicherkonstante = (int)TypFlaecheSpeicherkonstanteKind.BerechnetAusKanallaenge;
+            row.TypBerechnungSpeicherkonstante = (int)TypBerechnungSpeicherkonstanteKind.Fliesszeiten;
             row.Schwerpunktlaufzeit = 0;
             row.Flaeche = 1;
             row.TypFlaeche = (int)TypEinheitFlaecheKind.ha;
-            row.TypLaengsteFliesszeitKanal = (int)TypVorgabeFliesszeit.ErmittleAutomatisch;
+            row.TypLaengsteFliesszeitKanal = (int)TypFliesszeitKanalKind.AusVollfuelleistung;
             row.LaengsteFliesszeitKanal = 0;
-            row.TypFliesszeitOberflaeche = (int)TypVorgabeFliesszeit.SetzeBenutzerdefiniert;
+            row.TypFliesszeitOberflaeche = (int)TypFliesszeitOberflaecheKind.direkt;
             row.FliesszeitOberflaeche = FLIESSZEITOBERFLAECHE;
             row.Frei = 0;               // obsolete
             row.AnzahlSpeicherN1 = 1;
-            row.TypBerechnungKNat1 = (int)TypBerechnungSpeicherkonstanteKind.KBerechnetAusFliessgewaesserlaenge;
+            row.TypBerechnungKNat1 = (int)TypBerechnungSpeicherkonstanteNatKind.Fliessgewaesserparameter;
             row.Speicherkonstante1 = 0.01;
             row.AnzahlSpeicherN2 = 1;
-            row.TypBerechnungKNat2 = (int)TypBerechnungSpeicherkonstanteKind.KBerechnetAusFliessgewaesserlaenge;
+            row.TypBerechnungKNat2 = (int)TypBerechnungSpeicherkonstanteNatKind.Fliessgewaesserparameter;
             row.Speicherkonstante2 = 0.01;
             row.SLFZDirektabfluss = 0;
             row.SLFZVerzoegerterabfluss = 0;
@@ -184,13 +184,13 @@ namespace Evdania.Kosim.Data.Inventory
         /// <returns></returns>
         public static double GetTfDirekt(KosimInventory.FlaecheRow row)
         {
-            if (row.TypBerechnungSpeicherkonstante == (int)TypFlaecheSpeicherkonstanteKind.BerechnetAusSchwerpunktlaufzeit)
+            if (row.TypBerechnungSpeicherkonstante == (int)TypBerechnungSpeicherkonstanteKind.Schwerpunktlaufzeit)
             {
                 // Example: Schwerpunktlaufzeit 10 gives 10 * 1.25 - 3 = 9.5. A value of 2 gives
                 // 2.5 - 3 = -0.5, which the clamp turns into 0. The result is never negative.
                 return Math.Max(0, row.Schwerpunktlaufzeit * 1.25 - FLIESSZEITOBERFLAECHE); // vorgegebene Formel
             }
-            else if (row.TypBerechnungSpeicherkonstante == (int)TypFlaecheSpeicherkonstanteKind.BerechnetAusKanallaenge)
+            else if (row.TypBerechnungSpeicherkonstante == (int)TypBerechnungSpeicherkonstanteKind.Fliesszeiten)
             {
                 // In this branch the stored channel flow time is returned as it is, without the
                 // 1.25 factor and without subtracting the surface flow time.
@@ -288,7 +288,7 @@ namespace Evdania.Kosim.Data.Inventory
                 row.IDParametersatzAbfluss = ParametersatzAbflussBefestigt.GetIDDefaultBefestigt(ref manager);
                 // A rain gauge is assigned only when the whole simulation uses uniform rainfall.
                 // Otherwise IDRegen keeps the template or default value.
-                if (Simulationsgrunddaten.Ueberregnung(ref manager) == TypSimulationUeberregnungKind.Nein)
+                if (Simulationsgrunddaten.Ueberregnung(ref manager) == UeberregnungKind.gleichmaessig)
                     row.IDRegen = Simulationsgrunddaten.GetIDRegen(ref manager);
 
                 manager.dsKosimInventory.Flaeche.AddFlaecheRow(row);
@@ -688,7 +688,7 @@ namespace Evdania.Kosim.Data.Inventory
         /// <param name="manager"></param>
         public static void SetIDRegenUeberregnungGleichmaessig(ref InventoryManager manager)
         {
-            if (Simulationsgrunddaten.Ueberregnung(ref manager) == TypSimulationUeberregnungKind.Nein)
+            if (Simulationsgrunddaten.Ueberregnung(ref manager) == UeberregnungKind.gleichmaessig)
             {
                 int idRegen=Simulationsgrunddaten.GetIDRegen(ref manager);
                 foreach (KosimInventory.FlaecheRow row in manager.dsKosimInventory.Flaeche.Rows)
@@ -1837,7 +1837,7 @@ namespace Evdania.Kosim.Data.Inventory
             var manager = InventoryManager.Manager;
             // The gauge reference is checked only when rainfall is not uniform. With uniform
             // rainfall, all areas share the simulation's gauge.
-            if (Simulationsgrunddaten.Ueberregnung(ref manager) != TypSimulationUeberregnungKind.Nein)
+            if (Simulationsgrunddaten.Ueberregnung(ref manager) != UeberregnungKind.gleichmaessig)
             {
                 iRet = Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("IDRegen"), idRegen, KosimObjekt.Objekttyp.REGENSCHREIBER, chIDRegen, pK);
             }
@@ -2022,8 +2022,8 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 // If only the second natural cascade uses the storage-constant mode, the first
                 // cascade is switched to derive its constant from watercourse length.
-                if (flaeche.TypBerechnungKNat2 == (int)TypBerechnungSpeicherkonstanteKind.KAusSpeicherkonstanten)
-                    flaeche.TypBerechnungKNat1 = (int)TypBerechnungSpeicherkonstanteKind.KBerechnetAusFliessgewaesserlaenge; 
+                if (flaeche.TypBerechnungKNat2 == (int)TypBerechnungSpeicherkonstanteNatKind.SpeicherkonstanteDirekt)
+                    flaeche.TypBerechnungKNat1 = (int)TypBerechnungSpeicherkonstanteNatKind.Fliessgewaesserparameter; 
             }
         }
     }

@@ -7,6 +7,7 @@ namespace Evdania.Kosim.Data.Inventory
     public enum FlaechentypParamKind : int
     {
         befestigt = 0,
-        teilbefestigt = 1
+        teilbefestigt = 1,
+        BefestigteFlaecheTGL213 = 2
     }
 }

@@ -185,9 +185,9 @@ namespace Evdania.Kosim.Data.Inventory
 		{
 			foreach ( KosimInventory.GenerierungGebietsdatenRow row in manager.dsKosimInventory.GenerierungGebietsdaten.Rows )
 			{
-				// Each record starts with a marker byte of 170, which is not read back here, so
+				// Each record starts with the Int32 marker 170, which is not read back here, so
 				// the caller must consume it before calling the binary Read.
-				bin.Write((byte)170);
+				bin.Write(170);
 				bin.Write(row.FlaecheBefestigtAnlegen);
 				bin.Write(row.TypFlaecheBefestigt);
 				bin.Write(row.FlaecheTeilbefestigtAnlegen);

@@ -25,6 +25,15 @@ namespace Evdania.Kosim.Data.Inventory
         /// The control curve kinds start at 50, apart from the ordinary curves.
         /// </summary>
         SteuerungDrossel = 50,
-        SteuerungDrossel2 = 51
+        SteuerungDrossel2 = 51,
+        KonzentrationsSteuerungsKennlinie1 = 52,
+        KonzentrationsSteuerungsKennlinie2 = 53,
+        Ablaufkennlinie_2 = 54,
+        STRU = 55,
+        RUECKSTAUUEBERSTAU = 56,
+        HOCHWASSERUEBERLAUF = 57,
+        B800RB = 58,
+        B800VB = 59,
+        SCHMUTZRETENTIONSRAUM = 60
     }
 }

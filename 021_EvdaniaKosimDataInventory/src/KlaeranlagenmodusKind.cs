@@ -7,6 +7,8 @@ namespace Evdania.Kosim.Data.Inventory
     {
         KeinStoffabbau = 0,
         AbbauleistungMitMindestkonzentration = 1, // 0x00000001
-        GESIM = 2
+        GESIM = 2,
+        Notbetrieb = 3,
+        Abgekoppelt = 4
     }
 }

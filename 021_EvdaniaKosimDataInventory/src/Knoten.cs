@@ -312,15 +312,15 @@ namespace Evdania.Kosim.Data.Inventory
       KosimInventory.KnotenRow knotenRow = manager.dsKosimInventory.Knoten.NewKnotenRow();
       Knoten.RowInit(ref knotenRow);
       csv.WriteString("HEADER_Knoten");
-      csv.WriteString($"{manager.rm.GetString("id")}_{((object) knotenRow.id).GetTypeCode().ToString()}");
-      csv.WriteString($"{manager.rm.GetString("Bezeichnung")}_{((object) knotenRow.Bezeichnung).GetTypeCode().ToString()}");
-      csv.WriteString($"{manager.rm.GetString("Beschreibung")}_{((object) knotenRow.Beschreibung).GetTypeCode().ToString()}");
-      csv.WriteString($"{manager.rm.GetString("IDZiel")}_{((object) knotenRow.IDZiel).GetTypeCode().ToString()}");
-      csv.WriteString($"{manager.rm.GetString("GanglinieZulauf")}_{((object) knotenRow.GanglinieZulauf).GetTypeCode().ToString()}");
-      csv.WriteString($"{manager.rm.GetString("GanglinieAblauf")}_{((object) knotenRow.GanglinieAblauf).GetTypeCode().ToString()}");
-      csv.WriteString($"{manager.rm.GetString("GKKRechts")}_{((object) knotenRow.GKKRechts).GetTypeCode().ToString()}");
-      csv.WriteString($"{manager.rm.GetString("GKKHoch")}_{((object) knotenRow.GKKHoch).GetTypeCode().ToString()}");
-      csv.WriteString($"{manager.rm.GetString("mNN")}_{((object) knotenRow.mNN).GetTypeCode().ToString()}");
+      csv.WriteString($"{manager.rm.GetString("id")}_{Convert.GetTypeCode(knotenRow.id).ToString()}");
+      csv.WriteString($"{manager.rm.GetString("Bezeichnung")}_{Convert.GetTypeCode(knotenRow.Bezeichnung).ToString()}");
+      csv.WriteString($"{manager.rm.GetString("Beschreibung")}_{Convert.GetTypeCode(knotenRow.Beschreibung).ToString()}");
+      csv.WriteString($"{manager.rm.GetString("IDZiel")}_{Convert.GetTypeCode(knotenRow.IDZiel).ToString()}");
+      csv.WriteString($"{manager.rm.GetString("GanglinieZulauf")}_{Convert.GetTypeCode(knotenRow.GanglinieZulauf).ToString()}");
+      csv.WriteString($"{manager.rm.GetString("GanglinieAblauf")}_{Convert.GetTypeCode(knotenRow.GanglinieAblauf).ToString()}");
+      csv.WriteString($"{manager.rm.GetString("GKKRechts")}_{Convert.GetTypeCode(knotenRow.GKKRechts).ToString()}");
+      csv.WriteString($"{manager.rm.GetString("GKKHoch")}_{Convert.GetTypeCode(knotenRow.GKKHoch).ToString()}");
+      csv.WriteString($"{manager.rm.GetString("mNN")}_{Convert.GetTypeCode(knotenRow.mNN).ToString()}");
       csv.NextLine();
     }
 
@@ -508,7 +508,7 @@ namespace Evdania.Kosim.Data.Inventory
       InventoryManager manager = InventoryManager.Manager;
       // 127 is passed to CheckBeschreibung as given.
       CheckBeschreibung chBeschreibung = new CheckBeschreibung(127);
-      return Check.CheckBeschreibung(Knoten.chObjectCaption, bezeichnung, KosimObjekt.KosimObjektX.Beschreibung, elementbezeichnung, chBeschreibung, pK);
+      return Check.CheckBeschreibung(Knoten.chObjectCaption, bezeichnung, KosimObjektX.Beschreibung, elementbezeichnung, chBeschreibung, pK);
     }
 
     public static int CheckBezeichnung(

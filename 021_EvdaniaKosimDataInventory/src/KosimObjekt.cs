@@ -173,6 +173,12 @@ namespace Evdania.Kosim.Data.Inventory
             //A102
             A102 = 192,
             A102_PARAMETER = 193,    
+
+            //virtuelle Elemente, Druckleitung, benutzerdefinierte Nitrifikation
+            virKNOTEN = 194,
+            virEINLEITSTELLE = 195,
+            DRUCKLEITUNG = 196,
+            NITRIFIKATIONBENUTZERDEFINIERT = 197,
             
         }
         /// <summary>

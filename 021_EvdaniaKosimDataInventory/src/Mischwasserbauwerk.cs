@@ -320,7 +320,7 @@ namespace Evdania.Kosim.Data.Inventory
         /// <returns>Die Bezeichnung des Drosselabflusstyps.</returns>
         public static string GetDescription(TypDrosselabflussMischwasserbauwerkKind typ)
         {
-            if (typ == TypDrosselabflussMischwasserbauwerkKind.Konstant)
+            if (typ == TypDrosselabflussMischwasserbauwerkKind.konstant)
                 return (Evdania.Kosim.Data.Inventory.Properties.Resources.Konstant);
             else if (typ == TypDrosselabflussMischwasserbauwerkKind.gesteuertDurch)
                 return (Evdania.Kosim.Data.Inventory.Properties.Resources.gesteuertDurch);
@@ -395,7 +395,7 @@ namespace Evdania.Kosim.Data.Inventory
             // Rows of type DiffierenzBemessungsQeinzel are skipped, so only a real structure of
             // that name yields an id; otherwise 0.
             var selectedID = from mwb in manager.dsKosimInventory.Mischwasserbauwerk
-                             where mwb.Bezeichnung == bezeichnung && mwb.mischwasserbauwerktyp!=(int)MischwasserbauwerktypKind.DiffierenzBemessungsQeinzel
+                             where mwb.Bezeichnung == bezeichnung && mwb.mischwasserbauwerktyp!=(int)MischwasserbauwerktypKind.RUE
                              select new
                              {
                                  mwb.id
@@ -1752,7 +1752,7 @@ namespace Evdania.Kosim.Data.Inventory
                 // Profile and slope values only matter for Trennbauwerk and Klaerbecken; other
                 // types are not checked on these fields. The single | evaluates both comparisons,
                 // which makes no difference for plain int comparisons.
-                if ((row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.Trennbauwerk) | (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.Klaerbecken))
+                if ((row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE) | (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKOE))
                 {
                     iCheckResult += Mischwasserbauwerk.CheckSchwelleUeberTiefpunkt(row.Bezeichnung.ToString(), row.SchwelleUeberTiefpunkt, ProtokollKind.DataSet);
                     iCheckResult += Mischwasserbauwerk.CheckStauraumlaenge(row.Bezeichnung.ToString(), row.Stauraumlaenge, ProtokollKind.DataSet);
@@ -1766,7 +1766,7 @@ namespace Evdania.Kosim.Data.Inventory
 
                 // Only the parameters of the active throttle type are checked: the constant output
                 // for Konstant, and diameter plus coefficient for druckabhaengig.
-                if (row.TypDrosselabfluss == (int)TypDrosselabflussMischwasserbauwerkKind.Konstant)
+                if (row.TypDrosselabfluss == (int)TypDrosselabflussMischwasserbauwerkKind.konstant)
                 {
                     iCheckResult += Mischwasserbauwerk.CheckDrosselleistungKonstant(row.Bezeichnung.ToString(), row.DrosselleistungKonstant, ProtokollKind.DataSet);
                 }
@@ -1778,7 +1778,7 @@ namespace Evdania.Kosim.Data.Inventory
 
                 // The DiffierenzBemessungsQeinzel type has no basin overflow weir, so it is
                 // checked on Trennschaerfe instead of the weir length and coefficient.
-                if ((int)MischwasserbauwerktypKind.DiffierenzBemessungsQeinzel == (row.mischwasserbauwerktyp))
+                if ((int)MischwasserbauwerktypKind.RUE == (row.mischwasserbauwerktyp))
                 {
                     iCheckResult += Mischwasserbauwerk.CheckTrennschaerfe(row.Bezeichnung.ToString(), row.Trennschaerfe, ProtokollKind.DataSet);
                 }
@@ -1788,12 +1788,12 @@ namespace Evdania.Kosim.Data.Inventory
                     iCheckResult += Mischwasserbauwerk.CheckUeberfallbeiwertBeckenueberlauf(row.Bezeichnung.ToString(), row.UeberfallbeiwertBeckenueberlauf, ProtokollKind.DataSet);
                 }
 
-                if ((int)MischwasserbauwerktypKind.DBH == (row.mischwasserbauwerktyp) || (int)MischwasserbauwerktypKind.Stauanlage == (row.mischwasserbauwerktyp))
+                if ((int)MischwasserbauwerktypKind.DBH == (row.mischwasserbauwerktyp) || (int)MischwasserbauwerktypKind.DBN == (row.mischwasserbauwerktyp))
                 {
                     // With BetrachtAbleitung4Wegen the clarifier overflow is described by a weir,
                     // so its length and coefficient are checked; otherwise only the maximum
                     // discharge is checked.
-                    if (row.TypMaxAbflussKlaerueberlauf == (int)TypMaxAbflussKlaerueberlaufMWBKind.BetrachtAbleitung4Wegen)
+                    if (row.TypMaxAbflussKlaerueberlauf == (int)TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind.Bauwerksdaten)
                     {
                         iCheckResult += Mischwasserbauwerk.CheckLaengeSchwelleKlaerueberlauf(row.Bezeichnung.ToString(), row.LaengeSchwelleKlaerueberlauf, ProtokollKind.DataSet);
                         iCheckResult += Mischwasserbauwerk.CheckUeberfallbeiwertKlaerueberlauf(row.Bezeichnung.ToString(), row.UeberfallbeiwertKlaerueberlauf, ProtokollKind.DataSet);
@@ -1823,21 +1823,21 @@ namespace Evdania.Kosim.Data.Inventory
                 // Regenbecken and Klaerbecken need volume and basin overflow curves, DBH and
                 // Stauanlage additionally a clarifier overflow curve, Trennbauwerk volume and
                 // clarifier overflow only. Other types need none.
-                if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.Durchlaufbecken |
-                    row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.Regenbecken |
-                    row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.Klaerbecken)
+                if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.FBH |
+                    row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.FBN |
+                    row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKOE)
                 {
                     iCheckResult += Mischwasserbauwerk.CheckKennlinieVolumen(row.Bezeichnung.ToString(), row.id, ProtokollKind.DataSet, row.VolumenkennlinieBenDef);
                     iCheckResult += Mischwasserbauwerk.CheckKennlinieBUE(row.Bezeichnung.ToString(), row.id, ProtokollKind.DataSet, row.BeckenueberlaufkennlinieBenDef);
                 }
                 else if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.DBH ||
-                         row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.Stauanlage)
+                         row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.DBN)
                 {
                     iCheckResult += Mischwasserbauwerk.CheckKennlinieVolumen(row.Bezeichnung.ToString(), row.id, ProtokollKind.DataSet, row.VolumenkennlinieBenDef);
                     iCheckResult += Mischwasserbauwerk.CheckKennlinieBUE(row.Bezeichnung.ToString(), row.id, ProtokollKind.DataSet, row.BeckenueberlaufkennlinieBenDef);
                     iCheckResult += Mischwasserbauwerk.CheckKennlinieKUE(row.Bezeichnung.ToString(), row.id, ProtokollKind.DataSet, row.KlaerueberlaufkennlinieBenDef);
                 }
-                else if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.Trennbauwerk)
+                else if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE)
                 {
                     iCheckResult += Mischwasserbauwerk.CheckKennlinieVolumen(row.Bezeichnung.ToString(), row.id, ProtokollKind.DataSet, row.VolumenkennlinieBenDef);
                     iCheckResult += Mischwasserbauwerk.CheckKennlinieKUE(row.Bezeichnung.ToString(), row.id, ProtokollKind.DataSet, row.KlaerueberlaufkennlinieBenDef);
@@ -1855,21 +1855,21 @@ namespace Evdania.Kosim.Data.Inventory
                 {
                     
                     bool bKeinWarnungAnzeigen = false;
-                    if (OptimierungSet.Exists(ref manager, (int)Objekttyp.MISCHWASSERBAUWERK, row.id, (int)OprimierungParameterKind.Drosselleistung))
+                    if (OptimierungSet.Exists(ref manager, (int)Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_DROSSELLEISTUNG))
                     {
                         Check.CreateMeldung(chObjectCaption, row.Bezeichnung.ToString(), manager.rm.GetString("TypDrosselabfluss1"),
                             manager.rm.GetString("TypDrosselabflussDrosselleistungMWB"), Meldungstyp.Warnung, ProtokollKind.DataSet);
                         bKeinWarnungAnzeigen = true;
                     }
 
-                    if (!bKeinWarnungAnzeigen && OptimierungSet.Exists(ref manager, (int)Objekttyp.MISCHWASSERBAUWERK, row.id, (int)OprimierungParameterKind.Drosseldurchmesser))
+                    if (!bKeinWarnungAnzeigen && OptimierungSet.Exists(ref manager, (int)Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_DURCHMESSERDROSSEL))
                     {
                         Check.CreateMeldung(chObjectCaption, row.Bezeichnung.ToString(), manager.rm.GetString("TypDrosselabfluss1"),
                             manager.rm.GetString("TypDrosselabflussDrosseldurchmesserMWB"), Meldungstyp.Warnung, ProtokollKind.DataSet);
                         bKeinWarnungAnzeigen = true;
                     }
 
-                    if (!bKeinWarnungAnzeigen && OptimierungSet.Exists(ref manager, (int)Objekttyp.MISCHWASSERBAUWERK, row.id, (int)OprimierungParameterKind.Drosselbeiwert))
+                    if (!bKeinWarnungAnzeigen && OptimierungSet.Exists(ref manager, (int)Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_DROSSELBEIWERT))
                     {
                         Check.CreateMeldung(chObjectCaption, row.Bezeichnung.ToString(), manager.rm.GetString("TypDrosselabfluss1"),
                             manager.rm.GetString("TypDrosselabflussDrosselbeiwertMWB"), Meldungstyp.Warnung, ProtokollKind.DataSet);

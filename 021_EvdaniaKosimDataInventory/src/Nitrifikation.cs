@@ -262,7 +262,7 @@ namespace Evdania.Kosim.Data.Inventory
             string strFilter = "Bezeichnung = '" + CorrectFindStringName(bezeichnung) + "'";
             // FindRows searches on the sort key Bezeichnung with the unaltered name, inside a view
             // already narrowed by the filter.
-            DataRow[] dr = new DataView(manager.dsKosimInventory.Nitrifikation, strFilter, "Bezeichnung ASC", DataViewRowState.CurrentRows).FindRows((Object)bezeichnung);
+            DataRowView[] dr = new DataView(manager.dsKosimInventory.Nitrifikation, strFilter, "Bezeichnung ASC", DataViewRowState.CurrentRows).FindRows((Object)bezeichnung);
             if (dr.Length == 0)
             {
                 return true;

@@ -7,5 +7,6 @@ namespace Evdania.Kosim.Data.Inventory
     {
         A102 = 0,
         A128 = 1,
+        OKanalisation = 2
     }
 }

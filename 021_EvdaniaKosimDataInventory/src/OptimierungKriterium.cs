@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 
 using Evdania.IO;
-using Evdania.Kosim.Data.Inventory.KosimInventoryTableAdapters;
 
 
 namespace Evdania.Kosim.Data.Inventory
@@ -88,7 +87,7 @@ namespace Evdania.Kosim.Data.Inventory
                 row.id = id;
                 manager.dsKosimInventory.OptimierungKriterium.AddOptimierungKriteriumRow(row);
             }
-            else if (datenKind == DatenKind.Vorlage)
+            else if (datenKind == DatenKind.Vorbelegung)
             {
                 KosimInventory.OptimierungKriteriumRow row =
                   manager.dsVorbelegung.OptimierungKriterium.NewOptimierungKriteriumRow();
@@ -525,7 +524,7 @@ namespace Evdania.Kosim.Data.Inventory
             KosimInventory.OptimierungKriteriumRow row;
 
             // Template rows always go to dsVorbelegung, whatever the Merge setting is.
-            if (datenKind == DatenKind.Vorlage)
+            if (datenKind == DatenKind.Vorbelegung)
                 row = manager.dsVorbelegung.OptimierungKriterium.NewOptimierungKriteriumRow();
             else if (manager.Merge == false)
                 row = manager.dsKosimInventory.OptimierungKriterium.NewOptimierungKriteriumRow();
@@ -591,7 +590,7 @@ namespace Evdania.Kosim.Data.Inventory
                         // ends first, the partly read row is dropped.
                         if (tr.Name.CompareTo("OptimierungKriterium") == 0)
                         {
-                            if (datenKind == DatenKind.Vorlage)
+                            if (datenKind == DatenKind.Vorbelegung)
                                 manager.dsVorbelegung.OptimierungKriterium.
                                   AddOptimierungKriteriumRow(row);
                             else

@@ -6,7 +6,6 @@ using System.IO;
 using System.Xml;
 using System.Windows.Forms;
 using Evdania.IO;
-using Evdania.Gesim.Core;
 
 namespace Evdania.Kosim.Data.Inventory
 {

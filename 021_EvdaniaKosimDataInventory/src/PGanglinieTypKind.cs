@@ -6,6 +6,9 @@ namespace Evdania.Kosim.Data.Inventory
     public enum PGanglinieTypKind : int
     {
         Tagesgang = 0,
-        Jahresgang = 1
+        Jahresgang = 1,
+        Profil = 2,
+        Ganglinie = 3,
+        Referenzganglinie = 4
     }
 }

@@ -44,13 +44,13 @@ namespace Evdania.Kosim.Data.Inventory
             row.SpeicherkonstanteMax2 = 2.0;
             row.FaktorSpeicherkonstante1 = 0.0;
             row.FaktorSpeicherkonstante2 = 0.0;
-            row.Vorbelegungstyp = (int)TypVorbelegungParametersatzAbflussKind.keine;
+            row.Vorbelegungstyp = (int)TypVorbelegungParametersatzAbflussKind.KeinVorbelegungstyp;
             row.CurveNumber = 75.0;
             row.Basisabflussspende = 10.0;
             row.IDPeriodeBasisabfluss = 0;
-            row.TypBerechnungsverfahren = (int)BerechnungsverfahrenBasisAbflussbildungTypKoSIM.OAE;
-            row.TypBodenklasse = (int)BodenklasseAmc2.Mittel;
-            row.TypBodenfeuchte = (int)BodenfeuchteAmc2.Mittel;
+            row.TypBerechnungsverfahren = (int)TypBerechnungsverfahrenParametersatzAbflussNatuerlichKind.SCS;
+            row.TypBodenklasse = (int)TypBodenklasseSCSKind.B;
+            row.TypBodenfeuchte = (int)TypBodenfeuchteklasseSCSKind.II;
         }
                        
         /// <summary>
@@ -170,7 +170,7 @@ namespace Evdania.Kosim.Data.Inventory
             pAN.PsiE = psie;
             pAN.VMuld = vmuld;
             pAN.VBen = vben;
-            pAN.parametersatztyp = (int)ParametertypKind.default_;
+            pAN.parametersatztyp = (int)ParametertypKind.vorbelegt;
             pAN.Vorbelegungstyp = (int)vbltyp;
             pAN.IDPeriodeBasisabfluss = Periode.GetIDKonstant(ref manager);
 
@@ -503,7 +503,7 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 // Every record starts with its Kennung tag; Read expects the caller to have read
                 // that tag already.
-                bin.Write((int)Kennung.ParametersatzAbflussNatuerlich);
+                bin.Write((int)Objekttyp.PARAMETERSATZABFLUSSNATUERLICH);
                 bin.Write(row.id);
                 bin.Write(row.parametersatztyp);
                 bin.Write(row.Bezeichnung);
@@ -711,7 +711,7 @@ namespace Evdania.Kosim.Data.Inventory
                 // When preset data is written, standard sets (default_) are left out and only
                 // user-defined sets are stored.
                 if (datenKind != DatenKind.Vorbelegung ||
-                    (datenKind == DatenKind.Vorbelegung && row.parametersatztyp != (int)ParametertypKind.default_))
+                    (datenKind == DatenKind.Vorbelegung && row.parametersatztyp != (int)ParametertypKind.vorbelegt))
                 {
                     tw.WriteStartElement("ParametersatzAbflussNatuerlich");
                     tw.WriteAttributeString("id", row.id.ToString());
@@ -1185,7 +1185,7 @@ namespace Evdania.Kosim.Data.Inventory
         #region Merge
         internal static void CheckAndSetVorbelegung_Merge(ref InventoryManager manager)
         { 
-            string strFilter = "parametersatztyp = " + ((int)ParametertypKind.default_).ToString();
+            string strFilter = "parametersatztyp = " + ((int)ParametertypKind.vorbelegt).ToString();
 
             // If at least one standard set exists, the inventory already has its preset set, and
             // nothing is done.
@@ -1223,7 +1223,7 @@ namespace Evdania.Kosim.Data.Inventory
                     // A standard set with the same name in both inventories is not copied; instead
                     // references in the merged data are pointed at the existing id and the merged
                     // substance rows are dropped.
-                    if (row.parametersatztyp == (int)ParametertypKind.default_) //alte Standardparametersätze übernehmen!
+                    if (row.parametersatztyp == (int)ParametertypKind.vorbelegt) //alte Standardparametersätze übernehmen!
                     {
                         if (row.id != iId) // ... Verweise aktualisieren, wenn Id nicht übereinstimmt!
                         {

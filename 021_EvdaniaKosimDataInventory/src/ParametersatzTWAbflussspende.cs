@@ -29,10 +29,10 @@ namespace Evdania.Kosim.Data.Inventory
             row.Beschreibung = "";
             row.parametersatztyp = (int)ParametertypKind.benutzerdefiniert;
             row.SpezifischerWasserverbrauch = 130.0;
-            row.TypSpezifischerWasserverbrauch = (int)TypSpezifischerWasserverbrauchKind.fremdwasser_tagesspeicher;
+            row.TypSpezifischerWasserverbrauch = (int)TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProEinwohnerTag;
             row.IDPeriodeWasserverbrauch = Periode.GetID(ref manager, TypTagesganglinieVorbelegt.TagesgangATV10_50TsdE);
             row.SpezifischerFremdwasseranfall = 50.0;
-            row.TypSpezFremdwasseranfall = (int)TypSpezFremdwasseranfallKind.liter_stunde;
+            row.TypSpezFremdwasseranfall = (int)TypFremdwasseranfallParametersatzTWAbflussspendeKind.Prozent;
             row.IDPeriodeFremdwasserganglinie = Periode.GetIDKonstant(ref manager);
         }
 
@@ -114,10 +114,10 @@ namespace Evdania.Kosim.Data.Inventory
                 row.parametersatztyp = (int)ParametertypKind.vorbelegt;
                 row.Bezeichnung = bezeichnung;
                 row.SpezifischerWasserverbrauch = 130.0;
-                row.TypSpezifischerWasserverbrauch = (int)TypSpezifischerWasserverbrauchKind.fremdwasser_tagesspeicher;
+                row.TypSpezifischerWasserverbrauch = (int)TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProEinwohnerTag;
                 row.IDPeriodeWasserverbrauch = Periode.GetID(ref manager, Properties.Resources.TagesgangATV10_50TsdE);
                 row.SpezifischerFremdwasseranfall = 50.0;
-                row.TypSpezFremdwasseranfall = (int)TypSpezFremdwasseranfallKind.liter_stunde;
+                row.TypSpezFremdwasseranfall = (int)TypFremdwasseranfallParametersatzTWAbflussspendeKind.Prozent;
                 row.IDPeriodeFremdwasserganglinie = Periode.GetIDKonstant(ref manager);
 
                 manager.dsKosimInventory.ParametersatzTWAbflussspende.AddParametersatzTWAbflussspendeRow(row);
@@ -399,7 +399,7 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 // Each record starts with the type tag so a reader can pick the right Read method.
                 // The field order after it must stay in line with the binary Read.
-                bin.Write((int)KosimDatei.Typ.PARAMETERSATZTWABFLUSSSPENDE);
+                bin.Write((int)Objekttyp.PARAMETERSATZTWABFLUSSSPENDE);
                 bin.Write(row.id);
                 bin.Write(row.parametersatztyp);
                 bin.Write(row.Bezeichnung);

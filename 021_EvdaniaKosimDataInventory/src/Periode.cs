@@ -8,9 +8,7 @@ using System.Text;
 using Evdania.IO;
 using System.IO;
 using static Evdania.Kosim.Data.Inventory.KosimObjekt;
-using Evdania.Kosim.Data.Database.KosimDatasetKeySpace;
 using Evdania.Kosim.Data.Database;
-using Evdania.Kosim.Data.Database.KosimDatasetKeySpaceTableAdapters;
 using Evdania.Kosim.Data.Tools;
 using Evdania.Kosim.Data.Inventory.Properties;
 
@@ -43,7 +41,7 @@ namespace Evdania.Kosim.Data.Inventory
             row.id = 0;
             row.Konstant = false;
             row.periodentyp = 0;
-            row.berechnungstyp = (int)TypBerechnungPeriodeKind.Regenserie;
+            row.berechnungstyp = (int)TypBerechnungPeriodeKind.BerechneteGanglinen;
             row.Bezeichnung = "";
             row.Beschreibung = "";
             row.TypPeriodeVorbelegt = 0;
@@ -95,10 +93,10 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 // The FindLastIndex test skips an id whose duplicates were already queued. Without
                 // it, the second row of a pair would queue the same rows again.
-                if (row.berechnungstyp == (int)TypBerechnungPeriodeKind.Regenserie && deletePeriodeRows.FindLastIndex(x => x.id == row.id) < 0)
+                if (row.berechnungstyp == (int)TypBerechnungPeriodeKind.BerechneteGanglinen && deletePeriodeRows.FindLastIndex(x => x.id == row.id) < 0)
                 {
                     var duplicatedRegenserienRows =
-                           manager.dsKosimInventory.Periode.Where(c => (c.id == row.id) && (c.berechnungstyp == (int)TypBerechnungPeriodeKind.Regenserie));
+                           manager.dsKosimInventory.Periode.Where(c => (c.id == row.id) && (c.berechnungstyp == (int)TypBerechnungPeriodeKind.BerechneteGanglinen));
                     int rowCount = 0;
                     foreach (var r in duplicatedRegenserienRows)
                     {
@@ -191,7 +189,7 @@ namespace Evdania.Kosim.Data.Inventory
             row.IDTagesgangGleich = idTagesgang;
             row.AlleWochentageGleich = true;
             // Manuell is the value IsVorbelegt and the merge code treat as a preset row.
-            row.berechnungstyp = (int)TypBerechnungPeriodeKind.Manuell;
+            row.berechnungstyp = (int)TypBerechnungPeriodeKind.VorbelegteGanglinen;
             row.Konstant = konstant;
             row.TypPeriodeVorbelegt = (int)typTagesganglinieVorbelegt;
             manager.dsKosimInventory.Periode.AddPeriodeRow(row);
@@ -419,7 +417,7 @@ namespace Evdania.Kosim.Data.Inventory
             }
             else
             {
-                if ((int)findView[0]["berechnungstyp"] == (int)TypBerechnungPeriodeKind.Manuell)
+                if ((int)findView[0]["berechnungstyp"] == (int)TypBerechnungPeriodeKind.VorbelegteGanglinen)
                 {
                     return true;
                 }
@@ -1414,14 +1412,14 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         internal static void CheckAndSetVorbelegung_Merge(ref InventoryManager manager)
         {
-            if (manager.dsKosimInventory.Periode.Select("berechnungstyp = " + ((int)TypBerechnungPeriodeKind.Manuell).ToString()).Length > 0)
+            if (manager.dsKosimInventory.Periode.Select("berechnungstyp = " + ((int)TypBerechnungPeriodeKind.VorbelegteGanglinen).ToString()).Length > 0)
             {
                 return;
             }
             // The presets are created before the loop, and they are Manuell, so the loop never
             // renames them.
             CreateVBL(ref manager);
-            foreach (KosimInventory.PeriodeRow row in manager.dsKosimInventory.Periode.Select("berechnungstyp <> " + ((int)TypBerechnungPeriodeKind.Manuell).ToString()))
+            foreach (KosimInventory.PeriodeRow row in manager.dsKosimInventory.Periode.Select("berechnungstyp <> " + ((int)TypBerechnungPeriodeKind.VorbelegteGanglinen).ToString()))
             {
                 row.Bezeichnung = manager.CheckAndSetBezeichnung_Merge(row.Bezeichnung, Objekttyp.PERIODE, true);
             }
@@ -1443,7 +1441,7 @@ namespace Evdania.Kosim.Data.Inventory
                 {
                     // A preset with the same name counts as the same period, so the merged rows
                     // point to the inventory's copy.
-                    if (row.berechnungstyp == (int)TypBerechnungPeriodeKind.Manuell)
+                    if (row.berechnungstyp == (int)TypBerechnungPeriodeKind.VorbelegteGanglinen)
                     {
                         if (row.id != id)
                         {
@@ -1550,7 +1548,7 @@ namespace Evdania.Kosim.Data.Inventory
         {
             foreach (KosimInventory.PeriodeRow rowPeriode in manager.dsMerge.Periode)
             {
-                if (rowPeriode.berechnungstyp == (int)TypBerechnungPeriodeKind.Regenserie | rowPeriode.berechnungstyp == (int)TypBerechnungPeriodeKind.Ganglinie)
+                if (rowPeriode.berechnungstyp == (int)TypBerechnungPeriodeKind.BerechneteGanglinen | rowPeriode.berechnungstyp == (int)TypBerechnungPeriodeKind.BenutzerdefinierteGanglinen)
                 {
                     KosimInventory.PeriodeRow row = manager.dsKosimInventory.Periode.NewPeriodeRow();
                     // The whole column set is copied, so this relies on the merge and inventory

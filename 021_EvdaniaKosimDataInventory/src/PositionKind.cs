@@ -8,6 +8,18 @@ namespace Evdania.Kosim.Data.Inventory
         Top = 0,
         Left = 1,
         Right = 2,
-        Bottom = 3
+        Bottom = 3,
+        SONSTIGES = 4,
+        lateral = 5,
+        lateral2 = 6,
+        vertical = 7,
+        vertical2 = 8,
+        y = 9,
+        Koordinatensystem = 10,
+        None = 11,
+        ru = 12,
+        ro = 13,
+        lo = 14,
+        lu = 15
     }
 }

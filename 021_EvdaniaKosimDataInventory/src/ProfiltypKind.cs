@@ -8,6 +8,7 @@ namespace Evdania.Kosim.Data.Inventory
         Rechteck = 0,
         Ei = 1,
         Maul = 2,
-        Kreis = 3
+        Kreis = 3,
+        HalbkreisKreisunten = 4
     }
 }

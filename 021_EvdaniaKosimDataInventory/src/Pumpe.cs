@@ -1,8 +1,5 @@
 using System.Linq;
 using Evdania.IO;
-using Evdania.KOSIM.Base;
-using Evdania.KOSIM.Inventory;
-using Evdania.KOSIM.Export;
 using System.Data;
 using System.Drawing;
 using System.Collections;
@@ -93,7 +90,7 @@ namespace Evdania.Kosim.Data.Inventory
                 row.Bezeichnung = manager.rm.GetString("Pumpe") + " " + id.ToString();
 				manager.dsKosimInventory.Pumpe.AddPumpeRow(row);
 			}
-			else if (datenKind == DatenKind.Vorbelegungsdaten)
+			else if (datenKind == DatenKind.Vorbelegung)
 			{
 				KosimInventory.PumpeRow row = manager.dsVorbelegung.Pumpe.NewPumpeRow();
 				RowInit(ref row);

@@ -37,11 +37,11 @@ namespace Evdania.Kosim.Data.Inventory
             return false;
         }
 
-        public static int Create(ref InventoryManager manager, KosimObjekt.DatenKind datenKind)
+        public static int Create(ref InventoryManager manager, DatenKind datenKind)
         {
             int num = 0;
             // For any other data kind nothing is created, and the method returns 0.
-            if (datenKind == KosimObjekt.DatenKind.Kosimdaten)
+            if (datenKind == DatenKind.Kosimdaten)
             {
                 // The id comes from KosimSystem, so rule ids share one number range with the other
                 // object types, and a system and screen record exist for every rule created here.
@@ -367,7 +367,7 @@ namespace Evdania.Kosim.Data.Inventory
             return num;
         }
 
-        public static int CheckBezeichnung(string bezeichnung, string elementbezeichnung, KosimObjekt.ProtokollKind pK)
+        public static int CheckBezeichnung(string bezeichnung, string elementbezeichnung, ProtokollKind pK)
         {
             InventoryManager manager = InventoryManager.Manager;
             // The uniqueness test runs while the proposed name is not yet stored, so it compares
@@ -388,7 +388,7 @@ namespace Evdania.Kosim.Data.Inventory
             Check.checkInfo.Init();
             if (e.Column.ColumnName == "Bezeichnung")
             {
-                CheckBezeichnung(e.Row["Bezeichnung"].ToString(), (string)e.ProposedValue, KosimObjekt.ProtokollKind.CheckInfo);
+                CheckBezeichnung(e.Row["Bezeichnung"].ToString(), (string)e.ProposedValue, ProtokollKind.CheckInfo);
             }
         }
 

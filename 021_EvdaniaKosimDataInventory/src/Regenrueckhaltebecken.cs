@@ -1194,7 +1194,7 @@ namespace Evdania.Kosim.Data.Inventory
 
                 // A controlled throttle needs a control link and control curve. Any other type
                 // needs the ordinary throttle curve, checked against its user-defined flag.
-                if (bauwerkRow.QabDrosselArt1 == (int)QABART_Drossel.GESTEUERT)
+                if (bauwerkRow.QabDrosselArt1 == (int)TypDrosselabflussRegenrueckhaltebeckenKind.gesteuertDurch)
                 {
                     anzahlMeldungen += CheckIDGesteuertDurch(bauwerkRow.Bezeichnung.ToString(), bauwerkRow.id, ProtokollKind.DataSet, false);
                     anzahlMeldungen += CheckKennlinieGesteuertdurch(bauwerkRow.Bezeichnung.ToString(), bauwerkRow.id, ProtokollKind.DataSet);
@@ -1204,7 +1204,7 @@ namespace Evdania.Kosim.Data.Inventory
                     anzahlMeldungen += CheckKennlinieDrossel(bauwerkRow.Bezeichnung.ToString(), bauwerkRow.id, ProtokollKind.DataSet, bauwerkRow.DrosselkennlinieBenDef1);
                 }
 
-                if (bauwerkRow.QabDrosselArt2 == (int)QABART_Drossel.GESTEUERT)
+                if (bauwerkRow.QabDrosselArt2 == (int)TypDrosselabflussRegenrueckhaltebeckenKind.gesteuertDurch)
                 {
                     anzahlMeldungen += CheckIDGesteuertDurch(bauwerkRow.Bezeichnung.ToString(), bauwerkRow.id, ProtokollKind.DataSet, true);
                     anzahlMeldungen += CheckKennlinieGesteuertdurch2(bauwerkRow.Bezeichnung.ToString(), bauwerkRow.id, ProtokollKind.DataSet);
@@ -1223,7 +1223,7 @@ namespace Evdania.Kosim.Data.Inventory
 
                 InventoryManager invMan = InventoryManager.Manager;
                 // The optimisation warnings are raised only for the check of initial base data.
-                if (invMan.checkTypAktuell == CHECKTYP.INITIAL_DATEN_BASIS)
+                if (invMan.checkTypAktuell == CheckTypKind.Standardcheck)
                 {
                     // For throttle 1, at most one warning is raised, in the order throughput,
                     // diameter, coefficient.

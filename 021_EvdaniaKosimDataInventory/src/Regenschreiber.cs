@@ -91,7 +91,7 @@ namespace Evdania.Kosim.Data.Inventory
 				// The first gauge in the model becomes the simulation's rain input, but only for
 				// natural rain. Further gauges never replace it.
 				if (manager.dsKosimInventory.Regenschreiber.Count == 1
-						&& Simulationsgrunddaten.Ueberregnung(ref manager) == SimArtUeberregnung.Naturregen)
+						&& Simulationsgrunddaten.Ueberregnung(ref manager) == UeberregnungKind.gleichmaessig)
 				{
 					Simulationsgrunddaten.SetIDRegen(ref manager, retId);
 				}
@@ -99,7 +99,7 @@ namespace Evdania.Kosim.Data.Inventory
 
 			// Standardeinstellungen add a row to the default table and return 0, since no system
 			// object or id is allocated.
-			if (datenKind == DatenKind.Standardeinstellungen)
+			if (datenKind == DatenKind.Vorbelegung)
 			{
 				KosimInventory.RegenschreiberRow row = manager.dsVorbelegung.Regenschreiber.NewRegenschreiberRow();
 				RowInit(ref row);

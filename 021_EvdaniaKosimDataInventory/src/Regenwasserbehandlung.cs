@@ -122,7 +122,7 @@ namespace Evdania.Kosim.Data.Inventory
 		public static string GetDescription(TypAblaufleistungRegenwasserbehandlungKind typ)
 		{
 			// Any value not named here falls through to l/(s*m²).
-			if(typ == TypAblaufleistungRegenwasserbehandlungKind.konstant) return "l/s";
+			if(typ == TypAblaufleistungRegenwasserbehandlungKind.LiterProSekunde) return "l/s";
 			if(typ == TypAblaufleistungRegenwasserbehandlungKind.gesteuertDurch) return Properties.Resources.gesteuertDurch;
 			if(typ == TypAblaufleistungRegenwasserbehandlungKind.NachRegenendeEntleeren) return Properties.Resources.EntleerungNachRegenende;
 			return "l/(s*m²)";
@@ -1400,9 +1400,9 @@ namespace Evdania.Kosim.Data.Inventory
 			    numErrors += CheckKennlinieVolumen(row.Bezeichnung.ToString(), row.id, ProtokollKind.DataSet, row.VolumenkennlinieBenDef);
 			    // Only the overflow curve matching the overflow type is checked. Other types need
 			    // neither curve.
-			    if (row.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.BehandlungsbauwerkMitBeckenueberlauf)
+			    if (row.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.Becken)
 			        numErrors += CheckKennlinieBUE(row.Bezeichnung.ToString(), row.id, ProtokollKind.DataSet, row.BeckenueberlaufkennlinieBenDef);
-			    else if (row.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.BehandlungsbauwerkMitKlaerueberlauf)
+			    else if (row.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.Klaer)
 			        numErrors += CheckKennlinieKUE(row.Bezeichnung.ToString(), row.id, ProtokollKind.DataSet, row.KlaerueberlaufkennlinieBenDef);
 			}
 			return numErrors;

@@ -1,7 +1,6 @@
 using System;
 using Evdania.Kosim.Data.Tools;
 using System.Collections.Generic;
-using Evdania.Automation.Tools;
 
 namespace Evdania.Kosim.Data.Inventory
 {

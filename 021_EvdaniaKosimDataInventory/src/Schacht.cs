@@ -100,7 +100,7 @@ namespace Evdania.Kosim.Data.Inventory
                 r.Bezeichnung = manager.rm.GetString("Schacht") + " " + id.ToString();
                 manager.dsKosimInventory.Schacht.AddSchachtRow(r);
             }
-            else if (datenKind == DatenKind.Projektvorbelegung)
+            else if (datenKind == DatenKind.Vorbelegung)
             {
                 // In the default-values branch no system id is drawn, so the method returns 0 and
                 // the default row keeps the id from RowInit.
@@ -491,7 +491,7 @@ namespace Evdania.Kosim.Data.Inventory
             KosimInventory.SchachtRow rS;
             // Default values take precedence over the merge flag, so reading defaults during a
             // merge still fills dsVorbelegung.
-            if (datenKind == DatenKind.Projektvorbelegung)
+            if (datenKind == DatenKind.Vorbelegung)
             {
                 rS = manager.dsVorbelegung.Schacht.NewSchachtRow();
             }
@@ -571,7 +571,7 @@ namespace Evdania.Kosim.Data.Inventory
                         // stream ends first, the partly read row is dropped.
                         if (tr.Name.CompareTo("Schacht") == 0)
                         {
-                            if (datenKind == DatenKind.Projektvorbelegung)
+                            if (datenKind == DatenKind.Vorbelegung)
                             {
                                 manager.dsVorbelegung.Schacht.AddSchachtRow(rS);
                             }

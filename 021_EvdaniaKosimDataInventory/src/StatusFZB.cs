@@ -24,5 +24,6 @@ namespace Evdania.Kosim.Data.Inventory
         MittlereJahresNsHoeheNichtDirekt ,
         RkbVorhanden,
         MwbAnRKB,
+        Unbekannt
     }
 }

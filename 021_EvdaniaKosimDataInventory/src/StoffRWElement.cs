@@ -46,9 +46,9 @@ namespace Evdania.Kosim.Data.Inventory
                     stoffRWElementRow.Pab = iAbtrag.GetValueOrDefault();
                 }
 
-                if (stoffRWElementRow.modus != (int)StoffModi.Standard)
+                if (stoffRWElementRow.modus != (int)TypModusStoffRWElementKind.konstant)
                 {
-                    stoffRWElementRow.modus = (int)StoffModi.Standard;
+                    stoffRWElementRow.modus = (int)TypModusStoffRWElementKind.konstant;
                 }
 
                 if (dCr != null && stoffRWElementRow.CrConst != (double)dCr)
@@ -81,7 +81,7 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         private static void RowInit(ref KosimInventory.StoffRWElementRow row)
         {
-            row.modus = (int)StoffModi.Standard;
+            row.modus = (int)TypModusStoffRWElementKind.konstant;
             row.IDStoffRW = 0;
             row.idStoffgroesse = 0;
             row.Schmutzabtrag = 0;
@@ -160,9 +160,9 @@ namespace Evdania.Kosim.Data.Inventory
             foreach (KosimInventory.ParametersatzAbflussBefestigtRow param in manager.dsKosimInventory.ParametersatzAbflussBefestigt)
             {
                 if (param.id == idRWObject
-                    && param.flaechentyp == (int)TypVorbelegungParametersatzAbflussFlaecheTyp.Befestigt)
+                    && param.flaechentyp == (int)FlaechentypParamKind.befestigt)
                 {
-                    row.modus = (int)StoffModi.Standard;
+                    row.modus = (int)TypModusStoffRWElementKind.konstant;
                     row.CrConst = 107;
                     row.Pab = 600;
 
@@ -172,17 +172,17 @@ namespace Evdania.Kosim.Data.Inventory
                     {
                         row.Pab = 478;
                         row.CrConst = 85;
-                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefTrenn)
+                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KI)
                         {
                             row.Pab = 280;
                             row.CrConst = 50;
                         }
-                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefMisch)
+                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KII)
                         {
                             row.Pab = 530;
                             row.CrConst = 95;
                         }
-                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefVollstaendigeBesandung)
+                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KIII)
                         {
                             row.Pab = 760;
                             row.CrConst = 136;
@@ -194,11 +194,11 @@ namespace Evdania.Kosim.Data.Inventory
                     {
                         row.Pab = 600;
                         row.CrConst = 107;
-                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefKA)
+                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KI)
                             row.Pab = 500;
-                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefKM)
+                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KII)
                             row.Pab = 500;
-                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefKO)
+                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KIII)
                             row.Pab = 500;
                     }
 
@@ -206,11 +206,11 @@ namespace Evdania.Kosim.Data.Inventory
                         stoffgroeszeBezeichnung == Properties.Resources.BSB)
                     {
                         // Nummer 2
-                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefTrenn)
+                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KI)
                             row.Pab = 30;
-                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefMisch)
+                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KII)
                             row.Pab = 60;
-                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefVollstaendigeBesandung)
+                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KIII)
                             row.Pab = 90;
                         else
                             row.Pab = 60;
@@ -223,11 +223,11 @@ namespace Evdania.Kosim.Data.Inventory
                        stoffgroeszeBezeichnung == Properties.Resources.KN)
                     {
                         // Nummer 8
-                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefTrenn)
+                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KI)
                             row.Pab = 4;
-                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefMisch)
+                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KII)
                             row.Pab = 6;
-                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefVollstaendigeBesandung)
+                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KIII)
                             row.Pab = 9;
                         else
                             row.Pab = 6;
@@ -238,11 +238,11 @@ namespace Evdania.Kosim.Data.Inventory
                        stoffgroeszeBezeichnung == Properties.Resources.Phosphor)
                     {
                         // Nummer 19
-                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefTrenn)
+                        if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KI)
                             row.Pab = 4;
-                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefMisch)
+                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KII)
                             row.Pab = 6.5;
-                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StdA102BefVollstaendigeBesandung)
+                        else if (param.Vorbelegungstyp == (int)TypVorbelegungParametersatzAbflussKind.StandardA102_KIII)
                             row.Pab = 9;
                         else
                             row.Pab = 6.5;
@@ -260,7 +260,7 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 if (param.id == idRWObject)
                 {
-                    row.modus = (int)StoffModi.Standard;
+                    row.modus = (int)TypModusStoffRWElementKind.konstant;
                     row.CrConst = 107;
                     row.Pab = 0;
 
@@ -1018,7 +1018,7 @@ namespace Evdania.Kosim.Data.Inventory
                     var foundSe = dsKosimInventory.StoffRWElement.SingleOrDefault(par => par.IDStoffRW == idStoffRW
                         && par.idStoffgroesse == idAFS);
 
-                    if (foundSe.modus == (int)StoffModi.Standard || foundSe.modus == (int)StoffModi.Angereichert)
+                    if (foundSe.modus == (int)TypModusStoffRWElementKind.konstant || foundSe.modus == (int)TypModusStoffRWElementKind.variabel)
                         return foundSe.Pab;
                 }
             }

@@ -14,7 +14,7 @@ namespace Evdania.Kosim.Data.Inventory
     /// </summary>
     public class StoffTW : KosimObjekt
     {
-        private const double STDTWCONCENTRATION = 600.0;
+        internal const double STDTWCONCENTRATION = 600.0;
 
         public StoffTW()
             : base() { }

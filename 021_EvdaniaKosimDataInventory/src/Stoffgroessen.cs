@@ -14,7 +14,7 @@ namespace Evdania.Kosim.Data.Inventory
     /// work on the tables of the InventoryManager passed in. The static check fields are shared by
     /// every call.
     /// </summary>
-    public class Stoffgroessen : Evdania.Kosim.Data.KosimObjekt
+    public class Stoffgroessen : KosimObjekt
     {
         public static string chObjectCaption = "";
         public static CheckString chBezeichnung = new CheckString();
@@ -684,23 +684,23 @@ namespace Evdania.Kosim.Data.Inventory
                         {
                             if (!manager.Merge)
                             {
-                                // In project data, the stored id is replaced by a new one from
-                                // KosimSystem, so an imported pollutant cannot collide with
+                                // In preset data, the stored id is replaced by a new one from
+                                // KosimSystem, so a preset pollutant cannot collide with
                                 // existing ids.
-                                if (datenKind == DatenKind.PROJECT)
+                                if (datenKind == DatenKind.Vorbelegung)
                                 {
                                     int id = 0;
-                                    Evdania.Kosim.Data.KosimSystem.Create(ref manager, Evdania.Kosim.Data.KosimObjekt.Objekttyp.STOFFGROESSEN, out id);                                    
+                                    KosimSystem.Create(ref manager, KosimObjekt.Objekttyp.STOFFGROESSEN, out id);                                    
                                     row.id = id;
                                 }
                                 manager.dsKosimInventory.Stoffgroessen.AddStoffgroessenRow(row);
                             }
                             else if (manager.Merge)
                                 manager.dsMerge.Stoffgroessen.AddStoffgroessenRow(row);
-                            // Project data also gets its dependent entries, created with an empty
+                            // Preset data also gets its dependent entries, created with an empty
                             // name and the default loads. This happens in merge mode too, using
                             // the id read from the file.
-                            if (datenKind == DatenKind.PROJECT)
+                            if (datenKind == DatenKind.Vorbelegung)
                                 CreateStoffRW(ref manager, row.id, "");
                             return;
                         }

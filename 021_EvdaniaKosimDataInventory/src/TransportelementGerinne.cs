@@ -8,10 +8,7 @@ using System.Xml;
 using System.Collections;
 using System.Data;
 
-using Kosim.Data.Database;
-using Kosim.Data.Tools;
  
-using Evdania.Gesim.Core;
 
 using Evdania.IO;
 

@@ -6,7 +6,6 @@ using Systemdata = System.Data;
 using System.Text;
 
 using Evdania.IO;
-using Evdania.Data;
 namespace Evdania.Kosim.Data.Inventory
 {
     /// <summary>

@@ -8,7 +8,8 @@ namespace Evdania.Kosim.Data.Inventory
     {
         Minimieren = -1,
         Trendlos = 0,
-        Maximieren = 1
+        Maximieren = 1,
+        Restriktion = 2
 
     }
 }

@@ -8,5 +8,8 @@ namespace Evdania.Kosim.Data.Inventory
         Bemessung  = 0,
         FiktivesZentralbecken = 1,
         DigitalesFormblatt = 2,
+        MWB_A88 = 3,
+        A102 = 4,
+        KanalstauraumUeberlauf = 5
     }
 }

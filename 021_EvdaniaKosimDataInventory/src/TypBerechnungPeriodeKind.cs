@@ -7,6 +7,7 @@ namespace Evdania.Kosim.Data.Inventory
     {
         VorbelegteGanglinen = 0,
         BerechneteGanglinen = 1,
-        BenutzerdefinierteGanglinen = 2
+        BenutzerdefinierteGanglinen = 2,
+        BerechnungOhneTagesgang = 3
     }
 }

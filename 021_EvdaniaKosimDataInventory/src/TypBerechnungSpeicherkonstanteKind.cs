@@ -7,6 +7,7 @@ namespace Evdania.Kosim.Data.Inventory
     {
         SpeicherkonstanteDirekt = 0,
         Fliesszeiten = 1,
-        Schwerpunktlaufzeit = 2
+        Schwerpunktlaufzeit = 2,
+        RegressionGleichung = 3
     }
 }

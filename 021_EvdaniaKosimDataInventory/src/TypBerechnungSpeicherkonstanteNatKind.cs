@@ -6,6 +6,7 @@ namespace Evdania.Kosim.Data.Inventory
     public enum TypBerechnungSpeicherkonstanteNatKind : int
     {
         SpeicherkonstanteDirekt = 0,
-        Fliessgewaesserparameter = 1
+        Fliessgewaesserparameter = 1,
+        RegressionGleichung = 2
     }
 }

@@ -7,6 +7,8 @@ namespace Evdania.Kosim.Data.Inventory
     {
         konstant = 0,
         druckabhaengig = 1,
-        gesteuertDurch = 2
+        gesteuertDurch = 2,
+        kreisfoermigerDrosselquerschnitt = 3,
+        Wehrschuetz = 4
     }
 }

@@ -7,6 +7,9 @@ namespace Evdania.Kosim.Data.Inventory
 	{
 		qm,
 		ha,
-		qkm
+		qkm,
+		TypEinheitFlaecheEZG,
+		TypEinheitFlaecheFlaeche,
+		TypEinheitFlaecheHeftigkeit
 	}
 }

@@ -9,6 +9,10 @@ namespace Evdania.Kosim.Data.Inventory
 		direkt,
 		Bauwerksdaten,
 		NichtVerfuegbar = 100,
-		Kennlinie = 101
+		Kennlinie = 101,
+		Unendlich = 102,
+		der_Uebelauf = 103,
+		der_Klaereinrichtung = 104,
+		Drosselabfluss = 105
 	}
 }

@@ -8,6 +8,8 @@ namespace Evdania.Kosim.Data.Inventory
 		Schmutzwasserabfluss,
 		Fremdwasserabfluss,
 		Schmutzwasserfrachtraten,
-		Regenwassernutzung
+		Regenwassernutzung,
+		NichtFestgelegt,
+		PGL
 	}
 }

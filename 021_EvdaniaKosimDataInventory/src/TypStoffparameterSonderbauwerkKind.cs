@@ -7,6 +7,10 @@ namespace Evdania.Kosim.Data.Inventory
 	{
 		Absetzwirkung,
 		Abbauleistung,
-		Mindestkonzentration
+		Mindestkonzentration,
+		Regenspeicher,
+		StandardVorgabe,
+		Schachtbauwerk,
+		OptionaleModellerweiterungenParallel
 	}
 }

@@ -22,6 +22,7 @@ namespace Evdania.Kosim.Data.Inventory
 		/// <summary>
 		/// This last member has code 13, and its name is stored as it stands.
 		/// </summary>
-		TagegangVerdunstungsverlauf
+		TagegangVerdunstungsverlauf,
+		Manuell
 	}
 }

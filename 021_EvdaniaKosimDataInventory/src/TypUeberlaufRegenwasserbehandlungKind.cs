@@ -8,6 +8,10 @@ namespace Evdania.Kosim.Data.Inventory
 		Becken,
 		Klaer,
 		RkbMitDauerstau,
-		RkbOhneDauerstau
+		RkbOhneDauerstau,
+		Optimierung,
+		Bodenfilter,
+		DurchstroemterBodenfilter,
+		Schwelle
 	}
 }

@@ -48,6 +48,13 @@ namespace Evdania.Kosim.Data.Inventory
 		/// This code is 1056, not the 106 that would follow 105, and it is what gets stored, so
 		/// keep it unchanged.
 		/// </summary>
-		GruendachIntensiv = 1056
+		GruendachIntensiv = 1056,
+		SiNiSi = 1057,
+		SiNiSi_Straße = 1058,
+		SiNiSi_Straße_Seitensensitiv = 1059,
+		SiNiSi_Straße_HauptverbindungsstraßenSensitiv = 1060,
+		MiFlB = 1061,
+		MiFlB_Straße = 1062,
+		MiFlB_Durchgangsstraße = 1063
 	}
 }

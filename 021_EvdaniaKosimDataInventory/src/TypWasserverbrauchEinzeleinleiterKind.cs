@@ -10,6 +10,7 @@ namespace Evdania.Kosim.Data.Inventory
 		LiterProTag,
 		KubikmeterProJahr,
 		LiterProEinwohnerTag,
-		KubikmeterProEinwohnerJahr
+		KubikmeterProEinwohnerJahr,
+		aus_Abwasseranfall
 	}
 }

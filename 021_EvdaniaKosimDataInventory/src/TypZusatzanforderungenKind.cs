@@ -7,6 +7,10 @@ namespace Evdania.Kosim.Data.Inventory
 	{
 		keine,
 		BadenWuerttemberg,
-		Bayern
+		Bayern,
+		BodenfilterundGewBeleuchtung,
+		RUE_Mod,
+		MSR_FORDERUNGEN,
+		Erwartungswertemitabminderung
 	}
 }

@@ -6,6 +6,7 @@ namespace Evdania.Kosim.Data.Inventory
 	public enum UeberregnungKind
 	{
 		gleichmaessig,
-		ungleichmaessig
+		ungleichmaessig,
+		synthetisch
 	}
 }

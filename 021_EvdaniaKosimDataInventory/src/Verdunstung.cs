@@ -54,11 +54,11 @@ namespace Evdania.Kosim.Data.Inventory
             if (datenKind == DatenKind.Kosimdaten)
             {
                 // Create System
-                evdania.Gesim.Core.KosimSystem.Create(ref manager,
+                KosimSystem.Create(ref manager,
                     Objekttyp.VERDUNSTUNG, out id);
 
                 // Create Screen
-                evdania.Gesim.Core.KosimSystemScreen.Create(ref manager,
+                KosimSystemScreen.Create(ref manager,
                     id);
 
                 KosimInventory.VerdunstungRow row =
@@ -89,7 +89,7 @@ namespace Evdania.Kosim.Data.Inventory
                 SetVerdunstungVorbelegung(manager, row);
 
             }
-            else if (datenKind == DatenKind.VORBELEGUNG)
+            else if (datenKind == DatenKind.Vorbelegung)
             {
                 KosimInventory.VerdunstungRow row =
                     manager.dsVorbelegung.Verdunstung.NewVerdunstungRow();
@@ -513,12 +513,12 @@ namespace Evdania.Kosim.Data.Inventory
                             {
                                 // Preset data gets a freshly created system id in place of the id
                                 // read from the file.
-                                if (datenKind == DatenKind.VORBELEGUNG)
+                                if (datenKind == DatenKind.Vorbelegung)
                                 {
                                     int id = 0;
 
                                     // Create System
-                                    evdania.Gesim.Core.KosimSystem.Create(ref manager,
+                                    KosimSystem.Create(ref manager,
                                         Objekttyp.VERDUNSTUNG, out id);
 
                                     row.id = id;
@@ -626,7 +626,7 @@ namespace Evdania.Kosim.Data.Inventory
                 bool isFehler = false;
                 // A missing curve id counts as an error only for the time-variable type. A null or
                 // an id below 1 both count as unassigned.
-                if (row.verdunstungstyp == (int)VERDUNSTUNGSTYP.ZEITLICHVARIABEL)
+                if (row.verdunstungstyp == (int)VerdunstungKind.periodisch)
                 {
                     if (!row.IsIDJahresgangNull())
                     {
@@ -660,7 +660,7 @@ namespace Evdania.Kosim.Data.Inventory
             if (row.Jahresgang)
             {
                 bool isFehler = false;
-                if (row.verdunstungstyp == (int)VERDUNSTUNGSTYP.ZEITLICHVARIABEL)
+                if (row.verdunstungstyp == (int)VerdunstungKind.periodisch)
                 {
                     if (!row.IsIDTagesgangNull())
                     {

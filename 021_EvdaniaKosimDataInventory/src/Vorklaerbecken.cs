@@ -418,7 +418,7 @@ namespace Evdania.Kosim.Data.Inventory
 
             RowInit(ref row);
 
-            row.id = tr.getAttributeInt32("id");
+            row.id = XMLHelper.getAttributeInt32(tr, "id");
 
             // Child elements are read until the closing Vorklaerbecken tag, and only then is the
             // row added. If the stream ends first, the loop ends without adding the row. Elements
@@ -432,37 +432,37 @@ namespace Evdania.Kosim.Data.Inventory
                         {
                             if (tr.Name.CompareTo("Bezeichnung") == 0)
                             {
-                                row.Bezeichnung = tr.getElementString();
+                                row.Bezeichnung = XMLHelper.getElementString(tr);
                             }
 
                             else if (tr.Name.CompareTo("Beschreibung") == 0)
                             {
-                                row.Beschreibung = tr.getElementString();
+                                row.Beschreibung = XMLHelper.getElementString(tr);
                             }
 
                             else if (tr.Name.CompareTo("IDKlaeranlage") == 0)
                             {
-                                row.IDKlaeranlage = tr.getElementInt32();
+                                row.IDKlaeranlage = XMLHelper.getElementInt32(tr);
                             }
 
                             else if (tr.Name.CompareTo("KAOrder") == 0)
                             {
-                                row.KAOrder = tr.getElementInt32();
+                                row.KAOrder = XMLHelper.getElementInt32(tr);
                             }
 
                             else if (tr.Name.CompareTo("GrundflaecheVorklaerbecken") == 0)
                             {
-                                row.GrundflaecheVorklaerbecken = tr.getElementDouble();
+                                row.GrundflaecheVorklaerbecken = XMLHelper.getElementDouble(tr);
                             }
 
                             else if (tr.Name.CompareTo("MittlereHoeheVorklaerbecken") == 0)
                             {
-                                row.MittlereHoeheVorklaerbecken = tr.getElementDouble();
+                                row.MittlereHoeheVorklaerbecken = XMLHelper.getElementDouble(tr);
                             }
 
                             else if (tr.Name.CompareTo("VorklaerBeckenVorhanden") == 0)
                             {
-                                row.VorklaerBeckenVorhanden = tr.getElementBoolean();
+                                row.VorklaerBeckenVorhanden = XMLHelper.getElementBoolean(tr);
                             }
                             break;
                         }
@@ -590,7 +590,7 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 // Only changes to the name are checked, comparing the current value with the
                 // proposed one before the change is committed.
-                CheckBezeichnung(e.Row["Bezeichnung"].ToString(), (string)e.ProposedValue, KosimObjekt.ProtokollKind.CheckInfo);
+                CheckBezeichnung(e.Row["Bezeichnung"].ToString(), (string)e.ProposedValue, ProtokollKind.CheckInfo);
             }
         }
         #endregion
@@ -657,7 +657,7 @@ namespace Evdania.Kosim.Data.Inventory
                 // been added.
                 KosimSystem.ReadMergeInInventory(ref manager, newrow.id);
 
-                Tools.KosimSystemScreen.ReadMergeInInventory(ref manager, newrow.id);
+                KosimSystemScreen.ReadMergeInInventory(ref manager, newrow.id);
             }
         }
         #endregion

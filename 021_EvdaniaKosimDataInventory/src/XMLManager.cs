@@ -412,10 +412,7 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         internal void Write()
         {
-            // The code-page provider must be registered before Windows-1252 can be looked up under
-            // .NET Standard, whose built-in encodings lack it; registering again on a later save
-            // is harmless.
-            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+            // Windows-1252 is built into the .NET Framework, so no code-page provider is needed.
             Encoding iso = Encoding.GetEncoding("Windows-1252");
 
             // The XmlTextWriter creates or overwrites the project file at once, so a failure
@@ -527,9 +524,6 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         internal void WriteVorbelegung()
         {
-            // This encoding lookup depends on the code-page provider already being registered,
-            // which happens only inside Write; calling WriteVorbelegung first in a process leaves
-            // Windows-1252 unavailable.
             Encoding iso = Encoding.GetEncoding("Windows-1252");
 
             // The default file is written to the path in Defaultfile; changing that static value

@@ -6,7 +6,6 @@ using System.IO;
 using System.Xml;
 
 using System.Windows.Forms;
-using Evdania.Gesim.Core;
 using Evdania.IO;
 namespace Evdania.Kosim.Data.Inventory
 {

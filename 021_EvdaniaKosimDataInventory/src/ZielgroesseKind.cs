@@ -1,13 +1,15 @@
 namespace Evdania.Kosim.Data.Inventory
 {
 	/// <summary>
-	/// Codes run 0 to 3 in declaration order, so add new targets only at the end.
+	/// Codes run 0 to 4 in declaration order, so add new targets only at the end.
 	/// </summary>
 	public enum ZielgroesseKind
 	{
 		Entlastungsmenge,
 		Entlastungsfracht,
 		Beckenvolumen,
-		Entlastungsrate
+		Entlastungsrate,
+		Trockenwettermenge,
+		SensitivitaetMittel
 	}
 }

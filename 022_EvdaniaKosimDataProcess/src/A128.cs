@@ -115,10 +115,10 @@ namespace Evdania.Kosim.Data.Process
                 int i = 0;
                 switch ((Evdania.Kosim.Data.Inventory.TypA128Kind)invRow.typk)
                 {
-                    case Inventory.TypA128Kind.MWB_A128:
+                    case Inventory.TypA128Kind.Bemessung:
                         i = (int)Simulationstyp.KOSIM_MISCHWAS_BEH_BAUWERKE;
                         break;
-                    case Inventory.TypA128Kind.KA_A128:
+                    case Inventory.TypA128Kind.FiktivesZentralbecken:
                         i = (int)Simulationstyp.KOSIM_ABLEITUNGSBERECHNUNG;
                         break;
                     case Inventory.TypA128Kind.MWB_A88:
@@ -144,12 +144,12 @@ namespace Evdania.Kosim.Data.Process
                     procRow.Order = KosimSystem.GetOrder(procRow.IDBauwerk);
                     // Name and structure type come from different inventory tables depending on
                     // the kind. Any other kind keeps the empty name and type 0 from RowInit.
-                    if (invRow.typk == (int)TypA128Kind.MWB_A128)
+                    if (invRow.typk == (int)TypA128Kind.Bemessung)
                     {
                         procRow.Bezeichnung = Evdania.Kosim.Data.Inventory.Mischwasserbauwerk.GetBezeichnung(ref managerInventory.dsKosimInventory, procRow.IDBauwerk);
                         procRow.Bauwerkstyp = (int)(Evdania.Kosim.Data.Inventory.Mischwasserbauwerk.GetMischwasserbauwerktyp(ref managerInventory.dsKosimInventory, procRow.IDBauwerk));
                     }
-                    else if (invRow.typk == (int)TypA128Kind.KA_A128)
+                    else if (invRow.typk == (int)TypA128Kind.FiktivesZentralbecken)
                     {
                         procRow.Bezeichnung = Evdania.Kosim.Data.Inventory.Klaeranlage.GetBezeichnung(ref managerInventory, procRow.IDBauwerk);
                         // Treatment plants have no overflow-structure type of their own, so the

@@ -387,7 +387,7 @@ namespace Evdania.Kosim.Data.Process
 			string filter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
 			// There is no run filter here. Only rows in the given table with mode
 			// ModelliertNormalabbau are counted.
-			filter += string.Format(" AND (Modus = '{0}')", (int)KlaeranlagenmodusKind.ModelliertNormalabbau);
+			filter += string.Format(" AND (Modus = '{0}')", (int)KlaeranlagenmodusKind.GESIM);
 
 			// DataView erzeugen
             DataView dView = new DataView(tab, filter, null, DataViewRowState.CurrentRows);			
@@ -405,7 +405,7 @@ namespace Evdania.Kosim.Data.Process
 			string filter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
 			filter += " AND (IDRechenlauf = '" + iRL.ToString() + "')";
 			// Only plants whose mode is above GesperrtNull are counted.
-			filter += string.Format(" AND (Modus > '{0}')", (int)KlaeranlagenmodusKind.GesperrtNull);
+			filter += string.Format(" AND (Modus > '{0}')", (int)KlaeranlagenmodusKind.KeinStoffabbau);
 
 			// DataView erzeugen
 			DataView dView = new DataView(dsKosimProcess.KlaeranlageBestand, filter, null, DataViewRowState.CurrentRows);

@@ -340,7 +340,7 @@ namespace Evdania.Kosim.Data.Process {
                 // This branch compares against durchgaengig, but Print only passes befestigt,
                 // teilbefestigt and unbefestigt. As called from here, the surface flow time and
                 // sewer flow time cells are always the ones written.
-                if (flaecheKind == FlaecheKind.durchgaengig) {
+                if (flaecheKind == FlaecheKind.natuerlich) {
                     WriteCell(PDFElement.rmVar.GetString("Fliessgewaesserlaenge"),
                               (object)rvw_fl["Fliessgewaesserlaenge"],
                               2, PDFElement.rmEinh.GetString("km"), 1,
@@ -356,7 +356,7 @@ namespace Evdania.Kosim.Data.Process {
                               PDFElement.FCE.nichtdefiniert);
                 }
 
-                if (flaecheKind == FlaecheKind.durchgaengig) {
+                if (flaecheKind == FlaecheKind.natuerlich) {
                     WriteCell(PDFElement.rmVar.GetString("GefaelleFliessgewaesserlaenge"),
                               (object)rvw_fl["GefaelleFliessgewaesserlaenge"],
                               3, PDFElement.rmEinh.GetString("%"), 2,

@@ -37,7 +37,7 @@ namespace Evdania.Kosim.Data.Process
         /// BuildDataSetReportControl must run before FillDataTables, since the fill methods write
         /// into the tables it creates.
         /// </summary>
-        public PDFManager(ProcessManager manager, ESprache sprache = ESprache.Deutsch)
+        public PDFManager(ProcessManager manager, ESprache sprache = ESprache.german)
         {
             m_sprache = sprache;
             this.manager = manager;
@@ -336,9 +336,9 @@ namespace Evdania.Kosim.Data.Process
         {
             return 0
                 + ParametersatzAbflussBefestigtBestand.GetDSCount(ref dsKosimProcess, simtype, idRL,
-                FlaechentypParamKind.Parameter)
+                FlaechentypParamKind.befestigt)
                 + ParametersatzAbflussBefestigtBestand.GetDSCount(ref dsKosimProcess, simtype, idRL,
-                FlaechentypParamKind.Speicherparameter)
+                FlaechentypParamKind.teilbefestigt)
                 + ParametersatzAbflussUnbefestigtBestand.GetDSCount(ref dsKosimProcess, simtype, idRL)
                 + ParametersatzAbflussNatuerlichBestand.GetDSCount(ref dsKosimProcess, simtype, idRL);
         }

@@ -230,17 +230,17 @@ namespace Evdania.Kosim.Data.Process
                             WriteCell(PDFResxVariablen.gestDurch, null, "Control", 1, "", 2, fontTxt, fontIndicies);
                             WriteCell(null, null, null, 3, "", 3, fontTxt, fontIndicies);
                         }
-                        else if (rowInvMWB.TypDrosselabfluss == (int)Evdania.Kosim.Data.Inventory.TypDrosselabflussMischwasserbauwerkKind.Gesteuert)
+                        else if (rowInvMWB.TypDrosselabfluss == (int)Evdania.Kosim.Data.Inventory.TypDrosselabflussMischwasserbauwerkKind.gesteuertDurch)
                         {
                             WriteCell(PDFResxVariablen.gestDurch, null, Evdania.Kosim.Data.Inventory.BauwerkSteuerung.GetNameGesteurtDurch(dsKosimInventory, rowInvMWB.id), 1, "", 2, fontTxt, fontIndicies);
                             WriteCell(null, null, null, 3, "", 3, fontTxt, fontIndicies);
                         }
-                        else if (rowInvMWB.TypDrosselabfluss == (int)Evdania.Kosim.Data.Inventory.TypDrosselabflussMischwasserbauwerkKind.Variabel__Qd_F_h)
+                        else if (rowInvMWB.TypDrosselabfluss == (int)Evdania.Kosim.Data.Inventory.TypDrosselabflussMischwasserbauwerkKind.druckabhaengig)
                         {
                             WriteCell(PDFResxVariablen.DurchmesserDrossel, null, rowInvMWB.DurchmesserDrossel, 0, "mm", 2, fontTxt, fontIndicies);
                             WriteCell(PDFResxVariablen.Drosselbeiwert, null, rowInvMWB.Drosselbeiwert, 1, "-", 3, fontTxt, fontIndicies);
                         }
-                        else if (rowInvMWB.TypDrosselabfluss == (int)Evdania.Kosim.Data.Inventory.TypDrosselabflussMischwasserbauwerkKind.Konstant__Qd_h)
+                        else if (rowInvMWB.TypDrosselabfluss == (int)Evdania.Kosim.Data.Inventory.TypDrosselabflussMischwasserbauwerkKind.konstant)
                         {
                             WriteCell(PDFResxVariablen.Drosselleist, null, rowInvMWB.DrosselleistungKonstant, 1, "l/s", 2, fontTxt, fontIndicies);
                             WriteCell(null, null, null, 3, "", 3, fontTxt, fontIndicies);

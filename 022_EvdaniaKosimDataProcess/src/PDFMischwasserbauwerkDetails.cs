@@ -398,7 +398,7 @@ namespace Evdania.Kosim.Data.Process
 			// The critical flow label depends on the requirement type: with requirements, rain
 			// overflows use the 15 label and other structures the 30 label; with none, the 15 l/(s
 			// ha) label is used for every structure type.
-			if (typZusaz != TypZusatzanforderungenKind.KEINE)
+			if (typZusaz != TypZusatzanforderungenKind.keine)
 			{
 				if (typMischwasserBauwerk == KosimObjekt.Objekttyp.REGENUEBERLAUF)
 				{
@@ -453,7 +453,7 @@ namespace Evdania.Kosim.Data.Process
 			// catch basins never show them.
 			if (typMischwasserBauwerk != KosimObjekt.Objekttyp.STAURAUMKANAL_OBENLIEGENDEENTLASTUNG)
 			{
-				if (!row.CheckEnumValue<TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind>("TypMaxAbflussKlaerueberlauf", TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind.MAX_ABFLUSS_OEFFNUNG) && !bFangbecken)
+				if (!row.CheckEnumValue<TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind>("TypMaxAbflussKlaerueberlauf", TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind.NichtVerfuegbar) && !bFangbecken)
 				{
 					WriteDetailLine(null,
 						"LaengeSchwelleKlaerueberlauf", "L", "Klaerueberlauf",
@@ -647,7 +647,7 @@ namespace Evdania.Kosim.Data.Process
 
             // An empty string here tells the header to draw no extra-requirements label, and this
             // also covers a value that cannot be read.
-            if (row.ReadEnumValue("TypZusatzanforderungen", out TypZusatzanforderungenKind typZusaz) && typZusaz != TypZusatzanforderungenKind.KEINE)
+            if (row.ReadEnumValue("TypZusatzanforderungen", out TypZusatzanforderungenKind typZusaz) && typZusaz != TypZusatzanforderungenKind.keine)
             {
                 strTypZusaz = row.GetValue("TypZusatzanforderungenAsString");
             }

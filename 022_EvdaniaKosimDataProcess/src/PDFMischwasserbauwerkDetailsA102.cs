@@ -452,7 +452,7 @@ namespace Evdania.Kosim.Data.Process
         {
             // Any value other than Nein leads to the Qkrit,30 line, except for overflows, which
             // always get the Qkrit,15 label here.
-            if (drvMwbB.TypZusatzanforderungen != (int)TypZusatzanforderungenKind.Nein)
+            if (drvMwbB.TypZusatzanforderungen != (int)TypZusatzanforderungenKind.keine)
             {
                 if (typMischwasserBauwerk == Objekttyp.REGENUEBERLAUF)
                 {
@@ -498,7 +498,7 @@ namespace Evdania.Kosim.Data.Process
             // bottom-overflow storage sewer.
             if (typMischwasserBauwerk != Objekttyp.STAURAUMKANAL_OBENLIEGENDEENTLASTUNG)
             {
-                if (!row.CheckEnumValue<TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind>("TypMaxAbflussKlaerueberlauf", TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind.Maximilianspforte) && !fbBecken)
+                if (!row.CheckEnumValue<TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind>("TypMaxAbflussKlaerueberlauf", TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind.NichtVerfuegbar) && !fbBecken)
                 {
                     this.WriteDetailLine(null, "LaengeSchwelleKlaerueberlauf", "L", "Klaerueberlauf", row["LaengeSchwelleKlaerueberlauf"], 2, "m");
                     this.WriteDetailLine(null, "UeberfallbeiwertKlaerueberlauf", "my", "Klaerueberlauf", row["UeberfallbeiwertKlaerueberlauf"], 2, "-");
@@ -676,7 +676,7 @@ namespace Evdania.Kosim.Data.Process
             TypZusatzanforderungenKind typZusatzanforderungenKind;
             // This returns an empty string when the enum cannot be read or is Nein. The header
             // then leaves the right-hand text out.
-            if (row.ReadEnumValue<TypZusatzanforderungenKind>("TypZusatzanforderungen", out typZusatzanforderungenKind) && typZusatzanforderungenKind != TypZusatzanforderungenKind.Nein)
+            if (row.ReadEnumValue<TypZusatzanforderungenKind>("TypZusatzanforderungen", out typZusatzanforderungenKind) && typZusatzanforderungenKind != TypZusatzanforderungenKind.keine)
             {
                 typZusatzanforderungen = row.GetValue("TypZusatzanforderungenAsString");
             }

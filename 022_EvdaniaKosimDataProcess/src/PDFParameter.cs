@@ -192,7 +192,7 @@ namespace Evdania.Kosim.Data.Process
             WriteBookmark(header, doc.Pages.Count);
 
             // Befestigt
-            if (ParametersatzAbflussBefestigtBestand.GetDSCount(ref dsKosimProcess, simtype, idRL, FlaechentypParamKind.Befestigt) > 0)
+            if (ParametersatzAbflussBefestigtBestand.GetDSCount(ref dsKosimProcess, simtype, idRL, FlaechentypParamKind.befestigt) > 0)
             {
                 // The rectangles must be recalculated for each table because the unpaved and
                 // natural layouts overwrite them.
@@ -211,7 +211,7 @@ namespace Evdania.Kosim.Data.Process
                     NewPage(ref bFirstPage, berichtsname);
                 }
                 
-                WritePdf_Befestigt(dsKosimProcess, dsKosimInventory, FlaechentypParamKind.Befestigt);
+                WritePdf_Befestigt(dsKosimProcess, dsKosimInventory, FlaechentypParamKind.befestigt);
 
                 RefreshPosY(posDSy);
                 // The border is drawn once the final y position is known, so it encloses every

@@ -128,9 +128,9 @@ namespace Evdania.Kosim.Data.Process
         {
             switch (typ)
             {
-                case TypUeberlaufRegenwasserbehandlungKind.RKB_mit_Dauerstau:
+                case TypUeberlaufRegenwasserbehandlungKind.RkbMitDauerstau:
                     return PDFResxVariablen.RKBmitDauerstau;
-                case TypUeberlaufRegenwasserbehandlungKind.RKB_ohne_Dauerstau:
+                case TypUeberlaufRegenwasserbehandlungKind.RkbOhneDauerstau:
                     return PDFResxVariablen.RKBohneDauerstau;
             }
             // Any type other than the two basin kinds prints as "Unknown".

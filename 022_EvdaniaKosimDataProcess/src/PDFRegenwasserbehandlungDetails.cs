@@ -116,7 +116,7 @@ namespace Evdania.Kosim.Data.Process
             // current simulation type and calculation run. Both values must already be set in the
             // base class before this runs.
             var RWBs = dsKosimProcess.RegenwasserbehandlungBestand.Where(
-                    (fl) => (fl.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.Dauerstau || fl.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.Optimierung)
+                    (fl) => (fl.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.RkbMitDauerstau || fl.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.Optimierung)
                                                                     && (fl.Simulationstyp == (int)simtype) && (fl.IDRechenlauf == idRL));
             // Passed by ref to every NewDSDetails call, so the base class can keep page state
             // across all facilities and both pages of each one.
@@ -134,7 +134,7 @@ namespace Evdania.Kosim.Data.Process
                     case TypUeberlaufRegenwasserbehandlungKind.Optimierung:
                         info = ResxStrings.TyBodenfilterFFBLang;
                         break;
-                    case TypUeberlaufRegenwasserbehandlungKind.Dauerstau:
+                    case TypUeberlaufRegenwasserbehandlungKind.RkbMitDauerstau:
                         info = ResxStrings.TyBodenfilterDFBLang;
                         break;
                 }

@@ -174,13 +174,13 @@ namespace Evdania.Kosim.Data.Process
             {
                 switch ((Evdania.Kosim.Data.Inventory.FlaecheKind)obj)
                 {
-                    case Evdania.Kosim.Data.Inventory.FlaecheKind.Befestigt:
+                    case Evdania.Kosim.Data.Inventory.FlaecheKind.befestigt:
                         return PDFResxVariablen.FlaecheBef;
-                    case Evdania.Kosim.Data.Inventory.FlaecheKind.Natuerlich:
+                    case Evdania.Kosim.Data.Inventory.FlaecheKind.natuerlich:
                         return PDFResxVariablen.FlaecheNat;
-                    case Evdania.Kosim.Data.Inventory.FlaecheKind.Teilbefestigt:
+                    case Evdania.Kosim.Data.Inventory.FlaecheKind.teilbefestigt:
                         return PDFResxVariablen.FlaecheTeilbef;
-                    case Evdania.Kosim.Data.Inventory.FlaecheKind.Unbefestigt:
+                    case Evdania.Kosim.Data.Inventory.FlaecheKind.unbefestigt:
                         return PDFResxVariablen.FlaecheUnbef;
                     default:
                         break;
@@ -244,7 +244,7 @@ namespace Evdania.Kosim.Data.Process
                     WriteCell(PDFResxVariablen.Flaeche, rowF_B.Flaeche, 4, "ha", 1, fontTxt, FCE.nichtdefiniert);
                     // The paved-area cell in column 2 is filled only for paved areas. Other area
                     // types get an empty cell in that position.
-                    if (rowF_B.Flaechentyp == (int)Inventory.FlaecheKind.Befestigt)
+                    if (rowF_B.Flaechentyp == (int)Inventory.FlaecheKind.befestigt)
                     {
                         WriteCell(PDFResxVariablen.A, PDFResxIndicies.ba, rowF_B.Flaeche, 4, "ha", 2, fontTxt, fontIndicies, FCE.nichtdefiniert);
                     }
@@ -325,7 +325,7 @@ namespace Evdania.Kosim.Data.Process
             {
                 // Natural areas report only their direct runoff volume (VQRDirekt). All other area
                 // types report the total runoff volume VQR.
-                if ((Inventory.FlaecheKind)rowF_B.Flaechentyp != Inventory.FlaecheKind.Natuerlich)
+                if ((Inventory.FlaecheKind)rowF_B.Flaechentyp != Inventory.FlaecheKind.natuerlich)
                 {
                     WriteDataCell(3, "VQR", "R", VQ[0].VQR, COUNTVOLSTELLEN, "cbm/a");
                 }

@@ -78,8 +78,8 @@ namespace Evdania.Kosim.Data.Process
 			// is set to match, so no row keeps the dropped type after loading.
 			if (row.Flaechentyp == (int)FlaechentypParamKind.BefestigteFlaecheTGL213)
 			{		// Ab Kosim 7.8.0.2632 wird die TGL 213 nicht mehr unterstützt. Umstufung der Flächentypen
-				row.Flaechentyp						= (int)FlaechentypParamKind.BefestigteFlaeche;
-				row.FlaechentypAsString				= Flaeche.FlaechKindToString(FlaecheKind.BefestigtDefault);
+				row.Flaechentyp						= (int)FlaechentypParamKind.befestigt;
+				row.FlaechentypAsString				= Flaeche.FlaechKindToString(FlaecheKind.befestigt);
 			}
 
 			// Name and description come from the dataset by ID, not from the CSV, so the system

@@ -1010,7 +1010,7 @@ namespace Evdania.Kosim.Data.Process
         }
         private void WritePDF()
         {
-            PDFManager writer = new PDFManager(this, ESprache.Kosim);
+            PDFManager writer = new PDFManager(this, ESprache.german);
             writer.Write();
         }
 

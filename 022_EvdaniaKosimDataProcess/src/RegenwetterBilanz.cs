@@ -280,16 +280,16 @@ namespace Evdania.Kosim.Data.Process
                     {
                         switch ((Evdania.Kosim.Data.Inventory.FlaecheKind)row.Flaechentyp)
                         {
-                            case Evdania.Kosim.Data.Inventory.FlaecheKind.Befestigt:
+                            case Evdania.Kosim.Data.Inventory.FlaecheKind.befestigt:
                                 rowB.FlaecheBef += row.Flaeche;
                                 break;
-                            case Evdania.Kosim.Data.Inventory.FlaecheKind.Unbefestigt:
+                            case Evdania.Kosim.Data.Inventory.FlaecheKind.unbefestigt:
                                 rowB.FlaecheUnbef += row.Flaeche;
                                 break;
-                            case Evdania.Kosim.Data.Inventory.FlaecheKind.Teilbefestigt:
+                            case Evdania.Kosim.Data.Inventory.FlaecheKind.teilbefestigt:
                                 rowB.FlaecheTeilbef += row.Flaeche;
                                 break;
-                            case Evdania.Kosim.Data.Inventory.FlaecheKind.Natuerlich:
+                            case Evdania.Kosim.Data.Inventory.FlaecheKind.natuerlich:
                                 rowB.FlaecheNat += row.Flaeche;
                                 break;
                             // Surface types outside the four known kinds add to no column, so they
@@ -394,19 +394,19 @@ namespace Evdania.Kosim.Data.Process
                 {
                     switch ((Evdania.Kosim.Data.Inventory.FlaecheKind)((int)rowF["Flaechentyp"]))
                     {
-                        case Evdania.Kosim.Data.Inventory.FlaecheKind.Befestigt:
+                        case Evdania.Kosim.Data.Inventory.FlaecheKind.befestigt:
                             rowB.VQRbefestigt += (float)rowF["VQR"];
                             rowB.VQRgesamt += (float)rowF["VQR"];
                             break;
-                        case Evdania.Kosim.Data.Inventory.FlaecheKind.Unbefestigt:
+                        case Evdania.Kosim.Data.Inventory.FlaecheKind.unbefestigt:
                             rowB.VQRunbefestigt += (float)rowF["VQR"];
                             rowB.VQRgesamt += (float)rowF["VQR"];
                             break;
-                        case Evdania.Kosim.Data.Inventory.FlaecheKind.Teilbefestigt:
+                        case Evdania.Kosim.Data.Inventory.FlaecheKind.teilbefestigt:
                             rowB.VQRteilbefestigt += (float)rowF["VQR"];
                             rowB.VQRgesamt += (float)rowF["VQR"];
                             break;
-                        case Evdania.Kosim.Data.Inventory.FlaecheKind.Natuerlich:
+                        case Evdania.Kosim.Data.Inventory.FlaecheKind.natuerlich:
                             // For natural areas, the runoff is the direct part plus the interflow
                             // part. The other types have a single VQR column.
                             rowB.VQRnatuerlich += (float)rowF["VQRDirekt"] + (float)rowF["VQRInterflow"];
@@ -420,7 +420,7 @@ namespace Evdania.Kosim.Data.Process
                 {
                     // NFW volume follows the same rule: direct plus interflow for natural areas,
                     // VQR for all others. The NFW volume is not part of VQRgesamt.
-                    if ((int)rowF["Flaechentyp"] == (int)Evdania.Kosim.Data.Inventory.FlaecheKind.Natuerlich)
+                    if ((int)rowF["Flaechentyp"] == (int)Evdania.Kosim.Data.Inventory.FlaecheKind.natuerlich)
                         rowB.NFW += (float)rowF["VQRDirekt"] + (float)rowF["VQRInterflow"];
                     else
                         rowB.NFW += (float)rowF["VQR"];
@@ -500,19 +500,19 @@ namespace Evdania.Kosim.Data.Process
                     {
                         switch ((Evdania.Kosim.Data.Inventory.FlaecheKind)iFlaechentyp)
                         {
-                            case Evdania.Kosim.Data.Inventory.FlaecheKind.Befestigt:
+                            case Evdania.Kosim.Data.Inventory.FlaecheKind.befestigt:
                                 rowSG.SFRbefestigt += (float)rowP["SFrab"];
                                 rowSG.SFRgesamt += (float)rowP["SFrab"];
                                 break;
-                            case Evdania.Kosim.Data.Inventory.FlaecheKind.Unbefestigt:
+                            case Evdania.Kosim.Data.Inventory.FlaecheKind.unbefestigt:
                                 rowSG.SFRunbefestigt += (float)rowP["SFrab"];
                                 rowSG.SFRgesamt += (float)rowP["SFrab"];
                                 break;
-                            case Evdania.Kosim.Data.Inventory.FlaecheKind.Teilbefestigt:
+                            case Evdania.Kosim.Data.Inventory.FlaecheKind.teilbefestigt:
                                 rowSG.SFRteilbefestigt += (float)rowP["SFrab"];
                                 rowSG.SFRgesamt += (float)rowP["SFrab"];
                                 break;
-                            case Evdania.Kosim.Data.Inventory.FlaecheKind.Natuerlich:
+                            case Evdania.Kosim.Data.Inventory.FlaecheKind.natuerlich:
                                 // For natural areas, the load is direct plus interflow, matching
                                 // how the volume is summed.
                                 rowSG.SFRnatuerlich += (float)rowP["SFrabDirekt"] + (float)rowP["SFrabInterflow"];
@@ -524,7 +524,7 @@ namespace Evdania.Kosim.Data.Process
                     }
                     else
                     {
-                        if (iFlaechentyp == (int)Evdania.Kosim.Data.Inventory.FlaecheKind.Natuerlich)
+                        if (iFlaechentyp == (int)Evdania.Kosim.Data.Inventory.FlaecheKind.natuerlich)
                             rowSG.SFNFW += (float)rowP["SFrabDirekt"] + (float)rowP["SFrabInterflow"];
                         else
                             rowSG.SFNFW += (float)rowP["SFrab"];

@@ -46,25 +46,25 @@ namespace Evdania.Kosim.Misc
 				// typk is stored as an integer and read as an object type.
 				switch ((KosimObjekt.Objekttyp)aRow.typk)
 				{
-					case KosimObjekt.Objekttyp.Mischwasserbauwerk:
+					case KosimObjekt.Objekttyp.MISCHWASSERBAUWERK:
 						Mischwasserbauwerk(ref manager, id, kennlinienart, ref size, ref outArray);
 						break;
-					case KosimObjekt.Objekttyp.Mulde:
+					case KosimObjekt.Objekttyp.MULDE:
 						Mulde(ref manager, id, kennlinienart, ref size, ref outArray);
 						break;
-					case KosimObjekt.Objekttyp.Rigole:
+					case KosimObjekt.Objekttyp.RIGOLE:
 						Rigole(ref manager, id, kennlinienart, ref size, ref outArray);
 						break;
-					case KosimObjekt.Objekttyp.Regenrueckhaltebecken:
+					case KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN:
 						Regenrueckhaltebecken(ref manager, id, kennlinienart, ref size, ref outArray);
 						break;
-					case KosimObjekt.Objekttyp.Regenwasserbehandlung:
+					case KosimObjekt.Objekttyp.REGENWASSERBEHANDLUNG:
 						Regenwasserbehandlung(ref manager, id, kennlinienart, ref size, ref outArray);
 						break;
-					case KosimObjekt.Objekttyp.Regenwassernutzung:
+					case KosimObjekt.Objekttyp.REGENWASSERNUTZUNG:
 						Regenwassernutzung(ref manager, id, kennlinienart, ref size, ref outArray);
 						break;
-					case KosimObjekt.Objekttyp.Verzweigung:
+					case KosimObjekt.Objekttyp.VERZWEIGUNG:
 						Verzweigung(ref manager, id, kennlinienart, ref size, ref outArray);
 						break;
 				}
@@ -96,8 +96,8 @@ namespace Evdania.Kosim.Misc
 			{
 				switch ((MischwasserbauwerktypKind)aRow.mischwasserbauwerktyp)
 				{
-					case MischwasserbauwerktypKind.Fangbecken:
-					case MischwasserbauwerktypKind.Durchlaufbecken:
+					case MischwasserbauwerktypKind.FBH:
+					case MischwasserbauwerktypKind.DBH:
 
 						switch (kennlinienart)
 						{
@@ -131,8 +131,8 @@ namespace Evdania.Kosim.Misc
 						}
 						break;
 
-					case MischwasserbauwerktypKind.FangbeckenMitZiel:
-					case MischwasserbauwerktypKind.DurchlaufbeckenMitZiel:
+					case MischwasserbauwerktypKind.FBN:
+					case MischwasserbauwerktypKind.DBN:
 
 						switch (kennlinienart)
 						{
@@ -164,8 +164,8 @@ namespace Evdania.Kosim.Misc
 						}
 						break;
 
-					case MischwasserbauwerktypKind.Stauraumkanal:
-					case MischwasserbauwerktypKind.StauraumkanalMitZiel:
+					case MischwasserbauwerktypKind.SKUE:
+					case MischwasserbauwerktypKind.SKOE:
 
 						switch (kennlinienart)
 						{
@@ -199,7 +199,7 @@ namespace Evdania.Kosim.Misc
 						break;
 					// A storm overflow only has a throttle curve. Every other kind falls through
 					// with size 0.
-					case MischwasserbauwerktypKind.Regenueberlauf:
+					case MischwasserbauwerktypKind.RUE:
 						if (kennlinienart == KennlinienartKind.Drossel)
 						{
 							Mofa.AbflusskennlinieRegenueberlauf(out outArray, out size, aRow.DrosselleistungKonstant,
@@ -447,7 +447,7 @@ namespace Evdania.Kosim.Misc
 			{
 				switch (kennlinienart)
 				{
-					case KennlinienartKind.Abfluss:
+					case KennlinienartKind.Ablauf:
 						Mofa.AbflusskennlinieVerzweigung(out outArray, out size, aRow.Ablauf2);
 						break;
 					default:

@@ -297,8 +297,8 @@ namespace Evdania.Kosim.Misc
 			this.idKennlinie = kLrow.id;
 			// isRUE holds only for a Rueckhaltebecken that is also an EB_Ueberlauf structure. It
 			// switches the throttle curve to inflow/overflow axes in Caption.
-			this.isRUE = (typ == KosimObjekt.Objekttyp.Rueckhaltebecken) && 
-				Mischwasserbauwerk.IsBauwerkFromTyp (manager, id, MischwasserbauwerktypKind.EB_Ueberlauf); 
+			this.isRUE = (typ == KosimObjekt.Objekttyp.MISCHWASSERBAUWERK) && 
+				Mischwasserbauwerk.IsBauwerkFromTyp (manager, id, MischwasserbauwerktypKind.RUE); 
 
 			InitDataview();		
 			InitKennlinienTabelle();
@@ -471,8 +471,8 @@ namespace Evdania.Kosim.Misc
 			
 			// Overflow may not exceed inflow. This is checked only when no controlling object is
 			// named.
-			if (this.isRUE && (this.typ == KosimObjekt.Objekttyp.Rueckhaltebecken ||
-					this.typ == KosimObjekt.Objekttyp.RueckhaltebeckenStaukanal))
+			if (this.isRUE && (this.typ == KosimObjekt.Objekttyp.MISCHWASSERBAUWERK ||
+					this.typ == KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN))
 			{
 				// This loops over the whole copied table, not just the view. That is why each row
 				// is filtered by curve id and deleted state.
@@ -489,7 +489,7 @@ namespace Evdania.Kosim.Misc
 			}
 
 			// A volume curve must contain the point (0, 0).
-			if (this.ka == KennlinienartKind.VolumenKennlinie) 
+			if (this.ka == KennlinienartKind.Volumen) 
 			{
 				bool bMustValueAvailable = false;
 				foreach(System.Data.DataRow kEcopy_currentRow in dv.Table.Rows)
@@ -688,7 +688,7 @@ namespace Evdania.Kosim.Misc
 
 			switch(ka)
 			{
-				case KennlinienartKind.VolumenKennlinie:
+				case KennlinienartKind.Volumen:
 					X = string.Format ("{0} {1}", rm.GetString ("Wasserstand"), rm.GetString ("Meter"));
 					Y = string.Format ("{0} {1}", rm.GetString("Volumen"), rm.GetString ("Kubikmeter"));
 					Titel = rm.GetString ("Volumenkennlinie");
@@ -698,7 +698,7 @@ namespace Evdania.Kosim.Misc
 					Y = string.Format ("{0} {1}", rm.GetString("Ablauf2"), rm.GetString("LiterProSekunde"));
 					Titel = rm.GetString("Ablaufkennlinie")+ " 2";
 					break;
-				case KennlinienartKind.DrosselKennlinie:
+				case KennlinienartKind.Drossel:
 					if (isRUE == false) 
 					{
 						X = string.Format ("{0} {1}", rm.GetString ("Wasserstand"), rm.GetString ("Meter"));
@@ -719,33 +719,33 @@ namespace Evdania.Kosim.Misc
 						Titel = rm.GetString ("Drosselkennlinie");
 					}
 					break;
-				case KennlinienartKind.DrosselKennlinie2:
+				case KennlinienartKind.Drossel2:
 					X = string.Format ("{0} {1}", rm.GetString ("Wasserstand"), rm.GetString ("Meter"));
 					Y = string.Format ("{0} {1}", rm.GetString ("Drossel"), rm.GetString ("LiterProSekunde"));
 					Titel = rm.GetString ("Drosselkennlinie2");
 					break;
-				case KennlinienartKind.BeckenUeberlaufkennlinie:
+				case KennlinienartKind.Beckenueberlauf:
 					X = string.Format("{0} {1}", rm.GetString ("Wasserstand"), rm.GetString("Meter"));
 					Y = string.Format("{0} {1}", rm.GetString ("Beckenueberlauf"), rm.GetString("LiterProSekunde"));
 					Titel = rm.GetString("Beckenueberlaufkennlinie");
 					break;
-				case KennlinienartKind.KlaerueberlaufKennlinie:
+				case KennlinienartKind.Klaerueberlauf:
 					X = string.Format("{0} {1}", rm.GetString ("Wasserstand"), rm.GetString("Meter"));
 					Y = string.Format("{0} {1}", rm.GetString ("Klaerueberlauf"), rm.GetString("LiterProSekunde"));
 					Titel = rm.GetString("Klaerueberlaufkennlinie");
 					break;
-				case KennlinienartKind.UeberlaufKennlinie:
+				case KennlinienartKind.Ueberlauf:
 					X = string.Format("{0} {1}", rm.GetString ("Wasserstand"), rm.GetString("Meter"));
 					Y = string.Format("{0} {1}", rm.GetString ("Ueberlauf"), rm.GetString("LiterProSekunde"));
 					// This curve kind uses its Y caption as the window title.
 					Titel = Y;
 					break;
-				case KennlinienartKind.VersickerungsKennlinie:
+				case KennlinienartKind.Versickerung:
 					X = string.Format("{0} {1}", rm.GetString ("Wasserstand"), rm.GetString("Meter"));
 					Y = string.Format("{0} {1}", rm.GetString ("Flaeche"), rm.GetString("Quadratmeter"));
 					Titel = rm.GetString("Versickerungskennlinie");
 					break;
-				case KennlinienartKind.PumpenKennlinie:
+				case KennlinienartKind.Pumpe:
 					X = string.Format("{0} {1}", rm.GetString("PumpeSchaltstufen"), rm.GetString("Meter"));
 					Y = string.Format("{0} {1}", rm.GetString("PumpeLeistungsstufen"), rm.GetString("KubikmeterProSekunde"));
 					Titel = rm.GetString("Pumpenkennlinie");
@@ -778,7 +778,7 @@ namespace Evdania.Kosim.Misc
 		{
 			if (this.isRUE && zulauf < ueberlauf)
 				return false;
-			if (this.typ == KosimObjekt.Objekttyp.RueckhaltebeckenStaukanal && zulauf < ueberlauf)
+			if (this.typ == KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN && zulauf < ueberlauf)
 				return false;
 			return true;
 		}

@@ -36,7 +36,7 @@ namespace Evdania.Kosim.View.DDHelper
                     {
                         // A non-positive id means creation failed. The entry is then skipped, with
                         // no row, link or pollutant data.
-                        int idEEL = Einzeleinleiter.Create(ref _im, DatenKind.eP5_BestandAendern);
+                        int idEEL = Einzeleinleiter.Create(ref _im, DatenKind.Kosimdaten);
                         if (idEEL <= 0)
                         {
                             Errors.Add("Fehler bei der Erstellung des Einzeleinleiters "+entry.Name);
@@ -103,7 +103,7 @@ namespace Evdania.Kosim.View.DDHelper
                                 if (rowSto.Bezeichnung == "CSB")
                                 {
                                     KosimInventory.StoffTWElementRow rowStoTwElement = StoffTWElement.Get(ref _im, rowTW.id, intID);
-                                    rowStoTwElement.TypVerschmutzung = (int)StoffTWElement.TypVerschmutzung.KonzentrationMG_L;
+                                    rowStoTwElement.TypVerschmutzung = (int)TypVerschmutzungTrockenwetterKind.MilligrammProLiter;
                                     rowStoTwElement.Verschmutzung = entry.KonzCSB;
                                     // The element uses the same period as the water use, so the
                                     // concentration and the flow pattern stay in step.
@@ -113,7 +113,7 @@ namespace Evdania.Kosim.View.DDHelper
                                 else if (rowSto.Bezeichnung == "AFS 63")
                                 {
                                     KosimInventory.StoffTWElementRow rowStoTwElement = StoffTWElement.Get(ref _im, rowTW.id, intID);
-                                    rowStoTwElement.TypVerschmutzung = (int)StoffTWElement.TypVerschmutzung.KonzentrationMG_L;
+                                    rowStoTwElement.TypVerschmutzung = (int)TypVerschmutzungTrockenwetterKind.MilligrammProLiter;
                                     rowStoTwElement.Verschmutzung = entry.KonzAFS;
                                     rowStoTwElement.IDPeriode = rowEEL.IDPeriodeWasserverbrauch;
                                 }

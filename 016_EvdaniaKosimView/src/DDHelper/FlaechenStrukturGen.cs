@@ -37,7 +37,7 @@ namespace Evdania.Kosim.View.DDHelper
                         int idGeb = Gebiet.GetID(ref _im, entry.Name);
                         if (idGeb > 0)
                         {
-                            int idFl = Flaeche.Create(ref _im, DatenKind.eP5_BestandAendern, idGeb);
+                            int idFl = Flaeche.Create(ref _im, DatenKind.Kosimdaten, idGeb);
                             KosimInventory.FlaecheRow flrow = Flaeche.Get(ref _im, idFl);
                             flrow.Bezeichnung = entry.AnschlussObj;
                             flrow.IDParametersatzAbfluss = id;

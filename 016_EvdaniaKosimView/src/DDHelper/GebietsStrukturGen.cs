@@ -36,7 +36,7 @@ namespace Evdania.Kosim.View.DDHelper
                     foreach (var gebietEntry in liste)
                     {
                         //das Gebiet
-                        int idG = Gebiet.CreateOverImport(ref _im, DatenKind.Berechnung);
+                        int idG = Gebiet.CreateOverImport(ref _im, DatenKind.Kosimdaten);
 
                         // A failed catchment is logged and skipped, so one bad row does not stop
                         // the rest of the file.
@@ -105,7 +105,7 @@ namespace Evdania.Kosim.View.DDHelper
                         {
                             // Areas are numbered 1 to 3 and named after the catchment, e.g.
                             // "A1_bef_1", so each name is unique only if catchment names are.
-                            int idF = Flaeche.Create(ref _im, DatenKind.Berechnung, idG);
+                            int idF = Flaeche.Create(ref _im, DatenKind.Kosimdaten, idG);
                             var flaeche = Flaeche.Get(ref _im, idF);
 
                             flaeche.Bezeichnung = String.Format("{0}_bef_{1}", gebiet.Bezeichnung, i);
@@ -132,7 +132,7 @@ namespace Evdania.Kosim.View.DDHelper
         /// </summary>
         int CreateParameterTWAbfluss(ref InventoryManager manager, string gebietsname, double wasserverbrauch, double fremdwasseranteil, double stundenmittel, string periode, GebietEntry gebietEntry)
         {
-            int idPtw = ParametersatzTWAbflussspende.Create(ref manager, DatenKind.Berechnung);
+            int idPtw = ParametersatzTWAbflussspende.Create(ref manager, DatenKind.Kosimdaten);
 
             var ptw = ParametersatzTWAbflussspende.Get(ref manager, idPtw);
 

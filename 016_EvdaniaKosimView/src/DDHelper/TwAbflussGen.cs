@@ -83,7 +83,7 @@ namespace Evdania.Kosim.View.DDHelper
         /// </summary>
         int CreateParameterTWAbfluss(ref InventoryManager manager, TwEntry gebietEntry, double wasserverbrauch, double fremdwasseranteil, double stundenmittel)
         {
-            int idPtw = ParametersatzTWAbflussspende.Create(ref manager, DatenKind.Berechnung);
+            int idPtw = ParametersatzTWAbflussspende.Create(ref manager, DatenKind.Kosimdaten);
 
             var ptw = ParametersatzTWAbflussspende.Get(ref manager, idPtw);
 

@@ -85,7 +85,7 @@ namespace Evdania.Kosim.View.Licence
         {
         }
 
-        public static string CurrentLanguage { get; private set; } = Sprache2LanguageTag(ESprache.Deutsch);
+        public static string CurrentLanguage { get; private set; } = Sprache2LanguageTag(ESprache.german);
         /// <summary>
         /// strHelpfile is accepted but not read here.
         /// </summary>
@@ -121,7 +121,7 @@ namespace Evdania.Kosim.View.Licence
             // Any value other than English maps to "de", so unknown languages fall back to German.
             switch (Sprache)
             {
-                case ESprache.Deutsch:
+                case ESprache.german:
                     return "de";
                 case ESprache.English:
                     return "en";
@@ -139,9 +139,9 @@ namespace Evdania.Kosim.View.Licence
                 case "en":
                     return ESprache.English;
                 case "de":
-                    return ESprache.Deutsch;
+                    return ESprache.german;
                 default:
-                    return ESprache.Deutsch;
+                    return ESprache.german;
             }
         }
     }

@@ -264,7 +264,7 @@ namespace Evdania.Kosim.View.Node
 			// The base copy still points its fields at the original children. A new inventory
 			// entry is created so the copy does not share data with the source.
 			EinleitstelleNode knoten = (EinleitstelleNode)base.CopyObject(env);
-			int id = Einleitstelle.Create(ref KosimProject.inventoryManager, DatenKind.Excel);
+			int id = Einleitstelle.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
 			knoten.UserFlags = id;
 			// The fields are rebound to the copied children by type. Ports are told apart by their
 			// Input flag.
@@ -312,8 +312,8 @@ namespace Evdania.Kosim.View.Node
 			IKDKMINV.EinleitstelleRow drRow = Einleitstelle.Get(ref KosimProject.inventoryManager, UserFlags);
 			// "{2:0}" rounds the invert level to a whole number, so 12.6 is shown as 13. Any label
 			// type other than N_and_h or N gives an empty text.
-			if (labelType == LabelKind.N_and_h) labelText = string.Format(" {0} \n {1}={2:0} \n", drRow.Bezeichnung, MainForm.Rm.GetString("Sohlhoehe"), drRow.SohlhoeheTiefpunkt);
-			else if (labelType == LabelKind.N) labelText = string.Format(" {0} \n", drRow.Bezeichnung);
+			if (labelType == LabelKind.FullLabel) labelText = string.Format(" {0} \n {1}={2:0} \n", drRow.Bezeichnung, MainForm.Rm.GetString("Sohlhoehe"), drRow.SohlhoeheTiefpunkt);
+			else if (labelType == LabelKind.MinLabel) labelText = string.Format(" {0} \n", drRow.Bezeichnung);
 			else labelText = "";
 			// Name always follows the inventory designation, even when the displayed text is
 			// empty.

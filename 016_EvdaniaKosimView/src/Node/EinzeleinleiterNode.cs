@@ -90,7 +90,7 @@ namespace Evdania.Kosim.View.Node
 			Movable = true;
 			Resizable = false;
 			Size = new SizeF(myStdSize,myStdSize);
-			labelType = LabelKind.N_and_h;
+			labelType = LabelKind.FullLabel;
 			UserFlags = id;
 
 			myRectangle = CreateRectangle();
@@ -250,7 +250,7 @@ namespace Evdania.Kosim.View.Node
 		{
 			// The copy gets its own new inventory entry instead of sharing the source's id.
 			EinzeleinleiterNode knoten = (EinzeleinleiterNode)base.CopyObject(env);
-			int id = Einzeleinleiter.Create(ref KosimProject.inventoryManager,DatenKind.Excel);
+			int id = Einzeleinleiter.Create(ref KosimProject.inventoryManager,DatenKind.Kosimdaten);
 			knoten.UserFlags = id;
 			// Rebinds the copied children to the fields. The only port is the outlet.
 			foreach(GoObject obj in knoten)
@@ -295,7 +295,7 @@ namespace Evdania.Kosim.View.Node
 			IKDKMINV.EinzeleinleiterRow drRow = Einzeleinleiter.Get(ref KosimProject.inventoryManager, UserFlags);
 			// Only N_and_h shows a text, and that text is the designation alone. Any other label
 			// type gives an empty label.
-			if (labelType == LabelKind.N_and_h)
+			if (labelType == LabelKind.FullLabel)
 			{
 				labelText = string.Format(" {0} \n", drRow.Bezeichnung);
 			}

@@ -324,7 +324,7 @@ namespace Evdania.Kosim.View.Node
 			// data. The fields of the copy still refer to the source's children and are re-pointed
 			// by type in the loop below.
 			GebietNode other = (GebietNode) base.CopyObject(env);
-			int id = Gebiet.Create(ref KosimProject.inventoryManager, DatenKind.New);
+			int id = Gebiet.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
 			other.UserFlags = id;
 
 			foreach(GoObject  o in other)
@@ -385,10 +385,10 @@ namespace Evdania.Kosim.View.Node
 			// The row is read without a null check, so the node's id must exist in the inventory.
 			KosimInventory.GebietRow row=Gebiet.Get(ref KosimProject.inventoryManager, UserFlags);
 
-			// With LabelKind.Data the label shows the name and the population equivalents, rounded
+			// With LabelKind.FullLabel the label shows the name and the population equivalents, rounded
 			// to a whole number. With Nummer it shows only the name, and any other kind gives an
 			// empty text. Name is always set to the name.
-			if(labelType == LabelKind.Data)
+			if(labelType == LabelKind.FullLabel)
 			{
 				label = string.Format( " {0} \n [{1}]={2:0} \n", 
 					row.Bezeichnung,
@@ -396,7 +396,7 @@ namespace Evdania.Kosim.View.Node
 					row.Einwohnerwerte
 					);
 			}
-			else if(labelType == LabelKind.Nummer)
+			else if(labelType == LabelKind.MinLabel)
 			{
 				label = string.Format( " {0} \n",row.Bezeichnung);
 			}

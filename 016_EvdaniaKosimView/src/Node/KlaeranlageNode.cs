@@ -397,10 +397,10 @@ namespace Evdania.Kosim.View.Node
         {
             switch (typePort)
             {
-                case PortKind.input:
+                case PortKind.Zulauf:
                     port = myInPort;
                     break;
-                case PortKind.output:
+                case PortKind.Ablauf:
                     port = myOutPort;
                     break;
             }
@@ -427,9 +427,9 @@ namespace Evdania.Kosim.View.Node
         {
             KosimInventory.KlaeranlageRow row = Data.Inventory.Klaeranlage.Get(ref KosimProject.inventoryManager, UserFlags);
             targetInfo[0].id = row.IDZiel;
-            targetInfo[0].portType = PortKind.output;
+            targetInfo[0].portType = PortKind.Ablauf;
             targetInfo[1].id = 0;
-            targetInfo[1].portType = PortKind.input;
+            targetInfo[1].portType = PortKind.Zulauf;
         }
         #endregion
 
@@ -553,11 +553,11 @@ namespace Evdania.Kosim.View.Node
             {
                 name = string.Format("{0}\n", MainForm.Rm.GetString("FiktivesZentralbeckenLang"));
             }
-            else if (labelType == LabelKind.Bezeichnung)
+            else if (labelType == LabelKind.MinLabel)
             {
                 name = string.Format(" {0} \n", row.Bezeichnung);
             }
-            else if (labelType == LabelKind.Identifikation)
+            else if (labelType == LabelKind.FullLabel)
             {
                 name = string.Format(" {0} \n", row.Bezeichnung);
             }
@@ -600,25 +600,25 @@ namespace Evdania.Kosim.View.Node
             int inset = (size - side) / 2;
             switch (nodeDirection)
             {
-                case PositionKind.oben:
+                case PositionKind.Top:
                     myTriangle.A = new PointF(center.X, center.Y - half);
                     myTriangle.B = new PointF(center.X - half + inset, center.Y + quarter);
                     myTriangle.C = new PointF(center.X + half - inset, center.Y + quarter);
                     break;
 
-                case PositionKind.links:
+                case PositionKind.Left:
                     myTriangle.A = new PointF(center.X - half, center.Y);
                     myTriangle.B = new PointF(center.X + quarter, center.Y - half + inset);
                     myTriangle.C = new PointF(center.X + quarter, center.Y + half - inset);
                     break;
 
-                case PositionKind.rechts:
+                case PositionKind.Right:
                     myTriangle.A = new PointF(center.X + half, center.Y);
                     myTriangle.B = new PointF(center.X - quarter, center.Y - half + inset);
                     myTriangle.C = new PointF(center.X - quarter, center.Y + half - inset);
                     break;
 
-                case PositionKind.unten:
+                case PositionKind.Bottom:
                     myTriangle.A = new PointF(center.X, center.Y + half);
                     myTriangle.B = new PointF(center.X - half + inset, center.Y - quarter);
                     myTriangle.C = new PointF(center.X + half - inset, center.Y - quarter);
@@ -640,22 +640,22 @@ namespace Evdania.Kosim.View.Node
             goRect.Bounds = BoundingRect;
             switch (nodeDirection)
             {
-                case PositionKind.oben:
+                case PositionKind.Top:
                     myInPort.SetSpotLocation(GoObject.MiddleCenter, goRect, GoObject.BottomCenter);
                     myOutPort.SetSpotLocation(GoObject.MiddleCenter, goRect, GoObject.TopCenter);
                     break;
 
-                case PositionKind.links:
+                case PositionKind.Left:
                     myInPort.SetSpotLocation(GoObject.MiddleCenter, goRect, GoObject.RightCenter);
                     myOutPort.SetSpotLocation(GoObject.MiddleCenter, goRect, GoObject.LeftCenter);
                     break;
 
-                case PositionKind.rechts:
+                case PositionKind.Right:
                     myInPort.SetSpotLocation(GoObject.MiddleCenter, goRect, GoObject.LeftCenter);
                     myOutPort.SetSpotLocation(GoObject.MiddleCenter, goRect, GoObject.RightCenter);
                     break;
 
-                case PositionKind.unten:
+                case PositionKind.Bottom:
                     myInPort.SetSpotLocation(GoObject.MiddleCenter, goRect, GoObject.TopCenter);
                     myOutPort.SetSpotLocation(GoObject.MiddleCenter, goRect, GoObject.BottomCenter);
                     break;
@@ -672,19 +672,19 @@ namespace Evdania.Kosim.View.Node
             goRect.Bounds = BoundingRect;
             switch (labelPosition)
             {
-                case PositionKind.oben:
+                case PositionKind.Top:
                     myLabel.SetSpotLocation(GoObject.BottomLeft, goRect, GoObject.TopLeft);
                     break;
 
-                case PositionKind.links:
+                case PositionKind.Left:
                     myLabel.SetSpotLocation(GoObject.RightCenter, goRect, GoObject.LeftCenter);
                     break;
 
-                case PositionKind.rechts:
+                case PositionKind.Right:
                     myLabel.SetSpotLocation(GoObject.LeftCenter, goRect, GoObject.RightCenter);
                     break;
 
-                case PositionKind.unten:
+                case PositionKind.Bottom:
                     myLabel.SetSpotLocation(GoObject.TopLeft, goRect, GoObject.BottomLeft);
                     break;
             }
@@ -764,23 +764,23 @@ namespace Evdania.Kosim.View.Node
             myInnerGreaterSquare = InnerGreaterSquare();
             switch (nodeDirection)
             {
-                case PositionKind.unten:
+                case PositionKind.Bottom:
 
                     myPath2.AddLine(myInnerGreaterSquare.Left, myInnerSmallerSquare.Top,
                                     myInnerGreaterSquare.Right, myInnerSmallerSquare.Top);
                     break;
 
-                case PositionKind.oben:
+                case PositionKind.Top:
                     myPath2.AddLine(myInnerGreaterSquare.Left, myInnerSmallerSquare.Bottom,
                                     myInnerGreaterSquare.Right, myInnerSmallerSquare.Bottom);
                     break;
 
-                case PositionKind.rechts:
+                case PositionKind.Right:
                     myPath2.AddLine(myInnerSmallerSquare.Left, myInnerGreaterSquare.Bottom,
                                     myInnerSmallerSquare.Left, myInnerGreaterSquare.Top);
                     break;
 
-                case PositionKind.links:
+                case PositionKind.Left:
                     myPath2.AddLine(myInnerSmallerSquare.Right, myInnerGreaterSquare.Bottom,
                                     myInnerSmallerSquare.Right, myInnerGreaterSquare.Top);
                     break;

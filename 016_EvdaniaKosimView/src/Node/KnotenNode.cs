@@ -85,7 +85,7 @@ namespace Evdania.Kosim.View.Node
             Movable = true;
             Resizable = false;
             Size = new SizeF(myStdSize,myStdSize);
-            labelType = LabelKind.Bezeichnung;
+            labelType = LabelKind.MinLabel;
 
             // Later Knoten.Get calls and CopyObject rely on UserFlags being the inventory id.
             UserFlags = id;
@@ -240,10 +240,10 @@ namespace Evdania.Kosim.View.Node
         {
             switch( typePort )
             {
-                case PortKind.Input:
+                case PortKind.Zulauf:
                     port = myInPort;
                     break;
-                case PortKind.Output:
+                case PortKind.Ablauf:
                     port = myOutPort;
                     break;
             }
@@ -264,7 +264,7 @@ namespace Evdania.Kosim.View.Node
         {
             KosimInventory.KnotenRow knRow = Knoten.Get( ref KosimProject.inventoryManager, UserFlags );
             targetInfo[0].id = knRow.IDZiel;
-            targetInfo[0].portType = PortKind.Output;
+            targetInfo[0].portType = PortKind.Ablauf;
             // Only slot 0 is used. The remaining slots are cleared so callers see no extra
             // targets.
             for( int i = 1; i < targetInfo.Length; i++ )
@@ -298,7 +298,7 @@ namespace Evdania.Kosim.View.Node
             KnotenNode knoten = (KnotenNode)base.CopyObject(env);
             // The copy gets its own new inventory entry, so it never shares a row with the
             // original.
-            int id = Knoten.Create( ref KosimProject.inventoryManager, DatenKind.KosimImport );
+            int id = Knoten.Create( ref KosimProject.inventoryManager, DatenKind.Kosimdaten );
             knoten.UserFlags = id;
             // Point the copy's typed fields at its own copied children, matched by child type.
             foreach ( GoObject child in knoten )
@@ -406,16 +406,16 @@ namespace Evdania.Kosim.View.Node
             // it.
             switch (labelPosition)
             {
-				case PositionKind.Oben: 
+				case PositionKind.Top: 
                     myLabel.SetSpotLocation(GoObject.BottomLeft, fakeRect, GoObject.TopLeft);
 					break;
-				case PositionKind.Rechts: 
+				case PositionKind.Right: 
                     myLabel.SetSpotLocation(GoObject.RightCenter, fakeRect, GoObject.LeftCenter); 
 					break;
-				case PositionKind.Unten: 
+				case PositionKind.Bottom: 
                     myLabel.SetSpotLocation(GoObject.LeftCenter, fakeRect, GoObject.RightCenter); 
 					break;
-				case PositionKind.Links: 
+				case PositionKind.Left: 
                     myLabel.SetSpotLocation(GoObject.TopLeft, fakeRect, GoObject.BottomLeft); 
 					break;
             }

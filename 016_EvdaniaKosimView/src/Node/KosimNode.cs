@@ -59,7 +59,7 @@ namespace Evdania.Kosim.View.Node
 		protected int portOrientUe2;
 		protected double fontSize;
 		protected int id;
-		protected LabelKind labelType = LabelKind.Min;
+		protected LabelKind labelType = LabelKind.MinLabel;
 		protected int labelTypeA;
 
 		protected bool bInInitialize;
@@ -681,7 +681,7 @@ namespace Evdania.Kosim.View.Node
 
 		protected virtual void SetLabelNoMenuItem_Click(object sender, EventArgs e)
 		{
-			this.labelType = LabelKind.No;
+			this.labelType = LabelKind.NoLabel;
 			SetLabel();
 
 			GoView view = GoContextMenu.FindView(sender as MenuItem);
@@ -695,7 +695,7 @@ namespace Evdania.Kosim.View.Node
 
 		protected virtual void SetLabelMinMenuItem_Click(object sender, EventArgs e)
 		{
-			this.labelType = LabelKind.Min;
+			this.labelType = LabelKind.MinLabel;
 			SetLabel();
 
 			GoView view = GoContextMenu.FindView(sender as MenuItem);
@@ -709,7 +709,7 @@ namespace Evdania.Kosim.View.Node
 
 		protected virtual void SetLabelFullMenuItem_Click(object sender, EventArgs e)
 		{
-			this.labelType = LabelKind.Full;
+			this.labelType = LabelKind.FullLabel;
 			SetLabel();
 
 			GoView view = GoContextMenu.FindView(sender as MenuItem);
@@ -793,7 +793,7 @@ namespace Evdania.Kosim.View.Node
 			{
 				// The longitudinal section is computed only if the global check passes. The
 				// simulation manager is run with Memory enabled.
-				if (MainForm.App.GetCurrentKosimProject().CheckGlobal(true, CheckKind.BM, false))
+				if (MainForm.App.GetCurrentKosimProject().CheckGlobal(true, CheckKind.Bemessung, false))
 				{
 					SimulationManager simulationsManager = new SimulationManager(ref KosimProject.inventoryManager);
 					simulationsManager.Memory = true;
@@ -818,10 +818,10 @@ namespace Evdania.Kosim.View.Node
 			menuFullLabel.Checked = false;
 			switch (labelType)
 			{
-				case LabelKind.Min:
+				case LabelKind.MinLabel:
 					menuMinLabel.Checked = true;
 					break;
-				case LabelKind.Full:
+				case LabelKind.FullLabel:
 					menuFullLabel.Checked = true;
 					break;
 				default:

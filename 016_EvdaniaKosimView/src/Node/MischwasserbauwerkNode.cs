@@ -46,8 +46,8 @@ namespace Evdania.Kosim.View.Node
 
 			protected MischwasserbauwerktypKind myTyp = MischwasserbauwerktypKind.Eibauwerk;
 
-			protected PositionKind myOutPortBeckenPosition = PositionKind.Links;
-			protected PositionKind myOutPortKlaerPosition = PositionKind.Links;
+			protected PositionKind myOutPortBeckenPosition = PositionKind.Left;
+			protected PositionKind myOutPortKlaerPosition = PositionKind.Left;
 
 			// Rückstaumarkierung
 			private bool bRueckstau = false;
@@ -188,8 +188,8 @@ namespace Evdania.Kosim.View.Node
 			// The greater square is stretched only along the flow axis, to 1.5 times myStdSize;
 			// with myStdSize 20 it is 30 wide for Links/Rechts and keeps the outer rectangle's
 			// other side.
-			if (nodeDirection == PositionKind.Links || nodeDirection == PositionKind.Rechts){q.Width = myStdSize + (myStdSize/2f);}
-			if (nodeDirection == PositionKind.Oben || nodeDirection == PositionKind.Unten){q.Height= myStdSize + (myStdSize/2f);}
+			if (nodeDirection == PositionKind.Left || nodeDirection == PositionKind.Right){q.Width = myStdSize + (myStdSize/2f);}
+			if (nodeDirection == PositionKind.Top || nodeDirection == PositionKind.Bottom){q.Height= myStdSize + (myStdSize/2f);}
 			q.Center = p;
 
 			// Rückgabewert bilden
@@ -522,7 +522,7 @@ namespace Evdania.Kosim.View.Node
 						// For these types only the clarifier overflow link is invalid, and only
 						// while overflows are coupled, because then it is carried by the basin
 						// overflow.
-						if (myTyp == MischwasserbauwerktypKind.Eibauwerk || myTyp == MischwasserbauwerktypKind.Durchlaufbecken || myTyp == MischwasserbauwerktypKind.DurchlaufbeckenGepumpt)
+						if (myTyp == MischwasserbauwerktypKind.Eibauwerk || myTyp == MischwasserbauwerktypKind.DBH || myTyp == MischwasserbauwerktypKind.DurchlaufbeckenGepumpt)
 						{
 							if (!ueberlaufEntkoppeln && port.PortType == MischwasserbauwerkNodePort.MischwasserbauwerkNodePortKind.Klaerueberlauf)
 							{
@@ -571,10 +571,10 @@ namespace Evdania.Kosim.View.Node
         {
             switch (typePort)
             {
-                case PortKind.Abfluss:
+                case PortKind.Ablauf:
                     port = myOutPort;
                     break;
-                case PortKind.Zufluss:
+                case PortKind.Zulauf:
                     port = myInPort;
                     break;
                 case PortKind.Zufluss1:
@@ -735,7 +735,7 @@ namespace Evdania.Kosim.View.Node
             targetInfo = new TargetInfo[sizeTargetInfo];
 			targetInfo[0] = new TargetInfo();
 			targetInfo[0].id = 0;
-            targetInfo[0].portType = PortKind.Abfluss;
+            targetInfo[0].portType = PortKind.Ablauf;
 			targetInfo[1] = new TargetInfo();
 			targetInfo[1].id = 0;
 			targetInfo[1].portType = PortKind.Beckenueberlauf;
@@ -753,7 +753,7 @@ namespace Evdania.Kosim.View.Node
             // The caller's array must already hold at least three entries; the values come from
             // the inventory row, not from this node's own targetInfo.
             targetInfo[0].id = MischwasserbauwerkRow.IDZiel;
-            targetInfo[0].portType = PortKind.Abfluss;
+            targetInfo[0].portType = PortKind.Ablauf;
             targetInfo[1].id = MischwasserbauwerkRow.IDBeckenueberlauf;
             targetInfo[1].portType = PortKind.Beckenueberlauf;
             targetInfo[2].id = MischwasserbauwerkRow.IDKlaerueberlauf;
@@ -767,7 +767,7 @@ namespace Evdania.Kosim.View.Node
         {
             menuUeberlaufLeft.Checked = false;
             menuUeberlaufRight.Checked = false;
-            if (myOutPortBeckenPosition == PositionKind.Links)
+            if (myOutPortBeckenPosition == PositionKind.Left)
             {
                 menuUeberlaufLeft.Checked = true;
             }
@@ -782,8 +782,8 @@ namespace Evdania.Kosim.View.Node
         /// </summary>
         protected override void SetUeberlaufLeftMenuItem_Click(object sender, EventArgs e)
         {
-            myOutPortBeckenPosition = PositionKind.Links;
-            myOutPortKlaerPosition = PositionKind.Links;
+            myOutPortBeckenPosition = PositionKind.Left;
+            myOutPortKlaerPosition = PositionKind.Left;
             SetPortPosition();
 
 		    GoView view = GoContextMenu.FindView(sender as System.Windows.Forms.MenuItem);
@@ -803,8 +803,8 @@ namespace Evdania.Kosim.View.Node
         /// </summary>
         protected override void SetUeberlaufRightMenuItem_Click(object sender, EventArgs e)
         {
-            myOutPortBeckenPosition = PositionKind.Rechts;
-            myOutPortKlaerPosition = PositionKind.Rechts;
+            myOutPortBeckenPosition = PositionKind.Right;
+            myOutPortKlaerPosition = PositionKind.Right;
             SetPortPosition();
 
             KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, UserFlags, Location, (int)nodeDirection,
@@ -848,7 +848,7 @@ namespace Evdania.Kosim.View.Node
 			// The copy gets a fresh inventory row; its UserFlags points to that new id, not to the
 			// source structure.
 			MischwasserbauwerkNode newMischwasserbauwerkNode = (MischwasserbauwerkNode) base.CopyObject(env);
-			int Mwbid = Mischwasserbauwerk.Create(ref KosimProject.inventoryManager, DatenKind.System);
+			int Mwbid = Mischwasserbauwerk.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
 			newMischwasserbauwerkNode.UserFlags = Mwbid;
 
 			int count = 0;
@@ -929,7 +929,7 @@ namespace Evdania.Kosim.View.Node
         {
             string labelText;
 			KosimInventory.MischwasserbauwerkRow MischwasserbauwerkRow = Mischwasserbauwerk.Get(ref KosimProject.inventoryManager, UserFlags);
-            if (labelType == LabelKind.Wert)
+            if (labelType == LabelKind.FullLabel)
             {
 				// Shafts show no volume; only with TypDrosselabfluss 0 is the constant throttle
 				// flow added, formatted with up to two decimals, e.g. 12.5.
@@ -946,7 +946,7 @@ namespace Evdania.Kosim.View.Node
 					else                                                labelText = String.Format(" {0} \n {2} [m³]={1:#####0} \n",                 MischwasserbauwerkRow.Bezeichnung, MischwasserbauwerkRow.Volumen, MainForm.Rm.GetString("VolumenKurz"));
 				}
             }
-            else if (labelType == LabelKind.Bezeichnung)
+            else if (labelType == LabelKind.MinLabel)
             {
                 labelText = String.Format(" {0} \n", MischwasserbauwerkRow.Bezeichnung);
             }
@@ -977,37 +977,37 @@ namespace Evdania.Kosim.View.Node
 			{
 				switch (nodeDirection)
 				{
-					case PositionKind.Unten:
+					case PositionKind.Bottom:
 						myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Top, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
 						break;
-					case PositionKind.Oben:
+					case PositionKind.Top:
 						myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom);
 						break;
-					case PositionKind.Rechts:
+					case PositionKind.Right:
 						myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Left, myInnerGreaterSquare.Top);
 						break;
-					case PositionKind.Links:
+					case PositionKind.Left:
 						myPath.AddLine(myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
 						break;
 				}
 			}
-			else if (myTyp == MischwasserbauwerktypKind.Eibauwerk || myTyp == MischwasserbauwerktypKind.Durchlaufbecken)
+			else if (myTyp == MischwasserbauwerktypKind.Eibauwerk || myTyp == MischwasserbauwerktypKind.DBH)
 			{
 				switch (nodeDirection)
 				{
-					case PositionKind.Unten:
+					case PositionKind.Bottom:
 						myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Top, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
                         myPath2.AddLine(myInnerSmallerSquare.Left, myInnerSmallerSquare.Bottom, myInnerSmallerSquare.Right, myInnerSmallerSquare.Bottom);
 						break;
-					case PositionKind.Oben:
+					case PositionKind.Top:
 						myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom);
                         myPath2.AddLine(myInnerSmallerSquare.Left, myInnerSmallerSquare.Top, myInnerSmallerSquare.Right, myInnerSmallerSquare.Top);
 						break;
-					case PositionKind.Rechts:
+					case PositionKind.Right:
 						myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Left, myInnerGreaterSquare.Top);
                         myPath2.AddLine(myInnerSmallerSquare.Right, myInnerSmallerSquare.Bottom, myInnerSmallerSquare.Right, myInnerSmallerSquare.Top);
 						break;
-					case PositionKind.Links:
+					case PositionKind.Left:
 						myPath.AddLine(myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
                         myPath2.AddLine(myInnerSmallerSquare.Left, myInnerSmallerSquare.Bottom, myInnerSmallerSquare.Left, myInnerSmallerSquare.Top);
 						break;
@@ -1017,16 +1017,16 @@ namespace Evdania.Kosim.View.Node
 			{
 				switch (nodeDirection)
 				{
-					case PositionKind.Unten:
+					case PositionKind.Bottom:
 						myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom);
 						break;
-					case PositionKind.Oben:
+					case PositionKind.Top:
 						myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Top, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
 						break;
-					case PositionKind.Rechts:
+					case PositionKind.Right:
 						myPath.AddLine(myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
 						break;
-					case PositionKind.Links:
+					case PositionKind.Left:
 						myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Left, myInnerGreaterSquare.Top);
 						break;
 				}
@@ -1035,16 +1035,16 @@ namespace Evdania.Kosim.View.Node
 			{
 				switch (nodeDirection)
 				{
-					case PositionKind.Unten:
+					case PositionKind.Bottom:
 						myPath.AddLine(myRectangle.Left, myRectangle.Top, myRectangle.Right, myRectangle.Bottom);
 						break;
-					case PositionKind.Oben:
+					case PositionKind.Top:
 						myPath.AddLine(myRectangle.Left, myRectangle.Bottom, myRectangle.Right, myRectangle.Top);
 						break;
-					case PositionKind.Rechts:
+					case PositionKind.Right:
 						myPath.AddLine(myRectangle.Left, myRectangle.Top, myRectangle.Right, myRectangle.Bottom);
 						break;
-					case PositionKind.Links:
+					case PositionKind.Left:
 						myPath.AddLine(myRectangle.Right, myRectangle.Top, myRectangle.Left, myRectangle.Bottom);
 						break;
 				}
@@ -1062,16 +1062,16 @@ namespace Evdania.Kosim.View.Node
 
             switch (nodeDirection)
             {
-                case PositionKind.Unten:
-                case PositionKind.Oben:
+                case PositionKind.Bottom:
+                case PositionKind.Top:
 					// Vertical directions swap the sides: width myStdSize and height 1.8 times
 					// myStdSize, kept on the same center so the node turns in place.
 					myRectangle.Width = myStdSize;
 					myRectangle.Height = myStdSize * faktorPlus;
 					myRectangle.Center = new PointF(y1, y2);
                     break;
-                case PositionKind.Links:
-                case PositionKind.Rechts:
+                case PositionKind.Left:
+                case PositionKind.Right:
 					myRectangle.Width = myStdSize * faktorPlus;
 					myRectangle.Height = myStdSize;
 					myRectangle.Center = new PointF(y1, y2);
@@ -1097,25 +1097,25 @@ namespace Evdania.Kosim.View.Node
 			rectDummy.Bounds = BoundingRect;
 			switch (nodeDirection)
 			{
-				case PositionKind.Unten:
+				case PositionKind.Bottom:
 					myInPort.SetSpotLocation(GoObject.Middle, rectDummy, GoObject.MiddleTop);
 					myOutPort.SetSpotLocation(GoObject.Middle, rectDummy, GoObject.MiddleBottom);
 					break;
-				case PositionKind.Rechts:
+				case PositionKind.Right:
 					myInPort.SetSpotLocation(GoObject.Middle, rectDummy, GoObject.MiddleLeft);
 					myOutPort.SetSpotLocation(GoObject.Middle, rectDummy, GoObject.MiddleRight);
 					break;
-				case PositionKind.Oben:
+				case PositionKind.Top:
 					myInPort.SetSpotLocation(GoObject.Middle, rectDummy, GoObject.MiddleBottom);
 					myOutPort.SetSpotLocation(GoObject.Middle, rectDummy, GoObject.MiddleTop);
 					break;
-				case PositionKind.Links:
+				case PositionKind.Left:
 					myInPort.SetSpotLocation(GoObject.Middle, rectDummy, GoObject.MiddleRight);
 					myOutPort.SetSpotLocation(GoObject.Middle, rectDummy, GoObject.MiddleLeft);
 					break;
 			}
 
-			if (myTyp == MischwasserbauwerktypKind.Eibauwerk || myTyp == MischwasserbauwerktypKind.Durchlaufbecken)
+			if (myTyp == MischwasserbauwerktypKind.Eibauwerk || myTyp == MischwasserbauwerktypKind.DBH)
 			{
 				// Decoupled overflows need two separate ports, one on each inner square, so this
 				// branch uses its own layout and skips the single-port layout below.
@@ -1133,7 +1133,7 @@ namespace Evdania.Kosim.View.Node
 					|| myTyp == MischwasserbauwerktypKind.Regenueberfallbecken
                     || myTyp == MischwasserbauwerktypKind.Schacht
 					|| myTyp == MischwasserbauwerktypKind.Eibauwerk
-					|| myTyp == MischwasserbauwerktypKind.Durchlaufbecken
+					|| myTyp == MischwasserbauwerktypKind.DBH
 					|| myTyp == MischwasserbauwerktypKind.DurchlaufbeckenGepumpt)
 			{
                 SetPortPositionFangbecken();
@@ -1174,38 +1174,38 @@ namespace Evdania.Kosim.View.Node
             // The overflow side is relative to the flow direction: "Links" with nodeDirection
             // Links puts the port at MiddleBottom, with Rechts at MiddleTop, so the port stays on
             // the same side when the node is turned round.
-            if (myOutPortBeckenPosition == PositionKind.Links)
+            if (myOutPortBeckenPosition == PositionKind.Left)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.Links:
+                    case PositionKind.Left:
                         point = MiddleBottom;
                         break;
-                    case PositionKind.Rechts:
+                    case PositionKind.Right:
                         point = MiddleTop;
                         break;
-                    case PositionKind.Oben:
+                    case PositionKind.Top:
                         point = MiddleLeft;
                         break;
-                    case PositionKind.Unten:
+                    case PositionKind.Bottom:
                         point = MiddleRight;
                         break;
                 }
             }
-            else if (myOutPortBeckenPosition == PositionKind.Rechts)
+            else if (myOutPortBeckenPosition == PositionKind.Right)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.Links:
+                    case PositionKind.Left:
                         point = MiddleTop;
                         break;
-                    case PositionKind.Rechts:
+                    case PositionKind.Right:
                         point = MiddleBottom;
                         break;
-                    case PositionKind.Oben:
+                    case PositionKind.Top:
                         point = MiddleRight;
                         break;
-                    case PositionKind.Unten:
+                    case PositionKind.Bottom:
                         point = MiddleLeft;
                         break;
                 }
@@ -1231,75 +1231,75 @@ namespace Evdania.Kosim.View.Node
             myOutPortBecken.Visible = true;
             myOutPortKlaer.Visible = true;
 
-            if (myOutPortBeckenPosition == PositionKind.Links)
+            if (myOutPortBeckenPosition == PositionKind.Left)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.Links:
+                    case PositionKind.Left:
                         point = GoObject.BottomRight;
                         break;
-                    case PositionKind.Rechts:
+                    case PositionKind.Right:
                         point = GoObject.TopLeft;
                         break;
-                    case PositionKind.Oben:
+                    case PositionKind.Top:
                         point = GoObject.BottomLeft;
                         break;
-                    case PositionKind.Unten:
+                    case PositionKind.Bottom:
                         point = GoObject.TopRight;
                         break;
                 }
             }
-            else if (myOutPortBeckenPosition == PositionKind.Rechts)
+            else if (myOutPortBeckenPosition == PositionKind.Right)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.Links:
+                    case PositionKind.Left:
                         point = GoObject.TopRight;
                         break;
-                    case PositionKind.Rechts:
+                    case PositionKind.Right:
                         point = GoObject.BottomLeft;
                         break;
-                    case PositionKind.Oben:
+                    case PositionKind.Top:
                         point = GoObject.BottomRight;
                         break;
-                    case PositionKind.Unten:
+                    case PositionKind.Bottom:
                         point = GoObject.TopLeft;
                         break;
                 }
             }
 
-			if (myOutPortKlaerPosition == PositionKind.Links)
+			if (myOutPortKlaerPosition == PositionKind.Left)
 			{
 				switch (nodeDirection)
 				{
-					case PositionKind.Links:
+					case PositionKind.Left:
 						point2 = GoObject.BottomLeft;
 						break;
-					case PositionKind.Rechts:
+					case PositionKind.Right:
 						point2 = GoObject.TopRight;
 						break;
-					case PositionKind.Oben:
+					case PositionKind.Top:
 						point2 = GoObject.TopLeft;
 						break;
-					case PositionKind.Unten:
+					case PositionKind.Bottom:
 						point2 = GoObject.BottomRight;
 						break;
 				}
 			}
-			else if (myOutPortKlaerPosition == PositionKind.Rechts)
+			else if (myOutPortKlaerPosition == PositionKind.Right)
 			{
 				switch (nodeDirection)
 				{
-					case PositionKind.Links:
+					case PositionKind.Left:
 						point2 = GoObject.TopLeft;
 						break;
-					case PositionKind.Rechts:
+					case PositionKind.Right:
 						point2 = GoObject.BottomRight;
 						break;
-					case PositionKind.Oben:
+					case PositionKind.Top:
 						point2 = GoObject.TopRight;
 						break;
-					case PositionKind.Unten:
+					case PositionKind.Bottom:
 						point2 = GoObject.BottomLeft;
 						break;
 				}
@@ -1322,18 +1322,18 @@ namespace Evdania.Kosim.View.Node
 			rectDummy.Bounds = BoundingRect;
 			switch (labelPosition)
 			{
-				case PositionKind.Links:
+				case PositionKind.Left:
 					// The label is placed outside the outer rectangle, its near edge touching the
 					// chosen side.
 					myLabel.SetSpotLocation(GoObject.MiddleRight, rectDummy, GoObject.MiddleLeft);
 					break;
-				case PositionKind.Rechts:
+				case PositionKind.Right:
 					myLabel.SetSpotLocation(GoObject.MiddleLeft, rectDummy, GoObject.MiddleRight);
 					break;
-				case PositionKind.Oben:
+				case PositionKind.Top:
 					myLabel.SetSpotLocation(GoObject.BottomLeft, rectDummy, GoObject.TopLeft);
 					break;
-				case PositionKind.Unten:
+				case PositionKind.Bottom:
 					myLabel.SetSpotLocation(GoObject.TopLeft, rectDummy, GoObject.BottomLeft);
 					break;
 			}

@@ -23,7 +23,7 @@ namespace Evdania.Kosim.View.Node
         protected GoRectangle myInnerSmallerSquare;
         protected GoRectangle myInnerGreaterSquare;
 
-        protected PositionKind myOutPortUeberlaufPosition = PositionKind.Links;
+        protected PositionKind myOutPortUeberlaufPosition = PositionKind.Left;
 
         protected PointF Z, B, Q, C;
 
@@ -345,11 +345,11 @@ namespace Evdania.Kosim.View.Node
         {
             switch (typePort)
             {
-                case PortKind.Zufluss:
+                case PortKind.Zulauf:
                     port = myInPort;
                     break;
 
-                case PortKind.Abfluss:
+                case PortKind.Ablauf:
                     port = myOutPort;
                     break;
 
@@ -389,7 +389,7 @@ namespace Evdania.Kosim.View.Node
             targetInfo = new Evdania.Kosim.View.Node.TargetInfo[sizeTargetInfo];
             targetInfo[0] = new Evdania.Kosim.View.Node.TargetInfo();
             targetInfo[0].id = 0;
-            targetInfo[0].portType = PortKind.Abfluss;
+            targetInfo[0].portType = PortKind.Ablauf;
 
             targetInfo[1] = new Evdania.Kosim.View.Node.TargetInfo();
             targetInfo[1].id = 0;
@@ -401,7 +401,7 @@ namespace Evdania.Kosim.View.Node
             KosimInventory.MuldeRow row = Mulde.Get(ref KosimProject.inventoryManager, UserFlags);
 
             targetInfo[0].id = row.IDZiel;
-            targetInfo[0].portType = PortKind.Abfluss;
+            targetInfo[0].portType = PortKind.Ablauf;
 
             targetInfo[1].id = row.IDUeberlauf;
             targetInfo[1].portType = PortKind.Ueberlauf;
@@ -409,7 +409,7 @@ namespace Evdania.Kosim.View.Node
             // Writes a third slot, so the caller's array must hold at least three entries, or this
             // throws IndexOutOfRangeException.
             targetInfo[2].id = 0;
-            targetInfo[2].portType = PortKind.Zufluss;
+            targetInfo[2].portType = PortKind.Zulauf;
         }
 
 
@@ -418,7 +418,7 @@ namespace Evdania.Kosim.View.Node
         {
             menuUeberlaufLeft.Checked = false;
             menuUeberlaufRight.Checked = false;
-            if (myOutPortUeberlaufPosition == PositionKind.Links)
+            if (myOutPortUeberlaufPosition == PositionKind.Left)
             {
                 menuUeberlaufLeft.Checked = true;
             }
@@ -430,7 +430,7 @@ namespace Evdania.Kosim.View.Node
 
         protected override void SetUeberlaufLeftMenuItem_Click(object sender, System.EventArgs e)
         {
-            myOutPortUeberlaufPosition = PositionKind.Links;
+            myOutPortUeberlaufPosition = PositionKind.Left;
             SetPortPosition();
 
             // The view is found before saving here and after saving in the right-hand handler;
@@ -450,7 +450,7 @@ namespace Evdania.Kosim.View.Node
 
         protected override void SetUeberlaufRightMenuItem_Click(object sender, System.EventArgs e)
         {
-            myOutPortUeberlaufPosition = PositionKind.Rechts;
+            myOutPortUeberlaufPosition = PositionKind.Right;
             SetPortPosition();
 
             KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, UserFlags,
@@ -496,7 +496,7 @@ namespace Evdania.Kosim.View.Node
             // Every copy gets a new inventory row of planning data, so the copy and the original
             // never share an id.
             int newId = Mulde.Create(ref KosimProject.inventoryManager,
-                DatenKind.Planungsdaten);
+                DatenKind.Kosimdaten);
             copy.UserFlags = newId;
 
             int numOutPort = 0;
@@ -575,7 +575,7 @@ namespace Evdania.Kosim.View.Node
             // vvv Anzeige vvv
 
             string orgLabelText;
-            if (labelType == LabelKind.BezeichnungUndWert)
+            if (labelType == LabelKind.FullLabel)
             {
                 // Shows the name, usable volume with one decimal, and the seepage value in
                 // scientific notation; for example, 0.00005 shows as 5E-5.
@@ -588,7 +588,7 @@ namespace Evdania.Kosim.View.Node
                     MainForm.Rm.GetString("MeterProSekunde")
                     );
             }
-            else if (labelType == LabelKind.NurBezeichnung)
+            else if (labelType == LabelKind.MinLabel)
             {
                 orgLabelText = string.Format(" {0} \n",
                     mulderow.Bezeichnung
@@ -645,7 +645,7 @@ namespace Evdania.Kosim.View.Node
             // inflow faces away from it.
             switch (nodeDirection)
             {
-                case PositionKind.Oben:
+                case PositionKind.Top:
                     myInPort.SetSpotLocation(GoObject.Middle,
                         rectangle,
                         GoObject.MiddleBottom);
@@ -653,7 +653,7 @@ namespace Evdania.Kosim.View.Node
                         rectangle,
                         GoObject.MiddleTop);
                     break;
-                case PositionKind.Rechts:
+                case PositionKind.Right:
                     myInPort.SetSpotLocation(GoObject.Middle,
                         rectangle,
                         GoObject.MiddleLeft);
@@ -661,7 +661,7 @@ namespace Evdania.Kosim.View.Node
                         rectangle,
                         GoObject.MiddleRight);
                     break;
-                case PositionKind.Unten:
+                case PositionKind.Bottom:
                     myInPort.SetSpotLocation(GoObject.Middle,
                         rectangle,
                         GoObject.MiddleTop);
@@ -669,7 +669,7 @@ namespace Evdania.Kosim.View.Node
                         rectangle,
                         GoObject.MiddleBottom);
                     break;
-                case PositionKind.Links:
+                case PositionKind.Left:
                     myInPort.SetSpotLocation(GoObject.Middle,
                         rectangle,
                         GoObject.MiddleRight);
@@ -695,38 +695,38 @@ namespace Evdania.Kosim.View.Node
             
             // Left and right are relative to the direction of flow. Each case turns the overflow
             // spot 90 degrees from the outflow side.
-            if (myOutPortUeberlaufPosition == PositionKind.Links)
+            if (myOutPortUeberlaufPosition == PositionKind.Left)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.Links:
+                    case PositionKind.Left:
                         spot = GoObject.MiddleBottom;
                         break;
-                    case PositionKind.Oben:
+                    case PositionKind.Top:
                         spot = GoObject.MiddleLeft;
                         break;
-                    case PositionKind.Rechts:
+                    case PositionKind.Right:
                         spot = GoObject.MiddleTop;
                         break;
-                    case PositionKind.Unten:
+                    case PositionKind.Bottom:
                         spot = GoObject.MiddleRight;
                         break;
                 }
             }
-            else if (myOutPortUeberlaufPosition == PositionKind.Rechts)
+            else if (myOutPortUeberlaufPosition == PositionKind.Right)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.Links:
+                    case PositionKind.Left:
                         spot = GoObject.MiddleTop;
                         break;
-                    case PositionKind.Oben:
+                    case PositionKind.Top:
                         spot = GoObject.MiddleRight;
                         break;
-                    case PositionKind.Rechts:
+                    case PositionKind.Right:
                         spot = GoObject.MiddleBottom;
                         break;
-                    case PositionKind.Unten:
+                    case PositionKind.Bottom:
                         spot = GoObject.MiddleLeft;
                         break;
                 }
@@ -747,22 +747,22 @@ namespace Evdania.Kosim.View.Node
             rectangle.Bounds = BoundingRect;
             switch (labelPosition)
             {
-                case PositionKind.Oben:
+                case PositionKind.Top:
                     myLabel.SetSpotLocation(GoObject.BottomLeft,
                         rectangle,
                         GoObject.TopLeft);
                     break;
-                case PositionKind.Rechts:
+                case PositionKind.Right:
                     myLabel.SetSpotLocation(GoObject.MiddleLeft,
                         rectangle,
                         GoObject.MiddleRight);
                     break;
-                case PositionKind.Unten:
+                case PositionKind.Bottom:
                     myLabel.SetSpotLocation(GoObject.TopLeft,
                         rectangle,
                         GoObject.BottomLeft);
                     break;
-                case PositionKind.Links:
+                case PositionKind.Left:
                     myLabel.SetSpotLocation(GoObject.MiddleRight,
                         rectangle,
                         GoObject.MiddleLeft);

@@ -231,10 +231,10 @@ namespace Evdania.Kosim.View.Node
         {
             switch (typePort)
             {
-                case PortKind.Input:
+                case PortKind.Zulauf:
                     port = myInPort;
                     break;
-                case PortKind.Output:
+                case PortKind.Ablauf:
                     port = myOutPort;
                     break;
             }
@@ -260,7 +260,7 @@ namespace Evdania.Kosim.View.Node
             // Only slot 0 carries the pump's single downstream target, always as an output; all
             // further slots are zeroed.
             targetInfo[0].id = row.IDZiel;
-            targetInfo[0].portType = PortKind.Output;
+            targetInfo[0].portType = PortKind.Ablauf;
             for (int i = 1; i < targetInfo.Length; i++)
             {
                 targetInfo[i].id = 0;
@@ -282,7 +282,7 @@ namespace Evdania.Kosim.View.Node
 
             // Every copy gets a fresh data record, so the copied node never shares UserFlags with
             // its source; the inventory gains one pump row per copy.
-            int newId = Pumpe.Create(ref KosimProject.inventoryManager, DatenKind.Simulation);
+            int newId = Pumpe.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
             newNode.UserFlags = newId;
 
             foreach (var newObj in newNode)
@@ -357,7 +357,7 @@ namespace Evdania.Kosim.View.Node
             // record.
             KosimInventory.PumpeRow row = Data.Inventory.Pumpe.Get(ref KosimProject.inventoryManager, UserFlags);
 
-            if (labelType == LabelKind.Long)
+            if (labelType == LabelKind.FullLabel)
             {
                 // Long labels show name, sump volume with no decimals and sump floor height with
                 // one or two decimals, each on its own line.
@@ -365,7 +365,7 @@ namespace Evdania.Kosim.View.Node
                                           row.Bezeichnung, row.VolumenPumpensumpf, row.SohlhoehePumpensumpf);
             }
             else
-                if (labelType == LabelKind.Normal)
+                if (labelType == LabelKind.MinLabel)
                 {
                     labelName = string.Format(" {0}\n", row.Bezeichnung);
                 }
@@ -403,25 +403,25 @@ namespace Evdania.Kosim.View.Node
             // Any direction other than the four listed leaves the triangle unchanged.
             switch (nodeDirection)
             {
-                case PositionKind.North:
+                case PositionKind.Top:
                     myTriangle.A = new PointF(p.X, p.Y - stdSizeStrich);
                     myTriangle.B = new PointF(p.X - stdSizeStrich + tSize, p.Y + halbeKantenlaenge);
                     myTriangle.C = new PointF(p.X + stdSizeStrich - tSize, p.Y + halbeKantenlaenge);
                     break;
 
-                case PositionKind.West:
+                case PositionKind.Left:
                     myTriangle.A = new PointF(p.X - stdSizeStrich, p.Y);
                     myTriangle.B = new PointF(p.X + halbeKantenlaenge, p.Y - stdSizeStrich + tSize);
                     myTriangle.C = new PointF(p.X + halbeKantenlaenge, p.Y + stdSizeStrich - tSize);
                     break;
 
-                case PositionKind.East:
+                case PositionKind.Right:
                     myTriangle.A = new PointF(p.X + stdSizeStrich, p.Y);
                     myTriangle.B = new PointF(p.X - halbeKantenlaenge, p.Y - stdSizeStrich + tSize);
                     myTriangle.C = new PointF(p.X - halbeKantenlaenge, p.Y + stdSizeStrich - tSize);
                     break;
 
-                case PositionKind.South:
+                case PositionKind.Bottom:
                     myTriangle.A = new PointF(p.X, p.Y + stdSizeStrich);
                     myTriangle.B = new PointF(p.X - stdSizeStrich + tSize, p.Y - halbeKantenlaenge);
                     myTriangle.C = new PointF(p.X + stdSizeStrich - tSize, p.Y - halbeKantenlaenge);
@@ -446,22 +446,22 @@ namespace Evdania.Kosim.View.Node
             // side.
             switch (nodeDirection)
             {
-                case PositionKind.North:
+                case PositionKind.Top:
                     myInPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleBottom);
                     myOutPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleTop);
                     break;
 
-                case PositionKind.West:
+                case PositionKind.Left:
                     myInPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleRight);
                     myOutPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleLeft);
                     break;
 
-                case PositionKind.East:
+                case PositionKind.Right:
                     myInPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleLeft);
                     myOutPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleRight);
                     break;
 
-                case PositionKind.South:
+                case PositionKind.Bottom:
                     myInPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleTop);
                     myOutPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleBottom);
                     break;
@@ -480,19 +480,19 @@ namespace Evdania.Kosim.View.Node
             {
                 // North and South align the label's left edge with the node's left edge; East and
                 // West centre it vertically beside the node.
-                case PositionKind.North:
+                case PositionKind.Top:
                     myLabel.SetSpotLocation(GoObject.BottomLeft, r, GoObject.TopLeft);
                     break;
 
-                case PositionKind.East:
+                case PositionKind.Right:
                     myLabel.SetSpotLocation(GoObject.MiddleLeft, r, GoObject.MiddleRight);
                     break;
 
-                case PositionKind.West:
+                case PositionKind.Left:
                     myLabel.SetSpotLocation(GoObject.MiddleRight, r, GoObject.MiddleLeft);
                     break;
 
-                case PositionKind.South:
+                case PositionKind.Bottom:
                     myLabel.SetSpotLocation(GoObject.TopLeft, r, GoObject.BottomLeft);
                     break;
             }

@@ -55,7 +55,7 @@ namespace Evdania.Kosim.View.Node
         /// Side of the overflow port relative to the flow direction; saved through SetElevationData
         /// as the port orientation value.
         /// </summary>
-        protected PositionKind myOutPortUeberlaufPosition = PositionKind.Links;
+        protected PositionKind myOutPortUeberlaufPosition = PositionKind.Left;
         protected bool horizontal = true;
 
         #region Creation
@@ -72,7 +72,7 @@ namespace Evdania.Kosim.View.Node
         public RegenrueckhaltebeckenNode(int id)
         {
             myPath = new GraphicsPath();
-            myOutPortUeberlaufPosition = PositionKind.Links;
+            myOutPortUeberlaufPosition = PositionKind.Left;
             horizontal = true;
             Initialize(id, Evdania.Kosim.Data.Inventory.Regenrueckhaltebecken.GetBezeichnung(ref KosimProject.inventoryManager, id));
         }
@@ -172,11 +172,11 @@ namespace Evdania.Kosim.View.Node
             GoRectangle knob = new GoRectangle();
             // Put knob in same place regardless of view scale.
             knob.Bounds = myRectangle.Bounds;
-            if (nodeDirection == PositionKind.Links || nodeDirection == PositionKind.Rechts)
+            if (nodeDirection == PositionKind.Left || nodeDirection == PositionKind.Right)
             {
                 knob.Width = KosimNode.myStdSize + KosimNode.myStdSize / 2f;
             }
-            if (nodeDirection == PositionKind.Unten || nodeDirection == PositionKind.Oben)
+            if (nodeDirection == PositionKind.Bottom || nodeDirection == PositionKind.Top)
             {
                 knob.Height = KosimNode.myStdSize + KosimNode.myStdSize / 2f;
             }
@@ -452,7 +452,7 @@ namespace Evdania.Kosim.View.Node
                 case PortKind.Ablauf:
                     port = myOutPort1;
                     break;
-                case PortKind.Zufluss:
+                case PortKind.Zulauf:
                     port = myInPort;
                     break;
                 case PortKind.Ablauf2:
@@ -536,7 +536,7 @@ namespace Evdania.Kosim.View.Node
         {
             menuUeberlaufLeft.Checked = false;
             menuUeberlaufRight.Checked = false;
-            if (myOutPortUeberlaufPosition == PositionKind.Links)
+            if (myOutPortUeberlaufPosition == PositionKind.Left)
                 menuUeberlaufLeft.Checked = true;
             else
                 menuUeberlaufRight.Checked = true;
@@ -547,7 +547,7 @@ namespace Evdania.Kosim.View.Node
         /// </summary>
         protected override void SetUeberlaufLeftMenuItem_Click(object sender, EventArgs e)
         {
-            myOutPortUeberlaufPosition = PositionKind.Links;
+            myOutPortUeberlaufPosition = PositionKind.Left;
             SetPortPosition();
             GoView view = GoContextMenu.FindView(sender as MenuItem);
             KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, UserFlags, Location, (int)nodeDirection, (int)labelPosition, (int)myOutPortUeberlaufPosition, 0, myLabel.FontSize, (int)labelType);
@@ -560,7 +560,7 @@ namespace Evdania.Kosim.View.Node
 
         protected override void SetUeberlaufRightMenuItem_Click(object sender, EventArgs e)
         {
-            myOutPortUeberlaufPosition = PositionKind.Rechts;
+            myOutPortUeberlaufPosition = PositionKind.Right;
             SetPortPosition();
             KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, UserFlags, Location, (int)nodeDirection, (int)labelPosition, (int)myOutPortUeberlaufPosition, 0, myLabel.FontSize, (int)labelType);
             GoView view = GoContextMenu.FindView(sender as MenuItem);
@@ -606,7 +606,7 @@ namespace Evdania.Kosim.View.Node
         {
             RegenrueckhaltebeckenNode copy = (RegenrueckhaltebeckenNode)base.CopyObject(env);
             // The new element is created for every copy, so each pasted node has its own id.
-            int idRegenrueckhaltebecken = Evdania.Kosim.Data.Inventory.Regenrueckhaltebecken.Create(ref KosimProject.inventoryManager, DatenKind.Eingabe);
+            int idRegenrueckhaltebecken = Evdania.Kosim.Data.Inventory.Regenrueckhaltebecken.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
             copy.UserFlags = idRegenrueckhaltebecken;
             // Counts non input ports in child order: first Ablauf1, then Ablauf2, then Ueberlauf.
             int i = 0;
@@ -681,7 +681,7 @@ namespace Evdania.Kosim.View.Node
             string textLabel;
             KosimInventory.RegenrueckhaltebeckenRow row =
                         Evdania.Kosim.Data.Inventory.Regenrueckhaltebecken.Get(ref KosimProject.inventoryManager, UserFlags);
-            if (labelType == LabelKind.Ausfuehrlich)
+            if (labelType == LabelKind.FullLabel)
             {
                 textLabel = string.Format(" {0} \n {3} [m³]={1:0} \n {4} [{5}]={2:0.0#} \n",
                                 row.Bezeichnung, row.Volumen,
@@ -690,7 +690,7 @@ namespace Evdania.Kosim.View.Node
                                 MainForm.Rm.GetString("DrosselabflussKurz1"),
                                 MainForm.Rm.GetString("LiterProSekunde"));
             }
-            else if (labelType == LabelKind.Reduziert)
+            else if (labelType == LabelKind.MinLabel)
             {
                 textLabel = string.Format(" {0} \n", row.Bezeichnung);
             }
@@ -772,15 +772,15 @@ namespace Evdania.Kosim.View.Node
             PointF c = this[0].Center;
             switch (nodeDirection)
             {
-                case PositionKind.Unten:
-                case PositionKind.Oben:
+                case PositionKind.Bottom:
+                case PositionKind.Top:
                     myRectangle.Width = KosimNode.myStdSize;
                     myRectangle.Height = KosimNode.myStdSize * faktorPlus;
                     myRectangle.Center = c;
 
                     break;
-                case PositionKind.Links:
-                case PositionKind.Rechts:
+                case PositionKind.Left:
+                case PositionKind.Right:
                     myRectangle.Width = KosimNode.myStdSize * faktorPlus;
                     myRectangle.Height = KosimNode.myStdSize;
                     myRectangle.Center = c;
@@ -804,19 +804,19 @@ namespace Evdania.Kosim.View.Node
                 myOutPort2.Visible = false;
                 switch (nodeDirection)
                 {
-                    case PositionKind.Unten:
+                    case PositionKind.Bottom:
                         myInPort.SetSpotLocation(GoObject.Middle, rect, GoObject.TopCenter);
                         myOutPort1.SetSpotLocation(GoObject.Middle, rect, GoObject.BottomCenter);
                         break;
-                    case PositionKind.Links:
+                    case PositionKind.Left:
                         myInPort.SetSpotLocation(GoObject.Middle, rect, GoObject.RightCenter);
                         myOutPort1.SetSpotLocation(GoObject.Middle, rect, GoObject.LeftCenter);
                         break;
-                    case PositionKind.Rechts:
+                    case PositionKind.Right:
                         myInPort.SetSpotLocation(GoObject.Middle, rect, GoObject.LeftCenter);
                         myOutPort1.SetSpotLocation(GoObject.Middle, rect, GoObject.RightCenter);
                         break;
-                    case PositionKind.Oben:
+                    case PositionKind.Top:
                         myInPort.SetSpotLocation(GoObject.Middle, rect, GoObject.BottomCenter);
                         myOutPort1.SetSpotLocation(GoObject.Middle, rect, GoObject.TopCenter);
                         break;
@@ -828,22 +828,22 @@ namespace Evdania.Kosim.View.Node
                 myOutPort2.Visible = true;
                 switch (nodeDirection)
                 {
-                    case PositionKind.Unten:
+                    case PositionKind.Bottom:
                         myInPort.SetSpotLocation(GoObject.Middle, rect, GoObject.TopCenter);
                         myOutPort1.SetSpotLocation(GoObject.Middle, rect, GoObject.BottomLeft);
                         myOutPort2.SetSpotLocation(GoObject.Middle, rect, GoObject.BottomRight);
                         break;
-                    case PositionKind.Links:
+                    case PositionKind.Left:
                         myInPort.SetSpotLocation(GoObject.Middle, rect, GoObject.RightCenter);
                         myOutPort1.SetSpotLocation(GoObject.Middle, rect, GoObject.TopLeft);
                         myOutPort2.SetSpotLocation(GoObject.Middle, rect, GoObject.BottomLeft);
                         break;
-                    case PositionKind.Rechts:
+                    case PositionKind.Right:
                         myInPort.SetSpotLocation(GoObject.Middle, rect, GoObject.LeftCenter);
                         myOutPort1.SetSpotLocation(GoObject.Middle, rect, GoObject.BottomRight);
                         myOutPort2.SetSpotLocation(GoObject.Middle, rect, GoObject.TopRight);
                         break;
-                    case PositionKind.Oben:
+                    case PositionKind.Top:
                         myInPort.SetSpotLocation(GoObject.Middle, rect, GoObject.BottomCenter);
                         myOutPort1.SetSpotLocation(GoObject.Middle, rect, GoObject.TopRight);
                         myOutPort2.SetSpotLocation(GoObject.Middle, rect, GoObject.TopLeft);
@@ -870,37 +870,37 @@ namespace Evdania.Kosim.View.Node
             myOutPortUeberlauf.Visible = true;
             switch (myOutPortUeberlaufPosition)
             {
-                case PositionKind.Links: // beim Knoten ist Überlauf links ("Sektkelch")
+                case PositionKind.Left: // beim Knoten ist Überlauf links ("Sektkelch")
                     switch (nodeDirection)
                     {
-                        case PositionKind.Unten:
+                        case PositionKind.Bottom:
                             portPokal = RightCenter;
                             break;
-                        case PositionKind.Links:
+                        case PositionKind.Left:
                             portPokal = BottomCenter;
                             break;
-                        case PositionKind.Rechts:
+                        case PositionKind.Right:
                             portPokal = TopCenter;
                             break;
-                        case PositionKind.Oben:
+                        case PositionKind.Top:
                             portPokal = LeftCenter;
                             break;
                         default: break;
                     }
                     break;
-                case PositionKind.Rechts: // beim Knoten ist Überlauf rechts ("Rührschüssel")
+                case PositionKind.Right: // beim Knoten ist Überlauf rechts ("Rührschüssel")
                     switch (nodeDirection)
                     {
-                        case PositionKind.Unten:
+                        case PositionKind.Bottom:
                             portPokal = LeftCenter;
                             break;
-                        case PositionKind.Links:
+                        case PositionKind.Left:
                             portPokal = TopCenter;
                             break;
-                        case PositionKind.Rechts:
+                        case PositionKind.Right:
                             portPokal = BottomCenter;
                             break;
-                        case PositionKind.Oben:
+                        case PositionKind.Top:
                             portPokal = RightCenter;                       
                             break;
                         default: break;
@@ -923,16 +923,16 @@ namespace Evdania.Kosim.View.Node
             rect.Bounds = this.BoundingRect;
             switch (labelPosition)
             {
-                case PositionKind.Unten:
+                case PositionKind.Bottom:
                     myLabel.SetSpotLocation(GoObject.TopLeft, rect, GoObject.BottomLeft);
                     break;
-                case PositionKind.Links:
+                case PositionKind.Left:
                     myLabel.SetSpotLocation(GoObject.RightCenter, rect, GoObject.LeftCenter);
                     break;
-                case PositionKind.Rechts:
+                case PositionKind.Right:
                     myLabel.SetSpotLocation(GoObject.LeftCenter, rect, GoObject.RightCenter);
                     break;
-                case PositionKind.Oben:
+                case PositionKind.Top:
                     myLabel.SetSpotLocation(GoObject.BottomLeft, rect, GoObject.TopLeft);
                     break;
                 default: break;

@@ -33,8 +33,8 @@ namespace Evdania.Kosim.View.Node
 
 		private TypUeberlaufRegenwasserbehandlungKind myTyp;
 
-		protected PositionKind myOutPortBeckenPosition = PositionKind.Links;
-        protected PositionKind myOutPortKlaerPosition = PositionKind.Links;
+		protected PositionKind myOutPortBeckenPosition = PositionKind.Left;
+        protected PositionKind myOutPortKlaerPosition = PositionKind.Left;
 
 		protected bool horizontal = true;
 
@@ -128,13 +128,13 @@ namespace Evdania.Kosim.View.Node
 			PointF center = myRectangle.Center;
         	GoRectangle rect = new GoRectangle();
 			rect.Bounds = myRectangle.Bounds;
-        	if (nodeDirection == PositionKind.Links || nodeDirection == PositionKind.Rechts)
+        	if (nodeDirection == PositionKind.Left || nodeDirection == PositionKind.Right)
             {
 				// Along the flow axis the greater square is 1.5 × myStdSize, so 20 gives 30. The
 				// other side keeps the full height of myRectangle.
 				rect.Width = myStdSize + myStdSize/2f;
 			}
-        	if (nodeDirection == PositionKind.Oben || nodeDirection == PositionKind.Unten)
+        	if (nodeDirection == PositionKind.Top || nodeDirection == PositionKind.Bottom)
             {
 				rect.Height = myStdSize + myStdSize/2f; 
 			}
@@ -454,7 +454,7 @@ namespace Evdania.Kosim.View.Node
 		{
 			menuUeberlaufLeft.Checked = false;
 			menuUeberlaufRight.Checked = false;
-			if (myOutPortBeckenPosition == PositionKind.Links)
+			if (myOutPortBeckenPosition == PositionKind.Left)
 			{
 				menuUeberlaufLeft.Checked = true;
 			}
@@ -468,8 +468,8 @@ namespace Evdania.Kosim.View.Node
 		{
 			// Both overflow sides move together, and the new layout is stored right away, so it
 			// survives reload.
-			myOutPortBeckenPosition = PositionKind.Links;
-            myOutPortKlaerPosition = PositionKind.Links;
+			myOutPortBeckenPosition = PositionKind.Left;
+            myOutPortKlaerPosition = PositionKind.Left;
 			SetPortPosition();
             GoView myView = GoContextMenu.FindView(sender as MenuItem);
             KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, UserFlags, Location, (int)nodeDirection, (int)labelPosition, (int)myOutPortBeckenPosition, (int)myOutPortKlaerPosition, myLabel.FontSize, (int)this.labelType);
@@ -481,8 +481,8 @@ namespace Evdania.Kosim.View.Node
 
 		protected override void SetUeberlaufRightMenuItem_Click(object sender, System.EventArgs e)
 		{
-			myOutPortBeckenPosition = PositionKind.Rechts;
-            myOutPortKlaerPosition = PositionKind.Rechts;
+			myOutPortBeckenPosition = PositionKind.Right;
+            myOutPortKlaerPosition = PositionKind.Right;
 			SetPortPosition();
             KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, UserFlags, Location, (int)nodeDirection, (int)labelPosition, (int)myOutPortBeckenPosition, (int)myOutPortKlaerPosition, myLabel.FontSize, (int)labelType);
             GoView myView = GoContextMenu.FindView(sender as MenuItem);
@@ -510,7 +510,7 @@ namespace Evdania.Kosim.View.Node
             // The copy gets a new inventory record with standard data, so it never shares an id
             // with the source.
             RegenwasserbehandlungNode newNode = (RegenwasserbehandlungNode) base.CopyObject(env);
-            int newId = Regenwasserbehandlung.Create(ref KosimProject.inventoryManager, DatenKind.Standard);
+            int newId = Regenwasserbehandlung.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
             newNode.UserFlags = newId;
 
 			// Output ports are matched by child order. The first is Abfluss, the second
@@ -590,11 +590,11 @@ namespace Evdania.Kosim.View.Node
             // Volume is rounded to whole numbers and discharge shows one or two decimals. For
             // example, 120.4 and 12.345 give "=120" and "=12.35", and 12 gives "=12.0". The row
             // must exist.
-            if (this.labelType == LabelKind.Detailed)
+            if (this.labelType == LabelKind.FullLabel)
 			{
                 label = string.Format(" {0} \n {3} [m³]={1:0} \n {4} [{5}]={2:0.0#} \n", rgbRow.Bezeichnung, rgbRow.Volumen, rgbRow.Ablaufleistung, MainForm.Rm.GetString("VolumenKurz"), MainForm.Rm.GetString("DrosselabflussKurz"), MainForm.Rm.GetString("LiterProSekunde"));
 			}
-            else if (this.labelType == LabelKind.Name)
+            else if (this.labelType == LabelKind.MinLabel)
 			{
                 label = string.Format(" {0} \n", rgbRow.Bezeichnung);
 			}
@@ -628,22 +628,22 @@ namespace Evdania.Kosim.View.Node
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.Links:
+                    case PositionKind.Left:
                         // The line on the greater square sits on the side facing the direction.
                         // The line on the smaller square sits on the opposite side, so both lines
                         // are across the flow.
                         myPath.AddLine(myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
                         myPath2.AddLine(myInnerSmallerSquare.Left, myInnerSmallerSquare.Bottom, myInnerSmallerSquare.Left, myInnerSmallerSquare.Top);
                         break;
-                    case PositionKind.Rechts:
+                    case PositionKind.Right:
                         myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Left, myInnerGreaterSquare.Top);
                         myPath2.AddLine(myInnerSmallerSquare.Right, myInnerSmallerSquare.Bottom, myInnerSmallerSquare.Right, myInnerSmallerSquare.Top);
                         break;
-                    case PositionKind.Oben:
+                    case PositionKind.Top:
                         myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Bottom, myInnerGreaterSquare.Right, myInnerGreaterSquare.Bottom);
                         myPath2.AddLine(myInnerSmallerSquare.Left, myInnerSmallerSquare.Top, myInnerSmallerSquare.Right, myInnerSmallerSquare.Top);
                         break;
-                    case PositionKind.Unten:
+                    case PositionKind.Bottom:
                         myPath.AddLine(myInnerGreaterSquare.Left, myInnerGreaterSquare.Top, myInnerGreaterSquare.Right, myInnerGreaterSquare.Top);
                         myPath2.AddLine(myInnerSmallerSquare.Left, myInnerSmallerSquare.Bottom, myInnerSmallerSquare.Right, myInnerSmallerSquare.Bottom);
                         break;
@@ -658,14 +658,14 @@ namespace Evdania.Kosim.View.Node
 			PointF center = ((GoRectangle)this[0]).Center;
 			switch (nodeDirection)
 			{
-				case PositionKind.Oben:
-				case PositionKind.Unten:
+				case PositionKind.Top:
+				case PositionKind.Bottom:
 					myRectangle.Width = myStdSize;
                     myRectangle.Height = myStdSize * RegenwasserbehandlungNode.faktorPlus;
 					myRectangle.Center = center;
 					break;
-				case PositionKind.Links:
-				case PositionKind.Rechts:
+				case PositionKind.Left:
+				case PositionKind.Right:
                     myRectangle.Width = myStdSize * RegenwasserbehandlungNode.faktorPlus;
 					myRectangle.Height = myStdSize;
 					myRectangle.Center = center;
@@ -683,21 +683,21 @@ namespace Evdania.Kosim.View.Node
 
 			switch (nodeDirection)
 			{
-                case PositionKind.Oben:
+                case PositionKind.Top:
                     // The inflow always sits on the side opposite the outflow. The outflow is
                     // placed on the side named by nodeDirection.
                     myInPort.SetSpotLocation(Northwoods.Go.GoObject.Middle, rect, Northwoods.Go.GoObject.MiddleBottom);
                     myOutPort.SetSpotLocation(Northwoods.Go.GoObject.Middle, rect, Northwoods.Go.GoObject.MiddleTop);
                     break;
-                case PositionKind.Links:
+                case PositionKind.Left:
                     myInPort.SetSpotLocation(Northwoods.Go.GoObject.Middle, rect, Northwoods.Go.GoObject.MiddleRight);
                     myOutPort.SetSpotLocation(Northwoods.Go.GoObject.Middle, rect, Northwoods.Go.GoObject.MiddleLeft);
                     break;
-                case PositionKind.Rechts:
+                case PositionKind.Right:
                     myInPort.SetSpotLocation(Northwoods.Go.GoObject.Middle, rect, Northwoods.Go.GoObject.MiddleLeft);
                     myOutPort.SetSpotLocation(Northwoods.Go.GoObject.Middle, rect, Northwoods.Go.GoObject.MiddleRight);
                     break;
-                case PositionKind.Unten:
+                case PositionKind.Bottom:
                     myInPort.SetSpotLocation(Northwoods.Go.GoObject.Middle, rect, Northwoods.Go.GoObject.MiddleTop);
                     myOutPort.SetSpotLocation(Northwoods.Go.GoObject.Middle, rect, Northwoods.Go.GoObject.MiddleBottom);
                     break;
@@ -718,38 +718,38 @@ namespace Evdania.Kosim.View.Node
             myOutPortKlaer.Visible = false;
             // Links and Rechts are relative to the flow direction. For example, with direction
             // Links the "left" overflow is on top.
-            if (myOutPortBeckenPosition == PositionKind.Links)
+            if (myOutPortBeckenPosition == PositionKind.Left)
 			{
 				switch (nodeDirection)
 				{
-                    case PositionKind.Oben:
+                    case PositionKind.Top:
                         portPosition = Northwoods.Go.GoObject.MiddleRight;
                         break;
-                    case PositionKind.Links:
+                    case PositionKind.Left:
                         portPosition = Northwoods.Go.GoObject.MiddleTop;
                         break;
-                    case PositionKind.Rechts:
+                    case PositionKind.Right:
                         portPosition = Northwoods.Go.GoObject.MiddleBottom;
                         break;
-                    case PositionKind.Unten:
+                    case PositionKind.Bottom:
                         portPosition = Northwoods.Go.GoObject.MiddleLeft;
                         break;
 				}
 			}
-			if (myOutPortBeckenPosition == PositionKind.Rechts)
+			if (myOutPortBeckenPosition == PositionKind.Right)
 			{
 				switch (nodeDirection)
 				{
-                    case PositionKind.Oben:
+                    case PositionKind.Top:
                         portPosition = Northwoods.Go.GoObject.MiddleLeft;
                         break;
-                    case PositionKind.Links:
+                    case PositionKind.Left:
                         portPosition = Northwoods.Go.GoObject.MiddleBottom;
                         break;
-                    case PositionKind.Rechts:
+                    case PositionKind.Right:
                         portPosition = Northwoods.Go.GoObject.MiddleTop;
                         break;
-                    case PositionKind.Unten:
+                    case PositionKind.Bottom:
                         portPosition = Northwoods.Go.GoObject.MiddleRight;
                         break;
 				}
@@ -772,38 +772,38 @@ namespace Evdania.Kosim.View.Node
             int portPosition = 0;
             myOutPortBecken.Visible = false;
             myOutPortKlaer.Visible = true;
-            if (myOutPortKlaerPosition == PositionKind.Links)
+            if (myOutPortKlaerPosition == PositionKind.Left)
             {
                 switch (nodeDirection)
                 {
-                    case PositionKind.Oben:
+                    case PositionKind.Top:
                         portPosition = Northwoods.Go.GoObject.TopLeft;
                         break;
-                    case PositionKind.Links:
+                    case PositionKind.Left:
                         portPosition = Northwoods.Go.GoObject.BottomLeft;
                         break;
-                    case PositionKind.Rechts:
+                    case PositionKind.Right:
                         portPosition = Northwoods.Go.GoObject.TopRight;
                         break;
-                    case PositionKind.Unten:
+                    case PositionKind.Bottom:
                         portPosition = Northwoods.Go.GoObject.BottomRight;
                         break;
                 }
             }
-            if (myOutPortKlaerPosition == PositionKind.Rechts)
+            if (myOutPortKlaerPosition == PositionKind.Right)
              {
                 switch (nodeDirection)
                 {
-                    case PositionKind.Oben:
+                    case PositionKind.Top:
                         portPosition = Northwoods.Go.GoObject.TopRight;
                         break;
-                    case PositionKind.Links:
+                    case PositionKind.Left:
                         portPosition = Northwoods.Go.GoObject.TopLeft;
                         break;
-                    case PositionKind.Rechts:
+                    case PositionKind.Right:
                         portPosition = Northwoods.Go.GoObject.BottomRight;
                         break;
-                    case PositionKind.Unten:
+                    case PositionKind.Bottom:
                         portPosition = Northwoods.Go.GoObject.BottomLeft;
                         break;
                 }
@@ -820,16 +820,16 @@ namespace Evdania.Kosim.View.Node
 			// aligned to the left edge.
 			switch (labelPosition)
 			{
-                case PositionKind.Oben:
+                case PositionKind.Top:
                     myLabel.SetSpotLocation(Northwoods.Go.GoObject.BottomLeft, rect, Northwoods.Go.GoObject.TopLeft);
                     break;
-                case PositionKind.Links:
+                case PositionKind.Left:
                     myLabel.SetSpotLocation(Northwoods.Go.GoObject.MiddleRight, rect, Northwoods.Go.GoObject.MiddleLeft);
                     break;
-                case PositionKind.Rechts:
+                case PositionKind.Right:
                     myLabel.SetSpotLocation(Northwoods.Go.GoObject.MiddleLeft, rect, Northwoods.Go.GoObject.MiddleRight);
                     break;
-                case PositionKind.Unten:
+                case PositionKind.Bottom:
                     myLabel.SetSpotLocation(Northwoods.Go.GoObject.TopLeft, rect, Northwoods.Go.GoObject.BottomLeft);
                     break;
 			}

@@ -145,7 +145,7 @@ namespace Evdania.Kosim.View.Node
     [NonSerialized]
     private GraphicsPath myPath = new GraphicsPath();
 
-    protected PositionKind myOutPortUeberlaufPosition = PositionKind.Links;
+    protected PositionKind myOutPortUeberlaufPosition = PositionKind.Left;
     protected bool horizontal = true;
 
     public RegenwassernutzungNode()
@@ -158,7 +158,7 @@ namespace Evdania.Kosim.View.Node
     public RegenwassernutzungNode(int id)
     {
       myPath = new GraphicsPath();
-      myOutPortUeberlaufPosition = PositionKind.Links;
+      myOutPortUeberlaufPosition = PositionKind.Left;
       horizontal = true;
 
       // Looks up the display name from the inventory row with this id before building the shapes.
@@ -445,13 +445,13 @@ namespace Evdania.Kosim.View.Node
       // to the inflow port.
       switch ((PortKind)typePort)
       {
-        case PortKind.Abfluss:
+        case PortKind.Ablauf:
           port = myOutPort;
           break;
         case PortKind.Ueberlauf:
           port = myOutPortUeberlauf;
           break;
-        case PortKind.Zufluss:
+        case PortKind.Zulauf:
         case PortKind.Beckenueberlauf:
         case PortKind.Klaerueberlauf:
         default:
@@ -494,7 +494,7 @@ namespace Evdania.Kosim.View.Node
       targetInfo = new TargetInfo[sizeTargetInfo];
       targetInfo[0] = new TargetInfo();
       targetInfo[0].id = 0;
-      targetInfo[0].portType = Evdania.Kosim.Data.Inventory.PortKind.Abfluss;
+      targetInfo[0].portType = Evdania.Kosim.Data.Inventory.PortKind.Ablauf;
       targetInfo[1] = new TargetInfo();
       targetInfo[1].id = 0;
       targetInfo[1].portType = Evdania.Kosim.Data.Inventory.PortKind.Ueberlauf;
@@ -505,20 +505,20 @@ namespace Evdania.Kosim.View.Node
       KosimInventory.RegenwassernutzungRow myRow = Evdania.Kosim.Data.Inventory.Regenwassernutzung.Get(
         ref KosimProject.inventoryManager, this.UserFlags);
       targetInfo[0].id = myRow.IDZiel;
-      targetInfo[0].portType = Evdania.Kosim.Data.Inventory.PortKind.Abfluss;
+      targetInfo[0].portType = Evdania.Kosim.Data.Inventory.PortKind.Ablauf;
       targetInfo[1].id = myRow.IDUeberlauf;
       targetInfo[1].portType = Evdania.Kosim.Data.Inventory.PortKind.Ueberlauf;
       // Writes a third slot, so the caller's array must hold at least three entries even though
       // InitTargetInfo sizes its own to two.
       targetInfo[2].id = 0;
-      targetInfo[2].portType = Evdania.Kosim.Data.Inventory.PortKind.Zufluss;
+      targetInfo[2].portType = Evdania.Kosim.Data.Inventory.PortKind.Zulauf;
     }
 
     protected override void SetCheckUeberlauf()
     {
       menuUeberlaufLeft.Checked = false;
       menuUeberlaufRight.Checked = false;
-      if (myOutPortUeberlaufPosition == PositionKind.Links)
+      if (myOutPortUeberlaufPosition == PositionKind.Left)
       {
         menuUeberlaufLeft.Checked = true;
       }
@@ -530,7 +530,7 @@ namespace Evdania.Kosim.View.Node
 
     protected override void SetUeberlaufLeftMenuItem_Click(object sender, EventArgs e)
     {
-      this.myOutPortUeberlaufPosition = PositionKind.Links;
+      this.myOutPortUeberlaufPosition = PositionKind.Left;
       this.SetPortPosition();
       // redraw
 
@@ -547,7 +547,7 @@ namespace Evdania.Kosim.View.Node
 
     protected override void SetUeberlaufRightMenuItem_Click(object sender, EventArgs e)
     {
-      this.myOutPortUeberlaufPosition = PositionKind.Rechts;
+      this.myOutPortUeberlaufPosition = PositionKind.Right;
       this.SetPortPosition();
       KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, UserFlags, Location,
         (int)nodeDirection, (int)labelPosition, (int)myOutPortUeberlaufPosition, 0, myLabel.FontSize, (int)labelType);
@@ -579,7 +579,7 @@ namespace Evdania.Kosim.View.Node
 
       // A copy gets a new inventory row of its own instead of sharing the source's id.
       int newKnoten = Evdania.Kosim.Data.Inventory.Regenwassernutzung.Create(
-          ref KosimProject.inventoryManager, DatenKind.Vorhanden);
+          ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
       node.UserFlags = newKnoten;
 
       int port = 0;
@@ -656,14 +656,14 @@ namespace Evdania.Kosim.View.Node
       KosimInventory.RegenwassernutzungRow myRow = Evdania.Kosim.Data.Inventory.Regenwassernutzung.Get(
         ref KosimProject.inventoryManager, this.UserFlags);
 
-      if (labelType == LabelKind.Beschriftung)
+      if (labelType == LabelKind.FullLabel)
       {
         // Placeholders 3 and 4 are the localized volume captions; volumes show at most three
         // decimals, e.g. 12.5 becomes "12.5".
         labelString = System.String.Format(" {0} \n {3} [m³]={1:0.###} \n {4} [m³]={2:0.###} \n",
           myRow.Bezeichnung, myRow.Nutzungsvolumen, myRow.Retentionsvolumen, MainForm.Rm.GetString("Vnutz"), MainForm.Rm.GetString("Vret"));
       }
-      else if (labelType == LabelKind.Bezeichnung)
+      else if (labelType == LabelKind.MinLabel)
       {
         labelString = System.String.Format(" {0} \n", myRow.Bezeichnung);
       }
@@ -691,19 +691,19 @@ namespace Evdania.Kosim.View.Node
       // Any direction other than these four leaves the ports where they are.
       switch (this.nodeDirection)
       {
-        case PositionKind.TopCenter:
+        case PositionKind.Top:
           myInPort.SetSpotLocation(GoObject.MiddleCenter, boundaryRect, GoObject.BottomCenter);
           myOutPort.SetSpotLocation(GoObject.MiddleCenter, boundaryRect, GoObject.TopCenter);
           break;
-        case PositionKind.MiddleRight:
+        case PositionKind.Right:
           myInPort.SetSpotLocation(GoObject.MiddleCenter, boundaryRect, GoObject.MiddleRight);
           myOutPort.SetSpotLocation(GoObject.MiddleCenter, boundaryRect, GoObject.MiddleLeft);
           break;
-        case PositionKind.BottomCenter:
+        case PositionKind.Bottom:
           myInPort.SetSpotLocation(GoObject.MiddleCenter, boundaryRect, GoObject.MiddleLeft);
           myOutPort.SetSpotLocation(GoObject.MiddleCenter, boundaryRect, GoObject.MiddleRight);
           break;
-        case PositionKind.MiddleLeft:
+        case PositionKind.Left:
           myInPort.SetSpotLocation(GoObject.MiddleCenter, boundaryRect, GoObject.TopCenter);
           myOutPort.SetSpotLocation(GoObject.MiddleCenter, boundaryRect, GoObject.BottomCenter);
           break;
@@ -719,40 +719,40 @@ namespace Evdania.Kosim.View.Node
       // 0 stays the alignment if the overflow position is neither Links nor Rechts or the
       // direction is not listed.
       int alignment = 0;
-      if (this.myOutPortUeberlaufPosition == PositionKind.Links)
+      if (this.myOutPortUeberlaufPosition == PositionKind.Left)
       {
         // Left and right are taken relative to flow direction, so each direction maps to a
         // different side of the bounds.
         switch (this.nodeDirection)
         {
-          case PositionKind.TopCenter:
+          case PositionKind.Top:
             alignment = GoObject.MiddleLeft;
             break;
-          case PositionKind.MiddleRight:
+          case PositionKind.Right:
             alignment = GoObject.BottomCenter;
             break;
-          case PositionKind.BottomCenter:
+          case PositionKind.Bottom:
             alignment = GoObject.TopCenter;
             break;
-          case PositionKind.MiddleLeft:
+          case PositionKind.Left:
             alignment = GoObject.MiddleRight;
             break;
         }
       }
-      else if (this.myOutPortUeberlaufPosition == PositionKind.Rechts)
+      else if (this.myOutPortUeberlaufPosition == PositionKind.Right)
       {
         switch (this.nodeDirection)
         {
-          case PositionKind.TopCenter:
+          case PositionKind.Top:
             alignment = GoObject.MiddleRight;
             break;
-          case PositionKind.MiddleRight:
+          case PositionKind.Right:
             alignment = GoObject.TopCenter;
             break;
-          case PositionKind.BottomCenter:
+          case PositionKind.Bottom:
             alignment = GoObject.BottomCenter;
             break;
-          case PositionKind.MiddleLeft:
+          case PositionKind.Left:
             alignment = GoObject.MiddleLeft;
             break;
         }
@@ -768,16 +768,16 @@ namespace Evdania.Kosim.View.Node
 
       switch (this.labelPosition)
       {
-        case PositionKind.TopCenter:
+        case PositionKind.Top:
           myLabel.SetSpotLocation(GoObject.BottomLeft, boundaryRect, GoObject.TopLeft);
           break;
-        case PositionKind.MiddleRight:
+        case PositionKind.Right:
           myLabel.SetSpotLocation(GoObject.MiddleRight, boundaryRect, GoObject.MiddleLeft);
           break;
-        case PositionKind.BottomCenter:
+        case PositionKind.Bottom:
           myLabel.SetSpotLocation(GoObject.MiddleLeft, boundaryRect, GoObject.MiddleRight);
           break;
-        case PositionKind.MiddleLeft:
+        case PositionKind.Left:
           myLabel.SetSpotLocation(GoObject.TopLeft, boundaryRect, GoObject.BottomLeft);
           break;
       }

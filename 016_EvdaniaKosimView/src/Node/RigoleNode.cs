@@ -35,7 +35,7 @@ namespace Evdania.Kosim.View.Node
 		private static float faktorPlus = 2.00f;
 
 
-		protected PositionKind myOutPortUeberlaufPosition = PositionKind.links;
+		protected PositionKind myOutPortUeberlaufPosition = PositionKind.Left;
 
 		protected bool horizontal = true;
 		public RigoleNode()
@@ -323,7 +323,7 @@ namespace Evdania.Kosim.View.Node
 			// Only these three port kinds map to a port; any other kind leaves port unchanged.
 			switch (typePort)
 			{
-				case PortKind.InPort :
+				case PortKind.Zulauf :
 				{ 
 					port = myInPort; 
 				} 
@@ -401,7 +401,7 @@ namespace Evdania.Kosim.View.Node
 			targetInfo[1].portType = PortKind.UeberlaufOben;
 
 			targetInfo[2].id = 0;
-			targetInfo[2].portType = PortKind.InPort;
+			targetInfo[2].portType = PortKind.Zulauf;
 		}
 		#endregion
 		/// <summary>
@@ -413,7 +413,7 @@ namespace Evdania.Kosim.View.Node
 			menuUeberlaufRight.Checked = false;
 
 			// Any position other than links checks the right-hand menu item.
-			if (myOutPortUeberlaufPosition == PositionKind.links)
+			if (myOutPortUeberlaufPosition == PositionKind.Left)
 			{
 				menuUeberlaufLeft.Checked = true;
 			}
@@ -425,7 +425,7 @@ namespace Evdania.Kosim.View.Node
 
 		protected override void SetUeberlaufLeftMenuItem_Click(object sender, System.EventArgs e)
 		{			
-			myOutPortUeberlaufPosition = PositionKind.links;
+			myOutPortUeberlaufPosition = PositionKind.Left;
 			SetPortPosition();
 			GoView v = GoContextMenu.FindView(sender as MenuItem);
 			// Each menu change saves the full layout. The second port orientation is always stored
@@ -439,7 +439,7 @@ namespace Evdania.Kosim.View.Node
 
 		protected override void SetUeberlaufRightMenuItem_Click(object sender, System.EventArgs e)
 		{			
-			myOutPortUeberlaufPosition = PositionKind.rechts;
+			myOutPortUeberlaufPosition = PositionKind.Right;
 			SetPortPosition();
 			KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, this.UserFlags,
 				this.Location, (int)nodeDirection, (int)labelPosition, (int)myOutPortUeberlaufPosition, 0, myLabel.FontSize, (int) labelType);
@@ -471,7 +471,7 @@ namespace Evdania.Kosim.View.Node
 			// data with the original node.
 			RigoleNode e = (RigoleNode)(base.CopyObject(env));
 
-			int dbId = Rigole.Create(ref KosimProject.inventoryManager, DatenKind.SystemElement);
+			int dbId = Rigole.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
 
 			e.UserFlags = dbId;
 			int i = 0;
@@ -553,7 +553,7 @@ namespace Evdania.Kosim.View.Node
 			// The detailed label shows name, usable volume to one decimal place, and the Kf value
 			// in scientific notation. For example, a Kf of 0.00012 is shown as 1.2E-4. Any label
 			// kind other than detailed or short yields empty text while the name is kept.
-			if (labelType == LabelKind.ausführlich)
+			if (labelType == LabelKind.FullLabel)
 			{
 				szLabel = string.Format (" {0} \n {3} [m³]={1:0.0} \n {4} [{5}]={2:0.##E+0} \n", rigole.Bezeichnung,
 					rigole.NutzbaresMuldenvolumen, rigole.KfWert,
@@ -563,7 +563,7 @@ namespace Evdania.Kosim.View.Node
 			}
 			else
 			{
-				if (labelType == LabelKind.kurz)
+				if (labelType == LabelKind.MinLabel)
 				{
 					szLabel = string.Format (" {0} \n", rigole.Bezeichnung);
 				}
@@ -589,8 +589,8 @@ namespace Evdania.Kosim.View.Node
 			myInnerGreaterSquare = InnerGreaterSquare();
 			switch (nodeDirection)
 			{
-				case PositionKind.oben:
-				case PositionKind.unten:					
+				case PositionKind.Top:
+				case PositionKind.Bottom:					
 				{
 					myPath.AddLine(myInnerSmallerSquare.Right, myInnerGreaterSquare.Top,
 									myInnerSmallerSquare.Right, myInnerGreaterSquare.Bottom);
@@ -600,8 +600,8 @@ namespace Evdania.Kosim.View.Node
 									myInnerSmallerSquare.Left, myInnerGreaterSquare.Bottom);					
 					break;
 				}
-				case PositionKind.rechts:
-				case PositionKind.links:					
+				case PositionKind.Right:
+				case PositionKind.Left:					
 				{
 					myPath.AddLine(myInnerGreaterSquare.Right, myInnerSmallerSquare.Top,
 									myInnerGreaterSquare.Left, myInnerSmallerSquare.Top);
@@ -624,8 +624,8 @@ namespace Evdania.Kosim.View.Node
 
 			switch (nodeDirection)
 			{
-				case PositionKind.rechts:
-				case PositionKind.links:		
+				case PositionKind.Right:
+				case PositionKind.Left:		
 				{
 					myRectangle.Width = (float)myStdSize;
 					// With faktorPlus at 2, a horizontal node is myStdSize wide and half as tall.
@@ -635,8 +635,8 @@ namespace Evdania.Kosim.View.Node
 					myRectangle.Center = oldCenter;
 					break;
 				}				
-				case PositionKind.oben:
-				case PositionKind.unten:
+				case PositionKind.Top:
+				case PositionKind.Bottom:
 				{
 					myRectangle.Width = myStdSize/faktorPlus;
 					myRectangle.Height = (float)myStdSize;
@@ -657,25 +657,25 @@ namespace Evdania.Kosim.View.Node
 			{
 				// The outflow port is placed on the side the node points toward, and the inflow
 				// port on the opposite side.
-				case PositionKind.oben:	
+				case PositionKind.Top:	
 				{
 					myInPort.SetSpotLocation(GoObject.Middle, portArea, GoObject.MiddleBottom);
 					myOutPort.SetSpotLocation(GoObject.Middle, portArea, GoObject.MiddleTop);
 				}
 					break;
-				case PositionKind.rechts :
+				case PositionKind.Right :
 				{
 					myInPort.SetSpotLocation(GoObject.Middle, portArea, GoObject.MiddleLeft);
 					myOutPort.SetSpotLocation(GoObject.Middle, portArea, GoObject.MiddleRight);
 				}
 					break;
-				case PositionKind.links :
+				case PositionKind.Left :
 				{
 					myInPort.SetSpotLocation(GoObject.Middle, portArea, GoObject.MiddleRight);
 					myOutPort.SetSpotLocation(GoObject.Middle, portArea, GoObject.MiddleLeft);
 				}
 					break;
-				case PositionKind.unten :
+				case PositionKind.Bottom :
 				{
 					myInPort.SetSpotLocation(GoObject.Middle, portArea, GoObject.MiddleTop);
 					myOutPort.SetSpotLocation(GoObject.Middle, portArea, GoObject.MiddleBottom);
@@ -697,52 +697,52 @@ namespace Evdania.Kosim.View.Node
 
 			int spot = 0;
 
-			if(myOutPortUeberlaufPosition == PositionKind.links)
+			if(myOutPortUeberlaufPosition == PositionKind.Left)
 			{
 				switch (nodeDirection)
 				{
-					case PositionKind.oben :
+					case PositionKind.Top :
 					{
 						spot = GoObject.MiddleLeft;
 					}
 						break;
-					case PositionKind.rechts :
+					case PositionKind.Right :
 					{
 						spot = GoObject.MiddleTop;
 					}
 						break;
-					case PositionKind.links :
+					case PositionKind.Left :
 					{
 						spot = GoObject.MiddleBottom;
 					}
 						break;
-					case PositionKind.unten :
+					case PositionKind.Bottom :
 					{
 						spot = GoObject.MiddleRight;
 					}
 						break;
 				}
 			}
-			if(myOutPortUeberlaufPosition == PositionKind.rechts)
+			if(myOutPortUeberlaufPosition == PositionKind.Right)
 			{
 				switch (nodeDirection)
 				{
-					case PositionKind.oben :
+					case PositionKind.Top :
 					{
 						spot = GoObject.MiddleRight;
 					}
 						break;
-					case PositionKind.rechts :
+					case PositionKind.Right :
 					{
 						spot = GoObject.MiddleBottom;
 					}
 						break;
-					case PositionKind.links :
+					case PositionKind.Left :
 					{
 						spot = GoObject.MiddleTop;
 					}
 						break;
-					case PositionKind.unten :
+					case PositionKind.Bottom :
 					{
 						spot = GoObject.MiddleLeft;
 					}
@@ -764,22 +764,22 @@ namespace Evdania.Kosim.View.Node
 
 			switch (labelPosition)
 			{
-				case PositionKind.oben :
+				case PositionKind.Top :
 				{
 					myLabel.SetSpotLocation(GoObject.BottomLeft, provisory, GoObject.TopLeft);
 					break;
 				}	
-				case PositionKind.unten :
+				case PositionKind.Bottom :
 				{
 					myLabel.SetSpotLocation(GoObject.TopLeft, provisory, GoObject.BottomLeft);
 					break;
 				}	
-				case PositionKind.links :
+				case PositionKind.Left :
 				{
 					myLabel.SetSpotLocation(GoObject.MiddleRight, provisory, GoObject.MiddleLeft);
 					break;
 				}	
-				case PositionKind.rechts :
+				case PositionKind.Right :
 				{
 					myLabel.SetSpotLocation(GoObject.MiddleLeft, provisory, GoObject.MiddleRight);
 					break;
@@ -815,8 +815,8 @@ namespace Evdania.Kosim.View.Node
 
 			switch (nodeDirection)
 			{
-				case PositionKind.oben:
-				case PositionKind.unten:					
+				case PositionKind.Top:
+				case PositionKind.Bottom:					
 				{
 					g.DrawLine (pen, myInnerSmallerSquare.Right, myInnerGreaterSquare.Top, 
 									myInnerSmallerSquare.Right, myInnerGreaterSquare.Bottom);	
@@ -824,8 +824,8 @@ namespace Evdania.Kosim.View.Node
 									myInnerSmallerSquare.Left, myInnerGreaterSquare.Bottom);		
 					break;
 				}
-				case PositionKind.rechts:
-				case PositionKind.links:					
+				case PositionKind.Right:
+				case PositionKind.Left:					
 				{
 					g.DrawLine (pen, myInnerGreaterSquare.Right, myInnerSmallerSquare.Top, 
 						myInnerGreaterSquare.Left, myInnerSmallerSquare.Top);	

@@ -92,7 +92,7 @@ namespace Evdania.Kosim.View.Node
 			this.Movable = true;
 			this.Resizable = false;
 			this.Size = new SizeF(myStdSize, myStdSize);
-			this.labelType = LabelKind.Bezeichnung;
+			this.labelType = LabelKind.MinLabel;
 			// UserFlags holds the inventory id of the Schacht row; every later inventory lookup of
 			// this node goes through it.
 			this.UserFlags = id;
@@ -319,7 +319,7 @@ namespace Evdania.Kosim.View.Node
 
 			// A copy gets its own new inventory row, so it never shares a flow target with the
 			// original.
-			int newId  = Schacht.Create(ref KosimProject.inventoryManager, DatenKind.Sim);
+			int newId  = Schacht.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
 			node.UserFlags = newId;
 
 			// The base copy holds new child objects, so the cached member references must be
@@ -381,7 +381,7 @@ namespace Evdania.Kosim.View.Node
 			string name;
 			KosimInventory.SchachtRow schachtRow = Schacht.Get(ref KosimProject.inventoryManager, UserFlags);
 
-			if (labelType == LabelKind.Bezeichnung)
+			if (labelType == LabelKind.MinLabel)
 			{
 				name = String.Format(" {0} \n",
 					schachtRow.Bezeichnung);
@@ -424,16 +424,16 @@ namespace Evdania.Kosim.View.Node
 			// Any other PositionKind leaves the label where it currently is.
 			switch (this.labelPosition)
 			{
-				case PositionKind.Unten:
+				case PositionKind.Bottom:
 					this.myLabel.SetSpotLocation(GoObject.BottomLeft,   figure, GoObject.TopLeft);
 					break;
-				case PositionKind.Rechts:
+				case PositionKind.Right:
 					this.myLabel.SetSpotLocation(GoObject.MiddleRight,  figure, GoObject.MiddleLeft);
 					break;
-				case PositionKind.Links:
+				case PositionKind.Left:
 					this.myLabel.SetSpotLocation(GoObject.MiddleLeft,   figure, GoObject.MiddleRight);
 					break;
-				case PositionKind.Oben:
+				case PositionKind.Top:
 					this.myLabel.SetSpotLocation(GoObject.TopLeft,      figure, GoObject.BottomLeft);
 					break;
 			}

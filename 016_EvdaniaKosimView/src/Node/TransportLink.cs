@@ -200,7 +200,7 @@ namespace Evdania.Kosim.View.Node
 			}
 			menu.MenuItems.Add("-");
 			index = menu.MenuItems.Add(new MenuItem(Evdania.Kosim.View.Properties.Resources.MnuVernuepfung,         new EventHandler(this.Verknuepfung_Command)));
-			if (LinkType == TransporttypKind.Verknupfung)
+			if (LinkType == TransporttypKind.Verknuepfung)
 			{
 				menu.MenuItems[index].Checked = true;
 			}
@@ -236,12 +236,12 @@ namespace Evdania.Kosim.View.Node
 
 		public void Verknuepfung_Command(Object sender, EventArgs e)
 		{
-			LinkType = TransporttypKind.Verknupfung;
+			LinkType = TransporttypKind.Verknuepfung;
 
 			// The transport table is synced before and after the change; the second sync is
 			// limited to rows with transporttyp below 2.
 			MainForm.App.GetCurrentSyncManager().SetTable(KosimProject.inventoryManager.dsKosimInventory.Transport, false);
-			Transport.SetLinkType(ref KosimProject.inventoryManager, this.UserFlags, (int)TransporttypKind.Verknupfung);
+			Transport.SetLinkType(ref KosimProject.inventoryManager, this.UserFlags, (int)TransporttypKind.Verknuepfung);
 			MainForm.App.GetCurrentSyncManager().TableFilter = "transporttyp < 2";
 			MainForm.App.GetCurrentSyncManager().SetTable(KosimProject.inventoryManager.dsKosimInventory.Transport, false);
 			// The filter is cleared again so later syncs see the whole table.
@@ -411,7 +411,7 @@ namespace Evdania.Kosim.View.Node
 			// Updates are suspended so the pen and arrow changes repaint once.
 			base.SuspendsUpdates = true;
 
-			if (this.linkType == TransporttypKind.Verknupfung)
+			if (this.linkType == TransporttypKind.Verknuepfung)
 			{
 				this.Pen       = (KosimProject.modus == ModusKind.NachweisLangzeitsimulation) ? activeVerknuepfungsPen : inactiveVerknuepfungsPen;
 				this.Highlight = false;

@@ -235,14 +235,14 @@ namespace Evdania.Kosim.View.Node
 		{
 			switch (typePort)
 			{
-				case PortKind.Zufluss:
+				case PortKind.Zulauf:
 					port = myInPort;
 					break;
-				case PortKind.Abfluss1:
+				case PortKind.Ablauf1:
 					port = myOutPort1;
 					break;
 
-				case PortKind.Abfluss2:
+				case PortKind.Ablauf2:
 					port = myOutPort2;
 					break;
 			}
@@ -280,10 +280,10 @@ namespace Evdania.Kosim.View.Node
 			targetInfo = new TargetInfo[sizeTargetInfo];
 			targetInfo[0] = new TargetInfo();
 			targetInfo[0].id = 0;
-			targetInfo[0].portType = PortKind.Abfluss1;
+			targetInfo[0].portType = PortKind.Ablauf1;
 			targetInfo[1] = new TargetInfo();
 			targetInfo[1].id = 0;
-			targetInfo[1].portType = PortKind.Abfluss2;
+			targetInfo[1].portType = PortKind.Ablauf2;
 		}
 
 		/// <summary>
@@ -293,9 +293,9 @@ namespace Evdania.Kosim.View.Node
 		{
 			KosimInventory.VerzweigungRow verzweigung = Verzweigung.Get(ref KosimProject.inventoryManager, UserFlags);
 			targetInfo[0].id = verzweigung.IDZiel1;
-			targetInfo[0].portType = PortKind.Abfluss1;
+			targetInfo[0].portType = PortKind.Ablauf1;
 			targetInfo[1].id = verzweigung.IDZiel2;
-			targetInfo[1].portType = PortKind.Abfluss2;
+			targetInfo[1].portType = PortKind.Ablauf2;
 			for (int i = 2; i < targetInfo.Length; i++) targetInfo[i].id = 0;
 		}
 		/// <summary>
@@ -306,7 +306,7 @@ namespace Evdania.Kosim.View.Node
 		public override GoObject CopyObject(GoCopyDictionary env)
 		{
 			VerzweigungNode copy = (VerzweigungNode)base.CopyObject(env);
-			int id = Verzweigung.Create(ref KosimProject.inventoryManager, DatenKind.Planung);
+			int id = Verzweigung.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
 			copy.UserFlags = id;
 			int port = 0;
 			foreach (GoObject obj in copy)
@@ -364,13 +364,13 @@ namespace Evdania.Kosim.View.Node
 		{
 			string label;
 			KosimInventory.VerzweigungRow verzweigung = Verzweigung.Get(ref KosimProject.inventoryManager, UserFlags);
-			if (labelType == LabelKind.Long)
+			if (labelType == LabelKind.FullLabel)
 			{
 				// Long form shows name and both shares as whole percentages, e.g. Ablauf1 60.4
 				// gives "…1=60%".
 				label = String.Format(" {0} \n {3}1={1:0}% \n {3}2={2:0}% \n", verzweigung.Bezeichnung, verzweigung.Ablauf1, verzweigung.Ablauf2, MainForm.Rm.GetString("Ablauf"));
 			}
-			else if (labelType == LabelKind.Short)
+			else if (labelType == LabelKind.MinLabel)
 			{
 				label = String.Format(" {0} \n", verzweigung.Bezeichnung);
 			}
@@ -392,22 +392,22 @@ namespace Evdania.Kosim.View.Node
 			int linienAbstund = 0;
 			switch (nodeDirection)
 			{
-				case PositionKind.Unten:
+				case PositionKind.Bottom:
 					Z1 = new PointF(p1.X + linienAbstund, p1.Y + myStdSizeLocal - linienAbstund);
 					Z2 = new PointF(p1.X + myStdSizeLocal - linienAbstund, p1.Y + myStdSizeLocal - linienAbstund);
 					Q = new PointF(p1.X + myStdSizeLocal / 2, p1.Y + linienAbstund);
 					break;
-				case PositionKind.Oben:
+				case PositionKind.Top:
 					Z1 = new PointF(p1.X + linienAbstund, p1.Y + linienAbstund);
 					Z2 = new PointF(p1.X + myStdSizeLocal - linienAbstund, p1.Y + linienAbstund);
 					Q = new PointF(p1.X + myStdSizeLocal / 2, p1.Y + myStdSizeLocal - linienAbstund);
 					break;
-				case PositionKind.Rechts:
+				case PositionKind.Right:
 					Z1 = new PointF(p1.X - linienAbstund, p1.Y + myStdSizeLocal / 2 + linienAbstund);
 					Z2 = new PointF(p1.X + myStdSizeLocal - linienAbstund, p1.Y + myStdSizeLocal - linienAbstund);
 					Q = new PointF(p1.X + myStdSizeLocal + linienAbstund, p1.Y);
 					break;
-				case PositionKind.Links:
+				case PositionKind.Left:
 					Z1 = new PointF(p1.X + linienAbstund, p1.Y + linienAbstund);
 					Z2 = new PointF(p1.X + myStdSizeLocal + linienAbstund, p1.Y + myStdSizeLocal / 2 - linienAbstund);
 					Q = new PointF(p1.X, p1.Y + myStdSizeLocal + linienAbstund);
@@ -426,22 +426,22 @@ namespace Evdania.Kosim.View.Node
 			r.Bounds = BoundingRect;
 			switch (nodeDirection)
 			{
-				case PositionKind.Unten:
+				case PositionKind.Bottom:
 					myInPort.SetSpotLocation(GoObject.Middle, r, GoObject.TopCenter);
 					myOutPort1.SetSpotLocation(GoObject.Middle, r, GoObject.BottomLeft);
 					myOutPort2.SetSpotLocation(GoObject.Middle, r, GoObject.BottomRight);
 					break;
-				case PositionKind.Oben:
+				case PositionKind.Top:
 					myInPort.SetSpotLocation(GoObject.Middle, r, GoObject.BottomCenter);
 					myOutPort1.SetSpotLocation(GoObject.Middle, r, GoObject.TopRight);
 					myOutPort2.SetSpotLocation(GoObject.Middle, r, GoObject.TopLeft);
 					break;
-				case PositionKind.Rechts:
+				case PositionKind.Right:
 					myInPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleLeft);
 					myOutPort1.SetSpotLocation(GoObject.Middle, r, GoObject.BottomRight);
 					myOutPort2.SetSpotLocation(GoObject.Middle, r, GoObject.TopRight);
 					break;
-				case PositionKind.Links:
+				case PositionKind.Left:
 					myInPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleRight);
 					myOutPort1.SetSpotLocation(GoObject.Middle, r, GoObject.TopLeft);
 					myOutPort2.SetSpotLocation(GoObject.Middle, r, GoObject.BottomLeft);
@@ -455,16 +455,16 @@ namespace Evdania.Kosim.View.Node
 			r.Bounds = BoundingRect;
 			switch (labelPosition)
 			{
-				case PositionKind.Unten:
+				case PositionKind.Bottom:
 					myLabel.SetSpotLocation(GoObject.TopLeft, r, GoObject.BottomLeft);
 					break;
-				case PositionKind.Oben:
+				case PositionKind.Top:
 					myLabel.SetSpotLocation(GoObject.BottomLeft, r, GoObject.TopLeft);
 					break;
-				case PositionKind.Rechts:
+				case PositionKind.Right:
 					myLabel.SetSpotLocation(GoObject.MiddleLeft, r, GoObject.MiddleRight);
 					break;
-				case PositionKind.Links:
+				case PositionKind.Left:
 					myLabel.SetSpotLocation(GoObject.MiddleRight, r, GoObject.MiddleLeft);
 					break;
 			}

@@ -427,7 +427,7 @@ namespace Evdania.Kosim
 
                     // Each copy gets a new inventory record, so the copy never shares an id with
                     // the source.
-                    nodeID = Flaeche.Create(ref (KosimProject.inventoryManager), global::Evdania.Kosim.Data.Inventory.DatenKind.Kosim, 0);
+                    nodeID = Flaeche.Create(ref (KosimProject.inventoryManager), global::Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten, 0);
 
                     newobj.UserFlags = nodeID;
 
@@ -521,17 +521,17 @@ namespace Evdania.Kosim
                     // Full shows the name plus the area with its unit, for example " Nord\nA
                     // [ha]=1.25 \n". Medium shows the name only, and any other kind gives an empty
                     // label.
-                    if (labelType == LabelKind.Full)
+                    if (labelType == LabelKind.FullLabel)
                     {
                         string text1;
 
                         // Unknown unit codes fall back to square metres.
                         switch ((TypEinheitFlaecheKind)row.TypFlaeche)
                         {
-                            case TypEinheitFlaecheKind.Hektar:
+                            case TypEinheitFlaecheKind.ha:
                                 text1 = MainForm.Rm.GetString("ha");
                                 break;
-                            case TypEinheitFlaecheKind.Quadratkilometer:
+                            case TypEinheitFlaecheKind.qkm:
                                 text1  = text1 = MainForm.Rm.GetString("qkm");
                                 break;
                             default: //Quadratmeter:
@@ -548,7 +548,7 @@ namespace Evdania.Kosim
 
 
                     }
-                    else if (labelType == LabelKind.Medium)
+                    else if (labelType == LabelKind.MinLabel)
                     {
                         text = string.Format(" {0} \n", row.Bezeichnung);
                     }

@@ -1,8 +1,7 @@
-using Evdania.Cylafen.Data.Tools;
 using System;
 using System.Globalization;
 
-namespace Evdania.Cylafen.Data.Inventory
+namespace Evdania.Kosim.Data.Inventory
 {
 	public class MonatsfaktorenInfo
 	{
