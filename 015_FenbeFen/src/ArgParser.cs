@@ -109,14 +109,15 @@ namespace FenbeFen
                             ParseFile(strFileArg, argDelimiters, parameters);
                         }
                     }
-                    else if (arg.Trim().IndexOfAny(argDelimiters) == 0)
+                    else if (arg.Trim().IndexOfAny(argDelimiters) == 0 && !File.Exists(arg))
                     {
                         parameters.Add(arg.Substring(1));
                     }
                     else
                     {
                         // Anything that is not a switch or a file reference is kept in order as a
-                        // positional argument.
+                        // positional argument, so is the path of an existing file (on Unix an
+                        // absolute path starts with '/').
                         this.simpleArgs.Add(arg);
                     }
                 }

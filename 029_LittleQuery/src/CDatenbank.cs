@@ -26,6 +26,10 @@ namespace LittleQuery {
         private string tempFile;
         private char trenner = ';';
 
+        // Embedded Firebird on Unix: Debian's Firebird 3 engine is reached through libfbclient.so.2, and
+        // its connections are not pooled (Close detaches at once; a detach from the pool's cleaner can hang there).
+        private static readonly string clientLibrary = Environment.OSVersion.Platform == PlatformID.Unix ? ";ClientLibrary=libfbclient.so.2;Pooling=false" : "";
+
 
 
         /// <summary>
@@ -63,9 +67,9 @@ namespace LittleQuery {
                 this.result = new StringBuilder();
             }
 
-            // A bare file name without a backslash is resolved relative to the application folder.
-            if (!database.Contains("\\")) {
-                databaseName = Application.StartupPath + "\\" + database;
+            // A relative name without a backslash is resolved relative to the application folder.
+            if (!database.Contains("\\") && !System.IO.Path.IsPathRooted(database)) {
+                databaseName = System.IO.Path.Combine(Application.StartupPath, database);
             } else {
                 databaseName = database;
             }
@@ -76,7 +80,7 @@ namespace LittleQuery {
                 userName = user;
             }
 
-            string connectionString = string.Format("Database={0};ServerType=1;USER={1}", databaseName, userName);
+            string connectionString = string.Format("Database={0};ServerType=1;USER={1}", databaseName, userName) + clientLibrary;
             connection = new FbConnection(connectionString);
 
             try {
@@ -96,7 +100,7 @@ namespace LittleQuery {
                         if (System.IO.File.Exists(databaseName)) {
                             System.IO.File.Copy(databaseName, tempFile, true);
                         }
-                        connectionString = string.Format("Database={0};ServerType=1;USER={1}", tempFile, userName);
+                        connectionString = string.Format("Database={0};ServerType=1;USER={1}", tempFile, userName) + clientLibrary;
                         connection = new FbConnection(connectionString);
 
                         if (!System.IO.File.Exists(database)) {
@@ -184,9 +188,8 @@ namespace LittleQuery {
 
 
                 } else {
-                    // A line comment ends only at a CR LF pair, so a lone LF keeps skipping input
-                    // until the next CR LF.
-                    if (c == '\n' && lastChar == '\r' && inZeile) {
+                    // A line comment ends at the end of its line (LF, also of a CR LF pair).
+                    if (c == '\n' && inZeile) {
                         inZeile = false;
                     }
                     if (c == '/' && lastChar == '*' && inKommentar) {
@@ -408,9 +411,10 @@ namespace LittleQuery {
                             length = 19;
                             item["ColumnSize"] = length;
                         }
-                        // For type 2 the width is cut back to the header length; longer values are
-                        // still padded, not cut, so such a row can run wider than its header.
-                        if ((int)item["ProviderType"] == 2 && length > name.Length) {
+                        // For blobs (type 2 binary, 13 text; their size is unbounded) the width is cut
+                        // back to the header length; longer values are still padded, not cut, so such a
+                        // row can run wider than its header.
+                        if (((int)item["ProviderType"] == 2 || (int)item["ProviderType"] == 13) && length > name.Length) {
                             length = name.Length;
                             item["ColumnSize"] = length;
                         }
