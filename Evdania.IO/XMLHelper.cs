@@ -5,7 +5,7 @@ using System.Xml;
 namespace Evdania.IO
 {
     /// <summary>
-    /// Liest Werte aus einem <see cref="XmlTextReader"/>: getElement* den Text des Elements, auf dessen
+    /// Liest Werte aus einem <see cref="XmlTextReader"/> (auch als Erweiterungsmethoden): getElement* den Text des Elements, auf dessen
     /// Anfang der Leser steht (danach steht er auf dessen Ende), getAttribute* ein Attribut. Zahlen
     /// kulturunabhängig; ein leerer Text oder ein fehlendes Attribut ergibt den Vorgabewert.
     /// </summary>
@@ -31,53 +31,53 @@ namespace Evdania.IO
             return !string.IsNullOrWhiteSpace(text) && (text.Trim() == "1" || bool.Parse(text.Trim()));
         }
 
-        public static string getElementString(XmlTextReader tr)
+        public static string getElementString(this XmlTextReader tr)
         {
             return ElementText(tr);
         }
 
-        public static double getElementDouble(XmlTextReader tr)
+        public static double getElementDouble(this XmlTextReader tr)
         {
             return ToDouble(ElementText(tr));
         }
 
-        public static float getElementSingle(XmlTextReader tr)
+        public static float getElementSingle(this XmlTextReader tr)
         {
             string text = ElementText(tr);
             return string.IsNullOrWhiteSpace(text) ? 0f : float.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture);
         }
 
-        public static int getElementInt32(XmlTextReader tr)
+        public static int getElementInt32(this XmlTextReader tr)
         {
             return ToInt32(ElementText(tr));
         }
 
-        public static bool getElementBoolean(XmlTextReader tr)
+        public static bool getElementBoolean(this XmlTextReader tr)
         {
             return ToBoolean(ElementText(tr));
         }
 
-        public static bool AttributeExists(XmlTextReader tr, string name)
+        public static bool AttributeExists(this XmlTextReader tr, string name)
         {
             return tr.GetAttribute(name) != null;
         }
 
-        public static string getAttributeString(XmlTextReader tr, string name)
+        public static string getAttributeString(this XmlTextReader tr, string name)
         {
             return tr.GetAttribute(name) ?? string.Empty;
         }
 
-        public static int getAttributeInt32(XmlTextReader tr, string name)
+        public static int getAttributeInt32(this XmlTextReader tr, string name)
         {
             return ToInt32(tr.GetAttribute(name));
         }
 
-        public static double getAttributeDouble(XmlTextReader tr, string name)
+        public static double getAttributeDouble(this XmlTextReader tr, string name)
         {
             return ToDouble(tr.GetAttribute(name));
         }
 
-        public static bool getAttributeBoolean(XmlTextReader tr, string name)
+        public static bool getAttributeBoolean(this XmlTextReader tr, string name)
         {
             return ToBoolean(tr.GetAttribute(name));
         }

@@ -288,7 +288,7 @@ namespace Evdania.Kosim.Data.Inventory
                 aussengebietBasisAbflussRow = manager.dsMerge.AussengebietBasisabfluss.NewAussengebietBasisabflussRow();
 
             RowInit(ref aussengebietBasisAbflussRow);
-            aussengebietBasisAbflussRow.id = XMLHelper.getAttributeInt32(tr, "id");
+            aussengebietBasisAbflussRow.id = tr.getAttributeInt32("id");
             while (tr.Read())
             {
                 // The interned string is discarded, so every comparison below uses tr.Name.
@@ -297,13 +297,13 @@ namespace Evdania.Kosim.Data.Inventory
                 {
                     case XmlNodeType.Element:
                         if (tr.Name.CompareTo("IDAussengebiet") == 0)
-                            aussengebietBasisAbflussRow.IDAussengebiet = XMLHelper.getElementInt32(tr);
+                            aussengebietBasisAbflussRow.IDAussengebiet = tr.getElementInt32();
                         else if (tr.Name.CompareTo("Basisabfluss") == 0)
-                            aussengebietBasisAbflussRow.Basisabfluss = XMLHelper.getElementDouble(tr);
+                            aussengebietBasisAbflussRow.Basisabfluss = tr.getElementDouble();
                         else if (tr.Name.CompareTo("TypBasisabfluss") == 0)
-                            aussengebietBasisAbflussRow.TypBasisabfluss = XMLHelper.getElementInt32(tr);
+                            aussengebietBasisAbflussRow.TypBasisabfluss = tr.getElementInt32();
                         else if (tr.Name.CompareTo("IDPeriodeBasisabfluss") == 0)
-                            aussengebietBasisAbflussRow.IDPeriodeBasisabfluss = XMLHelper.getElementInt32(tr);
+                            aussengebietBasisAbflussRow.IDPeriodeBasisabfluss = tr.getElementInt32();
                         break;
                     // Closing tags of the child elements pass through here. Only the record's own
                     // closing tag adds the row.

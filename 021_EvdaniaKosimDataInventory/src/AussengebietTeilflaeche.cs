@@ -325,7 +325,7 @@ namespace Evdania.Kosim.Data.Inventory
                 aussengebietTeilflaecheRow = manager.dsMerge.AussengebietTeilflaeche.NewAussengebietTeilflaecheRow();
 
             RowInit(ref aussengebietTeilflaecheRow);
-            aussengebietTeilflaecheRow.id = XMLHelper.getAttributeInt32(tr, manager.rm.GetString("id"));
+            aussengebietTeilflaecheRow.id = tr.getAttributeInt32(manager.rm.GetString("id"));
             while (tr.Read())
             {
                 // The interned name is compared against the resource strings for every node.
@@ -335,15 +335,15 @@ namespace Evdania.Kosim.Data.Inventory
                     case XmlNodeType.Element:
                         if (elementname.CompareTo(manager.rm.GetString("IDAussengebiet")) == 0)
                         {
-                            aussengebietTeilflaecheRow.IDAussengebiet = XMLHelper.getElementInt32(tr);
+                            aussengebietTeilflaecheRow.IDAussengebiet = tr.getElementInt32();
                         }
                         else if (elementname.CompareTo(manager.rm.GetString("Flaeche")) == 0)
                         {
-                            aussengebietTeilflaecheRow.Flaeche = XMLHelper.getElementDouble(tr);
+                            aussengebietTeilflaecheRow.Flaeche = tr.getElementDouble();
                         }
                         else if (elementname.CompareTo(manager.rm.GetString("TypLandBodennutzung")) == 0)
                         {
-                            aussengebietTeilflaecheRow.TypLandBodennutzung = XMLHelper.getElementInt32(tr);
+                            aussengebietTeilflaecheRow.TypLandBodennutzung = tr.getElementInt32();
                         }
                         break;
                     case XmlNodeType.EndElement:

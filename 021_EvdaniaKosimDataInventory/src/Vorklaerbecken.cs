@@ -418,7 +418,7 @@ namespace Evdania.Kosim.Data.Inventory
 
             RowInit(ref row);
 
-            row.id = XMLHelper.getAttributeInt32(tr, "id");
+            row.id = tr.getAttributeInt32("id");
 
             // Child elements are read until the closing Vorklaerbecken tag, and only then is the
             // row added. If the stream ends first, the loop ends without adding the row. Elements
@@ -432,37 +432,37 @@ namespace Evdania.Kosim.Data.Inventory
                         {
                             if (tr.Name.CompareTo("Bezeichnung") == 0)
                             {
-                                row.Bezeichnung = XMLHelper.getElementString(tr);
+                                row.Bezeichnung = tr.getElementString();
                             }
 
                             else if (tr.Name.CompareTo("Beschreibung") == 0)
                             {
-                                row.Beschreibung = XMLHelper.getElementString(tr);
+                                row.Beschreibung = tr.getElementString();
                             }
 
                             else if (tr.Name.CompareTo("IDKlaeranlage") == 0)
                             {
-                                row.IDKlaeranlage = XMLHelper.getElementInt32(tr);
+                                row.IDKlaeranlage = tr.getElementInt32();
                             }
 
                             else if (tr.Name.CompareTo("KAOrder") == 0)
                             {
-                                row.KAOrder = XMLHelper.getElementInt32(tr);
+                                row.KAOrder = tr.getElementInt32();
                             }
 
                             else if (tr.Name.CompareTo("GrundflaecheVorklaerbecken") == 0)
                             {
-                                row.GrundflaecheVorklaerbecken = XMLHelper.getElementDouble(tr);
+                                row.GrundflaecheVorklaerbecken = tr.getElementDouble();
                             }
 
                             else if (tr.Name.CompareTo("MittlereHoeheVorklaerbecken") == 0)
                             {
-                                row.MittlereHoeheVorklaerbecken = XMLHelper.getElementDouble(tr);
+                                row.MittlereHoeheVorklaerbecken = tr.getElementDouble();
                             }
 
                             else if (tr.Name.CompareTo("VorklaerBeckenVorhanden") == 0)
                             {
-                                row.VorklaerBeckenVorhanden = XMLHelper.getElementBoolean(tr);
+                                row.VorklaerBeckenVorhanden = tr.getElementBoolean();
                             }
                             break;
                         }
