@@ -35,14 +35,6 @@ namespace Evdania.IO
         }
 
         /// <summary>
-        /// Nummer der aktuellen Zeile (ab 1).
-        /// </summary>
-        public long CurrentRow
-        {
-            get { return currentRow; }
-        }
-
-        /// <summary>
         /// true, wenn keine Zeile mehr aktuell ist.
         /// </summary>
         public bool EOF

@@ -8,8 +8,6 @@ namespace Evdania.IO
     /// </summary>
     public class CSVReaderMitException : BaseCSVReader
     {
-        public CSVReaderMitException(string path) : this(path, Encoding.UTF8) { }
-
-        public CSVReaderMitException(string path, Encoding encoding) : base(path, encoding, true) { }
+        public CSVReaderMitException(string path) : base(path, Encoding.UTF8, true) { }
     }
 }

@@ -9,7 +9,5 @@ namespace Evdania.IO
     public class EvdaniaIoException : Exception
     {
         public EvdaniaIoException(string message) : base(message) { }
-
-        public EvdaniaIoException(string message, Exception innerException) : base(message, innerException) { }
     }
 }

@@ -7,9 +7,7 @@ namespace Evdania.IO
     /// </summary>
     public class FortranReader : BaseFortranReader
     {
-        public FortranReader(string path) : this(path, Encoding.Default) { }
-
-        public FortranReader(string path, Encoding encoding) : base(path, encoding, false) { }
+        public FortranReader(string path) : base(path, Encoding.Default, false) { }
 
         public void I(out int value, int width)
         {
