@@ -1,5 +1,4 @@
 using Evdania.Mofa.Data.Simulation;
-using Evdania.Kosim.Data.Common;
 using Evdania.Kosim.Data.Inventory;
 
 namespace Evdania.Kosim.Data.Simulation
