@@ -134,7 +134,7 @@ namespace Evdania.Kosim.Data.Import
            // This resource text is always used and e.Message is appended after it, so the reader's
            // own message is never shown on its own.
            String s = rmStr.GetString("msgReaderException"); //überschreibt meldung von CSV Reader
-           String caption = rmStr.GetString("captionReaderExceptin");
+           String caption = rmStr.GetString("captionReaderException");
             if (e != null)
             {
                 s = s + " " + e.Message;

@@ -189,7 +189,7 @@ namespace Evdania.Kosim.Data.Import
             // The project name is the file name without extension.
             project = Path.GetFileNameWithoutExtension(filename);
             // Example: "D:\proj\netz.mdb" logs to "D:\proj\netz-import-protokoll.txt".
-            logfile = String.Format("{0}\\{1}-import-protokoll.txt", directory, project);
+            logfile = Path.Combine(directory, project + "-import-protokoll.txt");
             // Opens the log.
             stream = new StreamWriter(logfile);
             // Collects the detail log.
@@ -221,7 +221,7 @@ namespace Evdania.Kosim.Data.Import
         {
             // Resource text.
             String msg = ImportMoment8Manager.rmStr.GetString("msgReaderException");
-            String caption = ImportMoment8Manager.rmStr.GetString("captionReaderExceptin");
+            String caption = ImportMoment8Manager.rmStr.GetString("captionReaderException");
 
             // Appends the cause when one is given.
             if (e != null)
@@ -321,7 +321,7 @@ namespace Evdania.Kosim.Data.Import
                     String tsystem = elzeile.bez;
                     // Subsystem files are expected beside the main file, named
                     // "<project>_#<C_name>.mdb".
-                    String pfad = String.Format("{0}\\{1}_#{2}.mdb", directory, project, tsystem);
+                    String pfad = Path.Combine(directory, String.Format("{0}_#{1}.mdb", project, tsystem));
                     // Each subsystem name is read only once, even if several elements carry it.
                     if (TeilsystemPfad.ContainsKey(tsystem) == false)
                     {
@@ -1231,7 +1231,7 @@ namespace Evdania.Kosim.Data.Import
 
                 // The water-use unit.
                 if (!daten.Isdim_qhNull())
-                    einheit_qh = (daten.dim_qg == 0) ? TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProEinwohnerTag : TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProSekundeHaBef;
+                    einheit_qh = (daten.dim_qh == 0) ? TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProEinwohnerTag : TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProSekundeHaBef;
             }
 
             // All rain gauges.
@@ -1256,11 +1256,11 @@ namespace Evdania.Kosim.Data.Import
             // More than one rain gauge switches to the rain over the subcatchments. With exactly
             // one, it becomes the simulation's rain. With none, id 0 is stored.
             if (reg.Count() > 1)
-                sim.TypUeberregnung = (Int32)TypUeberregnugKind.uebernommen_aus_UeberSG;
+                sim.TypUeberregnung = (Int32)UeberregnungKind.ungleichmaessig;
             else
             {
                 // No over-rain.
-                sim.TypUeberregnung = (Int32)TypUeberregnugKind.keine;
+                sim.TypUeberregnung = (Int32)UeberregnungKind.gleichmaessig;
                 // The single gauge becomes the simulation's rain.
                 sim.IDRegen = idReg;
             }
@@ -1666,7 +1666,7 @@ namespace Evdania.Kosim.Data.Import
                     // Concentration from the element-specific row, or the default.
                     stoffelemente.Verschmutzung = msmz.defaultVerschmutzung; 
                     // Concentrations are constant over time.
-                    stoffelemente.TypVerschmutzung = (Int32)SchmutzkonzentrationKind.konstant;
+                    stoffelemente.TypVerschmutzung = (Int32)TypVerschmutzungTrockenwetterKind.MilligrammProLiter;
                     // The pollutant period follows the water-use period.
                     stoffelemente.IDPeriode = einzeleinleiter.IDPeriodeWasserverbrauch;
                 }
@@ -1865,13 +1865,13 @@ namespace Evdania.Kosim.Data.Import
                     // Flow time is rounded to 3 decimals.
                     transport.Fliesszeit = Math.Round(daten.tf_sam, 3);
                     // Flow time taken as given.
-                    transport.transportmodus = (Int32)FliesszeitSFGLNAKind.von_Vmin_uebernommen;
+                    transport.transportmodus = (Int32)TransportmodusKind.Retention;
                 }
                 else
                 {
                     // Flow time is computed.
                     transport.FliesszeitBerechnen = true;
-                    transport.transportmodus = (Int32)FliesszeitSFGLNAKind.Formel_nach_Manning_Strickler;
+                    transport.transportmodus = (Int32)TransportmodusKind.Translation;
 
                     transport.Fliesszeit = 0.0;
                 }

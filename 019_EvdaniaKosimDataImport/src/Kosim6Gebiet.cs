@@ -132,7 +132,7 @@ namespace Evdania.Kosim.Data.Import
 
 			KosimInventory.GebietRow dr = Gebiet.Get(ref manager, id);
 
-			dr.gebietstyp						= (int)GebietstypKind.Teileinzugsgebiet;
+			dr.gebietstyp						= (int)GebietKind.MW;
 			dr.Bezeichnung						= gebiet[index].Name;
 			dr.Beschreibung						= "";
 			dr.IDParametersatzTWAbflussspende	= 0;

@@ -121,7 +121,7 @@ namespace Evdania.Kosim.Data.Import
 
 			KosimInventory.PGanglinieRow temp = PGanglinie.Get(ref manager, id);
 
-			temp.pganglinietyp	= (int)PGanglinietypKind.Abflussspende;
+			temp.pganglinietyp	= (int)PGanglinieTypKind.Jahresgang;
 			temp.Vorbelegt		= false;
 			temp.zeitschritt	= (int)ZeitschrittKind.Tag;
 			temp.Bezeichnung	= gangl[index].Name;

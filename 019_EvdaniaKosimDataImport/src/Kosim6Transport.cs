@@ -247,7 +247,7 @@ namespace Evdania.Kosim.Data.Import
 			// Datentabelle Transport durchgehen, neue Elemente überspringen
 			foreach (KosimInventory.TransportRow dr in manager.dsKosimInventory.Transport.Rows)
 			{
-				if (dr.transporttyp != (int)Evdania.Kosim.Data.Inventory.TransportTypKind.eKonnektor)
+				if (dr.transporttyp != (int)Evdania.Kosim.Data.Inventory.TransporttypKind.Verknuepfung)
 				{
 					// Passenden Index der Datentabelle finden
 					for	(j = 0; j < data.Count; j++)
@@ -275,7 +275,7 @@ namespace Evdania.Kosim.Data.Import
 			// Zusätzliche Transportsenke anlegen
 			int newID = Transport.Create(ref manager, DatenKind.Kosimdaten);
 			KosimInventory.TransportRow ir = Transport.Get(ref manager, newID);
-			ir.transporttyp = (int)Evdania.Kosim.Data.Inventory.TransportTypKind.eKonnektor;
+			ir.transporttyp = (int)Evdania.Kosim.Data.Inventory.TransporttypKind.Verknuepfung;
 			ir.IDZiel = idZiel;
 			return newID;
 		}

@@ -168,7 +168,7 @@ namespace Evdania.Kosim.Data.Import
                     rowTWA.SpezifischerWasserverbrauch = haeuslicheWasserverbrauch;
                     rowTWA.TypSpezifischerWasserverbrauch = (int)momentManager.einheit_qh;
                     rowTWA.SpezifischerFremdwasseranfall = fremdwasser;
-                    rowTWA.TypSpezFremdwasseranfall = (int)FremdwasserTyp.Abflussspende;
+                    rowTWA.TypSpezFremdwasseranfall = (int)TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekundeHa;
                     rowTWA.IDPeriodeWasserverbrauch = Periode.GetID(ref manager, !item.Iskt_qhNull() ? item.kt_qh.ToString() + "_T" : "");
                     rowTWA.IDPeriodeFremdwasserganglinie = Periode.GetID(ref manager, !item.Iskj_qf_fkaNull() ? item.kj_qf_fka.ToString() + "_J" : "");
                     if (rowTWA.IDPeriodeWasserverbrauch == 0)
@@ -219,7 +219,7 @@ namespace Evdania.Kosim.Data.Import
                         rowEEL.Beschreibung = momentManager.GetElementBeschreibung(row.Bezeichnung);
                         rowEEL.Wasserverbrauch = gewerblicherWasserverbrauch;
                         rowEEL.Fremdwasseranfall = 0;
-                        rowEEL.TypFremdwasseranfall = (int)FremdwasserTyp.Abflussspende;
+                        rowEEL.TypFremdwasseranfall = (int)TypFremdwasseranfallEinzeleinleiterKind.LiterProSekundeHa;
                         rowEEL.IDPeriodeWasserverbrauch = Periode.GetID(ref manager, !item.Iskt_qgNull() ? item.kt_qg.ToString() + "_T" : "");
                         rowEEL.IDPeriodeFremdwasseranfall = Periode.GetIDKonstant(ref manager);
                         if (rowEEL.IDPeriodeWasserverbrauch == 0)
@@ -237,7 +237,7 @@ namespace Evdania.Kosim.Data.Import
                         CreateEEL(momentManager, manager, item, row, gewerblicherWasserverbrauch, 0);
                         rowTWA.TypSpezifischerWasserverbrauch = (int)momentManager.einheit_qg;
                         rowTWA.SpezifischerFremdwasseranfall = fremdwasser;
-                        rowTWA.TypSpezFremdwasseranfall = (int)FremdwasserTyp.Abflussspende;
+                        rowTWA.TypSpezFremdwasseranfall = (int)TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekundeHa;
                         rowTWA.IDPeriodeWasserverbrauch = Periode.GetID(ref manager, !item.Iskt_qgNull() ? item.kt_qg.ToString() + "_T" : "");
                         rowTWA.IDPeriodeFremdwasserganglinie = Periode.GetID(ref manager, !item.Iskj_qf_fkaNull() ? item.kj_qf_fka.ToString() + "_J" : "");
                         if (rowTWA.IDPeriodeWasserverbrauch == 0)
@@ -298,7 +298,7 @@ namespace Evdania.Kosim.Data.Import
                     if (item.IsqtsNull())
                         maxNiederschlagsbedingtesFW = 999999.9;
                     row.MaxNiederschlagsbedingtesFW = maxNiederschlagsbedingtesFW;
-                    row.TypMaxNiederschlagsbedingtesFW = (int)FremdwasserTyp.Abflussspende;
+                    row.TypMaxNiederschlagsbedingtesFW = (int)TypMaxNiederschlagsbedingterFremdwasserabflussKind.LiterProSekundeHa;
                 }
             }
         } // FKA
@@ -435,7 +435,7 @@ namespace Evdania.Kosim.Data.Import
             rowTWAbfl.SpezifischerWasserverbrauch = wasserverbrauch;
             rowTWAbfl.TypSpezifischerWasserverbrauch = (int)momentManager.einheit_qg;
             rowTWAbfl.SpezifischerFremdwasseranfall = fremdwasser;
-            rowTWAbfl.TypSpezFremdwasseranfall = (int)FremdwasserTyp.Abflussspende;
+            rowTWAbfl.TypSpezFremdwasseranfall = (int)TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekundeHa;
             rowTWAbfl.IDPeriodeWasserverbrauch = Periode.GetID(ref manager, !item.Iskt_qgNull() ? item.kt_qg.ToString() + "_T" : "");
             rowTWAbfl.IDPeriodeFremdwasserganglinie = Periode.GetID(ref manager, !item.Iskj_qf_fkaNull() ? item.kj_qf_fka.ToString() + "_J" : "");
             if (rowTWAbfl.IDPeriodeWasserverbrauch == 0)
@@ -465,7 +465,7 @@ namespace Evdania.Kosim.Data.Import
             rowEEL.Beschreibung = momentManager.GetElementBeschreibung(row.Bezeichnung);
             rowEEL.Wasserverbrauch = gewerblicherWasserverbrauch;
             rowEEL.Fremdwasseranfall = hauslicherWasserverbrauch;
-            rowEEL.TypFremdwasseranfall = (int)FremdwasserTyp.Abflussspende;
+            rowEEL.TypFremdwasseranfall = (int)TypFremdwasseranfallEinzeleinleiterKind.LiterProSekundeHa;
             rowEEL.IDPeriodeWasserverbrauch = Periode.GetID(ref manager, !item.Iskt_qgNull() ? item.kt_qg.ToString() + "_T" : "");
             rowEEL.IDPeriodeFremdwasseranfall = Periode.GetIDKonstant(ref manager);
             // Without a kt_qg period, consumption uses the constant period that the infiltration
@@ -705,7 +705,7 @@ namespace Evdania.Kosim.Data.Import
                     rowStoffRW.CrConst = momentStoffbyKosimId.defaultVerschmutzungRegen;
                     rowStoffRW.Pab = momentStoffbyKosimId.defaultVerschmutzungRegen;
                 }
-                rowStoffRW.modus = (int)Modus.Konstant;
+                rowStoffRW.modus = (int)TypModusStoffRWElementKind.konstant;
             }
         }
         /// <summary>

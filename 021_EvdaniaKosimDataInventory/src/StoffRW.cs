@@ -29,6 +29,14 @@ namespace Evdania.Kosim.Data.Inventory
         }
 
         /// <summary>
+        /// Legt einen leeren Eintrag an (ohne Abflussobjekt und Elemente; der Aufrufer ergänzt sie).
+        /// </summary>
+        public static int Create(ref InventoryManager manager)
+        {
+            return CreateRow(ref manager, 0);
+        }
+
+        /// <summary>
         /// Legt den Eintrag des Abflussobjekts mit einem Element je Stoffgröße an.
         /// </summary>
         public static int Create(ref InventoryManager manager, int idRWObjekt)
