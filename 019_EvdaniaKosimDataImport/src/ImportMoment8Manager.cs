@@ -423,7 +423,10 @@ namespace Evdania.Kosim.Data.Import
         private void ImportMDB(InventoryManager manager, Boolean nullsystem, String mdb, String bezeichnungTeilsystem)
         {
             // The connection uses the ACE OLE DB provider, which must be installed with a matching
-            // bitness.
+            // bitness. Outside Windows there is none (Mono's OleDb throws even from its finalizer),
+            // so the import ends as with a missing provider.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                throw new InvalidOperationException("The 'Microsoft.ACE.OLEDB.12.0' provider is not registered on the local machine.");
             OleDbConnection connection = new OleDbConnection(String.Format("Provider=Microsoft.ACE.OLEDB.12.0;Data Source={0}", mdb));
             // Opens the file.
             connection.Open();

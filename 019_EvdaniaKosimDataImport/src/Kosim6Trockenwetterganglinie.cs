@@ -152,7 +152,7 @@ namespace Evdania.Kosim.Data.Import
 				if (dr.berechnungstyp == (int)TypBerechnungPeriodeKind.BerechneteGanglinen)
 				{
 					// Passenden Index der Datentabelle finden
-					for	(i=0; i<data.Count-1; i++)
+					for	(i=0; i<data.Count; i++)
 					{
 						if (dr.Bezeichnung == tmp[i].Name)
 						{
@@ -169,7 +169,7 @@ namespace Evdania.Kosim.Data.Import
 					string tmp_namesonntag = "";
 					// With no match all factors stay 0 and all names stay empty, so the equality
 					// test below marks all weekdays the same.
-					if (i < data.Count-1)
+					if (i < data.Count)
 					{
 						// gesuchte Werte gefunden
 						tmp_faktorwerktag = Kosim6Wochentagesganglinie.GetFaktorWerktag(tmp[i].NameWTGang);
@@ -214,7 +214,7 @@ namespace Evdania.Kosim.Data.Import
 
 					// Jahresgang ist aus Vorlagentabelle setzen
 					// Ersatzweise in dieser Tabelle nach dem Jahrgangsamen suchen
-					if (i < data.Count-1)
+					if (i < data.Count)
 					{
 						foreach (KosimInventory.PGanglinieRow pt in manager.dsKosimInventory.PGanglinie.Rows)
 						{
