@@ -1262,7 +1262,7 @@ namespace Evdania.Kosim.Data.Import
                 sim.TypUeberregnung = (Int32)UeberregnungKind.ungleichmaessig;
             else
             {
-                // No over-rain.
+                // Uniform rain over the whole area.
                 sim.TypUeberregnung = (Int32)UeberregnungKind.gleichmaessig;
                 // The single gauge becomes the simulation's rain.
                 sim.IDRegen = idReg;
