@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using Evdania.Kosim.Data.Inventory;
-using general = Evdania.Kosim.Misc.General;
+using general = Evdania.Kosim.Misc.general;
 
 namespace Evdania.Kosim.Misc
 {

@@ -3,7 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Evdania.Basestructures._2._14.Langtext;
+using Evdania.Kosim.Data.Inventory;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Reflection;
@@ -55,7 +55,7 @@ namespace Evdania.Kosim.Misc
         /// STRVERSION
         /// </summary>
         private static string STRVERSION;
-        private static ESprache m_Sprache = ESprache.Deutsch;
+        private static ESprache m_Sprache = ESprache.german;
 
         /// <summary>
         /// offline/online
@@ -126,7 +126,7 @@ namespace Evdania.Kosim.Misc
                 // The file name template "Kosim{0}.chm" takes an empty string for German and ".en"
                 // otherwise, giving Kosim.chm or Kosim.en.chm; Init must run first or helpfile is
                 // null and the call throws.
-                Help.ShowHelp(ctl, String.Format(helpfile, SPRACHE == ESprache.Deutsch ? String.Empty : ".en"), HelpNavigator.Index, id);
+                Help.ShowHelp(ctl, String.Format(helpfile, SPRACHE == ESprache.german ? String.Empty : ".en"), HelpNavigator.Index, id);
                 TryIncreaseHelpWindowSize();
             }
             catch (Exception ex)
@@ -154,7 +154,7 @@ namespace Evdania.Kosim.Misc
         /// <param name="id">Kontextsensitive ID</param>
         public static void StartBrowser(KosimHelpID id)
         {
-            String language = SPRACHE == ESprache.Deutsch ? "de" : "en";
+            String language = SPRACHE == ESprache.german ? "de" : "en";
             // The placeholders are filled in order: version from Init, then "de" or "en", then the
             // numeric topic ID, e.g. 73, de, 1234.
             Process.Start(String.Format(HELPURL, STRVERSION, language, ((int)id).ToString()));
@@ -166,7 +166,7 @@ namespace Evdania.Kosim.Misc
         {
             try
             {
-                Help.ShowHelp(ctl, String.Format(helpfile, SPRACHE == ESprache.Deutsch ? String.Empty : ".en"), HelpNavigator.TableOfContents, "");
+                Help.ShowHelp(ctl, String.Format(helpfile, SPRACHE == ESprache.german ? String.Empty : ".en"), HelpNavigator.TableOfContents, "");
                 TryIncreaseHelpWindowSize();
             }
             catch (Exception ex)
@@ -246,7 +246,7 @@ namespace Evdania.Kosim.Misc
         {
             try
             {
-                Help.ShowHelp(ctl, String.Format(helpfile, SPRACHE == ESprache.Deutsch ? String.Empty : ".en"), HelpNavigator.Find, "Basic");
+                Help.ShowHelp(ctl, String.Format(helpfile, SPRACHE == ESprache.german ? String.Empty : ".en"), HelpNavigator.Find, "Basic");
                 TryIncreaseHelpWindowSize();
             }
             catch (Exception ex)
@@ -262,7 +262,7 @@ namespace Evdania.Kosim.Misc
         {
             try
             {
-                Help.ShowHelp(ctl, String.Format(helpfile, SPRACHE == ESprache.Deutsch ? String.Empty : ".en"), HelpNavigator.Index, "Basic");
+                Help.ShowHelp(ctl, String.Format(helpfile, SPRACHE == ESprache.german ? String.Empty : ".en"), HelpNavigator.Index, "Basic");
                 TryIncreaseHelpWindowSize();
             }
             catch (Exception ex)
@@ -281,7 +281,7 @@ namespace Evdania.Kosim.Misc
             {
                 // The topic ID is passed as its integer value in text form, so the enum values
                 // must match the topic numbers mapped in the help file.
-                Help.ShowHelp(ctl, String.Format(helpfile, SPRACHE == ESprache.Deutsch ? String.Empty : ".en"), HelpNavigator.TopicId, String.Format("{0}", (int)helpID));
+                Help.ShowHelp(ctl, String.Format(helpfile, SPRACHE == ESprache.german ? String.Empty : ".en"), HelpNavigator.TopicId, String.Format("{0}", (int)helpID));
                 TryIncreaseHelpWindowSize();
             }
             catch (Exception ex)
