@@ -25,8 +25,8 @@ namespace Evdania.Kosim.Misc
 		private C1.Win.C1Chart.C1Chart c1Chart1;
         private Button cmdCopy;
         private Button btnHilfe;
-        private Label lbl_PruefsummeHeader;
-        private Label lbl_Pruefsumme;
+        private System.Windows.Forms.Label lbl_PruefsummeHeader;
+        private System.Windows.Forms.Label lbl_Pruefsumme;
         private Button cmdPaste;
 
         public GanglinieForm(ref GaitSeriesManager manager)
@@ -43,7 +43,7 @@ namespace Evdania.Kosim.Misc
             this.dsGaitSeries.GanglinieElement.RowChanged += new DataRowChangeEventHandler(Row_Changed);
             // Relations.Add throws if a relation named "DaysToMonth" already exists in this
             // dataset, so it must not be added twice.
-            if (this.manager.ganglinienTyp == PGanglinieTypKind.Tagesgang)	
+            if (this.manager.ganglinienTyp == PGanglinieTypKind.Jahresgang)	
                 dRel = this.dsGaitSeries.Relations.Add("DaysToMonth", 
                     this.dsGaitSeries.Ganglinie.Columns["id"],
                     this.dsGaitSeries.GanglinieElement.Columns["IDGanglinie"]);
@@ -195,14 +195,14 @@ namespace Evdania.Kosim.Misc
 			if (this.dv != null)
 				this.dv.ListChanged -= new ListChangedEventHandler(OnListChanged);
 
-            if(manager.ganglinienTyp == PGanglinieTypKind.Tagesgang)
+            if(manager.ganglinienTyp == PGanglinieTypKind.Jahresgang)
 			{
 				string filter = "";
 				string sort = "id";
 				this.dv = new DataView(this.dsGaitSeries.Ganglinie, filter, sort, DataViewRowState.CurrentRows); 
 
 			}
-            else if (manager.ganglinienTyp == PGanglinieTypKind.Referenzganglinie)
+            else if (manager.ganglinienTyp == PGanglinieTypKind.Tagesgang)
 			{
 				string filter = "";
 				string sort = "X";
@@ -227,7 +227,7 @@ namespace Evdania.Kosim.Misc
             // exist.
             this.c1Chart1.ChartArea.AxisX.AutoMax = false;
             this.c1Chart1.ChartArea.AxisX.AutoMin = false;
-            if (this.manager.ganglinienTyp == PGanglinieTypKind.Referenzganglinie)
+            if (this.manager.ganglinienTyp == PGanglinieTypKind.Tagesgang)
 			{
                 this.c1Chart1.ChartArea.AxisX.AutoMax = false;
                 this.c1Chart1.ChartArea.AxisX.AutoMin = false;
@@ -238,7 +238,7 @@ namespace Evdania.Kosim.Misc
                 this.c1Chart1.ChartArea.AxisX.UnitMajor = 2.0;
                 this.c1Chart1.ChartArea.AxisX.UnitMinor = 1;
             }
-            else if (manager.ganglinienTyp == PGanglinieTypKind.Tagesgang)
+            else if (manager.ganglinienTyp == PGanglinieTypKind.Jahresgang)
 			{
                 this.c1Chart1.ChartArea.AxisX.Min = 1;
                 this.c1Chart1.ChartArea.AxisX.Max = 365;
@@ -279,7 +279,7 @@ namespace Evdania.Kosim.Misc
 
 			this.c1TrueDBGrid1.Splits[0,0].DisplayColumns["X"].Locked = true;
 			this.c1TrueDBGrid1.Splits[0,0].DisplayColumns["XasDateString"].Locked = true;
-            if (this.manager.ganglinienTyp == PGanglinieTypKind.Tagesgang)
+            if (this.manager.ganglinienTyp == PGanglinieTypKind.Jahresgang)
 			{
 				this.c1TrueDBGrid1.Splits[0,0].DisplayColumns["id"].Visible = false;
 				this.c1TrueDBGrid1.Splits[0,0].DisplayColumns["Bezeichnung"].Locked = true;

@@ -1,0 +1,43 @@
+using System.IO;
+using System.Resources;
+using System.Text;
+using System.Windows.Forms;
+using Evdania.Kosim.Misc;
+using Xunit;
+
+namespace Evdania.Tests.Misc
+{
+    public class MiscTests
+    {
+        /// <summary>
+        /// The help file can't open here: a topic asked for ends in KosimHelp's own error path, without a
+        /// window and without an exception for the dialog that asked.
+        /// </summary>
+        [Fact]
+        public void HelpTopicEndsInItsErrorPath()
+        {
+            int offen = Application.OpenForms.Count;
+            using (Form dialog = new Form())
+            {
+                Control c = dialog;
+                KosimHelp.Init(ref c);
+                KosimHelp.ShowTopic(KosimHelpID.Page_Sensitivitaetsanalyse);
+                KosimHelp.ShowHelpTableOfContents();
+                Application.DoEvents();
+            }
+            Assert.Equal(offen, Application.OpenForms.Count);
+        }
+
+        /// <summary>
+        /// Placeholders of a configuration are replaced by the texts of the resources the editors name;
+        /// unknown ones stay.
+        /// </summary>
+        [Fact]
+        public void DisplayTextsOfConfigurationReplaced()
+        {
+            var rm = new ResourceManager("Evdania.Kosim.Misc.General", typeof(KosimHelp).Assembly);
+            var xml = new MemoryStream(Encoding.UTF8.GetBytes("<Combo><Caption>{Ueberlauf}</Caption><Caption>{Unbekannt}</Caption><Caption>{Ueberlauf}</Caption></Combo>"));
+            Assert.Equal("<Combo><Caption>Ablauf</Caption><Caption>{Unbekannt}</Caption><Caption>Ablauf</Caption></Combo>", XMLHelper.OpenXML(xml, rm));
+        }
+    }
+}
