@@ -18,7 +18,7 @@ using HEManagerInterface;
 
 namespace Evdania.Viewer.Core
 {
-  public class FrmSelectGraph : FrmStandardFensterBasis
+  public partial class FrmSelectGraph : FrmStandardFensterBasis
   {
     private XmlNodeList definitionen;
     private XmlNode ganglinie;

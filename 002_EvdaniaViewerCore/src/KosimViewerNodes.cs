@@ -1,11 +1,8 @@
-using Evdania.Viewer.Core.Shapes;
-using Evdania.Viewer.Core.Symbols;
 using Evdania.Gis.Viewer;
 using Northwoods.Go;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System;
-using Evdania.Gis.Viewer.Handles;
 
 namespace Evdania.Viewer.Core
 {

@@ -1,4 +1,4 @@
-namespace Evdania.Viewer.Core.Gis
+namespace Evdania.Viewer.Core
 {
     using System;
     using System.Collections.Generic;

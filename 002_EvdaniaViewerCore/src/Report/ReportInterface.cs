@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Xml;
 
-using Evdania.Basestructures;
 
 namespace Evdania.Viewer.Core.Report
 {
