@@ -63,7 +63,7 @@ namespace Evdania.Viewer.Core
 
             this.addCommonMenuItems(j);
 
-            return this.cm;
+            return (GoContextMenu)this.cm;
         }
 
         /// <summary>Get Info menu item</summary>

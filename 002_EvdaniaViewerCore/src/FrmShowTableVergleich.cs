@@ -1062,7 +1062,7 @@ namespace Evdania.Viewer.Core
                     return; //Satz muss Unterschied haben, ansonsten nicht parsen
                 }
 
-                DataColumn dtColCTest = grid.Splits[0].DisplayColumns[e.Col].DataColumn;
+                C1DataColumn dtColCTest = grid.Splits[0].DisplayColumns[e.Col].DataColumn;
                 string[] parseColIndices = diffCols.ToString().Split(';');
                 foreach (string ind in parseColIndices)
                 {
