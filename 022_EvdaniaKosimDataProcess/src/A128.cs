@@ -6,10 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using evdania.Gesim.Core.Base;
-using Evdania.Basestructures;
 using Evdania.IO;
-using Evdania.Kosim.Data.Interfaces;
 using Evdania.Kosim.Data.Inventory;
 
 namespace Evdania.Kosim.Data.Process
@@ -105,8 +102,8 @@ namespace Evdania.Kosim.Data.Process
 
         /// <summary>
         /// Copies every inventory A128 row whose kind maps to the manager's simulation type.
-        /// MWB_A88 and unknown kinds map to UNDEFINIERT, so they are only taken when the manager
-        /// itself runs as UNDEFINIERT.
+        /// MWB_A88 and unknown kinds map to SIMULATIONSTYP_NICHT_DEFINIERT, so they are only taken when the manager
+        /// itself runs as SIMULATIONSTYP_NICHT_DEFINIERT.
         /// </summary>
         public static void ReadInventory(ref ProcessManager manager, ref Evdania.Kosim.Data.Inventory.InventoryManager managerInventory)
         {
@@ -116,16 +113,16 @@ namespace Evdania.Kosim.Data.Process
                 switch ((Evdania.Kosim.Data.Inventory.TypA128Kind)invRow.typk)
                 {
                     case Inventory.TypA128Kind.Bemessung:
-                        i = (int)Simulationstyp.KOSIM_MISCHWAS_BEH_BAUWERKE;
+                        i = (int)Simulationstyp.KOSIM_BEMESSUNG;
                         break;
                     case Inventory.TypA128Kind.FiktivesZentralbecken:
-                        i = (int)Simulationstyp.KOSIM_ABLEITUNGSBERECHNUNG;
+                        i = (int)Simulationstyp.KOSIM_FIKTIVES_ZENTRALBECKEN;
                         break;
                     case Inventory.TypA128Kind.MWB_A88:
-                        i = (int)Simulationstyp.UNDEFINIERT;
+                        i = (int)Simulationstyp.SIMULATIONSTYP_NICHT_DEFINIERT;
                         break;
                     default:
-                        i = (int)Simulationstyp.UNDEFINIERT;
+                        i = (int)Simulationstyp.SIMULATIONSTYP_NICHT_DEFINIERT;
                         break;
                 }
 

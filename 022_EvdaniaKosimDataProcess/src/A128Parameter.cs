@@ -1,10 +1,8 @@
 using System.Data;
 using System.IO;
 using System.Diagnostics;
-using Evdania.Basestructures;
 using Evdania.IO;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Interfaces;
 
 namespace Evdania.Kosim.Data.Process
 {

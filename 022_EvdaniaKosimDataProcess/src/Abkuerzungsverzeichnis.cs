@@ -8,7 +8,6 @@ using System.Reflection;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Data.Process.Properties;
 using System.Text.RegularExpressions;
-using evdania.Gesim.Core.Base;
 using Evdania.IO;
 using System.Resources;
 using System.Collections.Generic;

@@ -14,7 +14,7 @@ namespace Evdania.Kosim.Data.Process
   /// in eine Binärdatei.
   /// </para>
   /// </remarks>
-  public class BINManager : FormatManager
+  public partial class BINManager : FormatManager
   {
     #region Varaiblen und Konstanten
     /// <summary>

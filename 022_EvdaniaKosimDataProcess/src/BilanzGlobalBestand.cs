@@ -1,7 +1,6 @@
 using Evdania.IO;
 using System;
 using System.Data;
-using Evdania.Kosim.Data.Inventory.KontiDr;
 using System.IO;
 
 

@@ -8,20 +8,20 @@ namespace Evdania.Kosim.Data.Process
     /// Static helpers that unwrap a DataRowView to its underlying DataRow and hand the work to the
     /// row-based helpers, so grid-bound views and plain rows are read the same way.
     /// </summary>
-    public class DataRowViewTools
+    public static class DataRowViewTools
     {
-        #region public static bool IsValue(DataRowView rowView, string name, string compareValue)
+        #region public static bool IsValue(this DataRowView rowView, string name, string compareValue)
 
-        public static bool IsValue(DataRowView rowView, string name, string compareValue)
+        public static bool IsValue(this DataRowView rowView, string name, string compareValue)
         {
             return Database.DataRowTools.IsValue(rowView.Row, name, compareValue);
         }
 
         #endregion
 
-        #region public static bool CheckValue<T>(DataRowView rowView, string name, Func<T, bool> praed) where T : struct
+        #region public static bool CheckValue<T>(this DataRowView rowView, string name, Func<T, bool> praed) where T : struct
 
-        public static bool CheckValue<T>(DataRowView rowView, string name, Func<T, bool> praed)
+        public static bool CheckValue<T>(this DataRowView rowView, string name, Func<T, bool> praed)
             where T : struct
         {
             return Database.DataRowTools.CheckValue(rowView.Row, name, praed);
@@ -29,13 +29,13 @@ namespace Evdania.Kosim.Data.Process
         
         #endregion
 
-        #region public static bool CheckEnumValue<T1, T2>(DataRowView rowView, string name, T2 enumvalue) where T1 : struct where T2 : struct
+        #region public static bool CheckEnumValue<T1, T2>(this DataRowView rowView, string name, T2 enumvalue) where T1 : struct where T2 : struct
 
         /// <summary>
         /// True only when the column can be read as T1 and its value, converted to int, matches
         /// enumvalue; a failed read short-circuits before any comparison.
         /// </summary>
-        public static bool CheckEnumValue<T1, T2>(DataRowView rowView, string name, T2 enumvalue)
+        public static bool CheckEnumValue<T1, T2>(this DataRowView rowView, string name, T2 enumvalue)
             where T1 : struct
             where T2 : struct
         {
@@ -48,13 +48,13 @@ namespace Evdania.Kosim.Data.Process
 
         #endregion
 
-        #region public static bool ReadEnumValue<T1, T2>(DataRowView rowView, string name, out T2 enumvalue) where T1 : struct where T2 : struct
+        #region public static bool ReadEnumValue<T1, T2>(this DataRowView rowView, string name, out T2 enumvalue) where T1 : struct where T2 : struct
 
         /// <summary>
         /// Reads the column as T1, then converts the int of that value into the enum T2; on a
         /// failed read enumvalue is set to default(T2) and false is returned.
         /// </summary>
-        public static bool ReadEnumValue<T1, T2>(DataRowView rowView, string name, out T2 enumvalue)
+        public static bool ReadEnumValue<T1, T2>(this DataRowView rowView, string name, out T2 enumvalue)
             where T1 : struct
             where T2 : struct
         {
@@ -69,9 +69,9 @@ namespace Evdania.Kosim.Data.Process
 
         #endregion
 
-        #region public static bool ReadEnumValue<T>(DataRowView rowView, string name, out T enumvalue) where T : struct
+        #region public static bool ReadEnumValue<T>(this DataRowView rowView, string name, out T enumvalue) where T : struct
 
-        public static bool ReadEnumValue<T>(DataRowView rowView, string name, out T enumvalue)
+        public static bool ReadEnumValue<T>(this DataRowView rowView, string name, out T enumvalue)
             where T : struct
         {
             return Database.DataRowTools.ReadEnumValue<T>(rowView.Row, name, out enumvalue);
@@ -79,9 +79,9 @@ namespace Evdania.Kosim.Data.Process
 
         #endregion
 
-        #region public static bool ReadValue<T>(DataRowView rowView, string name, ref T value) where T : struct
+        #region public static bool ReadValue<T>(this DataRowView rowView, string name, ref T value) where T : struct
 
-        public static bool ReadValue<T>(DataRowView rowView, string name, ref T value)
+        public static bool ReadValue<T>(this DataRowView rowView, string name, ref T value)
             where T : struct
         {
             return Database.DataRowTools.ReadValue(rowView.Row, name, ref value);
@@ -89,13 +89,13 @@ namespace Evdania.Kosim.Data.Process
 
         #endregion
 
-        #region public static bool ReadValue(DataRowView rowView, string name, ref string value)
+        #region public static bool ReadValue(this DataRowView rowView, string name, ref string value)
 
         /// <summary>
         /// Any exception while reading or converting the column is swallowed and reported as false;
         /// value keeps its previous content in that case.
         /// </summary>
-        public static bool ReadValue(DataRowView rowView, string name, ref string value)
+        public static bool ReadValue(this DataRowView rowView, string name, ref string value)
         {
             bool result = false;
             try

@@ -6,8 +6,6 @@ using System.IO;
 using Evdania.IO;
 using Evdania.Kosim.Data.Database;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Process.Stylesheets;
-using KosimProcess = Evdania.Kosim.Data.Database.dsKosimProcess;
 
 namespace Evdania.Kosim.Data.Process
 {

@@ -7,8 +7,6 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-using Evdania.Gesim.Core;
-using Evdania.KOSIM.DB;
 using Evdania.IO;
 using Evdania.Kosim.Data.Database;
 

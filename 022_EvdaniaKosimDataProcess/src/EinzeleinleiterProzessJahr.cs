@@ -7,10 +7,8 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-using Evdania.Gesim.Core;
 using Evdania.Kosim;
 using Evdania.IO;
-using Evdania.KOSIM.DB;
 using Evdania.Kosim.Data.Database;
 
 namespace Evdania.Kosim.Data.Process

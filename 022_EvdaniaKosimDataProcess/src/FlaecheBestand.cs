@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using Evdania.IO;
-using Evdania.IO.Common;
 using Evdania.Kosim.Data.Inventory;
 
 namespace Evdania.Kosim.Data.Process

@@ -1,8 +1,6 @@
 using System.Data;
-using IWS.Process.Stylesheets;
 using System.Windows.Forms;
 using Evdania.Kosim.Data.Database;
-using Evdania.IKoSim.Gui;
 
 namespace Evdania.Kosim.Data.Process
 {

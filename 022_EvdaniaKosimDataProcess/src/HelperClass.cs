@@ -1,5 +1,4 @@
 using System;
-using Evdania.Kosim.Data.Process.Stylesheets;
 
 namespace Evdania.Kosim.Data.Process
 {

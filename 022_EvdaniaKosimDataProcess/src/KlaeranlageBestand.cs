@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using Evdania.IO;
-using Evdania.Kosim.Data.Process.Stylesheets;
 using Evdania.Kosim.Data.Inventory;
 
 namespace Evdania.Kosim.Data.Process
@@ -381,7 +380,7 @@ namespace Evdania.Kosim.Data.Process
 		/// <summary>
 		/// gibt die Anzahl elemente zurück
 		/// </summary>
-		public static int GetDSCountGesim(DataTable tab, Simulationstyp sSimtype, int iRL)
+		public static int GetDSCountGesim(DataTable tab, Simulationstyp sSimtype, int iRL = 0)
 		{
 			// Count holen
 			string filter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";

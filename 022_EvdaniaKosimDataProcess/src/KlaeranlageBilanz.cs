@@ -1,7 +1,6 @@
 using System.Data;
 
 using Evdania.IO;
-using Evdania.Kosim.Data.Process.Stylesheets;
 
 namespace Evdania.Kosim.Data.Process
 {

@@ -1,9 +1,7 @@
 using System.Text;
 using System.Data;
 using Evdania.IO;
-using Evdania.BaseStructures;
 using System.IO;
-using Evdania.GESIM.Core.GESIM;
 using Evdania.Kosim.Data;
 using Evdania.Kosim.Data.Database;
 using Evdania.Kosim.Data.Inventory;

@@ -555,7 +555,7 @@ namespace Evdania.Kosim.Data.Process
                 // not filtered by idRL or by the current simtype.
                 foreach (KosimProcess.AussengebietProzessMJWRow row in dsKosimProcess.AussengebietProzessMJW)
                 {
-                    if (row.Simulationstyp == (int) Simulationstyp.LASTFALLSZENARIO)
+                    if (row.Simulationstyp == (int) Simulationstyp.KOSIM_NACHWEIS)
                     {
                         qA += row.VQBasis;
                     }
@@ -568,7 +568,7 @@ namespace Evdania.Kosim.Data.Process
                 // qKA is assigned, not summed, so the last matching row wins.
                 foreach (KosimProcess.KlaeranlageProzessMJWRow row in dsKosimProcess.KlaeranlageProzessMJW)
                 {
-                    if (row.Simulationstyp == (int)Simulationstyp.LASTFALLSZENARIO)
+                    if (row.Simulationstyp == (int)Simulationstyp.KOSIM_NACHWEIS)
                     {
                         qKA = row.VQzu;
                     }
@@ -585,7 +585,7 @@ namespace Evdania.Kosim.Data.Process
                 }
                 foreach (KosimProcess.GebietProzessMJWRow row in dsKosimProcess.GebietProzessMJW)
                 {
-                    if (row.Simulationstyp == (int) Simulationstyp.LASTFALLSZENARIO)
+                    if (row.Simulationstyp == (int) Simulationstyp.KOSIM_NACHWEIS)
                     {
                         qAbdr += row.VQT;
                     }
@@ -596,7 +596,7 @@ namespace Evdania.Kosim.Data.Process
                 }
                 foreach (KosimProcess.EinzeleinleiterProzessMJWRow row in dsKosimProcess.EinzeleinleiterProzessMJW)
                 {
-                    if (row.Simulationstyp == (int) Simulationstyp.LASTFALLSZENARIO)
+                    if (row.Simulationstyp == (int) Simulationstyp.KOSIM_NACHWEIS)
                     {
                         qAbdr += row.VQT;
                     }

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Evdania.Basestructures;
 using evdania.Gesim.Core;
 using Evdania.IO;
 

@@ -1,5 +1,4 @@
 using Evdania.Kosim.Data;
-using Evdania.Kosim.Data.KosimDataSet;
 
 namespace Evdania.Kosim.Data.Process
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 
 using Evdania.IO;
-using Evdania.Gesim.System.Configuration;
 
 namespace Evdania.Kosim.Data.Process
 {

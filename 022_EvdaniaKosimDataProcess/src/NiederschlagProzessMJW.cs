@@ -1,6 +1,5 @@
 using System;
 using Evdania.IO;
-using Evdania.BaseStructures;
 using System.Data;
 using System.Linq;
 

@@ -9,10 +9,6 @@ using System.Text;
 using System.Data;
 using System.Diagnostics;
 
-using KosimData = Evdania.Kosim.Data.Database.KosimData;
-using BasisDmData = Evdania.Basestructures.BasisDmData;
-using EinheitKind = Evdania.Kosim.Data.Inventory.SimulationDs.EinheitKind;
-using NetzelementTypKind = Evdania.Basestructures.NetzelementTypKind;
 
 namespace Evdania.Kosim.Data.Process {
     public class PDFA102 : PDFElement {

@@ -1,7 +1,6 @@
 using O2S.Components.PDF4NET;
 using O2S.Components.PDF4NET.Graphics;
 using O2S.Components.PDF4NET.Graphics.Fonts;
-using O2S.Components.PDF4NET.Drawing;
 using O2S.Components.PDF4NET.Graphics.Shapes;
 using System.Data;
 using System.Resources;

@@ -274,7 +274,7 @@ namespace Evdania.Kosim.Data.Process
 
 			bool firstBilanz = false;
 			// Only the first balance row for this simulation type, process type and run is used.
-			KosimProcess.AussengebietBilanzRow rowBilBest = dsKosimProcess.AussengebietBilanz.Where(c => c.Simulationstyp == Convert.ToInt32(simtype) && c.Prozesstyp == Convert.ToInt32(ProzessTabel.Aussengebiet) && c.IDRechenlauf == idRL).FirstOrDefault();
+			KosimProcess.AussengebietBilanzRow rowBilBest = dsKosimProcess.AussengebietBilanz.Where(c => c.Simulationstyp == Convert.ToInt32(simtype) && c.Prozesstyp == Convert.ToInt32(Processtyp.MJW) && c.IDRechenlauf == idRL).FirstOrDefault();
 
 			if (rowBilBest != null)
 			{

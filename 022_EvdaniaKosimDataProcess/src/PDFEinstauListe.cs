@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using O2S.Components.PDF4NET;
 using O2S.Components.PDF4NET.Graphics;
 using O2S.Components.PDF4NET.PDFFile;
-using O2S.Components.PDF4NET.Graphics.Image;
 using O2S.Components.PDF4NET.Graphics.Fonts;
 using O2S.Components.PDF4NET.Graphics.Shapes;
 

@@ -7,7 +7,6 @@ using System.Linq;
 using O2S.Components.PDF4NET;
 using O2S.Components.PDF4NET.Graphics.Fonts;
 using O2S.Components.PDF4NET.Graphics.Shapes;
-using O2S.Components.PDF4NET.Layout;
 using Evdania.Kosim.Data.Inventory;
 
 namespace Evdania.Kosim.Data.Process

@@ -6,7 +6,6 @@ using System.Linq;
 using O2S.Components.PDF4NET;
 using O2S.Components.PDF4NET.Graphics.Fonts;
 using O2S.Components.PDF4NET.Graphics.Shapes;
-using O2S.Components.PDF4NET.Layout;
 
 namespace Evdania.Kosim.Data.Process
 {

@@ -112,7 +112,7 @@ namespace Evdania.Kosim.Data.Process
         /// <summary>
         /// Das PDF-Dokument
         /// </summary>
-        protected static PDFDocument doc;
+        protected static O2S.Components.PDF4NET.PDFDocument doc;
 
         /// <summary>
         /// Die PDF-Seite
@@ -1043,7 +1043,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="colnr">Spaltenummer</param>
         /// <param name="font">Schriftart</param>
         /// <param name="fce">gibt an, was für ein Text der Schreibende muss (z.b Description ens)</param>
-        protected void WriteCell(string txt, object wert, int nachkommastellen, string einheit, int colnr, TrueTypeFont font, FCE fce)
+        protected void WriteCell(string txt, object wert, int nachkommastellen, string einheit, int colnr, TrueTypeFont font, FCE fce = FCE.nichtdefiniert)
         {
             WriteCell(wert, new Specification(txt, string.Empty, nachkommastellen, einheit, false), colnr, font, fontIndicies, fce);
         }
@@ -1080,7 +1080,7 @@ namespace Evdania.Kosim.Data.Process
             WriteCell(wert, new Specification(txt, txtIndicies, "", nachkommastellen, einheit, important, version), colnr, font, fontIndicies, fce);
         }
 
-        protected void WriteCell(string txt, string txtIndicies, object wert, int nachkommastellen, string einheit, int colnr, TrueTypeFont font, TrueTypeFont fontIndicies, FCE fce)
+        protected void WriteCell(string txt, string txtIndicies, object wert, int nachkommastellen, string einheit, int colnr, TrueTypeFont font, TrueTypeFont fontIndicies, FCE fce = FCE.nichtdefiniert)
         {
             WriteCell(wert, new Specification(txt, txtIndicies, nachkommastellen, einheit, false), colnr, font, fontIndicies, fce);
         }
@@ -1100,7 +1100,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="colnr">Spaltenummer</param>
         /// <param name="font">Schriftart</param>
         /// <param name="fce">gibt an, was für ein Text der Schreibende muss (z.b Description ens)</param>
-        protected virtual void WriteCellExponential(string txt, object wert, int nachkommastellen, string einheit, int colnr, TrueTypeFont font, FCE fce)
+        protected virtual void WriteCellExponential(string txt, object wert, int nachkommastellen, string einheit, int colnr, TrueTypeFont font, FCE fce = FCE.nichtdefiniert)
         {
             if (txt == null) txt = "";
             if (einheit == null) einheit = "";
@@ -1984,7 +1984,7 @@ namespace Evdania.Kosim.Data.Process
         /// </summary>
         /// <param name="column">Spalte</param>
         /// <param name="wert">Stoffgrößen Titel</param>
-        protected void WriteSGCell(int column, object wert)
+        protected void WriteSGCell(int column, object wert = null)
         {
             WriteCell(null, wert, 0, null, column, fontTxt, FCE.Stoffgroesse);
         }

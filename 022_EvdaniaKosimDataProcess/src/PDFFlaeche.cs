@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using Evdania.Kosim.Data.Inventory;
 using O2S.Components.PDF4NET;
-using O2S.Components.PDF4NET.PDFTable;
 using O2S.Components.PDF4NET.Graphics;
 using O2S.Components.PDF4NET.Graphics.Shapes;
 
@@ -587,9 +586,9 @@ namespace Evdania.Kosim.Data.Process {
 
             // Sets the canvas unit to cm, so that the positions and sizes below, in cm, line up
             // with the rest of the layout.
-            this.page.Canvas.SetLogicalUnit ( this.cm );
+            page.Canvas.SetLogicalUnit ( this.cm );
 
-            this.page.Canvas.DrawTextBox(reportHeader,
+            page.Canvas.DrawTextBox(reportHeader,
                                          this.fontPTitle,
                                          null,
                                          brushBlack,
@@ -602,7 +601,7 @@ namespace Evdania.Kosim.Data.Process {
 
             // The project name goes below the title by the title size plus 3 pt. The calculation
             // mode goes a further 3 pt below the project name.
-            this.page.Canvas.DrawTextBox ( PDFElement.projektname,
+            page.Canvas.DrawTextBox ( PDFElement.projektname,
                                            fontBTitle,
                                            null,
                                            brushBlack,
@@ -613,7 +612,7 @@ namespace Evdania.Kosim.Data.Process {
                                            0.0f,
                                            TextAlign.MiddleRight);
 
-            this.page.Canvas.DrawTextBox ( PDFElement.berechnungsmodus,
+            page.Canvas.DrawTextBox ( PDFElement.berechnungsmodus,
                                            fontBTitle,
                                            null,
                                            brushBlack,
@@ -626,7 +625,7 @@ namespace Evdania.Kosim.Data.Process {
 
             // The date box is 5.3 cm wide and right-aligned to the page area. It shares the
             // calculation mode's line and is empty when no date is to be shown.
-            this.page.Canvas.DrawTextBox ( strDate,
+            page.Canvas.DrawTextBox ( strDate,
                                            fontTxt,
                                            null,
                                            brushBlack,

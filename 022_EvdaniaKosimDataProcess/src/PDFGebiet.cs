@@ -9,7 +9,6 @@ using System.Windows;
 using O2S.Components.PDF4NET;
 using O2S.Components.PDF4NET.Graphics;
 using O2S.Components.PDF4NET.Graphics.Shapes;
-using O2S.Components.PDF4NET.PDFViewCtl;
 
 using Evdania.Kosim.Data.Database;
 using Evdania.Kosim.Data.Inventory;

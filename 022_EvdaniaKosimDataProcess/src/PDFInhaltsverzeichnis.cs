@@ -5,10 +5,7 @@ using O2S.Components.PDF4NET;
 using O2S.Components.PDF4NET.Graphics;
 using O2S.Components.PDF4NET.Graphics.Fonts;
 using O2S.Components.PDF4NET.Graphics.Shapes;
-using O2S.Components.PDF4NET.PDFGraph;
 
-using Evdania.Kosim.Data.Util;
-using Evdania.Kosim.Data.GeometryProcess;
 
 
 namespace Evdania.Kosim.Data.Process

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using O2S.Components.PDF4NET.PDFFind;
 using O2S.Components.PDF4NET.Graphics.Shapes;
 using Evdania.Kosim.Data.Database;
 using Evdania.Kosim.Data.Inventory;
@@ -119,9 +118,9 @@ namespace Evdania.Kosim.Data.Process
                 // KaBestand, degradation and minimum concentrations for
                 // AbbauleistungMitStoffgroessen, and for any other value only the KeinStoffabbau
                 // mode line.
-                if (rowKA.Modus == (int)KaModus.KaBestand)
+                if (rowKA.Modus == (int)KlaeranlagenmodusKind.GESIM)
                     WriteKenndatenGesim(rowKA, rowPF, rowNitri, rowDeni, rowBB, rowVKB, dsKosimInvent, dsProzess);
-                else if (rowKA.Modus == (int)KaModus.AbbauleistungMitStoffgroessen)
+                else if (rowKA.Modus == (int)KlaeranlagenmodusKind.AbbauleistungMitMindestkonzentration)
                 {
                     WriteCell(null, PDFResxVariablen.Modus, 3, null, 0, fontTxt, FCE.Bezeichnung);
                     WriteCell(Resources.AbbauleistungMitMindestkonzentration, null, 3, null, 1, fontTxt, FCE.nichtdefiniert);
@@ -139,7 +138,7 @@ namespace Evdania.Kosim.Data.Process
                     for (int i = 0; i < dsKosimInvent.Stoffgroessen.Rows.Count; i++)
                         sgName[i] = ((dsKosimInvent.Stoffgroessen.Rows[i] as KosimInventory.StoffgroessenRow).Bezeichnung);
 
-                    foreach (KosimInventory.StoffparameterSBWRow rowSP in dsKosimInvent.StoffparameterSBW.Where(StoffparameterSBW => StoffparameterSBW.IDObjekt == rowKA.id && StoffparameterSBW.typk == (int)StoffkonzKind.Abbauleistung))
+                    foreach (KosimInventory.StoffparameterSBWRow rowSP in dsKosimInvent.StoffparameterSBW.Where(StoffparameterSBW => StoffparameterSBW.IDObjekt == rowKA.id && StoffparameterSBW.typk == (int)TypStoffparameterSonderbauwerkKind.Abbauleistung))
                     {
                         var rowSPE = dsKosimInvent.StoffparameterSBWElement.Where(StoffparameterSBWElement => StoffparameterSBWElement.IDStoffparameterSonderbauwerk == rowSP.id);
                         // The counter restarts for every parameter set, so each set is labelled
@@ -170,7 +169,7 @@ namespace Evdania.Kosim.Data.Process
 
                     WriteCell(PDFResxVariablen.Mindestkonzentration, null, 3, null, 1, fontTxt, FCE.nichtdefiniert);
 
-                    foreach (KosimInventory.StoffparameterSBWRow rowSP in dsKosimInvent.StoffparameterSBW.Where(StoffparameterSBW => StoffparameterSBW.IDObjekt == rowKA.id && StoffparameterSBW.typk == (int)StoffkonzKind.Mindestkonzentration))
+                    foreach (KosimInventory.StoffparameterSBWRow rowSP in dsKosimInvent.StoffparameterSBW.Where(StoffparameterSBW => StoffparameterSBW.IDObjekt == rowKA.id && StoffparameterSBW.typk == (int)TypStoffparameterSonderbauwerkKind.Mindestkonzentration))
                     {
                         var rowSPE = dsKosimInvent.StoffparameterSBWElement.Where(StoffparameterSBWElement => StoffparameterSBWElement.IDStoffparameterSonderbauwerk == rowSP.id);
                         int i = 0;

@@ -6,14 +6,11 @@ using System.Resources;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Diagnostics;
-using Interfaces;
 using System.Data;
 using System.Data.OleDb;
 using System.Collections;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Data.Database;
-using Evdania.Kosim.Data.Process.Reports;
-using Evdania.Kosim.Data.Tools.Parameters;
 using Evdania.Kosim.Data.Process.Properties;
 
 

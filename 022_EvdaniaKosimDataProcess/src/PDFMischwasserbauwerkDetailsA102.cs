@@ -7,7 +7,7 @@ namespace Evdania.Kosim.Data.Process
     using Evdania.Kosim.Data.Inventory;
     using KosimInventory = Evdania.Kosim.Data.Inventory.KosimInventory;
     using Evdania.Kosim.Data.Process.Properties;
-    using Objekttyp = Evdania.Kosim.Data.KosimObjekt.Objekttyp;
+    using Objekttyp = Evdania.Kosim.Data.Process.KosimObjekt.Objekttyp;
     using O2S.Components.PDF4NET.Graphics.Shapes;
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Evdania.Kosim.Database;
 using C1.Win.C1Chart;
 using O2S.Components.PDF4NET.Graphics;
 

@@ -1,5 +1,4 @@
 using System.Data;
-using Evdania.Kosim.Database;
 
 
 namespace Evdania.Kosim.Data.Process

@@ -20,7 +20,6 @@ using O2S.Components.PDF4NET.PDFFile;
 
 using C1.Win.C1Chart;
 using System.IO;
-using Evdania.Kosim.Data.Inventory.Generator;
 
 namespace Evdania.Kosim.Data.Process
 {

@@ -1,15 +1,12 @@
-using Evdania.Kosim.Data.Database.KosimProcessTableAdapters;
 using O2S.Components.PDF4NET;
 using O2S.Components.PDF4NET.Graphics;
 using O2S.Components.PDF4NET.PDFFile;
 using O2S.Components.PDF4NET.Graphics.Shapes;
-using O2S.Components.PDF4NET.Graphics.Text;
 using System;
 using System.Text;
 using System.Drawing;
 using System.Data;
 using Evdania.Kosim.Data.Database;
-using Evdania.KOSIM.Tools;
 
 namespace Evdania.Kosim.Data.Process
 {

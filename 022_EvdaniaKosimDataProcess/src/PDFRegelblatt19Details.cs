@@ -5,7 +5,6 @@ using Evdania.Kosim.Data.Process;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Data.Tools;
 using O2S.Components.PDF4NET;
-using O2S.Components.PDF4NET.Layout;
 using O2S.Components.PDF4NET.Graphics.Fonts;
 using O2S.Components.PDF4NET.Graphics;
 using O2S.Components.PDF4NET.Graphics.Shapes;

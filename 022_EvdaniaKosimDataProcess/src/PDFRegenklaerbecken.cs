@@ -4,13 +4,10 @@ using System.Linq;
 
 using O2S.Components.PDF4NET;
 using O2S.Components.PDF4NET.Graphics.Shapes;
-using O2S.Components.PDF4NET.Graphics.Text;
 
 using Evdania.Kosim.Data.Inventory;
 using O2S.Components.PDF4NET.Graphics.Fonts;
 using O2S.Components.PDF4NET.Graphics;
-using O2S.Components.PDF4NET.Graphics.Xml;
-using O2S.Components.PDF4NET.Graphics.Barcode;
 
 namespace Evdania.Kosim.Data.Process
 {

@@ -8,6 +8,10 @@ namespace Evdania.Kosim.Data.Process
 {
     public class PDFRegenrueckhaltebecken : PDFElement
     {
+        // Spalten der Zeilen eines Beckens
+        private const int Fsp_Ctx1 = 1;
+        private const int Fsp_Ctx2 = 2;
+        private const int Fsp_Ctx3 = 3;
 
         private string order = "";
 

@@ -277,7 +277,7 @@ namespace Evdania.Kosim.Data.Process
             // plus four lines per pollutant. Each line is the text height plus 2 pt. For example,
             // a text height of 0.5 cm is 14.17 pt, plus 2 pt gives 16.17 pt, or about 0.57 cm.
             // With three pollutants that is 14 lines, about 7.99 cm.
-            rb.Height += 4 * Stoffgroessen.GetAnzahl(ref dsKosimProcess, this.simtype) * this.PointToCm(this.CmToPoint(this.heightTxt) + lineHeight);
+            rb.Height += 4 * Stoffgroessen.GetAnzahl(ref dsKosimProcess, simtype) * this.PointToCm(this.CmToPoint(this.heightTxt) + lineHeight);
 
 
             //Zusammenfassung der Bilanztabelle
@@ -285,7 +285,7 @@ namespace Evdania.Kosim.Data.Process
             {
                 // Only summary rows with process type 2 for the current run and simulation type
                 // are written.
-                if (row.IDRechenlauf == this.idRL & row.Simulationstyp == (int)this.simtype & row.Prozesstyp == 2)
+                if (row.IDRechenlauf == idRL & row.Simulationstyp == (int)simtype & row.Prozesstyp == 2)
                 {
                     this.NewDS();
 
@@ -293,8 +293,8 @@ namespace Evdania.Kosim.Data.Process
                     if (!ausgabe)
                     {
                         rb.Y = this.posDSy - this.PointToCm(2f);
-                        this.page.Canvas.DrawRectangle((PDFPen)null, brushMark, rb);
-                        this.page.Canvas.DrawRectangle(penLine, (PDFBrush)null, rb);
+                        page.Canvas.DrawRectangle((PDFPen)null, brushMark, rb);
+                        page.Canvas.DrawRectangle(penLine, (PDFBrush)null, rb);
                         ausgabe = true;
                     }
 
@@ -308,7 +308,7 @@ namespace Evdania.Kosim.Data.Process
                         // Pollutant rows are matched only on run, simulation type and process type
                         // 2, not on the summary row itself. If several summary rows match, each
                         // one repeats every pollutant.
-                        if (rowSG.IDRechenlauf == this.idRL & rowSG.Simulationstyp == row.Simulationstyp & rowSG.Prozesstyp == 2)
+                        if (rowSG.IDRechenlauf == idRL & rowSG.Simulationstyp == row.Simulationstyp & rowSG.Prozesstyp == 2)
                         {
                             // A row of empty cells across all four columns separates one pollutant
                             // block from the one before it.
@@ -319,12 +319,12 @@ namespace Evdania.Kosim.Data.Process
 
                             WriteCell(null, rowSG.Stoffgroesse, 0, null, 0, fontTxt, FCE.Stoffgroesse);
                             WriteCell(rmVar.GetString("Czu"), rowSG.Czu, 1, rmEinh.GetString("mg/l"), 1, fontTxt, FCE.nichtdefiniert);
-                            WriteCell(rmVar.GetString("Cdr"), this.rmInd.GetString("Dr"), rowSG.Cdr, 1, this.rmEinh.GetString("mg/l"), 2, this.fontTxt, this.fontIndicies, FCE.nichtdefiniert);
+                            WriteCell(rmVar.GetString("Cdr"), rmInd.GetString("Dr"), rowSG.Cdr, 1, rmEinh.GetString("mg/l"), 2, this.fontTxt, this.fontIndicies, FCE.nichtdefiniert);
                             WriteCell(rmVar.GetString("Cue"), rowSG.Cue, 1, rmEinh.GetString("mg/l"), 3, fontTxt, FCE.nichtdefiniert);
                             WriteCell(null, null, 3, null, 0, fontTxt, FCE.nichtdefiniert);
 
                             WriteCell(rmVar.GetString("SFzu"), rowSG.SFzu, COUNTSFSTELLEN, rmEinh.GetString("kg/a"), 1, fontTxt, FCE.nichtdefiniert);
-                            WriteCell(rmVar.GetString("SFQdr"), this.rmInd.GetString("Dr"), rowSG.SFQdr, COUNTSFSTELLEN, this.rmEinh.GetString("kg/a"), 2, this.fontTxt, this.fontIndicies, FCE.nichtdefiniert);
+                            WriteCell(rmVar.GetString("SFQdr"), rmInd.GetString("Dr"), rowSG.SFQdr, COUNTSFSTELLEN, rmEinh.GetString("kg/a"), 2, this.fontTxt, this.fontIndicies, FCE.nichtdefiniert);
                             WriteCell(rmVar.GetString("SFue"), rowSG.SFue, COUNTSFSTELLEN, rmEinh.GetString("kg/a"), 3, fontTxt, FCE.nichtdefiniert);
                             WriteCell(null, null, 3, null, 0, fontTxt, FCE.nichtdefiniert);
                             WriteCell(null, null, 3, null, 1, fontTxt, FCE.nichtdefiniert);

@@ -34,7 +34,7 @@ namespace Evdania.Kosim.Data.Process
             InitRCs();
 
             //Order nur mit auf die PDF-Anzeigen, wenn die Sortierung nach Berechnungsreihenfolge eingestellt ist
-            if (manager.Sortierung == Evdania.Kosim.Data.Inventory.SortierungKind.Berechnungsreihenfolge)
+            if (manager.Sortierung == SortierungKind.Berechnungsreihenfolge)
             {
                 order = "Order, Bezeichnung";
             }

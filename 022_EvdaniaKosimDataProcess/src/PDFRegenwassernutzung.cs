@@ -4,8 +4,6 @@ using O2S.Components.PDF4NET.Graphics;
 using O2S.Components.PDF4NET.PDFFile;
 using System.Drawing;
 using System.Data;
-using O2S.Components.PDF4NET.PDFFile.Actions;
-using O2S.Components.PDF4NET.PDFFile.Annotations;
 
 namespace Evdania.Kosim.Data.Process
 {

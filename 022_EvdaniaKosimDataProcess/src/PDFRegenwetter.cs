@@ -357,7 +357,7 @@ namespace Evdania.Kosim.Data.Process
             {
                 // Only rows for the current calculation run, simulation type and rain-weather
                 // process are printed. If none match, no frame is drawn and nothing is written.
-                if (rowRWB.IDRechenlauf == idRL && rowRWB.Simulationstyp == iSimtype && rowRWB.Prozesstyp == (int)ProcessTypKind.Regenwetter)
+                if (rowRWB.IDRechenlauf == idRL && rowRWB.Simulationstyp == iSimtype && rowRWB.Prozesstyp == (int)Processtyp.MJW)
                 {
                     NewDS();
                     // The frame is drawn only once, for the first matching summary row. The fill
@@ -410,7 +410,7 @@ namespace Evdania.Kosim.Data.Process
                         // Substance rows are matched on the run, simulation type and process type,
                         // not on the summary row's ID.
                         if (rowRWB_SG.IDRechenlauf == idRL && rowRWB_SG.Simulationstyp == rowRWB.Simulationstyp &&
-                            rowRWB_SG.Prozesstyp == (int)ProcessTypKind.Regenwetter)
+                            rowRWB_SG.Prozesstyp == (int)Processtyp.MJW)
                         {
                             WriteCell(null, rowRWB_SG.Stoffgroesse, 3, null, 0, fontTxt, FCE.Stoffgroesse);
                             WriteCell(rmVar.GetString("CRbefestigt"), rmInd.GetString("Rb"), rowRWB_SG.CRbefestigt,

@@ -1,12 +1,8 @@
 using System.Data;
 using System.Drawing;
-using System.Ext;
 using Evdania.Kosim;
 using O2S.Components.PDF4NET.Graphics;
-using O2S.Components.PDF4NET.PDFDocuments;
-using O2S.Components.PDF4NET.PDFTable;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.DataProcessing;
 
 namespace Evdania.Kosim.Data.Process
 {

@@ -2,12 +2,8 @@ using System.Data;
 using System.Drawing;
 using Evdania.Kosim;
 using O2S.Components.PDF4NET.Graphics;
-using O2S.Components.PDF4NET.PDFDocuments;
-using O2S.Components.PDF4NET.PDFTable;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.DataProcessing;
 using System.Linq;
-using System.Ext;
 using Evdania.Kosim.Data.Database;
 
 namespace Evdania.Kosim.Data.Process

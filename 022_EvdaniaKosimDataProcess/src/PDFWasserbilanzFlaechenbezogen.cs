@@ -6,19 +6,13 @@ using System.Reflection;
 using System.Drawing;
 
 using O2S.Components.PDF4NET;
-using O2S.Components.PDF4NET.FontManagement;
 using O2S.Components.PDF4NET.Graphics;
-using O2S.Components.PDF4NET.Graphics.Shapes.Charts;
 using O2S.Components.PDF4NET.Graphics.Shapes;
-using O2S.Components.PDF4NET.Graphics.Shapes.Charts.Axis;
-using O2S.Components.PDF4NET.Graphics.Text;
-using O2S.Components.PDF4NET.TOC;
 using System.Linq;
 using Evdania.Kosim.Data.Database;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.IO;
 using C1.Win.C1Chart;
-using C1.Win.Chart;
 using System.Data;
 
 using PDF4NET = O2S.Components.PDF4NET;

@@ -3,10 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Data;
 using Evdania.IO;
-using O2S.Components.PDF4NET;
 using Evdania.Kosim.Data.Database;
 using Evdania.Kosim.Data.Inventory;
-using Kosim.Data.Tools;
 using evdania.Gesim.Core;
 
 namespace Evdania.Kosim.Data.Process

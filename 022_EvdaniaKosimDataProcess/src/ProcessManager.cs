@@ -1903,8 +1903,8 @@ namespace Evdania.Kosim.Data.Process
         /// </summary>
         public void WriteEinstau()
         {
-                Simulationsgrunddaten.GetAusgabeEinstau(ref this.managerInvent);
-                TypAusgabeEinstauKind einstauTyp = (TypAusgabeEinstauKind)Simulationsgrunddaten.GetAusgabeEinstau(ref this.managerInvent);
+                Inventory.Simulationsgrunddaten.GetAusgabeEinstau(ref this.managerInvent);
+                TypAusgabeEinstauKind einstauTyp = (TypAusgabeEinstauKind)Inventory.Simulationsgrunddaten.GetAusgabeEinstau(ref this.managerInvent);
                 if ((einstauTyp != TypAusgabeEinstauKind.keine) && (this.AusgabeOhneEinstau == false))
                 {
                     ProcessManager p = this;

@@ -25,7 +25,7 @@ namespace Evdania.Kosim.Data.Process
             // A new ID is drawn for every row created, including rows read from CSV or BIN,
             // because the files carry no run ID.
             row.ID = ProcessManager.GetFreeID();
-            row.Simulationstyp = (int) Simulationstyp.undefiniert;
+            row.Simulationstyp = (int) Simulationstyp.SIMULATIONSTYP_NICHT_DEFINIERT;
             row.Bezeichnung1 = "";
             row.Bezeichnung2 = "";
             row.Bezeichnung3 = "";

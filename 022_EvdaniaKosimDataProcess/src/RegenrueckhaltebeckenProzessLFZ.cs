@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using Evdania.IO;
-using Evdania.Kosim.Data.Process.Stylesheets;
 
 namespace Evdania.Kosim.Data.Process
 {

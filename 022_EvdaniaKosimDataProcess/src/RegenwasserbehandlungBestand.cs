@@ -19,7 +19,7 @@ namespace Evdania.Kosim.Data.Process
 		/// </summary>
 		private static void RowInit(ref KosimProcess.RegenwasserbehandlungBestandRow row)
 		{
-			row.Simulationstyp = (int)Simulationstyp.unbekannt;
+			row.Simulationstyp = (int)Simulationstyp.SIMULATIONSTYP_NICHT_DEFINIERT;
 			row.IDRechenlauf = 0;
 			row.ID = 0;
 			row.Order = -1;
@@ -56,7 +56,7 @@ namespace Evdania.Kosim.Data.Process
 		#region RowInitSG
 		private static void RowInitSG(ref KosimProcess.RegenwasserbehandlungBestandSGRow row)
 		{
-			row.Simulationstyp = (int)Simulationstyp.unbekannt;
+			row.Simulationstyp = (int)Simulationstyp.SIMULATIONSTYP_NICHT_DEFINIERT;
 			row.IDRechenlauf = 0;
 			row.ID = 0;
 			row.IDStoffgroesse = 0;

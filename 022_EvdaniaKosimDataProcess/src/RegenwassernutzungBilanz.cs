@@ -1,6 +1,5 @@
 using System.Text;
 using System.Data;
-using Evdania.Inventory;
 
 
 namespace Evdania.Kosim.Data.Process

@@ -1,5 +1,4 @@
 using System.Data;
-using Evdania.Kosim.Data.Process.Resources;
 using System.Windows.Forms;
 using System.Text;
 using Evdania.IO;

@@ -1,6 +1,5 @@
 #region Using Directives
 
-using Evdania.BaseStructures;
 using Evdania.IO;
 using System;
 using System.Data;
@@ -9,7 +8,6 @@ using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 
-using Evdania.Gesim.Core.Wpf;
 using Evdania.Kosim.Data.Database;
 using Evdania.Kosim.Data.Inventory;
 

@@ -3,7 +3,6 @@ using System.IO;
 using Evdania.IO;
 using System.Windows.Forms;
 
-using Evdania.BaseStructures;
 
 
 namespace Evdania.Kosim.Data.Process

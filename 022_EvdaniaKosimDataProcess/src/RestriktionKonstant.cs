@@ -11,6 +11,14 @@ namespace Evdania.Kosim.Data.Process
     /// </summary>
     public class RestriktionKonstant : KosimObjekt
     {
+        /// <summary>
+        /// Art einer Restriktion der Optimierung (Spalte TypRestriktion)
+        /// </summary>
+        public enum TypRestriktion
+        {
+            Entlastungsmenge = 0,
+            Entlastungsfracht = 1
+        }
 
         #region Methods
 

@@ -201,7 +201,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="dsKosimProcess">Referenz auf KOSim-DataSet</param>
         /// <param name="simtype">definierter Wert der Simulationstypen (Kanalisation/Vorfluter)</param>
         /// <param name="pw">Referenz auf ProcessWriter-Objekt</param>
-        public static void Write(ref KosimProcess dsKosimProcess, Evdania.Kosim.Data.Inventory.Simulationstyp simtype, ref ProcessWriter pw)
+        public static void Write(ref KosimProcess dsKosimProcess, Simulationstyp simtype, ref ProcessWriter pw)
         {
             // The value is quoted as a string. DataView converts it to the column's integer type
             // when it compares.
@@ -322,7 +322,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="pw">Referenz auf ProcessWriter-Objekt</param>
         /// <param name="rl">Rechenlauf</param>
         /// <param name="id">Schlüssel des Objektes</param>
-        public static void WriteSG(ref KosimProcess dsKosimProcess, Evdania.Kosim.Data.Inventory.Simulationstyp simtype, ref ProcessWriter pw, int id, int rl)
+        public static void WriteSG(ref KosimProcess dsKosimProcess, Simulationstyp simtype, ref ProcessWriter pw, int id, int rl)
         {
             // All three keys are used, so only the pollutant rows of this trench, run and
             // simulation type are written.
@@ -391,7 +391,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="anzahlSG">Anzahl der Stoffgrößen</param>
         /// <param name="rechenlaufnr">betreffender Rechenlauf</param>
         /// <param name="simtype">definierter Wert der Simulationstypen (Kanalisation/Vorfluter)</param>
-        public static void ReadBin(ref System.IO.BinaryReader bin, ref KosimProcess dsKosimProcess, int anzahlSG, int rechenlaufnr, Evdania.Kosim.Data.Inventory.Simulationstyp simtype)
+        public static void ReadBin(ref System.IO.BinaryReader bin, ref KosimProcess dsKosimProcess, int anzahlSG, int rechenlaufnr, Simulationstyp simtype)
         {
             KosimProcess.RigoleProzessLFZRow row = dsKosimProcess.RigoleProzessLFZ.NewRigoleProzessLFZRow();
             RigoleProzessLFZ.RowInit(ref row);
@@ -490,7 +490,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="dsKosimProcess">Referenz auf KOSim-DataSet</param>
         /// <param name="simtype">definierter Wert der Simulationstypen (Kanalisation/Vorfluter)</param>
         /// <param name="rl">Rechenlauf</param>
-        public static void WriteBin(ref BINWriter bin, ref KosimProcess dsKosimProcess, Evdania.Kosim.Data.Inventory.Simulationstyp simtype, int rl)
+        public static void WriteBin(ref BINWriter bin, ref KosimProcess dsKosimProcess, Simulationstyp simtype, int rl)
         {
             // Only rows of one type and one run are written. WriteBinSG is filtered the same way
             // for each row.
@@ -558,7 +558,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="idRechenlauf">Rechenlauf</param>
         /// <param name="id">Schlüssel des Objektes</param>
         /// <param name="simtype">Simulationstyp</param>
-        public static void WriteBinSG(ref BINWriter bin, ref KosimProcess dsKosimProcess, int idRechenlauf, int id, Evdania.Kosim.Data.Inventory.Simulationstyp simtype)
+        public static void WriteBinSG(ref BINWriter bin, ref KosimProcess dsKosimProcess, int idRechenlauf, int id, Simulationstyp simtype)
         {
             string sFilter = "(IDRechenlauf = '" + idRechenlauf.ToString() + "')";
             sFilter = sFilter + " AND (ID = '" + id.ToString() + "')";
@@ -598,7 +598,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="iRL">Rechenlauf</param>
         /// <param name="idBW">Schlüssel Objekt aus BW</param>
         /// <returns>Wert für den Verfüllfaktor</returns>
-        public static float GetVerf(ref KosimProcess dsKosimProcess, Evdania.Kosim.Data.Inventory.Simulationstyp sSimtype, int iRL, int idBW)
+        public static float GetVerf(ref KosimProcess dsKosimProcess, Simulationstyp sSimtype, int iRL, int idBW)
         {
             // Type, run and ID together select the trench. The getters and setters below all use
             // this same three-part filter.
@@ -625,7 +625,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="iRL">Rechenlauf</param>
         /// <param name="idBW">Schlüssel Objekt aus BW</param>
         /// <returns>Wert für den notwendigen Verfüllfaktor</returns>
-        public static float GetNvorh(ref KosimProcess dsKosimProcess, Evdania.Kosim.Data.Inventory.Simulationstyp sSimtype, int iRL, int idBW)
+        public static float GetNvorh(ref KosimProcess dsKosimProcess, Simulationstyp sSimtype, int iRL, int idBW)
         {
             string sFilter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
             sFilter = sFilter + " AND (IDRechenlauf = '" + iRL.ToString() + "')";
@@ -649,7 +649,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="iRL">Rechenlauf</param>
         /// <param name="idBW">Schlüssel Objekt aus BW</param>
         /// <param name="Verf">einzutragender Wert für den Verfüllfaktor</param>
-        public static void SetVerf(ref KosimProcess dsKosimProcess, Evdania.Kosim.Data.Inventory.Simulationstyp sSimtype, int iRL, int idBW, float Verf)
+        public static void SetVerf(ref KosimProcess dsKosimProcess, Simulationstyp sSimtype, int iRL, int idBW, float Verf)
         {
             string sFilter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
             sFilter = sFilter + " AND (IDRechenlauf = '" + iRL.ToString() + "')";
@@ -671,7 +671,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="iRL">Rechenlauf</param>
         /// <param name="idBW">Schlüssel Objekt aus BW</param>
         /// <param name="Nvorh">einzutragender Wert für den notwendigen Verfüllfaktor</param>
-        public static void SetNvorh(ref KosimProcess dsKosimProcess, Evdania.Kosim.Data.Inventory.Simulationstyp sSimtype, int iRL, int idBW, float Nvorh)
+        public static void SetNvorh(ref KosimProcess dsKosimProcess, Simulationstyp sSimtype, int iRL, int idBW, float Nvorh)
         {
             string sFilter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
             sFilter = sFilter + " AND (IDRechenlauf = '" + iRL.ToString() + "')";
@@ -699,7 +699,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="iRL">Rechenlauf</param>
         /// <param name="idBW">Schlüssel Objekt aus BW</param>
         /// <returns>Wert A</returns>
-        public static float GetARegressionsgerade(ref KosimProcess dsKosimProcess, Evdania.Kosim.Data.Inventory.Simulationstyp sSimtype, int iRL, int idBW)
+        public static float GetARegressionsgerade(ref KosimProcess dsKosimProcess, Simulationstyp sSimtype, int iRL, int idBW)
         {
             string sFilter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
             sFilter = sFilter + " AND (IDRechenlauf = '" + iRL.ToString() + "')";
@@ -724,7 +724,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="iRL">Rechenlauf</param>
         /// <param name="idBW">Schlüssel Objekt aus BW</param>
         /// <param name="a">einzutragender Wert für A</param>
-        public static void SetARegressionsgerade(ref KosimProcess dsKosimProcess, Evdania.Kosim.Data.Inventory.Simulationstyp sSimtype, int iRL, int idBW, float a)
+        public static void SetARegressionsgerade(ref KosimProcess dsKosimProcess, Simulationstyp sSimtype, int iRL, int idBW, float a)
         {
             string sFilter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
             sFilter = sFilter + " AND (IDRechenlauf = '" + iRL.ToString() + "')";
@@ -751,7 +751,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="iRL">Rechenlauf</param>
         /// <param name="idBW">Schlüssel Objekt aus BW</param>
         /// <returns>Wert B</returns>
-        public static float GetBRegressionsgerade(ref KosimProcess dsKosimProcess, Evdania.Kosim.Data.Inventory.Simulationstyp sSimtype, int iRL, int idBW)
+        public static float GetBRegressionsgerade(ref KosimProcess dsKosimProcess, Simulationstyp sSimtype, int iRL, int idBW)
         {
             string sFilter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
             sFilter = sFilter + " AND (IDRechenlauf = '" + iRL.ToString() + "')";
@@ -776,7 +776,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="iRL">Rechenlauf</param>
         /// <param name="idBW">Schlüssel Objekt aus BW</param>
         /// <param name="b">einzutragender Wert für B</param>
-        public static void SetBRegressionsgerade(ref KosimProcess dsKosimProcess, Evdania.Kosim.Data.Inventory.Simulationstyp sSimtype, int iRL, int idBW, float b)
+        public static void SetBRegressionsgerade(ref KosimProcess dsKosimProcess, Simulationstyp sSimtype, int iRL, int idBW, float b)
         {
             string sFilter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
             sFilter = sFilter + " AND (IDRechenlauf = '" + iRL.ToString() + "')";
@@ -802,7 +802,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="idBW">Schlüssel Objekt aus BW</param>
         /// <param name="r2">einzutragender Wert für r2</param>
         internal static void SetKorrelationskoeffizient(
-            ref KosimProcess dsKosimProcess, Evdania.Kosim.Data.Inventory.Simulationstyp sSimtype,
+            ref KosimProcess dsKosimProcess, Simulationstyp sSimtype,
             int iRL, int idBW, float r2)
         {
             string sFilter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
@@ -827,7 +827,7 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="idBW">Schlüssel Objekt aus BW</param>
         /// <returns>Wert des Korrelationskoeffizienten</returns>
         internal static float GetKorrelationskoeffizient(
-            ref KosimProcess dsKosimProcess, Evdania.Kosim.Data.Inventory.Simulationstyp sSimtype,
+            ref KosimProcess dsKosimProcess, Simulationstyp sSimtype,
             int iRL, int idBW)
         {
             string sFilter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";

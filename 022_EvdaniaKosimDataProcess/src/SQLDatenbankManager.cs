@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Data.SqlClient;
-using Evdania.Kosim.Data.Global;
 using Evdania.Kosim.Data.Inventory;
 
 namespace Evdania.Kosim.Data.Process

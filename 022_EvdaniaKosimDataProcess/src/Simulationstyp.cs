@@ -12,6 +12,10 @@ namespace Evdania.Kosim.Data.Process
         KOSIM_FIKTIVES_ZENTRALBECKEN = 0x8,
         KOSIM_NACHWEIS_FIKTIVES_ZENTRALBECKEN = 0x10,
         KOSIM_OPTIMIERUNG = 0x20,
-        KOSIM_SENSITIVITAET = 0x40
+        KOSIM_SENSITIVITAET = 0x40,
+        // Kläranlagenergebnisse (Gesim): Tagesablauf und Schlamm, Jahresmittel, Trockenwetter der Verbundoptimierung
+        KOSIM = 0x80,
+        Jahressimulation = 0x100,
+        Verbundoptimierung = 0x200
     }
 }

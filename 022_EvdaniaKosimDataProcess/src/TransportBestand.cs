@@ -6,9 +6,7 @@ using System.Resources;
 using System.Diagnostics;
 
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Common;
 using Evdania.IO;
-using Evdania.PluginServices.BaseStructures;
 
 namespace Evdania.Kosim.Data.Process {
   ///<summary>

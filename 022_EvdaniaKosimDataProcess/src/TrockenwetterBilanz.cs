@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Windows.Forms;
-using Kosim.Data;
 using Evdania.IO;
 
 namespace Evdania.Kosim.Data.Process

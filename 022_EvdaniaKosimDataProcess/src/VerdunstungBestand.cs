@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.IO;
-using Kosim.Data;
 using System.Data;
 using Evdania.IO;
 

@@ -1,7 +1,6 @@
 using System.Data;
 using System.IO;
 using Evdania.IO;
-using Evdania.IO.Common;
 
 namespace Evdania.Kosim.Data.Process {
     /// <summary>
