@@ -2213,11 +2213,12 @@ namespace Evdania.Kosim.Data.Process
       }
     }
 
-    /// <summary>Platzhalter für Hinweise auf unbekannte Datentypen</summary>
+    /// <summary>Hinweis auf einen unbekannten Datentyp ins Protokoll</summary>
     /// <param name="method">Method</param>
     /// <param name="type">Type</param>
     private void TraceUnknownType(string method, int type)
     {
+      Logger.Log.Message(string.Format("{0}: unbekannte Satzkennung {1} in {2} übersprungen", method, type, this.fiFile.Name));
     }
     #endregion Ausgelagert 
 
