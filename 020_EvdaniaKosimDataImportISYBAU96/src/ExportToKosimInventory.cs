@@ -5,7 +5,6 @@ using System.Data;
 using System.Collections;
 using System.Resources;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.IO.XML;
 
 namespace Evdania.Kosim.Data.ImportISYBAU96
 {

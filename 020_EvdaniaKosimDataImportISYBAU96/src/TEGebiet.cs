@@ -4,7 +4,7 @@ using System.Text;
 using System.Data;
 
 using Evdania.IO;
-using ISYBAU96;
+using static Evdania.Kosim.Data.ImportISYBAU96.ISYBAU96;
 
 namespace Evdania.Kosim.Data.ImportISYBAU96
 {

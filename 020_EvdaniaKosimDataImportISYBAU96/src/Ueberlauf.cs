@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 
-using ISYBAU96;
+using static Evdania.Kosim.Data.ImportISYBAU96.ISYBAU96;
 using Evdania.IO;
 
 namespace Evdania.Kosim.Data.ImportISYBAU96
