@@ -27,7 +27,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
 			
 			// The log is always written to Protokoll.xml in TEMP and overwritten on each run.
 			// TransformXML reads and deletes the same path.
-			filestream = new FileStream(System.Environment.GetEnvironmentVariable("TEMP") + "\\Protokoll.xml", FileMode.Create, FileAccess.Write); 
+			filestream = new FileStream(Path.Combine(Path.GetTempPath(), "Protokoll.xml"), FileMode.Create, FileAccess.Write); 
 			// Code page 1252 is used so that German umlauts in the messages are written correctly.
 			Encoding enc = Encoding.GetEncoding(1252);
 			tw = new XmlTextWriter(filestream, enc);
@@ -128,7 +128,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
 					myXslTrans.Load(tr,null, null);
 					// The XSL stylesheet is loaded from an embedded resource, so it must stay
 					// embedded under this exact resource name.
-					myXslTrans.Transform(System.Environment.GetEnvironmentVariable("TEMP") + "\\Protokoll.xml", fiProto, null);
+					myXslTrans.Transform(Path.Combine(Path.GetTempPath(), "Protokoll.xml"), fiProto, null);
 					tr.Close();
 				}
 				catch(XmlException)
@@ -137,11 +137,11 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
 				}
 				// The report is opened even if the transform failed, because the XmlException is
 				// caught and ignored.
-				Process.Start(fiProto);
+				System.Diagnostics.Process.Start(fiProto);
 			}
 			// The temporary XML file is deleted in every case, including when no report was
 			// requested.
-			File.Delete(System.Environment.GetEnvironmentVariable("TEMP") + "\\Protokoll.xml");
+			File.Delete(Path.Combine(Path.GetTempPath(), "Protokoll.xml"));
 		}
 
         /// <param name="schritt"></param>
