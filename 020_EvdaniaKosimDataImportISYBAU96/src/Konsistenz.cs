@@ -25,7 +25,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
         /// <param name="manager"></param>
 		public static bool Pruefung01(ref ImportISYBAU96Manager manager)
 		{
-			bool status = true;
+			status = true;
             ArrayList alFehlerUeberfluessig = new ArrayList();
             ArrayList alFehlerHaltung = new ArrayList();
             ArrayList alFehlerSB = new ArrayList();
