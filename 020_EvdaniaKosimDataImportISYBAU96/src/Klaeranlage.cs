@@ -35,7 +35,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
 			bool status = true;
 			if(recordnr==1)
 			{	
-				rw.name = kennung;	
+				rw.name = kennung.TrimEnd();	
 				ft.X(3);
 				ft.I(out intValue, 2);
 				// Only kinds 1 to 6 are valid. An invalid kind is still stored and the row is
