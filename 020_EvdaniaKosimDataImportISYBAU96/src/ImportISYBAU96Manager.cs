@@ -243,9 +243,9 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
     {
       // Only the shaft, sewer section and catchment tables are cleared; other K data is left in
       // place.
-      Schacht.Clear();
-      Haltung.Clear();
-		  TEGebiet.Clear();
+      dsIsybau96.Schacht.Clear();
+      dsIsybau96.Haltung.Clear();
+		  dsIsybau96.TEGebiet.Clear();
     }
 
     /// <summary>
@@ -253,7 +253,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
     /// </summary>
     public void ClearSB()
     {
-      Speichereinrichtung.Clear();
+      dsIsybau96.Speichereinrichtung.Clear();
     }
 
     /// <summary>
