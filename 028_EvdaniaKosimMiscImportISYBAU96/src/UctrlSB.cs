@@ -303,11 +303,12 @@ namespace Evdania.Kosim.Misc.ImportISYBAU96 {
         }
 
         /// <summary>
-        /// The format is set to ISH before every write. The flag is cleared only after Write
-        /// returns, so a failed write leaves it set.
+        /// The special structures are written as SB XML into the chosen file. The flag is cleared
+        /// only after Write returns, so a failed write leaves it set.
         /// </summary>
         private void saveFileDialog_SB_FileOk(object sender, System.ComponentModel.CancelEventArgs e) {
-            manager.Format = ImportISYBAU96Manager.Formattyp.ISH;
+            manager.Format = ImportISYBAU96Manager.Formattyp.SB;
+            manager.Filename = saveFileDialog_SB.FileName;
             manager.Write();
             bRowChanged = false;
         }
