@@ -10,7 +10,7 @@ using System.Windows.Forms;
 namespace C1.Win.C1TrueDBGrid
 {
 	/// <summary>Not shown itself: a grid column whose DropDown it is offers its values in the cell editor.</summary>
-	public class C1TrueDBDropdown : Control
+	public class C1TrueDBDropdown : Control, ISupportInitialize
 	{
 		public C1TrueDBDropdown()
 		{
@@ -52,6 +52,9 @@ namespace C1.Win.C1TrueDBGrid
 		public Style OddRowStyle { get; set; }
 		public Style RecordSelectorStyle { get; set; }
 		public Style Style { get; set; }
+
+		public void BeginInit() { }
+		public void EndInit() { }
 
 		/// <summary>The DataField values of the list's rows, each once, in list order.</summary>
 		internal List<string> GetValues()
