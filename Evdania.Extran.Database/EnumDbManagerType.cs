@@ -6,5 +6,6 @@ namespace Evdania.Extran.Database
     public enum EnumDbManagerType
     {
         Firebird,
+        SQLite,
     }
 }

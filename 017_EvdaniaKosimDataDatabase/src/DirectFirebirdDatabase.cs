@@ -5,6 +5,12 @@ namespace Evdania.Kosim.Data.Database
 {   
     public class DirectFirebirdDatabase : DirectDatabase 
     {
+        public DirectFirebirdDatabase() : base(EnumDbManagerType.Firebird) { }
+
+        public new FbConnection Connection { get { return (FbConnection)base.Connection; } }
+
+        public new FbTransaction Transaction { get { return (FbTransaction)base.Transaction; } }
+
         /// <summary>
         /// Keyed by the exact table name, so names differing only in case get separate adapters.
         /// </summary>
