@@ -1,0 +1,14 @@
+namespace Evdania.Basestructures.Enums
+{
+    /// <summary>
+    /// Schwere eines Prüfergebnisses
+    /// </summary>
+    public enum ValidationType
+    {
+        Message,
+        Info,
+        Warning,
+        Error,
+        Fatal,
+    }
+}
