@@ -228,6 +228,15 @@ namespace Evdania.Extran.Database
         }
 
         /// <summary>
+        /// Führt einen mit NewCommand erzeugten Befehl (mit Parametern) in der laufenden Transaktion aus.
+        /// </summary>
+        public DbDataReader ReadSelect(DbCommand command)
+        {
+            command.Transaction = transaction;
+            return command.ExecuteReader();
+        }
+
+        /// <summary>
         /// Führt eine SQL-Anweisung (Max, Sum, Count usw.) aus und liefert den ersten Wert.
         /// </summary>
         public object ReadSingleValue(string sql)

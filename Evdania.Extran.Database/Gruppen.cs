@@ -41,6 +41,10 @@ namespace Evdania.Extran.Database
 
         public bool IsEinzugsflaeche { get { return IsObjekttyp("Einzugsflaeche"); } }
 
+        public bool IsEinzeleinleiter { get { return IsObjekttyp("Einzeleinleiter"); } }
+
+        public bool IsAussengebiet { get { return IsObjekttyp("Aussengebiet"); } }
+
         private bool IsObjekttyp(string typ)
         {
             return string.Equals(Objekttyp, typ, StringComparison.OrdinalIgnoreCase);
@@ -57,6 +61,10 @@ namespace Evdania.Extran.Database
     /// </summary>
     public class GruppenzuordnungsListe : List<Gruppenzuordnung>
     {
+        /// <summary>
+        /// Die Gruppe, deren Elemente die Liste hält
+        /// </summary>
+        public string Gruppe { get; set; }
     }
 
     /// <summary>
@@ -92,7 +100,7 @@ namespace Evdania.Extran.Database
         /// </summary>
         public GruppenzuordnungsListe GetGruppe(string gruppe)
         {
-            GruppenzuordnungsListe result = new GruppenzuordnungsListe();
+            GruppenzuordnungsListe result = new GruppenzuordnungsListe { Gruppe = gruppe };
             if (!GruppenHelper.TablesExist(database))
                 return result;
             using (DbCommand command = database.NewCommand("SELECT Id, Gruppe, GruppeRef, Objekttyp, Tabelle, ElementName, ElementId FROM "
