@@ -15,9 +15,9 @@ namespace Evdania.Extran.Database
 
         public Color? Color { get; set; }
 
-        public Color? GetColor()
+        public Color GetColor()
         {
-            return Color;
+            return Color ?? System.Drawing.Color.Empty;
         }
 
         /// <summary>

@@ -115,7 +115,7 @@ namespace Evdania.Gui.Controls
         /// Ersetzt jeden Platzhalter "{Schlüssel}" durch den übersetzten Text der Ressource (wie Kosim.Misc.XMLHelper
         /// für die Kosim-Oberfläche); ohne oder mit leerem Text bleibt der Platzhalter stehen.
         /// </summary>
-        public static string ReplaceDisplayTexts(string text, ResourceManager resourceManager)
+        public static string ReplaceDisplayTexts(this string text, ResourceManager resourceManager)
         {
             if (string.IsNullOrEmpty(text) || resourceManager == null)
                 return text;

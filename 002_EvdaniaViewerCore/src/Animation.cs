@@ -6,7 +6,6 @@ using Evdania.Extran.Database;
 using Evdania.Coloring;
 using Evdania.Basestructures;
 using Evdania.Viewer.Core.Coloring;
-using ViewerInterface;
 using Evdania.Gui.Controls;
 using System.Data.Common;
 using Evdania.Gis.UI;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Xml;
-using ExtranInterfaceEnums;
 using Evdania.Extran.Data.DataObjects;
 using Evdania.Gui.Controls;
 using Evdania.IO;

@@ -13,6 +13,7 @@ using DotSpatial.Controls;
 using Evdania.Extran.Database;
 using Evdania.Gui.Controls;
 using Evdania.IO;
+using SingleSqlExpression = Evdania.Viewer.Core.Viewer.SingleSqlExpression;
 
 namespace Evdania.Viewer.Core
 {

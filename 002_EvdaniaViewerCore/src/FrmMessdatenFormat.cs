@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Evdania.Gui.Controls;
 using Evdania.IO.Logger;
 using Evdania.Viewer.Core.Viewer;
+using TypTabelle = Evdania.Viewer.Core.Viewer.TypTabelle;
 
 namespace Evdania.Viewer.Core
 {

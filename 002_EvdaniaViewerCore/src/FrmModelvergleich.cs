@@ -8,12 +8,10 @@ using System.Xml;
 using System.Data.Common;
 
 using Evdania.Basestructures;
-using Evdania.Viewer.Interfaces;
 using System.Data;
 using Evdania.Extran.Database;
 using Evdania.Gui.Controls;
 using Evdania.Viewer.Core.Properties;
-using Evdania.Foundation.HE.Datenbank;
 
 namespace Evdania.Viewer.Core
 {

@@ -1,7 +1,5 @@
 namespace Evdania.Viewer.Core {
     using Evdania.Gui.Controls;
-    using Evdania.GIS.Interfaces;
-    using Evdania.GIS.Interfaces.Apps.Viewer.He_Viewer;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -11,7 +9,6 @@ namespace Evdania.Viewer.Core {
     using System.Windows.Forms;
     using System.Xml;
     using C1.Win.C1TrueDBGrid;
-    using Evdania.GIS.Viewer;
     using Viewer;
     using Evdania.IO;
 

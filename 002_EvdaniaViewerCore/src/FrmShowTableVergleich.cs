@@ -12,7 +12,6 @@ using System.Xml;
 
 using C1.Win.C1TrueDBGrid;
 
-using Extran.Database;
 
 using Evdania.Extran.Database;
 using Evdania.Gui.Controls;

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Northwoods.Go;
-using Evdania.Viewer.Core.Diagram;
 using System.Drawing.Drawing2D;
 
 namespace Evdania.Viewer.Core

@@ -1,4 +1,3 @@
-using Evdania.Viewer.Core.Symbols;
 using Northwoods.Go;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -1,7 +1,5 @@
-using Evdania.Viewer.Core.Symbols;
 using Evdania.Gis.Interfaces;
 using Evdania.IO.Logger;
-using Evdania.Viewer.Core.Interfaces;
 using System;
 using System.Drawing;
 using System.Data.Common;

@@ -13,7 +13,7 @@ namespace Evdania.Viewer.Core
 			base(values, diagramNode) {
 			// The element type is set after the base constructor, so anything the base class reads
 			// during construction still sees the base type.
-			ElementtypNummer = (int)KosimViewerNode_ElementtypNummer.RKB;
+			ElementtypNummer = (int)KosimViewerNode_ElementtypNummer.Regenklaerbecken;
 		}
 
 		protected override void Init(PointF position) {

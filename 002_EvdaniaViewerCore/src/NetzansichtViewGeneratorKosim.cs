@@ -9,7 +9,6 @@ using Northwoods.Go;
 using Evdania.Gis.Viewer;
 using Evdania.Gis.Base;
 using Evdania.Gis.UI;
-using Evdania.Gis.UI.Symbology;
 
 namespace Evdania.Viewer.Core
 {

@@ -1,5 +1,4 @@
 using System;
-using Extran.Database;
 using Evdania.IO;
 using System.Collections.Generic;
 using System.Data.Common;

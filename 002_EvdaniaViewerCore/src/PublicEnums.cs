@@ -40,13 +40,15 @@ namespace Evdania.Viewer.Core
     }
 
     /// <summary>
-    /// Implicit values start at 0: Haltung 0, Transportstrecke 1, Verknuepfung 2.
+    /// Implicit values start at 0: Haltung 0, Transportstrecke 1, Verknuepfung 2, Zu 3, Entlastung 4.
     /// </summary>
     public enum KosimViewerLink_ElementtypNummer
     {
         Haltung,
         Transportstrecke,
-        Verknuepfung
+        Verknuepfung,
+        Zu,
+        Entlastung
     }
 
     public enum KosimViewerNode_Richtung

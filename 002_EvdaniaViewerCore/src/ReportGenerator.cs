@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Business.Framework;
 using System.Globalization;
 
 namespace Evdania.Viewer.Core

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Data;
 using Evdania.Gui.Controls;
 using Evdania.Extran.Database;
-using Evdania.Extran.ManagerInterface;
 
 namespace Evdania.Viewer.Core
 {

@@ -12,11 +12,8 @@ using System.Windows.Forms;
 using System.Xml;
 using C1.Win.C1Chart;
 using Evdania.Extran.Database;
-using HEManagerInterface.FensterListe;
-using Evdania.BaseStructures;
 using Evdania.Gui.Controls;
 using Evdania.Viewer.Controls;
-using ViewerInterface.Commands;
 
 namespace Evdania.Viewer.Core {
   public partial class UcShowBalken : UcBasis {

@@ -10,7 +10,6 @@ using System.Linq;
 using Evdania.Gui.Controls;
 using C1.Win.C1TrueDBGrid;
 using Evdania.IO;
-using Evdania.Viewer.Core.MyFilter;
 using Evdania.Viewer.Core.Viewer;
 
 namespace Evdania.Viewer.Core
@@ -545,7 +544,7 @@ namespace Evdania.Viewer.Core
       {
         CSVWriter writer = new CSVWriter(saveFileDialog1.FileName);
         // Exports every column and row. The second export writes the grid as currently displayed.
-        tableManager.CSVExportKomplett(writer);
+        tableManager.CSVExportKomplett(writer, true);
         writer.Close();
       }
     }
@@ -556,7 +555,7 @@ namespace Evdania.Viewer.Core
       if (saveFileDialog1.ShowDialog() == DialogResult.OK)
       {
         CSVWriter writer = new CSVWriter(saveFileDialog1.FileName);
-        tableManager.CSVExportWieAnsicht(writer);
+        tableManager.CSVExportWieAnsicht(writer, true);
         writer.Close();
       }
     }

@@ -577,7 +577,7 @@ namespace Evdania.Viewer.Core
 
             bool canOpenDb = true;
             bool hideMessageBox = false;
-            if (DirectDatabase.DefaultDbManagerType == EnumDbManagerType.SQLITE && !this.IsKosimViewer)
+            if (DirectDatabase.DefaultDbManagerType == EnumDbManagerType.SQLite && !this.IsKosimViewer)
             {
                 // Runs only when SQLite is the default and this is not the KOSIM viewer. After a
                 // successful conversion the manager's message boxes are suppressed.
@@ -1109,7 +1109,7 @@ namespace Evdania.Viewer.Core
                     // type with a null IsKnoten returns null.
                     diagramme = (isKnoten.Value) ? db.GetListeAllerKnotenDiagramme() : db.GetListeAllerKantenDiagramme();
                 }
-                else if(elementType == ElementType.AUSSENGEBIET) // AG-Ganglinien stehen abhängig von ggf. vorhandenen "EXTG.DownstreamID"-Index in GanglinieAussengebiete oder GanglinieAussengebieteIndex
+                else if(elementType == ElementType.RuralArea) // AG-Ganglinien stehen abhängig von ggf. vorhandenen "EXTG.DownstreamID"-Index in GanglinieAussengebiete oder GanglinieAussengebieteIndex
                 {
                     diagramme = db.GetListeAllerAgDiagramme();
                 }
@@ -1205,7 +1205,7 @@ namespace Evdania.Viewer.Core
             {
                 diagramme = db.GetListeAllerDiagramme(viewmodus, isKnoten.Value);
             }
-            else if (elementtyp == Evdania.Viewer.ManagerInterface.ElementType.AUSSENGEBIET) // AG-Ganglinien stehen abhängig von ggf. vorhandenen "EXTG.DownstreamID"-Index in GanglinieAussengebiete oder GanglinieAussengebieteIndex
+            else if (elementtyp == Evdania.Viewer.ManagerInterface.ElementType.RuralArea) // AG-Ganglinien stehen abhängig von ggf. vorhandenen "EXTG.DownstreamID"-Index in GanglinieAussengebiete oder GanglinieAussengebieteIndex
             {
             diagramme = db.GetListeAllerAgDiagramme();
             }
@@ -1268,67 +1268,67 @@ namespace Evdania.Viewer.Core
             // meaningful only together with IsKnoten, because SCHACHT and HALTUNG both map to 0.
             switch (elementtyp)
             {
-                case ElementType.HALTUNG:
+                case ElementType.Pipe:
                     nummer = 0;
                     IsKnoten = false;
                     tabelle = "ROHR";
                     break;
-                case ElementType.WEHR:
+                case ElementType.Weir:
                     nummer = 1;
                     IsKnoten = false;
                     tabelle = "WEHR";
                     break;
-                case ElementType.PUMPE:
+                case ElementType.Pump:
                     nummer = 2;
                     IsKnoten = false;
                     tabelle = "PUMPE";
                     break;
-                case ElementType.GRUNDABLASS:
+                case ElementType.Orifice:
                     nummer = 3;
                     IsKnoten = false;
                     tabelle = "GRUNDSEITENAUSLASS";
                     break;
-                case ElementType.SCHIEBER:
+                case ElementType.Valve:
                     nummer = 4;
                     IsKnoten = false;
                     tabelle = "SCHIEBER";
                     break;
-                case ElementType.REGLER:
+                case ElementType.QController:
                     nummer = 5;
                     IsKnoten = false;
                     tabelle = "QREGLER";
                     break;
-                case ElementType.HR:
+                case ElementType.HController:
                     nummer = 6;
                     IsKnoten = false;
                     tabelle = "HREGLER";
                     break;
-                case ElementType.DROSSEL:
+                case ElementType.Throttle:
                     nummer = 7;
                     IsKnoten = false;
                     tabelle = "DROSSEL";
                     break;
-                case ElementType.SCHACHT:
+                case ElementType.Manhole:
                     nummer = 0;
                     IsKnoten = true;
                     tabelle = "SCHACHT";
                     break;
-                case ElementType.SPEICHERSCHACHT:
+                case ElementType.Basin:
                     nummer = 1;
                     IsKnoten = true;
                     tabelle = "SPEICHERSCHACHT";
                     break;
-                case ElementType.KNOTEN:
+                case ElementType.Outlet:
                     nummer = 2;
                     IsKnoten = true;
                     tabelle = "AUSLASS";
                     break;
-                case ElementType.VERSICKERUNGSELEMENT:
+                case ElementType.Soakaway:
                     nummer = 3;
                     IsKnoten = true;
                     tabelle = "VERSICKERUNGSELEMENT";
                     break;
-                case ElementType.AUSSENGEBIET:
+                case ElementType.RuralArea:
                     nummer = 0;
                     IsKnoten = null;
                     tabelle = "AUSSENGEBIET";
@@ -1345,29 +1345,29 @@ namespace Evdania.Viewer.Core
         {
             switch (elementtyp)
             {
-                case ElementType.HALTUNG:
+                case ElementType.Pipe:
                     return false;
-                case ElementType.WEHR:
+                case ElementType.Weir:
                     return false;
-                case ElementType.PUMPE:
+                case ElementType.Pump:
                     return false;
-                case ElementType.GRUNDABLASS:
+                case ElementType.Orifice:
                     return false;
-                case ElementType.SCHIEBER:
+                case ElementType.Valve:
                     return false;
-                case ElementType.REGLER:
+                case ElementType.QController:
                     return false;
-                case ElementType.HR:
+                case ElementType.HController:
                     return false;
-                case ElementType.DROSSEL:
+                case ElementType.Throttle:
                     return false;
-                case ElementType.SCHACHT:
+                case ElementType.Manhole:
                     return true;
-                case ElementType.SPEICHERSCHACHT:
+                case ElementType.Basin:
                     return true;
-                case ElementType.KNOTEN:
+                case ElementType.Outlet:
                     return true;
-                case ElementType.VERSICKERUNGSELEMENT:
+                case ElementType.Soakaway:
                     return true;
                 default:
                     throw new NotImplementedException("UnknownElementType");

@@ -37,6 +37,12 @@ namespace C1.Win.C1SuperTooltip
             toolTip.SetToolTip(control, text);
         }
 
+        /// <summary>A tool strip item shows its tooltip itself.</summary>
+        public void SetToolTip(ToolStripItem item, string text)
+        {
+            item.ToolTipText = text;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
