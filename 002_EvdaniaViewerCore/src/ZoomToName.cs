@@ -59,18 +59,18 @@ namespace Evdania.Viewer.Core
 
         /// <summary>
         /// The second HasValue test always holds once the first passed. Any value without a case
-        /// falls through to Undefined.
+        /// falls through to Undefiniert.
         /// </summary>
         private static EObjekttyp GetObjekttyp(Viewer.TypTabelleObjekttyp? typTabelleObjekttyp)
         {
             if (!typTabelleObjekttyp.HasValue)
-                return ENetzobjType.Undefined;
+                return ENetzobjType.Undefiniert;
             
             if (typTabelleObjekttyp.HasValue)
             {
                 switch (typTabelleObjekttyp.Value)
                 {
-                    case Viewer.TypTabelleObjekttyp.Undefiniert: return ENetzobjType.Undefined;
+                    case Viewer.TypTabelleObjekttyp.Undefiniert: return ENetzobjType.Undefiniert;
                     case Viewer.TypTabelleObjekttyp.Kante: return ENetzobjType.Kante;
                     case Viewer.TypTabelleObjekttyp.Knoten: return ENetzobjType.Knoten;
                     case Viewer.TypTabelleObjekttyp.Einzeleinleiter: return ENetzobjType.Einzeleinleiter;
@@ -84,7 +84,7 @@ namespace Evdania.Viewer.Core
                     case Viewer.TypTabelleObjekttyp.Flurstueck: return ENetzobjType.Flurstueck;
                 }
             }
-            return ENetzobjType.Undefined;
+            return ENetzobjType.Undefiniert;
         }
 
 
