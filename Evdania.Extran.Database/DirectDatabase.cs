@@ -53,7 +53,7 @@ namespace Evdania.Extran.Database
         /// <summary>
         /// Vollständiger Dateiname der Datenbank
         /// </summary>
-        public string DatabaseName { get; private set; }
+        public string DatabaseName { get; set; }
 
         public string DatabaseDirectory { get { return Path.GetDirectoryName(DatabaseName); } }
 

@@ -2972,7 +2972,7 @@ namespace Evdania.Business.Framework
             }
             // A declined prompt returns false without converting; otherwise the conversion result
             // is not checked and true is returned.
-            ConvertDatabase(filePath, EnumDbManagerType.Firebird, EnumDbManagerType.SqLite, isModelDb, createBackup);
+            ConvertDatabase(filePath, EnumDbManagerType.Firebird, EnumDbManagerType.SQLite, isModelDb, createBackup);
             return true;
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Collections.Generic;
-using Evdania.Basestructures.General;
 using Evdania.Extran.Database;
 
 namespace Evdania.Business.Framework
@@ -82,10 +81,10 @@ namespace Evdania.Business.Framework
         public void Start(EMergeOption option, Boolean bOnlyEmptyFields) {
             // Start only ever switches flags on. An Append or Update flag already set through a
             // property stays true whatever option is passed.
-            if(option == EMergeOption.AppendOnly || option == EMergeOption.UpdateAndAppend) {
+            if(option == EMergeOption.AppendOnly || option == EMergeOption.UpdateAppend) {
                 m_bAppend = true;
             }
-            if(option == EMergeOption.UpdateOnly || option == EMergeOption.UpdateAndAppend) {
+            if(option == EMergeOption.UpdateOnly || option == EMergeOption.UpdateAppend) {
                 m_bUpdate = true;
             }
             // Deletion runs before DoWork, so objects appended during this merge are never removed

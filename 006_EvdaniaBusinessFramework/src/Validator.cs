@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Xml;
 using System.Data;
 using Evdania.Basestructures;
 using System.Linq;
 using Evdania.Basestructures.Enums;
 using Evdania.Extran.Database;
 using Evdania.IO;
-using Evdania.Basestructures.Constants;
 namespace Evdania.Business.Framework
 {
     /// <summary>
