@@ -12,7 +12,7 @@ namespace Evdania.Viewer.Core
     /// zuvor auf SQLite umgestellt, wenn die Auswertung SQLite liest (die Viewdefinition des ausgewerteten Typs
     /// bestimmt das Öffnen nicht).
     /// </summary>
-    internal static class UpdateDatabase
+    public static class UpdateDatabase
     {
         public static void OpenUpdated(DirectDatabase db, string datei, Viewdefinition viewdefinition)
         {
