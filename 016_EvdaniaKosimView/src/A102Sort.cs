@@ -1,8 +1,3 @@
-using Evdania.Kosim.Model.Simulation.Info;
-using Evdania.Kosim.Transferserialization.Inventory.Info.Flaechenelement.Node;
-using Evdania.Kosim.Transferserialization.Inventory.Info.Profilsegment;
-using Evdania.Kosim.Transferserialization.Inventory.Info.Projekt;
-using Evdania.Kosim.Transferserialization;
 
 namespace Evdania.Kosim.View
 {

@@ -1,5 +1,3 @@
-using Evdania.Kosim.Model.Simulation.Info;
-using Evdania.Kosim.Transferserialization;
 
 namespace Evdania.Kosim.View
 {

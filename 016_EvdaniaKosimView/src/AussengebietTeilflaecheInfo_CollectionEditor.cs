@@ -12,7 +12,6 @@ using Evdania.Kosim.Misc.CustomControls.Editors;
 using Evdania.Kosim.Data.Inventory;
 
 using Evdania.Kosim.Misc.CustomControls.HelperClasses;
-using ControlPanels = Evdania.Kosim.Misc.CustomControls.ControlPanels;
 
 
 namespace Evdania.Kosim.View

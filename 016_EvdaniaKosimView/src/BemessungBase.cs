@@ -2,7 +2,6 @@ using System;
 
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Misc;
-using Evdania.Kosim.Misc.Bemessung;
 using Evdania.Kosim.Misc.CustomControls;
 using Evdania.Kosim.Misc.CustomControls.HelperClasses;
 using Evdania.Kosim.View.Node;

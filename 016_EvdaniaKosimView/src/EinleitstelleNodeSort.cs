@@ -1,4 +1,3 @@
-using Evdania.Kosim.Transferserialization.Inventory.Info.Flaechenelement.Node;
 
 namespace Evdania.Kosim.View
 {

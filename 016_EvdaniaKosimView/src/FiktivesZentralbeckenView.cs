@@ -4,16 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using Northwoods.Go;
-using Evdania.Kosim.View.Link;
 using Evdania.Kosim.View.Node;
-using Evdania.Kosim.View.Node.X;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Simulation;
 using Evdania.Kosim.Misc;
-using Evdania.Kosim.Misc.Bemessung;
 using Evdania.Kosim.View.Licence;
-using Evdania.Kosim.Data.Process;
-using Evdania.Kosim.View.GraphicElements;
 
 namespace Evdania.Kosim.View
 {

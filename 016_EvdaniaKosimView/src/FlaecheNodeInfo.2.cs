@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Evdania.Kosim.Misc;
-using Evdania.Kosim.Misc.CustomControls.Controls;
 using Evdania.Kosim.Misc.CustomControls.HelperClasses;
 using System.ComponentModel.Design.Serialization;
 using System.ComponentModel;
 using Evdania.Kosim.View.Node;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Inventory.KosimInventory;
 using Evdania.Kosim.View.Licence;
 
 namespace Evdania.Kosim.View

@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 
-using evdania.GeSim;
 
 using Evdania.Kosim.View.Node;
-using Evdania.Kosim.View.Info;
 using Evdania.Kosim.Misc.CustomControls.HelperClasses;
 using Evdania.Kosim.Misc.CustomControls;
 using Evdania.Kosim.Data.Inventory;

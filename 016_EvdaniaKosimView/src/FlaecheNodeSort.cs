@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel;
-using Evdania.Kosim.Transferserialization.Inventory.Info.Flaechenelement.Node;
-using Evdania.Kosim.Transferserialization;
 
 namespace Evdania.Kosim.View
 {

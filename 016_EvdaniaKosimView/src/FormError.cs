@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Evdania.Kosim.Data.Inventory.Check;
 
 namespace Evdania.Kosim.View
 {

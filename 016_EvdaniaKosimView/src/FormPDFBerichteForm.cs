@@ -12,22 +12,9 @@ using C1.Win.C1TrueDBGrid;
 using Northwoods.Go;
 
 using Evdania.Gui.Controls;
-using Evdania.BaseStructures;
-using Evdania.Misc;
-using Evdania.Forms;
 using Evdania.Kosim.Misc;
-using Evdania.Kosim.Entities;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Import;
-using Evdania.Kosim.Data.fGEO;
-using Evdania.Kosim.Entities.Import;
 using Evdania.Kosim.Data.GaitSeries;
-using Evdania.Kosim.Data.Persist;
-using Evdania.Kosim.Data.Simulation.Operations;
-using Evdania.Kosim.Data.Simulation.ProjectBuilder;
-using Evdania.Kosim.Data.Simulation.ElementFactories;
-using Evdania.Kosim.Data.Process;
-using Evdania.Kosim.Data.Process.Sensitivitaet;
 using Evdania.Kosim.View.Properties;
 
 namespace Evdania.Kosim.View

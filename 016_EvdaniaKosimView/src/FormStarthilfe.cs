@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
-using Evdania.Kosim.Data.Process;
 
 namespace Evdania.Kosim.View
 {

@@ -9,8 +9,6 @@ using System.Linq;
 
 using Evdania.Kosim.Misc;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Process;
-using Evdania.Kosim.Data.Simulation;
 
 namespace Evdania.Kosim.View
 {

@@ -1,6 +1,3 @@
-using Evdania.Kosim.Model.Simulation.Info;
-using Evdania.Kosim.Transferserialization.Inventory.Info.Flaechenelement.Node;
-using Evdania.Kosim.Transferserialization;
 
 namespace Evdania.Kosim.View
 {

@@ -1,4 +1,5 @@
 using System;
+using Evdania.Kosim.Data.Inventory;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;

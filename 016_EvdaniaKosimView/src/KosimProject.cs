@@ -1,14 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using Evdania.Kosim.Data.Import;
 using Evdania.Kosim.View.Licence;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Process;
 using Evdania.Kosim.Misc.CustomControls;
 using System.Collections.Generic;
 using Evdania.Kosim.Misc;
-using Evdania.Kosim.Misc.ImportISYBAU96;
 using Northwoods.Go;
 
 namespace Evdania.Kosim.View

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.View.Node;
 
 namespace Evdania.Kosim.View
 {

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Import.Options;
-using Evdania.Kosim.Data.TimeSeries.Providers;
 
 namespace Evdania.Kosim.View
 {

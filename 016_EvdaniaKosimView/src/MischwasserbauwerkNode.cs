@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Northwoods.Go;
 
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Inventory.KosimTableAdapters;
 using Evdania.Kosim.Misc;
 using System.IO;
 

@@ -9,12 +9,9 @@ namespace Evdania.Kosim.View
 	using Evdania.Kosim.Data.Tools;
 	using Evdania.Kosim.View.Node;
     using System.ComponentModel;
-    using Evdania.Kosim.Misc.CustomControls.Converter;
     using Evdania.Kosim.Misc.CustomControls.Editors;
-    using Evdania.Kosim.Misc.CustomControls.BaseInfo;
     using System.Collections.Generic;
     using System.Linq;
-    using CWResources;
 
     //Datenklasse für MischwasserbauwerkNode im PropertyGrid
 	[TypeConverter(typeof(MischwasserbauwerkNodeSort))]

@@ -1,4 +1,3 @@
-using Evdania.Kosim.Data.TimeSeries.Info;
 using Evdania.Kosim.Data.Inventory;
 using System;
 using System.Collections.Generic;

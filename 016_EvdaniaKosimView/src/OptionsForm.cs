@@ -1,5 +1,3 @@
-using Evdania.Gui.Controls;
-using Evdania.Gui.Controls.View;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Misc;
 using Evdania.Kosim.Misc.CustomControls;

@@ -7,8 +7,6 @@ using C1.Win.C1TrueDBGrid;
 using System.Text.RegularExpressions;
 
 using Evdania.Kosim.Misc;
-using Evdania.Kosim.Misc.Base;
-using Evdania.Kosim.Data.Process;
 
 namespace Evdania.Kosim.View
 {

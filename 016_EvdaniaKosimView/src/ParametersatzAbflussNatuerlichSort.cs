@@ -1,11 +1,3 @@
-using Evdania.Kosim.Index.Simulation;
-using Evdania.Kosim.Model.Projekt;
-using Evdania.Kosim.Model.Simulation.Info;
-using Evdania.Kosim.Transferserialization.Inventory.Info.Node;
-using Evdania.Kosim.Transferserialization.Inventory.Info.Parametersatz;
-using Evdania.Kosim.Transferserialization.Inventory.Info.Regenstation;
-using Evdania.Kosim.Transferserialization.Inventory.Info.RegnerischeEinleitung;
-using Evdania.Kosim.Transferserialization.Inventory.Info.Flaechenelement.Node;
 
 namespace Evdania.Kosim.View
 {

@@ -1,12 +1,10 @@
 using System.ComponentModel;
 
-using Evdania.WinControls.Tools;
 
 
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Misc.CustomControls.HelperClasses;
 using Evdania.Kosim.Data.Tools;
-using Evdania.BaseStructures;
 
 namespace Evdania.Kosim.View
 {

@@ -1,4 +1,3 @@
-using Evdania.Gui.Controls;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Misc;
 using Evdania.Kosim.View.Properties;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 
 using Evdania.Kosim.Misc.CustomControls.HelperClasses;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.BaseStructures;
 
 namespace Evdania.Kosim.View
 {

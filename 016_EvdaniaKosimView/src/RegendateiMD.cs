@@ -3,10 +3,8 @@ using System.IO;
 using System.Data;
 using System.Resources;
 using System.Windows.Forms;
-using Evdania.Kosim.Data.Simulation;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.IO;
-using Evdania.BaseStructures;
 using Evdania.Kosim.Misc;
 using static Evdania.Kosim.View.Properties.Resources;
 

@@ -1,5 +1,4 @@
 using Northwoods.Go;
-using Evdania.Kosim.Model;
 
 namespace Evdania.Kosim.View {
 	[System.Serializable()]

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Northwoods.Go;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.UI;
 
 namespace Evdania.Kosim.View
 {

@@ -1,6 +1,5 @@
 using System;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Simulation;
 
 namespace Evdania.Kosim.View {
     [Serializable]

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using Evdania.Kosim.UncertaintyAnalysis;
 
 using Evdania.Kosim.Misc.CustomControls.Editors;
 using System.ComponentModel;

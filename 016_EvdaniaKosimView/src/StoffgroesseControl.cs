@@ -4,7 +4,6 @@ using System.Drawing;
 using System.ComponentModel;
 
 
-using Evdania.BaseStructures;
 using Evdania.Kosim.Data.Inventory;
 using Northwoods.Go;
 

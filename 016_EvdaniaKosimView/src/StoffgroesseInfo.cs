@@ -7,9 +7,8 @@ using System.Windows.Forms;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Data.Tools;
 using Evdania.Kosim.View.Properties;
-using Evdania.Misc.BasisStructures;
-using Evdania.Misc.CustomControls;
-using Evdania.Misc.CustomControls.HelperClasses;
+using Evdania.Kosim.Misc.CustomControls;
+using Evdania.Kosim.Misc.CustomControls.HelperClasses;
 
 namespace Evdania.Kosim.View
 {

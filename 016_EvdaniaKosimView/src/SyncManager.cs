@@ -11,18 +11,11 @@ using System.Text;
 using System.Linq;
 
 using C1.Win.C1TrueDBGrid;
-using DCD.CsComp;
-using Evdania.Gesim.Zeichnung;
 using Evdania.IO;
 using Evdania.Kosim.Data;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.View.Node.Projection;
 using Evdania.Kosim.Misc.CustomControls;
-using Evdania.Kosim.Misc.Bemessung.Rueckgabeparameter;
-using Evdania.Kosim.Misc.Bemessung.Rueckgabeparameter.A128;
-using Evdania.Kosim.Misc.Bemessung.Rueckgabeparameter.A102;
 using Northwoods.Go;
-using Evdania.Kosim.Data.Inventory.ProjectionInventory;
 using Evdania.Kosim.View.Node;
 using Objekttyp = Evdania.Kosim.Data.Inventory.KosimObjekt.Objekttyp;
 

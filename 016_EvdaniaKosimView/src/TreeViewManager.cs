@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Misc;
-using Kosim.Misc;
 
 namespace Evdania.Kosim.View
 {

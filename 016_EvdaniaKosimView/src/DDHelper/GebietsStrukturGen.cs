@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Simulation;
 using Evdania.Kosim.Misc.CustomControls;
 
 namespace Evdania.Kosim.View.DDHelper

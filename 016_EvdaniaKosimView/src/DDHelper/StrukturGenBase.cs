@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Simulation;
 using Evdania.IO;
 
 namespace Evdania.Kosim.View.DDHelper

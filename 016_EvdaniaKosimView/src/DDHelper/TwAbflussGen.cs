@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Misc.CustomControls;
-using Evdania.Kosim.Data.Simulation;
 using Evdania.IO;
 
 namespace Evdania.Kosim.View.DDHelper

@@ -1,12 +1,6 @@
-using Evdania.Data.Mofa.Berechnung.Kompatiblitaet;
-using Evdania.Data.Mofa.Import;
-using Evdania.Misc;
-using Evdania.Misc.CustomControls;
-using Evdania.Misc.Kompatibilitaet;
-using EVDANIA.Tools;
-using EVDANIA.Tools.Kompatibilitaet;
-using EVDANIA.Tools.Kompatibilitaet.Import;
+using Evdania.Kosim.Misc.CustomControls;
 using System;
+using Evdania.Kosim.Data.Inventory;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
@@ -123,7 +117,7 @@ namespace Evdania.Kosim.View.Licence
             {
                 case ESprache.german:
                     return "de";
-                case ESprache.English:
+                case ESprache.english:
                     return "en";
             }
             return "de";
@@ -137,7 +131,7 @@ namespace Evdania.Kosim.View.Licence
             switch (tag)
             {
                 case "en":
-                    return ESprache.English;
+                    return ESprache.english;
                 case "de":
                     return ESprache.german;
                 default:

@@ -1,4 +1,5 @@
 using System;
+using Evdania.Kosim.Data.Inventory;
 using System.Linq;
 using System.IO;
 using System.Windows.Forms;
@@ -117,7 +118,7 @@ namespace Evdania.Kosim.View.Licence
             // Only KOSIM is supported. Any other program throws NotSupportedException.
             switch(ITWHPROGRAMM)
             {
-                case EvdaniaProgram.KOSIM:
+                case EvdaniaProgram.Kosim:
                 { 
                     return LizenzDateiKo.LicFile;
                 }
@@ -177,7 +178,7 @@ namespace Evdania.Kosim.View.Licence
                 // Konstanten setzen
                 switch (ITWHPROGRAMM)
                 {
-                    case EvdaniaProgram.KOSIM:
+                    case EvdaniaProgram.Kosim:
                         {
                             m_strProgram = LizenzDateiKo.ProgramName;
                             m_strLicFileName = LizenzDateiKo.LicFile;
@@ -221,7 +222,7 @@ namespace Evdania.Kosim.View.Licence
                 }
                 switch (ITWHPROGRAMM)
                 {
-                    case EvdaniaProgram.KOSIM:
+                    case EvdaniaProgram.Kosim:
                         {
                             m_LicFile = new LizenzDateiKo(m_strLicFile);
                             break;
@@ -294,18 +295,18 @@ namespace Evdania.Kosim.View.Licence
                 }
 
             }
-            return ESprache.lnDeutsch;
+            return ESprache.german;
         }
 
         private string GetSprachModulCode(ESprache sprache)
         {
             switch (sprache)
             {
-                case ESprache.lnDeutsch:
+                case ESprache.german:
                     {
                         return "R0000";
                     }
-                case ESprache.lnEnglisch:
+                case ESprache.english:
                     {
                         return "R0001";
                     }
@@ -425,9 +426,9 @@ namespace Evdania.Kosim.View.Licence
 
             // Datei einlesen
             ELicProtRetVals eValAnswer = m_LicFile.PrepareLicence();
-            // Only lpLicenceValid lets reading go on. An invalid installation code gets a
+            // Only lpLicencePassed lets reading go on. An invalid installation code gets a
             // dedicated dialog, while other errors only get the plain message.
-            if (eValAnswer != ELicProtRetVals.lpLicenceValid)
+            if (eValAnswer != ELicProtRetVals.lpLicencePassed)
             {
                 string msg = String.Format(Evdania.Kosim.View.Properties.Resources.LizenzProbleme, m_LicFile.GetErrorMessage(eValAnswer));
 

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Xml.XPath;
 using Northwoods.Go;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Process;
 using Evdania.Kosim.Data.Tools;
 
 

@@ -1,5 +1,4 @@
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Process;
 using Northwoods.Go;
 using System;
 using System.Data;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Simulation;
 using Evdania.Kosim.View.Licence;
 using Evdania.Kosim.View.Properties;
 using Northwoods.Go;

@@ -8,7 +8,6 @@ namespace Evdania.Kosim.View.Node
     using Northwoods.Go;
 
 	using Evdania.Kosim.Data.Inventory;
-	using Evdania.Kosim.View.Inventory;
 
 
     /// <summary>

@@ -7,7 +7,6 @@ namespace Evdania.Kosim.View.Node
 
 	using Northwoods.Go;
 
-	using Data.Inventory;
 	// =======================================================================
 	[Serializable()]
 	public class SchachtNode : KosimNode

@@ -6,7 +6,6 @@ using Northwoods.Go;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.View.Node;
 using static Mofa.Globals;
-using Evdania.Kosim.View.Misc;
 
 namespace Evdania.Kosim.View.Node
 {

@@ -6,7 +6,6 @@ using Northwoods.Go;
 using System.Drawing;
 
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Simulation;
 
 
 
