@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Northwoods.Go;
 using Evdania.Kosim.Data.Inventory;
 
-namespace Evdania.Kosim.View
+namespace Evdania.Kosim.View.Node
 {
 [Serializable]
 public class AussengebietNode : KosimNode
@@ -469,97 +469,10 @@ public class AussengebietNode : KosimNode
 }
 
 [Serializable]
-public class KosimNodePort : GoPort
-{
-	public const int ChangedMaxLinks = 20011;
-	public const int ChangedView     = 20012;
-
-	protected bool p;
-
-    public KosimNodePort()
-	{
-		this.AutoRescales = false;
-		Brush = FreeBrush;
-		Size = new SizeF(8,8);
-		FromSpot = NoSpot;
-		ToSpot = NoSpot;
-	}
-
-	protected int myMaxLinks = 1;
-
-	public KosimNode KosimNode
-	{
-		get { return Parent as KosimNode; }
-	}
-
-	public int MaxLinks
-	{
-		get { return myMaxLinks; }
-		set
-		{
-			int old = myMaxLinks;
-			// Negative values are ignored, and an equal value raises no change event, keeping undo
-			// history free of no-op entries.
-			if (old != value && value >= 0)
-			{
-				myMaxLinks = value;
-				Changed(ChangedMaxLinks, old, null, NullRect, value, null, NullRect);
-			}
-		}
-	}
-
-	public override bool CanLinkFrom()
-	{
-		// A port accepts a new outgoing link only while it has fewer than MaxLinks; the default of
-		// 1 allows a single outflow.
-		return base.CanLinkFrom() && LinksCount < MaxLinks;
-	}
-    
-	public override bool CanLinkTo()
-	{
-		return base.CanLinkTo();
-	}
-
-	public override void OnLinkChanged(IGoLink l, int subhint, int oldInt, object oldVal, RectangleF oldRect, int newInt, object newVal, RectangleF newRect)
-	{
-		// Outside the long-term simulation mode ports are shown grey whatever their link count.
-		if (subhint == 1709 || subhint == 1710 || subhint == ChangedView)
-		{
-            if (KosimProject.modus != ModusKind.NachweisLangzeitsimulation)
-            {
-                Brush = InactiveBrush;
-                return;
-            }
-			int n = LinksCount;
-            // An input port always shows free, since only output links count as occupied.
-            if (n == 0 || p == true)
-                Brush = FreeBrush;
-            else
-                Brush = OccupiedBrush;
-		}
-	}
-
-	protected static Brush FreeBrush = Brushes.LightGreen;
-	protected static Brush OccupiedBrush = Brushes.Red;
-	protected static Brush InactiveBrush = Brushes.LightGray;
-
-	public override void ChangeValue(GoChangedEventArgs e, bool undo)
-	{
-		int subhint = e.SubHint;
-		if (subhint == ChangedMaxLinks)
-		{
-			// Undo and redo restore MaxLinks through the setter, so they raise the same change
-			// notification.
-			MaxLinks = e.GetInt(undo);
-		}
-		else
-			base.ChangeValue(e, undo);
-	}
-}
-
-[Serializable]
 public class AussengebietNodePort : KosimNodePort
 {
+	private bool p;
+
 	public AussengebietNodePort() 
 	{ 
 		// p is still false here, so every new port starts as an elliptical output until Input is

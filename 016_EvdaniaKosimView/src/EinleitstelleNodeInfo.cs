@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.ComponentModel;
 
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Misc;

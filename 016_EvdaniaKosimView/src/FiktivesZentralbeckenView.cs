@@ -6,8 +6,11 @@ using System.Data;
 using Northwoods.Go;
 using Evdania.Kosim.View.Node;
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Simulation;
 using Evdania.Kosim.Misc;
 using Evdania.Kosim.View.Licence;
+using Evdania.Kosim.Data.Process;
+using KosimObjekt = Evdania.Kosim.Data.Inventory.KosimObjekt;
 
 namespace Evdania.Kosim.View
 {
@@ -45,7 +48,7 @@ namespace Evdania.Kosim.View
 
     public override GoDocument CreateDocument()
     {
-      return (GoDocument)this.KosimProject.KosimDoc;
+      return (GoDocument)KosimProject.KosimDoc;
     }
 
     /// <summary>
@@ -321,7 +324,7 @@ namespace Evdania.Kosim.View
         return;
       }
 
-      simulationManager = new SimulationManager(ref this.KosimProject.inventoryManager);
+      simulationManager = new SimulationManager(ref KosimProject.inventoryManager);
       simulationManager.Memory = true;
 
       // Unlike A128, this runs the calculation on the calling thread and returns only after it has
@@ -344,7 +347,7 @@ namespace Evdania.Kosim.View
         return;
       }
 
-      simulationManager = new SimulationManager(ref this.KosimProject.inventoryManager);
+      simulationManager = new SimulationManager(ref KosimProject.inventoryManager);
       simulationManager.Memory = true;
 
       AllowSelect = false;          // disable editing of the TcmElements
@@ -394,7 +397,7 @@ namespace Evdania.Kosim.View
         double m128flowFZB = 0;
         foreach (KosimInventory.KlaeranlageRow klaeranlageRow in KosimProject.inventoryManager.dsKosimInventory.Klaeranlage.Rows)
         {
-          KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref this.KosimProject.inventoryManager, klaeranlageRow.id, TypA128Kind.FiktivesZentralbecken);
+          KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref KosimProject.inventoryManager, klaeranlageRow.id, TypA128Kind.FiktivesZentralbecken);
           if (a128Row != null)
           {
             m128flowFZB = a128Row.GesamtvolumenErforderlich;
@@ -444,14 +447,14 @@ namespace Evdania.Kosim.View
         // A128 für alle Anlagen berechnen
         foreach (KosimInventory.KlaeranlageRow klaeranlageRow in KosimProject.inventoryManager.dsKosimInventory.Klaeranlage.Rows)
         {
-          KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref this.KosimProject.inventoryManager, klaeranlageRow.id, TypA128Kind.FiktivesZentralbecken);
+          KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref KosimProject.inventoryManager, klaeranlageRow.id, TypA128Kind.FiktivesZentralbecken);
           if (a128Row != null)
           {
             Evdania.Kosim.Misc.Bemessung.A128 a128 = new Evdania.Kosim.Misc.Bemessung.A128();
             // This switches the design calculation to fictitious-central-tank mode for every plant
             // handled here.
             a128.ModusFZB = true;
-            a128.Calculate(ref this.KosimProject.inventoryManager, ref a128Row,
+            a128.Calculate(ref KosimProject.inventoryManager, ref a128Row,
                            MischwasserbauwerktypKind.rueckhaltebecken);
           }
         }

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using System.IO;
 
 using Evdania.Kosim.Misc;
+using Evdania.Kosim.Data.Simulation;
+using Evdania.Kosim.Data.Process;
 using Evdania.Kosim.Data.Tools;
 
 namespace Evdania.Kosim.View

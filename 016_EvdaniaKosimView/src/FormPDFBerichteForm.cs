@@ -14,7 +14,10 @@ using Northwoods.Go;
 using Evdania.Gui.Controls;
 using Evdania.Kosim.Misc;
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Import;
 using Evdania.Kosim.Data.GaitSeries;
+using Evdania.Kosim.Data.Process;
+using Evdania.Kosim.Data.Process.Sensitivitaet;
 using Evdania.Kosim.View.Properties;
 
 namespace Evdania.Kosim.View

@@ -6,6 +6,11 @@ using System.Drawing;
 using System.Resources;
 using System.Reflection;
 using System.Linq;
+using Evdania.Kosim.Data.Process;
+using Evdania.Kosim.Data.Simulation;
+using KosimObjekt = Evdania.Kosim.Data.Inventory.KosimObjekt;
+using Regenwasserbehandlung = Evdania.Kosim.Data.Inventory.Regenwasserbehandlung;
+using Stoffgroessen = Evdania.Kosim.Data.Inventory.Stoffgroessen;
 
 using Evdania.Kosim.Misc;
 using Evdania.Kosim.Data.Inventory;
@@ -389,7 +394,7 @@ namespace Evdania.Kosim.View
 			try
 			{
 				Cursor = Cursors.WaitCursor;
-				ProcessManager.UpdateDaten(Evdania.Kosim.Data.Inventory.KosimProject.inventoryManager.dsKosimInventory);
+				ProcessManager.UpdateDaten(KosimProject.inventoryManager.dsKosimInventory);
 
 			}
 			catch (Exception ex)

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Process;
 using Evdania.Kosim.Misc;
 
 namespace Evdania.Kosim.View

@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Data;
 using Northwoods.Go;
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Simulation;
 
 using System.Xml.Schema;
 using System.Xml.Serialization;

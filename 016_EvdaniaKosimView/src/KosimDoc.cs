@@ -115,7 +115,7 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      FlaecheNode flaeche = FlaecheNode.Create(Flaeche.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten, FlaechenBezug.direkt));
+      FlaecheNode flaeche = FlaecheNode.Create(Flaeche.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten, 0));
       flaeche.Location = GetInsertLocation();
       Add(flaeche);
     }

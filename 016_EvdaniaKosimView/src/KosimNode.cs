@@ -6,6 +6,7 @@ using System.Text;
 using System.Collections.Generic;
 using Northwoods.Go;
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Simulation;
 using Inventory = Evdania.Kosim.Data.Inventory;
 
 namespace Evdania.Kosim.View

@@ -190,6 +190,8 @@ namespace Evdania.Kosim.View
 	public class TDBGTable
 	{
 		public string Name;
+		public bool Fixed;
+		public bool FilterBar;
 		public TDBGField[] Fields;
 	}
 
@@ -198,7 +200,9 @@ namespace Evdania.Kosim.View
 		public string Name;
 		public string Caption;
 		public bool Visible = true;
+		public bool Locked;
 		public int Width;
+		public string RelationNotSetValue = string.Empty;
 		public PresentationEnum Presentation = PresentationEnum.Normal;
 		public string RelatedTable;
 		public string RelatedField;
@@ -209,6 +213,7 @@ namespace Evdania.Kosim.View
 
 	public class TDBGRelatedTables
 	{
+		public string DependedField;
 		public RelatedTable[] Tables;
 	}
 
@@ -216,6 +221,7 @@ namespace Evdania.Kosim.View
 	{
 		public string Name;
 		public string Description;
+		public string DependedValue = "-1";
 	}
 
 	public class TDBValueItems

@@ -1,11 +1,14 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using Evdania.Kosim.Data.Import;
 using Evdania.Kosim.View.Licence;
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Process;
 using Evdania.Kosim.Misc.CustomControls;
 using System.Collections.Generic;
 using Evdania.Kosim.Misc;
+using Evdania.Kosim.Misc.ImportISYBAU96;
 using Northwoods.Go;
 
 namespace Evdania.Kosim.View
@@ -137,13 +140,13 @@ namespace Evdania.Kosim.View
             {
                 switch (modus)
                 {
-                    case KosimProject.ModusKind.NachweisLangzeitsimulation:
+                    case ModusKind.NachweisLangzeitsimulation:
                         return myNachweisView;
-                    case KosimProject.ModusKind.Bemessung:
+                    case ModusKind.Bemessung:
                         return myBemessungView;
-                    case KosimProject.ModusKind.NachweisFiktivesZentralbecken:
+                    case ModusKind.NachweisFiktivesZentralbecken:
                         return myFiktivesZentralbeckenView;
-                    case KosimProject.ModusKind.Systemoptimierung:
+                    case ModusKind.Systemoptimierung:
                         return myOptimierungView;
                     default:
                         return null;
@@ -157,13 +160,13 @@ namespace Evdania.Kosim.View
             {
                 switch (modus)
                 {
-                    case KosimProject.ModusKind.NachweisLangzeitsimulation:
+                    case ModusKind.NachweisLangzeitsimulation:
                         return myNachweisView;
-                    case KosimProject.ModusKind.Bemessung:
+                    case ModusKind.Bemessung:
                         return myBemessungView;
-                    case KosimProject.ModusKind.NachweisFiktivesZentralbecken:
+                    case ModusKind.NachweisFiktivesZentralbecken:
                         return myFiktivesZentralbeckenView;
-                    case KosimProject.ModusKind.Systemoptimierung:
+                    case ModusKind.Systemoptimierung:
                         return myOptimierungView;
                     default:
                         return null;
@@ -349,7 +352,7 @@ namespace Evdania.Kosim.View
                         // Fictitious-central-basin results get their own "_FZB" binary file, so
                         // they do not overwrite the long-term simulation results of the same
                         // project.
-                        if (modus == KosimProject.ModusKind.NachweisFiktivesZentralbecken)
+                        if (modus == ModusKind.NachweisFiktivesZentralbecken)
                         {
                             return fi.FullName.Replace(fi.Extension, "") + "_FZB.klsb";
                         }
@@ -360,7 +363,7 @@ namespace Evdania.Kosim.View
                         return fi.FullName.Replace(fi.Extension, ".pdf");
                     case FileTypeKind.Prozess_HTML:
                         string html = "";
-                        if (modus == KosimProject.ModusKind.NachweisFiktivesZentralbecken)
+                        if (modus == ModusKind.NachweisFiktivesZentralbecken)
                         {
                             // HTML reports lie in a "<name>-html" folder next to the project, with
                             // a subfolder for the mode and the first run. For example, C:\p\a.kdtb
@@ -772,7 +775,7 @@ namespace Evdania.Kosim.View
                     ImportKosim6Manager importKosim6Manager = new ImportKosim6Manager(myLocation);
                     // An invalid format is rejected before the inventory is reset, so the current
                     // data stays untouched.
-                    if (importKosim6Manager.Format == ImportFormat.Invalid)
+                    if (importKosim6Manager.Format == ImportFormat.NichtDefiniert)
                     {
                         MessageBox.Show(general.FehlerDateiypKOSIM6, general.Fehler, MessageBoxButtons.OK);
                         return false;
@@ -1148,7 +1151,7 @@ namespace Evdania.Kosim.View
             // Check auf Informationen, Fehler und Warnungen für die
             // gesamte Anlage als auch für einzelne Bemessungsobjekte
             inventoryManager.CheckGlobal(ref inventoryManager, checkTyp, moduswechsel,
-                (TypAusgabeProcessKind)Properties.Settings.Default.Option_TypeAusgabeProzess);
+                (Evdania.Kosim.Data.Inventory.TypAusgabeProcessKind)Properties.Settings.Default.Option_TypeAusgabeProzess);
 
             // Error Global Liste ist doppelt (variable Fenstergröße)
             if (formErrorGlobal == null)
@@ -1397,22 +1400,22 @@ namespace Evdania.Kosim.View
             processManagerHTML.HTMLCompleted += new Evdania.Kosim.Data.Process.HTMLCompletedEventHandler(processManagerHTML_HTMLCompleted);
 
             // Every mode other than the long-term proof writes fictitious-central-basin HTML.
-            if (KosimProject.modus == KosimProject.ModusKind.NachweisLangzeitsimulation)
+            if (KosimProject.modus == ModusKind.NachweisLangzeitsimulation)
             {
-                processManagerHTML.simtype = Simulationstyp.kNachweisInstationaer;
+                processManagerHTML.simtype = Simulationstyp.KOSIM_NACHWEIS;
             }
             else
             {
-                processManagerHTML.simtype = Simulationstyp.eFiktivesZentralbecken;
+                processManagerHTML.simtype = Simulationstyp.KOSIM_FIKTIVES_ZENTRALBECKEN;
             }
 
             processManagerHTML.Clear();
-            processManagerHTML.Format = Evdania.Kosim.Data.Process.ProcessManager.Formattyp.ktsb;
+            processManagerHTML.Format = Evdania.Kosim.Data.Process.ProcessManager.Formattyp.BINfinal;
             processManagerHTML.Filename = KosimProject.GetFileName(FileTypeKind.Prozess_Binaer);
             // The binary results are read synchronously first, and then the format is switched to
             // HTML for the background write.
             processManagerHTML.Read(false);
-            processManagerHTML.Format = Evdania.Kosim.Data.Process.ProcessManager.Formattyp.html;
+            processManagerHTML.Format = Evdania.Kosim.Data.Process.ProcessManager.Formattyp.HTML;
             taskId = Guid.NewGuid();
             processManagerHTML.WriteHTMLAsync(taskId);
         }

@@ -5,6 +5,7 @@ using System.Resources;
 using System.Runtime.InteropServices;
 using System.Windows.Forms.Design;
 
+using Evdania.Kosim.Data.Simulation;
 using Evdania.Kosim.Misc;
 using Evdania.Kosim.View.Node;
 

@@ -227,6 +227,8 @@ namespace Evdania.Kosim.View
 			bool bVolKLBenutzerdefiniert	= volKLInfo.Daten.Benutzerdefiniert;
             bool bDroKLBenutzerdefiniert	= droKLInfo.Daten.Benutzerdefiniert;
 
+            bool bSchmutzfracht = KosimProject.inventoryManager.dsKosimInventory.Stoffgroessen.Count > 0;
+            bool bGanglinien = Simulationsgrunddaten.Ganglinienausgabe(ref KosimProject.inventoryManager);
             this.PropertyCommands["Absetzwirkung"].Visible = absetzwirkungBeruecksichtigen && bSchmutzfracht && !bRUE;
             this.PropertyCommands["AbsetzwirkungBeruecksichtigen"].Visible = bSchmutzfracht && !bRUE;
 
@@ -475,7 +477,7 @@ namespace Evdania.Kosim.View
                 BerechneVolumen();
 
                 //Parameteroptimierung
-                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KennlinienKind.Mischwasserbauwerk, row.id, (int)OptimierungStartwerte.MischwasserbauwerkLaenge, row.Laenge);
+                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_LAENGE, row.Laenge);
             }
 		}
 
@@ -496,7 +498,7 @@ namespace Evdania.Kosim.View
                 MainForm.App.GetCurrentPropertyGridManager().Check();
                 BerechneVolumen();
 
-                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KennlinienKind.Mischwasserbauwerk, row.id, (int)OptimierungStartwerte.MischwasserbauwerkBreite, row.Breite);
+                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_BREITE, row.Breite);
             }
 		}
 
@@ -517,7 +519,7 @@ namespace Evdania.Kosim.View
                 MainForm.App.GetCurrentPropertyGridManager().Check();
                 BerechneVolumen();
 
-                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KennlinienKind.Mischwasserbauwerk, row.id, (int)OptimierungStartwerte.MischwasserbauwerkBeckenTiefe, row.Tiefe);
+                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_TIEFE, row.Tiefe);
             }
 		}
 
@@ -540,7 +542,7 @@ namespace Evdania.Kosim.View
                 // geometry setters.
                 BerechneAusVolumen();
 
-                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KennlinienKind.Mischwasserbauwerk, row.id, (int)OptimierungStartwerte.MischwasserbauwerkVolumen, row.Volumen);
+                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_VOLUMEN, row.Volumen);
             }
 		}
 
@@ -772,7 +774,7 @@ namespace Evdania.Kosim.View
 				this.row.DrosselleistungKonstant = value;
                 MainForm.App.GetCurrentPropertyGridManager().Check();
 				this.SetLabel();
-                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KennlinienKind.Mischwasserbauwerk, row.id, (int)OptimierungStartwerte.MischwasserbauwerkDrosselleistung, row.DrosselleistungKonstant);
+                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_DROSSELLEISTUNG, row.DrosselleistungKonstant);
 			}
 		}
 
@@ -789,7 +791,7 @@ namespace Evdania.Kosim.View
 				this.durchmesserDrossel = value;
 				this.row.DurchmesserDrossel = value;
                 MainForm.App.GetCurrentPropertyGridManager().Check();
-                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KennlinienKind.Mischwasserbauwerk, row.id, (int)OptimierungStartwerte.MischwasserbauwerkDurchmesserDrossel, row.DurchmesserDrossel);
+                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_DURCHMESSERDROSSEL, row.DurchmesserDrossel);
 			}
 		}
 
@@ -806,7 +808,7 @@ namespace Evdania.Kosim.View
 				this.drosselbeiwert = value;
 				this.row.Drosselbeiwert = value;
                 MainForm.App.GetCurrentPropertyGridManager().Check();
-                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KennlinienKind.Mischwasserbauwerk, row.id, (int)OptimierungStartwerte.MischwasserbauwerkDrosselbeiwert, row.Drosselbeiwert);
+                OptimierungSet.CheckValueChange(KosimProject.inventoryManager, (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_DROSSELBEIWERT, row.Drosselbeiwert);
 			}
 		}
 
@@ -1331,7 +1333,7 @@ namespace Evdania.Kosim.View
         /// </summary>
         private int GetSteuerungZiel(TypDrosselabflussMischwasserbauwerkKind typDrosselabfluss)
 		{
-			return (int)SteuerungZielKind.Drosselbauwerk;
+			return (int)BauwerkSteuerung.HilfsrelationCode.Keine;
 		}
 
 		/// <summary>
@@ -1341,10 +1343,10 @@ namespace Evdania.Kosim.View
 		/// </summary>
 		private void SKL()
 		{
-			BauwerkSteuerung.Delete(ref KosimProject.inventoryManager, myNode.UserFlags, (int)SteuerungZielKind.Drosselbauwerk);
-			if (typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.gesteuertDurch && !BauwerkSteuerung.IsCreated(ref KosimProject.inventoryManager, myNode.UserFlags, (int)SteuerungZielKind.Drosselbauwerk))
+			BauwerkSteuerung.Delete(ref KosimProject.inventoryManager, myNode.UserFlags, (int)BauwerkSteuerung.HilfsrelationCode.Keine);
+			if (typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.gesteuertDurch && !BauwerkSteuerung.IsCreated(ref KosimProject.inventoryManager, myNode.UserFlags, (int)BauwerkSteuerung.HilfsrelationCode.Keine))
 			{
-				BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.Ist, (int)SteuerungZielKind.Drosselbauwerk);
+				BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.Ist, (int)BauwerkSteuerung.HilfsrelationCode.Keine);
 			}
 		}
 
@@ -1426,9 +1428,9 @@ namespace Evdania.Kosim.View
             if (bauwerksTyp == 6)
             {
                 OptimierungSet.Delete(ref KosimProject.inventoryManager,
-                    (int)KennlinienKind.Mischwasserbauwerk,
+                    (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK,
                     row.id,
-                    (int)OptimierungStartwerte.MischwasserbauwerkVolumen);
+                    (int)FeldKind.MWB_VOLUMEN);
             }
         }
 

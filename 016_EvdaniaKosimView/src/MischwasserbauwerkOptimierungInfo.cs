@@ -167,13 +167,13 @@ namespace Evdania.Kosim.View
                 bezeichnung = row.Bezeichnung;
 
                 laenge = OptimierungSet.Exists(ref KosimProject.inventoryManager, 
-                    (int)OptimierungKontext.Mischwasserbauwerk, row.id, (int)OptimierungMischwasserbauwerk.Laenge);
+                    (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_LAENGE);
                 
                 breite = OptimierungSet.Exists(ref KosimProject.inventoryManager,
-                    (int)OptimierungKontext.Mischwasserbauwerk, row.id, (int)OptimierungMischwasserbauwerk.Breite);
+                    (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_BREITE);
                 
                 tiefe = OptimierungSet.Exists(ref KosimProject.inventoryManager, 
-                    (int)OptimierungKontext.Mischwasserbauwerk, row.id, (int)OptimierungMischwasserbauwerk.Tiefe);
+                    (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_TIEFE);
 
                 // Overflow channels never get a volume optimization set. Any stored one is ignored
                 // here, and volumen stays false.
@@ -181,7 +181,7 @@ namespace Evdania.Kosim.View
                 if(!isRue)
                 {
                     volumen = OptimierungSet.Exists(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Mischwasserbauwerk, row.id, (int)OptimierungMischwasserbauwerk.Volumen);
+                        (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_VOLUMEN);
                 }
                 else
                 {
@@ -189,14 +189,14 @@ namespace Evdania.Kosim.View
                 }
 
                 drosselleistungKonstant = OptimierungSet.Exists(ref KosimProject.inventoryManager, 
-                    (int)OptimierungKontext.Mischwasserbauwerk, row.id, (int)OptimierungMischwasserbauwerk.DrosselleistungKonstant);
+                    (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_DROSSELLEISTUNG);
 
                 // The mixing-ratio criterion is looked up by context, structure id and parameter.
                 // Finding a row means the restriction is active, and its Restriktion value is the
                 // limit shown.
                 int okID = OptimierungKriterium.GetID(ref KosimProject.inventoryManager,
-                    (int)OptimierungKontext.Mischwasserbauwerk, row.id,
-                    (int)OptimierungMischwasserbauwerk.Mischverhaeltnis);
+                    (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id,
+                    (int)FeldKind.MWB_MISCHVERHAELTNIS);
                 
                 krow = OptimierungKriterium.Get(ref KosimProject.inventoryManager, okID);
 
@@ -214,7 +214,7 @@ namespace Evdania.Kosim.View
             KosimInventory.OptimierungParameterRow params_row = OptimierungParameter.Get(ref KosimProject.inventoryManager);
             if (params_row != null)
             {
-                bSensitivitaet = (params_row.Zielgroesse == (int)OptimierungParameterKind.Zielgroesse.Sensitivität);
+                bSensitivitaet = (params_row.Zielgroesse == (int)ZielgroesseKind.SensitivitaetMittel);
             }
         }
 
@@ -242,12 +242,12 @@ namespace Evdania.Kosim.View
                 {
                     double dValue = row.Laenge;
                     OptimierungSet.Create(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Mischwasserbauwerk, row.id, pdc["Laenge"].DisplayName, (int)OptimierungMischwasserbauwerk.Laenge, dValue);
+                        (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, pdc["Laenge"].DisplayName, (int)FeldKind.MWB_LAENGE, dValue);
                 }
                 else
                 {
                     OptimierungSet.Delete(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Mischwasserbauwerk, row.id, (int)OptimierungMischwasserbauwerk.Laenge);
+                        (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_LAENGE);
                 }
 
                 SetKosimProjectModified();
@@ -267,12 +267,12 @@ namespace Evdania.Kosim.View
                 {
                     double dValue = row.Breite;
                     OptimierungSet.Create(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Mischwasserbauwerk, row.id, pdc["Breite"].DisplayName, (int)OptimierungMischwasserbauwerk.Breite, dValue);
+                        (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, pdc["Breite"].DisplayName, (int)FeldKind.MWB_BREITE, dValue);
                 }
                 else
                 {
                     OptimierungSet.Delete(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Mischwasserbauwerk, row.id, (int)OptimierungMischwasserbauwerk.Breite);
+                        (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_BREITE);
                 }
 
                 SetKosimProjectModified();
@@ -292,12 +292,12 @@ namespace Evdania.Kosim.View
                 {
                     double dValue = row.Tiefe;
                     OptimierungSet.Create(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Mischwasserbauwerk, row.id, pdc["Tiefe"].DisplayName, (int)OptimierungMischwasserbauwerk.Tiefe, dValue);
+                        (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, pdc["Tiefe"].DisplayName, (int)FeldKind.MWB_TIEFE, dValue);
                 }
                 else
                 {
                     OptimierungSet.Delete(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Mischwasserbauwerk, row.id, (int)OptimierungMischwasserbauwerk.Tiefe);
+                        (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_TIEFE);
                 }
 
                 SetKosimProjectModified();
@@ -318,12 +318,12 @@ namespace Evdania.Kosim.View
                     // The set starts from the structure's current volume as its value.
                     double dValue = row.Volumen;
                     OptimierungSet.Create(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Mischwasserbauwerk, row.id, pdc["Volumen"].DisplayName, (int)OptimierungMischwasserbauwerk.Volumen, dValue);
+                        (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, pdc["Volumen"].DisplayName, (int)FeldKind.MWB_VOLUMEN, dValue);
                 }
                 else
                 {
                     OptimierungSet.Delete(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Mischwasserbauwerk, row.id, (int)OptimierungMischwasserbauwerk.Volumen);
+                        (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_VOLUMEN);
                 }
 
                 SetKosimProjectModified();
@@ -344,12 +344,12 @@ namespace Evdania.Kosim.View
                     // The set is seeded with the stored constant throttle outflow.
                     double dValue = row.DrosselleistungKonstant;
                     OptimierungSet.Create(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Mischwasserbauwerk, row.id, pdc["DrosselleistungKonstant"].DisplayName, (int)OptimierungMischwasserbauwerk.DrosselleistungKonstant, dValue);
+                        (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, pdc["DrosselleistungKonstant"].DisplayName, (int)FeldKind.MWB_DROSSELLEISTUNG, dValue);
                 }
                 else
                 {
                     OptimierungSet.Delete(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Mischwasserbauwerk, row.id, (int)OptimierungMischwasserbauwerk.DrosselleistungKonstant);
+                        (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_DROSSELLEISTUNG);
                 }
 
                 SetKosimProjectModified();
@@ -371,14 +371,14 @@ namespace Evdania.Kosim.View
                 if (restriktionMischverhaeltnis)
                 {
                     OptimierungKriterium.Create(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Mischwasserbauwerk, row.id, pdc["Mischverhaeltnis"].DisplayName,
-                        (int)OptimierungMischwasserbauwerk.Mischverhaeltnis,
+                        (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, pdc["Mischverhaeltnis"].DisplayName,
+                        (int)FeldKind.MWB_MISCHVERHAELTNIS,
                         TrendKind.Restriktion);
                 }
                 else
                 {
                     OptimierungKriterium.Delete(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Mischwasserbauwerk, row.id, (int)OptimierungMischwasserbauwerk.Mischverhaeltnis);
+                        (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, (int)FeldKind.MWB_MISCHVERHAELTNIS);
                 }
 
                 Toggle();
@@ -401,9 +401,9 @@ namespace Evdania.Kosim.View
                 // Only an existing criterion row receives the new limit. When there is none, the
                 // value is kept in the field only and is not stored in the inventory.
                 int okID = OptimierungKriterium.GetID(ref KosimProject.inventoryManager,
-                    (int)OptimierungKontext.Mischwasserbauwerk,
+                    (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK,
                     row.id,
-                    (int)OptimierungMischwasserbauwerk.Mischverhaeltnis);
+                    (int)FeldKind.MWB_MISCHVERHAELTNIS);
 
                 krow = OptimierungKriterium.Get(ref KosimProject.inventoryManager, okID);
                 if (krow != null)

@@ -7,6 +7,7 @@ namespace Evdania.Kosim.View
   using Evdania.Kosim.Misc.CustomControls.HelperClasses;
   using Evdania.Kosim.Data.Inventory;
   using Evdania.Kosim.View.Node;
+  using Evdania.Kosim.Data.Simulation;
   using Evdania.Kosim.Data.Tools;
 
   /// <summary>

@@ -10,6 +10,7 @@ using System.IO;
 using Evdania.Kosim.View.Node;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Misc;
+using Evdania.Kosim.Data.Import;
 using Evdania.IO;
 using Evdania.Kosim.View.Properties;
 using System.Linq;

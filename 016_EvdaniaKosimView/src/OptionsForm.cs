@@ -55,12 +55,12 @@ namespace Evdania.Kosim.View{
             kosimPersistUserTemp = MainForm.App.GetCurrentPersistManager().kosimPersistUser;
 			kosimPersistCommonTemp = MainForm.App.GetCurrentPersistManager().kosimPersistCommon;
 
-			if(darstellungsumfang == OptionsFormKind.Vollstaendig || darstellungsumfang == OptionsFormKind.Allgemein){
+			if(darstellungsumfang == OptionsFormKind.Komplett || darstellungsumfang == OptionsFormKind.Allgemein){
 				tnAllgemein = new TreeNode(general.Allgemein);
 				tvOptions.Nodes.Add(tnAllgemein);
 			}
 
-			if(darstellungsumfang == OptionsFormKind.Vollstaendig || darstellungsumfang == OptionsFormKind.Nachweis){
+			if(darstellungsumfang == OptionsFormKind.Komplett || darstellungsumfang == OptionsFormKind.Nachweis){
 				tnNachweisGrid = new TreeNode(general.NachweisGrid);
 				tvOptions.Nodes.Add(tnNachweisGrid);
 			}
@@ -70,42 +70,42 @@ namespace Evdania.Kosim.View{
             // Vollstaendig leaves these four nodes null.
             if ((ESprache)ProduktSettings.Instance.Sprache == ESprache.german)
             {
-                if (darstellungsumfang == OptionsFormKind.Vollstaendig || darstellungsumfang == OptionsFormKind.Bemessung)
+                if (darstellungsumfang == OptionsFormKind.Komplett || darstellungsumfang == OptionsFormKind.Bemessung)
                 {
                     tnBemessungGrid = new TreeNode(general.BemessungGrid);
                     tvOptions.Nodes.Add(tnBemessungGrid);
                 }
 
-                if (darstellungsumfang == OptionsFormKind.Vollstaendig || darstellungsumfang == OptionsFormKind.BemessungA102)
+                if (darstellungsumfang == OptionsFormKind.Komplett || darstellungsumfang == OptionsFormKind.BemessungA102)
                 {
                     tnBemessungGridA102 = new TreeNode(general.BemessungGridA102);
                     tvOptions.Nodes.Add(tnBemessungGridA102);
                 }
 
-                if (darstellungsumfang == OptionsFormKind.Vollstaendig || darstellungsumfang == OptionsFormKind.FiktivesZentralbecken)
+                if (darstellungsumfang == OptionsFormKind.Komplett || darstellungsumfang == OptionsFormKind.FiktivesZentralbecken)
                 {
                     tnFiktivesZentralbeckenGrid = new TreeNode(general.FiktivesZentralbeckenGrid);
                     tvOptions.Nodes.Add(tnFiktivesZentralbeckenGrid);
                 }
 
-                if (darstellungsumfang == OptionsFormKind.Vollstaendig || darstellungsumfang == OptionsFormKind.FiktivesZentralbeckenA102)
+                if (darstellungsumfang == OptionsFormKind.Komplett || darstellungsumfang == OptionsFormKind.FiktivesZentralbeckenA102)
                 {
                     tnFiktivesZentralbeckenGridA102 = new TreeNode(general.FiktivesZentralbeckenGridA102);
                     tvOptions.Nodes.Add(tnFiktivesZentralbeckenGridA102);
                 }
             }
 
-			if(darstellungsumfang == OptionsFormKind.Vollstaendig || darstellungsumfang == OptionsFormKind.Optimierung){
+			if(darstellungsumfang == OptionsFormKind.Komplett || darstellungsumfang == OptionsFormKind.Optimierung){
 				tnOptimierungGrid = new TreeNode(general.SystemoptimierungGrid);
 				tvOptions.Nodes.Add(tnOptimierungGrid);
 			}
 
-			if(darstellungsumfang == OptionsFormKind.Vollstaendig || darstellungsumfang == OptionsFormKind.Firmendaten){
+			if(darstellungsumfang == OptionsFormKind.Komplett || darstellungsumfang == OptionsFormKind.Firmendaten){
 				tnFirmendaten = new TreeNode(general.Firmendaten);
 				tvOptions.Nodes.Add(tnFirmendaten);
 			}
 
-			if(darstellungsumfang == OptionsFormKind.Vollstaendig || darstellungsumfang == OptionsFormKind.Laengsschnitt){
+			if(darstellungsumfang == OptionsFormKind.Komplett || darstellungsumfang == OptionsFormKind.Laengsschnitt){
                 tnLaengsschnitt = new TreeNode(general.Laengsschnitt2);
 				tvOptions.Nodes.Add(tnLaengsschnitt);
 			}

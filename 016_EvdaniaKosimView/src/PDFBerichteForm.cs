@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1TrueDBGrid;
 using System.Text.RegularExpressions;
+using Evdania.Kosim.Data.Process;
 
 using Evdania.Kosim.Misc;
 
@@ -71,7 +72,7 @@ namespace Evdania.Kosim.View
 			this.manager.simtype = simtype;
 			this.simtype = simtype;
 
-			pdfManager = new PDFManager(ref this.manager);
+			pdfManager = new PDFManager(this.manager);
 			pdfManager.Logo = MainForm.App.GetCurrentPersistManager().kosimPersistUser.Firmendaten.Logo;
 
 			this.chkBoxDate.Checked = MainForm.App.GetCurrentPersistManager().kosimPersistUser.KBerichtsassistent.UseDatum;
@@ -640,7 +641,7 @@ namespace Evdania.Kosim.View
 			if (listBoxVorauswahl.SelectedValue == null) 
 				return;
 
-			DataView dv = this.pdfManager.CreateReportDataView(listBoxVorauswahl.SelectedValue.ToString(),this.simtype);
+			DataView dv = this.pdfManager.CreateReportDataView(listBoxVorauswahl.SelectedValue.ToString(),this.simtype,KosimProject.Is_A102);
 			InitGridEinzelberichte(ref dv);
 		} 
 		#endregion
@@ -881,7 +882,7 @@ namespace Evdania.Kosim.View
 			System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
 			// Format and file name are set on the manager before Write runs.
-			manager.Format = ProcessManager.Formattyp.PDFDK;
+			manager.Format = ProcessManager.Formattyp.PDF;
 			manager.Filename = KosimProject.GetFileName(FileTypeKind.Prozess_PDF);
 			// The last argument is the count-numbering option. The date and page flags travel
 			// alongside dt and siteOffset, which already fall back to today and 1 when their boxes

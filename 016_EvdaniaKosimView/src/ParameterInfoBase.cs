@@ -6,6 +6,7 @@ namespace Evdania.Kosim.View
 	using System.Windows.Forms;
 	using C1.Win.C1TrueDBGrid;
 	using Evdania.Kosim.Data.Inventory;
+	using Evdania.Kosim.Data.Simulation;
 	using Evdania.Kosim.Data.Tools;
 	using Evdania.Kosim.Misc.CustomControls;
 	using Evdania.Kosim.Misc.CustomControls.HelperClasses;

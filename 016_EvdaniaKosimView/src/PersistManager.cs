@@ -229,16 +229,16 @@ namespace Evdania.Kosim.View
 
                 // Each known enum value is compared explicitly, so an unknown stored number falls
                 // back to Alle instead of becoming an undefined enum value.
-                if (Properties.Settings.Default.Option_TypeAusgabeProzess == (int)Kosim.Data.Process.TypAusgabeProcessKind.Nachweisprozess)
-                    kosimPersistUser.Option.TypAusgabeProzess = Kosim.Data.Process.TypAusgabeProcessKind.Nachweisprozess;
-                else if (Properties.Settings.Default.Option_TypeAusgabeProzess == (int)Kosim.Data.Process.TypAusgabeProcessKind.Statistik)
-                    kosimPersistUser.Option.TypAusgabeProzess = Kosim.Data.Process.TypAusgabeProcessKind.Statistik;
+                if (Properties.Settings.Default.Option_TypeAusgabeProzess == (int)Kosim.Data.Process.TypAusgabeProcessKind.keine)
+                    kosimPersistUser.Option.TypAusgabeProzess = Kosim.Data.Process.TypAusgabeProcessKind.keine;
+                else if (Properties.Settings.Default.Option_TypeAusgabeProzess == (int)Kosim.Data.Process.TypAusgabeProcessKind.CSV)
+                    kosimPersistUser.Option.TypAusgabeProzess = Kosim.Data.Process.TypAusgabeProcessKind.CSV;
                 else
-                    kosimPersistUser.Option.TypAusgabeProzess = Kosim.Data.Process.TypAusgabeProcessKind.Alle;
+                    kosimPersistUser.Option.TypAusgabeProzess = Kosim.Data.Process.TypAusgabeProcessKind.Text;
 
                 // This mirrors the ToString() stored in Write. Anything other than "ltr",
                 // including an empty string, selects rtl.
-                kosimPersistUser.Option.Sortierung = Properties.Settings.Default.Option_Sortierung == Data.Process.SortierungKind.ltr.ToString() ? Data.Process.SortierungKind.ltr : Data.Process.SortierungKind.rtl;
+                kosimPersistUser.Option.Sortierung = Properties.Settings.Default.Option_Sortierung == Data.Process.SortierungKind.Alphanumerisch.ToString() ? Data.Process.SortierungKind.Alphanumerisch : Data.Process.SortierungKind.Berechnungsreihenfolge;
 
                 // A null in the settings keeps whatever list the XML profile held.
                 if (kosimPersistUser.MRU == null) kosimPersistUser.MRU = new MRU();

@@ -3,6 +3,7 @@ using System.IO;
 using System.Data;
 using System.Resources;
 using System.Windows.Forms;
+using Evdania.Kosim.Data.Simulation;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.IO;
 using Evdania.Kosim.Misc;

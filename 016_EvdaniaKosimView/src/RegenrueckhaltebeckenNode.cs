@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Northwoods.Go;
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Process;
 
 namespace Evdania.Kosim.View
 {

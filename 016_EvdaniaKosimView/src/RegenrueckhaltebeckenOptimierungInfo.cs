@@ -132,22 +132,22 @@ namespace Evdania.Kosim.View
                 bezeichnung = row.Bezeichnung;
 
                 laenge = OptimierungSet.Exists(ref KosimProject.inventoryManager, 
-                    (int)OptimierungKontext.Regenrueckhaltebecken, row.id, (int)OptimierungRegenrueckhaltebecken.Laenge);
+                    (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, (int)FeldKind.RRB_LAENGE);
                 
                 breite = OptimierungSet.Exists(ref KosimProject.inventoryManager,
-                    (int)OptimierungKontext.Regenrueckhaltebecken, row.id, (int)OptimierungRegenrueckhaltebecken.Breite);
+                    (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, (int)FeldKind.RRB_BREITE);
                 
                 tiefe = OptimierungSet.Exists(ref KosimProject.inventoryManager, 
-                    (int)OptimierungKontext.Regenrueckhaltebecken, row.id, (int)OptimierungRegenrueckhaltebecken.Tiefe);
+                    (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, (int)FeldKind.RRB_TIEFE);
 
                 volumen = OptimierungSet.Exists(ref KosimProject.inventoryManager,
-                    (int)OptimierungKontext.Regenrueckhaltebecken, row.id, (int)OptimierungRegenrueckhaltebecken.Volumen);
+                    (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, (int)FeldKind.RRB_VOLUMEN);
                 
                 drosselleistungKonstant1= OptimierungSet.Exists(ref KosimProject.inventoryManager, 
-                    (int)OptimierungKontext.Regenrueckhaltebecken, row.id, (int)OptimierungRegenrueckhaltebecken.DrosselleistungKonstant1);
+                    (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, (int)FeldKind.RRB_DROSSELLEISTUNG1);
 
                 drosselleistungKonstant2 = OptimierungSet.Exists(ref KosimProject.inventoryManager,
-                    (int)OptimierungKontext.Regenrueckhaltebecken, row.id, (int)OptimierungRegenrueckhaltebecken.DrosselleistungKonstant2);
+                    (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, (int)FeldKind.RRB_DROSSELLEISTUNG2);
             }
         }
 
@@ -174,12 +174,12 @@ namespace Evdania.Kosim.View
                 {
                     double dValue = row.Laenge;
                     OptimierungSet.Create(ref KosimProject.inventoryManager, 
-                        (int)OptimierungKontext.Regenrueckhaltebecken, row.id, pdc["Laenge"].DisplayName, (int)OptimierungRegenrueckhaltebecken.Laenge, dValue);
+                        (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, pdc["Laenge"].DisplayName, (int)FeldKind.RRB_LAENGE, dValue);
                 }
                 else
                 {
                     OptimierungSet.Delete(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Regenrueckhaltebecken, row.id,(int)OptimierungRegenrueckhaltebecken.Laenge);
+                        (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id,(int)FeldKind.RRB_LAENGE);
                 }
 
                 SetKosimProjectModified();
@@ -199,12 +199,12 @@ namespace Evdania.Kosim.View
                 {
                     double dValue = row.Breite;
                     OptimierungSet.Create(ref KosimProject.inventoryManager, 
-                        (int)OptimierungKontext.Regenrueckhaltebecken, row.id, pdc["Breite"].DisplayName, (int)OptimierungRegenrueckhaltebecken.Breite, dValue);
+                        (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, pdc["Breite"].DisplayName, (int)FeldKind.RRB_BREITE, dValue);
                 }
                 else
                 {
                     OptimierungSet.Delete(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Regenrueckhaltebecken, row.id, (int)OptimierungRegenrueckhaltebecken.Breite);
+                        (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, (int)FeldKind.RRB_BREITE);
                 }
 
                 SetKosimProjectModified();
@@ -224,12 +224,12 @@ namespace Evdania.Kosim.View
                 {
                     double dValue = row.Tiefe;
                     OptimierungSet.Create(ref KosimProject.inventoryManager, 
-                        (int)OptimierungKontext.Regenrueckhaltebecken, row.id, pdc["Tiefe"].DisplayName, (int)OptimierungRegenrueckhaltebecken.Tiefe, dValue);
+                        (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, pdc["Tiefe"].DisplayName, (int)FeldKind.RRB_TIEFE, dValue);
                 }
                 else
                 {
                     OptimierungSet.Delete(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Regenrueckhaltebecken, row.id, (int)OptimierungRegenrueckhaltebecken.Tiefe);
+                        (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, (int)FeldKind.RRB_TIEFE);
                 }
 
                 SetKosimProjectModified();
@@ -254,12 +254,12 @@ namespace Evdania.Kosim.View
                 {
                     double dValue = row.Volumen;
                     OptimierungSet.Create(ref KosimProject.inventoryManager, 
-                        (int)OptimierungKontext.Regenrueckhaltebecken, row.id, pdc["Volumen"].DisplayName, (int)OptimierungRegenrueckhaltebecken.Volumen, dValue);
+                        (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, pdc["Volumen"].DisplayName, (int)FeldKind.RRB_VOLUMEN, dValue);
                 }
                 else
                 {
                     OptimierungSet.Delete(ref KosimProject.inventoryManager, 
-                        (int)OptimierungKontext.Regenrueckhaltebecken, row.id, (int)OptimierungRegenrueckhaltebecken.Volumen);
+                        (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, (int)FeldKind.RRB_VOLUMEN);
                 }
 
                 SetKosimProjectModified();
@@ -280,12 +280,12 @@ namespace Evdania.Kosim.View
                     // Uses the stored constant outflow of throttle 1 as the starting value.
                     double dValue = row.DrosselleistungKonstantDrossel1;
                     OptimierungSet.Create(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Regenrueckhaltebecken, row.id, pdc["DrosselleistungKonstant1"].DisplayName, (int)OptimierungRegenrueckhaltebecken.DrosselleistungKonstant1, dValue);
+                        (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, pdc["DrosselleistungKonstant1"].DisplayName, (int)FeldKind.RRB_DROSSELLEISTUNG1, dValue);
                 }
                 else
                 {
                     OptimierungSet.Delete(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Regenrueckhaltebecken, row.id, (int)OptimierungRegenrueckhaltebecken.DrosselleistungKonstant1);
+                        (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, (int)FeldKind.RRB_DROSSELLEISTUNG1);
                 }
 
                 SetKosimProjectModified();
@@ -306,12 +306,12 @@ namespace Evdania.Kosim.View
                     // Uses the stored constant outflow of throttle 2 as the starting value.
                     double dValue = row.DrosselleistungKonstantDrossel2;
                     OptimierungSet.Create(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Regenrueckhaltebecken, row.id, pdc["DrosselleistungKonstant2"].DisplayName, (int)OptimierungRegenrueckhaltebecken.DrosselleistungKonstant2, dValue);
+                        (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, pdc["DrosselleistungKonstant2"].DisplayName, (int)FeldKind.RRB_DROSSELLEISTUNG2, dValue);
                 }
                 else
                 {
                     OptimierungSet.Delete(ref KosimProject.inventoryManager,
-                        (int)OptimierungKontext.Regenrueckhaltebecken, row.id, (int)OptimierungRegenrueckhaltebecken.DrosselleistungKonstant2);
+                        (int)KosimObjekt.Objekttyp.REGENRUECKHALTEBECKEN, row.id, (int)FeldKind.RRB_DROSSELLEISTUNG2);
                 }
 
                 SetKosimProjectModified();

@@ -562,9 +562,9 @@ namespace Evdania.Kosim.View
             double oben = 0;
             double unten = 0;
             if (Evdania.Kosim.Data.Inventory.Regenwasserbehandlung.IsRKB(TypUeberlauf))
-                Kosim.Data.Inventory.Regenwasserbehandlung.CalcGeometrie(0, fTiefeRKB, fBoeschungsneigung, fLaenge, fBreite, out oben, out unten);
+                Kosim.Data.Inventory.Regenwasserbehandlung.CalcGeometrie(0, fTiefeRKB, fBoeschungsneigung, fLaenge, fBreite, ref oben, ref unten);
             else
-                Kosim.Data.Inventory.Regenwasserbehandlung.CalcGeometrie(fHFK, fHrr, fBoeschungsneigung, fLaenge, fBreite, out oben, out unten);
+                Kosim.Data.Inventory.Regenwasserbehandlung.CalcGeometrie(fHFK, fHrr, fBoeschungsneigung, fLaenge, fBreite, ref oben, ref unten);
 
             // A negative measure means the slopes on both sides take up more than the given length
             // or width.

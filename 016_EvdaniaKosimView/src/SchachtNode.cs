@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Simulation;
 
 namespace Evdania.Kosim.View 
 {

@@ -1,5 +1,6 @@
 using System;
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Simulation;
 
 namespace Evdania.Kosim.View {
     [Serializable]

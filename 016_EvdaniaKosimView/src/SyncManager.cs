@@ -1132,7 +1132,7 @@ namespace Evdania.Kosim.View
 						lastTyp = Objekttyp.ZEITREIHE;
 					}
 
-					else if (idCurrentElement == (int)IdKinde.ListeRegenschreiber)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.RegenschreiberGruppe)
 					{
 						if (lastTyp != KosimObjekt.Objekttyp.REGENSCHREIBER)
 						{
@@ -1142,7 +1142,7 @@ namespace Evdania.Kosim.View
 						lastTyp = Objekttyp.REGENSCHREIBER;
 					}							
 			
-					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussBefestigt)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.ParametersatzAbflussBefestigtGruppe)
 					{
 						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT)
 						{
@@ -1154,7 +1154,7 @@ namespace Evdania.Kosim.View
 						SetCursor(Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT, 0);
 						lastTyp = Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussBefestigtVordefiniert)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.ParametersatzAbflussBefestigtVordefiniertGruppe)
 					{
 						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTVORBELEGT)
 						{
@@ -1167,7 +1167,7 @@ namespace Evdania.Kosim.View
 						SetCursor(Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTVORBELEGT, 0);
 						lastTyp = Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTVORBELEGT;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussBefestigtBenutzerdefiniert)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.ParametersatzAbflussBefestigtBenutzerdefiniertGruppe)
 					{
 						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTBENUTZERDEFINIERT)
 						{
@@ -1181,7 +1181,7 @@ namespace Evdania.Kosim.View
 						lastTyp = Objekttyp.PARAMETERSATZABFLUSSBEFESTIGTBENUTZERDEFINIERT;
 					}
 
-					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussUnbefestigt)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.ParametersatzAbflussUnbefestigtGruppe)
 					{
 						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT)
 						{
@@ -1190,7 +1190,7 @@ namespace Evdania.Kosim.View
 						SetCursor(Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT, 0);
 						lastTyp = Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussUnbefestigtVordefiniert)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.ParametersatzAbflussUnbefestigtVordefiniertGruppe)
 					{
 						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTVORBELEGT)
 						{
@@ -1202,7 +1202,7 @@ namespace Evdania.Kosim.View
 						SetCursor(Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTVORBELEGT, 0);
 						lastTyp = Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTVORBELEGT;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussUnbefestigtBenutzerdefiniert)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.ParametersatzAbflussUnbefestigtBenutzerdefiniertGruppe)
 					{
 						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTBENUTZERDEFINIERT)
 						{
@@ -1214,7 +1214,7 @@ namespace Evdania.Kosim.View
 						SetCursor(Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTBENUTZERDEFINIERT, 0);
 						lastTyp = Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGTBENUTZERDEFINIERT;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussNatuerlich)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.ParametersatzAbflussNatuerlichGruppe)
 					{
 						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSNATUERLICH)
 						{
@@ -1223,7 +1223,7 @@ namespace Evdania.Kosim.View
 						SetCursor(Objekttyp.PARAMETERSATZABFLUSSNATUERLICH, 0);
 						lastTyp = Objekttyp.PARAMETERSATZABFLUSSNATUERLICH;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussNatuerlichVordefiniert)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.ParametersatzAbflussNatuerlichVordefiniertGruppe)
 					{
 						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSNATUERLICHVORBELEGT)
 						{
@@ -1235,7 +1235,7 @@ namespace Evdania.Kosim.View
 						SetCursor(Objekttyp.PARAMETERSATZABFLUSSNATUERLICHVORBELEGT, 0);
 						lastTyp = Objekttyp.PARAMETERSATZABFLUSSNATUERLICHVORBELEGT;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListeParametersAbflussNatuerlichBenutzerdefiniert)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.ParametersatzAbflussNatuerlichBenutzerdefiniertGruppe)
 					{
 						if (lastTyp != Objekttyp.PARAMETERSATZABFLUSSNATUERLICHBENUTZERDEFINIERT)
 						{
@@ -1247,7 +1247,7 @@ namespace Evdania.Kosim.View
 						SetCursor(Objekttyp.PARAMETERSATZABFLUSSNATUERLICHBENUTZERDEFINIERT, 0);
 						lastTyp = Objekttyp.PARAMETERSATZABFLUSSNATUERLICHBENUTZERDEFINIERT;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListeParametersTWAbflussspende)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.ParametersatzTWAbflussspendeGruppe)
 					{
 						if (lastTyp != Objekttyp.PARAMETERSATZTWABFLUSSSPENDE)
 						{
@@ -1257,7 +1257,7 @@ namespace Evdania.Kosim.View
 						lastTyp = Objekttyp.PARAMETERSATZTWABFLUSSSPENDE;
 					}
 
-					else if (idCurrentElement == (int)IdKinde.ListePeriodenVordefiniert)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.PeriodeVorbelegtGruppe)
 					{
 						if (lastTyp != Objekttyp.PERIODEVORBELEGT)
 						{
@@ -1269,7 +1269,7 @@ namespace Evdania.Kosim.View
 						SetCursor(Objekttyp.PERIODEVORBELEGT, 0);
 						lastTyp = Objekttyp.PERIODEVORBELEGT;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListePeriodenBenutzerdefiniert)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.PeriodeBenutzerdefiniertGruppe)
 					{
 						if (lastTyp != Objekttyp.PERIODEBENUTZERDEFINIERT)
 						{
@@ -1281,7 +1281,7 @@ namespace Evdania.Kosim.View
 						SetCursor(Objekttyp.PERIODEBENUTZERDEFINIERT, 0);
 						lastTyp = Objekttyp.PERIODEBENUTZERDEFINIERT;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListeTagesganglinieVordefiniert)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.TagesganglinieVorbelegtGruppe)
 					{
 						if (lastTyp != Objekttyp.TAGESGANGVORBELEGT)
 						{
@@ -1295,7 +1295,7 @@ namespace Evdania.Kosim.View
 						
 						lastTyp = Objekttyp.TAGESGANGVORBELEGT;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListeJahresganglinieVordefiniert)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.JahresganglinieVorbelegtGruppe)
 					{
 						if (lastTyp != Objekttyp.JAHRESGANGVORBELEGT)
 						{
@@ -1306,7 +1306,7 @@ namespace Evdania.Kosim.View
 						SetCursor(Objekttyp.JAHRESGANGVORBELEGT, 0);
 						lastTyp = Objekttyp.JAHRESGANGVORBELEGT;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListeTagesganglinieBenutzerdefiniert)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.TagesganglinieBenutzerdefiniertGruppe)
 					{
 						if (lastTyp != Objekttyp.TAGESGANGBENUTZERDEFINIERT)
 						{
@@ -1317,7 +1317,7 @@ namespace Evdania.Kosim.View
 						SetCursor(Objekttyp.TAGESGANGBENUTZERDEFINIERT, 0);
 						lastTyp = Objekttyp.TAGESGANGBENUTZERDEFINIERT;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListeJahresganglinieBenutzerdefiniert)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.JahresganglinieBenutzerdefiniertGruppe)
 					{
 						if (lastTyp != Objekttyp.JAHRESGANGBENUTZERDEFINIERT)
 						{
@@ -1328,7 +1328,7 @@ namespace Evdania.Kosim.View
 						SetCursor(Objekttyp.JAHRESGANGBENUTZERDEFINIERT, 0);
 						lastTyp = Objekttyp.JAHRESGANGBENUTZERDEFINIERT;
 					}
-					else if (idCurrentElement == (int)IdKinde.ListeZeitreihen)
+					else if (idCurrentElement == (int)TreeViewManager.TagContextMenue.ZeitreiheGruppe)
 					{
 						if (lastTyp != KosimObjekt.Objekttyp.ZEITREIHE)
 						{

@@ -4,6 +4,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Process.Sensitivitaet;
 using Evdania.Kosim.Misc.CustomControls;
 
 using Evdania.Kosim.View.Node;

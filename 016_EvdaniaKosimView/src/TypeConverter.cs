@@ -39,17 +39,17 @@ namespace Evdania.Kosim.View
 			{
 				if ((string)value == Properties.Resources.HelpTypeOffline)
 				{
-					return HelpType.Offline;
+					return HelpType.offline;
 				}
 				// Any string other than the offline label, including an empty or unknown one,
 				// becomes Online.
-				return HelpType.Online;
+				return HelpType.online;
 			}
 			else if (value is HelpType)
 			{
 				// Conversion from HelpType yields the localized label, so this method also serves
 				// as enum-to-text.
-				if ((HelpType)value == HelpType.Offline)
+				if ((HelpType)value == HelpType.offline)
 				{
 					return Properties.Resources.HelpTypeOffline;
 				}
@@ -84,7 +84,7 @@ namespace Evdania.Kosim.View
 					}
 					else if (value is HelpType)
 					{
-						if ((HelpType)value == HelpType.Offline)
+						if ((HelpType)value == HelpType.offline)
 						{
 							return Properties.Resources.HelpTypeOffline;
 						}

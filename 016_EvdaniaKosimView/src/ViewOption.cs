@@ -33,7 +33,7 @@ namespace Evdania.Kosim.View
 		public bool LfdAusgabe { get; set; }
 		public bool SimMemory { get; set; }
 		public bool SimulationCSV { get; set; }
-		public TypAusgabeProcessKind TypAusgabeProzess { get; set; }
+		public Evdania.Kosim.Data.Process.TypAusgabeProcessKind TypAusgabeProzess { get; set; }
 		public SortierungKind Sortierung { get; set; }
 		public bool CheckNewVersion { get; set; }
 		public bool CheckPatch { get; set; }

@@ -943,5 +943,18 @@ namespace Evdania.Kosim.Data.Inventory
         }
 
         #endregion
+    
+        /// <summary>
+        /// Takes the storage volumes the fictitious-central-basin run returns (one element per structure) into the
+        /// structures' A128 rows of that run.
+        /// </summary>
+        public static void A128Bestand(ref InventoryManager manager, ref A128BestandElement[] bestand)
+        {
+            foreach (A128BestandElement element in bestand)
+            {
+                KosimInventory.A128Row row = Get(ref manager, element.ID, TypA128Kind.FiktivesZentralbecken);
+                if (row != null) row.VolumenAnrechenbar = element.VolumenAnrechenbar;
+            }
+        }
     }
 }

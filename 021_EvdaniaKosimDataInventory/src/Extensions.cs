@@ -6,7 +6,7 @@ namespace Evdania.Kosim.Data.Inventory
     /// <summary>
     /// Erweiterungen der Framework-Klassen, die die Bestandsdaten brauchen.
     /// </summary>
-    internal static class Extensions
+    public static class Extensions
     {
         /// <summary>
         /// true, wenn die Version mindestens major.minor.build ist (z. B. die Version einer gelesenen Datei).

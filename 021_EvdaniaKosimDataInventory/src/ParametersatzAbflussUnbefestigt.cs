@@ -554,5 +554,14 @@ namespace Evdania.Kosim.Data.Inventory
         }
 
         #endregion
+    
+        /// <summary>
+        /// Infiltration parameters of a soil type (end rate, initial rate, regeneration and decline constant). The
+        /// project holds no table of soil-type values, so the values passed in stay as they are.
+        /// </summary>
+        public static void DefaultValueBodenart(BodentypKind typ, ref double endinfiltrationsrate, ref double anfangsinfiltrationsrate,
+                                                ref double regenerationskonstante, ref double rueckgangskonstante)
+        {
+        }
     }
 }

@@ -48,7 +48,7 @@ namespace Evdania.Kosim.View.DDHelper
                         KosimInventory.KosimSystemScreenRow rowEELSys = KosimSystemScreen.Get(ref _im, idEEL);
                         if (rowEELSys != null)
                         {
-                            rowEELSys.LabelType = (int)SymbolLabelType.Name;
+                            rowEELSys.LabelType = (int)LabelKind.MinLabel;
                         }
 
                         // The connection object is looked up first as a storm overflow structure,

@@ -141,12 +141,12 @@ namespace Evdania.Kosim.View.DDHelper
 
             //Wasserverbrauch
             ptw.SpezifischerWasserverbrauch = wasserverbrauch;
-            ptw.TypSpezifischerWasserverbrauch = (short)Model.TwAbfluss_typSpezifischerVerbrauch.ATV135;
+            ptw.TypSpezifischerWasserverbrauch = (short)TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProEinwohnerTag;
             // An unknown period name falls back to the "konstant" period and adds an error entry
             // instead of failing.
             ptw.IDPeriodeWasserverbrauch = GetIDPeriode(ref manager, periode);
             ptw.SpezifischerFremdwasseranfall = fremdwasseranteil;
-            ptw.TypSpezFremdwasseranfall = (short)Model.TwAbfluss_typSpezFremdwasseranteil.Konstant;
+            ptw.TypSpezFremdwasseranfall = (short)TypFremdwasseranfallParametersatzTWAbflussspendeKind.Prozent;
             ptw.IDPeriodeFremdwasserganglinie = GetIDPeriode(ref manager, "konstant");
 
             //Verschmutzung
@@ -165,7 +165,7 @@ namespace Evdania.Kosim.View.DDHelper
                     if (sgRow.Bezeichnung == "CSB")
                     {
                         var twRow = StoffTWElement.Get(ref manager, stwe.id, idSg);
-                        twRow.TypVerschmutzung = (short)Model.TwAbfluss_typSpezVerschmutzung.ATV135;
+                        twRow.TypVerschmutzung = (short)TypVerschmutzungTrockenwetterKind.GrammProEinwohnerTag;
                         twRow.Verschmutzung = gebietEntry.KonzCSB;
                         twRow.IDPeriode = ptw.IDPeriodeWasserverbrauch;
                     }
@@ -173,7 +173,7 @@ namespace Evdania.Kosim.View.DDHelper
                     if (sgRow.Bezeichnung == "AFS 63")
                     {
                         var twRow = StoffTWElement.Get(ref manager, stwe.id, idSg);
-                        twRow.TypVerschmutzung = (short)Model.TwAbfluss_typSpezVerschmutzung.Verschmutzung;
+                        twRow.TypVerschmutzung = (short)TypVerschmutzungTrockenwetterKind.MilligrammProLiter;
                         twRow.Verschmutzung = gebietEntry.KonzAFS;
                         twRow.IDPeriode = ptw.IDPeriodeWasserverbrauch;
                     }

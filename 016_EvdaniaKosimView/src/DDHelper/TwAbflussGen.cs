@@ -93,10 +93,10 @@ namespace Evdania.Kosim.View.DDHelper
 
             //Wasserverbrauch
             ptw.SpezifischerWasserverbrauch = wasserverbrauch;
-            ptw.TypSpezifischerWasserverbrauch = (short)Model.TwAbfluss_typSpezifischerVerbrauch.ATV135;
+            ptw.TypSpezifischerWasserverbrauch = (short)TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProEinwohnerTag;
             ptw.IDPeriodeWasserverbrauch = GetIDPeriode(ref manager, gebietEntry.PeriodeQs);
             ptw.SpezifischerFremdwasseranfall = fremdwasseranteil;
-            ptw.TypSpezFremdwasseranfall = (short)Model.TwAbfluss_typSpezFremdwasseranteil.Konstant;
+            ptw.TypSpezFremdwasseranfall = (short)TypFremdwasseranfallParametersatzTWAbflussspendeKind.Prozent;
             ptw.IDPeriodeFremdwasserganglinie = GetIDPeriode(ref manager, gebietEntry.PeriodeQf);
 
             // This lookup also adds an error entry if no period named "konstant" exists, even
@@ -116,14 +116,14 @@ namespace Evdania.Kosim.View.DDHelper
 
                     if (sgRow.Bezeichnung == "CSB")
                     {
-                        twRow.TypVerschmutzung = (short)Model.TwAbfluss_typSpezVerschmutzung.ATV135;
+                        twRow.TypVerschmutzung = (short)TypVerschmutzungTrockenwetterKind.GrammProEinwohnerTag;
                         twRow.Verschmutzung = gebietEntry.KonzCSB;
                         twRow.IDPeriode = ptw.IDPeriodeWasserverbrauch;
                     }
                     else
                     if (sgRow.Bezeichnung == "AFS 63")
                     {
-                        twRow.TypVerschmutzung = (short)Model.TwAbfluss_typSpezVerschmutzung.Verschmutzung;
+                        twRow.TypVerschmutzung = (short)TypVerschmutzungTrockenwetterKind.MilligrammProLiter;
                         twRow.Verschmutzung = gebietEntry.KonzAFS;
                         twRow.IDPeriode = ptw.IDPeriodeWasserverbrauch;
                     }

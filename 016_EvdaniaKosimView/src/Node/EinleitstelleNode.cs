@@ -98,7 +98,7 @@ namespace Evdania.Kosim.View.Node
 			if(id > 0)
 			{
 				// Loads the saved location, orientations, font size and label type for this id.
-				KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, out loc, out nodeOrient, out labelOrient, out fontSize, out labelTypeA);
+				KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref loc, ref nodeOrient, ref labelOrient, ref fontSize, ref labelTypeA);
 				nodeDirection = (PositionKind)nodeOrient;
 				labelPosition = (PositionKind)labelOrient;
 				labelType = (LabelKind)labelTypeA;
@@ -294,7 +294,7 @@ namespace Evdania.Kosim.View.Node
 			}
 			// The layout is read for the new id into this node's fields and then transferred to
 			// the copy before its label is refreshed.
-			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, out loc, out nodeOrient, out labelOrient, out portOrientUe1, out portOrientUe2, out fontSize, out labelTypeA);
+			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
 			nodeDirection = (PositionKind)nodeOrient;
 			labelPosition = (PositionKind)labelOrient;
 			labelType = (LabelKind)labelTypeA;

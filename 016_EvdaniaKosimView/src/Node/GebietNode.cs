@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Xml.XPath;
 using Northwoods.Go;
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Process;
 using Evdania.Kosim.Data.Tools;
 
 
@@ -94,7 +95,7 @@ namespace Evdania.Kosim.View.Node
 				}
 			}
 
-			pen = KosimNode.nachweisPen;
+			pen = nachweisPen;
 
 			Selectable = true;
 			Movable = true;

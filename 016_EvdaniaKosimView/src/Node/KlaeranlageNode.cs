@@ -1,4 +1,5 @@
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Process;
 using Northwoods.Go;
 using System;
 using System.Data;
@@ -463,7 +464,7 @@ namespace Evdania.Kosim.View.Node
         {
             KlaeranlageNode newKlaeranlageNode = (KlaeranlageNode)base.CopyObject(env);
 
-            int newID = Data.Inventory.Klaeranlage.Create(ref KosimProject.inventoryManager);
+            int newID = Data.Inventory.Klaeranlage.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
             newKlaeranlageNode.UserFlags = newID;
 
             int id = 0;

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Simulation;
 using Evdania.Kosim.View.Licence;
 using Evdania.Kosim.View.Properties;
 using Northwoods.Go;
 using static Evdania.Kosim.Data.Inventory.AbflussSystem;
 using static Evdania.Kosim.Data.Inventory.KosimSystem;
 using static Evdania.Kosim.Data.Inventory.KosimSystemScreen;
-using static Evdania.Kosim.View.Node.StringKonstanten;
 
 namespace Evdania.Kosim.View.Node
 {

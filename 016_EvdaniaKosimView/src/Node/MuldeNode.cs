@@ -136,7 +136,7 @@ namespace Evdania.Kosim.View.Node
             {
                 numPorts = 1;
             }
-            pen = KosimNode.nachweisPen;
+            pen = nachweisPen;
 
             this.Selectable = true;
             this.Movable = true;

@@ -4,6 +4,7 @@ namespace Evdania.Kosim.View.Node
 	using System.Drawing;
 	using System.Drawing.Drawing2D;
 	using System.Windows.Forms;
+	using Evdania.Kosim.Data.Inventory;
 
 	using Northwoods.Go;
 

@@ -5,7 +5,6 @@ using System.IO;
 using Northwoods.Go;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.View.Node;
-using static Mofa.Globals;
 
 namespace Evdania.Kosim.View.Node
 {

@@ -220,7 +220,7 @@ namespace Evdania.Kosim.View.Properties {
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool Option_SimulationCSV { get { return (bool)this["Option_SimulationCSV"]; } set { this["Option_SimulationCSV"] = value; } }
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("ltr")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Alphanumerisch")]
         public string Option_Sortierung { get { return (string)this["Option_Sortierung"]; } set { this["Option_Sortierung"] = value; } }
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("0")]
