@@ -11,6 +11,7 @@ using Evdania.Kosim.Misc;
 using Evdania.Kosim.View.Licence;
 using Evdania.Kosim.Data.Process;
 using KosimObjekt = Evdania.Kosim.Data.Inventory.KosimObjekt;
+using A128Parameter = Evdania.Kosim.Data.Inventory.A128Parameter;
 
 namespace Evdania.Kosim.View
 {

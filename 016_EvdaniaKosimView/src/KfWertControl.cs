@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Data.Process;
+using KosimObjekt = Evdania.Kosim.Data.Inventory.KosimObjekt;
 using Evdania.Kosim.Misc;
 
 namespace Evdania.Kosim.View

@@ -4,7 +4,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Process.Sensitivitaet;
 using Evdania.Kosim.Misc.CustomControls;
 
 using Evdania.Kosim.View.Node;
