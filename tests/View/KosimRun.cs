@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Evdania.Kosim.View;
+
+namespace Evdania.Tests.View
+{
+    /// <summary>
+    /// Starts the main program as a user does (Kosim.exe's Main in an AppDomain of its own, so that the program is
+    /// the entry assembly whose profile template 027 reads), answers its message boxes like a user who declines
+    /// (No, else OK), closes the start help, runs a job on the main window's thread and then closes the program.
+    /// The job is a public static method string Job(MainForm app, string argument) of a test class; its text comes back.
+    /// The profile (settings, recent files) lives under HOME, which the caller points at a test folder.
+    /// </summary>
+    public static class KosimRun
+    {
+        public static string Run(Type jobClass, string jobMethod, string home, string argument = null, string[] args = null)
+        {
+            string program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Kosim.exe");
+            Environment.SetEnvironmentVariable("HOME", home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, ".local", "share"));
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = program + ".config" };
+            AppDomain domain = AppDomain.CreateDomain("Kosim-" + Guid.NewGuid().ToString("N"), null, setup);
+            try
+            {
+                domain.SetData("job", jobClass.AssemblyQualifiedName + "|" + jobMethod);
+                domain.SetData("argument", argument);
+                string result = null;
+                Exception failure = null;
+                var thread = new Thread(() =>
+                {
+                    try
+                    {
+                        domain.DoCallBack(Watch);
+                        domain.ExecuteAssembly(program, args ?? new string[0]);
+                        result = (string)domain.GetData("result");
+                        string error = (string)domain.GetData("error");
+                        if (error != null) failure = new Exception(error);
+                    }
+                    catch (Exception e) { failure = e; }
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                if (!thread.Join(TimeSpan.FromMinutes(3)))
+                    throw new TimeoutException("the program did not end");
+                if (failure != null)
+                    throw new Exception(failure.Message, failure);
+                return result;
+            }
+            finally
+            {
+                try { AppDomain.Unload(domain); } catch (CannotUnloadAppDomainException) { }
+            }
+        }
+
+        /// <summary>Messages the program showed (message box texts), in order.</summary>
+        public static string Messages(string result) => result;
+
+        private static List<Form> OpenForms()
+        {
+            var forms = new List<Form>();
+            try { foreach (Form f in Application.OpenForms) forms.Add(f); } catch (InvalidOperationException) { }
+            return forms;
+        }
+
+        private static void Answer(Form box)
+        {
+            FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            string message = text == null ? box.Text : (string)text.GetValue(box);
+            AppDomain.CurrentDomain.SetData("messages", AppDomain.CurrentDomain.GetData("messages") + message + "\n");
+            Button choice = null;
+            foreach (DialogResult wanted in new[] { DialogResult.No, DialogResult.OK, DialogResult.Cancel })
+                foreach (Control c in box.Controls)
+                    if (choice == null && c is Button && ((Button)c).DialogResult == wanted)
+                        choice = (Button)c;
+            if (choice != null) choice.PerformClick();
+            else box.Close();
+        }
+
+        /// <summary>Runs in the program's domain on a thread of its own; all work on forms goes to their UI thread.</summary>
+        private static void Watch()
+        {
+            new Thread(() =>
+            {
+                bool done = false;
+                for (int i = 0; i < 600; i++)
+                {
+                    Thread.Sleep(200);
+                    foreach (Form f in OpenForms())
+                    {
+                        if (!f.IsHandleCreated) continue;
+                        if (f.GetType().Name.Contains("MessageBox") || f is FormStarthilfe)
+                        {
+                            Form form = f;
+                            try { form.BeginInvoke((Action)(() => { if (form is FormStarthilfe) form.Close(); else Answer(form); })); } catch (InvalidOperationException) { }
+                        }
+                    }
+                    MainForm app = MainForm.App;
+                    if (done || app == null || !app.IsHandleCreated || !app.Visible || OpenForms().Exists(f => f is FormStarthilfe || f.GetType().Name.Contains("MessageBox")))
+                        continue;
+                    done = true;
+                    try
+                    {
+                        app.Invoke((Action)(() =>
+                        {
+                            try
+                            {
+                                string[] job = ((string)AppDomain.CurrentDomain.GetData("job")).Split('|');
+                                MethodInfo method = Type.GetType(job[0], true).GetMethod(job[1]);
+                                string result = (string)method.Invoke(null, new object[] { app, (string)AppDomain.CurrentDomain.GetData("argument") });
+                                AppDomain.CurrentDomain.SetData("result", result + "\nmessages:\n" + AppDomain.CurrentDomain.GetData("messages"));
+                            }
+                            catch (Exception e)
+                            {
+                                AppDomain.CurrentDomain.SetData("error", (e.InnerException ?? e).ToString());
+                            }
+                            app.BeginInvoke((Action)(() => app.Close()));
+                        }));
+                    }
+                    catch (Exception e) { AppDomain.CurrentDomain.SetData("error", e.ToString()); }
+                }
+            }) { IsBackground = true }.Start();
+        }
+    }
+}
