@@ -4,6 +4,8 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.CSharp;
+using System.CodeDom.Compiler;
 using Evdania.Kosim.View;
 
 namespace Evdania.Tests.View
@@ -13,11 +15,38 @@ namespace Evdania.Tests.View
     /// the entry assembly whose profile template 027 reads), answers its message boxes like a user who declines
     /// (No, else OK), closes the start help, runs a job on the main window's thread and then closes the program.
     /// The job is a public static method string Job(MainForm app, string argument) of a test class; its text comes back.
-    /// The profile (settings, recent files) lives under HOME, which the caller points at a test folder.
+    /// The profile (settings, recent files) lives under HOME, which the caller points at a test folder. The program
+    /// runs in a process of its own started from the build folder (its start folder holds kosim.default).
     /// </summary>
     public static class KosimRun
     {
-        public static string Run(Type jobClass, string jobMethod, string home, string argument = null, string[] args = null)
+        private const string Runner = "KosimJobRunner.exe";
+        private static readonly object compileLock = new object();
+
+        public static string Run(Type jobClass, string jobMethod, string home, string argument = null, params string[] args)
+        {
+            lock (compileLock)
+            {
+                string runner = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Runner);
+                if (!File.Exists(runner) || File.GetLastWriteTimeUtc(runner) < File.GetLastWriteTimeUtc(typeof(KosimRun).Assembly.Location))
+                {
+                    var parameters = new CompilerParameters(new[] { "System.dll", "System.Core.dll", typeof(KosimRun).Assembly.Location }, runner) { GenerateExecutable = true };
+                    CompilerResults compiled = new CSharpCodeProvider().CompileAssemblyFromSource(parameters,
+                        "class R { [System.STAThread] static int Main(string[] a) { try { System.Console.Write(\"<<<\" + Evdania.Tests.View.KosimRun.RunHere(System.Type.GetType(a[0], true), a[1], a[2], a[3] == \"-\" ? null : a[3], System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(a, 4))) + \">>>\"); return 0; } catch (System.Exception e) { System.Console.Write(\"<<<FAILED \" + e + \">>>\"); return 1; } } }");
+                    if (compiled.Errors.HasErrors) throw new Exception(compiled.Errors[0].ToString());
+                }
+            }
+            string arguments = "\"" + jobClass.AssemblyQualifiedName + "\" " + jobMethod + " \"" + home + "\" \"" + (argument ?? "-") + "\"";
+            foreach (string a in args) arguments += " \"" + a + "\"";
+            var (exitCode, output) = TestFolder.Run(Runner, arguments);
+            int start = output.IndexOf("<<<"), end = output.LastIndexOf(">>>");
+            string result = start < 0 || end < start ? output : output.Substring(start + 3, end - start - 3);
+            if (exitCode != 0) throw new Exception(result);
+            return result;
+        }
+
+        /// <summary>In the runner process: the program in an AppDomain of its own, the job on its main window.</summary>
+        public static string RunHere(Type jobClass, string jobMethod, string home, string argument, string[] args)
         {
             string program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Kosim.exe");
             Environment.SetEnvironmentVariable("HOME", home);
@@ -45,7 +74,7 @@ namespace Evdania.Tests.View
                 });
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();
-                if (!thread.Join(TimeSpan.FromMinutes(3)))
+                if (!thread.Join(TimeSpan.FromSeconds(60)))
                     throw new TimeoutException("the program did not end");
                 if (failure != null)
                     throw new Exception(failure.Message, failure);
@@ -87,6 +116,7 @@ namespace Evdania.Tests.View
             new Thread(() =>
             {
                 bool done = false;
+                int idle = 0;
                 for (int i = 0; i < 600; i++)
                 {
                     Thread.Sleep(200);
@@ -100,12 +130,18 @@ namespace Evdania.Tests.View
                         }
                     }
                     MainForm app = MainForm.App;
-                    if (done || app == null || !app.IsHandleCreated || !app.Visible || OpenForms().Exists(f => f is FormStarthilfe || f.GetType().Name.Contains("MessageBox")))
+                    // the main window alone for a second: the start (start help, example files) is over
+                    if (done || app == null || !app.IsHandleCreated || !app.Visible || OpenForms().Count > 1)
+                    {
+                        idle = 0;
+                        continue;
+                    }
+                    if (++idle < 5)
                         continue;
                     done = true;
                     try
                     {
-                        app.Invoke((Action)(() =>
+                        app.BeginInvoke((Action)(() =>
                         {
                             try
                             {

@@ -1,24 +1,54 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.View;
 using Evdania.Kosim.View.Licence;
+using Evdania.Kosim.View.Node;
+using Northwoods.Go;
 using Xunit;
 
 namespace Evdania.Tests.View
 {
     /// <summary>
     /// The main program (016) as Program starts it, without a licence (demo mode): each test drives one job through
-    /// the main window and its managers. Needs a display (xvfb-run -a).
+    /// the main window, its project and managers (KosimRun). Needs a display (xvfb-run -a).
     /// </summary>
     public class ViewTests
     {
-        public static string Demo(MainForm app, string argument)
+        private static KosimInventory Inventory => KosimProject.inventoryManager.dsKosimInventory;
+
+        private static string Name(int id) => KosimSystem.GetBezeichnung(ref KosimProject.inventoryManager, id);
+
+        /// <summary>A new project with a catchment draining to a manhole and on to the treatment plant, linked as the link tool does.</summary>
+        private static (GebietNode, SchachtNode, KlaeranlageNode) NewSystem(MainForm app)
         {
-            return string.Join("\n", "demo=" + LizenzManager.Instance.IsDemo, "title=" + app.Text,
-                "nachweis=" + app.GetCurrentNachweisView().Visible, "modus=" + KosimProject.modus);
+            app.fileNew();
+            KosimDoc doc = KosimProject.KosimDoc;
+            doc.InsertGebiet();
+            doc.InsertSchacht();
+            doc.InsertKlaeranlage();
+            var nodes = (doc.OfType<GebietNode>().Single(), doc.OfType<SchachtNode>().Single(), doc.OfType<KlaeranlageNode>().Single());
+            Link(app.GetCurrentNachweisView(), nodes.Item1, nodes.Item2);
+            Link(app.GetCurrentNachweisView(), nodes.Item2, nodes.Item3);
+            return nodes;
         }
+
+        private static void Link(GoView view, KosimNode from, KosimNode to)
+        {
+            var link = (TransportLink)Activator.CreateInstance(view.NewLinkClass);
+            view.StartTransaction();
+            link.FromPort = from.Ports.Cast<object>().OfType<GoPort>().First(p => p.CanLinkFrom());
+            link.ToPort = to.Ports.Cast<object>().OfType<GoPort>().First(p => p.CanLinkTo());
+            view.Document.Add(link);
+            view.FinishTransaction("New Link");
+        }
+
+        public static string Demo(MainForm app, string argument) =>
+            string.Join("\n", "demo=" + LizenzManager.Instance.IsDemo, "title=" + app.Text, "nachweis=" + app.GetCurrentNachweisView().Visible);
 
         [Fact]
         public void WindowOpensInDemoModeWithoutLicence()
@@ -30,6 +60,152 @@ namespace Evdania.Tests.View
                 Assert.Contains("HinweisZurDemoversion", result);
                 Assert.Contains("nachweis=True", result);
                 Assert.Contains("NeuInstallationErforderlich", result);
+            }
+        }
+
+        public static string NewProject(MainForm app, string argument)
+        {
+            app.fileNew();
+            return string.Join("\n", "inProject=" + app.GetCurrentKosimProject().InProject, "grunddaten=" + Inventory.Simulationsgrunddaten.Count,
+                "stoffe=" + Inventory.Stoffgroessen.Count, "tree=" + app.GetCurrentTreeView().Nodes.Count);
+        }
+
+        [Fact]
+        public void NewProjectStartsFromTheDefaults()
+        {
+            using (var home = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(ViewTests), nameof(NewProject), home.Path);
+                Assert.Contains("inProject=True", result);
+                Assert.Contains("grunddaten=1", result);
+                Assert.DoesNotContain("stoffe=0", result);
+                Assert.DoesNotContain("tree=0", result);
+            }
+        }
+
+        public static string InsertAndLink(MainForm app, string argument)
+        {
+            app.fileNew();
+            KosimDoc doc = KosimProject.KosimDoc;
+            foreach (MethodInfo insert in typeof(KosimDoc).GetMethods().Where(m => m.Name.StartsWith("Insert") && m.Name != "InsertComment" && m.GetParameters().Length == 0))
+                insert.Invoke(doc, null);
+            var (gebiet, schacht, klaeranlage) = (doc.OfType<GebietNode>().Single(), doc.OfType<SchachtNode>().Single(), doc.OfType<KlaeranlageNode>().Single());
+            Link(app.GetCurrentNachweisView(), gebiet, schacht);
+            Link(app.GetCurrentNachweisView(), schacht, klaeranlage);
+            return string.Join("\n", "nodes=" + doc.OfType<KosimNode>().Count(),
+                "types=" + Inventory.KosimSystem.Select(r => r.typk).Distinct().Count(),
+                "links=" + string.Join(",", Inventory.Transport.Select(r => r.IDZiel)),
+                "expected=" + schacht.UserFlags + "," + klaeranlage.UserFlags);
+        }
+
+        [Fact]
+        public void ElementsOfEachKindAreInsertedAndLinked()
+        {
+            using (var home = new TestFolder())
+            {
+                string[] lines = KosimRun.Run(typeof(ViewTests), nameof(InsertAndLink), home.Path).Split('\n');
+                Assert.Contains("nodes=15", lines);
+                Assert.True(int.Parse(lines.Single(l => l.StartsWith("types=")).Substring(6)) >= 15);
+                Assert.Equal(lines.Single(l => l.StartsWith("expected=")).Substring(9), lines.Single(l => l.StartsWith("links=")).Substring(6));
+            }
+        }
+
+        public static string EditProperties(MainForm app, string argument)
+        {
+            var (gebiet, schacht, klaeranlage) = NewSystem(app);
+            app.GetCurrentNachweisView().Selection.Select(schacht);
+            object info = app.GetCurrentPropertyGrid().SelectedObject;
+            TypeDescriptor.GetProperties(info)["Bezeichnung"].SetValue(info, "S-Test");
+            return string.Join("\n", "grid=" + info.GetType().Name, "name=" + Name(schacht.UserFlags), "modified=" + app.GetCurrentKosimProject().IsModified);
+        }
+
+        [Fact]
+        public void PropertyEditedInTheGridChangesTheElement()
+        {
+            using (var home = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(ViewTests), nameof(EditProperties), home.Path);
+                Assert.Contains("grid=SchachtNodeInfo", result);
+                Assert.Contains("name=S-Test", result);
+                Assert.Contains("modified=True", result);
+            }
+        }
+
+        public static string TreeSelection(MainForm app, string argument)
+        {
+            var (gebiet, schacht, klaeranlage) = NewSystem(app);
+            TreeView tree = app.GetCurrentTreeView();
+            TreeNode grunddaten = Flatten(tree.Nodes).First(n => Equals(n.Tag, TreeViewManager.TagContextMenue.SimulationsgrunddatenElement));
+            tree.SelectedNode = grunddaten;
+            string fromTree = app.GetCurrentPropertyGrid().SelectedObject?.GetType().Name;
+            app.GetCurrentNachweisView().Selection.Select(schacht);
+            return string.Join("\n", "tree=" + fromTree, "view=" + app.GetCurrentPropertyGrid().SelectedObject?.GetType().Name,
+                "treeAfterView=" + (tree.SelectedNode == null ? "none" : tree.SelectedNode.Text));
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNodeCollection nodes) =>
+            nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Flatten(n.Nodes)));
+
+        [Fact]
+        public void TreeAndViewSelectionFollowEachOther()
+        {
+            using (var home = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(ViewTests), nameof(TreeSelection), home.Path);
+                Assert.Contains("tree=SimulationsgrunddatenInfo", result);
+                Assert.Contains("view=SchachtNodeInfo", result);
+                Assert.Contains("treeAfterView=none", result);
+            }
+        }
+
+        public static string GlobalCheck(MainForm app, string argument)
+        {
+            app.fileNew();
+            KosimProject.KosimDoc.InsertGebiet();
+            app.GetCurrentKosimProject().CheckGlobal(false, CheckKind.Nachweis, false);
+            FormErrorGlobal errors = KosimProject.FormErrorGlobal;
+            return string.Join("\n", "fehler=" + errors.AnzahlFehler, "zeilen=" + errors.Meldungen.Rows.Count, "shown=" + errors.Visible,
+                "text=" + string.Join("|", errors.Meldungen.Rows.Cast<System.Data.DataRow>().Select(r => r["Objektname"] + ":" + r["Meldung"])));
+        }
+
+        [Fact]
+        public void GlobalCheckListsTheErrorsOfTheProject()
+        {
+            using (var home = new TestFolder())
+            {
+                string[] lines = KosimRun.Run(typeof(ViewTests), nameof(GlobalCheck), home.Path).Split('\n');
+                Assert.Contains("shown=True", lines);
+                Assert.NotEqual("fehler=0", lines.Single(l => l.StartsWith("fehler=")));
+                Assert.Equal(lines.Single(l => l.StartsWith("fehler=")).Substring(7), lines.Single(l => l.StartsWith("zeilen=")).Substring(7));
+            }
+        }
+
+        public static string SaveAndReopen(MainForm app, string folder)
+        {
+            var (gebiet, schacht, klaeranlage) = NewSystem(app);
+            app.GetCurrentNachweisView().Selection.Select(schacht);
+            object info = app.GetCurrentPropertyGrid().SelectedObject;
+            TypeDescriptor.GetProperties(info)["Bezeichnung"].SetValue(info, "S-Test");
+            string result = "";
+            foreach (Formattyp format in new[] { Formattyp.BIN, Formattyp.XML, Formattyp.CSV })
+                app.GetCurrentKosimProject().Store(format, Path.Combine(folder, "projekt." + format));
+            foreach (string file in Directory.GetFiles(folder, "projekt.*").OrderBy(f => f))
+            {
+                bool ok = app.OpenFile(file);
+                result += Path.GetExtension(file) + " ok=" + ok + " schacht=" + string.Join(",", Inventory.Schacht.Select(r => Name(r.id)))
+                    + " nodes=" + KosimProject.KosimDoc.OfType<KosimNode>().Count() + " links=" + KosimProject.KosimDoc.OfType<TransportLink>().Count() + "\n";
+            }
+            return result;
+        }
+
+        [Fact]
+        public void ProjectSavedAsBinaryXmlAndCsvOpensAgain()
+        {
+            using (var folder = new TestFolder())
+            {
+                string[] lines = KosimRun.Run(typeof(ViewTests), nameof(SaveAndReopen), folder.Path, folder.Path).Split('\n');
+                foreach (string extension in new[] { ".kdtb", ".kdtc", ".kdtx" })
+                    Assert.Contains(extension + " ok=True schacht=S-Test nodes=3 links=2", lines);
             }
         }
     }
