@@ -53,7 +53,8 @@ namespace Evdania.Tests.View
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, ".local", "share"));
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = program + ".config" };
-            AppDomain domain = AppDomain.CreateDomain("Kosim-" + Guid.NewGuid().ToString("N"), null, setup);
+            // named like the program's own domain: the settings folder is named after it
+            AppDomain domain = AppDomain.CreateDomain("Kosim.exe", null, setup);
             try
             {
                 domain.SetData("job", jobClass.AssemblyQualifiedName + "|" + jobMethod);

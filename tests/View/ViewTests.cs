@@ -208,5 +208,74 @@ namespace Evdania.Tests.View
                     Assert.Contains(extension + " ok=True schacht=S-Test nodes=3 links=2", lines);
             }
         }
+            public static string CsvBulkCreate(MainForm app, string folder)
+        {
+            var (gebiet, schacht, klaeranlage) = NewSystem(app);
+            app.GetCurrentNachweisView().Selection.Select(schacht);
+            object info = app.GetCurrentPropertyGrid().SelectedObject;
+            TypeDescriptor.GetProperties(info)["Bezeichnung"].SetValue(info, "S-Anschluss");
+            string csv = Path.Combine(folder, "gebiete.csv");
+            File.WriteAllText(csv, "G-Nord,S-Anschluss,600,300\nG-Sued,fehlt,600,300\n");
+            using (var form = new Evdania.Kosim.View.DDHelper.FormConfigure(KosimProject.inventoryManager))
+            {
+                const BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+                ((TextBox)form.GetType().GetField("txtCsvDatei", all).GetValue(form)).Text = csv;
+                ((RadioButton)form.GetType().GetField("rbGebieteMitAnschlObj", all).GetValue(form)).Checked = true;
+                form.GetType().GetMethod("cmdExecute_Click", all).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            var nord = Inventory.Gebiet.FirstOrDefault(r => r.Bezeichnung == "G-Nord");
+            var ziel = nord == null ? null : Inventory.Transport.FirstOrDefault(r => r.id == nord.IDZiel);
+            return string.Join("\n", "gebiete=" + string.Join(",", Inventory.Gebiet.Select(r => r.Bezeichnung).OrderBy(b => b)),
+                "flaechen=" + string.Join(",", Inventory.Flaeche.Where(r => r.Bezeichnung.StartsWith("G-Nord")).Select(r => r.Bezeichnung).OrderBy(b => b)),
+                "anschluss=" + (ziel != null && ziel.IDZiel == schacht.UserFlags));
+        }
+
+        [Fact]
+        public void CatchmentsAndAreasAreCreatedFromACsvFile()
+        {
+            using (var folder = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(ViewTests), nameof(CsvBulkCreate), folder.Path, folder.Path);
+                Assert.Contains("G-Nord", result.Split('\n').Single(l => l.StartsWith("gebiete=")));
+                Assert.Contains("flaechen=G-Nord_bef_1,G-Nord_bef_2,G-Nord_bef_3", result);
+                Assert.Contains("anschluss=True", result);
+                Assert.Contains("Fehler vermerkt", result);
+            }
+        }
+
+        public static string SetProfile(MainForm app, string file)
+        {
+            PersistManager persist = app.GetCurrentPersistManager();
+            persist.kosimPersistUser.Firmendaten.Buero1 = "Ingenieurbüro Test";
+            persist.kosimPersistUser.Option.CountMRU = 7;
+            app.fileNew();
+            app.GetCurrentKosimProject().Store(Formattyp.BIN, file);
+            app.OpenFile(file);
+            return "";
+        }
+
+        public static string ReadProfile(MainForm app, string file)
+        {
+            PersistManager persist = app.GetCurrentPersistManager();
+            string recent = string.Join(";", persist.kosimPersistUser.MRU.RecentFiles ?? new string[0]);
+            app.fileOpenRecent();
+            return string.Join("\n", "buero=" + persist.kosimPersistUser.Firmendaten.Buero1, "count=" + persist.kosimPersistUser.Option.CountMRU,
+                "recent=" + recent, "open=" + KosimProject.Location, "title=" + app.Text);
+        }
+
+        [Fact]
+        public void OptionsCompanyDataAndRecentFilesAreReadAtTheNextStart()
+        {
+            using (var home = new TestFolder())
+            {
+                string file = home.File("projekt.kdtb");
+                KosimRun.Run(typeof(ViewTests), nameof(SetProfile), home.Path, file);
+                string result = KosimRun.Run(typeof(ViewTests), nameof(ReadProfile), home.Path, file);
+                Assert.Contains("buero=Ingenieurbüro Test", result);
+                Assert.Contains("count=7", result);
+                Assert.Contains("recent=" + file, result);
+                Assert.Contains("open=" + file, result);
+            }
+        }
     }
 }
