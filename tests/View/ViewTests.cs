@@ -116,11 +116,21 @@ namespace Evdania.Tests.View
             app.GetCurrentNachweisView().Selection.Select(schacht);
             object info = app.GetCurrentPropertyGrid().SelectedObject;
             TypeDescriptor.GetProperties(info)["Bezeichnung"].SetValue(info, "S-Test");
-            return string.Join("\n", "grid=" + info.GetType().Name, "name=" + Name(schacht.UserFlags), "modified=" + app.GetCurrentKosimProject().IsModified);
+            string fromGrid = Name(schacht.UserFlags);
+
+            // the table shows the selected element's row; a cell is written as the grid's editor writes it
+            var table = (C1.Win.C1TrueDBGrid.C1TrueDBGrid)typeof(SyncManager).GetField("myTable", BindingFlags.Instance | BindingFlags.NonPublic)
+                .GetValue(app.GetCurrentSyncManager());
+            int column = table.Columns.Cast<C1.Win.C1TrueDBGrid.C1DataColumn>().ToList().FindIndex(c => c.DataField == "Bezeichnung");
+            typeof(C1.Win.C1TrueDBGrid.C1TrueDBGrid).GetMethod("WriteCell", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(table, new object[] { table.Row, column, "S-Tabelle" });
+            object shown = TypeDescriptor.GetProperties(app.GetCurrentPropertyGrid().SelectedObject)["Bezeichnung"].GetValue(app.GetCurrentPropertyGrid().SelectedObject);
+            return string.Join("\n", "grid=" + info.GetType().Name, "name=" + fromGrid, "modified=" + app.GetCurrentKosimProject().IsModified,
+                "table=" + ((System.Data.DataView)table.DataSource).Table.TableName, "fromTable=" + Name(schacht.UserFlags), "shown=" + shown);
         }
 
         [Fact]
-        public void PropertyEditedInTheGridChangesTheElement()
+        public void PropertyEditedInTheGridOrTheTableChangesTheElement()
         {
             using (var home = new TestFolder())
             {
@@ -128,6 +138,9 @@ namespace Evdania.Tests.View
                 Assert.Contains("grid=SchachtNodeInfo", result);
                 Assert.Contains("name=S-Test", result);
                 Assert.Contains("modified=True", result);
+                Assert.Contains("table=Schacht", result);
+                Assert.Contains("fromTable=S-Tabelle", result);
+                Assert.Contains("shown=S-Tabelle", result);
             }
         }
 
