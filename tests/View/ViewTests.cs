@@ -290,5 +290,47 @@ namespace Evdania.Tests.View
                 Assert.Contains("open=" + file, result);
             }
         }
+            public static string RecentLimit(MainForm app, string folder)
+        {
+            PersistManager persist = app.GetCurrentPersistManager();
+            persist.kosimPersistUser.Option.CountMRU = 2;
+            app.fileNew();
+            foreach (string name in new[] { "a", "b", "c", "b" })
+            {
+                string file = Path.Combine(folder, name + ".kdtb");
+                if (!File.Exists(file)) app.GetCurrentKosimProject().Store(Formattyp.BIN, file);
+                app.OpenFile(file);
+            }
+            return "recent=" + string.Join(",", persist.kosimPersistUser.MRU.RecentFiles.Select(Path.GetFileNameWithoutExtension));
+        }
+
+        [Fact]
+        public void RecentFilesKeepTheLatestFirstUpToTheirCount()
+        {
+            using (var folder = new TestFolder())
+                Assert.Contains("recent=b,c\n", KosimRun.Run(typeof(ViewTests), nameof(RecentLimit), folder.Path, folder.Path));
+        }
+            public static string StoreSystem(MainForm app, string file)
+        {
+            NewSystem(app);
+            app.GetCurrentKosimProject().Store(Formattyp.BIN, file);
+            return "";
+        }
+
+        public static string Opened(MainForm app, string file) =>
+            "location=" + KosimProject.Location + "\nnodes=" + KosimProject.KosimDoc.OfType<KosimNode>().Count();
+
+        [Fact]
+        public void ProjectGivenAtTheStartIsOpened()
+        {
+            using (var folder = new TestFolder())
+            {
+                string file = folder.File("start.kdtb");
+                KosimRun.Run(typeof(ViewTests), nameof(StoreSystem), folder.Path, file);
+                string result = KosimRun.Run(typeof(ViewTests), nameof(Opened), folder.Path, file, file);
+                Assert.Contains("location=" + file + "\n", result);
+                Assert.Contains("nodes=3", result);
+            }
+        }
     }
 }
