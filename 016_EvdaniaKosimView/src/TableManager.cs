@@ -4,8 +4,8 @@ using C1.Win.C1TrueDBGrid;
 namespace Evdania.Kosim.View
 {
 	/// <summary>
-	/// Die Tabelle des Hauptfensters: meldet Änderungen einer Zeile an den SyncManager (vor und nach dem Speichern
-	/// einer Spalte) und merkt sich die zuletzt gewählte Zeile.
+	/// Die Tabelle des Hauptfensters: meldet Änderungen einer Zeile an den SyncManager (der Wert steht in der Zeile,
+	/// bevor sie übernommen wird; nach der Übernahme) und merkt sich die zuletzt gewählte Zeile.
 	/// </summary>
 	public class TableManager
 	{
@@ -17,8 +17,8 @@ namespace Evdania.Kosim.View
 		{
 			this.table = table;
 			this.syncManager = syncManager;
-			table.BeforeColUpdate += (s, e) => syncManager.TableChangedBefore(table.Row);
-			table.AfterColUpdate += (s, e) => syncManager.TableChangedAfter(table.Row, true);
+			table.AfterColUpdate += (s, e) => syncManager.TableChangedBefore(table.Row);
+			table.AfterUpdate += (s, e) => syncManager.TableChangedAfter(table.Row, true);
 			table.Enter += (s, e) => syncManager.EnterViewElement();
 			table.Leave += (s, e) => lastRow = table.Row;
 		}

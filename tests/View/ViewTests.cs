@@ -126,7 +126,8 @@ namespace Evdania.Tests.View
                 .Invoke(table, new object[] { table.Row, column, "S-Tabelle" });
             object shown = TypeDescriptor.GetProperties(app.GetCurrentPropertyGrid().SelectedObject)["Bezeichnung"].GetValue(app.GetCurrentPropertyGrid().SelectedObject);
             return string.Join("\n", "grid=" + info.GetType().Name, "name=" + fromGrid, "modified=" + app.GetCurrentKosimProject().IsModified,
-                "table=" + ((System.Data.DataView)table.DataSource).Table.TableName, "fromTable=" + Name(schacht.UserFlags), "shown=" + shown);
+                "table=" + ((System.Data.DataView)table.DataSource).Table.TableName, "fromTable=" + Name(schacht.UserFlags), "shown=" + shown,
+                "label=" + string.Join("|", schacht.Cast<GoObject>().OfType<GoText>().Select(t => t.Text)));
         }
 
         [Fact]
@@ -141,6 +142,7 @@ namespace Evdania.Tests.View
                 Assert.Contains("table=Schacht", result);
                 Assert.Contains("fromTable=S-Tabelle", result);
                 Assert.Contains("shown=S-Tabelle", result);
+                Assert.Contains("S-Tabelle", result.Split('\n').Single(l => l.StartsWith("label=")));
             }
         }
 
