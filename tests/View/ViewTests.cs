@@ -334,5 +334,24 @@ namespace Evdania.Tests.View
                 Assert.Contains("nodes=3", result);
             }
         }
+            public static string DemoLimits(MainForm app, string argument)
+        {
+            NewSystem(app);
+            app.GetCurrentBemessungView().A128();
+            app.GetCurrentFiktivesZentralbeckenView().A128();
+            return "demo=" + LizenzManager.Instance.IsDemo;
+        }
+
+        [Fact]
+        public void DemoModeRefusesTheDesignAndCentralBasinCalculations()
+        {
+            using (var home = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(ViewTests), nameof(DemoLimits), home.Path);
+                Assert.Contains("demo=True", result);
+                Assert.Contains("DemoBemessung", result);
+                Assert.Contains("DemoFiktivesZentralbcken", result);
+            }
+        }
     }
 }
