@@ -260,9 +260,19 @@ namespace Evdania.Tests.View
 
         public static string SetProfile(MainForm app, string file)
         {
-            PersistManager persist = app.GetCurrentPersistManager();
-            persist.kosimPersistUser.Firmendaten.Buero1 = "Ingenieurbüro Test";
-            persist.kosimPersistUser.Option.CountMRU = 7;
+            // the options dialog as the user fills it: choose a page in its tree, edit in its grid, OK
+            using (var options = new OptionsForm(OptionsFormKind.Komplett))
+            {
+                const BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic;
+                options.Show(app);
+                var pages = (TreeView)typeof(OptionsForm).GetField("tvOptions", all).GetValue(options);
+                var grid = (PropertyGrid)typeof(OptionsForm).GetField("myGrid", all).GetValue(options);
+                pages.SelectedNode = (TreeNode)typeof(OptionsForm).GetField("tnFirmendaten", all).GetValue(options);
+                TypeDescriptor.GetProperties(grid.SelectedObject)["Buero1"].SetValue(grid.SelectedObject, "Ingenieurbüro Test");
+                pages.SelectedNode = (TreeNode)typeof(OptionsForm).GetField("tnAllgemein", all).GetValue(options);
+                TypeDescriptor.GetProperties(grid.SelectedObject)["CountMRU"].SetValue(grid.SelectedObject, 7);
+                typeof(OptionsForm).GetMethod("btnOK_Click", all).Invoke(options, new object[] { null, EventArgs.Empty });
+            }
             app.fileNew();
             app.GetCurrentKosimProject().Store(Formattyp.BIN, file);
             app.OpenFile(file);
