@@ -32,7 +32,7 @@ namespace Evdania.Tests.View
                 {
                     var parameters = new CompilerParameters(new[] { "System.dll", "System.Core.dll", typeof(KosimRun).Assembly.Location }, runner) { GenerateExecutable = true };
                     CompilerResults compiled = new CSharpCodeProvider().CompileAssemblyFromSource(parameters,
-                        "class R { [System.STAThread] static int Main(string[] a) { try { System.Console.Write(\"<<<\" + Evdania.Tests.View.KosimRun.RunHere(System.Type.GetType(a[0], true), a[1], a[2], a[3] == \"-\" ? null : a[3], System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(a, 4))) + \">>>\"); return 0; } catch (System.Exception e) { System.Console.Write(\"<<<FAILED \" + e + \">>>\"); return 1; } } }");
+                        "class R { [System.STAThread] static void Main(string[] a) { try { System.Console.Write(\"<<<\" + Evdania.Tests.View.KosimRun.RunHere(System.Type.GetType(a[0], true), a[1], a[2], a[3] == \"-\" ? null : a[3], System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(a, 4))) + \">>>\"); System.Environment.Exit(0); } catch (System.Exception e) { System.Console.Write(\"<<<FAILED \" + e + \">>>\"); System.Environment.Exit(1); } } }");
                     if (compiled.Errors.HasErrors) throw new Exception(compiled.Errors[0].ToString());
                 }
             }
@@ -75,15 +75,20 @@ namespace Evdania.Tests.View
                 });
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();
+                // a program that does not end fails the test (the runner process then exits, taking the program with it)
                 if (!thread.Join(TimeSpan.FromSeconds(60)))
+                {
+                    domain = null;
                     throw new TimeoutException("the program did not end");
+                }
                 if (failure != null)
                     throw new Exception(failure.Message, failure);
                 return result;
             }
             finally
             {
-                try { AppDomain.Unload(domain); } catch (CannotUnloadAppDomainException) { }
+                if (domain != null)
+                    try { AppDomain.Unload(domain); } catch (CannotUnloadAppDomainException) { }
             }
         }
 
