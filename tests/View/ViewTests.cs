@@ -363,5 +363,27 @@ namespace Evdania.Tests.View
                 Assert.Contains("DemoFiktivesZentralbcken", result);
             }
         }
+            public static string StartHelpNewProject(MainForm app, string argument)
+        {
+            // shown as the start shows it, the button clicked once it is up
+            var help = new FormStarthilfe();
+            Button neu = help.Controls.OfType<Button>().Single(b => b.Name == "btnNeuesProjektAnlegen");
+            string text = neu.Text;
+            help.Shown += (s, e) => neu.PerformClick();
+            help.ShowDialog(app);
+            return string.Join("\n", "button=" + text, "inProject=" + app.GetCurrentKosimProject().InProject, "closed=" + !help.Visible);
+        }
+
+        [Fact]
+        public void StartHelpCreatesANewProject()
+        {
+            using (var home = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(ViewTests), nameof(StartHelpNewProject), home.Path);
+                Assert.Contains("button=Neues Projekt anlegen", result);
+                Assert.Contains("inProject=True", result);
+                Assert.Contains("closed=True", result);
+            }
+        }
     }
 }
