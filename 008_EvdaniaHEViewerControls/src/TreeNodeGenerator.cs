@@ -1,4 +1,3 @@
-using Extran.Database.Provider;
 using System;
 using System.Collections;
 using System.Collections.Generic;
