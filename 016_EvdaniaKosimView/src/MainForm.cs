@@ -96,10 +96,9 @@ namespace Evdania.Kosim.View
 			left.Panel2.Controls.Add(propertyGrid);
 			tableSplit.Panel1.Controls.Add(viewPanel);
 			tableSplit.Panel2.Controls.Add(table);
-			SplitContainer main = new SplitContainer { Dock = DockStyle.Fill };
+			SplitContainer main = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1 };
 			main.Panel1.Controls.Add(left);
 			main.Panel2.Controls.Add(tableSplit);
-			main.SplitterDistance = 300;
 
 			statusStrip.Items.AddRange(new ToolStripItem[] { statusMessage, statusModus, statusZoom });
 			CreateMenu();
@@ -108,6 +107,9 @@ namespace Evdania.Kosim.View
 			Controls.Add(toolBar);
 			Controls.Add(menu);
 			Controls.Add(statusStrip);
+			// the splitters are placed once the panes have the window's size
+			main.SplitterDistance = 300;
+			tableSplit.SplitterDistance = tableSplit.Height * 2 / 3;
 			MainMenuStrip = menu;
 
 			Modus(ModusKind.NachweisLangzeitsimulation);
