@@ -16,10 +16,10 @@ namespace Evdania.Tests.Sensitivity
     /// </summary>
     public class SensitivitaetTests
     {
-        private static KosimProcess Ergebnisse()
+        private static KosimProcess Ergebnisse(string datei = "sensitivitaet.xml")
         {
             var kp = new KosimProcess();
-            kp.ReadXml(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "data", "sensitivity", "sensitivitaet.xml"));
+            kp.ReadXml(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "data", "sensitivity", datei));
             return kp;
         }
 
@@ -66,6 +66,26 @@ namespace Evdania.Tests.Sensitivity
                 var table = (DataTable)((DataGridView)form.Controls.Find("dGV_2D", true).Single()).DataSource;
                 Assert.Equal(new[] { 100.0, 150.0, 200.0 }, table.Rows.Cast<DataRow>().Select(r => (double)r[0]));
                 Assert.Equal(new[] { 5000.0, 4200.0, 3600.0 }, table.Rows.Cast<DataRow>().Select(r => (double)r[1]));
+            }
+        }
+    
+        /// <summary>
+        /// Two varied parameters: the surface's grid, shown as table, holds each run's value at its two parameter values.
+        /// </summary>
+        [Fact]
+        public void WindowShowsTheGridOverTwoVariedParameters()
+        {
+            using (var form = new FormSensitivitaet(Ergebnisse("sensitivitaet2.xml"), new KosimInventory()))
+            {
+                form.Show();
+                var tree = (TreeView)form.Controls.Find("tV_Auswahl", true).Single();
+                tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "VQue");
+                Application.DoEvents();
+
+                var table = (DataTable)((DataGridView)form.Controls.Find("dGV_3D", true).Single()).DataSource;
+                Assert.Equal(new object[] { System.DBNull.Value, 100f, 200f }, table.Rows[0].ItemArray);
+                Assert.Equal(new object[] { 10.0, 5000f, 4000f }, table.Rows[1].ItemArray);
+                Assert.Equal(new object[] { 20.0, 4500f, 3500f }, table.Rows[2].ItemArray);
             }
         }
     }
