@@ -31,8 +31,8 @@ namespace Evdania.Kosim.FlexReport
             //Daten, die von Prozessmanager berechnet werden sind in Kosim Format vorhanden
             manager.Clear();
             
-            manager.simtype = Simulationstyp.Kosim;
-            manager.Format = ProcessManager.Formattyp.Knd_xml;
+            manager.simtype = Simulationstyp.KOSIM_NACHWEIS;
+            manager.Format = ProcessManager.Formattyp.BINfinal;
             manager.Filename = strFileNameExport;
             manager.ProcessFile = manager.Filename;
             manager.Read(false);

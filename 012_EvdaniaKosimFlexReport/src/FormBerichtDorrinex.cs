@@ -506,8 +506,8 @@ namespace Evdania.Kosim.FlexReport
             // reflects the file's current content.
             ProcessManager process = new ProcessManager(ref m_inventoryManager);
             process.Clear();
-            process.simtype = Simulationstyp.UndSimulation;
-            process.Format = ProcessManager.Formattyp.Complete;
+            process.simtype = Simulationstyp.KOSIM_NACHWEIS;
+            process.Format = ProcessManager.Formattyp.BINfinal;
             process.Filename = _ResultFile;
             process.ProcessFile = process.Filename;
             process.Read(false);
