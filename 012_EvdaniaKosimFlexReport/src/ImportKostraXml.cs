@@ -155,7 +155,7 @@ namespace Evdania.Kosim.FlexReport
                     PropertyInfo pi = kostra.GetType().GetProperty(string.Format("Regen{0}min", dauer));
                     if (pi == null)
                     {
-                        Evdania.IO.Logger.Log.Message(string.Format("DatenX enthält kein Property Regen{0}min", 0));
+                        Evdania.IO.Logger.Log.Message(string.Format("DatenX enthält kein Property Regen{0}min", dauer));
                         continue;
                     }
 
