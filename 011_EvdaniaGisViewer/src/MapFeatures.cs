@@ -1,5 +1,4 @@
 using System;
-using Evdania.Basestructures;
 using GeoAPI.Geometries;
 using Evdania.Gis.Interfaces;
 using NetTopologySuite.Geometries;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Evdania.Basestructures;
 using GeoAPI.Geometries;
 using Evdania.Gis.Interfaces;
 using Evdania.Gis.UI;

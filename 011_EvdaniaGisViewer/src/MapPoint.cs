@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GeoAPI.Geometries;
-using Evdania.Basestructures;
 using System.Data.Common;
 using NetTopologySuite.Geometries;
 
