@@ -535,10 +535,10 @@ namespace Evdania.Gis.Viewer
                 bool reset = false;
                 switch (subKategorie)
                 {
-                    case SubKategorie.knoten:
+                    case SubKategorie.Knoten:
                         reset = (item.GeoObject is MapNode);
                         break;
-                    case SubKategorie.kante:
+                    case SubKategorie.Kante:
                         reset = (item.GeoObject is MapLink);
                         break;
                     default:

@@ -1,4 +1,4 @@
-// Stand-in for DotSpatial.Controls.Map (DotSpatial): a control that draws its layers with GDI+; the mouse wheel zooms, dragging pans (in Pan or None mode, and always with the middle button), a click in Select mode selects the features under it.
+// Stand-in for DotSpatial.Controls.Map (DotSpatial): a control that draws its layers with GDI+; the mouse wheel zooms, dragging pans (with the left button in Pan, Select or None mode, always with the middle button), a click in Select mode selects the features under it, in ZoomIn/ZoomOut mode zooms there.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -285,7 +285,7 @@ namespace DotSpatial.Controls
             base.OnMouseDown(e);
             Focus();
             if (e.Button == MouseButtons.Middle ||
-                (e.Button == MouseButtons.Left && (FunctionMode == FunctionMode.Pan || FunctionMode == FunctionMode.None)))
+                (e.Button == MouseButtons.Left && FunctionMode != FunctionMode.ZoomIn && FunctionMode != FunctionMode.ZoomOut))
             {
                 dragStart = e.Location;
                 dragged = false;
@@ -297,7 +297,8 @@ namespace DotSpatial.Controls
             base.OnMouseMove(e);
             if (dragStart == null) return;
             int dx = e.X - dragStart.Value.X, dy = e.Y - dragStart.Value.Y;
-            if (dx == 0 && dy == 0) return;
+            // a click may move the mouse a little; panning starts beyond 3 pixels
+            if (dx == 0 && dy == 0 || !dragged && Math.Abs(dx) <= 3 && Math.Abs(dy) <= 3) return;
             centerX -= dx * unitsPerPixel;
             centerY += dy * unitsPerPixel;
             dragStart = e.Location;

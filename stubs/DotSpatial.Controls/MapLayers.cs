@@ -266,11 +266,34 @@ namespace DotSpatial.Controls
                     object text = f.DataRow[LabelField];
                     if (text != null && text != DBNull.Value)
                     {
-                        Coordinate c = f.Geometry is NtsPoint ? f.Geometry.Coordinate : f.Geometry.InteriorPoint.Coordinate;
-                        PointF p = args.ToScreen(c.X, c.Y);
-                        g.DrawString(text.ToString(), SystemFonts.DefaultFont, Brushes.Black, p.X + (float)s.Size / 2 + 2, p.Y - 6);
+                        DrawLabel(g, args, f.Geometry, text.ToString(), s);
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Points are labelled to their right, lines above their middle, areas at an inner point.
+        /// </summary>
+        private static void DrawLabel(Graphics g, MapArgs args, Geometry geometry, string text, FeatureSymbolizer s)
+        {
+            SizeF size = g.MeasureString(text, SystemFonts.DefaultFont);
+            if (geometry is NtsPoint || geometry is MultiPoint)
+            {
+                PointF p = args.ToScreen(geometry.Coordinate.X, geometry.Coordinate.Y);
+                g.DrawString(text, SystemFonts.DefaultFont, Brushes.Black, p.X + (float)s.Size / 2 + 3, p.Y - size.Height / 2);
+            }
+            else if (geometry is ILineal)
+            {
+                Coordinate c = geometry.Centroid.Coordinate;
+                PointF p = args.ToScreen(c.X, c.Y);
+                g.DrawString(text, SystemFonts.DefaultFont, Brushes.Black, p.X - size.Width / 2, p.Y - size.Height - 4);
+            }
+            else
+            {
+                Coordinate c = geometry.InteriorPoint.Coordinate;
+                PointF p = args.ToScreen(c.X, c.Y);
+                g.DrawString(text, SystemFonts.DefaultFont, Brushes.Black, p.X - size.Width / 2, p.Y - size.Height / 2);
             }
         }
 
