@@ -50,8 +50,6 @@ namespace Evdania.Gis.UI
             if (map != null) map.LayerManager = this;
         }
 
-        public EvdaniaMap Map => map;
-
         /// <summary>
         /// Text shown when the mouse rests on a map object (by its id).
         /// </summary>

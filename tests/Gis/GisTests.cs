@@ -1,8 +1,11 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using DotSpatial.Controls;
 using Evdania.Extran.Simulation;
+using Evdania.Gis.Base;
 using Evdania.Gis.UI;
 using Evdania.Gis.Viewer;
 using NetTopologySuite.Geometries;
@@ -153,6 +156,50 @@ namespace Evdania.Tests.Gis
             Assert.Equal("1000/1500", eiProfil.Nennweite);
             Assert.Equal("750/1000", sonder.Nennweite);
             Assert.Equal("SON(Bogen)", sonder.Profil);
+        }
+
+        [Fact]
+        public void ImagesLieBelowTheGroupsWhereTheyArePlaced()
+        {
+            using (var folder = new TestFolder())
+            {
+                string png = folder.File("luftbild.png");
+                using (var bild = new Bitmap(20, 10)) bild.Save(png, ImageFormat.Png);
+                File.WriteAllLines(folder.File("luftbild.pgw"), new[] { "2", "0", "0", "-2", "101", "219" });
+
+                var hintergrund = manager.AddElement<EvdaniaImageLayer>(new MapImage { Name = "Plan", XKoordinate = 0, YKoordinate = 0, AusdehnungX = 100, AusdehnungY = 50, Transparenz = 25, BildObjToShow = new Bitmap(10, 10) });
+                var geo = manager.AddElement(new MapGeoImage { Speicherort = png, Transparenz = 0, Visible = true });
+
+                Assert.Equal(new Envelope(0, 100, 0, 50), hintergrund.Layer.Bounds);
+                Assert.Equal(0.75f, hintergrund.Layer.Opacity);
+                Assert.Equal(new Envelope(100, 140, 200, 220), geo.Layer.Bounds);
+                Assert.Equal(new MapLayer[] { hintergrund.Layer, geo.Layer }, map.Layers.Take(2));
+                Assert.Null(manager.AddElement<EvdaniaImageLayer>(new MapImage { Name = "ohne Bild", XKoordinate = 0, YKoordinate = 0, AusdehnungX = 1, AusdehnungY = 1 }));
+                Assert.Throws<FileNotFoundException>(() => manager.AddElement(new MapGeoImage { Speicherort = folder.File("fehlt.png") }));
+            }
+        }
+
+        [Fact]
+        public void ShapeFileAndRainRasterAreShown()
+        {
+            using (var folder = new TestFolder())
+            {
+                string shp = folder.File("graeben.shp");
+                var attribute = new NetTopologySuite.Features.AttributesTable { { "NAME", "G1" } };
+                var graben = new NetTopologySuite.Features.Feature(new LineString(new[] { new Coordinate(0, 0), new Coordinate(30, 40) }), attribute);
+                NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(new[] { graben }, shp);
+
+                var shape = manager.AddElement(new MapShapefile { AbsPath = shp, Active = true });
+                // 2 rows and 3 columns, as the rain-total query gives them (columns first)
+                var raster = new EvdaniaRaster("ncols 3\nnrows 2\nxllcorner 10\nyllcorner 20\ncellsize 5\nNODATA_value -1\n1 2 3\n4 -1 6", 3, 2);
+                var regen = manager.AddRainRasterLayer(raster, "Regensumme", 0.5f);
+
+                Assert.Equal(new Envelope(0, 30, 0, 40), shape.Layer.Extent);
+                Assert.Equal(6, raster.Werte[1, 2]);
+                Assert.Equal(new Envelope(10, 25, 20, 30), regen.Layer.Bounds);
+                Assert.Equal(Color.FromArgb(0, 0, 0, 0), ((Bitmap)regen.Layer.Image).GetPixel(1, 1));
+                Assert.Equal(new MapLayer[] { shape.Layer, regen.Layer }, map.Layers.Take(2));
+            }
         }
     }
 }
