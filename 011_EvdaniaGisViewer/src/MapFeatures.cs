@@ -1,4 +1,5 @@
 using System;
+using Evdania.Basestructures;
 using GeoAPI.Geometries;
 using Evdania.Gis.Interfaces;
 using NetTopologySuite.Geometries;

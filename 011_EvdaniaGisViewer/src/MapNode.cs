@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Evdania.Basestructures;
 using GeoAPI.Geometries;
 using Evdania.Gis.Interfaces;
 using Evdania.Gis.UI;

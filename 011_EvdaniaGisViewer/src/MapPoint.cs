@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GeoAPI.Geometries;
+using Evdania.Basestructures;
 using System.Data.Common;
 using NetTopologySuite.Geometries;
 
