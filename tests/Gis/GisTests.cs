@@ -5,9 +5,12 @@ using System.IO;
 using System.Linq;
 using DotSpatial.Controls;
 using Evdania.Extran.Simulation;
+using Evdania.Extran.Database;
+using Evdania.Extran.Database.Coloring;
 using Evdania.Gis.Base;
 using Evdania.Gis.UI;
 using Evdania.Gis.Viewer;
+using Evdania.Gui.Controls;
 using NetTopologySuite.Geometries;
 using Xunit;
 
@@ -19,109 +22,160 @@ namespace Evdania.Tests.Gis
     /// </summary>
     public class GisTests
     {
+        /// <summary>
+        /// The viewer's side of the map view: its fixed settings are the program's defaults.
+        /// </summary>
+        private class Viewer : IViewerManager
+        {
+            public FesteProduktabhaengeEinstellung CreateFesteEinstellung() => new FesteProduktabhaengeEinstellung(null);
+        }
+
         private readonly EvdaniaMap map = new EvdaniaMap { Size = new Size(400, 300) };
-        private readonly EvdaniaView view;
-        private readonly EvdaniaLayerManager manager;
-        private readonly EinzelflaecheLayer flaechen;
-        private readonly StrassenablaufLayer abläufe;
-        private readonly NotizLayer notizen;
+        private readonly EvdaniaViewerView view;
+        private readonly ViewerLayerManager manager;
 
         public GisTests()
         {
-            view = new EvdaniaView(map, null);
-            manager = new EvdaniaLayerManager(map, null, view);
+            view = new EvdaniaViewerView(map, null, null, new Viewer());
+            manager = (ViewerLayerManager)view.LayerManager;
+            EvdaniaBaseFeatureLayer.Einstellungen = view.FesteEinstellungen;
+            EvdaniaFeatureLayer.EinfaerbenEinstellungen = new EvdaniaEinfaerbenEinstellungen(9, 4);
             manager.CreateLayers();
-            MapGroup gruppe = manager.CreateMapGroup("Flächen", "GruppeFlaechen");
-            flaechen = new EinzelflaecheLayer("Einzelfläche", Color.AntiqueWhite, manager);
-            manager.AddFeatureLayer(gruppe, flaechen);
-            MapGroup sonstige = manager.CreateMapGroup("Sonstige", "GruppeSonstige");
-            notizen = new NotizLayer(manager);
-            manager.AddFeatureLayer(sonstige, notizen);
-            abläufe = new StrassenablaufLayer("Straßenablauf", Color.Transparent, manager);
-            manager.AddFeatureLayer(sonstige, abläufe);
         }
 
-        private static MapStrassenablauf Ablauf(int id, string name, double x, double y)
+        private MapNode Knoten(int typ, int id, string name, double x, double y)
+        {
+            MapNode knoten = MapNode.Create(typ);
+            knoten.Id = id;
+            knoten.Name = name;
+            knoten.Objektart = "SCHACHT";
+            knoten.ElementTypNummer = typ;
+            knoten.SetCoordinates(x, y);
+            manager.AddElement(knoten);
+            return knoten;
+        }
+
+        private MapStrassenablauf Ablauf(int id, string name, double x, double y)
         {
             var a = new MapStrassenablauf { Id = id, Name = name, Objektart = "STRABL", Oberflaeche = 12.5, Schluckvermoegen = 4, Anschlussschacht = "S1 SCHACHT" };
             a.SetCoordinates(x, y);
+            manager.AddElement(a);
             return a;
         }
 
-        private static MapEinzelflaeche Flaeche(int id, string name)
+        private EvdaniaFeatureLayer LayerOf(int id)
         {
+            manager.TryGetInfo(id, out Info info);
+            return info?.Layer;
+        }
+
+        /// <summary>
+        /// Nodes S1 (manhole), S2 (outlet), a pipe S1-S2 along its course, an area and a street inlet, as the
+        /// viewer's map fill adds them.
+        /// </summary>
+        private void Netz()
+        {
+            manager.PrepareAdd();
+            Knoten(0, 1, "S1", 0, 0);
+            Knoten(2, 2, "S2", 100, 50);
+            MapLink haltung = manager.CreateLinkFromNodes(0, "S1", "S2", new LineString(new[] { new Coordinate(0, 0), new Coordinate(60, 0), new Coordinate(100, 50) }));
+            haltung.Id = 3;
+            haltung.Name = "H1";
+            haltung.Objektart = "HALTUNG";
+            manager.AddElement(haltung);
             var polygon = new Polygon(new LinearRing(new[] { new Coordinate(0, 0), new Coordinate(100, 0), new Coordinate(100, 80), new Coordinate(0, 0) }));
-            return new MapEinzelflaeche { Id = id, Name = name, Objektart = "EFL", Geometrie = polygon, Flaechentyp = 2, Regenschreiber = "R1", HaltungZugeordnet = true };
+            manager.AddElement(new MapEinzelflaeche { Id = 7, Name = "EF 1", Objektart = "EFL", Geometrie = polygon, Flaechentyp = 2, Regenschreiber = "R1", HaltungZugeordnet = true });
+            Ablauf(11, "SA 1", 10, 20);
+            manager.FinishedAdd();
         }
 
         [Fact]
         public void LayersAreFilledFromTheElements()
         {
-            manager.PrepareAdd();
-            manager.AddElement(Flaeche(7, "EF 1"));
-            manager.AddElement(Ablauf(11, "SA 1", 10, 20));
+            Netz();
             manager.AddElement(new MapEinzelflaeche { Id = 8, Name = "ohne Geometrie" });
-            manager.AddElement(Ablauf(12, "SA 2", 30, 40));
-            manager.FinishedAdd();
 
-            Assert.Single(flaechen.FeatureSet.Features);
-            var row = flaechen.FeatureSet.Features[0].DataRow;
+            Assert.Equal(new[] { "AuslassDO", "SchachtDO", "RohrDO", "EinzelflaecheDO", "StrassenablaufDO" },
+                new[] { 2, 1, 3, 7, 11 }.Select(id => LayerOf(id).InternerKlassenName));
+            var row = LayerOf(7).FeatureSet.Features[0].DataRow;
             Assert.Equal(new object[] { 7, "EF 1", "EFL", 2, "R1", true }, new[] { row["Id"], row["Name"], row["Objektart"], row["Flaechentyp"], row["Regenschreiber"], row["HaltungZugeordnet"] });
-            Assert.Equal(new[] { "SA 1", "SA 2" }, abläufe.FeatureSet.Features.Select(f => (string)f.DataRow["Name"]));
-            Assert.Equal(12.5, abläufe.FeatureSet.Features[0].DataRow["Oberfl"]);
-            Assert.Equal("S1 SCHACHT", abläufe.FeatureSet.Features[0].DataRow["Schacht"]);
-            Assert.True(manager.TryGetInfo(12, out Info info));
-            Assert.Same(abläufe, info.Layer);
-            Assert.Equal(new Coordinate(30, 40), info.Feature.Geometry.Coordinate);
-            Assert.False(manager.TryGetInfo(8, out _));
+            Assert.Equal("S1 SCHACHT", LayerOf(11).FeatureSet.Features[0].DataRow["Schacht"]);
+            Assert.Equal(3, manager.GetElementById(3).GetGeometry().NumPoints);
+            Assert.Null(manager.CreateLinkFromNodes(0, "S1", "S9", null));
+            Assert.Null(manager.GetElementById(8));
+            Assert.Equal(new[] { "S1", "S2" }, manager.GetNetzansichtNodes().OrderBy(n => n));
+            Assert.Equal(new[] { "H1" }, manager.GetNetzansichtEdges());
 
             manager.ZoomFitMapGroups();
-            Assert.True(map.ViewExtents.Contains(flaechen.FeatureSet.Extent));
+            Assert.True(map.ViewExtents.Contains(LayerOf(7).FeatureSet.Extent));
         }
 
         [Fact]
-        public void ElementIsSelectedAndColouredById()
+        public void ElementIsFoundSelectedAndColouredByName()
         {
-            manager.AddElement(Ablauf(11, "SA 1", 10, 20));
-            manager.AddElement(Ablauf(12, "SA 2", 30, 40));
+            Netz();
+            manager.GetArtById(2, out int art, out int typ);
+            Assert.Equal(new[] { 0, 2 }, new[] { art, typ });
 
-            abläufe.Select(new List<int> { 12, 99 });
-            Assert.Equal(new[] { "SA 2" }, manager.GetListSelectedObjects().Cast<MapElement>().Select(e => e.Name));
-            manager.TryGetInfo(12, out Info info);
-            abläufe.DeSelectByFid(info.Feature.Fid);
-            Assert.Empty(manager.GetListSelectedObjects());
+            Assert.True(view.ZoomToObj("S2", EObjekttyp.Knoten));
+            Assert.False(view.ZoomToObj("S2", EObjekttyp.Kante));
+            Assert.Equal(new[] { "S2" }, view.GetListSelected<MapNode>());
+            Assert.True(map.ViewExtents.Contains(new Coordinate(100, 50)));
 
-            EvdaniaFeatureLayer.EinfaerbenEinstellungen = new EvdaniaEinfaerbenEinstellungen(9, 4);
-            info.Feature.DataRow["Color"] = Color.Red.ToArgb();
-            manager.Einfaerben();
-            manager.TryGetInfo(11, out Info andere);
-            Assert.Equal(Color.Red.ToArgb(), abläufe.Layer.GetSymbolizer(info.Feature).FillColor.ToArgb());
-            Assert.Equal(9, abläufe.Layer.GetSymbolizer(info.Feature).Size);
-            Assert.Same(abläufe.Layer.Symbolizer, abläufe.Layer.GetSymbolizer(andere.Feature));
+            manager.Einfaerben(new Dictionary<string, EvdaniaColor> { { "S1", new EvdaniaColor(Color.Red) }, { "S9", new EvdaniaColor(Color.Blue) } },
+                new Dictionary<string, EvdaniaColor> { { "H1", new EvdaniaColor(Color.Lime) } }, null, null, null, true);
+            manager.TryGetInfo(1, out Info s1);
+            manager.TryGetInfo(3, out Info h1);
+            Assert.Equal(Color.Red.ToArgb(), s1.Layer.Layer.GetSymbolizer(s1.Feature).FillColor.ToArgb());
+            Assert.Equal(9, s1.Layer.Layer.GetSymbolizer(s1.Feature).Size);
+            Assert.Equal(4, h1.Layer.Layer.GetSymbolizer(h1.Feature).LineWidth);
+
+            manager.ResetColor(ESubKategorie.Knoten);
+            Assert.Null(manager.GetElementById(1).EvdaniaColor);
+            Assert.Same(s1.Layer.Layer.Symbolizer, s1.Layer.Layer.GetSymbolizer(s1.Feature));
+            Assert.Equal(Color.Lime, manager.GetElementById(3).EvdaniaColor.GetColor());
+        }
+
+        [Fact]
+        public void GroupFilterShowsOnlyTheGroupOrAllButIt()
+        {
+            Netz();
+            var gruppe = new GruppenzuordnungsListe { new Gruppenzuordnung { ElementID = 2 } };
+            manager.TryGetInfo(1, out Info s1);
+            manager.TryGetInfo(2, out Info s2);
+
+            manager.FilterByGroup(gruppe, false);
+            Assert.Equal(new[] { false, true }, new[] { s1, s2 }.Select(i => i.Layer.Layer.IsFeatureVisible(i.Feature)));
+            manager.FilterByGroup(gruppe, true);
+            Assert.Equal(new[] { true, false }, new[] { s1, s2 }.Select(i => i.Layer.Layer.IsFeatureVisible(i.Feature)));
+            manager.FilterByGroup(null, false);
+            Assert.True(s2.Layer.Layer.IsFeatureVisible(s2.Feature) && manager.GetElementById(7).Visible);
         }
 
         [Fact]
         public void PointsAtZeroAreLeftOffWhenTheViewIgnoresThem()
         {
             view.Ignoriere0Koordinaten = true;
-            manager.AddElement(Ablauf(11, "SA 0", 0, 0));
-            manager.AddElement(Ablauf(12, "SA 1", 0, 5));
+            Ablauf(11, "SA 0", 0, 0);
+            Ablauf(12, "SA 1", 0, 5);
 
-            Assert.False(manager.TryGetInfo(11, out _));
-            Assert.True(manager.TryGetInfo(12, out _));
+            Assert.Null(manager.GetElementById(11));
+            Assert.NotNull(manager.GetElementById(12));
         }
 
         [Fact]
         public void ClearContentKeepsOrDropsTheLayers()
         {
-            manager.AddElement(Ablauf(11, "SA 1", 10, 20));
+            Netz();
+            int layers = map.Layers.Count;
             manager.ClearContent(false, true);
-            Assert.False(manager.TryGetInfo(11, out _));
-            Assert.Empty(abläufe.FeatureSet.Features);
-            Assert.Equal(2, map.Layers.Count);
+            Assert.Null(manager.GetElementById(11));
+            Assert.Null(manager.GetElementByName("S1", EObjekttyp.Knoten));
+            Assert.All(map.GetFeatureLayers(), l => Assert.Empty(l.FeatureSet.Features));
+            Assert.Equal(layers, map.Layers.Count);
 
-            manager.AddElement(Ablauf(11, "SA 1", 10, 20));
-            Assert.True(manager.TryGetInfo(11, out _));
+            Ablauf(11, "SA 1", 10, 20);
+            Assert.NotNull(manager.GetElementById(11));
             manager.ClearContent();
             Assert.Empty(map.Layers);
         }
