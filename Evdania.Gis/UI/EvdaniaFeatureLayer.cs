@@ -175,8 +175,8 @@ namespace Evdania.Gis.UI
         }
 
         /// <summary>
-        /// Draws every feature whose Color is set in that colour, points at the coloured node size and lines at
-        /// the coloured width; the others keep the layer's symbol.
+        /// Draws every feature whose Color is set (not empty or 0) in that colour, points at the coloured node size
+        /// and lines at the coloured width; the others keep the layer's symbol.
         /// </summary>
         public void ApplyColorLayerScheme()
         {
@@ -184,7 +184,8 @@ namespace Evdania.Gis.UI
             foreach (DataRow row in layer.FeatureSet.DataTable.Rows)
             {
                 object value = row[COLOR];
-                if (value == DBNull.Value || scheme.Categories.ContainsKey(value)) continue;
+                // 0 is a colour's value when it has none (EvdaniaColor.GetFeatureColor)
+                if (value == DBNull.Value || (int)value == 0 || scheme.Categories.ContainsKey(value)) continue;
                 FeatureSymbolizer s = layer.Symbolizer.Copy();
                 s.FillColor = Color.FromArgb((int)value);
                 if (layer.FeatureSet.FeatureType == FeatureType.Point || layer.FeatureSet.FeatureType == FeatureType.MultiPoint)
