@@ -7,7 +7,6 @@ using System.IO;
 
 using Evdania.Kosim.Misc;
 using Evdania.Kosim.Data.Simulation;
-using Evdania.Kosim.View.GraphicsTools;
 using Evdania.Kosim.Data.Process;
 using Evdania.Kosim.Data.Tools;
 

@@ -6,11 +6,14 @@ using System.Drawing;
 using System.Resources;
 using System.Reflection;
 using System.Linq;
+using Evdania.Kosim.Data.Process;
+using Evdania.Kosim.Data.Simulation;
+using KosimObjekt = Evdania.Kosim.Data.Inventory.KosimObjekt;
+using Regenwasserbehandlung = Evdania.Kosim.Data.Inventory.Regenwasserbehandlung;
+using Stoffgroessen = Evdania.Kosim.Data.Inventory.Stoffgroessen;
 
 using Evdania.Kosim.Misc;
 using Evdania.Kosim.Data.Inventory;
-using Evdania.Kosim.Data.Process;
-using Evdania.Kosim.Data.Simulation;
 
 namespace Evdania.Kosim.View
 {
@@ -391,7 +394,7 @@ namespace Evdania.Kosim.View
 			try
 			{
 				Cursor = Cursors.WaitCursor;
-				ProcessManager.UpdateDaten(Evdania.Kosim.Data.Inventory.KosimProject.inventoryManager.dsKosimInventory);
+				ProcessManager.UpdateDaten(KosimProject.inventoryManager.dsKosimInventory);
 
 			}
 			catch (Exception ex)

@@ -8,7 +8,6 @@ namespace Evdania.Kosim.View
   using Evdania.Kosim.Data.Inventory;
   using Evdania.Kosim.View.Node;
   using Evdania.Kosim.Data.Simulation;
-  using Evdania.Kosim.Data.Inventory.Layout;
   using Evdania.Kosim.Data.Tools;
 
   /// <summary>

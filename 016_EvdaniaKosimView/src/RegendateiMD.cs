@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Evdania.Kosim.Data.Simulation;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.IO;
-using Evdania.BaseStructures;
 using Evdania.Kosim.Misc;
 using static Evdania.Kosim.View.Properties.Resources;
 

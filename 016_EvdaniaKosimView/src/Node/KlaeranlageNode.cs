@@ -464,7 +464,7 @@ namespace Evdania.Kosim.View.Node
         {
             KlaeranlageNode newKlaeranlageNode = (KlaeranlageNode)base.CopyObject(env);
 
-            int newID = Data.Inventory.Klaeranlage.Create(ref KosimProject.inventoryManager);
+            int newID = Data.Inventory.Klaeranlage.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
             newKlaeranlageNode.UserFlags = newID;
 
             int id = 0;

@@ -10,7 +10,6 @@ using Northwoods.Go;
 using static Evdania.Kosim.Data.Inventory.AbflussSystem;
 using static Evdania.Kosim.Data.Inventory.KosimSystem;
 using static Evdania.Kosim.Data.Inventory.KosimSystemScreen;
-using static Evdania.Kosim.View.Node.StringKonstanten;
 
 namespace Evdania.Kosim.View.Node
 {
