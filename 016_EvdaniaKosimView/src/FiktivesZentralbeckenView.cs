@@ -4,16 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using Northwoods.Go;
-using Evdania.Kosim.View.Link;
 using Evdania.Kosim.View.Node;
-using Evdania.Kosim.View.Node.X;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Data.Simulation;
 using Evdania.Kosim.Misc;
-using Evdania.Kosim.Misc.Bemessung;
 using Evdania.Kosim.View.Licence;
 using Evdania.Kosim.Data.Process;
-using Evdania.Kosim.View.GraphicElements;
+using KosimObjekt = Evdania.Kosim.Data.Inventory.KosimObjekt;
+using A128Parameter = Evdania.Kosim.Data.Inventory.A128Parameter;
 
 namespace Evdania.Kosim.View
 {
@@ -51,7 +49,7 @@ namespace Evdania.Kosim.View
 
     public override GoDocument CreateDocument()
     {
-      return (GoDocument)this.KosimProject.KosimDoc;
+      return (GoDocument)KosimProject.KosimDoc;
     }
 
     /// <summary>
@@ -327,7 +325,7 @@ namespace Evdania.Kosim.View
         return;
       }
 
-      simulationManager = new SimulationManager(ref this.KosimProject.inventoryManager);
+      simulationManager = new SimulationManager(ref KosimProject.inventoryManager);
       simulationManager.Memory = true;
 
       // Unlike A128, this runs the calculation on the calling thread and returns only after it has
@@ -350,7 +348,7 @@ namespace Evdania.Kosim.View
         return;
       }
 
-      simulationManager = new SimulationManager(ref this.KosimProject.inventoryManager);
+      simulationManager = new SimulationManager(ref KosimProject.inventoryManager);
       simulationManager.Memory = true;
 
       AllowSelect = false;          // disable editing of the TcmElements
@@ -400,7 +398,7 @@ namespace Evdania.Kosim.View
         double m128flowFZB = 0;
         foreach (KosimInventory.KlaeranlageRow klaeranlageRow in KosimProject.inventoryManager.dsKosimInventory.Klaeranlage.Rows)
         {
-          KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref this.KosimProject.inventoryManager, klaeranlageRow.id, TypA128Kind.FiktivesZentralbecken);
+          KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref KosimProject.inventoryManager, klaeranlageRow.id, TypA128Kind.FiktivesZentralbecken);
           if (a128Row != null)
           {
             m128flowFZB = a128Row.GesamtvolumenErforderlich;
@@ -450,14 +448,14 @@ namespace Evdania.Kosim.View
         // A128 für alle Anlagen berechnen
         foreach (KosimInventory.KlaeranlageRow klaeranlageRow in KosimProject.inventoryManager.dsKosimInventory.Klaeranlage.Rows)
         {
-          KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref this.KosimProject.inventoryManager, klaeranlageRow.id, TypA128Kind.FiktivesZentralbecken);
+          KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref KosimProject.inventoryManager, klaeranlageRow.id, TypA128Kind.FiktivesZentralbecken);
           if (a128Row != null)
           {
             Evdania.Kosim.Misc.Bemessung.A128 a128 = new Evdania.Kosim.Misc.Bemessung.A128();
             // This switches the design calculation to fictitious-central-tank mode for every plant
             // handled here.
             a128.ModusFZB = true;
-            a128.Calculate(ref this.KosimProject.inventoryManager, ref a128Row,
+            a128.Calculate(ref KosimProject.inventoryManager, ref a128Row,
                            MischwasserbauwerktypKind.rueckhaltebecken);
           }
         }

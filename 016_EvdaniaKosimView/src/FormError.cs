@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Evdania.Kosim.Data.Inventory.Check;
+using Evdania.Kosim.Data.Inventory;
 
 namespace Evdania.Kosim.View
 {

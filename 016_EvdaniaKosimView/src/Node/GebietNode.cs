@@ -95,7 +95,7 @@ namespace Evdania.Kosim.View.Node
 				}
 			}
 
-			pen = KosimNode.nachweisPen;
+			pen = nachweisPen;
 
 			Selectable = true;
 			Movable = true;

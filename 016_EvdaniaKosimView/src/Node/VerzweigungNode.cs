@@ -5,8 +5,6 @@ using System.IO;
 using Northwoods.Go;
 using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.View.Node;
-using static Mofa.Globals;
-using Evdania.Kosim.View.Misc;
 
 namespace Evdania.Kosim.View.Node
 {
