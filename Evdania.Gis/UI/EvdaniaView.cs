@@ -25,6 +25,22 @@ namespace Evdania.Gis.UI
         public bool Ignoriere0Koordinaten { get; set; }
 
         /// <summary>
+        /// Is any map object selected?
+        /// </summary>
+        public bool ExistsSelection
+        {
+            get { return LayerManager != null && LayerManager.GetListSelectedObjects().Count > 0; }
+        }
+
+        /// <summary>
+        /// Clears the selection of the map.
+        /// </summary>
+        public void NetzansichtClearSelection()
+        {
+            LayerManager?.ClearSelection();
+        }
+
+        /// <summary>
         /// Redraws the map and its legend.
         /// </summary>
         public virtual void Refresh()
