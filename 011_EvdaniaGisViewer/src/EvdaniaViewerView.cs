@@ -9,7 +9,7 @@ namespace Evdania.Gis.Viewer
     /// <summary>
     /// The viewer's map view: the map with the viewer's layer manager and the product's fixed settings.
     /// </summary>
-    public class EvdaniaViewerView : EvdaniaView
+    public class EvdaniaViewerView : EvdaniaView, Evdania.Gui.Controls.IEvdaniaLaengsschnittNetzansicht
     {
         /// <summary>
         /// Width (m) shown at least when zooming to an element.
@@ -29,6 +29,85 @@ namespace Evdania.Gis.Viewer
         }
 
         private ViewerLayerManager ViewerLayerManager => (ViewerLayerManager)LayerManager;
+
+        #region IEvdaniaLaengsschnittNetzansicht: the long section through the map (the database part through the helper)
+
+        public HashSet<string> NetzansichtNodes
+        {
+            get { return ViewerLayerManager.GetNetzansichtNodes(); }
+        }
+
+        public System.Windows.Forms.Form Hauptformular
+        {
+            get { return Map.FindForm(); }
+        }
+
+        public string DatenbankName
+        {
+            get { return laengsschnitthelper?.DatenbankName; }
+        }
+
+        public void ShowLaengsschnitt(int id, Evdania.Gui.Controls.TypLaengsschnitt laengsschnittDefintion)
+        {
+            laengsschnitthelper?.ShowLaengsschnitt(id, laengsschnittDefintion);
+        }
+
+        public void ShowGruppe(Evdania.Extran.Database.GruppenzuordnungsListe zuordnung, bool invers)
+        {
+            ViewerLayerManager.FilterByGroup(zuordnung, invers);
+        }
+
+        public void GroupLaengsschnitt(string bezeichnung, string kommentar, Evdania.Gui.Controls.TypLaengsschnitt laengsschnittDefinition)
+        {
+            laengsschnitthelper?.GroupLaengsschnitt(bezeichnung, kommentar, laengsschnittDefinition);
+        }
+
+        public bool CheckIsDbAvailable()
+        {
+            return laengsschnitthelper != null && laengsschnitthelper.CheckIsDbAvailable();
+        }
+
+        public string GetSelectedNetzansichtNodeName()
+        {
+            return GetListSelected<MapNode>().FirstOrDefault();
+        }
+
+        public string GetSelectedNetzansichtLinkName()
+        {
+            return GetListSelected<MapLink>().FirstOrDefault();
+        }
+
+        public Evdania.Gui.Controls.IEvdaniaNetzansichtLSLink GetNetzansichtLink(string linkName)
+        {
+            return ViewerLayerManager.GetElementByName(linkName, EObjekttyp.Kante) as MapLink;
+        }
+
+        public Evdania.Gui.Controls.IEvdaniaNetzansichtLSNode GetNetzansichtNode(string nodeName)
+        {
+            return ViewerLayerManager.GetElementByName(nodeName, EObjekttyp.Knoten) as MapNode;
+        }
+
+        public List<string> GetAllOtherLinksOfNode(Evdania.Gui.Controls.IEvdaniaNetzansichtLSNode node, Evdania.Gui.Controls.IEvdaniaNetzansichtLSLink linkKnown)
+        {
+            return node.ListIthwLinks.Where(l => !l.IsLinkEqual(linkKnown)).Select(l => l.Name).ToList();
+        }
+
+        public bool SaveProjEinstPathInDB(string fileName, Evdania.Gui.Controls.Projekteinstellung projEinstellgLaengsschnitt)
+        {
+            return laengsschnitthelper != null && laengsschnitthelper.SaveProjEinstPathInDB(fileName, projEinstellgLaengsschnitt);
+        }
+
+        public void DeleteProjEinstPathInDB(string relDateipfad)
+        {
+            laengsschnitthelper?.DeleteProjEinstPathInDB(relDateipfad);
+        }
+
+        public string GetIsRelDateipfadLaengsschnittdateiValid()
+        {
+            return laengsschnitthelper?.GetIsRelDateipfadLaengsschnittdateiValid();
+        }
+
+        #endregion
 
         /// <summary>
         /// Names of the selected elements of type T.

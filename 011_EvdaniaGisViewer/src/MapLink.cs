@@ -5,7 +5,7 @@ namespace Evdania.Gis.Viewer
     /// <summary>
     /// A link between two nodes (pipe, weir, pump …).
     /// </summary>
-    public class MapLink : MapElement
+    public class MapLink : MapElement, Evdania.Gui.Controls.IEvdaniaNetzansichtLSLink
     {
         private readonly IGeometry geometry;
 
@@ -60,6 +60,21 @@ namespace Evdania.Gis.Viewer
                 link.ElementTypNummer = elementtyp;
             }
             return link;
+        }
+
+        public Evdania.Gui.Controls.IEvdaniaNetzansichtLSNode FromEvdaniaNode
+        {
+            get { return Oben; }
+        }
+
+        public Evdania.Gui.Controls.IEvdaniaNetzansichtLSNode ToEvdaniaNode
+        {
+            get { return Unten; }
+        }
+
+        public bool IsLinkEqual(Evdania.Gui.Controls.IEvdaniaNetzansichtLSLink otherLink)
+        {
+            return otherLink != null && otherLink.Name == Name;
         }
 
         public MapNode Oben { get; }

@@ -12,7 +12,7 @@ namespace Evdania.Gis.Viewer
     /// <summary>
     /// Karteninformation zu einer Point Geometrie zur Nutzung im GIS.
     /// </summary>
-    public class MapNode:MapPoint
+    public class MapNode:MapPoint, Evdania.Gui.Controls.IEvdaniaNetzansichtLSNode
     {
         /// <summary>
         /// Liste der Objekte, die an diesem Node angeschlossen sind.
@@ -65,6 +65,19 @@ namespace Evdania.Gis.Viewer
         /// Fügt eine Verknüpfung zu diesem Knoten hinzu.
         /// </summary>
         /// <param name="link">Die Verknüpfung (Haltung/Wehr/Pumpe)</param>
+        /// <summary>
+        /// The links at this node, for the long section through the map.
+        /// </summary>
+        public List<Evdania.Gui.Controls.IEvdaniaNetzansichtLSLink> ListIthwLinks
+        {
+            get { return new List<Evdania.Gui.Controls.IEvdaniaNetzansichtLSLink>(listLinks); }
+        }
+
+        public bool IsNodeEqual(Evdania.Gui.Controls.IEvdaniaNetzansichtLSNode otherNode)
+        {
+            return otherNode != null && otherNode.Name == Name;
+        }
+
         public void AddLink(MapLink link)
         {
             // Links are held in a HashSet, so adding the same link again has no effect.
