@@ -94,11 +94,21 @@ namespace Evdania.Gui.Controls
     /// <summary>
     /// Suchfeld mit Vorschlägen aus einer Liste; Enter oder die Wahl eines Vorschlags löst SelectEvent aus.
     /// </summary>
-    public class AutocompleteTextbox : TextBox
+    public class AutocompleteTextbox : ToolStripTextBox
     {
         public delegate void SelectEventHandler(object sender, EventArgs e);
 
         public event SelectEventHandler SelectEvent;
+
+        /// <summary>
+        /// Die Netzobjekte der Vorschläge
+        /// </summary>
+        public List<GefundenesNetzobjekt> AutoCompleteSourceNetzObjekte { get; set; }
+
+        /// <summary>
+        /// Zeigt das gewählte Netzobjekt
+        /// </summary>
+        public Action<GefundenesNetzobjekt> ShowFormAction { get; set; }
 
         public AutocompleteTextbox()
         {
