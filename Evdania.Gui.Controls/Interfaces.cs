@@ -105,6 +105,22 @@ namespace Evdania.Gui.Controls
     /// </summary>
     public interface IEvdaniaLaengssschnittLauncher
     {
+        string GetLaengsschnittTitle();
+
+        /// <summary>
+        /// Tabellen Sohle, Profil, ObereHoehe, Schacht (X, Y …) und die Wasserstandstabelle (GetNameWasserstandsTabelle), je X und Y
+        /// </summary>
+        System.Data.DataSet GetLaengsschnittData(bool forceReload);
+
+        string GetNameWasserstandsTabelle();
+
+        string TextXAchse { get; }
+
+        string TextYAchse { get; }
+
+        double YMinValue { get; }
+
+        double YMaxValue { get; }
     }
 
     /// <summary>
