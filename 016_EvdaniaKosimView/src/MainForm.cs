@@ -5,6 +5,9 @@ using System.Resources;
 using System.Windows.Forms;
 using C1.Win.C1TrueDBGrid;
 using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Process;
+using Evdania.Kosim.Data.Simulation;
+using Evdania.Mofa.Data.Simulation;
 using Evdania.Kosim.Misc;
 using Evdania.Kosim.Misc.CustomControls;
 using Evdania.Kosim.View.Licence;
@@ -64,6 +67,8 @@ namespace Evdania.Kosim.View
 
 			kosimProject = new KosimProject(this);
 			kosimProject.Init(false);
+			Control helpOwner = this;
+			KosimHelp.Init(ref helpOwner);
 
 			treeViewManager.TreeView = treeView;
 			treeViewManager.Init();
@@ -216,17 +221,19 @@ namespace Evdania.Kosim.View
 			modusItems = new ToolStripItem[] { modus };
 
 			ToolStripMenuItem extras = new ToolStripMenuItem("Extras");
-			ToolStripMenuItem mnuCheck, mnuBereinigung, mnuHtml;
+			ToolStripMenuItem mnuCheck, mnuBereinigung, mnuHtml, mnuPdf;
 			extras.DropDownItems.AddRange(new ToolStripItem[] {
 				mnuCheck = Item("Prüfung", (s, e) => kosimProject.CheckGlobal(false, CheckKind.Nachweis, false)),
 				mnuBereinigung = Item("Systembereinigung", (s, e) => kosimProject.Systembereinigung()),
+				Item("Simulation starten", (s, e) => Simulation()),
 				mnuHtml = Item("HTML-Bericht", (s, e) => KosimProject.CreateProzessHtml()),
+				mnuPdf = Item("Berichtsassistent …", (s, e) => Berichtsassistent()),
 				Item("Gebietsstrukturen (CSV) …", (s, e) => { using (DDHelper.FormConfigure f = new DDHelper.FormConfigure(KosimProject.inventoryManager)) f.ShowDialog(this); }),
 				new ToolStripSeparator(),
 				Item("Optionen …", (s, e) => ShowOptions(OptionsFormKind.Komplett)),
 				Item("Firmendaten …", (s, e) => ShowOptions(OptionsFormKind.Firmendaten)) });
 			nachweisItems = new ToolStripItem[] { mnuCheck, mnuBereinigung };
-			reportItems = new ToolStripItem[] { mnuHtml };
+			reportItems = new ToolStripItem[] { mnuHtml, mnuPdf };
 
 			ToolStripMenuItem help = new ToolStripMenuItem("?");
 			help.DropDownItems.AddRange(new ToolStripItem[] {
@@ -365,6 +372,36 @@ namespace Evdania.Kosim.View
 						mnuRecent.DropDownItems.Add(Item(f, (s, e) => OpenFile(f)));
 					}
 			mnuRecent.Enabled = mnuRecent.DropDownItems.Count > 0;
+		}
+		#endregion
+
+		#region Simulation und Berichte
+		/// <summary>Langzeitsimulation des Projekts (024) mit den Optionen des Profils, nach der Prüfung vor der Simulation.</summary>
+		public bool Simulation()
+		{
+			if (!kosimProject.CheckGlobal(true, CheckKind.Nachweis, false) || !kosimProject.Save()) return false;
+			ViewOption option = persistManager.kosimPersistUser.Option;
+			SimulationsManagerX simulation = new SimulationsManagerX();
+			if (!simulation.SimStart(SimulationsmodusKind.default_Sim, SimulationstypKind.Standard, KosimProject.inventoryManager, option.SimMemory,
+				option.AusgabeOhneEinstau, option.AusgabeOhneJahreswerte, option.CreateFirebirdDB, option.HtmlgenerierungUnterdruecken, false))
+			{
+				MessageBox.Show(this, general.SimulationsNichtAusfuehrbar, general.Fehler, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
+			kosimProject.UpdateFormInfo();
+			return true;
+		}
+
+		/// <summary>Berichtsassistent (PDF) über das Ergebnis des Projekts (.klsb), gelesen wie für den HTML-Bericht.</summary>
+		public void Berichtsassistent()
+		{
+			ProcessManager manager = new ProcessManager(ref KosimProject.inventoryManager);
+			manager.Format = ProcessManager.Formattyp.BINfinal;
+			manager.Filename = KosimProject.GetFileName(FileTypeKind.Prozess_Binaer);
+			manager.Read(false);
+			Simulationstyp simtype = KosimProject.modus == ModusKind.NachweisLangzeitsimulation ? Simulationstyp.KOSIM_NACHWEIS : Simulationstyp.KOSIM_FIKTIVES_ZENTRALBECKEN;
+			using (PDFBerichteForm form = new PDFBerichteForm(ref manager, simtype))
+				form.ShowDialog(this);
 		}
 		#endregion
 

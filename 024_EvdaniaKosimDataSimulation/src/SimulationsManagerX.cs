@@ -182,7 +182,7 @@ namespace Evdania.Kosim.Data.Simulation
                     // public property then returns this instance.
                     processManager = new Process.ProcessManager(ref inventoryManager);
                     //Nur defaultsimulation zulässig
-                    processManager.Format = Process.ProcessManager.Formattyp.TmpBinOutputFile;
+                    processManager.Format = Process.ProcessManager.Formattyp.BINtmp;
                     processManager.TmpBinOutputFile = curname;
                     // The post-processing result goes next to the input file with the extension
                     // "ktsb".
@@ -227,7 +227,7 @@ namespace Evdania.Kosim.Data.Simulation
 
             //Anlagen, welche mit Gesim simuliert wurden, in entsprechende 
             //Simulationswerte zurück umwandeln und eintragen
-            if (processManager.simtype == Process.Simulationstyp.GESIM)
+            if (processManager.simtype == Process.Simulationstyp.KOSIM)
             {
                 foreach (KosimInventory.KlaeranlageRow row in inventoryManager.dsKosimInventory.Klaeranlage.Rows)
                 {
@@ -259,7 +259,7 @@ namespace Evdania.Kosim.Data.Simulation
             processManager.TmpBinOutputFile = "";
             // Clearing TmpBinOutputFile and switching to Postprozessing makes the following
             // PostProc work on the data already read instead of the temporary file.
-            processManager.Format = Process.ProcessManager.Formattyp.Postprozessing;
+            processManager.Format = Process.ProcessManager.Formattyp.BINfinal;
 
             processManager.CreateFirebirdDB = bCreateFirebirdDB;
             processManager.CreateSQLiteDB = bCreateSQLiteDB;
@@ -286,7 +286,7 @@ namespace Evdania.Kosim.Data.Simulation
             
             // Starts the HTML report in the background and returns at once; the static taskId
             // holds only the most recent task, so a second call overwrites it.
-            processManagerHTML.Format = Process.ProcessManager.Formattyp.HTML_Einzel_Maximalwert;
+            processManagerHTML.Format = Process.ProcessManager.Formattyp.HTML;
 
             taskId = Guid.NewGuid();
             processManagerHTML.WriteHTMLAsync(taskId);

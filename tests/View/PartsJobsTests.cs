@@ -1,0 +1,261 @@
+using System;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Data.Process;
+using Evdania.Kosim.Misc;
+using Evdania.Kosim.Misc.ImportISYBAU96;
+using Evdania.Kosim.View;
+using Evdania.Kosim.View.Node;
+using Xunit;
+
+namespace Evdania.Tests.View
+{
+    /// <summary>
+    /// The main program's jobs that go through its parts (imports 019/028, profile editor 027/018, reports 022,
+    /// help 027, simulation 024), each from the program's start in demo mode (KosimRun). Needs a display (xvfb-run -a).
+    /// </summary>
+    public class PartsJobsTests
+    {
+        private const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private static KosimInventory Inventory => KosimProject.inventoryManager.dsKosimInventory;
+
+        private static T Get<T>(object target, string field) => (T)target.GetType().GetField(field, All).GetValue(target);
+
+        /// <summary>Does the user's part in the next window that comes up (a timer on the UI thread).</summary>
+        private static void WhenShown<T>(Action<T> user, Func<T, bool> which = null) where T : Form
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
+                if (form == null) return;
+                timer.Stop();
+                user(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers the file dialog that comes up next: the file type (1-based) and the file name, then Open.</summary>
+        private static void ChooseFile(int filterIndex, string file) =>
+            WhenShown<Form>(f =>
+            {
+                var dialog = (FileDialog)f.GetType().GetField("owner", All).GetValue(f);
+                Get<ComboBox>(dialog, "fileTypeComboBox").SelectedIndex = filterIndex - 1;
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = file;
+                Get<Button>(dialog, "openSaveButton").PerformClick();
+            }, f => f.GetType().Name == "DialogForm");
+
+        public static string ImportKosim6(MainForm app, string file)
+        {
+            // Datei > Importieren: the project is closed, the file dialog offers the import formats, "KOSIM 6" is the third
+            ChooseFile(3, file);
+            bool ok = app.GetCurrentKosimProject().Close() && app.GetCurrentKosimProject().Open("", true);
+            return string.Join("\n", "ok=" + ok, "mwb=" + string.Join(",", Inventory.Mischwasserbauwerk.Select(r => r.Bezeichnung)),
+                "nodes=" + KosimProject.KosimDoc.OfType<MischwasserbauwerkNode>().Count(), "modified=" + app.GetCurrentKosimProject().IsModified);
+        }
+
+        [Fact]
+        public void Version6ExportFileIsImportedIntoANewProject()
+        {
+            using (var folder = new TestFolder("import"))
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(ImportKosim6), folder.Path, folder.File("netz.rdt"));
+                Assert.Contains("ok=True\nmwb=B1\nnodes=1\nmodified=True", result);
+            }
+        }
+
+        public static string ImportIsybau(MainForm app, string folder)
+        {
+            // the wizard as the user steps through it: defaults, the K and ST files, no log shown at the end
+            WhenShown<FormBasis>(form =>
+            {
+                Button weiter = Get<Button>(form, "btnWeiter");
+                for (int i = 0; i < 5; i++) weiter.PerformClick();
+                var files = Get<UctrlFiles>(form, "uctrlFiles");
+                Get<TextBox>(files, "txtBoxFileK").Text = Path.Combine(folder, "netz.K");
+                Get<RadioButton>(files, "rBtn_TypST").Checked = true;
+                Get<TextBox>(files, "txtBoxFileST").Text = Path.Combine(folder, "netz.ST");
+                weiter.PerformClick();
+                weiter.PerformClick();
+                Get<CheckBox>(Get<UctrlBeenden>(form, "uctrlBeenden"), "checkBox_Protokoll").Checked = false;
+                Get<Button>(form, "btnBeenden").PerformClick();
+            });
+            bool ok = app.GetCurrentKosimProject().Close() && app.GetCurrentKosimProject().ImportISYBAU();
+            return string.Join("\n", "ok=" + ok, "schacht=" + string.Join(",", Inventory.Schacht.Select(r => r.Bezeichnung).OrderBy(b => b)),
+                "nodes=" + KosimProject.KosimDoc.OfType<SchachtNode>().Count(), "inProject=" + app.GetCurrentKosimProject().InProject);
+        }
+
+        [Fact]
+        public void Isybau96PairIsImportedThroughTheWizardIntoANewProject()
+        {
+            using (var folder = new TestFolder("isybau"))
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(ImportIsybau), folder.Path, folder.Path);
+                Assert.Contains("ok=True\nschacht=S1,S2\nnodes=2\ninProject=True", result);
+            }
+        }
+
+        /// <summary>The property grid's editor service: shows the editor's dialog.</summary>
+        private class EditorService : IServiceProvider, IWindowsFormsEditorService, ITypeDescriptorContext
+        {
+            public object GetService(Type t) => t == typeof(IWindowsFormsEditorService) ? this : null;
+            public DialogResult ShowDialog(Form dialog) => dialog.ShowDialog();
+            public void CloseDropDown() { }
+            public void DropDownControl(Control control) { }
+            public IContainer Container => null;
+            public object Instance => null;
+            public PropertyDescriptor PropertyDescriptor => null;
+            public void OnComponentChanged() { }
+            public bool OnComponentChanging() => true;
+        }
+
+        public static string EditDailyProfile(MainForm app, string argument)
+        {
+            app.fileNew();
+            int id = Evdania.Kosim.Data.Inventory.PGanglinie.Create(ref KosimProject.inventoryManager, PGanglinieTypKind.Tagesgang);
+            app.GetCurrentTreeViewManager().BuildUpTree();
+            TreeNode node = Flatten(app.GetCurrentTreeView().Nodes).FirstOrDefault(n => n.Tag is int && (int)n.Tag == id);
+            if (node == null) return "tree=" + string.Join("|", Flatten(app.GetCurrentTreeView().Nodes).Select(n => n.Text + ":" + n.Tag));
+            app.GetCurrentTreeView().SelectedNode = node;
+            object info = app.GetCurrentPropertyGrid().SelectedObject;
+            PropertyDescriptor werte = TypeDescriptor.GetProperties(info)["Werte"];
+            // in the editor: hour 3 up by one, hour 15 down by one (the sum stays 24), OK
+            WhenShown<GanglinieForm>(form =>
+            {
+                var elements = Get<Evdania.Kosim.Data.GaitSeries.GaitSeries>(form, "dsGaitSeries").GanglinieElement;
+                elements.Single(r => r.X == 3).Y += 1;
+                elements.Single(r => r.X == 15).Y -= 1;
+                Get<Button>(form, "btnOk").PerformClick();
+            });
+            ((UITypeEditor)werte.GetEditor(typeof(UITypeEditor))).EditValue(new EditorService(), new EditorService(), werte.GetValue(info));
+            var values = Inventory.PGanglinieElement.Where(r => r.IDPGanglinie == id).OrderBy(r => r.KIndex).Select(r => r.KIndex + ":" + r.Wert);
+            return "info=" + info.GetType().Name + "\nwerte=" + string.Join(",", values);
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNodeCollection nodes) =>
+            nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Flatten(n.Nodes)));
+
+        [Fact]
+        public void DailyProfileIsEditedInItsEditorAndSaved()
+        {
+            using (var home = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(EditDailyProfile), home.Path);
+                Assert.Contains("info=PGanglinieInfo", result);
+                Assert.Contains("3:2", result);
+                Assert.Contains("15:0", result);
+            }
+        }
+
+        public static string Reports(MainForm app, string folder)
+        {
+            // a project whose result file (.klsb) lies beside it, as a run leaves it
+            string project = Path.Combine(folder, "ergebnis.kdtb");
+            app.fileNew();
+            app.GetCurrentKosimProject().Store(Formattyp.BIN, project);
+            app.OpenFile(project);
+            var result = new ProcessManager(ref KosimProject.inventoryManager) { Format = ProcessManager.Formattyp.CSV, Filename = Path.Combine(folder, "ergebnis.ktsc") };
+            result.Read();
+            result.Format = ProcessManager.Formattyp.BINfinal;
+            result.Filename = KosimProject.GetFileName(FileTypeKind.Prozess_Binaer);
+            result.Write();
+            // the report assistant: all reports of the preset ticked, "Anzeigen" writes the PDF, then close
+            WhenShown<PDFBerichteForm>(form =>
+            {
+                Get<Button>(form, "btnMarkAll").PerformClick();
+                Get<Button>(form, "btnView").PerformClick();
+                Get<Button>(form, "btnClose").PerformClick();
+            });
+            app.Berichtsassistent();
+            KosimProject.CreateProzessHtml();
+            for (int i = 0; i < 600 && KosimProject.IsProzessHtmlStillRunning(); i++) System.Threading.Thread.Sleep(100);
+            string pdf = KosimProject.GetFileName(FileTypeKind.Prozess_PDF);
+            return string.Join("\n", "pdf=" + (File.Exists(pdf) ? File.ReadAllText(pdf).Substring(0, 5) : "none"),
+                "html=" + Directory.GetFiles(folder, "index.html", SearchOption.AllDirectories).Length);
+        }
+
+        [Fact]
+        public void ReportAssistantWritesPdfAndHtmlFromAResultFile()
+        {
+            using (var folder = new TestFolder("process"))
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(Reports), folder.Path, folder.Path);
+                Assert.Contains("pdf=%PDF-", result);
+                Assert.DoesNotContain("html=0", result);
+            }
+        }
+
+        public static string Help(MainForm app, string argument)
+        {
+            // ? > Hilfe: the help file can't open here; KosimHelp keeps the reason and the program goes on
+            ((ToolStripMenuItem)app.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Last().DropDownItems[0]).PerformClick();
+            return "error=" + typeof(KosimHelp).GetField("exceptionMessage", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)
+                + "\nforms=" + Application.OpenForms.Count;
+        }
+
+        [Fact]
+        public void HelpAskedForEndsInItsOwnErrorPath()
+        {
+            using (var home = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(Help), home.Path);
+                // no help window and nothing thrown at the caller; the help file is named (KosimHelp.Init at the start)
+                Assert.Contains("error=\nforms=1\n", result);
+            }
+        }
+
+        public static string Simulation(MainForm app, string folder)
+        {
+            string project = Path.Combine(folder, "lauf.kdtb");
+            app.fileNew();
+            KosimProject.KosimDoc.InsertKlaeranlage();
+            app.GetCurrentKosimProject().Store(Formattyp.BIN, project);
+            app.OpenFile(project);
+            bool ok = app.Simulation();
+            return "ok=" + ok + "\ninput=" + File.Exists(Path.Combine(folder, "lauf.kstx")) + "\nlog=" + string.Join("|", Directory.GetFiles(folder, "*.klog").Select(File.ReadAllText));
+        }
+
+        [Fact]
+        public void SimulationEndsInTheEngineStandInsRefusal()
+        {
+            using (var folder = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(Simulation), folder.Path, folder.Path);
+                Assert.Contains("ok=False", result);
+                Assert.Contains("SimulationsNichtAusfuehrbar", result);
+            }
+        }
+
+        public static string DemoLimits(MainForm app, string argument)
+        {
+            app.fileNew();
+            KosimProject.KosimDoc.InsertMWB();
+            MischwasserbauwerkNode mwb = KosimProject.KosimDoc.OfType<MischwasserbauwerkNode>().Single();
+            // the node's "Längsschnitt" menu item, and the sedimentation of its pollutant parameters
+            typeof(KosimNode).GetMethod("SetLaengsschnittMenuItem_Click", All).Invoke(mwb, new object[] { null, EventArgs.Empty });
+            app.GetCurrentNachweisView().Selection.Select(mwb);
+            object info = app.GetCurrentPropertyGrid().SelectedObject;
+            var absetzwirkung = (StoffparameterSonderbauwerkDescription)TypeDescriptor.GetProperties(info)["Absetzwirkung"].GetValue(info);
+            using (var form = new FormStoffparameterSonderbauwerk(absetzwirkung))
+                form.AbsetwirkungBerechnen(Norm.OKanalisation);
+            return "";
+        }
+
+        [Fact]
+        public void DemoModeRefusesTheLongitudinalSectionAndTheSedimentation()
+        {
+            using (var home = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(DemoLimits), home.Path);
+                Assert.Equal(2, result.Split('\n').Count(l => l == "DemoBemessung"));
+            }
+        }
+    }
+}
