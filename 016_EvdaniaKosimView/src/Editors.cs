@@ -251,6 +251,7 @@ namespace Evdania.Kosim.View
 			PGanglinieDescription gld = value as PGanglinieDescription;
 			if (gld == null) return value;
 			GaitSeriesManager manager = new GaitSeriesManager(ref KosimProject.inventoryManager, gld.IDPGanglinie, gld.Typ, gld.Vorbelegt);
+			manager.Read();
 			using (GanglinieForm form = new GanglinieForm(ref manager))
 			{
 				edSvc.ShowDialog(form);

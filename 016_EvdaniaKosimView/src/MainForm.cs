@@ -306,6 +306,7 @@ namespace Evdania.Kosim.View
 			{
 				syncManager.ModusChanged();
 				treeViewManager.BuildUpTree();
+				if (modus == ModusKind.NachweisLangzeitsimulation) treeViewManager.FillTreeWithElements();
 			}
 			kosimProject.UpdateFormInfo();
 			SetStatusModus(kosimProject.ModusAsString());

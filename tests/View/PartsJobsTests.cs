@@ -47,9 +47,10 @@ namespace Evdania.Tests.View
             WhenShown<Form>(f =>
             {
                 var dialog = (FileDialog)f.GetType().GetField("owner", All).GetValue(f);
-                Get<ComboBox>(dialog, "fileTypeComboBox").SelectedIndex = filterIndex - 1;
-                Get<ComboBox>(dialog, "fileNameComboBox").Text = file;
-                Get<Button>(dialog, "openSaveButton").PerformClick();
+                FieldInfo Field(string name) => typeof(FileDialog).GetField(name, All);
+                ((ComboBox)Field("fileTypeComboBox").GetValue(dialog)).SelectedIndex = filterIndex - 1;
+                ((ComboBox)Field("fileNameComboBox").GetValue(dialog)).Text = file;
+                ((Button)Field("openSaveButton").GetValue(dialog)).PerformClick();
             }, f => f.GetType().Name == "DialogForm");
 
         public static string ImportKosim6(MainForm app, string file)
@@ -120,7 +121,7 @@ namespace Evdania.Tests.View
         {
             app.fileNew();
             int id = Evdania.Kosim.Data.Inventory.PGanglinie.Create(ref KosimProject.inventoryManager, PGanglinieTypKind.Tagesgang);
-            app.GetCurrentTreeViewManager().BuildUpTree();
+            app.Modus(ModusKind.NachweisLangzeitsimulation);
             TreeNode node = Flatten(app.GetCurrentTreeView().Nodes).FirstOrDefault(n => n.Tag is int && (int)n.Tag == id);
             if (node == null) return "tree=" + string.Join("|", Flatten(app.GetCurrentTreeView().Nodes).Select(n => n.Text + ":" + n.Tag));
             app.GetCurrentTreeView().SelectedNode = node;
@@ -175,7 +176,8 @@ namespace Evdania.Tests.View
             });
             app.Berichtsassistent();
             KosimProject.CreateProzessHtml();
-            for (int i = 0; i < 600 && KosimProject.IsProzessHtmlStillRunning(); i++) System.Threading.Thread.Sleep(100);
+            string html = Path.Combine(folder, "ergebnis-HTML");
+            for (int i = 0; i < 300 && !(Directory.Exists(html) && Directory.GetFiles(html, "index.html", SearchOption.AllDirectories).Any()); i++) System.Threading.Thread.Sleep(100);
             string pdf = KosimProject.GetFileName(FileTypeKind.Prozess_PDF);
             return string.Join("\n", "pdf=" + (File.Exists(pdf) ? File.ReadAllText(pdf).Substring(0, 5) : "none"),
                 "html=" + Directory.GetFiles(folder, "index.html", SearchOption.AllDirectories).Length);
