@@ -52,6 +52,7 @@ namespace Evdania.Tests.ViewerMain
                 }
                 finally
                 {
+                    viewerManager.MainForm = null;
                     viewerManager.IsKosimViewer = false;
                     viewerManager.SaveDirectoryEinstellungen = saveDirectory;
                 }
