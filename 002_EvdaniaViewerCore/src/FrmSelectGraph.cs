@@ -308,6 +308,7 @@ namespace Evdania.Viewer.Core
 
       //Fuege die im Ganglinien-XML-Knoten vorhandene Filterelementtypdaten in die Comboboxinhalte ein.
       cbElementTyp.Items.Clear();
+      cbElementTyp.Items.Add(Resources.Alles);
       XmlNodeList filterelementtypen = ganglinie.SelectNodes("FilterElementtyp");
       if (filterelementtypen != null && filterelementtypen.Count > 0)
       {

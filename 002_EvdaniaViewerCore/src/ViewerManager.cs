@@ -278,15 +278,15 @@ namespace Evdania.Viewer.Core
             string lastUsedVersion = Properties.Settings.Default.LastUsedVersion;
             string currentVersion = GetVersion();
             // Nur ausführen, wenn die Version aktualisiert wird!! Erst dann Altdaten mit Einstellungen.config übernehmen
-            if(HelperClassGeneral.GetIsLastUsedProgramVersionOlder(lastUsedVersion, currentVersion))
+            if(Settings == null || HelperClassGeneral.GetIsLastUsedProgramVersionOlder(lastUsedVersion, currentVersion))
             {
                 Einstellungen einstellungen = null;
                 Exception uebernommeneSettings = null;
-                // The copy below dereferences Settings, so it requires that the load from the save
-                // directory produced an object.
+                // Without settings of its own (first start) the shipped ones are taken whole.
                 Einstellungen.LoadFromFile(DatenbankManager.PathConfigfiles + "\\Einstellungen.config.xml", out einstellungen, out uebernommeneSettings);
                 if (einstellungen != null)
                 {
+                    Settings = Settings ?? einstellungen;
                     Settings.Fenster = einstellungen.Fenster;
                     Settings.FrmViewerMain = einstellungen.FrmViewerMain;
                     Settings.Tabellenfenster = einstellungen.Tabellenfenster;

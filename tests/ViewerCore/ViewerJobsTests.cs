@@ -1,0 +1,109 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Evdania.IO;
+using Evdania.Viewer.Core;
+using Xunit;
+
+namespace Evdania.Tests.ViewerCore
+{
+    /// <summary>
+    /// The viewer's jobs through ViewerManager as its main window drives them, on result databases of this program made
+    /// by the test.
+    /// </summary>
+    public class ViewerJobsTests
+    {
+        private static ViewerManager Manager => ViewerHost.Manager;
+
+        [Fact]
+        public void ResultDatabaseOpensWithTheTreeOfItsTablesAndClosesAgain()
+        {
+            using (var folder = new TestFolder())
+            {
+                string file = ViewerHost.CreateKosimResults(folder);
+                DatenbankManager db = Manager.OpenDatabase(file);
+                try
+                {
+                    Assert.True(db.IsOpen);
+                    Assert.Same(db, Manager.AktuelleDatenbank);
+                    Assert.Equal("KOSIM", Manager.ActiveResultType);
+                    TreeNode root = ViewerHost.Tree.TreeViewControl.Nodes.Cast<TreeNode>().Single(n => n.Text.Contains("ergebnis"));
+                    string[] texte = Alle(root).Select(n => n.Text).ToArray();
+                    Assert.Contains(texte, t => t.Contains("SchachtBestand"));
+                    Assert.DoesNotContain(texte, t => t.Contains("Einstau"));
+                }
+                finally
+                {
+                    Manager.CloseAllDatabases();
+                }
+                Assert.Empty(Manager.DatenbankListe);
+                Assert.False(db.IsOpen);
+                Assert.DoesNotContain(ViewerHost.Tree.TreeViewControl.Nodes.Cast<TreeNode>(), n => n.Text.Contains("ergebnis"));
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> Alle(TreeNode node)
+        {
+            return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Alle));
+        }
+
+        [Fact]
+        public void TableWindowIsFilteredAndExportedAsCsv()
+        {
+            using (var folder = new TestFolder())
+            {
+                string file = ViewerHost.CreateKosimResults(folder);
+                Manager.OpenDatabase(file);
+                try
+                {
+                    var table = (UcShowTable)Manager.ShowTable("SCHACHTBESTAND", file, "Schächte", true, null);
+                    Assert.Equal(2, table.Grid.Splits[0].Rows.Count);
+                    // as the filter bar does it: the column's filter text, then the grid's filter event
+                    var tableManager = (EvdaniaTableManager)typeof(UcShowTable).GetField("tableManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(table);
+                    table.Grid.Columns["BEZEICHNUNG"].FilterText = "S2";
+                    tableManager.DoGridFilterChanged();
+                    Assert.Equal(1, table.Grid.Splits[0].Rows.Count);
+
+                    string csv = folder.File("schaechte.csv");
+                    var writer = new CSVWriter(csv);
+                    tableManager.SchreibeCSVZeilen(writer, true);
+                    writer.Close();
+                    string[] zeilen = File.ReadAllLines(csv);
+                    Assert.Equal(2, zeilen.Length);
+                    Assert.Contains("S2", zeilen[1]);
+                }
+                finally
+                {
+                    Manager.CloseAllDatabases();
+                }
+            }
+        }
+
+        [Fact]
+        public void CurveOfTheTreatmentPlantIsShownInTheDockingArea()
+        {
+            using (var folder = new TestFolder())
+            {
+                Manager.OpenDatabase(ViewerHost.CreateKosimResults(folder));
+                try
+                {
+                    Assert.True(Manager.ShowCurveManager(null));
+                    FrmSelectGraph auswahl = Application.OpenForms.OfType<FrmSelectGraph>().Last();
+                    var typ = (ComboBox)auswahl.Controls.Find("cbTyp", true).Single();
+                    typ.SelectedIndex = 0;
+                    var variable = (ListBox)auswahl.Controls.Find("listbVariable1", true).Single();
+                    variable.SelectedIndex = 0;
+                    ((Button)auswahl.Controls.Find("btnShow", true).Single()).PerformClick();
+                    TabPage seite = ViewerHost.MainWindow.DockTabVorlage.TabPages.Cast<TabPage>().Last();
+                    Assert.IsType<UcShowGraph>(seite.Controls[0]);
+                }
+                finally
+                {
+                    Manager.CloseAllDatabases();
+                }
+            }
+        }
+    }
+}
