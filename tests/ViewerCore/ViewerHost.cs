@@ -78,8 +78,11 @@ namespace Evdania.Tests.ViewerCore
 
         private static string SqlTyp(Type typ)
         {
-            if (typ == typeof(int) || typ == typeof(long) || typ == typeof(short) || typ == typeof(bool) || typ == typeof(byte))
-                return "INTEGER";
+            // as DatabaseTools writes them when it converts 022's Firebird export (INT reads back as Int32)
+            if (typ == typeof(int) || typ == typeof(short) || typ == typeof(bool) || typ == typeof(byte))
+                return "INT";
+            if (typ == typeof(long))
+                return "BIGINT";
             if (typ == typeof(double) || typ == typeof(float) || typ == typeof(decimal))
                 return "DOUBLE PRECISION";
             if (typ == typeof(DateTime))

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Evdania.IO;
 using Evdania.Viewer.Core;
+using Northwoods.Go;
 using Xunit;
 
 namespace Evdania.Tests.ViewerCore
@@ -98,6 +99,32 @@ namespace Evdania.Tests.ViewerCore
                     ((Button)auswahl.Controls.Find("btnShow", true).Single()).PerformClick();
                     TabPage seite = ViewerHost.MainWindow.DockTabVorlage.TabPages.Cast<TabPage>().Last();
                     Assert.IsType<UcShowGraph>(seite.Controls[0]);
+                }
+                finally
+                {
+                    Manager.CloseAllDatabases();
+                }
+            }
+        }
+
+        [Fact]
+        public void NetworkViewShowsTheElementsWithTheOverflowStructureColoured()
+        {
+            using (var folder = new TestFolder())
+            {
+                DatenbankManager db = Manager.OpenDatabase(ViewerHost.CreateKosimResults(folder));
+                try
+                {
+                    // the standard colouring of the view definition, applied on opening: overflow volume 1250.5 lies in 0..10000
+                    Assert.Equal(System.Drawing.Color.FromArgb(255, 200, 0).ToArgb(), db.DictKnotenFarbe["RUE1"].GetColor().ToArgb());
+                    Assert.False(db.DictKnotenFarbe.ContainsKey("S1"));
+                    NetzansichtView netz = ViewerHost.MainWindow.Netzansicht;
+                    bool gelesen = false;
+                    Assert.True(netz.ShowNetzansicht(new GoDocument(), true, new DarstellungEinstellungen(), ref gelesen, false, false));
+                    var namen = netz.Document.OfType<IViewerNode>().Select(e => e.Name).ToList();
+                    Assert.Contains("S1", namen);
+                    Assert.Contains("RUE1", namen);
+                    Assert.Equal(2, netz.Document.OfType<IGoLink>().Count());
                 }
                 finally
                 {
