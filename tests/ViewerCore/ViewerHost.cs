@@ -69,7 +69,7 @@ namespace Evdania.Tests.ViewerCore
             db.ExecuteDirectNonQuery("INSERT INTO SCHACHTBESTAND (ID, BEZEICHNUNG, GKKRECHTS, GKKHOCH, IDZIEL) VALUES (1, 'S1', 0, 0, 10), (2, 'S2', 100, 0, 11)");
             db.ExecuteDirectNonQuery("INSERT INTO MISCHWASSERBAUWERKBESTAND (ID, BEZEICHNUNG, GKKRECHTS, GKKHOCH, IDZIEL, TYPMISCHWASSERBAUWERK) VALUES (3, 'RUE1', 200, 0, -1, 1)");
             db.ExecuteDirectNonQuery("INSERT INTO TRANSPORTBESTAND (ID, BEZEICHNUNG, IDZIEL) VALUES (10, 'T1', 2), (11, 'T2', 3)");
-            db.ExecuteDirectNonQuery("INSERT INTO MISCHWASSERBAUWERKPROZESSLFZ (ID, BEZEICHNUNG, VQUE) VALUES (1, 'RUE1', " + ueberlauf.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")");
+            db.ExecuteDirectNonQuery("INSERT INTO MISCHWASSERBAUWERKPROZESSLFZ (ID, BEZEICHNUNG, NEIN, NUE, TUE, VQZU, VQUE, QUEMAX, E0) VALUES (1, 'RUE1', 120, 14, 35.5, 90000, " + ueberlauf.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", 0.8, 12.5)");
             db.ExecuteDirectNonQuery("INSERT INTO KAPROZESSTAGESABLAUF (ID, IDRECHENLAUF, DATUM, Q) VALUES (1, 1, '2020-01-01 00:00:00', 10.5), (2, 1, '2020-01-01 01:00:00', 12.0)");
             db.Commit();
             db.Close();
