@@ -259,5 +259,32 @@ namespace Evdania.Tests.View
                 Assert.Equal(2, result.Split('\n').Count(l => l == "DemoBemessung"));
             }
         }
+
+        public static string Sensitivity(MainForm app, string folder)
+        {
+            // a project whose sensitivity result (.klsb) lies beside it, then the mode's view
+            string project = Path.Combine(folder, "sens.kdtb");
+            app.fileNew();
+            app.GetCurrentKosimProject().Store(Formattyp.BIN, project);
+            app.OpenFile(project);
+            var result = new ProcessManager(ref KosimProject.inventoryManager) { simtype = Simulationstyp.KOSIM_SENSITIVITAET };
+            result.dsKosimProcess.ReadXml(Path.Combine(folder, "sensitivitaet.xml"));
+            result.Format = ProcessManager.Formattyp.BINfinal;
+            result.Filename = KosimProject.GetFileName(FileTypeKind.Prozess_Binaer);
+            result.Write();
+            app.Modus(ModusKind.Sensitivitaetsuntersuchungen);
+            var view = app.GetCurrentKosimProject().SensitivitaetView;
+            return "form=" + string.Join(",", view.Controls.Cast<Control>().Select(c => c.GetType().Name));
+        }
+
+        [Fact]
+        public void SensitivityViewShowsTheResultOfTheProject()
+        {
+            using (var folder = new TestFolder("sensitivity"))
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(Sensitivity), folder.Path, folder.Path);
+                Assert.Contains("form=FormSensitivitaet\n", result);
+            }
+        }
     }
 }
