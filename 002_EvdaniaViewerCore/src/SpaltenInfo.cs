@@ -16,7 +16,7 @@ namespace Evdania.Viewer.Core
         public bool Visible = true;
         public string Numberformat;
         public string Unit;
-        public string breite;
+        public string breite = "";
         public bool IsEnumSpalte;
         public string enumTyp;
         public Dictionary<int, string> enumInSpalte;

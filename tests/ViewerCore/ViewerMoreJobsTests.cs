@@ -1,0 +1,55 @@
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Evdania.Viewer.Core;
+using Evdania.Viewer.Core.Report;
+using Xunit;
+
+namespace Evdania.Tests.ViewerCore
+{
+    /// <summary>
+    /// More of the viewer's jobs through ViewerManager as its main window drives them: the report, the project settings,
+    /// the model comparison, a Firebird result file.
+    /// </summary>
+    public class ViewerMoreJobsTests
+    {
+        private static ViewerManager Manager => ViewerHost.Manager;
+
+        [Fact]
+        public void ReportOfTheResultsIsPrintedToAFile()
+        {
+            using (var folder = new TestFolder())
+            {
+                DatenbankManager db = Manager.OpenDatabase(ViewerHost.CreateKosimResults(folder));
+                try
+                {
+                    // as the report manager and its preview build it (FrmReportManager's modal dialog left out)
+                    Bericht bericht = ReportConfig.GetBericht("KOSIM.bericht.config.xml", false, out _, out string meldung);
+                    Assert.Equal("", meldung);
+                    var generator = new ReportGenerator(db, db.CurrentMode, bericht, System.DateTime.Now, 1) { Document = new C1.C1Preview.C1PrintDocument() };
+                    generator.MakeDocument();
+                    PrintDocument dokument = generator.Document.Document;
+                    // printed to a file as a print controller does without a printer: each page drawn on an image, the first saved
+                    MethodInfo beginne = typeof(PrintDocument).GetMethod("OnBeginPrint", BindingFlags.NonPublic | BindingFlags.Instance);
+                    MethodInfo seite = typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance);
+                    beginne.Invoke(dokument, new object[] { new PrintEventArgs() });
+                    string datei = folder.File("bericht.png");
+                    using (var bild = new System.Drawing.Bitmap(827, 1169))
+                    using (var grafik = System.Drawing.Graphics.FromImage(bild))
+                    {
+                        var seite1 = new PrintPageEventArgs(grafik, new System.Drawing.Rectangle(50, 50, 727, 1069), new System.Drawing.Rectangle(0, 0, 827, 1169), new PageSettings());
+                        seite.Invoke(dokument, new object[] { seite1 });
+                        bild.Save(datei, System.Drawing.Imaging.ImageFormat.Png);
+                    }
+                    Assert.True(new FileInfo(datei).Length > 0);
+                }
+                finally
+                {
+                    Manager.CloseAllDatabases();
+                }
+            }
+        }
+    }
+}
