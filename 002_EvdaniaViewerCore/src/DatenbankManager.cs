@@ -437,6 +437,31 @@ namespace Evdania.Viewer.Core
 
         public Projekteinstellung ProjEinstLaengsschnitt { get; set; }
 
+        /// <summary>
+        /// Projekteinstellung der aktiven Sicht: die offenen Tabellen- und Ganglinienfenster dieser Datenbank und die
+        /// Ganglinien, die der Bericht zusätzlich ausgibt
+        /// </summary>
+        public Projekteinstellung GetProjekteinstellung(bool ignoriere0Koordinaten)
+        {
+            ProjekteinstellungProduktbezogeneEinstellungen produkt = new ProjekteinstellungProduktbezogeneEinstellungen { Produkt = CurrentMode.Programmname };
+            foreach (IUcManager fenster in fensterListe)
+            {
+                if (fenster is UcShowTable tabelle && !tabelle.IsDisposed)
+                    produkt.TabellenFenster.Add(new TypTabelle { Name = tabelle.TableText, Tabellentitel = tabelle.Text, Art = tabelle.Art });
+                else if (fenster is UcShowGraph ganglinie && !ganglinie.IsDisposed)
+                    produkt.GanglinienFenster.Add(ganglinie.Diagramm);
+            }
+            if (Reporteinstellungen != null)
+            {
+                produkt.Berichtseinstellungen = new TypBerichtseinstellungen { mitNachtraeglichDefiniertenGLs = Reporteinstellungen.mitEigenerGLDef };
+                produkt.Berichtseinstellungen.GanglinienBericht.AddRange(Reporteinstellungen.listNachtrSelectedGLs
+                    .Select(gl => new TypDiagramm { Ganglinientyp = gl.Ganglinientyp, Name = gl.Name, Abschnittsname = gl.Abschnittsname }));
+            }
+            Projekteinstellung einstellung = new Projekteinstellung { IgnoreKoordinate0 = ignoriere0Koordinaten };
+            einstellung.ProduktbezogeneEinstellungen.Add(produkt);
+            return einstellung;
+        }
+
         #endregion
 
         #region Netzansicht und Einfärbung

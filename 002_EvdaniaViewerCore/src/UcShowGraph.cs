@@ -45,6 +45,7 @@ namespace Evdania.Viewer.Core
             Controls.Add(chart);
 
             string name = ganglinie?.SelectSingleNode("@DisplayName")?.Value ?? string.Empty;
+            Diagramm = new TypDiagramm { Ganglinientyp = name, Name = element, Zusatzfeld = variable2 };
             Text = string.IsNullOrEmpty(variable2) ? name + ": " + element : name + ": " + element + ", " + variable2;
             chart.Header.Text = Text + " (" + datenbankName + ")";
             chart.ChartGroups[0].ChartType = Chart2DTypeEnum.XYPlot;
@@ -87,6 +88,9 @@ namespace Evdania.Viewer.Core
                 SetCustomUcManager(ViewerManager.Manager.ucTreeView.UcManagerDelegate);
             }
         }
+
+        /// <summary>Ganglinientyp, Element und zweite Auswahl des Fensters (für die Projekteinstellung)</summary>
+        public TypDiagramm Diagramm { get; }
 
         void AddKurve(DataTable tabelle, string beschriftung, UcShowGraph_Tag tag)
         {

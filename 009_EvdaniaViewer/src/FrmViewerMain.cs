@@ -353,8 +353,29 @@ namespace Evdania.Viewer
         private void mnuFileArchivInput_Click(object sender, EventArgs e) { }
         private void mnuFileArchivOutput_Click(object sender, EventArgs e) { }
         private void mnuFileArchivAlles_Click(object sender, EventArgs e) { }
-        private void mnuProjFileOpen_Click(object sender, EventArgs e) { }
-        private void mnuProjFileSave_Click(object sender, EventArgs e) { }
+        private void mnuProjFileOpen_Click(object sender, EventArgs e)
+        {
+            DatenbankManager db = viewerManager.AktuelleDatenbank;
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = "*" + HelperClassLaengsschnitt.FileExtension + "|*" + HelperClassLaengsschnitt.FileExtension })
+            {
+                if (db == null || dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                if (!Projekteinstellung.LoadFromFile(dialog.FileName, out Projekteinstellung einstellung, out Exception fehler))
+                {
+                    MessageBox.Show(this, fehler.Message);
+                    return;
+                }
+                new FrmProjEinstellungenLoad(einstellung, db.CurrentMode.XmlGanglinien, db.Reporteinstellungen ?? (db.Reporteinstellungen = new ReportEinstellung())).ShowDialog(this);
+            }
+        }
+
+        private void mnuProjFileSave_Click(object sender, EventArgs e)
+        {
+            DatenbankManager db = viewerManager.AktuelleDatenbank;
+            if (db != null)
+                new FrmProjEinstellungenSave(db.GetProjekteinstellung(viewerManager.ViewManager.Ignoriere0Koordinaten), db.CurrentMode.Programmname).ShowDialog(this);
+        }
+
         private void mnuFileExit_Click(object sender, EventArgs e)
         {
             Close();
