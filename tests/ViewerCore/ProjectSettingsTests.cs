@@ -31,7 +31,7 @@ namespace Evdania.Tests.ViewerCore
                 DatenbankManager db = Manager.OpenDatabase(file);
                 try
                 {
-                    Manager.ShowTable("SCHACHTBESTAND", file, "Schächte", true, null);
+                    var vorher = (UcShowTable)Manager.ShowTable("SCHACHTBESTAND", file, "Schächte", true, null);
                     Manager.ShowCurveManager(null);
                     FrmSelectGraph auswahl = Application.OpenForms.OfType<FrmSelectGraph>().Last();
                     ((ComboBox)auswahl.Controls.Find("cbTyp", true).Single()).SelectedIndex = 0;
@@ -46,9 +46,10 @@ namespace Evdania.Tests.ViewerCore
 
                     Assert.True(Projekteinstellung.LoadFromFile(folder.File("projekt.prjcfg"), out Projekteinstellung geladen, out _));
                     Go(new FrmProjEinstellungenLoad(geladen, db.CurrentMode.XmlGanglinien, new ReportEinstellung()));
-                    Control[] fenster = ViewerHost.MainWindow.DockTabVorlage.TabPages.Cast<TabPage>().Select(p => p.Controls[0]).ToArray();
-                    Assert.Contains(fenster, f => f is UcShowTable tabelle && tabelle.TableText == "SCHACHTBESTAND" && tabelle.Text == "Schächte");
-                    Assert.Contains(fenster, f => f is UcShowGraph);
+                    var wieder = (UcShowTable)db.Uebersicht["SCHACHTBESTAND"].Dialog;
+                    Assert.NotSame(vorher, wieder);
+                    Assert.Equal("Schächte", wieder.Text);
+                    Assert.Contains(db.fensterListe, f => f is UcShowGraph);
                 }
                 finally
                 {
