@@ -269,12 +269,26 @@ namespace Evdania.Tests.View
             app.OpenFile(project);
             var result = new ProcessManager(ref KosimProject.inventoryManager) { simtype = Simulationstyp.KOSIM_SENSITIVITAET };
             result.dsKosimProcess.ReadXml(Path.Combine(folder, "sensitivitaet.xml"));
+            // the engine's records carry every field (0 or "" where the fixture gives none), and the run count
+            foreach (System.Data.DataTable t in result.dsKosimProcess.Tables)
+                foreach (System.Data.DataRow r in t.Rows)
+                    foreach (System.Data.DataColumn c in t.Columns.Cast<System.Data.DataColumn>().Where(c => r.IsNull(c)))
+                        r[c] = c.DataType == typeof(string) ? "" : Activator.CreateInstance(c.DataType);
+            result.SetRechenlaufanzahl(Simulationstyp.KOSIM_SENSITIVITAET, 3);
             result.Format = ProcessManager.Formattyp.BINfinal;
             result.Filename = KosimProject.GetFileName(FileTypeKind.Prozess_Binaer);
             result.Write();
             app.Modus(ModusKind.Sensitivitaetsuntersuchungen);
             var view = app.GetCurrentKosimProject().SensitivitaetView;
-            return "form=" + string.Join(",", view.Controls.Cast<Control>().Select(c => c.GetType().Name));
+            string text = "form=" + string.Join(",", view.Controls.Cast<Control>().Select(c => c.GetType().Name)) + "\n";
+            // the result tree, then the basin's overflow volume over the varied volume, as the user picks it
+            var tree = (TreeView)view.Controls.Find("tV_Auswahl", true).Single();
+            foreach (TreeNode n in tree.Nodes)
+                text += n.Text + ": " + string.Join(", ", n.Nodes.Cast<TreeNode>().Select(k => k.Text)) + "\n";
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "RÜB 1").Nodes.Cast<TreeNode>().Single(n => n.Text == "VQue");
+            Application.DoEvents();
+            var table = (System.Data.DataTable)((DataGridView)view.Controls.Find("dGV_2D", true).Single()).DataSource;
+            return text + "VQue=" + string.Join(" ", table.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + r[1]));
         }
 
         [Fact]
@@ -284,6 +298,8 @@ namespace Evdania.Tests.View
             {
                 string result = KosimRun.Run(typeof(PartsJobsTests), nameof(Sensitivity), folder.Path, folder.Path);
                 Assert.Contains("form=FormSensitivitaet\n", result);
+                Assert.Contains(": Summe - Mischwasserbauwerke, RÜB 1\n", result);
+                Assert.Contains("\nVQue=100:5000 150:4200 200:3600\n", result);
             }
         }
     }
