@@ -26,21 +26,29 @@ namespace Evdania.Tests.ViewerCore
         {
             get
             {
+                ViewerManager manager;
                 if (mainWindow == null)
                 {
                     LizenzManager.ITWHPROGRAMM = EvdaniaProgram.KOSIM;
-                    ViewerManager manager = ViewerManager.GetInstance(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"), null);
-                    manager.IsKosimViewer = true;
+                    manager = ViewerManager.GetInstance(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"), null);
                     manager.SaveDirectoryEinstellungen = new TestFolder().Path;
                     manager.LoadSettings();
                     Tree = new UcTreeView();
-                    manager.SetTreeViewControl(Tree, false, "* ", true, true, true);
                     mainWindow = new TestMainWindow();
-                    manager.MainForm = mainWindow;
-                    manager.EvdaniaMap = mainWindow.MapAnsicht;
                     mainWindow.Show();
                 }
-                return ViewerManager.Manager;
+                manager = ViewerManager.Manager;
+                if (manager.MainForm != mainWindow)
+                {
+                    // the one manager is shared with other tests' main windows (tests/ViewerMain leaves it in the other
+                    // viewer's mode, where a Firebird file is first offered for conversion in a message box): this
+                    // program's mode, this tree and this window again
+                    manager.IsKosimViewer = true;
+                    manager.SetTreeViewControl(Tree, false, "* ", true, true, true);
+                    manager.MainForm = mainWindow;
+                    manager.EvdaniaMap = mainWindow.MapAnsicht;
+                }
+                return manager;
             }
         }
 
@@ -49,28 +57,33 @@ namespace Evdania.Tests.ViewerCore
         public static UcTreeView Tree { get; private set; }
 
         /// <summary>
-        /// A result database of this program (SQLite) with the tables of 022's export (one per process-result table,
-        /// upper-case names), two manholes joined by a pipe to an overflow structure, its overflow volume and a day of the
+        /// A result database of this program (SQLite, or Firebird as 022's export writes it) with the tables of 022's
+        /// export (one per process-result table, upper-case names), two manholes joined by a pipe to an overflow structure, its overflow volume and a day of the
         /// treatment plant's inflow.
         /// </summary>
-        public static string CreateKosimResults(TestFolder folder, string name = "ergebnis.idbr", double ueberlauf = 1250.5)
+        public static string CreateKosimResults(TestFolder folder, string name = "ergebnis.idbr", double ueberlauf = 1250.5,
+            EnumDbManagerType typ = EnumDbManagerType.SQLite)
         {
             string file = folder.File(name);
-            var db = new DirectDatabase(EnumDbManagerType.SQLite);
+            var db = new DirectDatabase(typ);
             db.Create(file);
             db.ExecuteDirectNonQuery("CREATE TABLE Evdania$ProgInfo (Programm VARCHAR(30), Version VARCHAR(20), Rechenzeit DOUBLE PRECISION NOT NULL, " +
                 "DBVersion INT NOT NULL, Projekt VARCHAR(80), NextId INT NOT NULL, LastModified TIMESTAMP, NextRunningId INT NOT NULL, Id INT NOT NULL PRIMARY KEY)");
-            db.ExecuteDirectNonQuery("INSERT INTO Evdania$ProgInfo VALUES ('KOSIM', '1.0', 0, 1, 'Test', 10, NULL, 0, 1)");
             foreach (DataTable table in new KosimProcess().Tables)
             {
                 string spalten = string.Join(", ", table.Columns.Cast<DataColumn>().Select(c => "\"" + c.ColumnName.ToUpperInvariant() + "\" " + SqlTyp(c.DataType)));
                 db.ExecuteDirectNonQuery("CREATE TABLE " + table.TableName.ToUpperInvariant() + " (" + spalten + ")");
             }
-            db.ExecuteDirectNonQuery("INSERT INTO SCHACHTBESTAND (ID, BEZEICHNUNG, GKKRECHTS, GKKHOCH, IDZIEL) VALUES (1, 'S1', 0, 0, 10), (2, 'S2', 100, 0, 11)");
+            db.Commit();
+            db.ExecuteDirectNonQuery("INSERT INTO Evdania$ProgInfo VALUES ('KOSIM', '1.0', 0, 1, 'Test', 10, NULL, 0, 1)");
+            db.ExecuteDirectNonQuery("INSERT INTO SCHACHTBESTAND (ID, BEZEICHNUNG, GKKRECHTS, GKKHOCH, IDZIEL) VALUES (1, 'S1', 0, 0, 10)");
+            db.ExecuteDirectNonQuery("INSERT INTO SCHACHTBESTAND (ID, BEZEICHNUNG, GKKRECHTS, GKKHOCH, IDZIEL) VALUES (2, 'S2', 100, 0, 11)");
             db.ExecuteDirectNonQuery("INSERT INTO MISCHWASSERBAUWERKBESTAND (ID, BEZEICHNUNG, GKKRECHTS, GKKHOCH, IDZIEL, TYPMISCHWASSERBAUWERK) VALUES (3, 'RUE1', 200, 0, -1, 1)");
-            db.ExecuteDirectNonQuery("INSERT INTO TRANSPORTBESTAND (ID, BEZEICHNUNG, IDZIEL) VALUES (10, 'T1', 2), (11, 'T2', 3)");
+            db.ExecuteDirectNonQuery("INSERT INTO TRANSPORTBESTAND (ID, BEZEICHNUNG, IDZIEL) VALUES (10, 'T1', 2)");
+            db.ExecuteDirectNonQuery("INSERT INTO TRANSPORTBESTAND (ID, BEZEICHNUNG, IDZIEL) VALUES (11, 'T2', 3)");
             db.ExecuteDirectNonQuery("INSERT INTO MISCHWASSERBAUWERKPROZESSLFZ (ID, BEZEICHNUNG, NEIN, NUE, TUE, VQZU, VQUE, QUEMAX, E0) VALUES (1, 'RUE1', 120, 14, 35.5, 90000, " + ueberlauf.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", 0.8, 12.5)");
-            db.ExecuteDirectNonQuery("INSERT INTO KAPROZESSTAGESABLAUF (ID, IDRECHENLAUF, DATUM, Q) VALUES (1, 1, '2020-01-01 00:00:00', 10.5), (2, 1, '2020-01-01 01:00:00', 12.0)");
+            db.ExecuteDirectNonQuery("INSERT INTO KAPROZESSTAGESABLAUF (ID, IDRECHENLAUF, DATUM, Q) VALUES (1, 1, '2020-01-01 00:00:00', 10.5)");
+            db.ExecuteDirectNonQuery("INSERT INTO KAPROZESSTAGESABLAUF (ID, IDRECHENLAUF, DATUM, Q) VALUES (2, 1, '2020-01-01 01:00:00', 12.0)");
             db.Commit();
             db.Close();
             return file;
