@@ -34,12 +34,18 @@ namespace Evdania.Tests.ViewerCore
                     dialog = Application.OpenForms.OfType<FrmModelvergleich>().Single();
                     Control<TextBox>(dialog, "txtA").Text = a;
                     Control<TextBox>(dialog, "txtB").Text = b;
+                    var vorher = Application.OpenForms.OfType<FrmShowTableVergleich>().ToList();
                     Control<Button>(dialog, "btnShow").PerformClick();
 
                     var resources = new ResourceManager("Evdania.Viewer.Core.Properties.Resources", typeof(ViewerManager).Assembly);
                     var ergebnis = Control<ListView>(dialog, "lstResult").Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[1].Text);
                     Assert.Equal(resources.GetString("ModellVergleichUnterschied"), ergebnis["Schacht"]);
                     Assert.Equal(resources.GetString("ModellVergleichGleich"), ergebnis["Haltung"]);
+                    // the differing table's window: only the differing manhole, its record of A above that of B; the equal table's window closed
+                    var fenster = Application.OpenForms.OfType<FrmShowTableVergleich>().Except(vorher).ToList();
+                    var tabelle = (System.Data.DataTable)typeof(FrmShowTable).GetField("table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fenster.Single());
+                    Assert.Equal(new object[] { 100.0, 99.5 }, tabelle.Rows.Cast<System.Data.DataRow>().Select(r => r["SOHLHOEHE"]).ToArray());
+                    Assert.All(tabelle.Rows.Cast<System.Data.DataRow>(), r => Assert.Equal("S2", r["NAME"]));
                 }
                 finally
                 {
