@@ -20,11 +20,8 @@ namespace Evdania.Tests.ViewerCore
         [Fact]
         public void DifferingTableIsMarkedAndEqualTableIsNot()
         {
-            using (var folder = new TestFolder("modelvergleich"))
+            using (var folder = new TestFolder())
             {
-                // the model's view definition is test data (not shipped), put where the viewer reads view definitions
-                string config = Path.Combine(ConfigFile.PathConfigfiles, "HE-Modell.view.config.xml");
-                File.Copy(folder.File("HE-Modell.view.config.xml"), config, true);
                 string a = CreateModel(folder, "a.idbm", 100.0);
                 string b = CreateModel(folder, "b.idbm", 99.5);
                 FrmModelvergleich dialog = null;
@@ -51,7 +48,6 @@ namespace Evdania.Tests.ViewerCore
                 {
                     dialog?.Close();
                     Manager.CloseAllDatabases();
-                    File.Delete(config);
                 }
             }
         }
