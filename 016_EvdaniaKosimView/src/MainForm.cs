@@ -219,6 +219,7 @@ namespace Evdania.Kosim.View
 				Item(general.Nachweis, (s, e) => Modus(ModusKind.NachweisLangzeitsimulation)),
 				Item(general.Bemessung, (s, e) => { if (kosimProject.BemessungErlaubt()) Modus(ModusKind.Bemessung); }),
 				Item(general.FiktivesZentralbecken, (s, e) => { if (kosimProject.FZBErlaubt()) Modus(ModusKind.NachweisFiktivesZentralbecken); }),
+				Item(general.Sensitivitaet, (s, e) => Modus(ModusKind.Sensitivitaetsuntersuchungen)),
 				Item(general.Systemoptimierung, (s, e) => Modus(ModusKind.Systemoptimierung)) });
 			modusItems = new ToolStripItem[] { modus };
 

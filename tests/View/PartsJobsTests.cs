@@ -278,7 +278,8 @@ namespace Evdania.Tests.View
             result.Format = ProcessManager.Formattyp.BINfinal;
             result.Filename = KosimProject.GetFileName(FileTypeKind.Prozess_Binaer);
             result.Write();
-            app.Modus(ModusKind.Sensitivitaetsuntersuchungen);
+            // Modus > Sensitivitaet
+            app.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text == "Modus").DropDownItems.Cast<ToolStripItem>().Single(m => m.Text == "Sensitivitaet").PerformClick();
             var view = app.GetCurrentKosimProject().SensitivitaetView;
             string text = "form=" + string.Join(",", view.Controls.Cast<Control>().Select(c => c.GetType().Name)) + "\n";
             // the result tree, then the basin's overflow volume over the varied volume, as the user picks it
