@@ -10,8 +10,7 @@ using Xunit;
 namespace Evdania.Tests.ViewerCore
 {
     /// <summary>
-    /// More of the viewer's jobs through ViewerManager as its main window drives them: the report, the project settings,
-    /// the model comparison, a Firebird result file.
+    /// More of the viewer's jobs through ViewerManager as its main window drives them: the report.
     /// </summary>
     public class ViewerMoreJobsTests
     {
