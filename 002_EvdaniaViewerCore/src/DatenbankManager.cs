@@ -376,8 +376,6 @@ namespace Evdania.Viewer.Core
                 ucShowTable = new UcShowTable(this, name, titel, CurrentMode, art, Dateiname);
             }
             ucShowTable.Selection = selektion;
-            // a window of this database, closed with it
-            fensterListe.Add(ucShowTable);
 
             if (uebersicht.TryGetValue(name, out TableInfo info))
             {

@@ -246,6 +246,7 @@ namespace Evdania.Viewer.Core
                             if (showTable != null)
                             {
                                 showTable.PlaceUserControl();
+                                db.fensterListe.Add(showTable);
                             }
                         }
                         catch (Exception ex)

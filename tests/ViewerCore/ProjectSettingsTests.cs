@@ -39,6 +39,7 @@ namespace Evdania.Tests.ViewerCore
                     ((Button)auswahl.Controls.Find("btnShow", true).Single()).PerformClick();
 
                     Projekteinstellung einstellung = db.GetProjekteinstellung(Manager.ViewManager.Ignoriere0Koordinaten);
+                    Assert.Single(einstellung.ProduktbezogeneEinstellungen.Single().TabellenFenster);
                     einstellung.Dateiname = folder.File("projekt");
                     Go(new FrmProjEinstellungenSave(einstellung, db.CurrentMode.Programmname));
                     Manager.CloseAllWindows();
