@@ -25,18 +25,13 @@ namespace Evdania.Tests.ViewerCore
                     Assert.True(db.IsOpen);
                     Assert.Equal(EnumDbManagerType.Firebird, db.DB.DbManagerType);
                     TreeNode root = ViewerHost.Tree.TreeViewControl.Nodes.Cast<TreeNode>().Single(n => n.Text.Contains("ergebnis"));
-                    Assert.Contains(Alle(root), n => n.Text.Contains("SchachtBestand"));
+                    Assert.Contains(ViewerJobsTests.Alle(root), n => n.Text.Contains("SchachtBestand"));
                 }
                 finally
                 {
                     Manager.CloseAllDatabases();
                 }
             }
-        }
-
-        private static System.Collections.Generic.IEnumerable<TreeNode> Alle(TreeNode node)
-        {
-            return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Alle));
         }
     }
 }

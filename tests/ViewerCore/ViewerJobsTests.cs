@@ -45,7 +45,7 @@ namespace Evdania.Tests.ViewerCore
             }
         }
 
-        private static System.Collections.Generic.IEnumerable<TreeNode> Alle(TreeNode node)
+        internal static System.Collections.Generic.IEnumerable<TreeNode> Alle(TreeNode node)
         {
             return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Alle));
         }
