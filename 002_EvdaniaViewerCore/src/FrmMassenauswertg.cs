@@ -709,9 +709,9 @@ namespace Evdania.Viewer.Core
             }
 
             DirectoryInfo directory = new DirectoryInfo(useDirectory);
-            // The extension is upper-cased and cut to the text after the last dot, e.g. ".idbr"
-            // becomes "IDBR". It is then used as the pattern "*IDBR".
-            dateiExtension = tbDateiExtension.Text.ToUpper();
+            // The extension is cut to the text after the last dot, e.g. ".idbr" becomes "idbr". It
+            // is then used as written, as the pattern "*idbr".
+            dateiExtension = tbDateiExtension.Text;
             if (dateiExtension.Contains('.'))
             {
                 String[] dateiExts = dateiExtension.Split('.');
