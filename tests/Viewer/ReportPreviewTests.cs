@@ -28,8 +28,10 @@ namespace Evdania.Tests.Viewer
                 var timer = new Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
+                    FrmReportManager dialog = Application.OpenForms.OfType<FrmReportManager>().SingleOrDefault();
+                    if (dialog == null)
+                        return;
                     timer.Stop();
-                    FrmReportManager dialog = Application.OpenForms.OfType<FrmReportManager>().Single();
                     try
                     {
                         Field<Button>(dialog, "btnShow").PerformClick();
