@@ -85,14 +85,29 @@ namespace Evdania.Coloring
         public virtual void Setup(DataGridView grid, IEinfaerbung einfaerbung)
         {
             grid.AutoGenerateColumns = true;
+            // die Spalten entstehen bei jedem Binden neu (auch erst, wenn das Gitter im Fenster steht)
+            grid.DataBindingComplete -= SpaltenSperren;
+            grid.DataBindingComplete += SpaltenSperren;
             grid.DataSource = einfaerbung?.Bedingungen;
             grid.CellFormatting -= FarbeZeigen;
             grid.CellFormatting += FarbeZeigen;
             grid.CellDoubleClick -= FarbeWaehlen;
             if (UseEditor)
                 grid.CellDoubleClick += FarbeWaehlen;
+        }
+
+        /// <summary>
+        /// Die Farbe kommt aus dem Farbdialog (eine Bearbeitung der Zelle schriebe beim Beenden ihren leeren Text
+        /// zurück), die Anzahl aus dem Einfärben.
+        /// </summary>
+        private static void SpaltenSperren(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            DataGridView grid = (DataGridView)sender;
             if (grid.Columns.Count > 0)
+            {
+                grid.Columns[0].ReadOnly = true;
                 grid.Columns[grid.Columns.Count - 1].ReadOnly = true;
+            }
         }
 
         private static void FarbeZeigen(object sender, DataGridViewCellFormattingEventArgs e)
