@@ -103,16 +103,24 @@ namespace Evdania.Coloring
         private static void SpaltenSperren(object sender, DataGridViewBindingCompleteEventArgs e)
         {
             DataGridView grid = (DataGridView)sender;
+            foreach (DataGridViewColumn spalte in grid.Columns)
+                spalte.ReadOnly |= IstFarbspalte(grid, spalte.Index);
             if (grid.Columns.Count > 0)
-            {
-                grid.Columns[0].ReadOnly = true;
                 grid.Columns[grid.Columns.Count - 1].ReadOnly = true;
-            }
+        }
+
+        /// <summary>
+        /// Die Spalte der Farbe (der ersten Spalte der Bedingungen); beim neuen Binden bleibt eine eingefügte Spalte
+        /// (die Gruppenauswahl) vor den erzeugten stehen.
+        /// </summary>
+        private static bool IstFarbspalte(DataGridView grid, int spalte)
+        {
+            return spalte >= 0 && grid.DataSource is DataTable table && grid.Columns[spalte].DataPropertyName == table.Columns[0].ColumnName;
         }
 
         private static void FarbeZeigen(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (e.ColumnIndex == 0 && e.Value is Color farbe)
+            if (IstFarbspalte((DataGridView)sender, e.ColumnIndex) && e.Value is Color farbe)
             {
                 e.CellStyle.BackColor = farbe;
                 e.Value = string.Empty;
@@ -123,7 +131,7 @@ namespace Evdania.Coloring
         private static void FarbeWaehlen(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView grid = (DataGridView)sender;
-            if (e.ColumnIndex != 0 || e.RowIndex < 0 || !(grid.DataSource is DataTable table) || e.RowIndex >= table.Rows.Count)
+            if (!IstFarbspalte(grid, e.ColumnIndex) || e.RowIndex < 0 || !(grid.DataSource is DataTable table) || e.RowIndex >= table.Rows.Count)
                 return;
             using (ColorDialog dialog = new ColorDialog())
             {
