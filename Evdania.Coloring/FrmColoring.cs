@@ -85,19 +85,42 @@ namespace Evdania.Coloring
         public virtual void Setup(DataGridView grid, IEinfaerbung einfaerbung)
         {
             grid.AutoGenerateColumns = true;
+            // die Spalten entstehen bei jedem Binden neu (auch erst, wenn das Gitter im Fenster steht)
+            grid.DataBindingComplete -= SpaltenSperren;
+            grid.DataBindingComplete += SpaltenSperren;
             grid.DataSource = einfaerbung?.Bedingungen;
             grid.CellFormatting -= FarbeZeigen;
             grid.CellFormatting += FarbeZeigen;
             grid.CellDoubleClick -= FarbeWaehlen;
             if (UseEditor)
                 grid.CellDoubleClick += FarbeWaehlen;
+        }
+
+        /// <summary>
+        /// Die Farbe kommt aus dem Farbdialog (eine Bearbeitung der Zelle schriebe beim Beenden ihren leeren Text
+        /// zurück), die Anzahl aus dem Einfärben.
+        /// </summary>
+        private static void SpaltenSperren(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            DataGridView grid = (DataGridView)sender;
+            foreach (DataGridViewColumn spalte in grid.Columns)
+                spalte.ReadOnly |= IstFarbspalte(grid, spalte.Index);
             if (grid.Columns.Count > 0)
                 grid.Columns[grid.Columns.Count - 1].ReadOnly = true;
         }
 
+        /// <summary>
+        /// Die Spalte der Farbe (der ersten Spalte der Bedingungen); beim neuen Binden bleibt eine eingefügte Spalte
+        /// (die Gruppenauswahl) vor den erzeugten stehen.
+        /// </summary>
+        private static bool IstFarbspalte(DataGridView grid, int spalte)
+        {
+            return spalte >= 0 && grid.DataSource is DataTable table && grid.Columns[spalte].DataPropertyName == table.Columns[0].ColumnName;
+        }
+
         private static void FarbeZeigen(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (e.ColumnIndex == 0 && e.Value is Color farbe)
+            if (IstFarbspalte((DataGridView)sender, e.ColumnIndex) && e.Value is Color farbe)
             {
                 e.CellStyle.BackColor = farbe;
                 e.Value = string.Empty;
@@ -108,7 +131,7 @@ namespace Evdania.Coloring
         private static void FarbeWaehlen(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView grid = (DataGridView)sender;
-            if (e.ColumnIndex != 0 || e.RowIndex < 0 || !(grid.DataSource is DataTable table) || e.RowIndex >= table.Rows.Count)
+            if (!IstFarbspalte(grid, e.ColumnIndex) || e.RowIndex < 0 || !(grid.DataSource is DataTable table) || e.RowIndex >= table.Rows.Count)
                 return;
             using (ColorDialog dialog = new ColorDialog())
             {
