@@ -785,6 +785,7 @@ namespace Evdania.Kosim.View
                     inventoryManager.Complete();
                     importKosim6Manager.Import();
                     importKosim6Manager.ExportTableData(ref inventoryManager);
+                    NachweisView.TransformFliessrichtung(PositionKind.y);
                 }
                 else if (isMoment8Datei)
                 {
@@ -853,8 +854,8 @@ namespace Evdania.Kosim.View
                     myNachweisView.UpdateFormInfo();
                     myNachweisView.AllowInsert = true;
 
-                    //falls Moment8 Datei, dann Ansicht ist transponiert: ZoomToFit, etwas besser aussehender Import
-                    if (isMoment8Datei)
+                    //falls KOSIM-6- oder Moment8-Datei, dann Ansicht ist transponiert: ZoomToFit, etwas besser aussehender Import
+                    if (isKOSIM6Datei || isMoment8Datei)
                     {
                         ZoomToFit();
                     }
@@ -885,8 +886,10 @@ namespace Evdania.Kosim.View
                 Location = general.NameNeuesDokument;
                 InProject = true;
                 EditModus(true);
+                NachweisView.TransformFliessrichtung(PositionKind.y);
                 if (Load(true) == true)
                 {
+                    ZoomToFit();
                     return true;
                 }
             }

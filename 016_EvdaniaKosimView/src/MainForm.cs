@@ -183,6 +183,7 @@ namespace Evdania.Kosim.View
 				Item("Oben ausrichten", (s, e) => GetCurrentGoViewKosim().AlignTops()),
 				Item("Gleiche Größe", (s, e) => GetCurrentGoViewKosim().MakeSizesSame()) });
 			editItems = new ToolStripItem[] { mnuUndo, mnuCut, mnuCopy, mnuPaste, mnuDelete };
+			edit.DropDownOpening += (s, e) => EnableToolBarEditButtons(GetCurrentGoView());
 
 			ToolStripMenuItem insert = new ToolStripMenuItem("Einfügen");
 			insert.DropDownItems.AddRange(new ToolStripItem[] {
@@ -211,6 +212,8 @@ namespace Evdania.Kosim.View
 				Item("Normal", (s, e) => kosimProject.ZoomNormal()),
 				Item("Ganzes System", (s, e) => kosimProject.ZoomToFit()),
 				Item("Aktuelles Objekt", (s, e) => kosimProject.AktuellesObjekt()),
+				Item("Nach Fließrichtung anordnen", (s, e) => kosimProject.NachweisView.TransformFliessrichtung(PositionKind.y)),
+				Item("Nach Gauß-Krüger-Koordinaten anordnen", (s, e) => kosimProject.NachweisView.TransformGKK()),
 				mnuTable = Item("Tabelle", (s, e) => { ShowTable = !ShowTable; }) });
 			viewItems = new ToolStripItem[] { view };
 
@@ -288,8 +291,10 @@ namespace Evdania.Kosim.View
 		public void SetStatusModus(string modus) { statusModus.Text = modus; }
 		public void SetStatusMessage(string message) { statusMessage.Text = message; }
 
+		/// <summary>Titel mit dem Ort des Projekts; "" zeigt den Ort des offenen Projekts (ohne Projekt nur KOSIM).</summary>
 		public void SetTitle(string location)
 		{
+			if (string.IsNullOrEmpty(location) && kosimProject != null && kosimProject.InProject) location = KosimProject.Location;
 			title = location;
 			string demo = LizenzManager.Instance.IsDemo ? " - " + (Rm.GetString("HinweisZurDemoversion") ?? "Demo") : "";
 			Text = (string.IsNullOrEmpty(location) ? "KOSIM" : "KOSIM - " + location + (kosimProject != null && kosimProject.IsModified ? " *" : "")) + demo;

@@ -1,0 +1,174 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Evdania.Kosim.Misc.ImportISYBAU96;
+using Evdania.Kosim.View;
+using Evdania.Kosim.View.Node;
+using Xunit;
+
+namespace Evdania.Tests.View
+{
+    /// <summary>
+    /// Jobs of the main window from the program's start in demo mode (KosimRun): imported networks laid out, the
+    /// Bearbeiten menu following the selection, the title after saving, the update check at start. Needs a display.
+    /// </summary>
+    public class MainWindowJobsTests
+    {
+        private const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private static T Get<T>(object target, string field) => (T)target.GetType().GetField(field, All).GetValue(target);
+
+        /// <summary>Does the user's part in the next window that comes up (a timer on the UI thread).</summary>
+        private static void WhenShown<T>(Action<T> user, Func<T, bool> which = null) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
+                if (form == null) return;
+                timer.Stop();
+                user(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers the next file dialog: the file type (1-based, 0 keeps it) and the file name, then Open/Save.</summary>
+        private static void ChooseFile(int filterIndex, string file) =>
+            WhenShown<Form>(f =>
+            {
+                var dialog = (FileDialog)f.GetType().GetField("owner", All).GetValue(f);
+                FieldInfo Field(string name) => typeof(FileDialog).GetField(name, All);
+                if (filterIndex > 0) ((ComboBox)Field("fileTypeComboBox").GetValue(dialog)).SelectedIndex = filterIndex - 1;
+                ((ComboBox)Field("fileNameComboBox").GetValue(dialog)).Text = file;
+                ((Button)Field("openSaveButton").GetValue(dialog)).PerformClick();
+            }, f => f.GetType().Name == "DialogForm");
+
+        /// <summary>No two nodes of the diagram lie on one spot (closer than 20 units).</summary>
+        private static string LaidOut()
+        {
+            var points = KosimProject.KosimDoc.OfType<KosimNode>().Select(n => n.Location).ToList();
+            return "laidOut=" + points.All(p => points.Count(q => Math.Abs(p.X - q.X) + Math.Abs(p.Y - q.Y) < 20) == 1);
+        }
+
+        public static string ImportBoth(MainForm app, string folder)
+        {
+            // Datei > Importieren of the version-6 file, then the ISYBAU wizard with the K and ST files
+            ChooseFile(3, Path.Combine(folder, "netz.rdt"));
+            bool ok = app.GetCurrentKosimProject().Close() && app.GetCurrentKosimProject().Open("", true);
+            string kosim6 = "kosim6=" + ok + " " + LaidOut();
+            WhenShown<FormBasis>(form =>
+            {
+                Button weiter = Get<Button>(form, "btnWeiter");
+                for (int i = 0; i < 5; i++) weiter.PerformClick();
+                var files = Get<UctrlFiles>(form, "uctrlFiles");
+                Get<TextBox>(files, "txtBoxFileK").Text = Path.Combine(folder, "netz.K");
+                Get<RadioButton>(files, "rBtn_TypST").Checked = true;
+                Get<TextBox>(files, "txtBoxFileST").Text = Path.Combine(folder, "netz.ST");
+                weiter.PerformClick();
+                weiter.PerformClick();
+                Get<CheckBox>(Get<UctrlBeenden>(form, "uctrlBeenden"), "checkBox_Protokoll").Checked = false;
+                Get<Button>(form, "btnBeenden").PerformClick();
+            });
+            ok = app.GetCurrentKosimProject().Close() && app.GetCurrentKosimProject().ImportISYBAU();
+            return kosim6 + "\nisybau=" + ok + " " + LaidOut() + " nodes=" + KosimProject.KosimDoc.OfType<KosimNode>().Count();
+        }
+
+        [Fact]
+        public void ImportedNetworksAreLaidOut()
+        {
+            using (var folder = new TestFolder("import"))
+            {
+                foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "isybau")))
+                    File.Copy(file, folder.File(Path.GetFileName(file)));
+                string result = KosimRun.Run(typeof(MainWindowJobsTests), nameof(ImportBoth), folder.Path, folder.Path);
+                Assert.Contains("kosim6=True laidOut=True\nisybau=True laidOut=True nodes=6", result);
+            }
+        }
+
+        public static string EditMenu(MainForm app, string argument)
+        {
+            app.fileNew();
+            KosimProject.KosimDoc.InsertGebiet();
+            var edit = (ToolStripMenuItem)app.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Bearbeiten");
+            ToolStripItem delete = edit.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Löschen");
+            string State()
+            {
+                edit.ShowDropDown();
+                bool enabled = delete.Enabled;
+                edit.HideDropDown();
+                return enabled.ToString();
+            }
+            // the user clicks the node in the view
+            app.GetCurrentGoView().Focus();
+            app.GetCurrentGoView().Selection.Select(KosimProject.KosimDoc.OfType<GebietNode>().Single());
+            string selected = State();
+            app.GetCurrentGoView().Selection.Clear();
+            return "selected=" + selected + " none=" + State();
+        }
+
+        [Fact]
+        public void EditMenuFollowsTheSelection()
+        {
+            using (var home = new TestFolder())
+                Assert.Contains("selected=True none=False", KosimRun.Run(typeof(MainWindowJobsTests), nameof(EditMenu), home.Path));
+        }
+
+        public static string SaveTitle(MainForm app, string file)
+        {
+            app.fileNew();
+            KosimProject.KosimDoc.InsertGebiet();
+            ChooseFile(0, file);
+            return "saved=" + app.GetCurrentKosimProject().Save() + "\ntitle=" + app.Text;
+        }
+
+        [Fact]
+        public void TitleNamesTheProjectAfterSaving()
+        {
+            using (var home = new TestFolder())
+                Assert.Contains("saved=True\ntitle=KOSIM - " + home.File("netz.kdtb") + " - ", KosimRun.Run(typeof(MainWindowJobsTests), nameof(SaveTitle), home.Path, home.File("netz.kdtb")));
+        }
+
+        public static string UpdateNotice(MainForm app, string argument)
+        {
+            // the check runs on a thread of its own after a delay; its notice is a window of that thread
+            var watch = Stopwatch.StartNew();
+            Form notice = null;
+            while (notice == null && watch.Elapsed < TimeSpan.FromSeconds(30))
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+                notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "FrmUpdateMeldung2");
+            }
+            if (notice == null) return "notice=none";
+            string updates = (string)notice.Invoke((Func<string>)(() => string.Join(",", Get<ListView>(notice, "lstUpdates").Items.Cast<ListViewItem>().Select(i => i.Text))));
+            notice.Invoke((Action)notice.Close);
+            return "notice=" + updates;
+        }
+
+        [Fact]
+        public void StartShowsTheUpdateNoticeFromTheConfiguredAddress()
+        {
+            // an update-info file with a revision above the program's version 7.8.0, named in Kosim.exe.config
+            string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Kosim.exe.config");
+            string original = File.ReadAllText(config);
+            using (var home = new TestFolder())
+            {
+                File.WriteAllText(home.File("updateinfo.xml"), "<data><Identification>UPDATEINFO</Identification><ProgramName>KOSIM</ProgramName>" +
+                    "<Major Version=\"7\"><Minor Version=\"8\"><Revision Version=\"1\" Kumulativ=\"false\" MinKumulativVersion=\"0\" /></Minor></Major></data>");
+                try
+                {
+                    File.WriteAllText(config, original.Replace("key=\"UpdateInfoUrl\" value=\"\"", "key=\"UpdateInfoUrl\" value=\"" + new Uri(home.File("updateinfo.xml")) + "\""));
+                    Assert.Contains("notice=KOSIM 7.8.1", KosimRun.Run(typeof(MainWindowJobsTests), nameof(UpdateNotice), home.Path));
+                }
+                finally
+                {
+                    File.WriteAllText(config, original);
+                }
+            }
+        }
+    }
+}
