@@ -89,6 +89,9 @@ namespace Evdania.Kosim.View
 			}
 			KWindow window = ReadWindow();
 			if (LoadStateEvent != null) LoadStateEvent(this, window);
+			// the bounds it opens with are kept when the user neither moves nor sizes the window
+			OnResize(sender, e);
+			OnMove(sender, e);
 		}
 
 		private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
