@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Evdania.Gui.Controls
 {
     /// <summary>
-    /// Die Hilfe des Viewers: HelpFile und SecretHelpParentWindow wie im Updater, dazu das Öffnen eines Themas.
+    /// Die Hilfe des Viewers: HelpFile und SecretHelpParentWindow wie im Updater, dazu das Öffnen der Hilfedatei (Inhalt, Index, Suche, ein Thema).
     /// </summary>
     public class EvdaniaHelp : Evdania.Updater.EvdaniaHelp
     {
@@ -13,9 +13,17 @@ namespace Evdania.Gui.Controls
         /// </summary>
         public static void ShowHelp(string topicId)
         {
+            ShowHelp(HelpNavigator.TopicId, topicId);
+        }
+
+        /// <summary>
+        /// Öffnet die Hilfedatei beim Inhalt, Index, der Suche oder einem Thema; ohne Hilfedatei geschieht nichts.
+        /// </summary>
+        public static void ShowHelp(HelpNavigator navigator, string topicId = null)
+        {
             if (string.IsNullOrEmpty(HelpFile) || !File.Exists(HelpFile))
                 return;
-            Help.ShowHelp(SecretHelpParentWindow, HelpFile, HelpNavigator.TopicId, topicId);
+            Help.ShowHelp(SecretHelpParentWindow, HelpFile, navigator, topicId);
         }
     }
 

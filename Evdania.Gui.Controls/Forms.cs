@@ -474,4 +474,43 @@ namespace Evdania.Gui.Controls
             details.Text = text;
         }
     }
+
+    /// <summary>
+    /// Die Einstellungen des Viewers: je Seite (ISettingsUserControl) eine Registerkarte; OK prüft alle Seiten und
+    /// speichert sie.
+    /// </summary>
+    public class FrmEinstellungen : FrmStandardFensterBasis
+    {
+        private readonly System.Collections.Generic.List<ISettingsUserControl> seiten = new System.Collections.Generic.List<ISettingsUserControl>();
+
+        public FrmEinstellungen(params UserControl[] seiten)
+        {
+            Text = "Einstellungen";
+            ClientSize = new Size(500, 520);
+            TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+            foreach (UserControl seite in seiten)
+            {
+                ISettingsUserControl einstellung = (ISettingsUserControl)seite;
+                this.seiten.Add(einstellung);
+                string titel = einstellung.GetProgName();
+                TabPage page = new TabPage(string.IsNullOrEmpty(titel) ? seite.Name : titel);
+                seite.Dock = DockStyle.Fill;
+                page.Controls.Add(seite);
+                tabs.TabPages.Add(page);
+            }
+            Button ok = new Button { Text = "OK", Width = 78 };
+            Button abbrechen = new Button { Text = "Abbrechen", Width = 78, DialogResult = DialogResult.Cancel };
+            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
+            buttons.Controls.AddRange(new Control[] { abbrechen, ok });
+            Controls.Add(tabs);
+            Controls.Add(buttons);
+            AcceptButton = ok;
+            CancelButton = abbrechen;
+            ok.Click += (s, e) =>
+            {
+                if (this.seiten.All(seite => seite.Check()) && this.seiten.All(seite => seite.Save()))
+                    DialogResult = DialogResult.OK;
+            };
+        }
+    }
 }

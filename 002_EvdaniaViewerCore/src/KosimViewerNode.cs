@@ -7,7 +7,7 @@ namespace Evdania.Viewer.Core
     /// Base for all network nodes: the constructor builds the shape via Init, then creates, places
     /// and prunes ports, so subclasses must set _mainObjekt in Init before ports are positioned.
     /// </summary>
-    public abstract class KosimViewerNode : GoNode, IViewerNode
+    public abstract class KosimViewerNode : GoNode, IViewerNode, IDiagramVisibleElement
     {
         protected KosimNodeValues _values;
         protected GoObject _mainObjekt;

@@ -535,7 +535,7 @@ namespace Evdania.Viewer.Core
 		/// This is the scale at which the whole document fits the view. A zero width or height
 		/// falls back to a ratio of 1 on that axis, so an empty document never divides by zero.
 		/// </summary>
-		private float GetDocScaleForZoomToFit()
+		public float GetDocScaleForZoomToFit()
 		{
 			RectangleF documentBounds = ComputeDocumentBounds();
 			float neededScaleX = 1;

@@ -1,20 +1,24 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1Command;
 using Evdania.Gis.UI;
 using Evdania.Gui.Controls;
 using Evdania.Viewer.Core;
 using Evdania.Viewer.Core.Coloring;
+using Evdania.Viewer.Controls;
+using Northwoods.Go;
 
 namespace Evdania.Viewer
 {
     /// <summary>
     /// Hauptfenster des Viewers: Baum der geöffneten Datenbanken, Karte bzw. Netzansicht, Andockbereich der Fenster.
-    /// Die Menüpunkte rufen die Aktionen des ViewerManagers.
+    /// Die Menüpunkte rufen die Aktionen des ViewerManagers und der Netzansicht; das Fenster sucht in der Netzansicht
+    /// (ViewerManager.SucheInNetzansicht ohne eigenen Sucher).
     /// </summary>
-    public partial class FrmViewerMain : Form, IFrmViewerMain
+    public partial class FrmViewerMain : Form, IFrmViewerMain, IEvdaniaSucheInNetzansicht
     {
         private System.ComponentModel.IContainer components = null;
         private readonly ViewerManager viewerManager;
@@ -299,7 +303,15 @@ namespace Evdania.Viewer
 
         public void SetProduktSelected(string produktname) => cbProdukte.SelectedItem = produktname;
 
-        public void Toggle0KoordsIgnoreChecked(bool isChecked) => mnu0KoordsIgnore.Checked = mnuAnsichtKoordinatenIgnorierenv2.Checked = isChecked;
+        public void Toggle0KoordsIgnoreChecked(bool isChecked)
+        {
+            mnu0KoordsIgnore.Checked = mnuAnsichtKoordinatenIgnorierenv2.Checked = isChecked;
+            if (netzansicht.Koordinaten0Ignoriert == isChecked)
+                return;
+            // Die Netzansicht neu gelesen: Elemente mit Koordinate 0 ausgeblendet bzw. wieder gezeigt
+            netzansicht.Koordinaten0Ignoriert = isChecked;
+            ZeigeNetzansicht(viewerManager.AktuelleDatenbank, true);
+        }
 
         public void ToggleShowEinfaerbungen() => ToggleShowEinfaerbungen(!IsShowEinfaerbungenOn);
 
@@ -316,18 +328,92 @@ namespace Evdania.Viewer
             cbProdukte.Items.Clear();
             foreach (string produkt in viewerManager.GetResultTypeList())
                 cbProdukte.Items.Add(produkt);
+            SetGruppenfilter();
+            ZeigeNetzansicht(db, false);
+        }
+
+        /// <summary>
+        /// Die Netzansicht der Datenbank: beim ersten Mal (oder neu) gelesen, danach ihre gemerkte Ansicht; ohne geöffnete
+        /// Datenbank leer.
+        /// </summary>
+        private void ZeigeNetzansicht(DatenbankManager db, bool neuLesen)
+        {
             if (db == null || !db.IsOpen)
+            {
+                netzansicht.Document = new GoDocument();
                 return;
-            // Die Netzansicht der Datenbank: beim ersten Mal gelesen, danach ihre gemerkte Ansicht
-            bool isNetzGelesen = db.NetzansichtDocument != null;
-            netzansicht.ShowNetzansicht(db.NetzansichtDocument ?? new Northwoods.Go.GoDocument(), false, new DarstellungEinstellungen(), ref isNetzGelesen, isNetzGelesen, false);
+            }
+            bool isNetzGelesen = !neuLesen && db.NetzansichtDocument != null;
+            netzansicht.ShowNetzansicht(isNetzGelesen ? db.NetzansichtDocument : new GoDocument(), false, new DarstellungEinstellungen(), ref isNetzGelesen, isNetzGelesen, false);
+            if (neuLesen)
+                NetzEinfaerben.StandardEinfaerbung();
         }
 
         public void SetLabelAnzahlText(string text) => lblAnzahl.Text = text;
         public void SetInfoText(string text) => txtInfo.Text = text;
         public void UpdateLabelFehlerStatus() { }
-        public void SetGruppenfilter() { }
+        public void SetGruppenfilter() => txtFiltertext.Text = viewerManager.AktuelleDatenbank?.GruppenFilter;
         #endregion
+
+        #region IEvdaniaSucheInNetzansicht
+        private readonly List<GefundenesNetzobjekt> gefundeneNetzobjekte = new List<GefundenesNetzobjekt>();
+
+        public List<GefundenesNetzobjekt> ListeGefundenerNetzobjekte2 => gefundeneNetzobjekte;
+
+        /// <summary>
+        /// Wählt die Knoten und Kanten des Namens in der Netzansicht aus; die Treffer stehen danach in
+        /// ListeGefundenerNetzobjekte2.
+        /// </summary>
+        public void DoSearchAndSelectInNetzansicht(string name)
+        {
+            gefundeneNetzobjekte.Clear();
+            netzansicht.Selection.Clear();
+            foreach (GoObject obj in netzansicht.Document)
+            {
+                GefundenesNetzobjekt netzobjekt = AlsNetzobjekt(obj);
+                if (netzobjekt != null && string.Equals(netzobjekt.name, name, StringComparison.OrdinalIgnoreCase) && NetzansichtView.GetIsSelectable(obj))
+                {
+                    netzansicht.Selection.Add(obj);
+                    gefundeneNetzobjekte.Add(netzobjekt);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Wählt das Netzelement aus und zeigt es in der Mitte der Netzansicht, mindestens im Maßstab 1 (Knoten in ihrer
+        /// Standardgröße) und dem des ganzen Netzes.
+        /// </summary>
+        public void DoZoomToObj(string name, string elementtyp, int id)
+        {
+            GoObject obj = netzansicht.Document.FirstOrDefault(o => AlsNetzobjekt(o) is GefundenesNetzobjekt n && n.name == name && n.elementtyp == elementtyp && n.Id == id);
+            if (obj == null)
+                return;
+            netzansicht.Selection.Select(obj);
+            netzansicht.RescaleWithCenter(Math.Max(Math.Max(netzansicht.DocScale, 1f), netzansicht.GetDocScaleForZoomToFit()), obj.Center);
+            netzansicht.RememberZoomScaleStatus(true);
+        }
+
+        private static GefundenesNetzobjekt AlsNetzobjekt(GoObject obj)
+        {
+            if (obj is KosimViewerNode knoten)
+                return new GefundenesNetzobjekt { name = knoten.Name, elementtyp = knoten.Art, Id = knoten.Id };
+            if (obj is DiagramLink kante)
+                return new GefundenesNetzobjekt { name = kante.Name, elementtyp = kante.Art, Id = (kante as DiagramLinkKosim)?.Id ?? -1 };
+            return null;
+        }
+        #endregion
+
+        /// <summary>
+        /// Menüpunkte, die eine geöffnete Datenbank brauchen, nur mit einer; den Längsschnitt nur, wo ihre Viewdefinition
+        /// einen beschreibt (ohne liest LaengsschnittLauncher nichts).
+        /// </summary>
+        private void SetzeMenuestatus()
+        {
+            DatenbankManager db = viewerManager.AktuelleDatenbank;
+            bool offen = db != null && db.IsOpen;
+            mnuFileClose.Enabled = mnuFileClosev2.Enabled = mnuProjFileOpen.Enabled = mnuProjFileOpenv2.Enabled = mnuProjFileSave.Enabled = mnuProjFileSavev2.Enabled = offen;
+            mnuLaengsschnitt.Enabled = mnuLaengsschnittv2.Enabled = offen && db.CurrentMode?.Config?.SelectSingleNode("/Viewdefinition/Netzansicht/Laengsschnitt") != null;
+        }
 
         #region Ereignisse
         private void btnPickKBS_Click(object sender, EventArgs e) { }
@@ -336,9 +422,14 @@ namespace Evdania.Viewer
         private void dockSide_ControlAdded(object sender, ControlEventArgs e) { }
         private void dockSide_ControlRemoved(object sender, ControlEventArgs e) { }
         private void dockSide_Resize(object sender, EventArgs e) { }
-        private void netzansichtÜbersicht_MouseUp(object sender, MouseEventArgs e) { }
+        private void netzansichtÜbersicht_MouseUp(object sender, MouseEventArgs e)
+        {
+            // Die in der Übersicht verschobene Ansicht in den Zoomverlauf
+            netzansicht.RememberZoomScaleStatus(true);
+        }
+
         private void netzansichtÜbersicht_Resize(object sender, EventArgs e) { }
-        private void mnuFile_DropDownOpening(object sender, EventArgs e) { }
+        private void mnuFile_DropDownOpening(object sender, EventArgs e) => SetzeMenuestatus();
         private void mnuDatabaseOpen_Click(object sender, EventArgs e)
         {
             if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
@@ -386,7 +477,7 @@ namespace Evdania.Viewer
         private void mnuWebMapServic_Click(object sender, EventArgs e) { }
         private void mnuWFSFeatureabruf_Click(object sender, EventArgs e) { }
         private void mnuOnlinekarten_Click(object sender, EventArgs e) { }
-        private void mnuAnalysev2_DropDownOpening(object sender, EventArgs e) { }
+        private void mnuAnalysev2_DropDownOpening(object sender, EventArgs e) => SetzeMenuestatus();
         private void mnuGanglinie_Click(object sender, EventArgs e)
         {
             glMitKonstanten = false;
@@ -420,35 +511,95 @@ namespace Evdania.Viewer
         }
 
         private void mnuSQL_Click(object sender, EventArgs e) { }
-        private void mnuLaengsschnitt_Click(object sender, EventArgs e) { }
+        private void mnuLaengsschnitt_Click(object sender, EventArgs e)
+        {
+            // Der Längsschnitt entlang der gewählten Kanten in der Reihenfolge ihrer Wahl: der obere Knoten der ersten,
+            // dann je der untere
+            List<DiagramLink> kanten = netzansicht.Selection.OfType<DiagramLink>().ToList();
+            if (kanten.Count == 0)
+            {
+                MessageBox.Show(this, "Keine Kanten für den Längsschnitt ausgewählt.", mnuLaengsschnitt.Text);
+                return;
+            }
+            TypLaengsschnitt laengsschnitt = new TypLaengsschnitt();
+            laengsschnitt.Knotenliste.Add((kanten[0].FromNode as IViewerNode)?.Name);
+            foreach (DiagramLink kante in kanten)
+            {
+                laengsschnitt.Kantenliste.Add(kante.Name);
+                laengsschnitt.Knotenliste.Add((kante.ToNode as IViewerNode)?.Name);
+            }
+            laengsschnitt.Name = laengsschnitt.Knotenliste.First() + " - " + laengsschnitt.Knotenliste.Last();
+            netzansicht.ShowLaengsschnitt(0, laengsschnitt);
+        }
+
         private void mnuAnimation_Click(object sender, EventArgs e)
         {
             FrmAnimation.ShowInstance();
         }
 
-        private void mnuNetzansichtSearch_Click(object sender, EventArgs e) { }
+        private void mnuNetzansichtSearch_Click(object sender, EventArgs e)
+        {
+            mnuTextBoxSucheV2.Focus();
+        }
+
         private void mnuNetzansichtColor_Click(object sender, EventArgs e)
         {
             new FrmColoring(EExecutingProgram.Viewer, viewerManager.AktuelleDatenbank, false).ShowDialog(this);
         }
 
-        private void mnuNetzansichtAuswahlNachFarbe_Click(object sender, EventArgs e) { }
-        private void mnuAnsichtKoordinatenIgnorierenv2_Click(object sender, EventArgs e) { }
-        private void mnuNetzansichtSpeichern_Click(object sender, EventArgs e) { }
-        private void mnuNetzansichtKopieren_Click(object sender, EventArgs e) { }
-        private void mnuNetzansichtDrucken_Click(object sender, EventArgs e) { }
-        private void mnuExtrasEinstellungen_Click(object sender, EventArgs e) { }
+        private void mnuNetzansichtAuswahlNachFarbe_Click(object sender, EventArgs e)
+        {
+            // Die Farben, die die Netzansicht zeigt
+            using (FrmNetzelementAuswahlNachFarbe dialog = new FrmNetzelementAuswahlNachFarbe(netzansicht, netzansicht.ListeFarbenKnoten.Concat(netzansicht.ListeFarbenKanten)))
+                dialog.ShowDialog(this);
+        }
+
+        private void mnuAnsichtKoordinatenIgnorierenv2_Click(object sender, EventArgs e)
+        {
+            Toggle0KoordsIgnoreChecked(mnuAnsichtKoordinatenIgnorierenv2.Checked);
+        }
+
+        private void mnuNetzansichtSpeichern_Click(object sender, EventArgs e)
+        {
+            if (saveBitmapDialog.ShowDialog(this) == DialogResult.OK)
+                netzansicht.SaveBitmap(saveBitmapDialog.FileName);
+        }
+
+        private void mnuNetzansichtKopieren_Click(object sender, EventArgs e)
+        {
+            Clipboard.SetImage(netzansicht.GetBitmapFromCollection(netzansicht.Document));
+        }
+
+        private void mnuNetzansichtDrucken_Click(object sender, EventArgs e)
+        {
+            netzansicht.PrintPreview();
+        }
+
+        private void mnuExtrasEinstellungen_Click(object sender, EventArgs e)
+        {
+            // Die Seiten: Diagramme, mit einer geöffneten Datenbank ihr Koordinatensystem
+            List<UserControl> seiten = new List<UserControl> { viewerManager.GetEinstellungenGanglinien() };
+            if (viewerManager.AktuelleDatenbank?.IsOpen == true)
+                seiten.Add(new UCEinstellungenKoordinatensystem(viewerManager.AktuelleDatenbank));
+            using (FrmEinstellungen dialog = new FrmEinstellungen(seiten.ToArray()))
+                dialog.ShowDialog(this);
+        }
         private void mnuFensterClose_Click(object sender, EventArgs e)
         {
             viewerManager.CloseAllWindows();
         }
 
         private void problemberichtToolStripMenuItem_Click(object sender, EventArgs e) { }
-        private void mnuLizenzassistent_Click(object sender, EventArgs e) { }
+        private void mnuLizenzassistent_Click(object sender, EventArgs e)
+        {
+            // Der Lizenzassistent des Programms, wie das Hauptprogramm ihn startet
+            Evdania.Kosim.View.Licence.LizenzManager.Instance.StartAssistent((string[])null);
+        }
+
         private void mnuHelp_Click(object sender, EventArgs e) { }
-        private void mnuHelpInhalt_Click(object sender, EventArgs e) { }
-        private void mnuHilfeIndexv2_Click(object sender, EventArgs e) { }
-        private void mnuHelpSuchen_Click(object sender, EventArgs e) { }
+        private void mnuHelpInhalt_Click(object sender, EventArgs e) => EvdaniaHelp.ShowHelp(HelpNavigator.TableOfContents);
+        private void mnuHilfeIndexv2_Click(object sender, EventArgs e) => EvdaniaHelp.ShowHelp(HelpNavigator.Index);
+        private void mnuHelpSuchen_Click(object sender, EventArgs e) => EvdaniaHelp.ShowHelp(HelpNavigator.Find);
         private void mnuHelpDokumentation_Click(object sender, EventArgs e) { }
         private void mnuHilfeAufzaehlungenv2_Click(object sender, EventArgs e) { }
         private void mnuHelpHomepage_Click(object sender, EventArgs e) { }
@@ -456,23 +607,54 @@ namespace Evdania.Viewer
         private void mnuHilfeitwhRegendatenv2_Click(object sender, EventArgs e) { }
         private void mnuHilfeitwhYoutubeKanalv2_Click(object sender, EventArgs e) { }
         private void mnuHilfeFehlerMeldenv2_Click(object sender, EventArgs e) { }
-        private void mnuHelpInfo_Click(object sender, EventArgs e) { }
-        private void mnuTextBoxSucheV2_SelectEvent(object sender, EventArgs e) { }
-        private void mnuTextBoxSucheV2_Enter(object sender, EventArgs e) { }
-        private void mnuAnsicht_DropDownOpening(object sender, EventArgs e) { }
-        private void mnuNetzansicht_DropDownOpening(object sender, EventArgs e) { }
-        private void mnu0KoordsIgnore_Click(object sender, EventArgs e) { }
+        private void mnuHelpInfo_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(this, viewerManager.GetVersion(), mnuHelpInfo.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void mnuTextBoxSucheV2_SelectEvent(object sender, EventArgs e)
+        {
+            // Gesucht nach dem Namen; das erste gefundene Element gezeigt
+            DoSearchAndSelectInNetzansicht(mnuTextBoxSucheV2.Text.Trim());
+            GefundenesNetzobjekt treffer = gefundeneNetzobjekte.FirstOrDefault();
+            if (treffer != null)
+                DoZoomToObj(treffer.name, treffer.elementtyp, treffer.Id);
+        }
+
+        private void mnuTextBoxSucheV2_Enter(object sender, EventArgs e)
+        {
+            // Die Vorschläge: die Namen der Netzelemente
+            mnuTextBoxSucheV2.SetValues(netzansicht.Document.Select(AlsNetzobjekt).Where(n => n != null).Select(n => n.name).Distinct());
+        }
+
+        private void mnuAnsicht_DropDownOpening(object sender, EventArgs e) => SetzeMenuestatus();
+        private void mnuNetzansicht_DropDownOpening(object sender, EventArgs e) => SetzeMenuestatus();
+        private void mnu0KoordsIgnore_Click(object sender, EventArgs e)
+        {
+            Toggle0KoordsIgnoreChecked(mnu0KoordsIgnore.Checked);
+        }
+
         private void mnuNetzEinfaerbungen_Click(object sender, EventArgs e)
         {
             ToggleShowEinfaerbungen();
         }
 
-        private void mnuNetzansichtZoomOut_Click(object sender, EventArgs e) { }
-        private void mnuNetzansichtZoomIn_Click(object sender, EventArgs e) { }
-        private void mnuNetzansichtZoomAll_Click(object sender, EventArgs e) { }
-        private void mnuExtras_DropDownOpening(object sender, EventArgs e) { }
-        private void btnVorherigeAnsicht_Click(object sender, EventArgs e) { }
-        private void btnNaechsteAnsicht_Click(object sender, EventArgs e) { }
+        private void mnuNetzansichtZoomOut_Click(object sender, EventArgs e) => netzansicht.ExecuteZoomOut();
+        private void mnuNetzansichtZoomIn_Click(object sender, EventArgs e) => netzansicht.ExecuteZoomIn();
+        private void mnuNetzansichtZoomAll_Click(object sender, EventArgs e) => netzansicht.ExecuteZoomToFit();
+        private void mnuExtras_DropDownOpening(object sender, EventArgs e) => SetzeMenuestatus();
+        private void btnVorherigeAnsicht_Click(object sender, EventArgs e)
+        {
+            if (!netzansicht.IsZoomSkaleVerlaufLeer)
+                netzansicht.SetLastZoomScaleStatus();
+        }
+
+        private void btnNaechsteAnsicht_Click(object sender, EventArgs e)
+        {
+            if (!netzansicht.IsZoomSkaleVerlaufVorwaertsLeer)
+                netzansicht.SetNextZoomScaleStatus();
+        }
+
         private void mnuReports_Click(object sender, EventArgs e)
         {
             viewerManager.ShowReportAssistant();
@@ -483,12 +665,45 @@ namespace Evdania.Viewer
             viewerManager.SetActiveResultType(cbProdukte.Text);
         }
 
-        private void btnToolDefault_Click(object sender, EventArgs e) { }
-        private void btnUnselectV2_Click(object sender, EventArgs e) { }
-        private void btnPanTool_Click(object sender, EventArgs e) { }
-        private void btnZoomTool_Click(object sender, EventArgs e) { }
+        private void btnToolDefault_Click(object sender, EventArgs e)
+        {
+            btnZoomTool.Checked = false;
+            netzansicht.SetToolDefault();
+        }
+
+        private void btnUnselectV2_Click(object sender, EventArgs e) => netzansicht.ClearSelection();
+        private void btnPanTool_Click(object sender, EventArgs e)
+        {
+            btnZoomTool.Checked = false;
+            netzansicht.SetToolPan();
+        }
+
+        private void btnZoomTool_Click(object sender, EventArgs e)
+        {
+            // Ein- und ausgeschaltet (CheckOnClick); ausgeschaltet wieder das Standardwerkzeug
+            if (btnZoomTool.Checked)
+                netzansicht.SetToolZooming();
+            else
+                netzansicht.SetToolDefault();
+        }
+
         private void cbDarstellungsprofile_SelectedIndexChanged(object sender, EventArgs e) { }
-        private void btnGruppenfilter_DropDownOpening(object sender, EventArgs e) { }
+        private void btnGruppenfilter_DropDownOpening(object sender, EventArgs e)
+        {
+            // Die Gruppen der aktiven Datenbank, davor "Alle", das den Filter aufhebt
+            btnGruppenfilter.DropDownItems.Clear();
+            DatenbankManager db = viewerManager.AktuelleDatenbank;
+            if (db == null || !db.IsOpen)
+                return;
+            foreach (string gruppe in new string[] { null }.Concat(db.DB.Gruppen.GetList()))
+            {
+                btnGruppenfilter.DropDownItems.Add(gruppe ?? "Alle", null, (s, a) =>
+                {
+                    netzansicht.ShowGruppe(gruppe == null ? null : db.DB.Gruppen.GetGruppe(gruppe), false);
+                    SetGruppenfilter();
+                });
+            }
+        }
         private void btnResetColoringV2_Click(object sender, EventArgs e)
         {
             NetzEinfaerben.Reset(viewerManager.AktuelleDatenbank);

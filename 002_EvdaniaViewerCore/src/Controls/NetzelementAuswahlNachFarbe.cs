@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
 
 namespace Evdania.Viewer.Controls
 {
@@ -22,5 +24,36 @@ namespace Evdania.Viewer.Controls
     /// <summary>Eine Ansicht, die die Auswahl nach Farbe anbietet (ohne eigene Mitglieder).</summary>
     public interface INetzelementAuswahlNachFarbe0
     {
+    }
+
+    /// <summary>
+    /// Wahl der Farben, deren Netzelemente (Knoten und Kanten) die Ansicht auswählt: die Farben, die die Ansicht zeigt,
+    /// je eine Zeile in ihrer Farbe.
+    /// </summary>
+    public class FrmNetzelementAuswahlNachFarbe : Form
+    {
+        readonly ListView liste = new ListView { Dock = DockStyle.Fill, View = View.List, CheckBoxes = true };
+
+        public FrmNetzelementAuswahlNachFarbe(INetzelementAuswahlNachFarbe ansicht, IEnumerable<Color> farben)
+        {
+            Text = "Elementauswahl nach Farbe";
+            ClientSize = new Size(300, 300);
+            StartPosition = FormStartPosition.CenterParent;
+            foreach (Color farbe in farben.Distinct())
+            {
+                liste.Items.Add(new ListViewItem(farbe.Name) { BackColor = farbe, Tag = farbe });
+            }
+            Button btnOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Width = 90 };
+            Button btnAbbrechen = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Width = 90 };
+            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
+            buttons.Controls.Add(btnAbbrechen);
+            buttons.Controls.Add(btnOk);
+            Controls.Add(liste);
+            Controls.Add(buttons);
+            AcceptButton = btnOk;
+            CancelButton = btnAbbrechen;
+            btnOk.Click += (s, e) => ansicht.SetElementauswahlNachFarbe(new NetzelementAuswahlNachFarbeTyp { Knoten = true, Kante = true, Flaechen = true },
+                liste.CheckedItems.Cast<ListViewItem>().Select(item => (Color)item.Tag).ToList());
+        }
     }
 }
