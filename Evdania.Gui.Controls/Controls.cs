@@ -125,6 +125,14 @@ namespace Evdania.Gui.Controls
             AutoCompleteCustomSource.AddRange(values.ToArray());
         }
 
+        /// <summary>
+        /// So breit wie das Textfeld (Mono gibt einem Textfeld in einer Leiste die bevorzugte Breite 0).
+        /// </summary>
+        public override Size GetPreferredSize(Size constrainingSize)
+        {
+            return new Size(TextBox.Width, base.GetPreferredSize(constrainingSize).Height);
+        }
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
