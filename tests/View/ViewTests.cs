@@ -197,8 +197,18 @@ namespace Evdania.Tests.View
 
         public static string SaveAndReopen(MainForm app, string folder)
         {
-            var (gebiet, schacht, klaeranlage) = NewSystem(app);
-            app.GetCurrentNachweisView().Selection.Select(schacht);
+            // Gebiet -> Schacht -> Mischwasserbauwerk -> Klaeranlage -> Schacht: each kind a source and (but the Gebiet) a target
+            app.fileNew();
+            KosimDoc doc = KosimProject.KosimDoc;
+            doc.InsertGebiet();
+            doc.InsertSchacht();
+            doc.InsertMWB();
+            doc.InsertKlaeranlage();
+            doc.InsertSchacht();
+            KosimNode[] nodes = doc.OfType<KosimNode>().ToArray();
+            for (int i = 1; i < nodes.Length; i++)
+                Link(app.GetCurrentNachweisView(), nodes[i - 1], nodes[i]);
+            app.GetCurrentNachweisView().Selection.Select(nodes[1]);
             object info = app.GetCurrentPropertyGrid().SelectedObject;
             TypeDescriptor.GetProperties(info)["Bezeichnung"].SetValue(info, "S-Test");
             string result = "";
@@ -207,8 +217,12 @@ namespace Evdania.Tests.View
             foreach (string file in Directory.GetFiles(folder, "projekt.*").OrderBy(f => f))
             {
                 bool ok = app.OpenFile(file);
-                result += Path.GetExtension(file) + " ok=" + ok + " schacht=" + string.Join(",", Inventory.Schacht.Select(r => Name(r.id)))
-                    + " nodes=" + KosimProject.KosimDoc.OfType<KosimNode>().Count() + " links=" + KosimProject.KosimDoc.OfType<TransportLink>().Count() + "\n";
+                // a link's ends: the port of the node whose target slot holds the link's id, the port of the node IDZiel names
+                var links = KosimProject.KosimDoc.OfType<TransportLink>().Select(l => (l, from: l.FromPort?.Node as KosimNode, to: l.ToPort?.Node as KosimNode))
+                    .Select(e => e.from?.GetType().Name + (e.from != null && e.from.TargetInfo.Any(t => t.id == e.l.UserFlags)
+                        && e.to != null && e.to.UserFlags == Inventory.Transport.Single(r => r.id == e.l.UserFlags).IDZiel ? ">" : "?") + e.to?.GetType().Name);
+                result += Path.GetExtension(file) + " ok=" + ok + " schacht=" + Name(nodes[1].UserFlags)
+                    + " nodes=" + KosimProject.KosimDoc.OfType<KosimNode>().Count() + " links=" + string.Join(",", links.OrderBy(l => l)) + "\n";
             }
             return result;
         }
@@ -220,7 +234,8 @@ namespace Evdania.Tests.View
             {
                 string[] lines = KosimRun.Run(typeof(ViewTests), nameof(SaveAndReopen), folder.Path, folder.Path).Split('\n');
                 foreach (string extension in new[] { ".kdtb", ".kdtc", ".kdtx" })
-                    Assert.Contains(extension + " ok=True schacht=S-Test nodes=3 links=2", lines);
+                    Assert.Contains(extension + " ok=True schacht=S-Test nodes=5 links=GebietNode>SchachtNode,"
+                        + "KlaeranlageNode>SchachtNode,MischwasserbauwerkNode>KlaeranlageNode,SchachtNode>MischwasserbauwerkNode", lines);
             }
         }
             public static string CsvBulkCreate(MainForm app, string folder)

@@ -222,10 +222,10 @@ namespace Evdania.Kosim.View.Node
 		{
 			switch(typePort)
 			{
-				case PortKind.StartPort:
+				case PortKind.Zulauf:
 					port = myInPort;
 					return;
-				case PortKind.EndPort:
+				case PortKind.Ablauf:
 					port = myOutPort;
 					return;
 			}
@@ -251,7 +251,7 @@ namespace Evdania.Kosim.View.Node
 			// reset to 0.
 			IKDKMINV.EinleitstelleRow rowE = Einleitstelle.Get(ref KosimProject.inventoryManager, UserFlags); 
 			targetInfo[0].id = rowE.IDZiel;
-			targetInfo[0].portType = PortKind.EndPort;
+			targetInfo[0].portType = PortKind.Ablauf;
 			//nur ein Anschluss 
 			for (int i = 1; i < targetInfo.Length; i++)
 			{

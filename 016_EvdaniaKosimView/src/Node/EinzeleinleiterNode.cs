@@ -210,10 +210,10 @@ namespace Evdania.Kosim.View.Node
 		// Connect
 		public override void Connect(PortKind typePort, ref IGoPort port)
 		{
-			// Only the end port exists. Any other port kind leaves the port argument unchanged.
+			// Only the outlet port exists. Any other port kind leaves the port argument unchanged.
 			switch(typePort)
 			{
-				case PortKind.EndPort:
+				case PortKind.Ablauf:
 					port = myOutPort;
 					return;
 			}
@@ -238,7 +238,7 @@ namespace Evdania.Kosim.View.Node
 			// Single outlet: slot 0 holds the stored target and every other slot is reset to 0.
 			IKDKMINV.EinzeleinleiterRow rowE = Einzeleinleiter.Get(ref KosimProject.inventoryManager, UserFlags); 
 			targetInfo[0].id = rowE.IDZiel;
-			targetInfo[0].portType = PortKind.EndPort;
+			targetInfo[0].portType = PortKind.Ablauf;
 			//nur ein Anschluss 
 			for (int i = 1; i < targetInfo.Length; i++)
 			{

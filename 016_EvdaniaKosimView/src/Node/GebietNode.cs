@@ -280,7 +280,7 @@ namespace Evdania.Kosim.View.Node
 		{
 			switch(typePort)
 			{
-				case PortKind.Surface:	
+				case PortKind.Ablauf:	
 				{
 					port = (IGoPort) myOutPort;
 				}
@@ -307,10 +307,10 @@ namespace Evdania.Kosim.View.Node
 		{
 			KosimInventory.GebietRow row = Gebiet.Get(ref KosimProject.inventoryManager, UserFlags);
 
-			// Only slot 0 holds a target, and it is always of kind Surface. The other slots are
+			// Only slot 0 holds a target, and it is always of kind Ablauf. The other slots are
 			// reset to 0, so an array longer than one never carries old ids.
 			targetInfo[0].id = row.IDZiel;
-			targetInfo[0].portType = PortKind.Surface;
+			targetInfo[0].portType = PortKind.Ablauf;
 
 			for(int i=1;i<targetInfo.Length;i++)
 			{

@@ -181,13 +181,13 @@ namespace Evdania.Kosim.View.Node
 		/// </summary>
 		public virtual void InitTargetInfo()
 		{
-			// The base node has one inbound Zulauf target with id 0, meaning no neighbour yet.
+			// The base node has one outlet (Ablauf) target with id 0, meaning no neighbour yet.
 			// Subclasses with more ports override this to resize the array.
 			sizeTargetInfo = 1;
 			targetInfo = new TargetInfo[sizeTargetInfo];
 			targetInfo[0] = new TargetInfo();
 			targetInfo[0].id = 0;
-			targetInfo[0].portType = PortKind.Zulauf;
+			targetInfo[0].portType = PortKind.Ablauf;
 		}
 
 		public virtual void ClearTargetInfo(ref IGoPort FromPort)

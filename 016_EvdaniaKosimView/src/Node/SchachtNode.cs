@@ -275,12 +275,12 @@ namespace Evdania.Kosim.View.Node
 		// ---------------------------------------------------------------------
 		public override void Connect(PortKind typePort, ref IGoPort port)
 		{
-			// FromPort maps to the in-port and ToPort to the out-port; any other PortKind leaves
+			// Zulauf maps to the in-port and Ablauf to the out-port; any other PortKind leaves
 			// the port unchanged.
 			switch (typePort)
 			{
-				case PortKind.FromPort: port = this.myInPort;  break;
-				case PortKind.ToPort:   port = this.myOutPort; break;
+				case PortKind.Zulauf: port = this.myInPort;  break;
+				case PortKind.Ablauf:  port = this.myOutPort; break;
 			}
 		}
 
@@ -304,7 +304,7 @@ namespace Evdania.Kosim.View.Node
 			// Throws if the Schacht row is missing; only slot 0 carries a target and all other
 			// slots are reset to 0.
 			targetInfo[0].id       = schachtRow.IDZiel;
-			targetInfo[0].portType = PortKind.ToPort;
+			targetInfo[0].portType = PortKind.Ablauf;
 
 			for (int i=1; i<targetInfo.Length; i++)
 			{

@@ -159,7 +159,7 @@ namespace Evdania.Kosim.View.Node
 				fromNode.Connect (portType, ref fromPort);
 				link.FromPort = fromPort;
 
-				toNode.Connect (PortKind.FromPort, ref toPort);
+				toNode.Connect (PortKind.Zulauf, ref toPort);
 				link.ToPort = toPort;
 			}
 			link.SetLabel ();

@@ -356,11 +356,11 @@ namespace Evdania.Kosim
                         // Kinds other than the two handled leave port unchanged.
                         switch(typePort)
                         {
-                            case PortKind.InputUnit1:
+                            case PortKind.Zulauf:
                                 port = myInPort;
                                 break;
 
-                            case PortKind.OutputUnit1:
+                            case PortKind.Ablauf:
                                 port = myOutPort;
                                 break;
                                 
@@ -403,7 +403,7 @@ namespace Evdania.Kosim
                     // Throws if the inventory has no row for UserFlags.
                     targetInfo[0].id = fliche.IDZiel;
 
-                    targetInfo[0].portType = PortKind.OutputUnit1;
+                    targetInfo[0].portType = PortKind.Ablauf;
 
                     for (int i = 1; i < targetInfo.Length; i++)
                     {
