@@ -161,7 +161,7 @@ namespace Evdania.Kosim.View
 				Item("Neu", (s, e) => fileNew()),
 				Item("Öffnen …", (s, e) => fileOpen()),
 				mnuImport = Item("Importieren …", (s, e) => { if (kosimProject.Close()) kosimProject.Open("", true); }),
-				mnuIsybau = Item("ISYBAU importieren …", (s, e) => kosimProject.ImportISYBAU()),
+				mnuIsybau = Item("ISYBAU importieren …", (s, e) => { if (kosimProject.Close()) kosimProject.ImportISYBAU(); }),
 				mnuSave = Item("Speichern", (s, e) => kosimProject.Save()),
 				mnuSaveAs = Item("Speichern unter …", (s, e) => kosimProject.SaveAs()),
 				mnuBackup = Item("Sicherung", (s, e) => kosimProject.Backup()),
