@@ -2,13 +2,12 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Evdania.Kosim.Misc.ImportISYBAU96;
 using Evdania.Kosim.View;
 using Evdania.Kosim.View.Node;
 using Xunit;
+using static Evdania.Tests.View.PartsJobsTests;
 
 namespace Evdania.Tests.View
 {
@@ -18,35 +17,6 @@ namespace Evdania.Tests.View
     /// </summary>
     public class MainWindowJobsTests
     {
-        private const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        private static T Get<T>(object target, string field) => (T)target.GetType().GetField(field, All).GetValue(target);
-
-        /// <summary>Does the user's part in the next window that comes up (a timer on the UI thread).</summary>
-        private static void WhenShown<T>(Action<T> user, Func<T, bool> which = null) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
-                if (form == null) return;
-                timer.Stop();
-                user(form);
-            };
-            timer.Start();
-        }
-
-        /// <summary>Answers the next file dialog: the file type (1-based, 0 keeps it) and the file name, then Open/Save.</summary>
-        private static void ChooseFile(int filterIndex, string file) =>
-            WhenShown<Form>(f =>
-            {
-                var dialog = (FileDialog)f.GetType().GetField("owner", All).GetValue(f);
-                FieldInfo Field(string name) => typeof(FileDialog).GetField(name, All);
-                if (filterIndex > 0) ((ComboBox)Field("fileTypeComboBox").GetValue(dialog)).SelectedIndex = filterIndex - 1;
-                ((ComboBox)Field("fileNameComboBox").GetValue(dialog)).Text = file;
-                ((Button)Field("openSaveButton").GetValue(dialog)).PerformClick();
-            }, f => f.GetType().Name == "DialogForm");
-
         /// <summary>No two nodes of the diagram lie on one spot (closer than 20 units).</summary>
         private static string LaidOut()
         {
@@ -60,19 +30,7 @@ namespace Evdania.Tests.View
             ChooseFile(3, Path.Combine(folder, "netz.rdt"));
             bool ok = app.GetCurrentKosimProject().Close() && app.GetCurrentKosimProject().Open("", true);
             string kosim6 = "kosim6=" + ok + " " + LaidOut();
-            WhenShown<FormBasis>(form =>
-            {
-                Button weiter = Get<Button>(form, "btnWeiter");
-                for (int i = 0; i < 5; i++) weiter.PerformClick();
-                var files = Get<UctrlFiles>(form, "uctrlFiles");
-                Get<TextBox>(files, "txtBoxFileK").Text = Path.Combine(folder, "netz.K");
-                Get<RadioButton>(files, "rBtn_TypST").Checked = true;
-                Get<TextBox>(files, "txtBoxFileST").Text = Path.Combine(folder, "netz.ST");
-                weiter.PerformClick();
-                weiter.PerformClick();
-                Get<CheckBox>(Get<UctrlBeenden>(form, "uctrlBeenden"), "checkBox_Protokoll").Checked = false;
-                Get<Button>(form, "btnBeenden").PerformClick();
-            });
+            StepThroughIsybauWizard(folder);
             ok = app.GetCurrentKosimProject().Close() && app.GetCurrentKosimProject().ImportISYBAU();
             return kosim6 + "\nisybau=" + ok + " " + LaidOut() + " nodes=" + KosimProject.KosimDoc.OfType<KosimNode>().Count();
         }

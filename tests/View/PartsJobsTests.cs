@@ -26,10 +26,10 @@ namespace Evdania.Tests.View
 
         private static KosimInventory Inventory => KosimProject.inventoryManager.dsKosimInventory;
 
-        private static T Get<T>(object target, string field) => (T)target.GetType().GetField(field, All).GetValue(target);
+        internal static T Get<T>(object target, string field) => (T)target.GetType().GetField(field, All).GetValue(target);
 
         /// <summary>Does the user's part in the next window that comes up (a timer on the UI thread).</summary>
-        private static void WhenShown<T>(Action<T> user, Func<T, bool> which = null) where T : Form
+        internal static void WhenShown<T>(Action<T> user, Func<T, bool> which = null) where T : Form
         {
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -42,13 +42,13 @@ namespace Evdania.Tests.View
             timer.Start();
         }
 
-        /// <summary>Answers the file dialog that comes up next: the file type (1-based) and the file name, then Open.</summary>
-        private static void ChooseFile(int filterIndex, string file) =>
+        /// <summary>Answers the file dialog that comes up next: the file type (1-based, 0 keeps it) and the file name, then Open/Save.</summary>
+        internal static void ChooseFile(int filterIndex, string file) =>
             WhenShown<Form>(f =>
             {
                 var dialog = (FileDialog)f.GetType().GetField("owner", All).GetValue(f);
                 FieldInfo Field(string name) => typeof(FileDialog).GetField(name, All);
-                ((ComboBox)Field("fileTypeComboBox").GetValue(dialog)).SelectedIndex = filterIndex - 1;
+                if (filterIndex > 0) ((ComboBox)Field("fileTypeComboBox").GetValue(dialog)).SelectedIndex = filterIndex - 1;
                 ((ComboBox)Field("fileNameComboBox").GetValue(dialog)).Text = file;
                 ((Button)Field("openSaveButton").GetValue(dialog)).PerformClick();
             }, f => f.GetType().Name == "DialogForm");
@@ -72,9 +72,8 @@ namespace Evdania.Tests.View
             }
         }
 
-        public static string ImportIsybau(MainForm app, string folder)
-        {
-            // the wizard as the user steps through it: defaults, the K and ST files, no log shown at the end
+        /// <summary>The ISYBAU wizard when it comes up, as the user steps through it: defaults, the K and ST files of the folder, no log shown at the end.</summary>
+        internal static void StepThroughIsybauWizard(string folder) =>
             WhenShown<FormBasis>(form =>
             {
                 Button weiter = Get<Button>(form, "btnWeiter");
@@ -88,6 +87,10 @@ namespace Evdania.Tests.View
                 Get<CheckBox>(Get<UctrlBeenden>(form, "uctrlBeenden"), "checkBox_Protokoll").Checked = false;
                 Get<Button>(form, "btnBeenden").PerformClick();
             });
+
+        public static string ImportIsybau(MainForm app, string folder)
+        {
+            StepThroughIsybauWizard(folder);
             bool ok = app.GetCurrentKosimProject().Close() && app.GetCurrentKosimProject().ImportISYBAU();
             return string.Join("\n", "ok=" + ok, "schacht=" + string.Join(",", Inventory.Schacht.Select(r => r.Bezeichnung).OrderBy(b => b)),
                 "nodes=" + KosimProject.KosimDoc.OfType<SchachtNode>().Count(), "inProject=" + app.GetCurrentKosimProject().InProject);

@@ -37,7 +37,7 @@ namespace Evdania.Tests.View
             return nodes;
         }
 
-        private static void Link(GoView view, KosimNode from, KosimNode to)
+        internal static void Link(GoView view, KosimNode from, KosimNode to)
         {
             var link = (TransportLink)Activator.CreateInstance(view.NewLinkClass);
             view.StartTransaction();

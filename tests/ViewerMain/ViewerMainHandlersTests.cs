@@ -139,7 +139,7 @@ namespace Evdania.Tests.ViewerMain
         /// The main window as the program starts it, on a result database of this program (tests/data/viewermain and the
         /// given statements) that it opens when it loads.
         /// </summary>
-        private static void WithMainWindow(string[] sqls, Action<FrmViewerMain, NetzansichtView> job, Action<DirectDatabase> vorbereiten = null)
+        internal static void WithMainWindow(string[] sqls, Action<FrmViewerMain, NetzansichtView> job, Action<DirectDatabase> vorbereiten = null)
         {
             using (var folder = new TestFolder("viewermain"))
             {
@@ -168,7 +168,7 @@ namespace Evdania.Tests.ViewerMain
                 }
                 finally
                 {
-                    frm.Close();
+                    if (!frm.IsDisposed) frm.Close();
                     viewerManager.MainForm = null;
                     viewerManager.IsKosimViewer = false;
                     viewerManager.SaveDirectoryEinstellungen = saveDirectory;

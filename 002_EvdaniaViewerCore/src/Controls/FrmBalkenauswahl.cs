@@ -23,16 +23,22 @@ namespace Evdania.Viewer.Controls
             {
                 liste.Items.Add(element.Key, element.Value.Anzeigen);
             }
+            ListeMitOkAbbrechen(this, liste).Click += BtnOk_Click;
+        }
+
+        /// <summary>Die Liste füllt das Fenster, darunter OK und Abbrechen; gibt den OK-Knopf zurück.</summary>
+        internal static Button ListeMitOkAbbrechen(Form form, Control liste)
+        {
             Button btnOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Width = 90 };
             Button btnAbbrechen = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Width = 90 };
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
             buttons.Controls.Add(btnAbbrechen);
             buttons.Controls.Add(btnOk);
-            Controls.Add(liste);
-            Controls.Add(buttons);
-            AcceptButton = btnOk;
-            CancelButton = btnAbbrechen;
-            btnOk.Click += BtnOk_Click;
+            form.Controls.Add(liste);
+            form.Controls.Add(buttons);
+            form.AcceptButton = btnOk;
+            form.CancelButton = btnAbbrechen;
+            return btnOk;
         }
 
         void BtnOk_Click(object sender, EventArgs e)

@@ -43,16 +43,7 @@ namespace Evdania.Viewer.Controls
             {
                 liste.Items.Add(new ListViewItem(farbe.Name) { BackColor = farbe, Tag = farbe });
             }
-            Button btnOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Width = 90 };
-            Button btnAbbrechen = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Width = 90 };
-            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
-            buttons.Controls.Add(btnAbbrechen);
-            buttons.Controls.Add(btnOk);
-            Controls.Add(liste);
-            Controls.Add(buttons);
-            AcceptButton = btnOk;
-            CancelButton = btnAbbrechen;
-            btnOk.Click += (s, e) => ansicht.SetElementauswahlNachFarbe(new NetzelementAuswahlNachFarbeTyp { Knoten = true, Kante = true, Flaechen = true },
+            FrmBalkenauswahl.ListeMitOkAbbrechen(this, liste).Click += (s, e) => ansicht.SetElementauswahlNachFarbe(new NetzelementAuswahlNachFarbeTyp { Knoten = true, Kante = true, Flaechen = true },
                 liste.CheckedItems.Cast<ListViewItem>().Select(item => (Color)item.Tag).ToList());
         }
     }
