@@ -493,9 +493,8 @@ namespace Evdania.Viewer.Core
 		}
 
 		/// <summary>
-		/// There are two cases. If the requested scale is at least the fit-to-view scale, the view
-		/// is simply centred on docPt. If it is smaller, the document bounds are widened to the
-		/// visible area so the view cannot show space outside the document.
+		/// The view is centred on docPt at the new scale. If the scale is below the fit-to-view
+		/// scale, the document bounds are first widened to the visible area around the document.
 		/// </summary>
 		public override void RescaleWithCenter(float newscale, PointF docPt)
 		{
@@ -525,9 +524,8 @@ namespace Evdania.Viewer.Core
 				RectangleF rangeOfView = new RectangleF(viewX, viewY, viewWidth, viewHeigth);
 				Document.Bounds = rangeOfView;
 
-				// The position is shifted by half the range, not centred on docPt. The requested
-				// centre point is not used in this branch.
-				DocPosition = new PointF(rangeOfView.X - rangeOfView.Width / 2f, rangeOfView.Y - rangeOfView.Height / 2f);
+				// The view is centred on docPt: half the visible range is subtracted from it.
+				DocPosition = new PointF(docPt.X - viewWidth / 2f, docPt.Y - viewHeigth / 2f);
 			}
 		}
 

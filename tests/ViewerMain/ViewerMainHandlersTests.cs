@@ -40,6 +40,22 @@ namespace Evdania.Tests.ViewerMain
         }
 
         [Fact]
+        public void ZoomOutBelowTheWholeNetworkKeepsItsCentre()
+        {
+            WithMainWindow(null, (frm, netz) =>
+            {
+                Item(frm, "btnZoomToFit").PerformClick();
+                RectangleCenter(netz, out float x, out float y);
+                Item(frm, "btnZoomOut").PerformClick();
+                Assert.True(netz.DocScale < netz.GetDocScaleForZoomToFit());
+                RectangleCenter(netz, out float x2, out float y2);
+                Assert.Equal(x, x2, 0);
+                Assert.Equal(y, y2, 0);
+                Assert.All(Knoten(netz), n => Assert.True(netz.DocExtent.Contains(n.Center), n.Name));
+            });
+        }
+
+        [Fact]
         public void SearchSelectsTheElementOfTheNameAndShowsIt()
         {
             WithMainWindow(null, (frm, netz) =>
