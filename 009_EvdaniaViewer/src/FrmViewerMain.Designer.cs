@@ -217,7 +217,7 @@ namespace Evdania.Viewer
             cbDarstellungsprofile = new System.Windows.Forms.ToolStripComboBox();
             toolStripSeparator42 = new System.Windows.Forms.ToolStripSeparator();
             btnGruppenfilter = new System.Windows.Forms.ToolStripSplitButton();
-            txtFiltertext = new System.Windows.Forms.ToolStripTextBox();
+            txtFiltertext = new Evdania.Gui.Controls.AutocompleteTextbox();
             btnGruppeAusSelection = new System.Windows.Forms.ToolStripButton();
             toolStripSeparator26 = new System.Windows.Forms.ToolStripSeparator();
             btnEinfaerbenAnzeigen = new System.Windows.Forms.ToolStripButton();

@@ -236,7 +236,7 @@ namespace Evdania.Viewer
         private System.Windows.Forms.ToolStripComboBox cbDarstellungsprofile;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator42;
         private System.Windows.Forms.ToolStripSplitButton btnGruppenfilter;
-        private System.Windows.Forms.ToolStripTextBox txtFiltertext;
+        private Evdania.Gui.Controls.AutocompleteTextbox txtFiltertext;
         private System.Windows.Forms.ToolStripButton btnGruppeAusSelection;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator26;
         private System.Windows.Forms.ToolStripButton btnEinfaerbenAnzeigen;

@@ -102,6 +102,9 @@ namespace Evdania.Tests.ViewerMain
                 filter.DropDownItems[1].PerformClick();
                 Assert.Equal(new[] { "RUE1", "S1" }, Knoten(netz).Where(n => n.Visible).Select(n => n.Name).OrderBy(n => n));
                 Assert.Equal("Nord", Item(frm, "txtFiltertext").Text);
+                // the box is laid out as wide as its text box shows
+                var box = (ToolStripTextBox)Item(frm, "txtFiltertext");
+                Assert.True(box.Width >= 100 && box.TextBox.Width == box.Width && box.TextBox.Visible);
                 filter.DropDownItems[0].PerformClick();
                 Assert.All(Knoten(netz), n => Assert.True(n.Visible));
             }, db =>
