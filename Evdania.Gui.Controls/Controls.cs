@@ -14,6 +14,9 @@ namespace Evdania.Gui.Controls
     /// </summary>
     public class NumericTextBox : TextBox
     {
+        /// <summary>
+        /// Nachkommastellen erlaubt (das Dezimaltrennzeichen); false: nur ganze Zahlen
+        /// </summary>
         public bool AllowDigits { get; set; } = true;
 
         public bool AllowGroupSeperator { get; set; }
@@ -21,7 +24,7 @@ namespace Evdania.Gui.Controls
         public bool AllowNegativ { get; set; }
 
         /// <summary>
-        /// Nachkommastellen; 0: nur ganze Zahlen
+        /// Anzahl der Nachkommastellen, wo AllowDigits sie erlaubt; 0: keine, -1: beliebig viele
         /// </summary>
         public int FractionalDigits { get; set; }
 
@@ -43,10 +46,10 @@ namespace Evdania.Gui.Controls
             NumberFormatInfo format = CultureInfo.CurrentCulture.NumberFormat;
             string key = e.KeyChar.ToString();
             bool erlaubt = char.IsControl(e.KeyChar)
-                || (AllowDigits && char.IsDigit(e.KeyChar))
+                || char.IsDigit(e.KeyChar)
                 || (AllowNegativ && key == format.NegativeSign && SelectionStart == 0 && !Text.Contains(format.NegativeSign))
                 || (AllowGroupSeperator && key == format.NumberGroupSeparator)
-                || (FractionalDigits > 0 && key == format.NumberDecimalSeparator && !Text.Contains(format.NumberDecimalSeparator));
+                || (AllowDigits && FractionalDigits != 0 && key == format.NumberDecimalSeparator && !Text.Contains(format.NumberDecimalSeparator));
             if (!erlaubt)
                 e.Handled = true;
             base.OnKeyPress(e);

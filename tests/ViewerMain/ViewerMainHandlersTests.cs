@@ -116,6 +116,39 @@ namespace Evdania.Tests.ViewerMain
         }
 
         [Fact]
+        public void ClipboardSizeTakesWholeNumbersAndKeepsThemAfterOk()
+        {
+            WithMainWindow(null, (frm, netz) =>
+            {
+                string getippt = null;
+                Evdania.Tests.View.PartsJobsTests.WhenShown<FrmEinstellungen>(dialog =>
+                {
+                    try
+                    {
+                        ((CheckBox)dialog.Controls.Find("chkBenDefGroesseGLinieInClipboard", true).Single()).Checked = true;
+                        TextBox breite = (TextBox)dialog.Controls.Find("txtClipboardWith", true).Single();
+                        // typed: the characters as the text box gets them from the keyboard
+                        breite.SelectAll();
+                        var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                        foreach (char zeichen in "4x8,0")
+                            wndProc.Invoke(breite, new object[] { Message.Create(breite.Handle, 0x0102, (IntPtr)zeichen, IntPtr.Zero) });
+                        getippt = breite.Text;
+                    }
+                    finally
+                    {
+                        dialog.AcceptButton.PerformClick();
+                        dialog.Close();
+                    }
+                });
+                Item(frm, "mnuExtrasEinstellungenv2").PerformClick();
+                Assert.Equal("480", getippt);
+                // as the next start reads them
+                Einstellungen gelesen = Einstellungen.LoadFromFile(Path.Combine(ViewerManager.Manager.SaveDirectoryEinstellungen, "Einstellungen.config.xml"));
+                Assert.Equal(480, gelesen.Diagramme.WidthCopyClipboard);
+            });
+        }
+
+        [Fact]
         public void FileCloseEmptiesTheNetworkViewAndIsNotOfferedWithoutDatabase()
         {
             WithMainWindow(null, (frm, netz) =>
