@@ -52,6 +52,12 @@ namespace C1.C1Preview
             get { return pages == null ? 0 : pages.Count; }
         }
 
+        /// <summary>The pages of the generated document.</summary>
+        public C1PageCollection Pages
+        {
+            get { return new C1PageCollection(PageCount); }
+        }
+
         internal void DrawPage(Graphics g, int index)
         {
             PageData page = pages[index];
@@ -91,7 +97,7 @@ namespace C1.C1Preview
         private sealed class Printer : PrintDocument
         {
             private readonly C1PrintDocument doc;
-            private int next;
+            private int next, end;
 
             public Printer(C1PrintDocument doc)
             {
@@ -102,18 +108,30 @@ namespace C1.C1Preview
             {
                 if (doc.pages == null)
                     doc.Generate();
-                next = 0;
-                e.Cancel = doc.PageCount == 0;
+                // a page range (PrintRange.SomePages) prints its pages only
+                bool range = PrinterSettings.PrintRange == PrintRange.SomePages;
+                next = range ? Math.Max(PrinterSettings.FromPage - 1, 0) : 0;
+                end = range ? Math.Min(PrinterSettings.ToPage, doc.PageCount) : doc.PageCount;
+                e.Cancel = next >= end;
                 base.OnBeginPrint(e);
             }
 
             protected override void OnQueryPageSettings(QueryPageSettingsEventArgs e)
             {
-                if (next < doc.PageCount)
+                if (next < end)
                 {
                     try
                     {
-                        e.PageSettings.Landscape = doc.IsLandscape(next);
+                        bool landscape = doc.IsLandscape(next);
+                        PaperSize paper = e.PageSettings.PaperSize;
+                        // a preview frames a page by its paper size (Mono ignores Landscape there): a landscape page
+                        // is previewed on turned paper
+                        if (landscape && PrintController != null && PrintController.IsPreview && paper.Width < paper.Height)
+                        {
+                            e.PageSettings.PaperSize = new PaperSize(paper.PaperName, paper.Height, paper.Width);
+                            landscape = false;
+                        }
+                        e.PageSettings.Landscape = landscape;
                     }
                     catch (InvalidPrinterException)
                     {
@@ -126,9 +144,20 @@ namespace C1.C1Preview
             {
                 base.OnPrintPage(e);
                 doc.DrawPage(e.Graphics, next++);
-                e.HasMorePages = next < doc.PageCount;
+                e.HasMorePages = next < end;
             }
         }
+    }
+
+    /// <summary>The generated pages of a document.</summary>
+    public class C1PageCollection
+    {
+        internal C1PageCollection(int count)
+        {
+            Count = count;
+        }
+
+        public int Count { get; private set; }
     }
 
     /// <summary>The geometry of the pages under one page layout, with its header and footer laid out.</summary>
