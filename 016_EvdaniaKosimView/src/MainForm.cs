@@ -404,11 +404,11 @@ namespace Evdania.Kosim.View
 		/// <summary>Berichtsassistent (PDF) über das Ergebnis des Projekts (.klsb), gelesen wie für den HTML-Bericht.</summary>
 		public void Berichtsassistent()
 		{
-			ProcessManager manager = new ProcessManager(ref KosimProject.inventoryManager);
+			Simulationstyp simtype = KosimProject.modus == ModusKind.NachweisLangzeitsimulation ? Simulationstyp.KOSIM_NACHWEIS : Simulationstyp.KOSIM_FIKTIVES_ZENTRALBECKEN;
+			ProcessManager manager = new ProcessManager(ref KosimProject.inventoryManager, simtype);
 			manager.Format = ProcessManager.Formattyp.BINfinal;
 			manager.Filename = KosimProject.GetFileName(FileTypeKind.Prozess_Binaer);
 			manager.Read(false);
-			Simulationstyp simtype = KosimProject.modus == ModusKind.NachweisLangzeitsimulation ? Simulationstyp.KOSIM_NACHWEIS : Simulationstyp.KOSIM_FIKTIVES_ZENTRALBECKEN;
 			using (PDFBerichteForm form = new PDFBerichteForm(ref manager, simtype))
 				form.ShowDialog(this);
 		}

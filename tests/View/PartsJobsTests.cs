@@ -170,9 +170,11 @@ namespace Evdania.Tests.View
             result.Format = ProcessManager.Formattyp.BINfinal;
             result.Filename = KosimProject.GetFileName(FileTypeKind.Prozess_Binaer);
             result.Write();
-            // the report assistant: all reports of the preset ticked, "Anzeigen" writes the PDF, then close
+            // the report assistant: the run and the result's elements it read, all reports of the preset ticked, "Anzeigen" writes the PDF, then close
+            string seen = "";
             WhenShown<PDFBerichteForm>(form =>
             {
+                seen = "runs=" + Get<ComboBox>(form, "cbBoxRechenlauf").Items.Count + " elements=" + string.Join(",", Get<ProcessManager>(form, "manager").dsKosimProcess.KosimSystem.Select(r => r.Bezeichnung));
                 Get<Button>(form, "btnMarkAll").PerformClick();
                 Get<Button>(form, "btnView").PerformClick();
                 Get<Button>(form, "btnClose").PerformClick();
@@ -182,7 +184,7 @@ namespace Evdania.Tests.View
             string html = Path.Combine(folder, "ergebnis-HTML");
             for (int i = 0; i < 300 && !(Directory.Exists(html) && Directory.GetFiles(html, "index.html", SearchOption.AllDirectories).Any()); i++) System.Threading.Thread.Sleep(100);
             string pdf = KosimProject.GetFileName(FileTypeKind.Prozess_PDF);
-            return string.Join("\n", "pdf=" + (File.Exists(pdf) ? File.ReadAllText(pdf).Substring(0, 5) : "none"),
+            return string.Join("\n", seen, "pdf=" + (File.Exists(pdf) ? File.ReadAllText(pdf).Substring(0, 5) : "none"),
                 "html=" + Directory.GetFiles(folder, "index.html", SearchOption.AllDirectories).Length);
         }
 
@@ -192,7 +194,7 @@ namespace Evdania.Tests.View
             using (var folder = new TestFolder("process"))
             {
                 string result = KosimRun.Run(typeof(PartsJobsTests), nameof(Reports), folder.Path, folder.Path);
-                Assert.Contains("pdf=%PDF-", result);
+                Assert.Contains("runs=1 elements=Mulde1,Flaeche1,Flaeche2\npdf=%PDF-", result);
                 Assert.DoesNotContain("html=0", result);
             }
         }
