@@ -129,11 +129,13 @@ namespace Evdania.Kosim.View
 		/// <summary>
 		/// Passt den Sicht-Ausschnitt an
 		/// </summary>
-		public virtual void ZoomToFit()
+		/// <param name="fit">true: fits whatever the toggle's state (an import); the next call restores</param>
+		public virtual void ZoomToFit(bool fit = false)
 		{
 			// Toggles: the first call stores position and scale and fits the document; the next
 			// call restores them. Every other zoom action resets the toggle so that the next call
 			// fits again.
+			if (fit) myOriginalScale = true;
 			if (myOriginalScale)
 			{
 				myOriginalDocPosition = DocPosition;

@@ -857,7 +857,7 @@ namespace Evdania.Kosim.View
                     //falls KOSIM-6- oder Moment8-Datei, dann Ansicht ist transponiert: ZoomToFit, etwas besser aussehender Import
                     if (isKOSIM6Datei || isMoment8Datei)
                     {
-                        ZoomToFit();
+                        ZoomToFit(true);
                     }
 
                     return true;
@@ -889,7 +889,7 @@ namespace Evdania.Kosim.View
                 NachweisView.TransformFliessrichtung(PositionKind.y);
                 if (Load(true) == true)
                 {
-                    ZoomToFit();
+                    ZoomToFit(true);
                     return true;
                 }
             }
@@ -1272,12 +1272,12 @@ namespace Evdania.Kosim.View
             myOptimierungView.ZoomNormal();
         }
 
-        public void ZoomToFit()
+        public void ZoomToFit(bool fit = false)
         {
-            myNachweisView.ZoomToFit();
-            myBemessungView.ZoomToFit();
-            myFiktivesZentralbeckenView.ZoomToFit();
-            myOptimierungView.ZoomToFit();
+            myNachweisView.ZoomToFit(fit);
+            myBemessungView.ZoomToFit(fit);
+            myFiktivesZentralbeckenView.ZoomToFit(fit);
+            myOptimierungView.ZoomToFit(fit);
         }
 
         public void AktuellesObjekt()

@@ -6,14 +6,16 @@ using System.Threading;
 using System.Windows.Forms;
 using Evdania.Kosim.View;
 using Evdania.Kosim.View.Node;
+using Northwoods.Go;
 using Xunit;
 using static Evdania.Tests.View.PartsJobsTests;
 
 namespace Evdania.Tests.View
 {
     /// <summary>
-    /// Jobs of the main window from the program's start in demo mode (KosimRun): imported networks laid out, the
-    /// Bearbeiten menu following the selection, the title after saving, the update check at start. Needs a display.
+    /// Jobs of the main window from the program's start in demo mode (KosimRun): imported networks laid out and fitted, the
+    /// Bearbeiten menu following the selection, the title after saving, the update check at start, the options dialogs,
+    /// the example files. Needs a display.
     /// </summary>
     public class MainWindowJobsTests
     {
@@ -45,6 +47,29 @@ namespace Evdania.Tests.View
                 string result = KosimRun.Run(typeof(MainWindowJobsTests), nameof(ImportBoth), folder.Path, folder.Path);
                 Assert.Contains("kosim6=True laidOut=True\nisybau=True laidOut=True nodes=6", result);
             }
+        }
+
+        /// <summary>The view shows the whole network.</summary>
+        private static string Fitted(GoView view) => "fitted=" + view.DocExtent.Contains(view.Document.Bounds);
+
+        public static string ImportTwice(MainForm app, string file)
+        {
+            string text = "";
+            // Datei > Importieren of the version-6 file, twice in one session
+            for (int i = 0; i < 2; i++)
+            {
+                ChooseFile(3, file);
+                bool ok = app.GetCurrentKosimProject().Close() && app.GetCurrentKosimProject().Open("", true);
+                text += "import=" + ok + " " + Fitted(app.GetCurrentGoView()) + "\n";
+            }
+            return text;
+        }
+
+        [Fact]
+        public void SecondImportComesUpFitted()
+        {
+            using (var folder = new TestFolder("import"))
+                Assert.Contains("import=True fitted=True\nimport=True fitted=True\n", KosimRun.Run(typeof(MainWindowJobsTests), nameof(ImportTwice), folder.Path, folder.File("netz.rdt")));
         }
 
         public static string EditMenu(MainForm app, string argument)
