@@ -259,6 +259,7 @@ namespace Evdania.Kosim.View
 		{
 			using (OptionsForm f = new OptionsForm(kind))
 			{
+				f.SelectedObject = kind == OptionsFormKind.Firmendaten ? GetCurrentPersistManager().kosimPersistUser.Firmendaten : GetCurrentPersistManager().kosimPersistUser.Option;
 				f.ShowDialog(this);
 			}
 		}

@@ -72,6 +72,30 @@ namespace Evdania.Tests.View
                 Assert.Contains("import=True fitted=True\nimport=True fitted=True\n", KosimRun.Run(typeof(MainWindowJobsTests), nameof(ImportTwice), folder.Path, folder.File("netz.rdt")));
         }
 
+        public static string Options(MainForm app, string argument)
+        {
+            // Extras > Optionen and > Firmendaten: what the grid shows when the dialog comes up
+            var extras = (ToolStripMenuItem)app.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Extras");
+            string text = "";
+            foreach (string item in new[] { "Optionen …", "Firmendaten …" })
+            {
+                WhenShown<OptionsForm>(form =>
+                {
+                    text += item + "=" + Get<PropertyGrid>(form, "myGrid").SelectedObject?.GetType().Name + "\n";
+                    form.Close();
+                });
+                extras.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+            }
+            return text;
+        }
+
+        [Fact]
+        public void OptionsOpenWithTheirFirstEntryShown()
+        {
+            using (var home = new TestFolder())
+                Assert.Contains("Optionen …=ViewOption\nFirmendaten …=FirmendatenInfo\n", KosimRun.Run(typeof(MainWindowJobsTests), nameof(Options), home.Path));
+        }
+
         public static string EditMenu(MainForm app, string argument)
         {
             app.fileNew();
