@@ -13,7 +13,8 @@ namespace Evdania.Tests.View
     /// <summary>
     /// Starts the main program as a user does (Kosim.exe's Main in an AppDomain of its own, so that the program is
     /// the entry assembly whose profile template 027 reads), answers its message boxes like a user who declines
-    /// (No, else OK), closes the start help, runs a job on the main window's thread and then closes the program.
+    /// (No, else OK; Yes to the message a job names in the domain's data "yes"), closes the start help, runs a job on
+    /// the main window's thread and then closes the program.
     /// The job is a public static method string Job(MainForm app, string argument) of a test class; its text comes back.
     /// The profile (settings, recent files) lives under HOME, which the caller points at a test folder. The program
     /// runs in a process of its own started from the build folder (its start folder holds kosim.default).
@@ -108,6 +109,10 @@ namespace Evdania.Tests.View
             string message = text == null ? box.Text : (string)text.GetValue(box);
             AppDomain.CurrentDomain.SetData("messages", AppDomain.CurrentDomain.GetData("messages") + message + "\n");
             Button choice = null;
+            // Mono's Yes button carries no DialogResult: it is found by its text
+            foreach (Control c in box.Controls)
+                if (message == (string)AppDomain.CurrentDomain.GetData("yes") && c is Button && c.Text.Replace("&", "") == "Yes")
+                    choice = (Button)c;
             foreach (DialogResult wanted in new[] { DialogResult.No, DialogResult.OK, DialogResult.Cancel })
                 foreach (Control c in box.Controls)
                     if (choice == null && c is Button && ((Button)c).DialogResult == wanted)

@@ -96,6 +96,29 @@ namespace Evdania.Tests.View
                 Assert.Contains("Optionen …=ViewOption\nFirmendaten …=FirmendatenInfo\n", KosimRun.Run(typeof(MainWindowJobsTests), nameof(Options), home.Path));
         }
 
+        public static string CopyExamples(MainForm app, string argument)
+        {
+            // the user's example folder (the first start filled it too): emptied, then Datei > Beispiele kopieren, Yes
+            Version version = typeof(MainForm).Assembly.GetName().Version;
+            string examples = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "KOSIM " + version.Major + "." + version.Minor, "Beispiel");
+            if (Directory.Exists(examples)) Directory.Delete(examples, true);
+            AppDomain.CurrentDomain.SetData("yes", "DateienUberschreiben");
+            var file = (ToolStripMenuItem)app.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Datei");
+            file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Beispiele kopieren").PerformClick();
+            return "examples=" + (Directory.Exists(examples) ? string.Join(",", Directory.GetFiles(examples).Select(Path.GetFileName)) : "none");
+        }
+
+        [Fact]
+        public void ExamplesAreCopiedIntoTheUsersFolder()
+        {
+            using (var home = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(MainWindowJobsTests), nameof(CopyExamples), home.Path);
+                Assert.Contains("examples=Mulde.kdtb\n", result);
+                Assert.Contains("\nDateienUberschreiben\nDateienKopiert\n", result);
+            }
+        }
+
         public static string EditMenu(MainForm app, string argument)
         {
             app.fileNew();
