@@ -259,6 +259,7 @@ namespace Evdania.Kosim.View
 		{
 			using (OptionsForm f = new OptionsForm(kind))
 			{
+				f.SelectedObject = kind == OptionsFormKind.Firmendaten ? GetCurrentPersistManager().kosimPersistUser.Firmendaten : GetCurrentPersistManager().kosimPersistUser.Option;
 				f.ShowDialog(this);
 			}
 		}
@@ -404,11 +405,11 @@ namespace Evdania.Kosim.View
 		/// <summary>Berichtsassistent (PDF) über das Ergebnis des Projekts (.klsb), gelesen wie für den HTML-Bericht.</summary>
 		public void Berichtsassistent()
 		{
-			ProcessManager manager = new ProcessManager(ref KosimProject.inventoryManager);
+			Simulationstyp simtype = KosimProject.modus == ModusKind.NachweisLangzeitsimulation ? Simulationstyp.KOSIM_NACHWEIS : Simulationstyp.KOSIM_FIKTIVES_ZENTRALBECKEN;
+			ProcessManager manager = new ProcessManager(ref KosimProject.inventoryManager, simtype);
 			manager.Format = ProcessManager.Formattyp.BINfinal;
 			manager.Filename = KosimProject.GetFileName(FileTypeKind.Prozess_Binaer);
 			manager.Read(false);
-			Simulationstyp simtype = KosimProject.modus == ModusKind.NachweisLangzeitsimulation ? Simulationstyp.KOSIM_NACHWEIS : Simulationstyp.KOSIM_FIKTIVES_ZENTRALBECKEN;
 			using (PDFBerichteForm form = new PDFBerichteForm(ref manager, simtype))
 				form.ShowDialog(this);
 		}

@@ -6,14 +6,16 @@ using System.Threading;
 using System.Windows.Forms;
 using Evdania.Kosim.View;
 using Evdania.Kosim.View.Node;
+using Northwoods.Go;
 using Xunit;
 using static Evdania.Tests.View.PartsJobsTests;
 
 namespace Evdania.Tests.View
 {
     /// <summary>
-    /// Jobs of the main window from the program's start in demo mode (KosimRun): imported networks laid out, the
-    /// Bearbeiten menu following the selection, the title after saving, the update check at start. Needs a display.
+    /// Jobs of the main window from the program's start in demo mode (KosimRun): imported networks laid out and fitted, the
+    /// Bearbeiten menu following the selection, the title after saving, the update check at start, the options dialogs,
+    /// the example files. Needs a display.
     /// </summary>
     public class MainWindowJobsTests
     {
@@ -44,6 +46,76 @@ namespace Evdania.Tests.View
                     File.Copy(file, folder.File(Path.GetFileName(file)));
                 string result = KosimRun.Run(typeof(MainWindowJobsTests), nameof(ImportBoth), folder.Path, folder.Path);
                 Assert.Contains("kosim6=True laidOut=True\nisybau=True laidOut=True nodes=6", result);
+            }
+        }
+
+        /// <summary>The view shows the whole network.</summary>
+        private static string Fitted(GoView view) => "fitted=" + view.DocExtent.Contains(view.Document.Bounds);
+
+        public static string ImportTwice(MainForm app, string file)
+        {
+            string text = "";
+            // Datei > Importieren of the version-6 file, twice in one session
+            for (int i = 0; i < 2; i++)
+            {
+                ChooseFile(3, file);
+                bool ok = app.GetCurrentKosimProject().Close() && app.GetCurrentKosimProject().Open("", true);
+                text += "import=" + ok + " " + Fitted(app.GetCurrentGoView()) + "\n";
+            }
+            return text;
+        }
+
+        [Fact]
+        public void SecondImportComesUpFitted()
+        {
+            using (var folder = new TestFolder("import"))
+                Assert.Contains("import=True fitted=True\nimport=True fitted=True\n", KosimRun.Run(typeof(MainWindowJobsTests), nameof(ImportTwice), folder.Path, folder.File("netz.rdt")));
+        }
+
+        public static string Options(MainForm app, string argument)
+        {
+            // Extras > Optionen and > Firmendaten: what the grid shows when the dialog comes up
+            var extras = (ToolStripMenuItem)app.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Extras");
+            string text = "";
+            foreach (string item in new[] { "Optionen …", "Firmendaten …" })
+            {
+                WhenShown<OptionsForm>(form =>
+                {
+                    text += item + "=" + Get<PropertyGrid>(form, "myGrid").SelectedObject?.GetType().Name + "\n";
+                    form.Close();
+                });
+                extras.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+            }
+            return text;
+        }
+
+        [Fact]
+        public void OptionsOpenWithTheirFirstEntryShown()
+        {
+            using (var home = new TestFolder())
+                Assert.Contains("Optionen …=ViewOption\nFirmendaten …=FirmendatenInfo\n", KosimRun.Run(typeof(MainWindowJobsTests), nameof(Options), home.Path));
+        }
+
+        public static string CopyExamples(MainForm app, string argument)
+        {
+            // the user's example folder (the first start filled it too): emptied, then Datei > Beispiele kopieren, Yes
+            Version version = typeof(MainForm).Assembly.GetName().Version;
+            string examples = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "KOSIM " + version.Major + "." + version.Minor, "Beispiel");
+            if (Directory.Exists(examples)) Directory.Delete(examples, true);
+            AppDomain.CurrentDomain.SetData("yes", "DateienUberschreiben");
+            var file = (ToolStripMenuItem)app.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Datei");
+            file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Beispiele kopieren").PerformClick();
+            return "examples=" + (Directory.Exists(examples) ? string.Join(",", Directory.GetFiles(examples).Select(Path.GetFileName)) : "none");
+        }
+
+        [Fact]
+        public void ExamplesAreCopiedIntoTheUsersFolder()
+        {
+            using (var home = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(MainWindowJobsTests), nameof(CopyExamples), home.Path);
+                Assert.Contains("examples=Mulde.kdtb\n", result);
+                Assert.Contains("\nDateienUberschreiben\nDateienKopiert\n", result);
             }
         }
 
