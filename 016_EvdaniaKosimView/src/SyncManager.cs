@@ -59,6 +59,7 @@ namespace Evdania.Kosim.View
 		private bool	bFehler				= false;
 		private LastViewElementKind lastViewElement;
 		private int		iTiefeInToggleOnError = 0;
+		private bool	bInEnterViewElement	= false;
 		private Icon	ic					= null;
 		private string	tableFilter			= "";
 		private bool isBemessung_A102 = false;
@@ -148,8 +149,11 @@ namespace Evdania.Kosim.View
 
 		public void EnterViewElement()
 		{
-			if (bFehler)
+			// Select() raises the view's Enter, which calls here again (under Mono at once): the
+			// view with the error takes the focus back once.
+			if (bFehler && !bInEnterViewElement)
 			{
+				bInEnterViewElement = true;
 				switch (lastViewElement)
 				{
 					case LastViewElementKind.PropertyGrid:
@@ -169,6 +173,7 @@ namespace Evdania.Kosim.View
 						}
 						break;
 				}
+				bInEnterViewElement = false;
 			}
 		}
 		
