@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using Evdania.Kosim.Misc.CustomControls.Editors;
+using Evdania.Kosim.Data.Inventory;
 
 namespace Evdania.Kosim.View
 {
@@ -64,7 +65,10 @@ namespace Evdania.Kosim.View
 		protected override PropertyDescriptor CreateDescriptor(int index) { return new StoffgroesseInfo_CollectionPropertyDescriptor(this, index); }
 	}
 
-	/// <summary>Bearbeitet eine Liste im Listeneditor (CustomCollectionEditorForm).</summary>
+	/// <summary>
+	/// Bearbeitet eine Liste im Listeneditor (CustomCollectionEditorForm). Hinzufügen legt das Element über CreateItem
+	/// im Projekt an, Entfernen löscht es über OnItemRemoved (beide im abgeleiteten Editor).
+	/// </summary>
 	public class InfoCollectionEditor : CustomCollectionEditor
 	{
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
@@ -75,7 +79,7 @@ namespace Evdania.Kosim.View
 				this.edSvc = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
 				if (this.edSvc != null)
 				{
-					using (CustomCollectionEditorForm form = new CustomCollectionEditorForm())
+					using (CustomCollectionEditorForm form = new InfoCollectionEditorForm(this))
 					{
 						form.ItemAdded += new CustomCollectionEditorForm.InstanceEventHandler(this.ItemAdded);
 						form.ItemRemoved += new CustomCollectionEditorForm.InstanceEventHandler(this.ItemRemoved);
@@ -91,9 +95,77 @@ namespace Evdania.Kosim.View
 			}
 			return value;
 		}
+
+		/// <summary>Legt ein Element des Objekts instance im Projekt an und gibt seine Info zurück; null: keines.</summary>
+		protected virtual object CreateItem(object instance)
+		{
+			return null;
+		}
+
+		/// <summary>Der Listeneditor, dessen Hinzufügen das Element über den Editor anlegt.</summary>
+		private class InfoCollectionEditorForm : CustomCollectionEditorForm
+		{
+			private readonly InfoCollectionEditor editor;
+
+			public InfoCollectionEditorForm(InfoCollectionEditor editor) { this.editor = editor; }
+
+			// Der Knopf nennt keinen Typ: das Element kommt vom Editor.
+			protected override void btn_Add_ItemSelected(object sender, ItemSelectedEventArgs e)
+			{
+				base.btn_Add_ItemSelected(sender, new ItemSelectedEventArgs(typeof(BaseInfo)));
+			}
+
+			protected override object CreateInstance(Type type) { return editor.CreateItem(editor._context.Instance); }
+		}
 	}
 
-	public class FlaecheNodeInfo_CollectionEditor : InfoCollectionEditor { }
-	public class StoffTWElementInfo_CollectionEditor : InfoCollectionEditor { }
+	/// <summary>Flächen eines Gebiets oder Außengebiets: angelegt und gelöscht wie aus dem Editor des Gebiets.</summary>
+	public class FlaecheNodeInfo_CollectionEditor : InfoCollectionEditor
+	{
+		protected override object CreateItem(object instance)
+		{
+			int idGebiet = ((BaseInfo)instance).GetID();
+			bool bAussengebiet = instance is AussengebietNodeInfo;
+			int id = bAussengebiet ? Aussengebiet.GeneriereAussengebietsdaten(ref KosimProject.inventoryManager, idGebiet, true)
+				: Gebiet.GeneriereGebietsdaten(ref KosimProject.inventoryManager, idGebiet, true);
+			return id == 0 ? null : new FlaecheNodeInfo(id, idGebiet, bAussengebiet);
+		}
+
+		protected override void OnItemRemoved(object sender, object instance)
+		{
+			KosimSystem.Delete(ref KosimProject.inventoryManager, ((FlaecheNodeInfo)instance).IDFlaeche);
+		}
+	}
+
+	/// <summary>
+	/// Trockenwetterverschmutzung je Stoffgröße: Hinzufügen legt das Element der ersten Stoffgröße ohne Element an,
+	/// Entfernen löscht es, beides wie Stoffgroessen.Create/Delete für jedes Trockenwetterobjekt.
+	/// </summary>
+	public class StoffTWElementInfo_CollectionEditor : InfoCollectionEditor
+	{
+		protected override object CreateItem(object instance)
+		{
+			int idTW = ((BaseInfo)instance).GetID();
+			KosimInventory.StoffTWRow stTW = StoffTW.GetByTWID(ref KosimProject.inventoryManager, idTW);
+			foreach (KosimInventory.StoffgroessenRow stoff in KosimProject.inventoryManager.dsKosimInventory.Stoffgroessen)
+			{
+				if (stTW == null)
+					return new StoffTWElementInfo(stoff.id, StoffTW.Create(ref KosimProject.inventoryManager, idTW, stoff.id), false);
+				if (StoffTWElement.Get(ref KosimProject.inventoryManager, stTW.id, stoff.id) == null)
+				{
+					// 600: die Standardkonzentration, mit der StoffTW.Create ein Element anlegt
+					StoffTWElement.Create(ref KosimProject.inventoryManager, stTW.id, stoff.id, 600.0);
+					return new StoffTWElementInfo(stoff.id, stTW.id, false);
+				}
+			}
+			return null;
+		}
+
+		protected override void OnItemRemoved(object sender, object instance)
+		{
+			StoffTW.Delete(ref KosimProject.inventoryManager, ((BaseInfo)_context.Instance).GetID(), ((StoffTWElementInfo)instance).IDStoffgroesse);
+		}
+	}
+
 	public class ZeitreiheElementCollectionEditor : InfoCollectionEditor { }
 }

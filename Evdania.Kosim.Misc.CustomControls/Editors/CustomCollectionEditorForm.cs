@@ -98,13 +98,13 @@ namespace Evdania.Kosim.Misc.CustomControls.Editors
 
 		/// <summary>
 		/// Add: creates an element of e.SelectedItem and inserts it after the selected node (in the same list),
-		/// or at the end when nothing is selected; does nothing without a type.
+		/// or at the end when nothing is selected; does nothing without a type or when CreateInstance gives none.
 		/// </summary>
 		protected virtual void btn_Add_ItemSelected(object sender, ItemSelectedEventArgs e)
 		{
-			if (collection == null || e.SelectedItem == null)
+			object element = collection == null || e.SelectedItem == null ? null : CreateInstance(e.SelectedItem);
+			if (element == null)
 				return;
-			object element = CreateInstance(e.SelectedItem);
 			TItem item = CreateTItem(element);
 			TItem selected = (TItem)tv_Items.SelectedNode;
 			if (selected != null)

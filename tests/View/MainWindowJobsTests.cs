@@ -1,9 +1,13 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
+using System.Drawing.Design;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.Misc.CustomControls.Editors;
 using Evdania.Kosim.View;
 using Evdania.Kosim.View.Node;
 using Xunit;
@@ -13,7 +17,8 @@ namespace Evdania.Tests.View
 {
     /// <summary>
     /// Jobs of the main window from the program's start in demo mode (KosimRun): imported networks laid out, the
-    /// Bearbeiten menu following the selection, the title after saving, the update check at start. Needs a display.
+    /// Bearbeiten menu following the selection, the title after saving, the update check at start, a click on the error list,
+    /// the collection editor of a catchment's areas. Needs a display.
     /// </summary>
     public class MainWindowJobsTests
     {
@@ -126,6 +131,77 @@ namespace Evdania.Tests.View
                 {
                     File.WriteAllText(config, original);
                 }
+            }
+        }
+
+        public static string ErrorListClick(MainForm app, string argument)
+        {
+            // the user renames S1 to S2 in the property grid: the error list says the name is not unique
+            app.fileNew();
+            KosimProject.KosimDoc.InsertSchacht();
+            KosimProject.KosimDoc.InsertSchacht();
+            PropertyGrid grid = app.GetCurrentPropertyGrid();
+            foreach (SchachtNode schacht in KosimProject.KosimDoc.OfType<SchachtNode>().ToList())
+            {
+                app.GetCurrentGoView().Selection.Select(schacht);
+                // a click into the grid's rows
+                grid.Select();
+                grid.SelectNextControl(null, true, true, true, false);
+                TypeDescriptor.GetProperties(grid.SelectedObject)["Bezeichnung"].SetValue(grid.SelectedObject, "S2");
+            }
+            // a click on the error's row: the list takes the focus, the grid with the error takes it back
+            ListView errors = Get<ListView>(app.GetErrorTable(), "list");
+            errors.Select();
+            Application.DoEvents();
+            string result = "errors=" + string.Join("|", errors.Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text)) + " grid=" + grid.ContainsFocus;
+            // then the user gives the manhole a name of its own (with the error pending the window does not close)
+            TypeDescriptor.GetProperties(grid.SelectedObject)["Bezeichnung"].SetValue(grid.SelectedObject, "S3");
+            return result + " after=" + errors.Items.Count;
+        }
+
+        [Fact]
+        public void ClickOnTheErrorListGivesTheFocusBackToTheGrid()
+        {
+            using (var home = new TestFolder())
+                Assert.Contains("errors=Die Bezeichnung S2 ist nicht eindeutig. grid=True after=0", KosimRun.Run(typeof(MainWindowJobsTests), nameof(ErrorListClick), home.Path));
+        }
+
+        public static string AreasEdited(MainForm app, string file)
+        {
+            app.fileNew();
+            KosimProject.KosimDoc.InsertGebiet();
+            GebietNode gebiet = KosimProject.KosimDoc.OfType<GebietNode>().Single();
+            app.GetCurrentGoView().Selection.Select(gebiet);
+            object info = app.GetCurrentPropertyGrid().SelectedObject;
+            PropertyDescriptor flaechen = TypeDescriptor.GetProperties(info)["Flaechen"];
+            string Areas() => string.Join(",", KosimProject.inventoryManager.dsKosimInventory.Flaeche.Where(r => r.IDGebiet == gebiet.UserFlags).Select(r => r.id));
+            string before = Areas();
+            // in the catchment's areas: Hinzufügen, the first area removed, OK; then saved and opened again
+            WhenShown<CustomCollectionEditorForm>(form =>
+            {
+                Get<Button>(form, "btn_Add").PerformClick();
+                TreeView items = Get<TreeView>(form, "tv_Items");
+                items.SelectedNode = items.Nodes[0];
+                Get<Button>(form, "btn_Remove").PerformClick();
+                Get<Button>(form, "btn_OK").PerformClick();
+            });
+            ((UITypeEditor)flaechen.GetEditor(typeof(UITypeEditor))).EditValue(new EditorService { Instance = info }, new EditorService(), flaechen.GetValue(info));
+            app.GetCurrentKosimProject().Store(Formattyp.BIN, file);
+            return "before=" + before + "\nafter=" + Areas() + "\nreopened=" + app.OpenFile(file) + " " + Areas();
+        }
+
+        [Fact]
+        public void AreasAreAddedAndRemovedInTheCollectionEditor()
+        {
+            using (var home = new TestFolder())
+            {
+                string[] lines = KosimRun.Run(typeof(MainWindowJobsTests), nameof(AreasEdited), home.Path, home.File("netz.kdtb")).Split('\n');
+                string before = lines[0].Substring(7), after = lines[1].Substring(6);
+                // the new area in, the old one out: one area, another id, the same after reopening
+                Assert.Matches("^[0-9]+$", before);
+                Assert.Matches("^[0-9]+$", after);
+                Assert.NotEqual(before, after);
+                Assert.Equal("reopened=True " + after, lines[2]);
             }
         }
     }

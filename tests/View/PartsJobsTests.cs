@@ -107,14 +107,14 @@ namespace Evdania.Tests.View
         }
 
         /// <summary>The property grid's editor service: shows the editor's dialog.</summary>
-        private class EditorService : IServiceProvider, IWindowsFormsEditorService, ITypeDescriptorContext
+        internal class EditorService : IServiceProvider, IWindowsFormsEditorService, ITypeDescriptorContext
         {
             public object GetService(Type t) => t == typeof(IWindowsFormsEditorService) ? this : null;
             public DialogResult ShowDialog(Form dialog) => dialog.ShowDialog();
             public void CloseDropDown() { }
             public void DropDownControl(Control control) { }
             public IContainer Container => null;
-            public object Instance => null;
+            public object Instance { get; set; }
             public PropertyDescriptor PropertyDescriptor => null;
             public void OnComponentChanged() { }
             public bool OnComponentChanging() => true;
