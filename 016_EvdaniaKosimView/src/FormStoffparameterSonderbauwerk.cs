@@ -83,10 +83,10 @@ namespace Evdania.Kosim.View
             this.btnAbsetzwirkungBerechnenA102.Visible = false;
 
             //Bei einem SB in RKB
-            if (r != null && ssd.Typ != TypStoffparameterSonderbauwerkKind.Regenspeicher) //06.09.2010 --> Nur Standardvorgabe ist möglich
+            if (r != null && ssd.Typ != TypStoffparameterSonderbauwerkKind.Mindestkonzentration) //06.09.2010 --> Nur Standardvorgabe ist möglich
             {
                 // For a structure in Regenwasserbehandlung the button shows only when the overflow
-                // type is an RKB. Regenspeicher sets take only the standard value.
+                // type is an RKB. Mindestkonzentration sets take only the standard value.
                 this.btnAbsetzwirkungBerechnenA102.Visible = Regenwasserbehandlung.IsRKB(r.TypUeberlauf);
             }
             else if (m != null)
@@ -94,7 +94,7 @@ namespace Evdania.Kosim.View
                 //Mischwasserschacht mit Abscheider oder Fangschutzrinne
                 if (m.mischwasserbauwerktyp == 0 || m.mischwasserbauwerktyp == 1)
                 {
-                    if (ssd.Typ != TypStoffparameterSonderbauwerkKind.Regenspeicher) //06.09.2010 --> Nur Standardvorgabe ist möglicht
+                    if (ssd.Typ != TypStoffparameterSonderbauwerkKind.Mindestkonzentration) //06.09.2010 --> Nur Standardvorgabe ist möglicht
                     {
                         this.btnAbsetzwirkungBerechnenA102.Visible = true;
                     }
@@ -146,15 +146,15 @@ namespace Evdania.Kosim.View
                 //Stoffparameterdatensätze anlegen:
                 StoffparameterSBW.Create(ref KosimProject.inventoryManager,
                     ssd.IDBasiselement,
-                    TypStoffparameterSonderbauwerkKind.StandardVorgabe,
+                    TypStoffparameterSonderbauwerkKind.Abbauleistung,
                     KosimObjekt.Objekttyp.KNOTEN); //Objekttyp wird nicht herangezogen
 
                 StoffparameterSBW.Create(ref KosimProject.inventoryManager,
                     ssd.IDBasiselement,
-                    TypStoffparameterSonderbauwerkKind.Regenspeicher,
+                    TypStoffparameterSonderbauwerkKind.Mindestkonzentration,
                     KosimObjekt.Objekttyp.KNOTEN);  //Objekttyp wird nicht herangezogen
 
-                // On first open, parameter sets for StandardVorgabe and Regenspeicher are created,
+                // On first open, parameter sets for Abbauleistung and Mindestkonzentration are created,
                 // and the constructor returns before the grid, its columns, the title and the
                 // window state are configured.
                 return;
@@ -358,17 +358,17 @@ namespace Evdania.Kosim.View
 		{
 			switch (this.ssd.Typ)
 			{
-				case TypStoffparameterSonderbauwerkKind.StandardVorgabe:
+				case TypStoffparameterSonderbauwerkKind.Abbauleistung:
 					X = string.Format("{0} {1}", rm.GetString("Stoffgroesse"), "");
 					Y = string.Format("{0} {1}", rm.GetString("Abbauleistung"), rm.GetString("Prozent"));
 					Titel = rm.GetString("Abbauleistung");
 					break;
-				case TypStoffparameterSonderbauwerkKind.Regenspeicher:
+				case TypStoffparameterSonderbauwerkKind.Mindestkonzentration:
 					X = string.Format("{0} {1}", rm.GetString("Stoffgroesse"), "");
 					Y = string.Format("{0} {1}", rm.GetString("Mindestkonzentration"), rm.GetString("MilligrammProLiter"));
 					Titel = rm.GetString("Mindestkonzentration");
 					break;
-				case TypStoffparameterSonderbauwerkKind.Schachtbauwerk:
+				case TypStoffparameterSonderbauwerkKind.Absetzwirkung:
 					X = string.Format("{0} {1}", rm.GetString("Stoffgroesse"), "");
 					Y = string.Format("{0} {1}", rm.GetString("Absetzwirkung"), rm.GetString("Prozent"));
 					Titel = rm.GetString("Absetzwirkung");
@@ -565,7 +565,7 @@ namespace Evdania.Kosim.View
 
 			//RKB testen
 			if (r != null
-				&& this.ssd.Typ != TypStoffparameterSonderbauwerkKind.Regenspeicher)
+				&& this.ssd.Typ != TypStoffparameterSonderbauwerkKind.Mindestkonzentration)
 			{
 				// For a tank, length, width and the connected area Aab must all be positive. This
 				// branch returns without the Mischwasserbauwerk checks.
@@ -591,7 +591,7 @@ namespace Evdania.Kosim.View
 
 			//MWSandMischSchacht, etc. testen
 			if (m != null
-				&& ssd.Typ != TypStoffparameterSonderbauwerkKind.Regenspeicher)
+				&& ssd.Typ != TypStoffparameterSonderbauwerkKind.Mindestkonzentration)
 			{
 				bool islänge0OderBreite0 = m.Laenge <= 0 || m.Breite <= 0;
 
@@ -610,7 +610,7 @@ namespace Evdania.Kosim.View
 				}
 			}
 
-			// Elements of neither kind, and Regenspeicher sets, pass without checks.
+			// Elements of neither kind, and Mindestkonzentration sets, pass without checks.
 			return true;
 		}
 		#endregion

@@ -785,7 +785,7 @@ namespace Evdania.Kosim.View
                     inventoryManager.Complete();
                     importKosim6Manager.Import();
                     importKosim6Manager.ExportTableData(ref inventoryManager);
-                    NachweisView.TransformFliessrichtung(PositionKind.y);
+                    NachweisView.TransformFliessrichtung(PositionKind.Bottom);
                 }
                 else if (isMoment8Datei)
                 {
@@ -797,7 +797,7 @@ namespace Evdania.Kosim.View
                     {
                         importMoment8Manager.Import(inventoryManager);
                         HelperGeneral.BerechneFliesszeit(inventoryManager);
-                        NachweisView.TransformFliessrichtung(PositionKind.y);
+                        NachweisView.TransformFliessrichtung(PositionKind.Bottom);
                         NachweisView.Document.UpdateViews();
                     }
                     catch (System.Exception ex)
@@ -886,7 +886,7 @@ namespace Evdania.Kosim.View
                 Location = general.NameNeuesDokument;
                 InProject = true;
                 EditModus(true);
-                NachweisView.TransformFliessrichtung(PositionKind.y);
+                NachweisView.TransformFliessrichtung(PositionKind.Bottom);
                 if (Load(true) == true)
                 {
                     ZoomToFit();

@@ -212,7 +212,7 @@ namespace Evdania.Kosim.View
 				Item("Normal", (s, e) => kosimProject.ZoomNormal()),
 				Item("Ganzes System", (s, e) => kosimProject.ZoomToFit()),
 				Item("Aktuelles Objekt", (s, e) => kosimProject.AktuellesObjekt()),
-				Item("Nach Fließrichtung anordnen", (s, e) => kosimProject.NachweisView.TransformFliessrichtung(PositionKind.y)),
+				Item("Nach Fließrichtung anordnen", (s, e) => kosimProject.NachweisView.TransformFliessrichtung(PositionKind.Bottom)),
 				Item("Nach Gauß-Krüger-Koordinaten anordnen", (s, e) => kosimProject.NachweisView.TransformGKK()),
 				mnuTable = Item("Tabelle", (s, e) => { ShowTable = !ShowTable; }) });
 			viewItems = new ToolStripItem[] { view };

@@ -428,7 +428,7 @@ namespace Evdania.Kosim.View
 				KosimInventory.A128Row a128Row = Evdania.Kosim.Data.Inventory.A128.Get(ref KosimProject.inventoryManager, row.id, TypA128Kind.FiktivesZentralbecken);
 				if (a128Row != null)
 				{
-					new Evdania.Kosim.Misc.Bemessung.A128().Calculate(ref KosimProject.inventoryManager, ref a128Row, MischwasserbauwerktypKind.Klaeranlage);
+					new Evdania.Kosim.Misc.Bemessung.A128().Calculate(ref KosimProject.inventoryManager, ref a128Row, MischwasserbauwerktypKind.KLAERANL);
 				}
 			}
 

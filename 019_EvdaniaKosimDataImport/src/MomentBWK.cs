@@ -268,7 +268,7 @@ namespace Evdania.Kosim.Data.Import
             if (absetzwirkung == true)
             {
                 // set Absetzwirkungskoeffizienten
-                int idSBW = StoffparameterSBW.GetIDByIDObjekt(ref manager, idMWB, TypStoffparameterSonderbauwerkKind.OptionaleModellerweiterungenParallel);
+                int idSBW = StoffparameterSBW.GetIDByIDObjekt(ref manager, idMWB, TypStoffparameterSonderbauwerkKind.Absetzwirkung);
                 // Substance ids are fetched by 1-based position, so idx + 1 runs from 1 to Count.
                 for (int idx = 0; idx < Stoffgroessen.Count(ref manager); idx++)
                 {

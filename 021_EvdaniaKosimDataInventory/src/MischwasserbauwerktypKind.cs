@@ -22,7 +22,6 @@ namespace Evdania.Kosim.Data.Inventory
         Qd = 14,
         ZRB = 15,
         Qzu = 16,
-        Klaeranlage = 17,
         Drosselschuetz = 18,
         Fremdwasserabschlag = 19,
         Pumpwerk = 20,

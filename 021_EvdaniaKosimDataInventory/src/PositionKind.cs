@@ -14,12 +14,7 @@ namespace Evdania.Kosim.Data.Inventory
         lateral2 = 6,
         vertical = 7,
         vertical2 = 8,
-        y = 9,
         Koordinatensystem = 10,
-        None = 11,
-        ru = 12,
-        ro = 13,
-        lo = 14,
-        lu = 15
+        None = 11
     }
 }

@@ -10,7 +10,6 @@ namespace Evdania.Kosim.Data.Inventory
         Verknuepfung = 2,
         Speicher = 3,
         Qmax = 4,
-        LKW = 5,
         SWMM_5_InvertPipeLink = 6,
         SWMM_5_DummyLink = 7,
         SWMM_5_OutletPipe = 8

@@ -7,10 +7,6 @@ namespace Evdania.Kosim.Data.Inventory
 	{
 		Absetzwirkung,
 		Abbauleistung,
-		Mindestkonzentration,
-		Regenspeicher,
-		StandardVorgabe,
-		Schachtbauwerk,
-		OptionaleModellerweiterungenParallel
+		Mindestkonzentration
 	}
 }

@@ -263,6 +263,37 @@ namespace Evdania.Tests.View
             }
         }
 
+        public static string NamesOfThisVersion(MainForm app, string file)
+        {
+            // the link menu's "Transportstrecke" on a transport section of a version-6 import, after "Haltung"
+            ImportKosim6(app, file);
+            TransportLink link = KosimProject.KosimDoc.OfType<TransportLink>().First(l => l.LinkType == TransporttypKind.Transportstrecke);
+            app.GetCurrentNachweisView().Selection.Select(link);
+            link.Haltung_Command(null, EventArgs.Empty);
+            link.Transportstrecke_Command(null, EventArgs.Empty);
+            string text = "transporttyp=" + Transport.Get(ref KosimProject.inventoryManager, link.UserFlags).transporttyp;
+            // the removal performance ("…") of a new rain water treatment
+            KosimProject.KosimDoc.InsertRWB();
+            app.GetCurrentNachweisView().Selection.Select(KosimProject.KosimDoc.OfType<RegenwasserbehandlungNode>().Single());
+            object info = app.GetCurrentPropertyGrid().SelectedObject;
+            var abbauleistung = (StoffparameterSonderbauwerkDescription)TypeDescriptor.GetProperties(info)["Abbauleistung"].GetValue(info);
+            using (var form = new FormStoffparameterSonderbauwerk(abbauleistung))
+            {
+                var grid = Get<C1.Win.C1TrueDBGrid.C1TrueDBGrid>(form, "tableSSD");
+                return text + "\ntitle=" + form.Text + " columns=" + grid.Columns[0].Caption.Trim() + "|" + grid.Columns[1].Caption;
+            }
+        }
+
+        [Fact]
+        public void LinkTypeAndRemovalPerformanceUseTheNamesOfThisVersion()
+        {
+            using (var folder = new TestFolder("import"))
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(NamesOfThisVersion), folder.Path, folder.File("netz.rdt"));
+                Assert.Contains("transporttyp=1\ntitle=Abbauleistung columns=Stoffgroesse|Abbauleistung Prozent\n", result);
+            }
+        }
+
         public static string Sensitivity(MainForm app, string folder)
         {
             // a project whose sensitivity result (.klsb) lies beside it, then the mode's view

@@ -339,20 +339,20 @@ namespace Evdania.Kosim.View.Node
 		{
 			GoRectangle r = new GoRectangle();
 			r.Bounds = BoundingRect;
-			// Places the label on one side of the node for each corner value. Any other value
+			// Places the label on one side of the node for each direction. Any other value
 			// leaves the label where it is.
 			switch(labelPosition)
 			{
-				case PositionKind.ru:
+				case PositionKind.Left:
 					myLabel.SetSpotLocation(GoObject.BottomLeft, r, GoObject.TopLeft);
 					break;
-				case PositionKind.ro:
+				case PositionKind.Top:
 					myLabel.SetSpotLocation(GoObject.MiddleRight, r, GoObject.MiddleLeft);
 					break;
-				case PositionKind.lo:
+				case PositionKind.Right:
 					myLabel.SetSpotLocation(GoObject.MiddleLeft, r, GoObject.MiddleRight);
 					break;
-				case PositionKind.lu:
+				case PositionKind.Bottom:
 					myLabel.SetSpotLocation(GoObject.TopLeft, r, GoObject.BottomLeft);
 					break;
 			}

@@ -316,16 +316,16 @@ namespace Evdania.Kosim.View.Node
 			float r = KosimNode.StdSize / 2;
 			switch(nodeDirection)
 			{
-				case PositionKind.ru:
+				case PositionKind.Left:
 					myPath.AddLine(myRectangle.Left + r, myRectangle.Bottom, myRectangle.Left + r, myRectangle.Top);
 					break;
-				case PositionKind.ro:
+				case PositionKind.Top:
 					myPath.AddLine(myRectangle.Left, myRectangle.Top + r, myRectangle.Right, myRectangle.Top + r);
 					break;
-				case PositionKind.lo:
+				case PositionKind.Right:
 					myPath.AddLine(myRectangle.Right, myRectangle.Top + r, myRectangle.Left, myRectangle.Top + r);
 					break;
-				case PositionKind.lu:
+				case PositionKind.Bottom:
 					myPath.AddLine(myRectangle.Left + r, myRectangle.Top, myRectangle.Left + r, myRectangle.Bottom);
 					break;
 			}
@@ -341,21 +341,21 @@ namespace Evdania.Kosim.View.Node
 		{
 			GoRectangle r = new GoRectangle();
 			r.Bounds = BoundingRect;
-			// The port sits at the tip of the arrow drawn in Paint. For ru the arrow runs upward,
-			// so the port goes to MiddleTop; for ro it runs leftward, so the port goes to
+			// The port sits at the tip of the arrow drawn in Paint. For Left the arrow runs upward,
+			// so the port goes to MiddleTop; for Top it runs leftward, so the port goes to
 			// MiddleLeft. Any other direction leaves the port where it is.
 			switch(nodeDirection)
 			{
-				case PositionKind.ru:
+				case PositionKind.Left:
 					myOutPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleTop);
 					break;
-				case PositionKind.ro:
+				case PositionKind.Top:
 					myOutPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleLeft);
 					break;
-				case PositionKind.lo:
+				case PositionKind.Right:
 					myOutPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleRight);
 					break;
-				case PositionKind.lu:
+				case PositionKind.Bottom:
 					myOutPort.SetSpotLocation(GoObject.Middle, r, GoObject.MiddleBottom);
 					break;
 			}
@@ -365,20 +365,20 @@ namespace Evdania.Kosim.View.Node
 		{
 			GoRectangle r = new GoRectangle();
 			r.Bounds = BoundingRect;
-			// Places the label beside the node for each corner value. Any other value leaves the
+			// Places the label beside the node for each direction. Any other value leaves the
 			// label where it is.
 			switch(labelPosition)
 			{
-				case PositionKind.ru:
+				case PositionKind.Left:
 					myLabel.SetSpotLocation(GoObject.BottomLeft, r, GoObject.TopLeft);
 					break;
-				case PositionKind.ro:
+				case PositionKind.Top:
 					myLabel.SetSpotLocation(GoObject.MiddleRight, r, GoObject.MiddleLeft);
 					break;
-				case PositionKind.lo:
+				case PositionKind.Right:
 					myLabel.SetSpotLocation(GoObject.MiddleLeft, r, GoObject.MiddleRight);
 					break;
-				case PositionKind.lu:
+				case PositionKind.Bottom:
 					myLabel.SetSpotLocation(GoObject.TopLeft, r, GoObject.BottomLeft);
 					break;
 			}
@@ -399,22 +399,22 @@ namespace Evdania.Kosim.View.Node
 			// point, which is where the port is placed. Any other direction draws no arrow.
 			switch(nodeDirection)
 			{
-				case PositionKind.ru:
+				case PositionKind.Left:
 					g.DrawLine(pen, 
 						myRectangle.Left + r, myRectangle.Bottom, 
 						myRectangle.Left + r, myRectangle.Top);
 					break;
-				case PositionKind.ro:
+				case PositionKind.Top:
 					g.DrawLine(pen, 
 						myRectangle.Right, myRectangle.Top  + r, 
 						myRectangle.Left, myRectangle.Top  + r);
 					break;
-				case PositionKind.lo:
+				case PositionKind.Right:
 					g.DrawLine(pen, 
 						myRectangle.Left, myRectangle.Top  + r, 
 						myRectangle.Right, myRectangle.Top + r);
 					break;
-				case PositionKind.lu:
+				case PositionKind.Bottom:
 					g.DrawLine(pen, 
 						myRectangle.Left + r, myRectangle.Top, 
 						myRectangle.Left + r, myRectangle.Bottom);

@@ -194,7 +194,7 @@ namespace Evdania.Kosim.View.Node
 				menu.MenuItems[index].Checked = true;
 			}
 			index = menu.MenuItems.Add(new MenuItem(Evdania.Kosim.View.Properties.Resources.MnuTransportstrecke, new EventHandler(this.Transportstrecke_Command)));
-			if (LinkType == TransporttypKind.LKW)
+			if (LinkType == TransporttypKind.Transportstrecke)
 			{
 				menu.MenuItems[index].Checked = true;
 			}
@@ -229,8 +229,8 @@ namespace Evdania.Kosim.View.Node
 
 		public void Transportstrecke_Command(Object sender, EventArgs e)
 		{
-			LinkType = TransporttypKind.LKW;
-			Transport.SetLinkType(ref KosimProject.inventoryManager, this.UserFlags, (int)TransporttypKind.LKW);
+			LinkType = TransporttypKind.Transportstrecke;
+			Transport.SetLinkType(ref KosimProject.inventoryManager, this.UserFlags, (int)TransporttypKind.Transportstrecke);
 			this.info.Transporttyp = LinkType;
 		}
 
