@@ -337,5 +337,34 @@ namespace Evdania.Tests.View
                 Assert.Contains("\nVQue=100:5000 150:4200 200:3600\n", result);
             }
         }
+
+        public static string SensitivityToolbars(MainForm app, string folder)
+        {
+            Sensitivity(app, folder);
+            // each button of both toolbars: the control at its middle, and what it shows
+            Form form = app.GetCurrentKosimProject().SensitivitaetView.Controls.OfType<Form>().Single();
+            string text = "";
+            foreach (ToolStrip strip in new[] { "tS_Main", "tS_3D" }.Select(n => (ToolStrip)form.Controls.Find(n, true).Single()))
+                foreach (ToolStripItem item in strip.Items.Cast<ToolStripItem>().Where(i => !(i is ToolStripSeparator)))
+                {
+                    var middle = strip.PointToScreen(new System.Drawing.Point(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2));
+                    Control top = form;
+                    for (Control c; (c = top.GetChildAtPoint(top.PointToClient(middle), GetChildAtPointSkip.Invisible)) != null;) top = c;
+                    bool named = item.DisplayStyle != ToolStripItemDisplayStyle.Image && item.Text != "";
+                    bool pictured = item.DisplayStyle != ToolStripItemDisplayStyle.Text && item.Image != null && item.Image.Width > 1;
+                    text += item.Text + (top == strip ? "" : " under " + top.Name) + (named || pictured ? "" : " blank") + "\n";
+                }
+            return text;
+        }
+
+        [Fact]
+        public void SensitivityToolbarsCanBeClickedAndRead()
+        {
+            using (var folder = new TestFolder("sensitivity"))
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(SensitivityToolbars), folder.Path, folder.Path);
+                Assert.StartsWith("Grafik\nTabelle\nIn die Zwischenablage kopieren\nGitter\nZonenfarben\nZonenunterteilungen\nKonturlinie\n", result);
+            }
+        }
     }
 }
