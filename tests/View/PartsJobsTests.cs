@@ -265,6 +265,37 @@ namespace Evdania.Tests.View
             }
         }
 
+        public static string NamesOfThisVersion(MainForm app, string file)
+        {
+            // the link menu's "Transportstrecke" on a transport section of a version-6 import, after "Haltung"
+            ImportKosim6(app, file);
+            TransportLink link = KosimProject.KosimDoc.OfType<TransportLink>().First(l => l.LinkType == TransporttypKind.Transportstrecke);
+            app.GetCurrentNachweisView().Selection.Select(link);
+            link.Haltung_Command(null, EventArgs.Empty);
+            link.Transportstrecke_Command(null, EventArgs.Empty);
+            string text = "transporttyp=" + Transport.Get(ref KosimProject.inventoryManager, link.UserFlags).transporttyp;
+            // the removal performance ("…") of a new rain water treatment
+            KosimProject.KosimDoc.InsertRWB();
+            app.GetCurrentNachweisView().Selection.Select(KosimProject.KosimDoc.OfType<RegenwasserbehandlungNode>().Single());
+            object info = app.GetCurrentPropertyGrid().SelectedObject;
+            var abbauleistung = (StoffparameterSonderbauwerkDescription)TypeDescriptor.GetProperties(info)["Abbauleistung"].GetValue(info);
+            using (var form = new FormStoffparameterSonderbauwerk(abbauleistung))
+            {
+                var grid = Get<C1.Win.C1TrueDBGrid.C1TrueDBGrid>(form, "tableSSD");
+                return text + "\ntitle=" + form.Text + " columns=" + grid.Columns[0].Caption.Trim() + "|" + grid.Columns[1].Caption;
+            }
+        }
+
+        [Fact]
+        public void LinkTypeAndRemovalPerformanceUseTheNamesOfThisVersion()
+        {
+            using (var folder = new TestFolder("import"))
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(NamesOfThisVersion), folder.Path, folder.File("netz.rdt"));
+                Assert.Contains("transporttyp=1\ntitle=Abbauleistung columns=Stoffgroesse|Abbauleistung Prozent\n", result);
+            }
+        }
+
         public static string Sensitivity(MainForm app, string folder)
         {
             // a project whose sensitivity result (.klsb) lies beside it, then the mode's view
@@ -306,6 +337,35 @@ namespace Evdania.Tests.View
                 Assert.Contains("form=FormSensitivitaet\n", result);
                 Assert.Contains(": Summe - Mischwasserbauwerke, RÜB 1\n", result);
                 Assert.Contains("\nVQue=100:5000 150:4200 200:3600\n", result);
+            }
+        }
+
+        public static string SensitivityToolbars(MainForm app, string folder)
+        {
+            Sensitivity(app, folder);
+            // each button of both toolbars: the control at its middle, and what it shows
+            Form form = app.GetCurrentKosimProject().SensitivitaetView.Controls.OfType<Form>().Single();
+            string text = "";
+            foreach (ToolStrip strip in new[] { "tS_Main", "tS_3D" }.Select(n => (ToolStrip)form.Controls.Find(n, true).Single()))
+                foreach (ToolStripItem item in strip.Items.Cast<ToolStripItem>().Where(i => !(i is ToolStripSeparator)))
+                {
+                    var middle = strip.PointToScreen(new System.Drawing.Point(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2));
+                    Control top = form;
+                    for (Control c; (c = top.GetChildAtPoint(top.PointToClient(middle), GetChildAtPointSkip.Invisible)) != null;) top = c;
+                    bool named = item.DisplayStyle != ToolStripItemDisplayStyle.Image && item.Text != "";
+                    bool pictured = item.DisplayStyle != ToolStripItemDisplayStyle.Text && item.Image != null && item.Image.Width > 1;
+                    text += item.Text + (top == strip ? "" : " under " + top.Name) + (named || pictured ? "" : " blank") + "\n";
+                }
+            return text;
+        }
+
+        [Fact]
+        public void SensitivityToolbarsCanBeClickedAndRead()
+        {
+            using (var folder = new TestFolder("sensitivity"))
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(SensitivityToolbars), folder.Path, folder.Path);
+                Assert.StartsWith("Grafik\nTabelle\nIn die Zwischenablage kopieren\nGitter\nZonenfarben\nZonenunterteilungen\nKonturlinie\n", result);
             }
         }
     }
