@@ -65,7 +65,7 @@ namespace Evdania.Viewer.Core
                 generator.MakeDocument();
             }
             vorschau.Document = generator.Document.Document;
-            seite.Maximum = Math.Max(generator.Document.Pages.Count, 1);
+            seite.Maximum = Math.Max(generator.Document.PageCount, 1);
             seiten.Text = "von " + seite.Maximum;
             seite.ValueChanged += (s, e) => ZeigeSeite();
             ZeigeSeite();

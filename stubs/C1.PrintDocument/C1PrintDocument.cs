@@ -47,15 +47,10 @@ namespace C1.C1Preview
             firstPage = flow.FirstPage;
         }
 
-        internal int PageCount
+        /// <summary>The number of pages of the generated document.</summary>
+        public int PageCount
         {
             get { return pages == null ? 0 : pages.Count; }
-        }
-
-        /// <summary>The pages of the generated document.</summary>
-        public C1PageCollection Pages
-        {
-            get { return new C1PageCollection(PageCount); }
         }
 
         internal void DrawPage(Graphics g, int index)
@@ -147,17 +142,6 @@ namespace C1.C1Preview
                 e.HasMorePages = next < end;
             }
         }
-    }
-
-    /// <summary>The generated pages of a document.</summary>
-    public class C1PageCollection
-    {
-        internal C1PageCollection(int count)
-        {
-            Count = count;
-        }
-
-        public int Count { get; private set; }
     }
 
     /// <summary>The geometry of the pages under one page layout, with its header and footer laid out.</summary>

@@ -79,7 +79,6 @@ namespace Evdania.Tests.View
         public static string Options(MainForm app, string argument)
         {
             // Extras > Optionen and > Firmendaten: what the grid shows when the dialog comes up
-            var extras = (ToolStripMenuItem)app.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Extras");
             string text = "";
             foreach (string item in new[] { "Optionen …", "Firmendaten …" })
             {
@@ -88,7 +87,7 @@ namespace Evdania.Tests.View
                     text += item + "=" + Get<PropertyGrid>(form, "myGrid").SelectedObject?.GetType().Name + "\n";
                     form.Close();
                 });
-                extras.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+                MenuItem(app, "Extras", item).PerformClick();
             }
             return text;
         }
@@ -107,8 +106,7 @@ namespace Evdania.Tests.View
             string examples = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "KOSIM " + version.Major + "." + version.Minor, "Beispiel");
             if (Directory.Exists(examples)) Directory.Delete(examples, true);
             AppDomain.CurrentDomain.SetData("yes", "DateienUberschreiben");
-            var file = (ToolStripMenuItem)app.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Datei");
-            file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Beispiele kopieren").PerformClick();
+            MenuItem(app, "Datei", "Beispiele kopieren").PerformClick();
             return "examples=" + (Directory.Exists(examples) ? string.Join(",", Directory.GetFiles(examples).Select(Path.GetFileName)) : "none");
         }
 
@@ -127,8 +125,8 @@ namespace Evdania.Tests.View
         {
             app.fileNew();
             KosimProject.KosimDoc.InsertGebiet();
-            var edit = (ToolStripMenuItem)app.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Bearbeiten");
-            ToolStripItem delete = edit.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Löschen");
+            ToolStripItem delete = MenuItem(app, "Bearbeiten", "Löschen");
+            var edit = (ToolStripMenuItem)delete.OwnerItem;
             string State()
             {
                 edit.ShowDropDown();

@@ -28,6 +28,10 @@ namespace Evdania.Tests.View
 
         internal static T Get<T>(object target, string field) => (T)target.GetType().GetField(field, All).GetValue(target);
 
+        /// <summary>The item of the main window's menu with that text.</summary>
+        internal static ToolStripItem MenuItem(MainForm app, string menu, string item) =>
+            ((ToolStripMenuItem)app.MainMenuStrip.Items.Cast<ToolStripItem>().Single(m => m.Text == menu)).DropDownItems.Cast<ToolStripItem>().Single(m => m.Text == item);
+
         /// <summary>Does the user's part in the next window that comes up (a timer on the UI thread).</summary>
         internal static void WhenShown<T>(Action<T> user, Func<T, bool> which = null) where T : Form
         {
@@ -315,7 +319,7 @@ namespace Evdania.Tests.View
             result.Filename = KosimProject.GetFileName(FileTypeKind.Prozess_Binaer);
             result.Write();
             // Modus > Sensitivitaet
-            app.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text == "Modus").DropDownItems.Cast<ToolStripItem>().Single(m => m.Text == "Sensitivitaet").PerformClick();
+            MenuItem(app, "Modus", "Sensitivitaet").PerformClick();
             var view = app.GetCurrentKosimProject().SensitivitaetView;
             string text = "form=" + string.Join(",", view.Controls.Cast<Control>().Select(c => c.GetType().Name)) + "\n";
             // the result tree, then the basin's overflow volume over the varied volume, as the user picks it
