@@ -1275,6 +1275,10 @@ namespace Evdania.Kosim.Data.Import
         private void Stoff(InventoryManager manager)
         {
             var stoffe = dsMoment8.tbl_all_stoff.OrderBy(element => element.nr_stoff);
+            // The project's pollutants are the database's: the element imports address them by
+            // position 1..n and map each back to its record here, so the new project's defaults go.
+            foreach (KosimInventory.StoffgroessenRow vorbelegt in manager.dsKosimInventory.Stoffgroessen.ToList())
+                Stoffgroessen.Delete(ref manager, vorbelegt.id);
             Int32 reihenfolge = 0;
             // Pollutants are walked in number order.
             foreach (var daten in stoffe)

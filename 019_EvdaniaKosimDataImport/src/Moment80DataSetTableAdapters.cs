@@ -1,6 +1,7 @@
 // TableAdapters of Moment80DataSet, written as ImportMoment8Manager calls them: each reads its table of a Moment 8
-// Access database through OleDb ("SELECT * FROM <table>"; tbl_fka names the columns of the current layout, so an older
-// database falls back to tbl_fka1TableAdapter). OleDb with the Access provider runs on Windows only.
+// Access database through OleDb ("SELECT * FROM <table>"; tbl_fka and tbl_tgg name the columns of the current layout, so
+// an older database falls back to tbl_fka1TableAdapter and tbl_tgg1TableAdapter). OleDb with the Access provider runs on
+// Windows only.
 using System.Data;
 using System.Data.OleDb;
 
@@ -214,7 +215,7 @@ namespace Evdania.Kosim.Data.Import.Moment80DataSetTableAdapters
 
     public class tbl_tggTableAdapter : Moment80TableAdapter
     {
-        public tbl_tggTableAdapter() : base("SELECT * FROM tbl_tgg") { }
+        public tbl_tggTableAdapter() : base("SELECT ktg, Stdtg, atg FROM tbl_tgg") { }
 
         public virtual int Fill(Moment80DataSet.tbl_tggDataTable dataTable)
         {
@@ -222,9 +223,12 @@ namespace Evdania.Kosim.Data.Import.Moment80DataSetTableAdapters
         }
     }
 
+    /// <summary>
+    /// tbl_tgg of older Moment versions (kl_tgg: "time;value;" pairs of a day in one column).
+    /// </summary>
     public class tbl_tgg1TableAdapter : Moment80TableAdapter
     {
-        public tbl_tgg1TableAdapter() : base("SELECT * FROM tbl_tgg1") { }
+        public tbl_tgg1TableAdapter() : base("SELECT * FROM tbl_tgg") { }
 
         public virtual int Fill(Moment80DataSet.tbl_tgg1DataTable dataTable)
         {

@@ -122,10 +122,10 @@ namespace Evdania.Kosim.Data.Import
                     }
                     else
                     {
-                        // Any name not starting with V or B becomes a backflow structure, whatever
+                        // Any name not starting with V or B becomes an overflow (RUE), whatever
                         // its type code says.
                         typ = KosimObjekt.Objekttyp.MISCHWASSERBAUWERK;
-                        mischtyp = MischwasserbauwerktypKind.Ruecklaufverhinderer;
+                        mischtyp = MischwasserbauwerktypKind.RUE;
                     }
                     if (nachfTrennbauwerk == false)
                     {
@@ -322,7 +322,7 @@ namespace Evdania.Kosim.Data.Import
                 case MischwasserbauwerktypKind.FBN:
                     Fangbecken(momentManager, manager, item, rowMWB, mkl);
                     break;
-                case MischwasserbauwerktypKind.Ruecklaufverhinderer:
+                case MischwasserbauwerktypKind.RUE:
                     RUE(momentManager, manager, item, rowMWB, mkl);
                     break;
             }

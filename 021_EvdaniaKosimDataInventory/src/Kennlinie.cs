@@ -94,11 +94,12 @@ namespace Evdania.Kosim.Data.Inventory
         }
 
         /// <summary>
-        /// Größter Y-Wert der Kennlinie der Art des Bauwerks (0 ohne Stützstellen)
+        /// Größter Y-Wert der Kennlinie (0 ohne Stützstellen): die ID ist die der Kennlinie selbst
+        /// oder die des Bauwerks, dessen Kennlinie der Art gemeint ist (die IDs sind systemweit eindeutig).
         /// </summary>
         public static double GetYMax(ref InventoryManager manager, int idObjekt, KennlinienartKind kennlinienart)
         {
-            int id = GetID(ref manager, idObjekt, kennlinienart);
+            int id = Exist(ref manager, idObjekt) ? idObjekt : GetID(ref manager, idObjekt, kennlinienart);
             var y = manager.dsKosimInventory.KennlinieElement.Where(e => e.IDKennlinie == id).Select(e => e.Y).ToList();
             return y.Count == 0 ? 0.0 : y.Max();
         }

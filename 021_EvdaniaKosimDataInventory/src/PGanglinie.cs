@@ -42,7 +42,7 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         public static int Create(ref InventoryManager manager, DatenKind datenKind)
         {
-            return Create(manager, PGanglinieTypKind.Tagesgang, null, "", TypVorschlagId.Regulaer);
+            return Create(manager, PGanglinieTypKind.Tagesgang, null, "", TypVorschlagId.Regulaer, true);
         }
 
         /// <summary>
@@ -50,14 +50,14 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         public static int Create(ref InventoryManager manager, PGanglinieTypKind typ)
         {
-            return Create(manager, typ, null, "", TypVorschlagId.Regulaer);
+            return Create(manager, typ, null, "", TypVorschlagId.Regulaer, true);
         }
 
         /// <summary>
-        /// Legt eine Ganglinie mit einer Stützstelle (KIndex 0, Faktor 1) an; ohne Bezeichnung
-        /// heißt sie nach Typ und ID.
+        /// Legt eine Ganglinie an, ohne Stützstellen (die setzt der Aufrufer) oder mit faktor1 mit der
+        /// einen Stützstelle (KIndex 0, Faktor 1); ohne Bezeichnung heißt sie nach Typ und ID.
         /// </summary>
-        public static int Create(InventoryManager manager, PGanglinieTypKind typ, string bezeichnung, string beschreibung, TypVorschlagId vorschlagId)
+        public static int Create(InventoryManager manager, PGanglinieTypKind typ, string bezeichnung, string beschreibung, TypVorschlagId vorschlagId, bool faktor1 = false)
         {
             int id;
             KosimSystem.Create(ref manager, Objekttyp.PGANGLINIE, out id, vorschlagId);
@@ -69,7 +69,8 @@ namespace Evdania.Kosim.Data.Inventory
             row.Bezeichnung = bezeichnung ?? (manager.rm.GetString(typ.ToString()) + " " + id.ToString());
             row.Beschreibung = beschreibung ?? "";
             manager.dsKosimInventory.PGanglinie.AddPGanglinieRow(row);
-            PGanglinieElement.Create(manager, id, 0, 1.0);
+            if (faktor1)
+                PGanglinieElement.Create(manager, id, 0, 1.0);
             return id;
         }
 
@@ -82,7 +83,7 @@ namespace Evdania.Kosim.Data.Inventory
             int id = GetIDKonstant(ref manager, typ);
             if (id == 0)
             {
-                id = Create(manager, typ, Properties.Resources.PeriodeKonstant, "", TypVorschlagId.Vorbelegung);
+                id = Create(manager, typ, Properties.Resources.PeriodeKonstant, "", TypVorschlagId.Vorbelegung, true);
                 Get(ref manager, id).Vorbelegt = true;
             }
             return id;
@@ -96,9 +97,9 @@ namespace Evdania.Kosim.Data.Inventory
         public static void CreateVerdunstungGLs(InventoryManager manager)
         {
             if (GetIdVerdBrandt(manager) == 0)
-                Get(ref manager, Create(manager, PGanglinieTypKind.Jahresgang, Properties.Resources.JahresGangVerdunstungBrandt, "", TypVorschlagId.Vorbelegung)).Vorbelegt = true;
+                Get(ref manager, Create(manager, PGanglinieTypKind.Jahresgang, Properties.Resources.JahresGangVerdunstungBrandt, "", TypVorschlagId.Vorbelegung, true)).Vorbelegt = true;
             if (GetIdVerdTageGL(manager) == 0)
-                Get(ref manager, Create(manager, PGanglinieTypKind.Tagesgang, Properties.Resources.TagesgangVerdunstung, "", TypVorschlagId.Vorbelegung)).Vorbelegt = true;
+                Get(ref manager, Create(manager, PGanglinieTypKind.Tagesgang, Properties.Resources.TagesgangVerdunstung, "", TypVorschlagId.Vorbelegung, true)).Vorbelegt = true;
         }
 
         /// <summary>

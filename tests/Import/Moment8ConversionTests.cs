@@ -1,0 +1,126 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using Evdania.Kosim.Data.Import;
+using Evdania.Kosim.Data.Inventory;
+using Xunit;
+
+namespace Evdania.Tests.Import
+{
+    /// <summary>
+    /// The Moment 8 import past the Access connection: its steps in Import()'s order on a Moment80DataSet
+    /// filled here instead of from Access, into a project made as KosimProject.Open makes it.
+    /// </summary>
+    [Collection("Inventory")]
+    public class Moment8ConversionTests
+    {
+        private static object Step(Type type, object target, string name, params object[] args)
+        {
+            try
+            {
+                return type.GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).Invoke(target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+
+        private static object Field(ImportMoment8Manager import, string name)
+        {
+            return typeof(ImportMoment8Manager).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(import);
+        }
+
+        /// <summary>
+        /// "$"-separated curve of a structure: nine fields per point (h, Qd, Qku, Qbu, Vbek, -, VKan, h_oben, -).
+        /// </summary>
+        private static string Curve(params double[][] points)
+        {
+            return string.Concat(points.Select(p => string.Format(System.Globalization.CultureInfo.InvariantCulture, "${0}${1}$0${2}${3}$$0$0$", p[0], p[1], p[2], p[3])));
+        }
+
+        /// <summary>
+        /// AFS and CSB, a yearly and a daily curve (key 1), the catchment G1 and the discharger E1 drain into
+        /// the sewer T1, which leads to the Fangbecken B1 (curve up to 300 m³ and throttle 25), then the sewer
+        /// T2, the overflow R1 (Moment type RUE) and the treatment plant.
+        /// </summary>
+        [Fact]
+        public void Moment8DatabaseIsConvertedWithItsValues()
+        {
+            using (var folder = new TestFolder())
+            {
+                var import = new ImportMoment8Manager(folder.File("netz.mdb"));
+                var m = new InventoryManager("kosim.default");
+                m.Clear();
+                m.New();
+                Assert.True(m.ReadVorbelegung());
+                m.Complete();
+
+                var db = new Moment80DataSet();
+                db.tbl_all_allg.Addtbl_all_allgRow("Netz", "", "", "2000-01-01", "2000-12-31", 600, 0, 0, 0);
+                db.tbl_all_stoff.Addtbl_all_stoffRow(1, "AFS", "1", 100, 150, 10, 20, 30, 40);
+                db.tbl_all_stoff.Addtbl_all_stoffRow(2, "CSB", "1", 600, 80, 5, 10, 15, 20);
+                db.tbl_jgg.Addtbl_jggRow(1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1);
+                db.tbl_tgg.Addtbl_tggRow(1, "00:00", 0.5);
+                db.tbl_tgg.Addtbl_tggRow(1, "06:00", 1.5);
+                db.tbl_tgg.Addtbl_tggRow(1, "22:00", 0.5);
+                foreach (string t in new[] { "T1", "T2" })
+                    db.tbl_sam.Addtbl_samRow(t, "K", 0, 0.5, 1.5, 100, 0.3, 100.5, 100, 0);
+                var b1 = db.tbl_bwk.Newtbl_bwkRow();
+                b1.bez = "B1"; b1.typbek = "FGB"; b1.askl = "m";
+                b1.kl_kennl = Curve(new double[] { 0, 0, 0, 0 }, new double[] { 1, 25, 0, 150 }, new double[] { 2, 25, 0, 300 });
+                db.tbl_bwk.Addtbl_bwkRow(b1);
+                var r1 = db.tbl_bwk.Newtbl_bwkRow();
+                r1.bez = "R1"; r1.typbek = "RUE";
+                r1.kl_kennl = Curve(new double[] { 0, 0, 0, 0 }, new double[] { 1, 40, 0, 0 });
+                db.tbl_bwk.Addtbl_bwkRow(r1);
+                var g1 = db.tbl_fka.Newtbl_fkaRow();
+                g1.bez = "G1"; g1.aek_fka = 4; g1.vg_fka = 0.5; g1.ng = 2; g1.ed_abs = 100; g1.qh_abs = 0.5; g1.qf_abs = 0.1; g1.kt_qh = 1; g1.kj_qf_fka = 1;
+                db.tbl_fka.Addtbl_fkaRow(g1);
+                db.tbl_ein.Addtbl_einRow("E1", 0.2, 0.05, 1, 1);
+                string[][] logik = { new[] { "G1", "T1" }, new[] { "E1", "T1" }, new[] { "T1", "B1" }, new[] { "B1", "T2" },
+                                     new[] { "T2", "R1" }, new[] { "R1", "KLA" }, new[] { "KLA", "" } };
+
+                // what ImportMDB does after filling the null system's pollutants and flow logic
+                typeof(ImportMoment8Manager).GetField("dsMoment8", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(import, db);
+                Type reihenfolge = typeof(ImportMoment8Manager).Assembly.GetType("Evdania.Kosim.Data.Import.ReihenfolgeSG");
+                object rs = Activator.CreateInstance(reihenfolge, true);
+                reihenfolge.GetField("name").SetValue(rs, new[] { "AFS", "CSB", null, null, null, null, null });
+                reihenfolge.GetField("index").SetValue(rs, new[] { 1, 2, 0, 0, 0, 0, 0 });
+                ((IDictionary)Field(import, "reihenfolgeSG"))["0-System"] = rs;
+                for (int i = 0; i < logik.Length; i++)
+                {
+                    db.haltungslogik.AddhaltungslogikRow(logik[i][0], logik[i][1], "", (i + 1) * 100000);
+                    ((Dictionary<string, string>)Field(import, "NameTeilsystemHaltungslogik"))[logik[i][0]] = "0-System";
+                    ((Moment80Logik)Field(import, "Moment8Logik")).Add(logik[i][0], logik[i][1], "", "0-System", (i + 1) * 100000);
+                }
+
+                // Import()'s steps after ImportMDB
+                typeof(ImportMoment8Manager).GetField("bNurErzeugenWennInHaltungslogik", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(import, true);
+                Type manager = typeof(ImportMoment8Manager);
+                foreach (string step in new[] { "Allgemein", "Stoff", "Jahresgang", "Tagesgang", "SAM" })
+                    Step(manager, import, step, m);
+                Step(manager.Assembly.GetType("Evdania.Kosim.Data.Import.MomentBWK"), null, "BWK", import, m);
+                Step(manager.Assembly.GetType("Evdania.Kosim.Data.Import.MomentFKA"), null, "FKA", import, m);
+                Step(manager, import, "AUS", m);
+                Step(manager, import, "EIN", import, m);
+                Step(manager, import, "HaltungslogikErgaenzung", m);
+                Step(manager, import, "Connect", m);
+                ((System.IO.StreamWriter)Field(import, "stream")).Close();
+
+                KosimInventory ds = m.dsKosimInventory;
+                var b = ds.Mischwasserbauwerk.Single(r => r.Bezeichnung == "B1");
+                Assert.Equal(300, b.Volumen, 3);
+                Assert.Equal(25, b.DrosselleistungKonstant, 3);
+                Assert.Equal((int)MischwasserbauwerktypKind.RUE, ds.Mischwasserbauwerk.Single(r => r.Bezeichnung == "R1").mischwasserbauwerktyp);
+                Assert.Equal(new[] { "AFS", "CSB" }, ds.Stoffgroessen.Select(r => r.Bezeichnung));
+                Assert.Equal(12, ds.PGanglinieElement.Count(e => e.IDPGanglinie == PGanglinie.GetID(m, "1", PGanglinieTypKind.Jahresgang)));
+                Assert.Equal(24, ds.PGanglinieElement.Count(e => e.IDPGanglinie == PGanglinie.GetID(m, "1", PGanglinieTypKind.Tagesgang)));
+            }
+        }
+    }
+}
