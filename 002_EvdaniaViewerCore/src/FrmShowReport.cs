@@ -101,6 +101,8 @@ namespace Evdania.Viewer.Core
                 {
                     try
                     {
+                        // die Vorschau hat dem Dokument ihren Druckcontroller gegeben: gedruckt wird auf dem Drucker
+                        generator.Document.Document.PrintController = new StandardPrintController();
                         generator.Document.Document.Print();
                     }
                     catch (Exception ex) when (ex is InvalidPrinterException || ex is System.ComponentModel.Win32Exception)

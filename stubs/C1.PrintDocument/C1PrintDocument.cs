@@ -53,7 +53,7 @@ namespace C1.C1Preview
             get { return pages == null ? 0 : pages.Count; }
         }
 
-        internal void DrawPage(Graphics g, int index)
+        internal void DrawPage(Graphics g, int index, bool printer)
         {
             PageData page = pages[index];
             PageFrame f = page.Frame;
@@ -63,6 +63,7 @@ namespace C1.C1Preview
                 var dc = new DrawContext
                 {
                     G = g,
+                    Printer = printer,
                     PageNo = page.Number,
                     PageCount = pages[pages.Count - 1].Number,
                     PageOf = o =>
@@ -138,7 +139,7 @@ namespace C1.C1Preview
             protected override void OnPrintPage(PrintPageEventArgs e)
             {
                 base.OnPrintPage(e);
-                doc.DrawPage(e.Graphics, next++);
+                doc.DrawPage(e.Graphics, next++, PrintController != null && !PrintController.IsPreview);
                 e.HasMorePages = next < end;
             }
         }

@@ -107,6 +107,7 @@ namespace C1.C1Preview
         public int PageNo;
         public int PageCount;
         public Func<RenderObject, int> PageOf;
+        public bool Printer;
 
         public Graphics G
         {
@@ -129,13 +130,15 @@ namespace C1.C1Preview
 
         public void Text(string text, Font font, Color color, float x, float y)
         {
-            // Sized in device pixels: libgdiplus renders point sizes at 96 dpi whatever the device.
+            // Sized in device pixels: libgdiplus renders point sizes at 96 dpi whatever the device. A printer's graphics
+            // (Mono, PostScript) places and sizes text in points (1/72 inch) whatever its page unit and resolution.
+            float tx = Printer ? 72f / 25.4f : sx, ty = Printer ? 72f / 25.4f : sy;
             Font f;
-            var key = Tuple.Create(font, g.DpiY);
+            var key = Tuple.Create(font, ty);
             if (!DeviceFonts.TryGetValue(key, out f))
-                DeviceFonts[key] = f = new Font(font.FontFamily, font.SizeInPoints * g.DpiY / 72f, font.Style, GraphicsUnit.Pixel);
+                DeviceFonts[key] = f = new Font(font.FontFamily, font.SizeInPoints * ty * 25.4f / 72f, font.Style, GraphicsUnit.Pixel);
             using (var b = new SolidBrush(color))
-                g.DrawString(text, f, b, x * sx, y * sy, Measure.Token);
+                g.DrawString(text, f, b, x * tx, y * ty, Measure.Token);
         }
 
         public void Fill(Color color, float x, float y, float w, float h)
