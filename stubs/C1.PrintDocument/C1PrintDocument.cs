@@ -139,7 +139,16 @@ namespace C1.C1Preview
             protected override void OnPrintPage(PrintPageEventArgs e)
             {
                 base.OnPrintPage(e);
-                doc.DrawPage(e.Graphics, next++, PrintController != null && !PrintController.IsPreview);
+                bool printer = PrintController != null && !PrintController.IsPreview;
+                // Mono prints every page on the document's paper: a landscape page is turned onto portrait paper
+                if (printer && doc.IsLandscape(next) && e.PageBounds.Width < e.PageBounds.Height)
+                {
+                    e.Graphics.PageUnit = GraphicsUnit.Pixel;
+                    e.Graphics.TranslateTransform(e.PageBounds.Width * e.Graphics.DpiX / 100f, 0);
+                    e.Graphics.RotateTransform(90);
+                }
+                doc.DrawPage(e.Graphics, next++, printer);
+                e.Graphics.ResetTransform();
                 e.HasMorePages = next < end;
             }
         }
