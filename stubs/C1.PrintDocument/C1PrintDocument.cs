@@ -53,7 +53,7 @@ namespace C1.C1Preview
             get { return pages == null ? 0 : pages.Count; }
         }
 
-        internal void DrawPage(Graphics g, int index)
+        internal void DrawPage(Graphics g, int index, bool printer)
         {
             PageData page = pages[index];
             PageFrame f = page.Frame;
@@ -63,6 +63,7 @@ namespace C1.C1Preview
                 var dc = new DrawContext
                 {
                     G = g,
+                    Printer = printer,
                     PageNo = page.Number,
                     PageCount = pages[pages.Count - 1].Number,
                     PageOf = o =>
@@ -138,7 +139,16 @@ namespace C1.C1Preview
             protected override void OnPrintPage(PrintPageEventArgs e)
             {
                 base.OnPrintPage(e);
-                doc.DrawPage(e.Graphics, next++);
+                bool printer = PrintController != null && !PrintController.IsPreview;
+                // Mono prints every page on the document's paper: a landscape page is turned onto portrait paper
+                if (printer && doc.IsLandscape(next) && e.PageBounds.Width < e.PageBounds.Height)
+                {
+                    e.Graphics.PageUnit = GraphicsUnit.Pixel;
+                    e.Graphics.TranslateTransform(e.PageBounds.Width * e.Graphics.DpiX / 100f, 0);
+                    e.Graphics.RotateTransform(90);
+                }
+                doc.DrawPage(e.Graphics, next++, printer);
+                e.Graphics.ResetTransform();
                 e.HasMorePages = next < end;
             }
         }
