@@ -203,15 +203,14 @@ namespace Evdania.Kosim.View
 		//Sichtbarkeit / Readonly von Eigenschaften ändern
 		public override void Toggle()
 		{
-			// Grouping flags. bBecken is true for flow separators and oil separators, and
-			// bKlaerUeberlauf for Becken and Kombibecken, so fields labelled "Becken" in Toggle
-			// follow these groups rather than the enum names.
-			bool bBecken					= mischwasserbauwerktyp == MischwasserbauwerktypKind.Oelabscheider || mischwasserbauwerktyp == MischwasserbauwerktypKind.Durchflussabtrennung ? true : false;
-			bool bKlaerUeberlauf			= mischwasserbauwerktyp == MischwasserbauwerktypKind.Becken || mischwasserbauwerktyp == MischwasserbauwerktypKind.Kombibecken ? true : false;
-			bool bProf						= mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE || mischwasserbauwerktyp == MischwasserbauwerktypKind.Einfachbauwerk ? true : false;
+			// Grouping flags. bBecken is true for FBH and FBN, bKlaerUeberlauf for DBH and DBN,
+			// bProf for the storage sewers SKOE (basin overflow) and SKUE (clarifier overflow).
+			bool bBecken					= mischwasserbauwerktyp == MischwasserbauwerktypKind.FBH || mischwasserbauwerktyp == MischwasserbauwerktypKind.FBN ? true : false;
+			bool bKlaerUeberlauf			= mischwasserbauwerktyp == MischwasserbauwerktypKind.DBH || mischwasserbauwerktyp == MischwasserbauwerktypKind.DBN ? true : false;
+			bool bProf						= mischwasserbauwerktyp == MischwasserbauwerktypKind.SKOE || mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE ? true : false;
 			bool bRUE						= mischwasserbauwerktyp == MischwasserbauwerktypKind.RUE;
-			bool bStauraumkanal				= mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE;
-			bool bEinfachbauwerk			= mischwasserbauwerktyp == MischwasserbauwerktypKind.Einfachbauwerk;
+			bool bStauraumkanal				= mischwasserbauwerktyp == MischwasserbauwerktypKind.SKOE;
+			bool bEinfachbauwerk			= mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE;
 			bool bDrosselKonstant			= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.konstant ? true : false;
 			bool bDrosselWE					= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.Wirkungsgradexponent && !bRUE;
 			// For a RUE the diameter and coefficient throttle is never offered. A stored
@@ -327,13 +326,13 @@ namespace Evdania.Kosim.View
             }
             set
             {
-                // Switching between Becken and Kombibecken keeps the settling parameters. Any
+                // Switching between DBH and DBN keeps the settling parameters. Any
                 // other change away from one of these two resets them, and so does setting a
-                // Becken to the type it already has.
-                if (mischwasserbauwerktyp == MischwasserbauwerktypKind.Becken && value != MischwasserbauwerktypKind.Kombibecken
-                    || mischwasserbauwerktyp == MischwasserbauwerktypKind.Kombibecken && value != MischwasserbauwerktypKind.Becken)
+                // DBH to the type it already has.
+                if (mischwasserbauwerktyp == MischwasserbauwerktypKind.DBH && value != MischwasserbauwerktypKind.DBN
+                    || mischwasserbauwerktyp == MischwasserbauwerktypKind.DBN && value != MischwasserbauwerktypKind.DBH)
                 {
-                    // Wird der Bauwerkstyp von Becken bzw. Kombibecken auf einen anderen Typ gewechselt,
+                    // Wird der Bauwerkstyp von DBH bzw. DBN auf einen anderen Typ gewechselt,
                     // soll die Absetzwirkung zurückgesetzt werden.
                     ResetAbsetzwirkung();
                 }
@@ -1364,15 +1363,15 @@ namespace Evdania.Kosim.View
                 // A RUE has no storage, so its volume is always zero whatever geometry is stored.
                 volumen = 0;
             }
-            else if(mischwasserbauwerktyp == MischwasserbauwerktypKind.Einfachbauwerk || mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE)     
+            else if(mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE || mischwasserbauwerktyp == MischwasserbauwerktypKind.SKOE)     
 			{
-				// Sewers with storage and simple structures take their volume at the sill height
+				// Storage sewers (SKUE, SKOE) take their volume at the sill height
 				// above the low point, not from an overflow curve.
 				volumen = Math.Round(volKLInfo.Daten.AuswerteX(schwelleUeberTiefpunkt), 3);
 			}
-            else if(mischwasserbauwerktyp == MischwasserbauwerktypKind.Durchflussabtrennung || mischwasserbauwerktyp == MischwasserbauwerktypKind.Oelabscheider)
+            else if(mischwasserbauwerktyp == MischwasserbauwerktypKind.FBN || mischwasserbauwerktyp == MischwasserbauwerktypKind.FBH)
 			{
-                // Flow separators and oil separators have only a basin overflow, so that curve's x
+                // FBH and FBN have only a basin overflow, so that curve's x
                 // maximum alone sets the height the volume is read at.
                 double beckenMaxY = buebKLInfo.Daten.GetXMax(0.0);
 				volumen = Math.Round(volKLInfo.Daten.AuswerteX(beckenMaxY), 3);

@@ -94,8 +94,8 @@ namespace Evdania.Kosim.View
             // throttle-outflow type is 0; for any other type the checkbox is hidden in the grid.
             bool bDrosselleistungKonstant = (row.TypDrosselabfluss == 0);
             // Both overflow-basin types hide length, width and depth, so for them only volume and
-            // the throttle remain selectable.
-            bool bQ0 = (myNode.Mischwasserbauwerktyp == MischwasserbauwerktypKind.Regenueberfallbecken || myNode.Mischwasserbauwerktyp == MischwasserbauwerktypKind.RegenueberfallbeckenAR);
+            // the throttle remain selectable (the storage sewers SKOE and SKUE).
+            bool bQ0 = (myNode.Mischwasserbauwerktyp == MischwasserbauwerktypKind.SKOE || myNode.Mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE);
             
             // Dimensions and volume are mutually exclusive optimization targets. Once any of
             // length, width or depth is ticked, volume turns read-only. Only when none of them is

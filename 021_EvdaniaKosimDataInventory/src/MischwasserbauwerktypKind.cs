@@ -12,43 +12,49 @@ namespace Evdania.Kosim.Data.Inventory
         FBH = 4,
         FBN = 5,
         RUE = 6,
+        [System.ComponentModel.Browsable(false)]
         KLAERANL = 7,
+        [System.ComponentModel.Browsable(false)]
         DREHKOLBEN = 8,
-        Regenueberfallbecken = 9,
-        RegenueberfallbeckenAR = 10,
+        [System.ComponentModel.Browsable(false)]
         REB = 11,
+        [System.ComponentModel.Browsable(false)]
         QB = 12,
+        [System.ComponentModel.Browsable(false)]
         DR = 13,
+        [System.ComponentModel.Browsable(false)]
         Qd = 14,
+        [System.ComponentModel.Browsable(false)]
         ZRB = 15,
+        [System.ComponentModel.Browsable(false)]
         Qzu = 16,
+        [System.ComponentModel.Browsable(false)]
         Drosselschuetz = 18,
+        [System.ComponentModel.Browsable(false)]
         Fremdwasserabschlag = 19,
+        [System.ComponentModel.Browsable(false)]
         Pumpwerk = 20,
+        [System.ComponentModel.Browsable(false)]
         Speicher = 21,
+        [System.ComponentModel.Browsable(false)]
         Fallschacht = 22,
+        [System.ComponentModel.Browsable(false)]
         UeberlaufHaltung = 23,
+        [System.ComponentModel.Browsable(false)]
         Becken = 24,
+        [System.ComponentModel.Browsable(false)]
         Schlammfang = 25,
+        [System.ComponentModel.Browsable(false)]
         Ueberlauf = 26,
+        [System.ComponentModel.Browsable(false)]
         Entlastung = 27,
+        [System.ComponentModel.Browsable(false)]
         Schmutzwassertank = 28,
+        [System.ComponentModel.Browsable(false)]
         Schmutzwasserteich = 29,
-        Oelabscheider = 30,
-        Durchflussabtrennung = 31,
-        Kombibecken = 32,
-        Einfachbauwerk = 33,
-        RegenhaltebeckenDrosselung = 34,
-        ZentralbeckenNachweis = 35,
-        Drosselabfluss = 36,
+        [System.ComponentModel.Browsable(false)]
         rueckhaltebecken = 37,
-        Eibauwerk = 38,
-        DurchlaufbeckenGepumpt = 39,
-        HochwasserRRB = 40,
-        HochwasserRRBGepumpt = 41,
-        Schacht = 42,
-        Ruecklaufverhinderer = 43,
-        Drosselgerinne = 44,
-        Stauklappensystem = 45
+        [System.ComponentModel.Browsable(false)]
+        Ruecklaufverhinderer = 43
     }
 }

@@ -44,7 +44,7 @@ namespace Evdania.Kosim.View.Node
 			protected Pen systemoptimierungRueckstauPen;
 			protected Pen fzbRueckstauPen;
 
-			protected MischwasserbauwerktypKind myTyp = MischwasserbauwerktypKind.Eibauwerk;
+			protected MischwasserbauwerktypKind myTyp = MischwasserbauwerktypKind.DBN;
 
 			protected PositionKind myOutPortBeckenPosition = PositionKind.Left;
 			protected PositionKind myOutPortKlaerPosition = PositionKind.Left;
@@ -522,7 +522,7 @@ namespace Evdania.Kosim.View.Node
 						// For these types only the clarifier overflow link is invalid, and only
 						// while overflows are coupled, because then it is carried by the basin
 						// overflow.
-						if (myTyp == MischwasserbauwerktypKind.Eibauwerk || myTyp == MischwasserbauwerktypKind.DBH || myTyp == MischwasserbauwerktypKind.DurchlaufbeckenGepumpt)
+						if (myTyp == MischwasserbauwerktypKind.DBN || myTyp == MischwasserbauwerktypKind.DBH || myTyp == MischwasserbauwerktypKind.SKUE)
 						{
 							if (!ueberlaufEntkoppeln && port.PortType == MischwasserbauwerkNodePort.MischwasserbauwerkNodePortKind.Klaerueberlauf)
 							{
@@ -530,7 +530,7 @@ namespace Evdania.Kosim.View.Node
 								links.Add(tl);
 							}
 						}
-						else if (myTyp == MischwasserbauwerktypKind.HochwasserRRB || myTyp == MischwasserbauwerktypKind.HochwasserRRBGepumpt || myTyp == MischwasserbauwerktypKind.Regenueberfallbecken)
+						else if (myTyp == MischwasserbauwerktypKind.FBH || myTyp == MischwasserbauwerktypKind.FBN || myTyp == MischwasserbauwerktypKind.SKOE)
 						{
 							if (port.PortType == MischwasserbauwerkNodePort.MischwasserbauwerkNodePortKind.Klaerueberlauf)
 							{
@@ -931,9 +931,9 @@ namespace Evdania.Kosim.View.Node
 			KosimInventory.MischwasserbauwerkRow MischwasserbauwerkRow = Mischwasserbauwerk.Get(ref KosimProject.inventoryManager, UserFlags);
             if (labelType == LabelKind.FullLabel)
             {
-				// Shafts show no volume; only with TypDrosselabfluss 0 is the constant throttle
+				// A RUE shows no volume; only with TypDrosselabfluss 0 is the constant throttle
 				// flow added, formatted with up to two decimals, e.g. 12.5.
-				if (myTyp == MischwasserbauwerktypKind.Schacht)
+				if (myTyp == MischwasserbauwerktypKind.RUE)
 				{
 					if (MischwasserbauwerkRow.TypDrosselabfluss == 0) labelText = String.Format(" {0} \n {3} [{4}]={2:#####0.0#} \n",   MischwasserbauwerkRow.Bezeichnung, MischwasserbauwerkRow.Volumen, MischwasserbauwerkRow.DrosselleistungKonstant, MainForm.Rm.GetString("DrosselabflussKurz"), MainForm.Rm.GetString("LiterProSekunde"));
 					else                                                labelText = String.Format(" {0} \n",                                      MischwasserbauwerkRow.Bezeichnung, MischwasserbauwerkRow.Volumen, MischwasserbauwerkRow.DrosselleistungKonstant, MainForm.Rm.GetString("DrosselabflussKurz"), MainForm.Rm.GetString("LiterProSekunde"));
@@ -973,7 +973,7 @@ namespace Evdania.Kosim.View.Node
 
 			// Each type draws its own divider lines inside the outer rectangle; which edge of an
 			// inner square is used depends on nodeDirection.
-			if (myTyp == MischwasserbauwerktypKind.HochwasserRRB || myTyp == MischwasserbauwerktypKind.HochwasserRRBGepumpt || myTyp == MischwasserbauwerktypKind.Regenueberfallbecken)
+			if (myTyp == MischwasserbauwerktypKind.FBH || myTyp == MischwasserbauwerktypKind.FBN || myTyp == MischwasserbauwerktypKind.SKOE)
 			{
 				switch (nodeDirection)
 				{
@@ -991,7 +991,7 @@ namespace Evdania.Kosim.View.Node
 						break;
 				}
 			}
-			else if (myTyp == MischwasserbauwerktypKind.Eibauwerk || myTyp == MischwasserbauwerktypKind.DBH)
+			else if (myTyp == MischwasserbauwerktypKind.DBN || myTyp == MischwasserbauwerktypKind.DBH)
 			{
 				switch (nodeDirection)
 				{
@@ -1013,7 +1013,7 @@ namespace Evdania.Kosim.View.Node
 						break;
 				}
 			}
-			else if (myTyp == MischwasserbauwerktypKind.DurchlaufbeckenGepumpt)
+			else if (myTyp == MischwasserbauwerktypKind.SKUE)
 			{
 				switch (nodeDirection)
 				{
@@ -1031,7 +1031,7 @@ namespace Evdania.Kosim.View.Node
 						break;
 				}
 			}
-			else if (myTyp == MischwasserbauwerktypKind.Schacht)
+			else if (myTyp == MischwasserbauwerktypKind.RUE)
 			{
 				switch (nodeDirection)
 				{
@@ -1115,7 +1115,7 @@ namespace Evdania.Kosim.View.Node
 					break;
 			}
 
-			if (myTyp == MischwasserbauwerktypKind.Eibauwerk || myTyp == MischwasserbauwerktypKind.DBH)
+			if (myTyp == MischwasserbauwerktypKind.DBN || myTyp == MischwasserbauwerktypKind.DBH)
 			{
 				// Decoupled overflows need two separate ports, one on each inner square, so this
 				// branch uses its own layout and skips the single-port layout below.
@@ -1125,16 +1125,16 @@ namespace Evdania.Kosim.View.Node
 					return;
 				}
 			}
-			// Eibauwerk and Durchlaufbecken reach this list only when the overflows are not
+			// DBN and DBH reach this list only when the overflows are not
 			// decoupled (the decoupled case has already returned), so for them a single basin
 			// overflow port is shown and the clarifier overflow port is hidden.
-			if (myTyp == MischwasserbauwerktypKind.HochwasserRRB
-					|| myTyp == MischwasserbauwerktypKind.HochwasserRRBGepumpt
-					|| myTyp == MischwasserbauwerktypKind.Regenueberfallbecken
-                    || myTyp == MischwasserbauwerktypKind.Schacht
-					|| myTyp == MischwasserbauwerktypKind.Eibauwerk
+			if (myTyp == MischwasserbauwerktypKind.FBH
+					|| myTyp == MischwasserbauwerktypKind.FBN
+					|| myTyp == MischwasserbauwerktypKind.SKOE
+                    || myTyp == MischwasserbauwerktypKind.RUE
+					|| myTyp == MischwasserbauwerktypKind.DBN
 					|| myTyp == MischwasserbauwerktypKind.DBH
-					|| myTyp == MischwasserbauwerktypKind.DurchlaufbeckenGepumpt)
+					|| myTyp == MischwasserbauwerktypKind.SKUE)
 			{
                 SetPortPositionFangbecken();
 			}
