@@ -640,12 +640,12 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
       // Only art 1 or 2 reach this method, so one of the two types is always set.
       if (row_Isybau.art == 1)
       {
-        //RUE (art 1 in the import wizard's list of kinds)
+        //Drosselgerinne
         row_Mischwasserbauwerk.mischwasserbauwerktyp = (int)Evdania.Kosim.Data.Inventory.MischwasserbauwerktypKind.RUE;
       }
       else if (row_Isybau.art == 2)
       {
-        //RUEB, a basin: DBH, the type a new structure gets
+        //Stauklappensystem
         row_Mischwasserbauwerk.mischwasserbauwerktyp = (int)Evdania.Kosim.Data.Inventory.MischwasserbauwerktypKind.DBH;
       }
       
