@@ -21,7 +21,7 @@ namespace Evdania.Kosim.View
 		protected KosimInventory.FlaecheRow	row;
 		protected int					idFlaeche;
 		/// <summary>
-		/// Number of storages restored when the regression method is chosen again. It starts at 3,
+		/// Number of storages restored when the direct storage-constant method is chosen again. It starts at 3,
 		/// the same value shown for the other methods.
 		/// </summary>
 		protected int					anzahlSpeicherOriginal = 3;
@@ -210,9 +210,9 @@ namespace Evdania.Kosim.View
 			// b1 is true for every area type except the natural one. Urban fields need b1 and
 			// natural fields need !b1, so the two groups are never shown together.
 			bool b1 = (flaechentyp != FlaecheKind.natuerlich);
-			bool b2 = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.RegressionGleichung);
+			bool b2 = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.SpeicherkonstanteDirekt);
 			bool b3 = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.Fliesszeiten);
-			bool b4 = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.SpeicherkonstanteDirekt);
+			bool b4 = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.Schwerpunktlaufzeit);
 
 			PropertyCommands["Regenstation"].Visible					= typUeberregnung != UeberregnungKind.gleichmaessig;
 			PropertyCommands["GanglinieZulauf"].Visible				= this.bGanglinienausgabe;
@@ -232,7 +232,7 @@ namespace Evdania.Kosim.View
 
 			// b2 is reused here for the natural method 1. From this line on it no longer refers to
 			// the urban method.
-			b2 = (typBerechnungSpeicherkonstante1 == TypBerechnungSpeicherkonstanteNatKind.RegressionGleichung);
+			b2 = (typBerechnungSpeicherkonstante1 == TypBerechnungSpeicherkonstanteNatKind.SpeicherkonstanteDirekt);
 		
 			PropertyCommands["TypEinheitFlaecheNat"].Visible			= !b1;
 			PropertyCommands["HoeheOben"].Visible						= !b1 && !this.bAussengebiet;
@@ -473,21 +473,21 @@ namespace Evdania.Kosim.View
 			get{return typBerechnungSpeicherkonstante;}
 			set 
 			{
-				// Leaving the regression method keeps the current number of storages in
+				// Leaving the direct storage-constant method keeps the current number of storages in
 				// anzahlSpeicherOriginal and shows 3. Only the field changes, and
 				// row.AnzahlSpeicherN keeps its value.
-				if (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.RegressionGleichung &&
-					value != TypBerechnungSpeicherkonstanteKind.RegressionGleichung)
+				if (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.SpeicherkonstanteDirekt &&
+					value != TypBerechnungSpeicherkonstanteKind.SpeicherkonstanteDirekt)
 				{
 					anzahlSpeicherOriginal	= anzahlSpeicherN;	
 					anzahlSpeicherN			= 3;
 				}
 
-				// Returning to the regression method restores the value kept above. Both checks
+				// Returning to the direct storage-constant method restores the value kept above. Both checks
 				// compare against the old method, so they must run before
 				// typBerechnungSpeicherkonstante is overwritten.
-				if (typBerechnungSpeicherkonstante != TypBerechnungSpeicherkonstanteKind.RegressionGleichung &&
-					value == TypBerechnungSpeicherkonstanteKind.RegressionGleichung)
+				if (typBerechnungSpeicherkonstante != TypBerechnungSpeicherkonstanteKind.SpeicherkonstanteDirekt &&
+					value == TypBerechnungSpeicherkonstanteKind.SpeicherkonstanteDirekt)
 				{
 					anzahlSpeicherN			= anzahlSpeicherOriginal;	
 				}
@@ -879,7 +879,7 @@ namespace Evdania.Kosim.View
                 bezeichnung				= row.Bezeichnung;
                 beschreibung			= row.Beschreibung;
                 anzahlSpeicherN			= row.AnzahlSpeicherN;
-                // The loaded count becomes the value that a return to the regression method
+                // The loaded count becomes the value that a return to the direct storage-constant method
                 // restores.
                 anzahlSpeicherOriginal	= anzahlSpeicherN;
                 speicherkonstante		= row.Speicherkonstante;

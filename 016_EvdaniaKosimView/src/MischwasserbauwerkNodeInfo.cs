@@ -213,9 +213,9 @@ namespace Evdania.Kosim.View
 			bool bStauraumkanal				= mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE;
 			bool bEinfachbauwerk			= mischwasserbauwerktyp == MischwasserbauwerktypKind.Einfachbauwerk;
 			bool bDrosselKonstant			= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.konstant ? true : false;
-			bool bDrosselWE					= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.Wirkungsgradexponent && !bRUE;
+			bool bDrosselWE					= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.druckabhaengig && !bRUE;
 			// For a RUE the diameter and coefficient throttle is never offered. A stored
-			// Wirkungsgradexponent therefore shows as Konstant through TypDrosselabflussRUE.
+			// druckabhaengig therefore shows as Konstant through TypDrosselabflussRUE.
 			if (bRUE)
 			{
 				bDrosselWE = false;
@@ -223,7 +223,7 @@ namespace Evdania.Kosim.View
 			}
 			bool bDrosselSteuer				= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.gesteuertDurch;
 			bool bKastenQuad				= profiltyp == ProfiltypKind.Rechteck ? true : false;
-			bool bMaxDrossel				= typMaxAbflussKlaerueberlauf == TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind.Drosselabfluss ? true : false;
+			bool bMaxDrossel				= typMaxAbflussKlaerueberlauf == TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind.direkt ? true : false;
 			bool bVolKLBenutzerdefiniert	= volKLInfo.Daten.Benutzerdefiniert;
             bool bDroKLBenutzerdefiniert	= droKLInfo.Daten.Benutzerdefiniert;
 
@@ -266,7 +266,7 @@ namespace Evdania.Kosim.View
             this.PropertyCommands["DiffKueBue"].Visible = bKlaerUeberlauf;
 			this.PropertyCommands["LaengeSchwelleBeckenueberlauf"].Visible = bBecken || bKlaerUeberlauf || bStauraumkanal;
 			this.PropertyCommands["UeberfallbeiwertBeckenueberlauf"].Visible = bBecken || bKlaerUeberlauf || bStauraumkanal;
-			// Without an overflow limit given by throttle discharge, the clarified-water overflow
+			// Without a directly given maximum outflow, the clarified-water overflow
 			// is modelled by weir length and coefficient. Simple structures always use the weir.
 			this.PropertyCommands["LaengeSchwelleKlaerueberlauf"].Visible = bKlaerUeberlauf && bKlaerUeberlauf && !bMaxDrossel || bEinfachbauwerk;
 			this.PropertyCommands["UeberfallbeiwertKlaerueberlauf"].Visible = bKlaerUeberlauf && !bMaxDrossel || bEinfachbauwerk;
@@ -737,11 +737,11 @@ namespace Evdania.Kosim.View
         [TypeConverter(typeof(TypDrosselabflussRUEConverter))]
         public TypDrosselabflussMischwasserbauwerkKind TypDrosselabflussRUE
         {
-            // A RUE cannot use the Wirkungsgradexponent throttle, so that stored value is shown
+            // A RUE cannot use the druckabhaengig throttle, so that stored value is shown
             // here as Konstant. Setting it writes the same field as TypDrosselabfluss.
             get
             {
-                if (typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.Wirkungsgradexponent)
+                if (typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.druckabhaengig)
                 {
                     return TypDrosselabflussMischwasserbauwerkKind.konstant;
                 }
@@ -1346,7 +1346,7 @@ namespace Evdania.Kosim.View
 			BauwerkSteuerung.Delete(ref KosimProject.inventoryManager, myNode.UserFlags, (int)BauwerkSteuerung.HilfsrelationCode.Keine);
 			if (typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.gesteuertDurch && !BauwerkSteuerung.IsCreated(ref KosimProject.inventoryManager, myNode.UserFlags, (int)BauwerkSteuerung.HilfsrelationCode.Keine))
 			{
-				BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.Ist, (int)BauwerkSteuerung.HilfsrelationCode.Keine);
+				BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.Kennlinie, (int)BauwerkSteuerung.HilfsrelationCode.Keine);
 			}
 		}
 

@@ -373,7 +373,7 @@ namespace Evdania.Kosim.View
                     OptimierungKriterium.Create(ref KosimProject.inventoryManager,
                         (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.id, pdc["Mischverhaeltnis"].DisplayName,
                         (int)FeldKind.MWB_MISCHVERHAELTNIS,
-                        TrendKind.Restriktion);
+                        TrendKind.Trendlos);
                 }
                 else
                 {

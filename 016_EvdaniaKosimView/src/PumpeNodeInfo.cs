@@ -72,7 +72,7 @@ namespace Evdania.Kosim.View
 		/// </summary>
 		public override void Toggle()
 		{
-			bool boolPS = ( pumpentyp == TypPumpeKind.Schaltstufen );
+			bool boolPS = ( pumpentyp == TypPumpeKind.Kennlinie );
 
 			PropertyCommands[ "AnzahlSchaltstufen" ].Visible = !boolPS;
 			PropertyCommands[ "Schaltstufe" ].Visible = !boolPS;
@@ -372,7 +372,7 @@ namespace Evdania.Kosim.View
 		/// </summary>
 		private void SKL()
 		{
-			if ( Pumpentyp == TypPumpeKind.Schaltstufen )
+			if ( Pumpentyp == TypPumpeKind.Kennlinie )
 			{
 				// anlegen wenn nicht vorhanden
 				if ( !Evdania.Kosim.Data.Inventory.Kennlinie.IsCreated( ref KosimProject.inventoryManager, myNode.UserFlags, KennlinienartKind.Pumpe ) )

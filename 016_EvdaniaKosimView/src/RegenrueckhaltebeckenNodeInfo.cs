@@ -126,15 +126,15 @@ namespace Evdania.Kosim.View
             b = false;
             c = false;
             e = false;
-            // Exactly one group is shown for each throttle. A circular cross-section shows
-            // diameter and coefficient, Wehrschuetz shows the controlling structure and control
+            // Exactly one group is shown for each throttle. A pressure-dependent throttle shows
+            // diameter and coefficient, a controlled one shows the controlling structure and control
             // curve, and every other type shows the constant output.
             switch (this.typDrosselabfluss1)
             {
-                case TypDrosselabflussRegenrueckhaltebeckenKind.kreisfoermigerDrosselquerschnitt:
+                case TypDrosselabflussRegenrueckhaltebeckenKind.druckabhaengig:
                     c = true;
                     break;
-                case TypDrosselabflussRegenrueckhaltebeckenKind.Wehrschuetz:
+                case TypDrosselabflussRegenrueckhaltebeckenKind.gesteuertDurch:
                     e = true;
                     break;
                 default:
@@ -146,7 +146,7 @@ namespace Evdania.Kosim.View
             base.PropertyCommands["BeiwertDrossel1"].Visible = c;
             base.PropertyCommands["GesteuertDurchDrossel1"].Visible = e;
             base.PropertyCommands["SteuerkennlinieDrossel1"].Visible = e;
-            // The throttle curve is hidden for Wehrschuetz, because that type is driven by its
+            // The throttle curve is hidden for a controlled throttle, because it is driven by its
             // control curve instead.
             base.PropertyCommands["Drosselkennlinie1"].Visible = bExpertenmodus && !e;
 
@@ -155,10 +155,10 @@ namespace Evdania.Kosim.View
             e = false;
             switch (this.typDrosselabfluss2)
             {
-                case TypDrosselabflussRegenrueckhaltebeckenKind.kreisfoermigerDrosselquerschnitt:
+                case TypDrosselabflussRegenrueckhaltebeckenKind.druckabhaengig:
                     c = true;
                     break;
-                case TypDrosselabflussRegenrueckhaltebeckenKind.Wehrschuetz:
+                case TypDrosselabflussRegenrueckhaltebeckenKind.gesteuertDurch:
                     e = true;
                     break;
                 default:
@@ -959,18 +959,18 @@ namespace Evdania.Kosim.View
 
         /// <summary>
         /// Control slot 0 belongs to throttle 1. It is always deleted first and recreated only for
-        /// the Wehrschuetz type, so switching to another type drops any existing control for this
+        /// the controlled type, so switching to another type drops any existing control for this
         /// slot. GetSteuerungZiel1 returns the same 0, and the two must stay in step.
         /// </summary>
         void SKL1() 
         {
             BauwerkSteuerung.Delete(ref KosimProject.inventoryManager, myNode.UserFlags, 0);
-            if (this.typDrosselabfluss1 == TypDrosselabflussRegenrueckhaltebeckenKind.Wehrschuetz)
+            if (this.typDrosselabfluss1 == TypDrosselabflussRegenrueckhaltebeckenKind.gesteuertDurch)
             {
                 // Because of the delete just before, this check finds no entry in the normal case.
                 // It only keeps Create from running twice.
                 if (BauwerkSteuerung.IsCreated(ref KosimProject.inventoryManager, myNode.UserFlags, 0) == false)
-                    BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.QzuKorrigiert, 0);
+                    BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.Kennlinie, 0);
             }
 
         }
@@ -992,10 +992,10 @@ namespace Evdania.Kosim.View
         void SKL2()
         {
             BauwerkSteuerung.Delete(ref KosimProject.inventoryManager, myNode.UserFlags, 1);
-            if (this.typDrosselabfluss2 == TypDrosselabflussRegenrueckhaltebeckenKind.Wehrschuetz)
+            if (this.typDrosselabfluss2 == TypDrosselabflussRegenrueckhaltebeckenKind.gesteuertDurch)
             {
                 if (BauwerkSteuerung.IsCreated(ref KosimProject.inventoryManager, myNode.UserFlags, 1) == false)
-                    BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.QzuKorrigiert, 1);
+                    BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.Kennlinie, 1);
             }
         }
 

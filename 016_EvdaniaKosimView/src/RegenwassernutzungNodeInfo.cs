@@ -460,7 +460,7 @@ namespace Evdania.Kosim.View
     }
 
     /// <summary>
-    /// Removes this node's control record for target 0 and creates a flood-protection control
+    /// Removes this node's control record for target 0 and creates a control-curve control
     /// record only when the outflow type is Steuerkennlinie, so switching away from a control curve
     /// drops the controlling structure.
     /// </summary>
@@ -469,7 +469,7 @@ namespace Evdania.Kosim.View
       BauwerkSteuerung.Delete(ref KosimProject.inventoryManager, myNode.UserFlags, 0);
       if (typDrosselleistung == TypDrosselleistungRegenwassernutzungKind.gesteuertDurch
         && !BauwerkSteuerung.IsCreated(ref KosimProject.inventoryManager, myNode.UserFlags, 0))
-        BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.Hochwasserschutz, 0);
+        BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.Kennlinie, 0);
     }
 
     /// <summary>

@@ -7,9 +7,6 @@ namespace Evdania.Kosim.Data.Inventory
     public enum BauwerkSteuerungKind : int
     {
         Kennlinie = 0,
-        Matrix = 1,
-        Hochwasserschutz = 2,
-        Ist = 3,
-        QzuKorrigiert = 4
+        Matrix = 1
     }
 }

@@ -26,9 +26,6 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         SteuerungDrossel = 50,
         SteuerungDrossel2 = 51,
-        KonzentrationsSteuerungsKennlinie1 = 52,
-        KonzentrationsSteuerungsKennlinie2 = 53,
-        Ablaufkennlinie_2 = 54,
         STRU = 55,
         RUECKSTAUUEBERSTAU = 56,
         HOCHWASSERUEBERLAUF = 57,

@@ -8,8 +8,7 @@ namespace Evdania.Kosim.Data.Inventory
     {
         Minimieren = -1,
         Trendlos = 0,
-        Maximieren = 1,
-        Restriktion = 2
+        Maximieren = 1
 
     }
 }

@@ -7,7 +7,6 @@ namespace Evdania.Kosim.Data.Inventory
     {
         SpeicherkonstanteDirekt = 0,
         Fliesszeiten = 1,
-        Schwerpunktlaufzeit = 2,
-        RegressionGleichung = 3
+        Schwerpunktlaufzeit = 2
     }
 }

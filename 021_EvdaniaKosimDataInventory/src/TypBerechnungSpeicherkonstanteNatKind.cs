@@ -6,7 +6,6 @@ namespace Evdania.Kosim.Data.Inventory
     public enum TypBerechnungSpeicherkonstanteNatKind : int
     {
         SpeicherkonstanteDirekt = 0,
-        Fliessgewaesserparameter = 1,
-        RegressionGleichung = 2
+        Fliessgewaesserparameter = 1
     }
 }

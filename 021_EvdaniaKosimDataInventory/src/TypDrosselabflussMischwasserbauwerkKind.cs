@@ -8,6 +8,5 @@ namespace Evdania.Kosim.Data.Inventory
         konstant = 0,
         druckabhaengig = 1,
         gesteuertDurch = 2,
-        Wirkungsgradexponent = 3
     }
 }

@@ -7,8 +7,6 @@ namespace Evdania.Kosim.Data.Inventory
     {
         konstant = 0,
         druckabhaengig = 1,
-        gesteuertDurch = 2,
-        kreisfoermigerDrosselquerschnitt = 3,
-        Wehrschuetz = 4
+        gesteuertDurch = 2
     }
 }

@@ -12,7 +12,6 @@ namespace Evdania.Kosim.Data.Inventory
 		Kennlinie = 101,
 		Unendlich = 102,
 		der_Uebelauf = 103,
-		der_Klaereinrichtung = 104,
-		Drosselabfluss = 105
+		der_Klaereinrichtung = 104
 	}
 }

@@ -273,9 +273,9 @@ namespace Evdania.Kosim.Misc
 
 			switch(ka)
 			{
-				case KennlinienartKind.KonzentrationsSteuerungsKennlinie1:
-				case KennlinienartKind.KonzentrationsSteuerungsKennlinie2:
-					// Concentration control curves show the two object labels above the grid. All
+				case KennlinienartKind.SteuerungDrossel:
+				case KennlinienartKind.SteuerungDrossel2:
+					// Control curves show the two object labels above the grid. All
 					// other kinds move the labels out of view and give the grid their space.
 					this.tableKennline.Top = 70;
 					this.tableKennline.Height -= 8;
@@ -693,7 +693,7 @@ namespace Evdania.Kosim.Misc
 					Y = string.Format ("{0} {1}", rm.GetString("Volumen"), rm.GetString ("Kubikmeter"));
 					Titel = rm.GetString ("Volumenkennlinie");
 					break;
-				case KennlinienartKind.Ablaufkennlinie_2:
+				case KennlinienartKind.Ablauf:
 					X = string.Format ("{0} {1}", rm.GetString("Zulauf"), rm.GetString("LiterProSekunde"));
 					Y = string.Format ("{0} {1}", rm.GetString("Ablauf2"), rm.GetString("LiterProSekunde"));
 					Titel = rm.GetString("Ablaufkennlinie")+ " 2";
@@ -750,7 +750,7 @@ namespace Evdania.Kosim.Misc
 					Y = string.Format("{0} {1}", rm.GetString("PumpeLeistungsstufen"), rm.GetString("KubikmeterProSekunde"));
 					Titel = rm.GetString("Pumpenkennlinie");
 					break;
-				case KennlinienartKind.KonzentrationsSteuerungsKennlinie1:
+				case KennlinienartKind.SteuerungDrossel:
 					if (bKonzentration == false)
 						X = string.Format("{0} {1}", rm.GetString ("Wasserstand"), rm.GetString("Meter"));
 					else
@@ -758,7 +758,7 @@ namespace Evdania.Kosim.Misc
 					Y = string.Format("{0} {1}", rm.GetString("Drossel"), rm.GetString("LiterProSekunde"));
 					Titel = rm.GetString("Steuerkennlinie");
 					break;
-				case KennlinienartKind.KonzentrationsSteuerungsKennlinie2:
+				case KennlinienartKind.SteuerungDrossel2:
 					if (bKonzentration == false)
 						X = string.Format("{0} {1}", rm.GetString ("Wasserstand"), rm.GetString("Meter"));
 					else
