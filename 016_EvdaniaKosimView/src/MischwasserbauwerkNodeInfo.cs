@@ -212,9 +212,9 @@ namespace Evdania.Kosim.View
 			bool bStauraumkanal				= mischwasserbauwerktyp == MischwasserbauwerktypKind.SKOE;
 			bool bEinfachbauwerk			= mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE;
 			bool bDrosselKonstant			= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.konstant ? true : false;
-			bool bDrosselWE					= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.Wirkungsgradexponent && !bRUE;
+			bool bDrosselWE					= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.druckabhaengig && !bRUE;
 			// For a RUE the diameter and coefficient throttle is never offered. A stored
-			// Wirkungsgradexponent therefore shows as Konstant through TypDrosselabflussRUE.
+			// druckabhaengig therefore shows as Konstant through TypDrosselabflussRUE.
 			if (bRUE)
 			{
 				bDrosselWE = false;
@@ -222,7 +222,7 @@ namespace Evdania.Kosim.View
 			}
 			bool bDrosselSteuer				= typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.gesteuertDurch;
 			bool bKastenQuad				= profiltyp == ProfiltypKind.Rechteck ? true : false;
-			bool bMaxDrossel				= typMaxAbflussKlaerueberlauf == TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind.Drosselabfluss ? true : false;
+			bool bMaxDrossel				= typMaxAbflussKlaerueberlauf == TypMaxAbflussKlaerueberlaufMischwasserbauwerkKind.direkt ? true : false;
 			bool bVolKLBenutzerdefiniert	= volKLInfo.Daten.Benutzerdefiniert;
             bool bDroKLBenutzerdefiniert	= droKLInfo.Daten.Benutzerdefiniert;
 
@@ -265,7 +265,7 @@ namespace Evdania.Kosim.View
             this.PropertyCommands["DiffKueBue"].Visible = bKlaerUeberlauf;
 			this.PropertyCommands["LaengeSchwelleBeckenueberlauf"].Visible = bBecken || bKlaerUeberlauf || bStauraumkanal;
 			this.PropertyCommands["UeberfallbeiwertBeckenueberlauf"].Visible = bBecken || bKlaerUeberlauf || bStauraumkanal;
-			// Without an overflow limit given by throttle discharge, the clarified-water overflow
+			// Without a directly given maximum outflow, the clarified-water overflow
 			// is modelled by weir length and coefficient. Simple structures always use the weir.
 			this.PropertyCommands["LaengeSchwelleKlaerueberlauf"].Visible = bKlaerUeberlauf && bKlaerUeberlauf && !bMaxDrossel || bEinfachbauwerk;
 			this.PropertyCommands["UeberfallbeiwertKlaerueberlauf"].Visible = bKlaerUeberlauf && !bMaxDrossel || bEinfachbauwerk;
@@ -736,11 +736,11 @@ namespace Evdania.Kosim.View
         [TypeConverter(typeof(TypDrosselabflussRUEConverter))]
         public TypDrosselabflussMischwasserbauwerkKind TypDrosselabflussRUE
         {
-            // A RUE cannot use the Wirkungsgradexponent throttle, so that stored value is shown
+            // A RUE cannot use the druckabhaengig throttle, so that stored value is shown
             // here as Konstant. Setting it writes the same field as TypDrosselabfluss.
             get
             {
-                if (typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.Wirkungsgradexponent)
+                if (typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.druckabhaengig)
                 {
                     return TypDrosselabflussMischwasserbauwerkKind.konstant;
                 }
@@ -1345,7 +1345,7 @@ namespace Evdania.Kosim.View
 			BauwerkSteuerung.Delete(ref KosimProject.inventoryManager, myNode.UserFlags, (int)BauwerkSteuerung.HilfsrelationCode.Keine);
 			if (typDrosselabfluss == TypDrosselabflussMischwasserbauwerkKind.gesteuertDurch && !BauwerkSteuerung.IsCreated(ref KosimProject.inventoryManager, myNode.UserFlags, (int)BauwerkSteuerung.HilfsrelationCode.Keine))
 			{
-				BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.Ist, (int)BauwerkSteuerung.HilfsrelationCode.Keine);
+				BauwerkSteuerung.Create(ref KosimProject.inventoryManager, myNode.UserFlags, BauwerkSteuerungKind.Kennlinie, (int)BauwerkSteuerung.HilfsrelationCode.Keine);
 			}
 		}
 
