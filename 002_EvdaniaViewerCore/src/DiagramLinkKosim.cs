@@ -39,8 +39,8 @@ namespace Evdania.Viewer.Core
 
             switch (_values.ElementtypNummer)
             {
-                case KosimViewerLink_ElementtypNummer.Zu:
-                case KosimViewerLink_ElementtypNummer.Entlastung:
+                case KosimViewerLink_ElementtypNummer.Haltung:
+                case KosimViewerLink_ElementtypNummer.Transportstrecke:
                     Highlight = true;
                     ToArrowWidth = 12.0f;
                     SuspendsUpdates = false;

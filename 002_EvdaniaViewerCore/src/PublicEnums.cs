@@ -40,15 +40,13 @@ namespace Evdania.Viewer.Core
     }
 
     /// <summary>
-    /// Implicit values start at 0: Haltung 0, Transportstrecke 1, Verknuepfung 2, Zu 3, Entlastung 4.
+    /// Implicit values start at 0: Haltung 0, Transportstrecke 1, Verknuepfung 2.
     /// </summary>
     public enum KosimViewerLink_ElementtypNummer
     {
         Haltung,
         Transportstrecke,
-        Verknuepfung,
-        Zu,
-        Entlastung
+        Verknuepfung
     }
 
     public enum KosimViewerNode_Richtung

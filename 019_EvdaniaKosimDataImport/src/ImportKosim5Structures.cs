@@ -635,7 +635,7 @@ namespace Evdania.Kosim.Data.Import
             // replaces, so it sits directly upstream of that structure.
             rowTransport.IDZiel = rowMWB.id;
             rowTransport.transporttyp = (int)TransporttypKind.Haltung;
-            rowTransport.transportmodus = (int)TransportmodusKind.mitKonstantemGefaelle;
+            rowTransport.transportmodus = (int)TransportmodusKind.RetentionMitRueckstau;
             rowTransport.Rueckstaugefaehrdet = true;
 
             // The profile, length, slope and invert are copied from the structure before

@@ -1345,7 +1345,7 @@ namespace Evdania.Kosim.Data.Import
                 Int32 idConst = PGanglinie.GetIDKonstant(ref manager, PGanglinieTypKind.Tagesgang);
                 // The period name is the curve key with the suffix "_J". EIN later resolves yearly
                 // periods by exactly this name, so the suffix must stay in step with it.
-                Int32 idPeriode = Periode.Create(ref manager, daten.kjg.ToString() + "_J", "AUTOGENERIERT", idConst, idPG, false, TypPeriodeKind.PGL, TypBerechnungPeriodeKind.BenutzerdefinierteGanglinen, TypVorschlagId.Regulaer);
+                Int32 idPeriode = Periode.Create(ref manager, daten.kjg.ToString() + "_J", "AUTOGENERIERT", idConst, idPG, false, TypPeriodeKind.Schmutzwasserabfluss, TypBerechnungPeriodeKind.BenutzerdefinierteGanglinen, TypVorschlagId.Regulaer);
             }
 
         }
@@ -1482,7 +1482,7 @@ namespace Evdania.Kosim.Data.Import
                 // The period name is the curve key with the suffix "_T". EIN looks up daily
                 // periods by this name. The daily curve is paired with the constant yearly curve,
                 // the reverse of Jahresgang.
-                Int32 idPeriode = Periode.Create(ref manager, daten.ElementAt(0).ktg.ToString() + "_T", "AUTOGENERIERT", idPG, idConst, false, TypPeriodeKind.PGL, TypBerechnungPeriodeKind.BenutzerdefinierteGanglinen, TypVorschlagId.Regulaer);
+                Int32 idPeriode = Periode.Create(ref manager, daten.ElementAt(0).ktg.ToString() + "_T", "AUTOGENERIERT", idPG, idConst, false, TypPeriodeKind.Schmutzwasserabfluss, TypBerechnungPeriodeKind.BenutzerdefinierteGanglinen, TypVorschlagId.Regulaer);
 
                 // Point being parsed.
                 dt_value dtvalue;
@@ -1547,7 +1547,7 @@ namespace Evdania.Kosim.Data.Import
                 // Constant yearly curve.
                 Int32 idConst = PGanglinie.GetIDKonstant(ref manager, PGanglinieTypKind.Jahresgang);
                 // Daily period, named with "_T".
-                Int32 idPeriode = Periode.Create(ref manager, daten.ElementAt(0).ktg.ToString() + "_T", "AUTOGENERIERT", idPG, idConst, false, TypPeriodeKind.PGL, TypBerechnungPeriodeKind.BenutzerdefinierteGanglinen, TypVorschlagId.Regulaer);
+                Int32 idPeriode = Periode.Create(ref manager, daten.ElementAt(0).ktg.ToString() + "_T", "AUTOGENERIERT", idPG, idConst, false, TypPeriodeKind.Schmutzwasserabfluss, TypBerechnungPeriodeKind.BenutzerdefinierteGanglinen, TypVorschlagId.Regulaer);
 
                 // Points of this key.
                 dt_value dtvalue;
@@ -1771,7 +1771,7 @@ namespace Evdania.Kosim.Data.Import
                             } break;
                         case "M":
                             {
-                                transport.Profiltyp = (Int32)ProfiltypKind.HalbkreisKreisunten;
+                                transport.Profiltyp = (Int32)ProfiltypKind.Maul;
                             } break;
                         case "R":
                             {
@@ -1883,21 +1883,21 @@ namespace Evdania.Kosim.Data.Import
                 if ( transport.Laenge > 0.000001 && bteilqueroeffnet != false)
                 {
                     // Pipe with length and a section.
-                    transport.transporttyp = (Int32)TransporttypKind.SWMM_5_InvertPipeLink;
+                    transport.transporttyp = (Int32)TransporttypKind.Haltung;
                 }
                 else if (transport.Laenge > 0.000001 && bteilqueroeffnet == false || transport.Fliesszeit > 0.0)
                 {
                     // Length without a section, or a given flow time.
-                    transport.transporttyp = (Int32)TransporttypKind.SWMM_5_DummyLink;
+                    transport.transporttyp = (Int32)TransporttypKind.Transportstrecke;
                 }
                 else
                 {
                     // No length and no flow time.
-                    transport.transporttyp = (Int32)TransporttypKind.SWMM_5_OutletPipe;
+                    transport.transporttyp = (Int32)TransporttypKind.Verknuepfung;
                 }
-                // This name always becomes a dummy link.
+                // This name always becomes a transport section.
                 if (transport.Bezeichnung == "S13302XFF5")
-                    transport.transporttyp = (Int32)TransporttypKind.SWMM_5_DummyLink;
+                    transport.transporttyp = (Int32)TransporttypKind.Transportstrecke;
 
                 // A missing full-flow capacity becomes 0 and is logged.
                 transport.QVoll = !daten.IsqvollNull() ? daten.qvoll : SetTo(KosimObjekt.Objekttyp.TRANSPORT, transport.Bezeichnung, "QVoll", 0, ProtoWert.gesetzt_auf);

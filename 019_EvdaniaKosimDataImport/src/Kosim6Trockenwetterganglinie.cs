@@ -108,7 +108,7 @@ namespace Evdania.Kosim.Data.Import
 			KosimInventory.PeriodeRow ir = Periode.Get(ref manager, id);
 
 			// Periode im Tabelle PGanglinie
-			ir.periodentyp = (int)TypPeriodeKind.PGL;
+			ir.periodentyp = (int)TypPeriodeKind.Schmutzwasserabfluss;
 
 			// Berechnungstyp: Wochentagesganglinie
 			ir.berechnungstyp = (int)TypBerechnungPeriodeKind.BerechneteGanglinen;	//<ds.Periode.BerechnungstypDefault>

@@ -8,7 +8,6 @@ namespace Evdania.Kosim.Data.Inventory
         Rechteck = 0,
         Ei = 1,
         Maul = 2,
-        Kreis = 3,
-        HalbkreisKreisunten = 4
+        Kreis = 3
     }
 }

@@ -8,10 +8,7 @@ namespace Evdania.Kosim.Data.Inventory
         Translation = 0,
         Retention = 1,
         RetentionMitRueckstau = 2,
-        Drosselnd = 3,
-        Vollfuellung = 4,
-        Schichtung = 6,
-        Umwaelzung = 7,
-        mitKonstantemGefaelle = 8
+        [System.ComponentModel.Browsable(false)]
+        Vollfuellung = 4
     }
 }

@@ -8,10 +8,9 @@ namespace Evdania.Kosim.Data.Inventory
         Haltung = 0,
         Transportstrecke = 1,
         Verknuepfung = 2,
+        [System.ComponentModel.Browsable(false)]
         Speicher = 3,
-        Qmax = 4,
-        SWMM_5_InvertPipeLink = 6,
-        SWMM_5_DummyLink = 7,
-        SWMM_5_OutletPipe = 8
+        [System.ComponentModel.Browsable(false)]
+        Qmax = 4
     }
 }

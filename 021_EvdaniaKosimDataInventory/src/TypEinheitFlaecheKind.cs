@@ -8,8 +8,11 @@ namespace Evdania.Kosim.Data.Inventory
 		qm,
 		ha,
 		qkm,
+		[System.ComponentModel.Browsable(false)]
 		TypEinheitFlaecheEZG,
+		[System.ComponentModel.Browsable(false)]
 		TypEinheitFlaecheFlaeche,
+		[System.ComponentModel.Browsable(false)]
 		TypEinheitFlaecheHeftigkeit
 	}
 }

@@ -9,7 +9,6 @@ namespace Evdania.Kosim.Data.Inventory
 		Fremdwasserabfluss,
 		Schmutzwasserfrachtraten,
 		Regenwassernutzung,
-		NichtFestgelegt,
-		PGL
+		NichtFestgelegt
 	}
 }

@@ -9,9 +9,7 @@ namespace Evdania.Kosim.Data.Inventory
 		Klaer,
 		RkbMitDauerstau,
 		RkbOhneDauerstau,
-		Optimierung,
-		Bodenfilter,
-		DurchstroemterBodenfilter,
-		Schwelle
+		[System.ComponentModel.Browsable(false)]
+		Schwelle = 7
 	}
 }

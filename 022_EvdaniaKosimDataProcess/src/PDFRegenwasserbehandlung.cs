@@ -177,10 +177,10 @@ namespace Evdania.Kosim.Data.Process
                 string TypBodenfilter = "";
                 switch ((TypUeberlaufRegenwasserbehandlungKind)row["TypUeberlauf"])
                 {
-                    case TypUeberlaufRegenwasserbehandlungKind.Bodenfilter:
+                    case TypUeberlaufRegenwasserbehandlungKind.Becken:
                         TypBodenfilter = ResxStrings.TyBodenfilterFFB;
                         break;
-                    case TypUeberlaufRegenwasserbehandlungKind.DurchstroemterBodenfilter:
+                    case TypUeberlaufRegenwasserbehandlungKind.Klaer:
                         TypBodenfilter = ResxStrings.TyBodenfilterDFB;
                         break;
                 }

@@ -112,11 +112,11 @@ namespace Evdania.Kosim.Data.Process
 
         void WritePdf(KosimProcess dsKosimProcess)
         {
-            // Only overflow types Dauerstau and Optimierung are printed, and only rows of the
+            // Only overflow types Klaer and Becken (the soil filters) are printed, and only rows of the
             // current simulation type and calculation run. Both values must already be set in the
             // base class before this runs.
             var RWBs = dsKosimProcess.RegenwasserbehandlungBestand.Where(
-                    (fl) => (fl.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.RkbMitDauerstau || fl.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.Optimierung)
+                    (fl) => (fl.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.Klaer || fl.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.Becken)
                                                                     && (fl.Simulationstyp == (int)simtype) && (fl.IDRechenlauf == idRL));
             // Passed by ref to every NewDSDetails call, so the base class can keep page state
             // across all facilities and both pages of each one.
@@ -131,10 +131,10 @@ namespace Evdania.Kosim.Data.Process
                 // these two through.
                 switch ((TypUeberlaufRegenwasserbehandlungKind)rw["TypUeberlauf"])
                 {
-                    case TypUeberlaufRegenwasserbehandlungKind.Optimierung:
+                    case TypUeberlaufRegenwasserbehandlungKind.Becken:
                         info = ResxStrings.TyBodenfilterFFBLang;
                         break;
-                    case TypUeberlaufRegenwasserbehandlungKind.RkbMitDauerstau:
+                    case TypUeberlaufRegenwasserbehandlungKind.Klaer:
                         info = ResxStrings.TyBodenfilterDFBLang;
                         break;
                 }

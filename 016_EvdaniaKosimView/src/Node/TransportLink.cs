@@ -368,8 +368,8 @@ namespace Evdania.Kosim.View.Node
 
 				if (this.linkType == TransporttypKind.Haltung)
 				{
-					// Haltung always forces Schichtung mode; other types keep their current mode.
-					this.modus = TransportmodusKind.Schichtung;
+					// Haltung always forces RetentionMitRueckstau mode; other types keep their current mode.
+					this.modus = TransportmodusKind.RetentionMitRueckstau;
 				}
 				TypeProperties ();
 			}
@@ -424,24 +424,24 @@ namespace Evdania.Kosim.View.Node
 				if (KosimProject.modus == ModusKind.NachweisLangzeitsimulation)
 				{
 					// The dashed backwater pen needs all three: the link flag, static backwater in
-					// the base data and Schichtung mode.
-					if (bRueckstau == true && statischerRueckstau == true && modus == TransportmodusKind.Schichtung)
+					// the base data and RetentionMitRueckstau mode.
+					if (bRueckstau == true && statischerRueckstau == true && modus == TransportmodusKind.RetentionMitRueckstau)
 						this.Pen = activeRueckstauPen;
 					else
 						this.Pen = activePen;
 				}
 				else
 				{
-					if (bRueckstau == true && statischerRueckstau == true && modus == TransportmodusKind.Schichtung)
+					if (bRueckstau == true && statischerRueckstau == true && modus == TransportmodusKind.RetentionMitRueckstau)
 						this.Pen = inactiveRueckstauPen;
 					else
 						this.Pen = inactivePen;
 				}
 				this.Highlight = true;
 				this.ToArrowWidth  = 12;
-				// A filled arrow marks Umwaelzung mode; link-type lines always get a small filled
+				// A filled arrow marks Translation mode; link-type lines always get a small filled
 				// arrow instead.
-				this.ToArrowFilled = (modus == TransportmodusKind.Umwaelzung);
+				this.ToArrowFilled = (modus == TransportmodusKind.Translation);
 			}
 
 			base.SuspendsUpdates = false;
