@@ -7,6 +7,7 @@ namespace Evdania.Kosim.Data.Inventory
     {
         mmProJahr = 0,
         mmProTag = 1,
+        [System.ComponentModel.Browsable(false)]
         LiterProSekundeHa = 2
     }
 }

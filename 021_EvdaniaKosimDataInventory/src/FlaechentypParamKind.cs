@@ -8,6 +8,7 @@ namespace Evdania.Kosim.Data.Inventory
     {
         befestigt = 0,
         teilbefestigt = 1,
+        [System.ComponentModel.Browsable(false)]
         BefestigteFlaecheTGL213 = 2
     }
 }

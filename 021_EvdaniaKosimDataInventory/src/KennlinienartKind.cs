@@ -26,11 +26,17 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         SteuerungDrossel = 50,
         SteuerungDrossel2 = 51,
+        [System.ComponentModel.Browsable(false)]
         STRU = 55,
+        [System.ComponentModel.Browsable(false)]
         RUECKSTAUUEBERSTAU = 56,
+        [System.ComponentModel.Browsable(false)]
         HOCHWASSERUEBERLAUF = 57,
+        [System.ComponentModel.Browsable(false)]
         B800RB = 58,
+        [System.ComponentModel.Browsable(false)]
         B800VB = 59,
+        [System.ComponentModel.Browsable(false)]
         SCHMUTZRETENTIONSRAUM = 60
     }
 }

@@ -8,7 +8,9 @@ namespace Evdania.Kosim.Data.Inventory
         KeinStoffabbau = 0,
         AbbauleistungMitMindestkonzentration = 1, // 0x00000001
         GESIM = 2,
+        [System.ComponentModel.Browsable(false)]
         Notbetrieb = 3,
+        [System.ComponentModel.Browsable(false)]
         Abgekoppelt = 4
     }
 }

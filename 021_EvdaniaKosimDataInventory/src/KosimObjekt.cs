@@ -175,9 +175,13 @@ namespace Evdania.Kosim.Data.Inventory
             A102_PARAMETER = 193,    
 
             //virtuelle Elemente, Druckleitung, benutzerdefinierte Nitrifikation
+            [System.ComponentModel.Browsable(false)]
             virKNOTEN = 194,
+            [System.ComponentModel.Browsable(false)]
             virEINLEITSTELLE = 195,
+            [System.ComponentModel.Browsable(false)]
             DRUCKLEITUNG = 196,
+            [System.ComponentModel.Browsable(false)]
             NITRIFIKATIONBENUTZERDEFINIERT = 197,
             
         }

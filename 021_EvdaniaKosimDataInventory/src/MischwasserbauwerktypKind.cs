@@ -53,8 +53,6 @@ namespace Evdania.Kosim.Data.Inventory
         [System.ComponentModel.Browsable(false)]
         Schmutzwasserteich = 29,
         [System.ComponentModel.Browsable(false)]
-        rueckhaltebecken = 37,
-        [System.ComponentModel.Browsable(false)]
-        Ruecklaufverhinderer = 43
+        rueckhaltebecken = 37
     }
 }

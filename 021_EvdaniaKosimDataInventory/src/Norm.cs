@@ -7,6 +7,7 @@ namespace Evdania.Kosim.Data.Inventory
     {
         A102 = 0,
         A128 = 1,
+        [System.ComponentModel.Browsable(false)]
         OKanalisation = 2
     }
 }

@@ -7,8 +7,11 @@ namespace Evdania.Kosim.Data.Inventory
     {
         Tagesgang = 0,
         Jahresgang = 1,
+        [System.ComponentModel.Browsable(false)]
         Profil = 2,
+        [System.ComponentModel.Browsable(false)]
         Ganglinie = 3,
+        [System.ComponentModel.Browsable(false)]
         Referenzganglinie = 4
     }
 }

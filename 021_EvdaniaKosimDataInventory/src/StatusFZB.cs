@@ -24,6 +24,7 @@ namespace Evdania.Kosim.Data.Inventory
         MittlereJahresNsHoeheNichtDirekt ,
         RkbVorhanden,
         MwbAnRKB,
+        [System.ComponentModel.Browsable(false)]
         Unbekannt
     }
 }

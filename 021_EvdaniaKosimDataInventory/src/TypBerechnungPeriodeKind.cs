@@ -8,6 +8,7 @@ namespace Evdania.Kosim.Data.Inventory
         VorbelegteGanglinen = 0,
         BerechneteGanglinen = 1,
         BenutzerdefinierteGanglinen = 2,
+        [System.ComponentModel.Browsable(false)]
         BerechnungOhneTagesgang = 3
     }
 }

@@ -10,8 +10,11 @@ namespace Evdania.Kosim.Data.Inventory
 		Bauwerksdaten,
 		NichtVerfuegbar = 100,
 		Kennlinie = 101,
+		[System.ComponentModel.Browsable(false)]
 		Unendlich = 102,
+		[System.ComponentModel.Browsable(false)]
 		der_Uebelauf = 103,
+		[System.ComponentModel.Browsable(false)]
 		der_Klaereinrichtung = 104
 	}
 }

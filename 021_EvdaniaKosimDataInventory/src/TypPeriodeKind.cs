@@ -9,6 +9,7 @@ namespace Evdania.Kosim.Data.Inventory
 		Fremdwasserabfluss,
 		Schmutzwasserfrachtraten,
 		Regenwassernutzung,
+		[System.ComponentModel.Browsable(false)]
 		NichtFestgelegt
 	}
 }

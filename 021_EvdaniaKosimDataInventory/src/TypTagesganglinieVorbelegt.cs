@@ -23,6 +23,7 @@ namespace Evdania.Kosim.Data.Inventory
 		/// This last member has code 13, and its name is stored as it stands.
 		/// </summary>
 		TagegangVerdunstungsverlauf,
+		[System.ComponentModel.Browsable(false)]
 		Manuell
 	}
 }

@@ -49,12 +49,19 @@ namespace Evdania.Kosim.Data.Inventory
 		/// keep it unchanged.
 		/// </summary>
 		GruendachIntensiv = 1056,
+		[System.ComponentModel.Browsable(false)]
 		SiNiSi = 1057,
+		[System.ComponentModel.Browsable(false)]
 		SiNiSi_Straße = 1058,
+		[System.ComponentModel.Browsable(false)]
 		SiNiSi_Straße_Seitensensitiv = 1059,
+		[System.ComponentModel.Browsable(false)]
 		SiNiSi_Straße_HauptverbindungsstraßenSensitiv = 1060,
+		[System.ComponentModel.Browsable(false)]
 		MiFlB = 1061,
+		[System.ComponentModel.Browsable(false)]
 		MiFlB_Straße = 1062,
+		[System.ComponentModel.Browsable(false)]
 		MiFlB_Durchgangsstraße = 1063
 	}
 }

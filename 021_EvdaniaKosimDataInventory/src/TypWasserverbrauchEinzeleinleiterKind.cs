@@ -11,6 +11,7 @@ namespace Evdania.Kosim.Data.Inventory
 		KubikmeterProJahr,
 		LiterProEinwohnerTag,
 		KubikmeterProEinwohnerJahr,
+		[System.ComponentModel.Browsable(false)]
 		aus_Abwasseranfall
 	}
 }

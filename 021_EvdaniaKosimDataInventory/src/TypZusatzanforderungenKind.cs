@@ -8,9 +8,13 @@ namespace Evdania.Kosim.Data.Inventory
 		keine,
 		BadenWuerttemberg,
 		Bayern,
+		[System.ComponentModel.Browsable(false)]
 		BodenfilterundGewBeleuchtung,
+		[System.ComponentModel.Browsable(false)]
 		RUE_Mod,
+		[System.ComponentModel.Browsable(false)]
 		MSR_FORDERUNGEN,
+		[System.ComponentModel.Browsable(false)]
 		Erwartungswertemitabminderung
 	}
 }

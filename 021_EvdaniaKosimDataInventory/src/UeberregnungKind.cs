@@ -7,6 +7,7 @@ namespace Evdania.Kosim.Data.Inventory
 	{
 		gleichmaessig,
 		ungleichmaessig,
+		[System.ComponentModel.Browsable(false)]
 		synthetisch
 	}
 }

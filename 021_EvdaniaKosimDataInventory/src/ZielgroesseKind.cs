@@ -9,7 +9,9 @@ namespace Evdania.Kosim.Data.Inventory
 		Entlastungsfracht,
 		Beckenvolumen,
 		Entlastungsrate,
+		[System.ComponentModel.Browsable(false)]
 		Trockenwettermenge,
+		[System.ComponentModel.Browsable(false)]
 		SensitivitaetMittel
 	}
 }
