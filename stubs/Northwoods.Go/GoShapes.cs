@@ -48,11 +48,9 @@ namespace Northwoods.Go
 			get { return myPen != null ? myPen.Color : Color.Empty; }
 			set
 			{
-				Pen p = new Pen(value, myPen != null ? myPen.Width : 1);
-				if (myPen != null)
-				{
-					p.DashStyle = myPen.DashStyle;
-				}
+				// the pen's other settings (dash style and pattern) stay
+				Pen p = myPen != null ? (Pen)myPen.Clone() : new Pen(value, 1);
+				p.Color = value;
 				Pen = p;
 			}
 		}
@@ -62,11 +60,8 @@ namespace Northwoods.Go
 			get { return myPen != null ? myPen.Width : 0; }
 			set
 			{
-				Pen p = new Pen(PenColor, value);
-				if (myPen != null)
-				{
-					p.DashStyle = myPen.DashStyle;
-				}
+				Pen p = myPen != null ? (Pen)myPen.Clone() : new Pen(PenColor, value);
+				p.Width = value;
 				Pen = p;
 			}
 		}

@@ -26,6 +26,7 @@ namespace Evdania.Tests.Viewer
             {
                 DiagramLinkKosim haltung = netz.Document.OfType<DiagramLinkKosim>().Single(l => l.Id == 10);
                 Assert.Equal((12f, false, DashStyle.Custom), (haltung.ToArrowWidth, haltung.ToArrowFilled, haltung.Pen.DashStyle));
+                Assert.Equal(new float[] { 6, 3 }, haltung.Pen.DashPattern);
                 DiagramLinkKosim verknuepfung = netz.Document.OfType<DiagramLinkKosim>().Single(l => l.Id == 11);
                 Assert.Equal((4f, 1f), (verknuepfung.ToArrowWidth, verknuepfung.Pen.Width));
             });
