@@ -8,8 +8,6 @@ namespace Evdania.Kosim.Data.Inventory
 		Becken,
 		Klaer,
 		RkbMitDauerstau,
-		RkbOhneDauerstau,
-		[System.ComponentModel.Browsable(false)]
-		Schwelle = 7
+		RkbOhneDauerstau
 	}
 }

@@ -348,9 +348,9 @@ namespace Evdania.Kosim.Misc
 				               	? aRow.TiefeRKB
 				               	: aRow.HoeheFilterkoerper + aRow.HoeheRetRaum;
 
-				// A threshold overflow overrides the height with the depth above the permanent
+				// A basin with permanent water overrides the height with the depth above the permanent
 				// water level. For example, TiefeRKB 2.0 minus HoeheDauerstau 0.5 gives 1.5.
-				if (eTypUeberlauf == TypUeberlaufRegenwasserbehandlungKind.Schwelle)
+				if (eTypUeberlauf == TypUeberlaufRegenwasserbehandlungKind.RkbMitDauerstau)
 				{
 					hoehe = aRow.TiefeRKB - aRow.HoeheDauerstau;
 				}
