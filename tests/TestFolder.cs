@@ -30,7 +30,7 @@ namespace Evdania.Tests
         /// Starts a program of the build (under Mono where the tests run under Mono) with stdin closed,
         /// and returns its exit code and output.
         /// </summary>
-        public static (int ExitCode, string Output) Run(string exe, string arguments)
+        public static (int ExitCode, string Output) Run(string exe, string arguments, string home = null)
         {
             string path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe);
             bool mono = Type.GetType("Mono.Runtime") != null;
@@ -41,6 +41,8 @@ namespace Evdania.Tests
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
             };
+            // Mono reads HOME once at the start (its file dialog keeps its last folder there)
+            if (home != null) info.EnvironmentVariables["HOME"] = home;
             using (Process process = Process.Start(info))
             {
                 process.StandardInput.Close();

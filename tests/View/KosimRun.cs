@@ -39,7 +39,7 @@ namespace Evdania.Tests.View
             }
             string arguments = "\"" + jobClass.AssemblyQualifiedName + "\" " + jobMethod + " \"" + home + "\" \"" + (argument ?? "-") + "\"";
             foreach (string a in args) arguments += " \"" + a + "\"";
-            var (exitCode, output) = TestFolder.Run(Runner, arguments);
+            var (exitCode, output) = TestFolder.Run(Runner, arguments, home);
             int start = output.IndexOf("<<<"), end = output.LastIndexOf(">>>");
             string result = start < 0 || end < start ? output : output.Substring(start + 3, end - start - 3);
             if (exitCode != 0) throw new Exception(result);
