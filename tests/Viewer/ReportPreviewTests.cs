@@ -56,7 +56,7 @@ namespace Evdania.Tests.Viewer
         /// Shows the report of a result (with the given statements) from the report manager and hands its window to the
         /// job; returns the number of pages the window offers.
         /// </summary>
-        private static int ShowReport(string[] sqls, Action<FrmShowReport> job)
+        internal static int ShowReport(string[] sqls, Action<FrmShowReport> job)
         {
             using (var folder = new TestFolder())
             {

@@ -1,7 +1,5 @@
-using System;
 using System.Drawing.Printing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Evdania.Viewer.Core;
 using Xunit;
@@ -20,8 +18,10 @@ namespace Evdania.Tests.Viewer
             Assert.NotEmpty(PrinterSettings.InstalledPrinters);
             int gedruckt = 0;
             // the report as ReportPreviewTests shows it from the report manager: three pages, the third in landscape
-            MethodInfo zeige = typeof(ReportPreviewTests).GetMethod("ShowReport", BindingFlags.NonPublic | BindingFlags.Static);
-            Action<FrmShowReport> drucke = fenster =>
+            Assert.Equal(3, ReportPreviewTests.ShowReport(new[]
+            {
+                "INSERT INTO EINSTAU (ID, BAUWERK, JAHR, RANG, ZEITRAUM, MAXIMALERUEBERLAUF, SUMMEUEBERLAUF) VALUES (1, 'RUE1', 2020, 1, 95, 0.8, 4200)"
+            }, fenster =>
             {
                 // page 2 previewed alone (the document's page range), the preview drawn
                 fenster.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<NumericUpDown>().Single().Value = 2;
@@ -29,23 +29,8 @@ namespace Evdania.Tests.Viewer
                 vorschau.Refresh();
                 vorschau.Document.PrintPage += (s, e) => gedruckt += vorschau.Document.PrintController.IsPreview ? 0 : 1;
                 // OK in the print dialog, a modal dialog: pressed from within its message loop
-                var timer = new Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Print");
-                    if (dialog == null)
-                        return;
-                    timer.Stop();
-                    ((Button)dialog.AcceptButton).PerformClick();
-                };
-                timer.Start();
+                View.PartsJobsTests.WhenShown<Form>(dialog => ((Button)dialog.AcceptButton).PerformClick(), f => f.Text == "Print");
                 fenster.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Drucken").PerformClick();
-                timer.Dispose();
-            };
-            Assert.Equal(3, zeige.Invoke(null, new object[]
-            {
-                new[] { "INSERT INTO EINSTAU (ID, BAUWERK, JAHR, RANG, ZEITRAUM, MAXIMALERUEBERLAUF, SUMMEUEBERLAUF) VALUES (1, 'RUE1', 2020, 1, 95, 0.8, 4200)" },
-                drucke,
             }));
             Assert.Equal(3, gedruckt);
         }
