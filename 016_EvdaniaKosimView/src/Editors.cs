@@ -124,7 +124,8 @@ namespace Evdania.Kosim.View
 		protected override string[] GetItems(ITypeDescriptorContext context)
 		{
 			return KosimProject.inventoryManager.dsKosimInventory.KosimSystem
-				.Select(r => KosimSystem.GetBezeichnung(ref KosimProject.inventoryManager, r.id)).Where(b => !string.IsNullOrEmpty(b)).ToArray();
+				.Select(r => KosimSystem.GetBezeichnung(ref KosimProject.inventoryManager, r.id)).Where(b => !string.IsNullOrEmpty(b))
+				.Concat(new[] { BauwerkSteuerung.CSBZulaufkonzentration }).ToArray();
 		}
 
 		protected override ListBox CreateControl(ITypeDescriptorContext context, object value)
@@ -137,6 +138,8 @@ namespace Evdania.Kosim.View
 			string bezeichnung = control.SelectedItem as string;
 			BauwerkSelectElement element = new BauwerkSelectElement();
 			element.SetBezeichnung(bezeichnung);
+			if (bezeichnung == BauwerkSteuerung.CSBZulaufkonzentration)
+				element.SetID(BauwerkSteuerung.IDCSBZulaufkonzentration);
 			foreach (KosimInventory.KosimSystemRow r in KosimProject.inventoryManager.dsKosimInventory.KosimSystem)
 			{
 				if (KosimSystem.GetBezeichnung(ref KosimProject.inventoryManager, r.id) == bezeichnung)

@@ -6,8 +6,6 @@ namespace Evdania.Kosim.Data.Inventory
 	public enum UeberregnungKind
 	{
 		gleichmaessig,
-		ungleichmaessig,
-		[System.ComponentModel.Browsable(false)]
-		synthetisch
+		ungleichmaessig
 	}
 }

@@ -1404,7 +1404,7 @@ namespace Evdania.Kosim.Data.Process
             KosimProcess.NiederschlagProzessLFZRow rainLFZ = null;
             KosimProcess.NiederschlagProzessMJWRow rainMJW = null;
             // klassische Berechnung bei nicht-flächenhafter Berechnung
-            if (Inventory.Simulationsgrunddaten.Ueberregnung(ref invent) == UeberregnungKind.synthetisch)
+            if (Inventory.Simulationsgrunddaten.Ueberregnung(ref invent) == UeberregnungKind.gleichmaessig)
             {
                 if (koproc.NiederschlagProzessMJW.Rows.Count > 0)
                 {

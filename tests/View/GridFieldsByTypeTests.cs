@@ -115,6 +115,45 @@ namespace Evdania.Tests.View
                     KosimRun.Run(typeof(GridFieldsByTypeTests), nameof(ControlRecords), home.Path));
         }
 
+        /// <summary>The grid's drop-down for the controlling element: the user clicks the entry.</summary>
+        private class DropDownService : EditorService, System.Windows.Forms.Design.IWindowsFormsEditorService
+        {
+            public string Pick;
+            public string Offered;
+            void System.Windows.Forms.Design.IWindowsFormsEditorService.DropDownControl(Control control)
+            {
+                var list = (ListBox)control;
+                Offered = string.Join(",", list.Items.Cast<string>());
+                list.SelectedItem = Pick;
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+            }
+        }
+
+        public static string CsbController(MainForm app, string argument)
+        {
+            app.fileNew();
+            object mwb = Select<MischwasserbauwerkNode>(app, KosimProject.KosimDoc.InsertMWB);
+            int id = ((KosimNode)app.GetCurrentNachweisView().Selection.Primary).UserFlags;
+            TypeDescriptor.GetProperties(mwb)["TypDrosselabfluss"].SetValue(mwb, TypDrosselabflussMischwasserbauwerkKind.gesteuertDurch);
+            PropertyDescriptor field = TypeDescriptor.GetProperties(mwb)["GesteuertDurch"];
+            var service = new DropDownService { Pick = BauwerkSteuerung.CSBZulaufkonzentration };
+            field.SetValue(mwb, ((UITypeEditor)field.GetEditor(typeof(UITypeEditor))).EditValue(service, service, field.GetValue(mwb)));
+            return service.Offered + "\n" + Inventory.BauwerkSteuerung.Single(r => r.IDBauwerk == id).IDGesteuertDurch + "\n" +
+                Editor((KennlinieDescription)TypeDescriptor.GetProperties(mwb)["Steuerkennlinie"].GetValue(mwb));
+        }
+
+        [Fact]
+        public void ThrottleIsControlledByTheCsbInflowConcentration()
+        {
+            using (var home = new TestFolder())
+            {
+                string[] lines = KosimRun.Run(typeof(GridFieldsByTypeTests), nameof(CsbController), home.Path).Split('\n');
+                Assert.EndsWith(",[CSB-Zulaufkonzentration]", lines[0]);
+                Assert.Equal("999999", lines[1]);
+                Assert.Matches("^Steuerkennlinie\\|CSB.*mg/l\\|", lines[2]);
+            }
+        }
+
         private static KosimInventory Inventory => KosimProject.inventoryManager.dsKosimInventory;
 
         /// <summary>Opens the curve in the grid's editor: the window's title, the column captions and the labels above them.</summary>
