@@ -243,12 +243,13 @@ namespace Evdania.Viewer.Core
                         double z = dataReader.GetDouble( 1 );
                         foreach ( DataRow row in tableKanten.Rows )
                         {
-                            // Unlike the node loop, a value matching more than one row calls Add
-                            // twice for the same key, which throws.
+                            // As in the node loop, for a link whose value fits several rows the
+                            // first matching row wins.
                             if ( z > (double)row[1] && z <= (double)row[2] )
                             {
                                 //row[0] is Color!
-                                kantenColoring.Add( kenn, new EvdaniaColor( (System.Drawing.Color)row[0] ) );
+                                if ( !kantenColoring.ContainsKey( kenn ) )
+                                    kantenColoring.Add( kenn, new EvdaniaColor( (System.Drawing.Color)row[0] ) );
                             }
                         }
                     }
