@@ -559,6 +559,7 @@ namespace Evdania.Viewer.Core
             m_TimeCounter = 0;
             m_Timer.Start();
 
+            HighlightPenColor = m_HightlightPenColor_Cm;
             Highlight = true;
         }
 
