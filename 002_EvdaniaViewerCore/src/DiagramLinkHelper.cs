@@ -99,7 +99,11 @@ namespace Evdania.Viewer.Core
                     _dictTooltipElse = new Dictionary<string, System.Data.DataRow>();
                     foreach (DataRow row in this.TooltipTypeElseFilled.Rows)
                     {
-                        _dictTooltipElse.Add(row["NAME"].ToString(), row);
+                        string name = row["NAME"].ToString();
+                        if (!_dictTooltipElse.ContainsKey(name))
+                        {
+                            _dictTooltipElse.Add(name, row);
+                        }
                     }
 
                     _dbManagerTooltipElse = ViewerManager.Manager.AktuelleDatenbank;
