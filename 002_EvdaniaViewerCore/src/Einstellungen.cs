@@ -80,7 +80,7 @@ namespace Evdania.Viewer.Core
         public void Save()
         {
             System.Exception exception = null;
-            SaveToFile(Einstellungen._saveDirectory + "\\" + "Einstellungen.config.xml", out exception);
+            SaveToFile(Einstellungen.SaveDirectory + "\\" + "Einstellungen.config.xml", out exception);
         }
 
         public Einstellungen()
