@@ -812,10 +812,11 @@ namespace Evdania.Viewer.Core
                         }
 
                         List<XmlNode> toAdd = new List<XmlNode>();
-                        foreach (XmlNode k in detailTable.ChildNodes)
+                        foreach (XmlNode detailSpalte in detailTable.ChildNodes)
                         {
-                            if (k.Name == "Spalte")
+                            if (detailSpalte.Name == "Spalte")
                             {
+                                XmlNode k = detailSpalte.Clone();
                                 toAdd.Add(k);
                                 //fügt das Level-Attribut für Untertabellen hinzu
                                 XmlAttribute xa = xmlTabelle.OwnerDocument.CreateAttribute("Level");
@@ -1221,10 +1222,10 @@ namespace Evdania.Viewer.Core
                     foreach (System.Data.DataColumn dc in tableControl.Table.Columns)
                     {
                         // <DatumFix>
-                        int ordinal = Convert.ToInt32(dataReader.GetOrdinal(dc.Caption));
+                        int ordinal = GetReaderOrdinal(dc);
                         if (dataReader.IsDBNull(ordinal))
                         {
-                            dr[dc.Caption] = DBNull.Value;
+                            dr[dc] = DBNull.Value;
                         }
                         else
                         {
@@ -1234,13 +1235,13 @@ namespace Evdania.Viewer.Core
                             // keeps it out of display, aggregates and factor scaling.
                             if (v is double && (double)v == double.MaxValue)
                             {
-                                dr[dc.Caption] = (object)DBNull.Value;
+                                dr[dc] = (object)DBNull.Value;
                                 die_maxwertAusschluss = false;
                             }
                             
                             if (die_maxwertAusschluss == true)
                             {
-                                dr[dc.Caption] = v;
+                                dr[dc] = v;
                             }
 
 
@@ -1257,6 +1258,31 @@ namespace Evdania.Viewer.Core
                     dataReader.Close();
                 }
             }
+        }
+
+        private int GetReaderOrdinal(System.Data.DataColumn dc)
+        {
+            int occurrence = 0;
+            for (int i = 0; i < dc.Ordinal; i++)
+            {
+                if (dc.Table.Columns[i].Caption == dc.Caption)
+                {
+                    occurrence++;
+                }
+            }
+            for (int i = 0; i < dataReader.FieldCount; i++)
+            {
+                string name = dataReader.GetName(i);
+                if (dataReader.GetFieldType(i) == typeof(System.Byte[]) || name.ToLowerInvariant().Contains("geometry"))
+                {
+                    continue;
+                }
+                if (name.ToUpper() == dc.Caption && occurrence-- == 0)
+                {
+                    return i;
+                }
+            }
+            return Convert.ToInt32(dataReader.GetOrdinal(dc.Caption));
         }
 
         public void DoUmrechnenBeiColsMitFaktor()
