@@ -178,6 +178,8 @@ namespace Evdania.Viewer.Core
             bool bVorhanden = false;
             try
             {
+                btnOk.Enabled = false;
+                btnAbort.Enabled = false;
                 progressBar1.Minimum = 0;
                 // Maximum is the file count plus 2: Value starts at 1, Start takes one step, and
                 // NextFile takes one step per file.
@@ -257,6 +259,8 @@ namespace Evdania.Viewer.Core
             }
             finally
             {
+                btnOk.Enabled = true;
+                btnAbort.Enabled = true;
                 progressBar1.Visible = false;
             }
         }
