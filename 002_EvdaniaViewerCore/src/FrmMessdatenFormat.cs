@@ -460,6 +460,10 @@ namespace Evdania.Viewer.Core
         csv.DatumZeitGetrennt = checkbDatumZeitGetr.Checked;
         csv.IgnoreFirstRow = cbIgnorFirstRow.Checked;
 
+        if (csv.Tabelle == null)
+        {
+          return;
+        }
         // alle Tabellenspalten durchgehen und nach TypTabelle.TypTabellenspalte sehen und davon die Einheit holen.
         (currentFormat.Item as TypMessdatenCSV).Tabelle.MessdatenSpalte.Sort();
 
@@ -513,10 +517,10 @@ namespace Evdania.Viewer.Core
       object selectedItem = cbMessdatenFormat.SelectedItem;
       if (selectedItem is TypMessdatenFormatbeschreibung)
       {
-        if (currentFormat != null && currentFormat.Item != (selectedItem as TypMessdatenCSV))
+        if (currentFormat != null && currentFormat != (selectedItem as TypMessdatenFormatbeschreibung))
         {
-          ShowFormatDetails();
           UebernehmeDaten();
+          ShowFormatDetails();
         }
         // letztes Formatitem zuweisen
         currentFormat = selectedItem as TypMessdatenFormatbeschreibung;
@@ -547,7 +551,10 @@ namespace Evdania.Viewer.Core
         checkbDatumZeitGetr.Checked = csv.DatumZeitGetrennt;
         cbIgnorFirstRow.Checked = csv.IgnoreFirstRow;
 
-        csv.Tabelle.MessdatenSpalte.Sort();
+        if (csv.Tabelle != null)
+        {
+          csv.Tabelle.MessdatenSpalte.Sort();
+        }
         if (csv.Tabelle != null && !string.IsNullOrEmpty(csv.Tabelle.TabellennameZiel))
         {
           // A target table missing from the lookup list gives null here.
@@ -702,6 +709,7 @@ namespace Evdania.Viewer.Core
           // A format without a table definition gets a fresh one, so the name comparison below can
           // run.
           tabDef = new TypMessdatenCSVTabelle();
+          (currentFormat.Item as TypMessdatenCSV).Tabelle = tabDef;
         }
         if (tabDef.TabellennameZiel != (cbZieltabelle.SelectedItem as TypTabelle).Name)
         {
@@ -908,7 +916,7 @@ namespace Evdania.Viewer.Core
         (currentFormat.Item as TypMessdatenCSV).Tabelle.MessdatenSpalte.Sort();
 
         UpdateListMessdatenSpalten();
-        if (newRowIndex < dataGridView1.Rows.Count)
+        if (newRowIndex >= 0 && newRowIndex < dataGridView1.Rows.Count)
         {
           dataGridView1.Rows[newRowIndex].Cells[2].Selected = true;
         }
