@@ -381,6 +381,7 @@ namespace Evdania.Viewer.Core
             // Picking file B resets the group, because groups are read from database B; the
             // "ignore" option is only allowed again once a group has been chosen.
             cbGruppe.Items.Clear();
+            lastDbB = null;
             aktuelleGruppe = string.Empty;
             chkIgnorieren.Checked = false;
             chkIgnorieren.Enabled = false;
