@@ -178,7 +178,7 @@ namespace Evdania.Viewer.Core
                                             ViewerManager.Manager.IsGLmitKonstanten, selectedDefinition, typeWachs,
                                             ViewerManager.Manager.AktuelleDatenbank).PlaceUserControl();
                                     }
-                                    catch (InvalidOperationException ex)
+                                    catch (Exception ex)
                                     {
                                         Logger.Log.Message(ex.ToString());
                                         fehlerList.Add(elementID + ": " + ex.Message);
@@ -341,7 +341,7 @@ namespace Evdania.Viewer.Core
             typAusgabe.Abschnittsname = type.Abschnittsname;
 
             // An entry counts as present when Name and Abschnittsname match. The chart type is not
-            // compared, so a second type for the same element and section is not added.
+            // compared: a section has one chart, and the report takes each entry of the section once.
             bool istEnthalten = false;
             foreach (TypDiagrammausgabe selGL in reportEinst.listNachtrSelectedGLs)
             {
