@@ -236,6 +236,7 @@ namespace Evdania.Viewer.Core
 				}
 				catch (Exception ex)
 				{
+					this.glVariable = null;
 					MessageBox.Show(ex.Message);
 					Log.Message(ex);
 				}
@@ -597,9 +598,8 @@ namespace Evdania.Viewer.Core
 
 		private void cbGruppe_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// Choosing "(Alle)" does not refresh the list, so the previous group filter stays
-			// visible until something else refreshes.
-			if (cbGruppe.SelectedIndex > 0)
+			// Any chosen entry, including "(Alle)", refreshes the list.
+			if (cbGruppe.SelectedIndex >= 0)
 			{
 				refreshListboxUnselected();
 			}
