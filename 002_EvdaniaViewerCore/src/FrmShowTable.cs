@@ -1143,6 +1143,7 @@ namespace Evdania.Viewer.Core {
             this.Name = "FrmShowTable";
             this.ShowInTaskbar = false;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmShowTable_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmShowTable_FormClosed);
             this.Load += new System.EventHandler(this.FrmShowTable_Load);
             this.mnuTabelle.ResumeLayout(false);
             this.mnuTabelle.PerformLayout();
