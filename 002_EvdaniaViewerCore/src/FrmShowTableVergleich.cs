@@ -279,9 +279,9 @@ namespace Evdania.Viewer.Core
                 XmlNode settingIsSingleRow = tableManager.XmlTabelle.Attributes.GetNamedItem("SingleRow");
                 if (settingIsSingleRow != null)
                 {
-                    // booloutInfo is true whenever the attribute parses, even when its value is
-                    // false, so a parsable SingleRow attribute always skips the key search below.
-                    booloutInfo = bool.TryParse(settingIsSingleRow.Value, out isSingleRowTab);
+                    // booloutInfo is true only when the attribute parses to true, so only then is
+                    // the key search below skipped.
+                    booloutInfo = bool.TryParse(settingIsSingleRow.Value, out isSingleRowTab) && isSingleRowTab;
                 }
 
                 //Wenn das Modell eine single-row-Tabelle ist, ist das aufbereitete Datatable auch am Ende eine single-row-Tabelle
@@ -554,9 +554,21 @@ namespace Evdania.Viewer.Core
             List<DataRow> foundRows = new List<DataRow>();
 
             // A single-row table has no key to pair on, so its two rows, one per database, are
-            // compared directly. With any other row count this falls through to the key-based
-            // path.
-            if (isSingleRowTab && table.Rows.Count == 2)
+            // compared directly. A single row exists in only one database and is flagged as
+            // new. With any other row count this falls through to the key-based path.
+            if (isSingleRowTab && table.Rows.Count == 1)
+            {
+                row = table.Rows[0];
+                if (row[ColNameFlagVgl].Equals(true))
+                {
+                    VergleicheHauptUndVergleichsRow(null, row, ref foundRows);
+                }
+                else
+                {
+                    VergleicheHauptUndVergleichsRow(row, null, ref foundRows);
+                }
+            }
+            else if (isSingleRowTab && table.Rows.Count == 2)
             {
                 row = table.Rows[0];
                 rowVergl = table.Rows[1];
@@ -686,9 +698,8 @@ namespace Evdania.Viewer.Core
                 string sqlTemplate = xmlNode.SelectSingleNode("@SQL").Value;
 
                 object foreignKeyValue = row[fkName];
-                // A DataRow field holds DBNull rather than null, so this only skips when the
-                // indexer returns null.
-                if (foreignKeyValue == null)
+                // A DataRow field holds DBNull rather than null, so both are skipped.
+                if (foreignKeyValue == null || foreignKeyValue == DBNull.Value)
                 {
                     continue;
                 }
@@ -1377,8 +1388,8 @@ namespace Evdania.Viewer.Core
 
             // With a factor other than 1 both values are multiplied before the tolerance
             // comparison, e.g. 0.0002 with factor 30000 gives 6. The type of A decides the
-            // parsing; if either side fails to parse or the type is not numeric, both stay fresh
-            // objects, which the comparison then gets instead of the values.
+            // parsing; if either side fails to parse or the type is not numeric, the original
+            // values are compared unscaled.
             if (faktor == 1)
             {
                 wertVal = wert;
@@ -1386,8 +1397,8 @@ namespace Evdania.Viewer.Core
             }
             else
             {
-                wertVal = new object();
-                wertValVergl = new object();
+                wertVal = wert;
+                wertValVergl = wertVergl;
 
 
                 if (wert is double)
