@@ -174,9 +174,9 @@ namespace Evdania.Viewer.Core
 
             ////Kante
             double l = 0;
-            // Holds the cumulative start distance of each edge found, plus the total at the end.
+            // Holds the cumulative start distance of each edge, plus the total at the end.
             // The knot loop indexes it by node position, which assumes one node more than there
-            // are found edges.
+            // are edges.
             List<double> summedDistance = new List<double>();
             foreach (var kante in this.lsDefinition.Kantenliste)
             {
@@ -184,11 +184,10 @@ namespace Evdania.Viewer.Core
                 // text at "@1".
                 string strsql = sqlKante.Replace("@1", kante.Replace("'", "''"));
                 var reader = ViewerManager.Manager.AktuelleDatenbank.DB.ReadSelect(strsql);
+                // The start distance is recorded for every edge; missing edges add no length.
+                summedDistance.Add(l);
                 if (reader.Read())
                 {
-                    // The distance is recorded only for edges the query finds; missing edges add
-                    // no length and no entry.
-                    summedDistance.Add(l);
                     double dLaenge = reader.GetDouble(3);
                     double dProfilHoehe = reader.GetDouble(4);
                     bool inFliessrichtunge = true;
@@ -308,8 +307,8 @@ namespace Evdania.Viewer.Core
                     double dZu = reader.GetDouble(1);
                     double dHz = reader.GetDouble(2);
                     DataRow dr = this.dataset.Tables["Schacht"].NewRow();
-                    // If fewer edges than nodes-minus-one were found, this index can run past the
-                    // end of summedDistance.
+                    // If the edge list has fewer entries than nodes-minus-one, this index can run
+                    // past the end of summedDistance.
                     dr[0] = summedDistance[i];
                     dr[1] = dHz;
                     dr[2] = dZu;
@@ -650,6 +649,7 @@ namespace Evdania.Viewer.Core
                                     AddLaengsschnittRow(tableWasserstand, l, dLaenge, null, null);
                                 }
 
+                                reader.Close();
                                 l = l + dLaenge;
                             }
 
@@ -692,12 +692,14 @@ namespace Evdania.Viewer.Core
             // This reads the current database, not the comparison one. It returns 0 if the edge is
             // missing there too, which makes the gap zero-length.
             var reader = ViewerManager.Manager.AktuelleDatenbank.DB.ReadSelect(sql);
+            double laenge = 0;
             if (reader.Read())
             {
-                return reader.GetDouble(3);
+                laenge = reader.GetDouble(3);
             }
 
-            return 0;
+            reader.Close();
+            return laenge;
         }
 
         /// <summary>
@@ -710,8 +712,8 @@ namespace Evdania.Viewer.Core
             string message = string.Empty;
             List<string> nodeList = new List<string>();
             List<string> linkList = new List<string>();
-            // Each missing edge or node is collected by name; the readers opened here are not
-            // closed.
+            // Each missing edge or node is collected by name; each reader opened here is closed
+            // after its check.
             if (this.lsDefinition is not null)
             {
                 foreach (var kante in this.lsDefinition.Kantenliste)
@@ -727,6 +729,8 @@ namespace Evdania.Viewer.Core
                         {
                             linkList.Add(kante);
                         }
+
+                        reader.Close();
                     }
                 }
 
@@ -743,6 +747,8 @@ namespace Evdania.Viewer.Core
                         {
                             nodeList.Add(knoten);
                         }
+
+                        reader.Close();
                     }
                 }
             }
