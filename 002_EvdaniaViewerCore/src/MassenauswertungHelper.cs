@@ -237,8 +237,7 @@ namespace Evdania.Viewer.Core
 
                Exception resultException = null;
                // When no config file exists for this database type, viewDef and currentViewDef
-               // keep their previous values. On the first call Auswerten then fails on a null
-               // currentViewDef.
+               // keep their previous values. Auswerten then stops without writing a CSV file.
                if (!File.Exists(configFileName))
                {
                     return;
@@ -355,6 +354,11 @@ namespace Evdania.Viewer.Core
           public void Auswerten(string csvDateiname)
           {
                ReadConfigFile();
+               if (!File.Exists(configFileName))
+               {
+                    errorMessage = "Konfigurationsdatei nicht gefunden: " + configFileName;
+                    return;
+               }
                List<ViewdefinitionSpalte> spalten = new List<ViewdefinitionSpalte>();
                spalten.AddRange(currentViewDef.Massenauswertung);
                // Extended columns from the options file come after the view columns. Their queries
@@ -490,10 +494,10 @@ namespace Evdania.Viewer.Core
                                                        object resultValue = null;
                                                        while (reader.Read())
                                                        {
-                                                            // Only the last row's first field is kept, read as a
-                                                            // string. An empty result leaves the cell DBNull, as
-                                                            // does an empty string.
-                                                            resultValue = reader.GetString(0);
+                                                            // Only the last row's first field is kept. An empty
+                                                            // result leaves the cell DBNull, as does an empty
+                                                            // string.
+                                                            resultValue = reader.GetValue(0);
                                                        }
                                                        if (resultValue != null && resultValue.ToString().Length > 0)
                                                        {
@@ -571,9 +575,10 @@ namespace Evdania.Viewer.Core
 
                // massenAuswert is only set when the config file loaded and has a Massenauswertung
                // node. The loop below reads its first child as the template for new column nodes.
-               var firstChild = massenAuswert.FirstChild;
+               var firstChild = massenAuswert != null ? massenAuswert.FirstChild : null;
 
                // schaut ob für jedes Element ein XMLKnoten in der Config-Datei vorhanden ist
+               if (firstChild != null)
                foreach (ViewdefinitionSpalte spalte in spalten)
                {
                     bool nodeAccess = false;
