@@ -85,7 +85,7 @@ namespace Evdania.Viewer.Core
 
 		private Dictionary<Color, int> listeFarbenKnoten;
 		private Dictionary<Color, int> listeFarbenKanten;
-		private Dictionary<Color, int> listeFarbenFlaechen;
+		private Dictionary<Color, int> listeFarbenFlaechen = new Dictionary<Color, int>();
 
 		private ProduktabhaengigeEinstellung einstellungen;
 		private bool koordinaten0Ignoriert;
@@ -1415,10 +1415,10 @@ namespace Evdania.Viewer.Core
 			{
 				foreach (var netzObj in Document.GetEnumerator())
 				{
-					// An element passes only when every flag is either set or matched by its type.
-					if ((typ.Knoten || netzObj is IViewerNode)
-					    && (typ.Kante || netzObj is DiagramLink)
-					    && (typ.Flaechen || netzObj is DiagramLink))
+					// An element passes when a set flag matches its type.
+					if ((typ.Knoten && netzObj is IViewerNode)
+					    || (typ.Kante && netzObj is DiagramLink)
+					    || (typ.Flaechen && !(netzObj is IViewerNode) && !(netzObj is DiagramLink)))
 					{
 						// BackColor is the default, so objects that are neither links nor nodes
 						// match only when BackColor is one of the requested colours.
