@@ -624,7 +624,11 @@ namespace Evdania.Viewer.Core
                     listKantenDiagrammInfo = ViewerManager.Manager.AktuelleDatenbank.GetListeAllerKantenInfos();
                     listKnotenEELDiagrammInfo = ViewerManager.Manager.AktuelleDatenbank.GetListeAllerEELInfos();
                     listKnotenAggDiagrammInfo = ViewerManager.Manager.AktuelleDatenbank.GetListeAllerAGebietInfos();
-                    CreateLayer();
+                    _LayerDict = new Dictionary<string, GoLayer>();
+                    foreach (GoLayer vorhandenerLayer in _View.Layers)
+                    {
+                        _LayerDict[vorhandenerLayer.Identifier.ToString()] = vorhandenerLayer;
+                    }
                     foreach (GoLayer layer in _View.Layers)
                     {
                         if (layer.Identifier.ToString().Equals(STR_LayerIdentKanten))
