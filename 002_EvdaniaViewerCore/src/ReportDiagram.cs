@@ -236,9 +236,9 @@ namespace Evdania.Viewer.Core
 							
 							Konstante neuKonst = new Konstante();
 							neuKonst.Bezeichnung = konst.Bezeichnung;
-							// The cast assumes the query returns a double; other result types
-							// throw here before the ausgabe text is built.
-							neuKonst.wert = (double)sqlResult;
+							// The result is converted to a double; non-numeric results throw
+							// here before the ausgabe text is built.
+							neuKonst.wert = Convert.ToDouble(sqlResult);
 							neuKonst.linieZeichnen = konst.LinieZeichnen;
 							listeKonstanten.Add(neuKonst);
 
