@@ -241,6 +241,8 @@ namespace Evdania.Viewer.Core
             // The body is cleared so the document can be built again with new width flags without
             // repeating content.
             document.Body.Children.Clear();
+            document.Outlines.Clear();
+            ersterAbschnitt = true;
             reportDiagram = new ReportDiagram(bericht, viewModus, db, dbVergleich);
             // Must run before any section, since FilterByGroup and IsInGroups read
             // groupDictionary; it is never cleared, so a second call adds the group entries again.
@@ -1680,7 +1682,7 @@ namespace Evdania.Viewer.Core
             string groupValue = null;
             if (colGruppe >= 0)
             {
-                groupValue = TryConvertZelleninhalt(aktuellerAbschnitt, info, row, colGruppe, false);
+                groupValue = TryConvertZelleninhalt(aktuellerAbschnitt, info, row, colGruppe, true);
                 // The first non-empty value only sets the starting group and does not count as a
                 // change, so the first row never gets group spacing from the group column.
                 if (string.IsNullOrEmpty(prevGruppenValue))
@@ -1856,16 +1858,9 @@ namespace Evdania.Viewer.Core
                 else
                 {
                     ret = row[col].ToString();
-                    if (!isVergleichswert)
-                    {
-                        // In this branch the count is increased twice per main value, here and
-                        // again below.
-                        info[col].anzahl++;
-                    }
                 }
 
-                // The enum count rises here for every main value, including those already counted
-                // in the branch above.
+                // The enum count rises here once for every main value.
                 if (!isVergleichswert)
                     info[col].anzahl++;
             }
@@ -2150,7 +2145,7 @@ namespace Evdania.Viewer.Core
                         // Free-text rows, recognised by these words in the caption, place the
                         // comparison value below the main value instead of beside it, so long text
                         // keeps the full width.
-                        if (aktuelleZeile.Beschriftung.Text.Contains("Anwender") || aktuelleZeile.Beschriftung.Text.Contains("Benutzer") || aktuelleZeile.Beschriftung.Text.Contains("Kommentar"))
+                        if (aktuelleZeile.Beschriftung != null && (aktuelleZeile.Beschriftung.Text.Contains("Anwender") || aktuelleZeile.Beschriftung.Text.Contains("Benutzer") || aktuelleZeile.Beschriftung.Text.Contains("Kommentar")))
                         {
                             anzWerte = 2;
                             anzCols = 2;
@@ -2498,10 +2493,9 @@ namespace Evdania.Viewer.Core
                         text.Style.Padding.Bottom = "0.2cm";
                         abschnitt.Children.Add(text);
 
-                        // Only the result of the last enum value is kept, so the section is
-                        // dropped if only earlier values had data, unless empty sections are
-                        // printed anyway.
-                        daten = CreateUnterabschnitte(abschnitt, outline, sammelAbschnitt, reader.GetString(0));
+                        // The section is kept if any enum value had data, or if empty sections
+                        // are printed anyway.
+                        daten |= CreateUnterabschnitte(abschnitt, outline, sammelAbschnitt, reader.GetString(0));
                     }
                 }
             }
@@ -2717,9 +2711,9 @@ namespace Evdania.Viewer.Core
                                 {
                                     double temp;
                                     // Column widths are stored as text like "2.5cm"; the unit is
-                                    // removed before summing, using the current culture for
+                                    // removed before summing, using the invariant culture for
                                     // parsing.
-                                    if (!(string.IsNullOrEmpty(item.breite)) && double.TryParse(item.breite.Replace("cm", ""), out temp))
+                                    if (!(string.IsNullOrEmpty(item.breite)) && double.TryParse(item.breite.Replace("cm", ""), NumberStyles.Float, CultureInfo.InvariantCulture, out temp))
                                     {
                                         tabellenbreite += temp;
                                     }

@@ -412,6 +412,11 @@ namespace C1.C1Preview
             nodes.Add(new OutlineNode(caption, location));
         }
 
+        public void Clear()
+        {
+            nodes.Clear();
+        }
+
         public IEnumerator GetEnumerator()
         {
             return nodes.GetEnumerator();
