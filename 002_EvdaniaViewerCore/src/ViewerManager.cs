@@ -711,7 +711,7 @@ namespace Evdania.Viewer.Core
                     this.AktuelleDatenbank.SaveView(this.mainForm.Netzansicht);
                 }
 
-                if (this.AktuelleDatenbank == db)
+                if (this.AktuelleDatenbank == db && db != null)
                 {
                     this.mainForm.UpdateLabelFehlerStatus();
                     return;
