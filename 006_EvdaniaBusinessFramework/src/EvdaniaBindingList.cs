@@ -95,8 +95,8 @@ namespace Evdania.Business.Framework
             if(!applyStaticFilter) // bei statischen Filtern sollte niemals gelöscht werden (OriginalList wird gefiltert)
                 system.Delete(entity as BusinessEntity,this);
             // Removing from the system may already have taken the element out of this list; the
-            // count check prevents removing a second element.
-            if (this.Items.Count > index)
+            // count and identity check prevents removing a second element.
+            if (this.Items.Count > index && ReferenceEquals(this.Items[index], entity))
                 base.RemoveItem(index);
         }
 
