@@ -247,7 +247,7 @@ namespace Evdania.Business.Framework
                     // Group 2 captures each individual condition of an AND chain: a simple
                     // comparison, an "in (...)" list, or a parenthesised outside-range pair. Only
                     // the repeated captures of group 2 are used later.
-                    this.regGlobal = new System.Text.RegularExpressions.Regex(@"^((((\w+)\s*(>|<|>=|<=|<>|=|like|is)\s*(\S+))|(\s*(\w+)\s*in\s*\((.*)\))|(\((\w+)\s*<\s*(\S+)\s*or\s*(\w+)\s*>\s*(\S+)\)))(\sAND\s)?)+",
+                    this.regGlobal = new System.Text.RegularExpressions.Regex(@"^((((\w+)\s*(>=|<=|<>|<|>|=|like|is)\s*(\S+))|(\s*(\w+)\s*in\s*\((.*)\))|(\((\w+)\s*<\s*(\S+)\s*or\s*(\w+)\s*>\s*(\S+)\)))(\sAND\s)?)+",
                         System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 }
                 return this.regGlobal;
@@ -408,6 +408,8 @@ namespace Evdania.Business.Framework
         {
             this.RaiseListChangedEvents = false;
             this.filtering = true;
+            try
+            {
             // Numeric literals in the filter are parsed with the current UI culture, so "1,5"
             // means 1.5 under a culture that uses a comma as decimal separator.
             this.numberFormat = System.Globalization.CultureInfo.CurrentUICulture.NumberFormat;
@@ -550,6 +552,12 @@ namespace Evdania.Business.Framework
                     First = false;
                 }
             }
+            }
+            finally
+            {
+                this.filtering = false;
+                this.RaiseListChangedEvents = true;
+            }
             OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
 
@@ -605,7 +613,7 @@ namespace Evdania.Business.Framework
             if (mFind.Success)
             {
                 string propName = mFind.Groups[1].Value;
-                string op = mFind.Groups[2].Value;
+                string op = mFind.Groups[2].Value.ToLowerInvariant();
                 string val = mFind.Groups[3].Value;
 
                 System.Reflection.PropertyInfo pi = value.GetType().GetProperty(propName);
@@ -677,11 +685,11 @@ namespace Evdania.Business.Framework
             int i;
             string propVal = propValObj == null ? null : propValObj.ToString();
             // A numeric operand inside the bounds of listStringId is taken as an index to a quoted
-            // literal, which still carries its quotes. An operand that was a plain number, and is
+            // literal, whose surrounding quotes are removed. An operand that was a plain number, and is
             // inside those bounds, is also remapped.
             if (int.TryParse(compareVal, out i) && i >= 0 && i < listStringId.Count)
             {
-                compareVal = listStringId[i];
+                compareVal = listStringId[i].Trim(new char[] { '\'' });
             }
             switch (op)
             {
