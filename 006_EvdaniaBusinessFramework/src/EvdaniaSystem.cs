@@ -1982,7 +1982,7 @@ namespace Evdania.Business.Framework
             {
                 ModelDatabase.HasChanged = false;
             }
-            return result;
+            return !result;
         }
 
         public virtual bool DoModelDatabase()
