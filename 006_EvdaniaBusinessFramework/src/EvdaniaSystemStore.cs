@@ -111,15 +111,22 @@ namespace Evdania.Business.Framework {
 		/// <param name="systemObject">Systemobject</param>
 		/// <returns>Registrationsschlüssel für das System</returns>
 		public int RegisterEvdaniaSystem(SE systemObject){
-			// The key is the object's hash code. Registering the same object again yields the same
-			// key.
+			// The key starts at the object's hash code. Registering the same object again yields the
+			// same key.
 			int key = systemObject.GetHashCode();
 			lock(systemRegister.SyncRoot){
-				// If the key is already present, the existing entry is kept and the same key is
-				// still returned.
-				if( !systemRegister.ContainsKey(key) ){
-					systemRegister.Add(key, systemObject);
+				// If the key is held by an equal object, that key is returned. If it is held by a
+				// different object, the next free key is used instead.
+				while( systemRegister.ContainsKey(key) ){
+					if( ((SE)systemRegister[key]).Equals(systemObject) ){
+						return key;
+					}
+					key = unchecked(key + 1);
+					if( key == -1 ){
+						key = 0;
+					}
 				}
+				systemRegister.Add(key, systemObject);
 			}
 			return key;
 		}
