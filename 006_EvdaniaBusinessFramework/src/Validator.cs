@@ -454,6 +454,7 @@ namespace Evdania.Business.Framework
                 var resInThis = results.Contains(result);
                 if (resInThis)
                 {
+                    DecrementCounter(result);
                     results.Remove(result);
                 }
                 result.Source.InternalRemoveError(result.HashCodePart);
@@ -464,8 +465,10 @@ namespace Evdania.Business.Framework
                 // An ArgumentException is swallowed, so such a result is left out and not counted.
                 try
                 {
-                    results.Add(result);
-                    IncreaseCounter(result);
+                    if (results.Add(result))
+                    {
+                        IncreaseCounter(result);
+                    }
                     result.Source.InternalAddError(result);
                 }
                 catch (ArgumentException)
@@ -484,8 +487,10 @@ namespace Evdania.Business.Framework
             {
                 try
                 {
-                    results.Add(result);
-                    IncreaseCounter(result);
+                    if (results.Add(result))
+                    {
+                        IncreaseCounter(result);
+                    }
                 }
                 catch (ArgumentException)
                 {
@@ -506,7 +511,12 @@ namespace Evdania.Business.Framework
                 result = new ValidateResult();
                 result.ObjektId = entity.Id;
                 result.HashCodePart = hashcodeRule;
-                resInThis = results.Contains(result);
+                var stored = results.FirstOrDefault(ent => ent.Equals(result));
+                resInThis = stored != null;
+                if (resInThis)
+                {
+                    result = stored;
+                }
             }
             else
             {
