@@ -64,7 +64,7 @@ namespace evdania.Gesim.Core
             {
                 if ( vars.MITDNB[j] == 2 )
                 {
-                    if ( vars.VOLFAK[j] < 0 )
+                    if ( vars.VOLFAK[j] <= 0 )
                     {
                         fa = 0;
                     }
