@@ -148,7 +148,7 @@ namespace evdania.Gesim.Core
                                 writer.WriteLine(" - SIMULTANER PHOSPHORELIMINATION");
                             else
                             {
-                                if (vars.ARTPFB[0] == 0)
+                                if (vars.ARTPFB[0] == 1)
                                     writer.WriteLine(" - VORGESCH.  PHOSPHORELIMINATION");
                                 else
                                     writer.WriteLine(" - NACHGESCH. PHOSPHORELIMINATION");
