@@ -353,13 +353,13 @@ namespace evdania.Gesim.Core
                                string.Format("{0,12:F0}", ablaufMittel[1]) + string.Format("{0,12:F0}", ablaufMittel[3]) + string.Format("{0,12:F0}", ablaufMittel[4]) +
                                string.Format("{0,12:F0}", ablaufMittel[2]) + string.Format("{0,12:F0}", vars.NO3NES[0]) + string.Format("{0,12:F0}", gesamtMittel));
 
-            // The last overflow column holds the NH4-N overflow load (BUEB[4,0]) as its total-N
-            // value.
-            uebConc = vars.BUEB[4, 0];
+            // The last overflow column holds the NH4-N plus organic N overflow load (BUEB[4,0] +
+            // BUEB[2,0]) as its total-N value.
+            uebConc = vars.BUEB[4, 0] + vars.BUEB[2, 0];
 
-            // The overflow volume is taken from QUEB[1], while the total outflow volume above uses
-            // QUEB[0].
-            writer.WriteLine("   davon  UEBERLAUF (KA)      " + string.Format("{0,12:F0}", vars.QUEB[1]) + string.Format("{0,12:F0}", vars.BUEB[0, 0]) +
+            // The overflow volume is taken from QUEB[0], the same value the total outflow volume
+            // above uses.
+            writer.WriteLine("   davon  UEBERLAUF (KA)      " + string.Format("{0,12:F0}", vars.QUEB[0]) + string.Format("{0,12:F0}", vars.BUEB[0, 0]) +
                 string.Format("{0,12:F0}", vars.BUEB[1, 0]) + string.Format("{0,12:F0}", vars.BUEB[3, 0]) + string.Format("{0,12:F0}", vars.BUEB[4, 0]) +
                 string.Format("{0,12:F0}", vars.BUEB[2, 0]) + string.Format("{0,12:F0}", 0) + string.Format("{0,12:F0}", uebConc));
 
@@ -418,13 +418,13 @@ namespace evdania.Gesim.Core
             // so the table then has one row fewer.
             if (vars.QUEB[0] >= 0.001)
             {
-               gesamtSpitze = vars.BUEB[4, 0] / vars.QUEB[0] * 1000;
+               gesamtSpitze = (vars.BUEB[4, 0] + vars.BUEB[2, 0]) / vars.QUEB[0] * 1000;
                for (int n = 0; n < 6; n++)
                {
                   uebabMittel[n] = vars.BUEB[n, 0] / vars.QUEB[0] * 1000;
                }
 
-               writer.WriteLine("   davon  UEBERLAUF (KA)      " + string.Format("{0,12:F2}", uebabMittel[0]) + string.Format("{0,12:F2}", uebabMittel[1]) + string.Format("{0,12:F2}", uebabMittel[3]) +
+               writer.WriteLine("   davon  UEBERLAUF (KA)                  " + string.Format("{0,12:F2}", uebabMittel[0]) + string.Format("{0,12:F2}", uebabMittel[1]) + string.Format("{0,12:F2}", uebabMittel[3]) +
                  string.Format("{0,12:F2}", uebabMittel[4]) + string.Format("{0,12:F2}", uebabMittel[2]) + string.Format("{0,12:F2}", 0) + string.Format("{0,12:F2}", gesamtSpitze));
             }
 
