@@ -475,8 +475,8 @@ namespace evdania.Gesim.Core
                     int num3 = (int)(X[4] + X[2] + vars.NO3NES[0]);
                     sw.WriteLine("          GESAMT (KA)         " + string.Format("{0,12:F0}", (object)num2) + string.Format("{0,12:F0}", (object)X[0]) + string.Format("{0,12:F0}", (object)X[1]) + string.Format("{0,12:F0}", (object)X[3]) + string.Format("{0,12:F0}", (object)X[4]) + string.Format("{0,12:F0}", (object)X[2]) + string.Format("{0,12:F0}", (object)vars.NO3NES[0]) + string.Format("{0,12:F0}", (object)num3));
                     sw.Flush();
-                    int num4 = (int)vars.BUEB[4, 0];
-                    sw.WriteLine("   davon  UEBERLAUF (KA)      " + string.Format("{0,12:F0}", (object)vars.QUEB[1]) + string.Format("{0,12:F0}", (object)vars.BUEB[0, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[1, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[3, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[4, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[2, 0]) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)num4));
+                    int num4 = (int)(vars.BUEB[4, 0] + vars.BUEB[2, 0]);
+                    sw.WriteLine("   davon  UEBERLAUF (KA)      " + string.Format("{0,12:F0}", (object)vars.QUEB[0]) + string.Format("{0,12:F0}", (object)vars.BUEB[0, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[1, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[3, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[4, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[2, 0]) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)num4));
                     sw.NextLine();
                 }
 
@@ -530,9 +530,9 @@ namespace evdania.Gesim.Core
                     for (int index = 0; index < 6; ++index)
                         DAB[index] = X[index] / num2 * 1000.0;
                     sw.WriteLine("          GESAMT (KA)                     " + string.Format("{0,12:F2}", (object)DAB[0]) + string.Format("{0,12:F2}", (object)DAB[1]) + string.Format("{0,12:F2}", (object)DAB[3]) + string.Format("{0,12:F2}", (object)DAB[4]) + string.Format("{0,12:F2}", (object)DAB[2]) + string.Format("{0,12:F2}", (object)(vars.NO3NES[0] / num2 * 1000.0)) + string.Format("{0,12:F2}", (object)num3));
-                    if (vars.QUEB[1] >= 0.001)
+                    if (vars.QUEB[0] >= 0.001)
                     {
-                        num3 = (int)(vars.BUEB[4, 0] / vars.QUEB[0] * 1000.0);
+                        num3 = (int)((vars.BUEB[4, 0] + vars.BUEB[2, 0]) / vars.QUEB[0] * 1000.0);
                         for (int index = 0; index < 6; ++index)
                             DUE[index] = vars.BUEB[index, 0] / vars.QUEB[0] * 1000.0;
                         sw.WriteLine("   davon  UEBERLAUF (KA)                  " + string.Format("{0,12:F0}", (object)DUE[0]) + string.Format("{0,12:F0}", (object)DUE[1]) + string.Format("{0,12:F0}", (object)DUE[3]) + string.Format("{0,12:F0}", (object)DUE[4]) + string.Format("{0,12:F0}", (object)DUE[2]) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)num3));
