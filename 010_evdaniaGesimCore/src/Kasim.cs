@@ -141,6 +141,8 @@ namespace evdania.Gesim.Core
                                     // num5 is the 1-based dry-weather column of this step. For
                                     // example, IDT = 5, NDRY = 60 and j = 12 give column 1.
                                     int num5 = j * vars.IDT / vars.NDRY;
+                                    if (num5 == 0)
+                                        num5 = idtDAB;
                                     vars.Q = vars.DRYMAT[0, num5 - 1];
                                     for (int i = 0; i < 4; i++)
                                     {
@@ -317,7 +319,7 @@ namespace evdania.Gesim.Core
                                                                               (vars.B[4] + vars.BUE[4]) * vars.FAKTOR4GPROS,
                                                                               (vars.B[2] + vars.BUE[2]) * vars.FAKTOR4GPROS,
                                                                               vars.NO3NE * vars.FAKTOR4GPROS,
-                                                                              (vars.B[4] + vars.B[2] + vars.BUE[4] + vars.NO3NE) * vars.FAKTOR4GPROS);
+                                                                              (vars.B[4] + vars.B[2] + vars.BUE[4] + vars.BUE[2] + vars.NO3NE) * vars.FAKTOR4GPROS);
                                     }
                                     catch
                                     {
@@ -348,7 +350,7 @@ namespace evdania.Gesim.Core
                                     if (vars.TKAPAR[5] == 1)
                                         vars.BTSUAB[5, j1 - 1, num3 - 1] = vars.BTSUAB[5, j1 - 1, num3 - 1] + vars.NO3NE * vars.DT;
                                     if (vars.TKAPAR[6] == 1)
-                                        vars.BTSUAB[6, j1 - 1, num3 - 1] = vars.BTSUAB[6, j1 - 1, num3 - 1] + (vars.B[4] + vars.B[2] + vars.BUE[4] + vars.NO3NE) * vars.DT;
+                                        vars.BTSUAB[6, j1 - 1, num3 - 1] = vars.BTSUAB[6, j1 - 1, num3 - 1] + (vars.B[4] + vars.B[2] + vars.BUE[4] + vars.BUE[2] + vars.NO3NE) * vars.DT;
                                     vars.BTSUAB[7, j1 - 1, num3 - 1] = vars.BTSUAB[7, j1 - 1, num3 - 1] + (vars.Q + vars.QUE) * vars.DT;
                                 }
                                 for (int i = 0; i < vars.NSUBST; i++)
@@ -395,10 +397,10 @@ namespace evdania.Gesim.Core
                         }
                     }
                     // If the data ended without year markers, reads on until a marker is found.
-                    // ReadIZWI must set IN8888 or IN9999 itself, or this loop never ends.
+                    // The loop ends once ReadIZWI returns an 888888 or 999999 marker.
                     if (!vars.IN8888 && !vars.IN9999)
                     {
-                        while (!vars.IN8888 && !vars.IN9999)
+                        while (nextremedia != 888888 && nextremedia != 999999)
                             Helper.ReadIZWI(infile, ref nextremedia);
                     }
                     if (!vars.IN8888 && nextremedia == 888888)
