@@ -23,10 +23,10 @@ namespace evdania.Gesim.Core
                 if (vars.IDT < vars.NDRY)
                     throw new Exception("Trockenwetterzeitschritt ist größer als Simulationzeitschritt");
 
-                // IDT % IDTIN is never 0 while IDT < IDTIN unless IDT is 0, so any smaller step
-                // triggers the search. The search raises IDT to the next multiple of IDTIN, which
+                // Only a smaller step that does not divide IDTIN evenly triggers the search.
+                // The search raises IDT to the next multiple of IDTIN, which
                 // means IDTIN itself.
-                if ((vars.IDT < vars.IDTIN) && (vars.IDT % vars.IDTIN != 0))
+                if ((vars.IDT < vars.IDTIN) && (vars.IDTIN % vars.IDT != 0))
                 {
                     Meldungen.Add(Properties.Resources.MsgTypWarnung,
                                   Properties.Resources.SimZeitschrittTeiler);
@@ -97,11 +97,11 @@ namespace evdania.Gesim.Core
                                 // integrates them.
                                 if (vars.IZITER == 1 && j == 1)
                                 {
-                                    if (vars.MITNTB[0] == 0)
-                                        vars.TSP[0] = vars.USP[0] * vars.TC[0];
+                                    if (vars.MITNTB[i] == 0)
+                                        vars.TSP[i] = vars.USP[i] * vars.TC[i];
                                     else
-                                        vars.TSP[0] = vars.USP[0] * vars.TN[0];
-                                    vars.TSPNK[i] = (1.0 + vars.FEEDR1[0]) * vars.Q * vars.TSP[0] / vars.VSUBST[0];
+                                        vars.TSP[i] = vars.USP[i] * vars.TN[i];
+                                    vars.TSPNK[i] = (1.0 + vars.FEEDR1[i]) * vars.Q * vars.TSP[i] / vars.VSUBST[i];
                                 }
                                 Dgl.Calc(vars, i, ref (vars.TSP[i]), (vars.USP[i]), (vars.TSPAB[i]), (vars.TSPNK[i]), 2);
                             }
