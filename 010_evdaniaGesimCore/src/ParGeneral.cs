@@ -75,6 +75,7 @@ namespace evdania.Gesim.Core
             catch (Exception ex)
             {
                 Meldungen.Add(Properties.Resources.MsgTypFehler, "Fehler beim lesen der gespar Datei '" + path + "'" + Environment.NewLine + ex.Message);
+                return false;
             }
 
             return true;
