@@ -49,9 +49,9 @@ namespace evdania.Gesim.Core
                     writer.NextLine();
                     writer.Write("  Faellung   Elimin.       mol  Halbwert");
                     writer.NextLine();
-                    // ARTPFB is written as 0-based minus 1, so 0, 1 and 2 are stored as −1, 0 and
-                    // 1.
-                    writer.I(10, vars.ARTPFB[0] - 1);
+                    // ARTPFB is written as 0-based plus 1, so 0, 1 and 2 are stored as 1, 2 and
+                    // 3; without precipitation (MITPFB 0) the code 0 is stored.
+                    writer.I(10, vars.MITPFB[0] != 0 ? vars.ARTPFB[0] + 1 : 0);
                     writer.F(10, 3, vars.FLUPF[0]);
                     writer.F(10, 3, vars.BETAPF[0]);
                     writer.F(10, 3, vars.HKP[0]);
