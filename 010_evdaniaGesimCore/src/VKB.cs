@@ -62,8 +62,8 @@ namespace evdania.Gesim.Core
           for( int i =0; i< NSTOFF; i ++)
           {
             // Q is already capped at this point, so the divisor uses the capacity plus the
-            // overflow volume.
-            vars.BUE[i] = vars.QUE * vars.B[i] / (vars.Q + vars.QUE * vars.DT);
+            // overflow flow.
+            vars.BUE[i] = vars.QUE * vars.B[i] / (vars.Q + vars.QUE);
             vars.B[i] = vars.B[i] - vars.BUE[i];
             vars.BUEB[i,0] += vars.BUE[i] * vars.DT;
           }
