@@ -156,6 +156,15 @@ namespace evdania.Gesim.Core {
                         writer.Write(vars.UEBGEB[2], OutputBeautifyingNumber);
                         writer.NextLine();
 
+                        int NGES = (int)(BRZU[4] / YEARS) + (int)(BRZU[2] / YEARS) + (int)(vars.NO3NES[1] / YEARS);
+                        EMISSION_GESAMT[0] = (int)(BRZU[0] / YEARS + vars.UEBGEB[0]);
+                        EMISSION_GESAMT[1] = (int)(BRZU[1] / YEARS + vars.UEBGEB[1]);
+                        EMISSION_GESAMT[2] = (int)(BRZU[3] / YEARS + vars.UEBGEB[3]);
+                        EMISSION_GESAMT[3] = (int)(BRZU[4] / YEARS + vars.FBNH4N * vars.UEBGEB[2]);
+                        EMISSION_GESAMT[4] = (int)(BRZU[2] / YEARS + (1 - vars.FBNH4N) * vars.UEBGEB[2]);
+                        EMISSION_GESAMT[5] = (int)(vars.NO3NES[1] / YEARS);
+                        EMISSION_GESAMT[6] = NGES + vars.UEBGEB[2];
+
                         writer.Write(Properties.Resources.Gesamtemission);
                         writer.Write((int?) 0);
                         for (int i = 0; i < EMISSION_GESAMT.Length; i++)
@@ -398,6 +407,15 @@ namespace evdania.Gesim.Core {
                     writer.Write(vars.UEBGEB[2], OutputBeautifyingNumber);
                     writer.NextLine();
 
+                    int NGES = (int)BRZU[4] + (int)vars.NO3NES[1] + (int)BRZU[2];
+                    EMISSION_GESAMT[0] = (int)(BRZU[0] + vars.UEBGEB[0]);
+                    EMISSION_GESAMT[1] = (int)(BRZU[1] + vars.UEBGEB[1]);
+                    EMISSION_GESAMT[2] = (int)(BRZU[3] + vars.UEBGEB[3]);
+                    EMISSION_GESAMT[3] = (int)(BRZU[4] + vars.FBNH4N * vars.UEBGEB[2]);
+                    EMISSION_GESAMT[4] = (int)(BRZU[2] + (1 - vars.FBNH4N) * vars.UEBGEB[2]);
+                    EMISSION_GESAMT[5] = (int)vars.NO3NES[1];
+                    EMISSION_GESAMT[6] = NGES + vars.UEBGEB[2];
+
                     writer.Write(Properties.Resources.Gesamtemission);
                     writer.Write((int?) 0);
                     for (int i = 0; i < EMISSION_GESAMT.Length; i++)
@@ -465,7 +483,7 @@ namespace evdania.Gesim.Core {
                                      + string.Format("{0,12:F0}", vars.NO3NES[1] / YEARS)
                                      + string.Format("{0,12:F0}", NGES_AB));
 
-                    int NGESZU_AB = (int) (vars.BUEB[4, 1]/YEARS);
+                    int NGESZU_AB = (int) (vars.BUEB[4, 1]/YEARS) + (int) (vars.BUEB[2, 1]/YEARS);
 
                     writer.WriteLine("   davon  UEBERLAUF (KA)      "
                                      + string.Format("{0,12:F0}", vars.QUEB[1] / YEARS)
@@ -535,6 +553,15 @@ namespace evdania.Gesim.Core {
                         temp += string.Format("{0,12:F0}", vars.UEBGEB[2]);
                         writer.WriteLine(temp);
 
+                        int NGES = (int)(BRZU[4] / YEARS + BRZU[2] / YEARS + vars.NO3NES[1] / YEARS);
+                        EMISSION_GESAMT[0] = (int)(BRZU[0] / YEARS + vars.UEBGEB[0]);
+                        EMISSION_GESAMT[1] = (int)(BRZU[1] / YEARS + vars.UEBGEB[1]);
+                        EMISSION_GESAMT[2] = (int)(BRZU[3] / YEARS + vars.UEBGEB[3]);
+                        EMISSION_GESAMT[3] = (int)(BRZU[4] / YEARS + vars.FBNH4N * vars.UEBGEB[2]);
+                        EMISSION_GESAMT[4] = (int)(BRZU[2] / YEARS + (1 - vars.FBNH4N) * vars.UEBGEB[2]);
+                        EMISSION_GESAMT[5] = (int)(vars.NO3NES[1] / YEARS);
+                        EMISSION_GESAMT[6] = NGES + vars.UEBGEB[2];
+
                         // OUTPUT GESAMTEMISSION.
                         temp = " GESAMTEMISSION                           ";
                         for (int i = 0; i < EMISSION_GESAMT.Length; i++)
@@ -593,7 +620,7 @@ namespace evdania.Gesim.Core {
                     // The plant overflow concentration row is printed only when at least 0.001 cbm
                     // overflowed. Otherwise it is left out of the report entirely.
                     if (vars.QUEB[1] >= 0.001) {
-                        NGES_AB = (int) (vars.BUEB[4, 1]/vars.QUEB[1]*1000);
+                        NGES_AB = (int) ((vars.BUEB[4, 1] + vars.BUEB[2, 1])/vars.QUEB[1]*1000);
 
                         for (int i = 0; i < 6; i++)
                             BRUEB[i] = (vars.BUEB[i, 1]/vars.QUEB[1]*1000);
