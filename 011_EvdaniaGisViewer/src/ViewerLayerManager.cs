@@ -665,10 +665,10 @@ namespace Evdania.Gis.Viewer
                 }
             }
 
-            // Layers whose feature set was untouched are skipped.
+            // Layers whose feature set was untouched are skipped, unless all colours were reset.
             foreach (var layer in liste)
             {
-                if (featureSets.Contains(layer.FeatureSet))
+                if (reset || featureSets.Contains(layer.FeatureSet))
                 {
                     layer.ApplyColorLayerScheme();
                 }
