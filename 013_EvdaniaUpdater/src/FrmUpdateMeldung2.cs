@@ -223,7 +223,11 @@ namespace Evdania.Updater
             this.cmdDownloadAbbr.Visible = false;
             this.cmdOk.Visible = true;
 
-            if (!e.Cancelled)
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, e.Error.Message, string.Empty);
+            }
+            else if (!e.Cancelled)
             {
                 if (CheckFile(m_strFileName2Save, this.m_strFileHash))
                 {
