@@ -161,6 +161,7 @@ namespace Evdania.Updater
                 else
                 {
                     bCheckInProgress = false;
+                    return;
                 }
                 this.m_sett.LastUpdateSearch = DateTime.Now;
                 this.m_sett.Save();
