@@ -430,8 +430,10 @@ namespace Evdania.Updater
                     }
                     webRequest.Proxy = webProxy;
                 }
-                WebResponse response = webRequest.GetResponse();
-                response.GetResponseStream();
+                using (WebResponse response = webRequest.GetResponse())
+                using (Stream responseStream = response.GetResponseStream())
+                {
+                }
             }
             catch (Exception ex)
             {
