@@ -166,9 +166,13 @@ namespace Evdania.Updater
             pbDownload.Visible = cmdDownloadAbbr.Visible = false;
             cmdDownload.Visible = cmdOk.Visible = true;
 
-            if (!e.Cancelled && CheckFile(m_strFileName2Save, m_strFileHash))
+            if (!e.Cancelled && e.Error == null && CheckFile(m_strFileName2Save, m_strFileHash))
             {
                 BackgroundThreadMessageBox(this, Properties.Resources.DownloadFertig);
+            }
+            else if (!e.Cancelled && e.Error != null)
+            {
+                BackgroundThreadMessageBox(this, e.Error.Message);
             }
             m_wc = null;
         }
