@@ -262,15 +262,12 @@ public class AussengebietNode : KosimNode
                 copy.myTriangle = (GoTriangle)triangle;
             }
         }
-        // The layout data is read for the freshly created variant id, not the source id, and lands
-        // in this node's fields first before being copied onto the clone.
-        KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, newId, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
-        nodeDirection = (PositionKind)nodeOrient;
-        labelPosition = (PositionKind)labelOrient;
-        labelType = (LabelKind)labelTypeA;
-        copy.nodeDirection = nodeDirection;
-        copy.labelType = labelType;
-        copy.labelPosition = labelPosition;
+        // The layout data is read for the source id and lands directly in the clone's fields, so
+        // this node's own fields stay untouched.
+        KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, UserFlags, ref copy.loc, ref copy.nodeOrient, ref copy.labelOrient, ref copy.portOrientUe1, ref copy.portOrientUe2, ref copy.fontSize, ref copy.labelTypeA);
+        copy.nodeDirection = (PositionKind)copy.nodeOrient;
+        copy.labelPosition = (PositionKind)copy.labelOrient;
+        copy.labelType = (LabelKind)copy.labelTypeA;
         copy.SetLabel();
         copy.SetLabelPosition();
         return copy;
