@@ -254,7 +254,7 @@ namespace Evdania.Kosim.View
       if((context != null) &&
          (context.Instance != null))
       {
-        return UITypeEditorEditStyle.None;
+        return UITypeEditorEditStyle.Modal;
       }
       return base.GetEditStyle(context);
     }
