@@ -376,18 +376,14 @@ namespace Evdania.Kosim.View {
       
       }
 
-      // Position and orientation are read for the new id into this node's fields and then passed
-      // to the copy, so the copy is drawn with whatever the new inventory record holds.
+      // Position and orientation are read for the new id into the copy's fields, so the copy is
+      // drawn with whatever the new inventory record holds.
       KosimSystemScreen.GetElevationData( ref KosimProject.inventoryManager, newEinzeleinleiterId, 
-        ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA );
+        ref newnode.loc, ref newnode.nodeOrient, ref newnode.labelOrient, ref newnode.portOrientUe1, ref newnode.portOrientUe2, ref newnode.fontSize, ref newnode.labelTypeA );
 
-      nodeDirection = ( PositionKind ) nodeOrient;
-      labelPosition = ( PositionKind ) labelOrient;
-      labelType = ( LabelKind ) labelTypeA;
-
-      newnode.nodeDirection = nodeDirection;
-      newnode.labelType = labelType;
-      newnode.labelPosition = labelPosition;
+      newnode.nodeDirection = ( PositionKind ) newnode.nodeOrient;
+      newnode.labelType = ( LabelKind ) newnode.labelTypeA;
+      newnode.labelPosition = ( PositionKind ) newnode.labelOrient;
 
       // SetLabel reads the label text from the inventory row of the copy's new id, not from the
       // source node.
