@@ -472,21 +472,17 @@ namespace Evdania.Kosim
                     }// end foreach
 
 
-                    // Reads the layout of the new record into this node's fields before giving
-                    // them to the copy; the copy's orientation is not reapplied here.
-                    KosimSystemScreen.GetElevationData(ref (KosimProject.inventoryManager), nodeID, ref loc, ref nodeOrient,
-                                                      ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
+                    // Reads the layout of the new record into the copy's fields and reapplies the
+                    // copy's orientation.
+                    KosimSystemScreen.GetElevationData(ref (KosimProject.inventoryManager), nodeID, ref newobj.loc, ref newobj.nodeOrient,
+                                                      ref newobj.labelOrient, ref newobj.portOrientUe1, ref newobj.portOrientUe2, ref newobj.fontSize, ref newobj.labelTypeA);
 
-                    nodeDirection = (PositionKind)nodeOrient;
-                    labelPosition = (PositionKind)labelOrient;
+                    newobj.nodeDirection = (PositionKind)newobj.nodeOrient;
+                    newobj.labelPosition = (PositionKind)newobj.labelOrient;
 
-                    labelType = (LabelKind)labelTypeA;
+                    newobj.labelType = (LabelKind)newobj.labelTypeA;
 
-                    newobj.nodeDirection = nodeDirection;
-
-
-                    newobj.labelType = labelType;
-                    newobj.labelPosition = labelPosition;
+                    newobj.SetNodeDirection();
 
                  
 
