@@ -396,16 +396,17 @@ namespace Evdania.Kosim.View
       }
 
       //  Daten des FlaecheNodes aus der Infrastruktur holen      
-      KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
-      nodeDirection = (PositionKind)nodeOrient;
-      labelPosition = (PositionKind)labelOrient;
-      labelType = (LabelKind)labelTypeA;
+      KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref newSchachtNode.loc, ref newSchachtNode.nodeOrient, ref newSchachtNode.labelOrient, ref newSchachtNode.portOrientUe1, ref newSchachtNode.portOrientUe2, ref newSchachtNode.fontSize, ref newSchachtNode.labelTypeA);
+      newSchachtNode.nodeDirection = (PositionKind)newSchachtNode.nodeOrient;
+      newSchachtNode.labelPosition = (PositionKind)newSchachtNode.labelOrient;
+      newSchachtNode.labelType = (LabelKind)newSchachtNode.labelTypeA;
       
       // Informationen an den neuen FlaecheNode uebergeben  
       newSchachtNode.nodeDirection = this.nodeDirection;      
       newSchachtNode.labelType = this.labelType;         
       newSchachtNode.labelPosition = this.labelPosition;
       newSchachtNode.SetLabel();
+      newSchachtNode.SetNodeDirection();
 
       newSchachtNode.SetLabelPosition();
       
