@@ -354,7 +354,7 @@ namespace Evdania.Kosim.View
 				// ---------------------------------------------------- Hotfix
 
 				if (value.Trim() == string.Empty)
-					row.Bezeichnung = Bezeichnung = bezeichg;
+					row.Bezeichnung = bezeichnung = bezeichg;
                 
                 SetLabel();
             }
