@@ -871,10 +871,10 @@ namespace Evdania.Kosim.View
             // Zugriff auf das Objekt, daß die Unterknoten im Dateisystem beinhaltet.
             DirectoryNode dirNode = (DirectoryNode)e.Node;
             // Falls noch keine Unterknoten nachgeladen wurden, dies hier nachholen...
-            if (!dirNode.SubDirectoriesAdded)
             {
                 // The expanded node's own children were added when its parent was expanded, or in
                 // FillDirectoryTree for drive roots.
+                AddDirectories(dirNode);
                 AddSubDirectories(dirNode);
             }
         }
@@ -895,8 +895,9 @@ namespace Evdania.Kosim.View
 				regenstation.Von = (string)dr["von"];
 				regenstation.Bis = (string)dr["bis"];
 
-				// The chosen row's period is written into the project's simulation period.
-				Simulationsgrunddaten.SetSimulationszeitraum(ref KosimProject.inventoryManager, regenstation.Von, regenstation.Bis);
+				// When OK was pressed, the chosen row's period is written into the project's simulation period.
+				if (save)
+					Simulationsgrunddaten.SetSimulationszeitraum(ref KosimProject.inventoryManager, regenstation.Von, regenstation.Bis);
 			}
             // Wiederherstellung des ursprünglichen Arbeitsverzeichnisses.
             try
