@@ -500,13 +500,16 @@ namespace Evdania.Kosim.View
 				if (vbol < 10.0)
 				{
 					//--- Wert mit Eintrag vergleichen und in workTable schreiben: ---
-					foreach (DataRow dr in workTable.Rows)
+					this.Invoke((MethodInvoker)(() =>
 					{
-						if ((string)dr["Stoffgroesse"] == Properties.Resources.SgAFS63)
+						foreach (DataRow dr in workTable.Rows)
 						{
-							dr["Wert"] = Math.Round(absetzwirkung, 0);
+							if ((string)dr["Stoffgroesse"] == Properties.Resources.SgAFS63)
+							{
+								dr["Wert"] = Math.Round(absetzwirkung, 0);
+							}
 						}
-					}
+					}));
 				}
 				else
 				{
@@ -533,6 +536,7 @@ namespace Evdania.Kosim.View
 			catch (Exception ex)
 			{	//--- Alles ok? ---
 				MessageBox.Show(ex.Message, Application.StartupPath, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				this.Invoke(new BerechnungBeendetDelegate(BerechnungBeendet));
 			}
 		}
 
