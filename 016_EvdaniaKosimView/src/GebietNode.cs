@@ -362,14 +362,14 @@ namespace Evdania.Kosim.View
 				}
 			}
 
-			// Reads the stored layout for the freshly created record id, but the values land in
-			// this node's fields and are then copied from this node to the copy, so the copy takes
-			// the source node's direction, caption type and caption position.
-			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref loc, ref nodeOrient, 
-				ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
-			nodeDirection = (PositionKind) nodeOrient;
-			labelPosition = (PositionKind) labelOrient;
-			labelType = (LabelKind) labelTypeA;
+			// Reads the stored layout for the freshly created record id into the copy's own
+			// fields; the copy then takes the source node's direction, caption type and caption
+			// position.
+			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref newNode.loc, ref newNode.nodeOrient, 
+				ref newNode.labelOrient, ref newNode.portOrientUe1, ref newNode.portOrientUe2, ref newNode.fontSize, ref newNode.labelTypeA);
+			newNode.nodeDirection = (PositionKind) newNode.nodeOrient;
+			newNode.labelPosition = (PositionKind) newNode.labelOrient;
+			newNode.labelType = (LabelKind) newNode.labelTypeA;
 
 
 			newNode.nodeDirection = this.nodeDirection;
@@ -533,6 +533,7 @@ namespace Evdania.Kosim.View
 			// The fill is drawn before base.Paint so the outline and the child objects are painted
 			// over it.
 			g.FillPolygon(brush, curvePoints);
+			brush.Dispose();
 
 			base.Paint(g,view);
 		}
@@ -598,7 +599,7 @@ namespace Evdania.Kosim.View
 			GebietNodePort copy = (GebietNodePort)base.CopyObject(env);
 
 			if (copy != null)
-			{ this.Brush = KosimNodePort.FreeBrush; }
+			{ copy.Brush = KosimNodePort.FreeBrush; }
 
 			return copy;
 		}
