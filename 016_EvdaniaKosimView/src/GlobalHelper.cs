@@ -78,7 +78,10 @@ namespace Evdania.Kosim.View
                 {
                     DirectoryInfo diSubDir = new DirectoryInfo(strDir);
                     DirectoryInfo diDstSubDir = new DirectoryInfo(strDir.Replace(strSrcDir, strDstDir));
-                    CopyDirectoryAndUnzipZipFiles(diSubDir.FullName, diDstSubDir.FullName);
+                    if(!CopyDirectoryAndUnzipZipFiles(diSubDir.FullName, diDstSubDir.FullName))
+                    {
+                        return false;
+                    }
                 }
                 res = true;
             }
