@@ -84,8 +84,8 @@ namespace Evdania.Kosim.View
             // The default file lies directly in startupPath, unlike the config files, which go
             // into a version folder.
             fiDefault = CreateKosimFileInfo(System.IO.Path.Combine(startupPath, filenameDefault));
-            // Example: startupPath C:\Prog\Kosim with version 3.1 gives C:\Prog\3.1\kosim.config.
-            fiConfigUser = CreateKosimFileInfo(startupPath, filenameConfig);
+            // Example: userAppDataPath C:\Data\Kosim with version 3.1 gives C:\Data\3.1\kosim.config.
+            fiConfigUser = CreateKosimFileInfo(userAppDataPath, filenameConfig);
             fiConfigCommon = CreateKosimFileInfo(commonAppDataPath, filenameConfig);
         }
 
