@@ -100,7 +100,7 @@ namespace Evdania.Kosim.View
 		/// </summary>
 		public virtual void AktuellesObjekt()
 		{
-			// Needs a primary selection; Selection.Primary is used without a null check. The
+			// Without a primary selection only the zoom is reset. The
 			// position is shifted by 100 so the object does not sit at the very corner.
 			myOriginalScale = true;
 			DocScale = 1.0F;
@@ -108,7 +108,9 @@ namespace Evdania.Kosim.View
             MainForm.App.GetCurrentPersistManager().kosimPersistUser.Option.ZoomFaktor = 1F;
             MainForm.App.GetCurrentKosimProject().ZoomFaktor(1F);
 
-            PointF point = MainForm.App.GetCurrentGoViewKosim().Selection.Primary.Position;
+            GoObject primary = MainForm.App.GetCurrentGoViewKosim().Selection.Primary;
+            if (primary == null) return;
+            PointF point = primary.Position;
             point.X -= 100;
             point.Y -= 100;
             MainForm.App.GetCurrentGoViewKosim().DocPosition = point;
