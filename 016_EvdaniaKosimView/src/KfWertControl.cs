@@ -160,20 +160,24 @@ namespace Evdania.Kosim.View
 
 		private void comboBoxKfWert_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-            // Handlers run before kfWert is updated, so reading KfWert inside ValueChanged still
-            // returns the previous value.
-            OnValueChanged(EventArgs.Empty);
+            // Handlers run after kfWert is updated, so reading KfWert inside ValueChanged
+            // returns the new value.
             kfWert = Convert.ToDouble(comboBoxKfWert.SelectedItem);
+            OnValueChanged(EventArgs.Empty);
         }
 
 		private void comboBoxKfWert_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			if (e.KeyChar == 13) 
 			{
-                OnValueChanged(EventArgs.Empty);
-                // Typed text is parsed with the current culture, and non-numeric input throws
-                // FormatException. Text typed without pressing Enter never reaches KfWert.
-                kfWert = Convert.ToDouble(comboBoxKfWert.Text);
+                double neu;
+                // Typed text is parsed with the current culture, and non-numeric input is ignored.
+                // Text typed without pressing Enter never reaches KfWert.
+                if (double.TryParse(comboBoxKfWert.Text, out neu))
+                {
+                    kfWert = neu;
+                    OnValueChanged(EventArgs.Empty);
+                }
 				e.Handled = true;
 			}
 		}
