@@ -38,6 +38,7 @@ namespace Evdania.Kosim.View
 
         [NonSerialized]
         GraphicsPath myPath = new GraphicsPath();
+        [NonSerialized]
         GraphicsPath myPath2 = new GraphicsPath();
 
         // Object Data Members
@@ -524,20 +525,20 @@ namespace Evdania.Kosim.View
                 }
             }
 
-            // Orientation and label settings are read for the new record kId into this node's
-            // fields, then copied onto the new node.
+            // Orientation and label settings are read for the new record kId into the new node's
+            // fields; direction and label settings are then taken from this node.
             Evdania.Kosim.Data.Inventory.KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager,
                                                                         kId,
-                                                                        ref loc,
-                                                                        ref nodeOrient,
-                                                                        ref labelOrient,
-                                                                        ref portOrientUe1,
-                                                                        ref portOrientUe2,
-                                                                        ref fontSize,
-                                                                        ref labelTypeA);
-            nodeDirection = (PositionKind)nodeOrient;
-            labelPosition = (PositionKind)labelOrient;
-            labelType = (LabelKind)labelTypeA;
+                                                                        ref newNode.loc,
+                                                                        ref newNode.nodeOrient,
+                                                                        ref newNode.labelOrient,
+                                                                        ref newNode.portOrientUe1,
+                                                                        ref newNode.portOrientUe2,
+                                                                        ref newNode.fontSize,
+                                                                        ref newNode.labelTypeA);
+            newNode.nodeDirection = (PositionKind)newNode.nodeOrient;
+            newNode.labelPosition = (PositionKind)newNode.labelOrient;
+            newNode.labelType = (LabelKind)newNode.labelTypeA;
 
             newNode.nodeDirection = this.nodeDirection;
             newNode.labelType = this.labelType;
@@ -732,6 +733,10 @@ namespace Evdania.Kosim.View
         void SetGraphicsPath()
         {
             center = GetCenter();
+            if (myPath == null)
+            {
+                myPath = new GraphicsPath();
+            }
             myPath.Reset();
             myPath.FillMode = FillMode.Alternate;
 
@@ -749,6 +754,10 @@ namespace Evdania.Kosim.View
         void SetGraphicsPath2()
         {
             center = GetCenter();
+            if (myPath2 == null)
+            {
+                myPath2 = new GraphicsPath();
+            }
             myPath2.Reset();
             myPath2.FillMode = FillMode.Alternate;
             // Both helper squares are derived from myRectangle at paint time; the smaller side is
