@@ -776,9 +776,9 @@ namespace Evdania.Kosim.View
 		public bool NitrifikationVorhanden
 		{
 			get { return nitrifikationVorhanden; }
-			// This and the other nitrification and phosphorus setters below write the row without
-			// calling SetKosimProjectModified.
-			set { nitrifikationVorhanden = value; rowNitri.NitrifikationVorhanden = value; Toggle(); }
+			// This and the other nitrification and phosphorus setters below write the row and
+			// call SetKosimProjectModified.
+			set { nitrifikationVorhanden = value; rowNitri.NitrifikationVorhanden = value; this.SetKosimProjectModified(); Toggle(); }
 		}
 
 		/// <summary>
@@ -790,7 +790,7 @@ namespace Evdania.Kosim.View
 			get { return arrheniuskonstanteAutotrophe; }
 			// The value goes to the nitrification row's ArrheniuskonstanteHeterotrophe column, and
 			// GetData reads it back from there.
-			set { arrheniuskonstanteAutotrophe = value; rowNitri.ArrheniuskonstanteHeterotrophe = value; }
+			set { arrheniuskonstanteAutotrophe = value; rowNitri.ArrheniuskonstanteHeterotrophe = value; this.SetKosimProjectModified(); }
 		}
 		/// <summary>
 		/// ArrheniuskonstanteHeterotrophe
@@ -801,7 +801,7 @@ namespace Evdania.Kosim.View
 			get { return arrheniuskonstanteHeterotrophe; }
 			// The heterotrophic constant is stored in the activated sludge row, not the
 			// nitrification row.
-			set { arrheniuskonstanteHeterotrophe = value; rowBB.ArrheniuskonstanteHeterotrophe = value; }
+			set { arrheniuskonstanteHeterotrophe = value; rowBB.ArrheniuskonstanteHeterotrophe = value; this.SetKosimProjectModified(); }
 		}
 		/// <summary>
 		/// SterberateAutotrophe
@@ -810,7 +810,7 @@ namespace Evdania.Kosim.View
 		public double SterberateAutotrophe
 		{
 			get { return sterberateAutotrophe; }
-			set { sterberateAutotrophe = value; rowNitri.SterberateAutotrophe = value; }
+			set { sterberateAutotrophe = value; rowNitri.SterberateAutotrophe = value; this.SetKosimProjectModified(); }
 		}
 		/// <summary>
 		/// WachstumsrateAutotrophe
@@ -819,7 +819,7 @@ namespace Evdania.Kosim.View
 		public double WachstumsrateAutotrophe
 		{
 			get { return wachstumsrateAutotrophe; }
-			set { wachstumsrateAutotrophe = value; rowNitri.WachstumsrateAutotrophe = value; }
+			set { wachstumsrateAutotrophe = value; rowNitri.WachstumsrateAutotrophe = value; this.SetKosimProjectModified(); }
 		}
 		/// <summary>
 		/// Halbwertskonstante NH4N
@@ -828,7 +828,7 @@ namespace Evdania.Kosim.View
 		public double HalbwertskonstanteNH4N
 		{
 			get { return halbwertskonstanteNH4N; }
-			set { halbwertskonstanteNH4N = value; rowNitri.HalbwertkonstanteNH4_N = value; }
+			set { halbwertskonstanteNH4N = value; rowNitri.HalbwertkonstanteNH4_N = value; this.SetKosimProjectModified(); }
 		}
 
 		/// <summary>
@@ -838,7 +838,7 @@ namespace Evdania.Kosim.View
 		public double AnteilNH4_NGesamtzulauf
 		{
 			get { return anteilNH4_NGesamtzulauf; }
-			set { anteilNH4_NGesamtzulauf = value; rowNitri.AnteilNH4_NGesamtzulauf = value; }
+			set { anteilNH4_NGesamtzulauf = value; rowNitri.AnteilNH4_NGesamtzulauf = value; this.SetKosimProjectModified(); }
 		}
 
 		/// <summary>
@@ -848,7 +848,7 @@ namespace Evdania.Kosim.View
 		public double AblaufkonzentrationOrg_N
 		{
 			get { return ablaufkonzentrationOrg_N; }
-			set { ablaufkonzentrationOrg_N = value; rowNitri.AblaufkonzentrationOrg_N = value; }
+			set { ablaufkonzentrationOrg_N = value; rowNitri.AblaufkonzentrationOrg_N = value; this.SetKosimProjectModified(); }
 		}
 
 		/// <summary>
@@ -859,7 +859,7 @@ namespace Evdania.Kosim.View
 			get { return phosphorFaellung; }
 			// Stored as its integer value in the phosphorus row. Toggle shows the three
 			// precipitation parameters unless the type is Keine.
-			set { phosphorFaellung = value; rowPF.TypPhosphorfaellung = (int)value; Toggle(); }
+			set { phosphorFaellung = value; rowPF.TypPhosphorfaellung = (int)value; this.SetKosimProjectModified(); Toggle(); }
 		}
 
 		/// <summary>
@@ -869,7 +869,7 @@ namespace Evdania.Kosim.View
 		public double FaktorBiolPhopshorElimination
 		{
 			get { return faktorBiolPhopshorElimination; }
-			set { faktorBiolPhopshorElimination = value; rowPF.FaktorBiolPhopshorElimination = value; }
+			set { faktorBiolPhopshorElimination = value; rowPF.FaktorBiolPhopshorElimination = value; this.SetKosimProjectModified(); }
 		}
 
 		/// <summary>
@@ -879,7 +879,7 @@ namespace Evdania.Kosim.View
 		public double MolVerhaeltnisFaellmittel
 		{
 			get { return molVerhaeltnisFaellmittel; }
-			set { molVerhaeltnisFaellmittel = value; rowPF.MolVerhaeltnisFaellmittel = value; }
+			set { molVerhaeltnisFaellmittel = value; rowPF.MolVerhaeltnisFaellmittel = value; this.SetKosimProjectModified(); }
 		}
 
 		/// <summary>
@@ -891,7 +891,7 @@ namespace Evdania.Kosim.View
 			get { return pAblaufkonzentration; }
 			// The value is kept in the phosphorus row's Halbwertkonstante column, and GetData
 			// reads it back from the same column.
-			set { pAblaufkonzentration = value; rowPF.Halbwertkonstante = value; }
+			set { pAblaufkonzentration = value; rowPF.Halbwertkonstante = value; this.SetKosimProjectModified(); }
 		}
 
 		#endregion
