@@ -97,8 +97,8 @@ namespace Evdania.Kosim.View
         public bool GanglinieAblauf
         {
             get { return ganglinieAblauf; }
-            // Only this setter marks the project modified; the inflow switch and the description
-            // write to the row without it.
+            // This setter and the inflow switch mark the project modified; the description
+            // writes to the row without it.
             set
             {
                 ganglinieAblauf = value;
@@ -116,6 +116,7 @@ namespace Evdania.Kosim.View
             {
                 ganglinieZulauf = value;
                 row.GanglinieZulauf = value;
+                SetKosimProjectModified();
             }
         }
 
