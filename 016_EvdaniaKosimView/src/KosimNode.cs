@@ -412,11 +412,10 @@ namespace Evdania.Kosim.View
 		                        {
 		                            // A predecessor already in ids means it is shared or part of a
 		                            // cycle. Adding it again would make Dictionary.Add throw, so
-		                            // the walk is stopped instead.
-		                            if (ids.ContainsKey(i))
+		                            // it is skipped instead.
+		                            if (ids.ContainsKey(i) || neueids.Contains(i))
 		                            {
-		                                falsch = true;
-		                                break;
+		                                continue;
 		                            }
 		                            neueids.Add(i);
 		                        }
@@ -715,6 +714,7 @@ namespace Evdania.Kosim.View
 		/// </summary>
 		public override void Changed(int subhint, int oldInt, object oldVal, RectangleF oldRect, int newInt, object newVal, RectangleF newRect) 
 		{
+			base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
 			if (subhint == 1001)
 			{
 				if (!bInInitialize)
