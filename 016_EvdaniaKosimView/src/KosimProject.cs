@@ -411,7 +411,7 @@ namespace Evdania.Kosim.View
                     return false;
                 }
                 //Wenn im Menue zugeschaltet
-                if (MainForm.App.GetCurrentPersistManager().kosimPersistUser.Option.HtmlgenerierungUnterdruecken == false)
+                if (MainForm.App.GetCurrentPersistManager().kosimPersistUser.Option.HtmlgenerierungUnterdruecken == true)
                 {
                     return false;
                 }
@@ -963,9 +963,12 @@ namespace Evdania.Kosim.View
                     myLocationOld = saveFileDialog.FileName;
                     Formattyp format = Formattyp.BIN;
                     Location = myLocationOld;
-                    // Store's return value is ignored here. Only exceptions mark SaveAs as failed,
-                    // and in that case the path has already been changed to the new name.
-                    Store(format, "");
+                    // A false return from Store or an exception marks SaveAs as failed, and in
+                    // that case the path has already been changed to the new name.
+                    if (Store(format, "") == false)
+                    {
+                        return false;
+                    }
                     IsModified = false;
                     bFirstSave = false;
                 }
