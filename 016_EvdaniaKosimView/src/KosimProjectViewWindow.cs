@@ -146,14 +146,17 @@ public class KosimProjectViewWindow : Form {
                 evt.Cancel = true;
             }
             else if (result == DialogResult.Yes) {
-                // Saving goes through the application's current project. A false return cancels
+                // Saving goes through this window's project. A false return cancels
                 // the close, so unsaved changes stay in the open window.
-                if (!MainForm.App.GetCurrentKosimProject().Save()) {
+                if (!kosimProject.Save()) {
                     evt.Cancel = true;
                     return;
                 }
                 isOpen = false;
             }
+        }
+        if (!evt.Cancel) {
+            isOpen = false;
         }
     }
 
