@@ -105,6 +105,7 @@ namespace Evdania.Kosim.View
         /// <summary>
         ///
         /// </summary>
+        [NonSerialized]
         GraphicsPath myPath2 = new GraphicsPath();
 
         /// <summary>
@@ -881,6 +882,10 @@ namespace Evdania.Kosim.View
                     else if (p.PortType == MischwasserbauwerkNodePort.MischwasserbauwerkNodePortKind.Beckenueberlauf)
                     {
                         row.IDBeckenueberlauf = 0;
+                        if (!ueberlaufEntkoppeln)
+                        {
+                            row.IDKlaerueberlauf = 0;
+                        }
                     }
                     else if (p.PortType == MischwasserbauwerkNodePort.MischwasserbauwerkNodePortKind.Klaerueberlauf)
                     {
@@ -1034,6 +1039,7 @@ namespace Evdania.Kosim.View
         /// <param name="newRect"></param>
         public override void Changed(int subhint, int oldInt, object oldVal, RectangleF oldRect, int newInt, object newVal, RectangleF newRect)
         {
+            base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
             // Subhint 1001 is sent when the node is moved. Layout is saved only outside
             // initialization, with a loaded inventory and a stored id, so nodes with id 0 or nodes
             // still loading never write screen data.
@@ -1124,15 +1130,12 @@ namespace Evdania.Kosim.View
                                             ref fontSize,
                                             ref labelTypeA);
 
-            nodeDirection = (PositionKind)nodeOrient;
-            labelPosition = (PositionKind)labelOrient;
-            labelType = (LabelKind)labelTypeA;
-
-            copy.nodeDirection = nodeDirection;
-            copy.labelType = labelType;
-            copy.labelPosition = labelPosition;
+            copy.nodeDirection = (PositionKind)nodeOrient;
+            copy.labelType = (LabelKind)labelTypeA;
+            copy.labelPosition = (PositionKind)labelOrient;
 
             copy.SetLabel();
+            copy.SetNodeDirection();
             copy.SetLabelPosition();
 
             return copy;
@@ -1218,8 +1221,16 @@ namespace Evdania.Kosim.View
         {
             // Both paths are rebuilt on every paint from the current type and direction, so a
             // change to either needs no explicit refresh of the paths.
+            if (myPath == null)
+            {
+                myPath = new GraphicsPath();
+            }
             myPath.Reset();
             myPath.FillMode = FillMode.Alternate;
+            if (myPath2 == null)
+            {
+                myPath2 = new GraphicsPath();
+            }
             myPath2.Reset();
             myPath2.FillMode = FillMode.Alternate;
 
@@ -1454,16 +1465,21 @@ namespace Evdania.Kosim.View
             // first remove all links connected to smaller Port
             myOutPortBecken.Visible = true;
             myOutPortKlaer.Visible = false;
-            // Remove is called while iterating the port's Links; this relies on the collection
-            // tolerating removal during enumeration.
+            // The port's Links are collected first and removed afterwards, so the collection is
+            // not changed during enumeration.
+            List<TransportLink> removeLinks = new List<TransportLink>();
             foreach (IGoLink linkMischwasserbauwerkSmallerSquare in myOutPortKlaer.Links)
             {
                 TransportLink tlmw = linkMischwasserbauwerkSmallerSquare as TransportLink;
 
                 if (tlmw != null)
                 {
-                    KosimProject.KosimDoc.Remove(tlmw);
+                    removeLinks.Add(tlmw);
                 }
+            }
+            foreach (TransportLink tl in removeLinks)
+            {
+                KosimProject.KosimDoc.Remove(tl);
             }
 
             if (myOutPortBeckenPosition == PositionKind.Left)
