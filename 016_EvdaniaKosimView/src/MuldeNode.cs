@@ -597,6 +597,7 @@ namespace Evdania.Kosim.View
         }
         public override void Changed(int subhint, int oldInt, Object oldVal, RectangleF oldRect, int newInt, Object newVal, RectangleF newRect)
         {
+            base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
             // Only bounds changes are saved. Other changes are ignored.
             if (subhint == GoObject.ChangedBounds)
             {
@@ -668,16 +669,12 @@ namespace Evdania.Kosim.View
 
             // Reads the elevation data of the new record, not of the source.
             KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id,
-                                                ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2,
-                                                ref fontSize, ref labelTypeA);
+                                                ref newobj.loc, ref newobj.nodeOrient, ref newobj.labelOrient, ref newobj.portOrientUe1, ref newobj.portOrientUe2,
+                                                ref newobj.fontSize, ref newobj.labelTypeA);
             
-            this.nodeDirection = (PositionKind)nodeOrient;
-            this.labelPosition = (PositionKind)labelOrient;
-            this.labelType = (LabelKind)labelTypeA;
-
-            newobj.nodeDirection = this.nodeDirection;
-            newobj.labelType = this.labelType;
-            newobj.labelPosition = this.labelPosition;
+            newobj.nodeDirection = (PositionKind)newobj.nodeOrient;
+            newobj.labelType = (LabelKind)newobj.labelTypeA;
+            newobj.labelPosition = (PositionKind)newobj.labelOrient;
                    
             // The label text is rebuilt from the new record, then placed.
             newobj.SetLabel();
@@ -729,6 +726,8 @@ namespace Evdania.Kosim.View
         {
             // The path is rebuilt on every paint, so it always follows the node's current
             // position.
+            if (myPath == null)
+                myPath = new GraphicsPath();
             myPath.Reset();
             // With Alternate fill the small square and the four lines stay separate outlines.
             myPath.FillMode = FillMode.Alternate;
