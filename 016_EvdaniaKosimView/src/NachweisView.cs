@@ -303,7 +303,7 @@ namespace Evdania.Kosim.View
 
 					if (nLink != null)
 					{
-						if (!(string.IsNullOrEmpty(nLink.Name)) && nLink.Name.Contains (strName))
+						if (!(string.IsNullOrEmpty(nLink.Name)) && nLink.Name.IndexOf (strName, bMatchCase ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase) >= 0)
 						{
 							ListViewItem item = new ListViewItem();
 							item.Text =  string.IsNullOrEmpty( nLink.Name ) ? "??" : nLink.Name;
@@ -340,7 +340,7 @@ namespace Evdania.Kosim.View
 								||	o is Node.SchachtNode
 									)
 							{
-								if (nNode.myLabel.Text.Contains(strName))
+								if (nNode.myLabel.Text.IndexOf(strName, bMatchCase ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase) >= 0)
 								{
 									ListViewItem item = new ListViewItem();
 
