@@ -35,8 +35,8 @@ namespace Evdania.Kosim.View.Node
 
             if (newobj != null)
             {
-                // This sets the brush of the object being copied, not of newobj.
-                Brush = KosimNodePort.FreeBrush;
+                // This sets the brush of newobj, not of the object being copied.
+                newobj.Brush = KosimNodePort.FreeBrush;
             }
 
             return newobj;
