@@ -360,17 +360,14 @@ namespace Evdania.Kosim.View.Node
 				}
 			}
 
-			// These values are read for the new id and written into this node's fields, then
-			// handed to the copy. The source node keeps the values it just read.
-			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
-			nodeDirection = (PositionKind) (nodeOrient);
-			labelPosition = (PositionKind) labelOrient;
-			labelType = (LabelKind) labelTypeA;
+			// These values are read for the new id and written into the copy's fields. The
+			// source node keeps its own values.
+			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref other.loc, ref other.nodeOrient, ref other.labelOrient, ref other.portOrientUe1, ref other.portOrientUe2, ref other.fontSize, ref other.labelTypeA);
 
 
-			other.nodeDirection = nodeDirection;
-			other.labelType = labelType;
-			other.labelPosition = labelPosition;
+			other.nodeDirection = (PositionKind) (other.nodeOrient);
+			other.labelType = (LabelKind) other.labelTypeA;
+			other.labelPosition = (PositionKind) other.labelOrient;
 		
 			other.SetLabel();
 			other.SetLabelPosition();
@@ -593,7 +590,7 @@ namespace Evdania.Kosim.View.Node
 			GebietNodePort other = (GebietNodePort) base.CopyObject(env);
 			if(other != null)
 			{
-				this.Brush = FreeBrush;
+				other.Brush = FreeBrush;
 			}
 
 			return other;
