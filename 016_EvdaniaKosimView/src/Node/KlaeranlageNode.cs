@@ -38,6 +38,7 @@ namespace Evdania.Kosim.View.Node
         [NonSerialized]
         private GraphicsPath myPath = new GraphicsPath();
 
+        [NonSerialized]
         private GraphicsPath myPath2 = new GraphicsPath();
 
         protected KlaeranlageNodePort myInPort;
@@ -508,16 +509,16 @@ namespace Evdania.Kosim.View.Node
             }
             #endregion
 
-            // The location and orientation data are read for the new id into this node's fields,
-            // and are then copied onto the new node.
+            // The location and orientation data are read for the new id into the new node's fields,
+            // and this node's settings are then copied onto the new node.
             KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, newID
-                                                            , ref loc, ref nodeOrient, ref labelOrient
-                                                            , ref portOrientUe1, ref portOrientUe2
-                                                            , ref fontSize, ref labelTypeA);
+                                                            , ref newKlaeranlageNode.loc, ref newKlaeranlageNode.nodeOrient, ref newKlaeranlageNode.labelOrient
+                                                            , ref newKlaeranlageNode.portOrientUe1, ref newKlaeranlageNode.portOrientUe2
+                                                            , ref newKlaeranlageNode.fontSize, ref newKlaeranlageNode.labelTypeA);
 
-            nodeDirection = (PositionKind)nodeOrient;
-            labelPosition = (PositionKind)labelOrient;
-            labelType = (LabelKind)labelTypeA;
+            newKlaeranlageNode.nodeDirection = (PositionKind)newKlaeranlageNode.nodeOrient;
+            newKlaeranlageNode.labelPosition = (PositionKind)newKlaeranlageNode.labelOrient;
+            newKlaeranlageNode.labelType = (LabelKind)newKlaeranlageNode.labelTypeA;
 
             newKlaeranlageNode.nodeDirection = this.nodeDirection;
             newKlaeranlageNode.labelType = this.labelType;
@@ -739,6 +740,10 @@ namespace Evdania.Kosim.View.Node
         private void SetGraphicsPath()
         {
             center = GetCenter();
+            if (myPath == null)
+            {
+                myPath = new GraphicsPath();
+            }
             myPath.Reset();
             myPath.FillMode = FillMode.Alternate;
 
@@ -757,6 +762,10 @@ namespace Evdania.Kosim.View.Node
         private void SetGraphicsPath2()
         {
             center = GetCenter();
+            if (myPath2 == null)
+            {
+                myPath2 = new GraphicsPath();
+            }
             myPath2.Reset();
             myPath2.FillMode = FillMode.Alternate;
 
