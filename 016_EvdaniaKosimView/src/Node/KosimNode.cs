@@ -489,7 +489,7 @@ namespace Evdania.Kosim.View.Node
 
 				// Walks upstream breadth-first. Each pass handles only the first unvisited id,
 				// marks it visited and queues its predecessors. The loop ends when every id is
-				// visited, or when a predecessor is already in the list.
+				// visited. Predecessors already in the list are skipped.
 				while (idList.ContainsValue(false) && !bFehler)
 				{
 					int idVarb = -1;
@@ -509,12 +509,10 @@ namespace Evdania.Kosim.View.Node
 								foreach (int idVorgaenger in element.IDsVorgaenger)
 								{
 									// A predecessor that is already listed means a shared upstream
-									// branch or a cycle. bFehler stops the whole walk, so nodes
-									// above that point stay out of idList and get selected later.
-									if (idList.ContainsKey(idVorgaenger))
+									// branch or a cycle. It is skipped and the walk continues.
+									if (idList.ContainsKey(idVorgaenger) || idsNeu.Contains(idVorgaenger))
 									{
-										bFehler = true;
-										break;
+										continue;
 									}
 									idsNeu.Add(idVorgaenger);
 								}
@@ -893,6 +891,7 @@ namespace Evdania.Kosim.View.Node
 		public override void Changed(int subhint, int oldInt, object oldVal, RectangleF oldRect,
 									 int newInt, object newVal, RectangleF newRect)
 		{
+			base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
 			// Subhint 1001 is the one that triggers persisting. Nothing is written while
 			// bInInitialize is set, without an inventory, or for id 0, so loading a node does not
 			// write back into the inventory.
