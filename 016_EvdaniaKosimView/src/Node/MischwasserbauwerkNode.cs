@@ -26,6 +26,7 @@ namespace Evdania.Kosim.View.Node
 
 			[NonSerialized]
 			private GraphicsPath myPath = new GraphicsPath();
+			[NonSerialized]
 			private GraphicsPath myPath2 = new GraphicsPath();
 
 			protected MischwasserbauwerkNodePort myInPort;
@@ -821,6 +822,7 @@ namespace Evdania.Kosim.View.Node
 		public override void Changed(int subhint, int oldInt, object oldVal, RectangleF oldRect,
 			int newInt, object newVal, RectangleF newRect)
 		{
+			base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
 			// Only subhint 1001 leads to a save of position and orientation; all other changes are
 			// ignored here.
 			if (subhint != 1001) return;
@@ -900,13 +902,9 @@ namespace Evdania.Kosim.View.Node
                                                ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2,
                                                ref fontSize, ref labelTypeA);
 
-            nodeDirection = (PositionKind)nodeOrient;
-            labelPosition = (PositionKind)labelOrient;
-            labelType = (LabelKind)labelTypeA;
-
-            newMischwasserbauwerkNode.nodeDirection = nodeDirection;
-            newMischwasserbauwerkNode.labelType = labelType;
-            newMischwasserbauwerkNode.labelPosition = labelPosition;
+            newMischwasserbauwerkNode.nodeDirection = (PositionKind)nodeOrient;
+            newMischwasserbauwerkNode.labelType = (LabelKind)labelTypeA;
+            newMischwasserbauwerkNode.labelPosition = (PositionKind)labelOrient;
 
    			newMischwasserbauwerkNode.SetLabel();
 			newMischwasserbauwerkNode.SetLabelPosition();
@@ -964,8 +962,16 @@ namespace Evdania.Kosim.View.Node
 
 		private void SetGraphicsPath()
 		{
+			if (myPath == null)
+			{
+				myPath = new GraphicsPath();
+			}
 			myPath.Reset();
 			myPath.FillMode = FillMode.Alternate;
+            if (myPath2 == null)
+            {
+                myPath2 = new GraphicsPath();
+            }
             myPath2.Reset();
             myPath2.FillMode = FillMode.Alternate;
             myInnerSmallerSquare = InnerSmallerSquare();
@@ -1162,13 +1168,18 @@ namespace Evdania.Kosim.View.Node
             // Hiding the clarifier overflow port is not enough on its own: links already attached
             // to it are removed from the document so no invisible connection survives in the
             // diagram.
+            System.Collections.Generic.List<TransportLink> klaerLinks = new System.Collections.Generic.List<TransportLink>();
             foreach (IGoLink link in myOutPortKlaer.Links)
             {
                 TransportLink tl = link as TransportLink;
                 if (tl != null)
                 {
-                    KosimProject.KosimDoc.Remove(tl);
+                    klaerLinks.Add(tl);
                 }
+            }
+            foreach (TransportLink tl in klaerLinks)
+            {
+                KosimProject.KosimDoc.Remove(tl);
             }
 
             // The overflow side is relative to the flow direction: "Links" with nodeDirection
