@@ -484,6 +484,7 @@ namespace Evdania.Kosim.View.Node
                     (int)myOutPortUeberlaufPosition, 0, 
                     myLabel.FontSize, (int)this.labelType);
             }
+            base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
         }
 
         #region GO overrides
@@ -539,18 +540,14 @@ namespace Evdania.Kosim.View.Node
                 }
             }
 
-            // The layout is read for the new id into this node's fields and then copied onto the
-            // copy, so the source node's direction and label settings are overwritten too.
+            // The layout is read for the new id into the copy's fields.
             KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, newId,
-                ref this.loc, ref this.nodeOrient, ref this.labelOrient,
-                ref this.portOrientUe1, ref this.portOrientUe2,
-                ref this.fontSize, ref this.labelTypeA);
-            nodeDirection = (PositionKind)this.nodeOrient;
-            labelPosition = (PositionKind)this.labelOrient;
-            this.labelType = (LabelKind)this.labelTypeA;
-            copy.nodeDirection = this.nodeDirection;
-            copy.labelType = this.labelType;
-            copy.labelPosition = this.labelPosition;
+                ref copy.loc, ref copy.nodeOrient, ref copy.labelOrient,
+                ref copy.portOrientUe1, ref copy.portOrientUe2,
+                ref copy.fontSize, ref copy.labelTypeA);
+            copy.nodeDirection = (PositionKind)copy.nodeOrient;
+            copy.labelType = (LabelKind)copy.labelTypeA;
+            copy.labelPosition = (PositionKind)copy.labelOrient;
 
             copy.SetLabel();
             copy.SetLabelPosition();
@@ -607,6 +604,10 @@ namespace Evdania.Kosim.View.Node
 
         void SetGraphicsPath()
         {
+            if (myPath == null)
+            {
+                myPath = new GraphicsPath();
+            }
             myPath.Reset();
             // Alternate fill means overlapping parts cancel out. Four corner lines join the outer
             // square to the inner square, and each is closed as its own figure.
