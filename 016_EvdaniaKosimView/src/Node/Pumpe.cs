@@ -332,17 +332,14 @@ namespace Evdania.Kosim.View.Node
             // Layout data is read for the new id, so orientation and label settings come from the
             // newly created record rather than from the source node.
             KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager,
-                                               newId, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2,
-                                               ref fontSize, ref labelTypeA);
-            nodeDirection = (PositionKind)nodeOrient;
-            labelPosition = (PositionKind)labelOrient;
-            labelType = (LabelKind)labelTypeA;
+                                               newId, ref newNode.loc, ref newNode.nodeOrient, ref newNode.labelOrient, ref newNode.portOrientUe1, ref newNode.portOrientUe2,
+                                               ref newNode.fontSize, ref newNode.labelTypeA);
 
-            newNode.nodeDirection = nodeDirection;
+            newNode.nodeDirection = (PositionKind)newNode.nodeOrient;
             // These values are assigned to the copy before SetLabel, which reads labelType and the
             // row for the copy's UserFlags.
-            newNode.labelType = labelType;
-            newNode.labelPosition = labelPosition;
+            newNode.labelType = (LabelKind)newNode.labelTypeA;
+            newNode.labelPosition = (PositionKind)newNode.labelOrient;
             newNode.SetLabel();
             newNode.SetLabelPosition();
 
