@@ -585,6 +585,7 @@ namespace Evdania.Kosim.View.Node
         /// <param name="newRect"></param>
         public override void Changed(int subhint, int oldInt, object oldVal, RectangleF oldRect, int newInt, object newVal, RectangleF newRect)
         {
+            base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
             // Nur wenn in Position bzw. Richtung geändert wurde
             // soll das abgespeichert werden.
 
@@ -648,15 +649,11 @@ namespace Evdania.Kosim.View.Node
                     copy.myRectangle = myRectangleCopy;
                 }
             }
-            // Reads the layout saved for the new id and also sets this node's own orientation
-            // fields, not only the copy's.
+            // Reads the layout saved for the new id and applies the orientation to the copy only.
             KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, idRegenrueckhaltebecken, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
-            nodeDirection = (PositionKind)nodeOrient;
-            labelPosition = (PositionKind)labelOrient;
-            labelType = (LabelKind)labelTypeA;
-            copy.nodeDirection = nodeDirection;
-            copy.labelType = labelType;
-            copy.labelPosition = labelPosition;
+            copy.nodeDirection = (PositionKind)nodeOrient;
+            copy.labelType = (LabelKind)labelTypeA;
+            copy.labelPosition = (PositionKind)labelOrient;
             copy.SetLabel();
             copy.SetLabelPosition();
             return copy;
@@ -710,6 +707,8 @@ namespace Evdania.Kosim.View.Node
         /// </summary>
         private void SetGraphicsPath()
         {
+            if (myPath == null)
+                myPath = new GraphicsPath();
             myPath.Reset();
             myPath.FillMode = FillMode.Alternate;
             myInnerSmallerSquare = InnerSmallerSquare();
