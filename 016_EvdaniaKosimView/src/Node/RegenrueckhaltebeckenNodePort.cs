@@ -59,7 +59,7 @@ namespace Evdania.Kosim.View.Node
       if (result != null)
       {
         //assigns free brush
-        this.Brush = FreeBrush;
+        result.Brush = FreeBrush;
       }
       return result;
     }
