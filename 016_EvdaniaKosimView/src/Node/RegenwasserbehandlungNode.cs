@@ -43,6 +43,7 @@ namespace Evdania.Kosim.View.Node
 		[NonSerialized]
 		private GraphicsPath myPath = new GraphicsPath();
 
+		[NonSerialized]
 		private GraphicsPath myPath2 = new GraphicsPath();
 		
         private static float faktorPlus = 1.8f;
@@ -400,6 +401,7 @@ namespace Evdania.Kosim.View.Node
                 else if (myPort.PortType == RegenwasserbehandlungNodePort.RegenwasserbehandlungNodePortKind.Beckenueberlauf)
                 {
                     rgbRow.IDBeckenueberlauf = 0;
+                    rgbRow.IDKlaerueberlauf = 0;
                 }
                 else if (myPort.PortType == RegenwasserbehandlungNodePort.RegenwasserbehandlungNodePortKind.Klaerueberlauf)
                 { 
@@ -502,6 +504,7 @@ namespace Evdania.Kosim.View.Node
             {
                 KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, UserFlags, Location, (int)nodeDirection, (int)labelPosition, (int)myOutPortBeckenPosition, (int)myOutPortKlaerPosition, myLabel.FontSize, (int)labelType);
             }
+            base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
         }
 
 		public override GoObject CopyObject(GoCopyDictionary env)
@@ -561,12 +564,9 @@ namespace Evdania.Kosim.View.Node
             // Layout is read for the new id, so the copy starts with the stored defaults of that
             // record.
             KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, newId, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
-            nodeDirection = (PositionKind)nodeOrient;
-            labelPosition = (PositionKind)labelOrient;
-            this.labelType = (LabelKind)labelTypeA;
-            newNode.nodeDirection = nodeDirection;
-            newNode.labelType = this.labelType;
-            newNode.labelPosition = labelPosition;
+            newNode.nodeDirection = (PositionKind)nodeOrient;
+            newNode.labelPosition = (PositionKind)labelOrient;
+            newNode.labelType = (LabelKind)labelTypeA;
 			newNode.SetLabel();
             newNode.SetLabelPosition();
 
@@ -612,11 +612,19 @@ namespace Evdania.Kosim.View.Node
 		/// </summary>
 		private void SetGraphicsPath()
 		{
+			if (myPath == null)
+			{
+				myPath = new GraphicsPath();
+			}
 			myPath.Reset();
 			myPath.FillMode = FillMode.Alternate;
 
             myInnerSmallerSquare = InnerSmallerSquare();
             myInnerGreaterSquare = InnerGreaterSquare();
+            if (myPath2 == null)
+            {
+                myPath2 = new GraphicsPath();
+            }
             myPath2.Reset();
             myPath2.FillMode = FillMode.Alternate;
 
