@@ -57,8 +57,8 @@ namespace Evdania.Kosim.View.Node
 
       if (obj != null)
       {
-        // The brush is set on this, the copy source, not on obj.
-        this.Brush = FreeBrush; // healthyBrush;
+        // The brush is set on obj, the copy, not on this, the copy source.
+        obj.Brush = FreeBrush; // healthyBrush;
       }
 
       return obj;
@@ -562,6 +562,7 @@ namespace Evdania.Kosim.View.Node
     public override void Changed(int subhint, int oldInt, object oldVal,
       RectangleF oldRect, int newInt, object newVal, RectangleF newRect)
     {
+      base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
       // Only a move or resize after construction is saved, so building the node does not write
       // back the screen data it just read.
       if (subhint == GoObject.ChangedBounds && !bInInitialize)
@@ -628,17 +629,12 @@ namespace Evdania.Kosim.View.Node
         }
       }
 
-      // Reads data for the new row into this node's fields, not the copy's, then passes those
-      // values to the copy.
-      KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, newKnoten, ref loc,
-          ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
-      nodeDirection = (PositionKind)this.nodeOrient;
-      labelPosition = (PositionKind)this.labelOrient;
-      labelType = (LabelKind)this.labelTypeA;
-
-      node.nodeDirection = this.nodeDirection;
-      node.labelType = this.labelType;
-      node.labelPosition = this.labelPosition;
+      // Reads data for the new row into the copy's fields and applies those values to the copy.
+      KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, newKnoten, ref node.loc,
+          ref node.nodeOrient, ref node.labelOrient, ref node.portOrientUe1, ref node.portOrientUe2, ref node.fontSize, ref node.labelTypeA);
+      node.nodeDirection = (PositionKind)node.nodeOrient;
+      node.labelPosition = (PositionKind)node.labelOrient;
+      node.labelType = (LabelKind)node.labelTypeA;
       node.SetLabel();
       node.SetLabelPosition();
       return node;
