@@ -453,6 +453,7 @@ namespace Evdania.Kosim.View.Node
 		public override void Changed(int subhint, int oldInt, object oldVal, RectangleF oldRect,
 			int newInt, object newVal, RectangleF newRect)
 		{
+			base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
 			// Bounds changes are persisted only outside initialization and only for nodes that
 			// have a row; UserFlags 0 marks a node that has no row.
 			if (subhint == GoObject.ChangedBounds && !bInInitialize)
@@ -583,6 +584,10 @@ namespace Evdania.Kosim.View.Node
 		{
 			// The figure is closed between the two lines so they form separate strokes instead of
 			// being joined.
+			if (myPath == null)
+			{
+				myPath = new GraphicsPath();
+			}
 			myPath.Reset();
 			myPath.FillMode = FillMode.Winding;
 			myInnerSmallerSquare = InnerSmallerSquare();
