@@ -352,11 +352,11 @@ namespace Evdania.Kosim.View.Node
 
             // Layout is read for the new id, then the copy takes over this node's direction and
             // label settings.
-            KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, newId, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
+            KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, newId, ref node.loc, ref node.nodeOrient, ref node.labelOrient, ref node.portOrientUe1, ref node.portOrientUe2, ref node.fontSize, ref node.labelTypeA);
 
-            nodeDirection = (PositionKind)nodeOrient;
-            labelPosition = (PositionKind)labelOrient;
-            labelType     = (LabelKind)labelTypeA;
+            node.nodeDirection = (PositionKind)node.nodeOrient;
+            node.labelPosition = (PositionKind)node.labelOrient;
+            node.labelType     = (LabelKind)node.labelTypeA;
             node.nodeDirection = this.nodeDirection;
             node.labelType     = this.labelType;
             node.labelPosition = this.labelPosition;
