@@ -336,15 +336,11 @@ namespace Evdania.Kosim.View.Node
 				}
 
 			}
-			// The elevation data of the new id is written to this node's fields before being
-			// passed on to the copy.
-			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
-			nodeDirection = (PositionKind)nodeOrient;
-			labelPosition = (PositionKind)labelOrient;
-			labelType = (LabelKind)labelTypeA;
-			copy.nodeDirection = nodeDirection;
-			copy.labelType = labelType;
-			copy.labelPosition = labelPosition;
+			// The elevation data of the new id is written to the copy's fields.
+			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref copy.loc, ref copy.nodeOrient, ref copy.labelOrient, ref copy.portOrientUe1, ref copy.portOrientUe2, ref copy.fontSize, ref copy.labelTypeA);
+			copy.nodeDirection = (PositionKind)copy.nodeOrient;
+			copy.labelPosition = (PositionKind)copy.labelOrient;
+			copy.labelType = (LabelKind)copy.labelTypeA;
 			copy.SetLabel();
 			copy.SetLabelPosition();
 			return copy;
