@@ -642,6 +642,8 @@ namespace Evdania.Kosim.View
 		{
 			Evdania.Kosim.Data.Inventory.BauwerkSteuerung.Delete(ref KosimProject.inventoryManager, myNode.UserFlags, 0);
 			Evdania.Kosim.Data.Inventory.BauwerkSteuerung.Delete(ref KosimProject.inventoryManager, myNode.UserFlags, 2);
+			gesteuertDurch = new BauwerkSelectElement();
+			strKLInfo.BezeichnungGesteuertDurch = gesteuertDurch.GetBezeichnung();
             
 			// After the two deletes IsCreated is expected to be false, so for gesteuert the Create
 			// always runs.
@@ -892,7 +894,7 @@ namespace Evdania.Kosim.View
 			set 
 			{ 
 				// The project is marked modified only on a real change of the file name.
-				if (_row.TemperaturDatei != value)
+				if (_row.IsTemperaturDateiNull() || _row.TemperaturDatei != value)
 				{
 					_row.TemperaturDatei = value;
 					SetKosimProjectModified();
