@@ -405,6 +405,8 @@ namespace Evdania.Kosim.View
         }
         public override void Toggle()
         {
+            if (prow == null)
+                return;
             // The basin-volume type only applies when the target is basin volume.
             PropertyCommands["TypMinimierungBeckenvolumen"].Visible = (prow.Zielgroesse == (int)ZielgroesseKind.Beckenvolumen);
             // Volume and load limits share one stored value. Only the one matching the chosen
@@ -788,8 +790,11 @@ namespace Evdania.Kosim.View
                 diskretisierungOptimierungGlobal = prow.DiskretisierungOptGlobal;
                 // Both limit fields load the same stored value. Toggle decides which one is
                 // visible.
-                entlastungsmengeMax = row.Restriktion;
-                entlastungsfrachtMax = row.Restriktion;
+                if (row != null)
+                {
+                    entlastungsmengeMax = row.Restriktion;
+                    entlastungsfrachtMax = row.Restriktion;
+                }
                 zykMax = prow.ZykMax;
                 zykMin = prow.ZykMin;
                 zykSteady = prow.ZykSteady;
