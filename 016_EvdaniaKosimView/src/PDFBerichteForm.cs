@@ -481,6 +481,9 @@ namespace Evdania.Kosim.View
 			// Init sets.
 			Init();
 			InitControls();
+			bBerichtsdatum = this.chkBoxDate.Checked;
+			bSiteCount = this.chBoxSeitenzahl.Checked;
+			bReportHead = this.chBoxBerichtskopf.Checked;
 		}
 		#endregion
 		#region Private Methoden
@@ -491,9 +494,9 @@ namespace Evdania.Kosim.View
 	
 			bBerichtsdatum = true;
 			bSiteCount = true;
-			siteOffset = 1;
+			siteOffset = this.chBoxSeitenzahl.Checked ? MainForm.App.GetCurrentPersistManager().kosimPersistUser.KBerichtsassistent.SiteOffset : 1;
 			bReportHead = true;
-			bViewSave = true;
+			bViewSave = MainForm.App.GetCurrentPersistManager().kosimPersistUser.KBerichtsassistent.ViewSave;
 
 			currentCalculateRun = 1;
 		}
@@ -965,6 +968,9 @@ namespace Evdania.Kosim.View
 			catch (InvalidCastException)
 			{
 			}
+			catch (OverflowException)
+			{
+			}
 		}
 		/// <workbook>2.1 Automatisierte Berichterstellung</workbook>
 		/// <remarks>Hier wird die Seitenzahl beim Verlassen des Feldes geprüft und die Nummerierungsoptionen gesetzt</remarks>
@@ -989,6 +995,10 @@ namespace Evdania.Kosim.View
 				}
 			} 
 			catch (InvalidCastException)
+			{
+				anzSeite = 1;
+			}
+			catch (OverflowException)
 			{
 				anzSeite = 1;
 			}
