@@ -70,9 +70,9 @@ namespace Evdania.Kosim.View
 		{
 			
 			bool isVorbelegt;			
-			// Reads the preset flag from the stored row, not from the flag passed to the
-			// constructor. Needs row to be non-null.
-			isVorbelegt = row.Vorbelegt;
+			// Reads the preset flag from the stored row, or from the flag passed to the
+			// constructor when no row was found.
+			isVorbelegt = row != null ? row.Vorbelegt : vorbelegt;
 			PropertyCommands["Bezeichnung"].ReadOnly = isVorbelegt;
 			PropertyCommands["Beschreibung"].ReadOnly = isVorbelegt;
 			PropertyCommands["Zeitschritt"].ReadOnly = isVorbelegt;
