@@ -56,7 +56,8 @@ namespace Evdania.Kosim.View
 			GetData();
 			// Needs the row and soil type that GetData just loaded, and it writes the soil-type
 			// defaults into both the fields and the row.
-			GetDefaultDataBodentyp(bodentyp);
+			if (row != null && bodentyp != BodentypKind.Benutzerdefiniert)
+				GetDefaultDataBodentyp(bodentyp);
 			// Runs last so read-only and visibility flags reflect the loaded values before the
 			// grid refreshes.
 			Toggle();
