@@ -275,6 +275,7 @@ namespace Evdania.Kosim.View
 				berechnungsparameter3Tag = value;
 				// Written straight to the row. Parameters 4 to 9 below follow the same pattern.
 				row.Berechnungsparameter3Tag = value;			
+				SetKosimProjectModified();
 			}
 		}
 
@@ -289,6 +290,7 @@ namespace Evdania.Kosim.View
 			{ 
 				berechnungsparameter4Woche = value;
 				row.Berechnungsparameter4Woche = value;			
+				SetKosimProjectModified();
 			}
 		}
 
@@ -303,6 +305,7 @@ namespace Evdania.Kosim.View
 			{ 
 				berechnungsparameter5Woche = value;
 				row.Berechnungsparameter5Woche = value;			
+				SetKosimProjectModified();
 			}
 		}
 
@@ -317,6 +320,7 @@ namespace Evdania.Kosim.View
 			{ 
 				berechnungsparameter6Woche = value;
 				row.Berechnungsparameter6Woche = value;			
+				SetKosimProjectModified();
 			}
 		}
 
@@ -331,6 +335,7 @@ namespace Evdania.Kosim.View
 			{ 
 				berechnungsparameter7Jahr = value;
 				row.Berechnungsparameter7Jahr = value;			
+				SetKosimProjectModified();
 			}
 		}
 
@@ -345,6 +350,7 @@ namespace Evdania.Kosim.View
 			{ 
 				berechnungsparameter8Jahr = value;
 				row.Berechnungsparameter8Jahr = value;			
+				SetKosimProjectModified();
 			}
 		}
 
@@ -359,6 +365,7 @@ namespace Evdania.Kosim.View
 			{ 
 				berechnungsparameter9Jahr = value;
 				row.Berechnungsparameter9Jahr = value;			
+				SetKosimProjectModified();
 			}
 		}
 
