@@ -106,6 +106,12 @@ namespace Evdania.Kosim.View
                 Properties.Settings.Default.BemessungGrid_GridColorValue = kosimPersistUser.BemessungGrid.GridColor;
                 Properties.Settings.Default.BemessungGrid_BackColorValue = kosimPersistUser.BemessungGrid.BackColor;
 
+                Properties.Settings.Default.BemessungGrid_GridStyleA102 = kosimPersistUser.BemessungGridA102.GridStyle;
+                Properties.Settings.Default.BemessungGrid_GridCellSizeA102 = kosimPersistUser.BemessungGridA102.GridCellSize;
+                Properties.Settings.Default.BemessungGrid_GridSnapDragA102 = kosimPersistUser.BemessungGridA102.GridSnapDrag;
+                Properties.Settings.Default.BemessungGrid_GridColorValueA102 = kosimPersistUser.BemessungGridA102.GridColor;
+                Properties.Settings.Default.BemessungGrid_BackColorValueA102 = kosimPersistUser.BemessungGridA102.BackColor;
+
                 Properties.Settings.Default.FiktivesZentralbeckenGrid_GridStyle = kosimPersistUser.FiktivesZentralbeckenGrid.GridStyle;
                 Properties.Settings.Default.FiktivesZentralbeckenGrid_GridCellSize = kosimPersistUser.FiktivesZentralbeckenGrid.GridCellSize;
                 Properties.Settings.Default.FiktivesZentralbeckenGrid_GridSnapDrag = kosimPersistUser.FiktivesZentralbeckenGrid.GridSnapDrag;
