@@ -50,7 +50,7 @@ namespace Evdania.Kosim.View
 			set 
 			{
 				projekt1 = value;
-				row.Projekt1 = value;
+				if (row != null) row.Projekt1 = value;
 				SetKosimProjectModified();
 			}
 		}
@@ -64,7 +64,7 @@ namespace Evdania.Kosim.View
 			set 
 			{
 				projekt2 = value;
-				row.Projekt2 = value;
+				if (row != null) row.Projekt2 = value;
 				SetKosimProjectModified();
 			}
 		}
@@ -78,7 +78,7 @@ namespace Evdania.Kosim.View
 			set 
 			{
 				info1 = value;
-				row.Info1 = value;
+				if (row != null) row.Info1 = value;
 				SetKosimProjectModified();
 			}
 		}
@@ -92,7 +92,7 @@ namespace Evdania.Kosim.View
 			set 
 			{
 				info2 = value;
-				row.Info2 = value;
+				if (row != null) row.Info2 = value;
 				SetKosimProjectModified();
 			}
 		}
@@ -106,7 +106,7 @@ namespace Evdania.Kosim.View
 			set 
 			{
 				auftraggeber1 = value;
-				row.Auftraggeber1 = value;
+				if (row != null) row.Auftraggeber1 = value;
 				SetKosimProjectModified();
 			}
 		}
@@ -120,7 +120,7 @@ namespace Evdania.Kosim.View
 			set 
 			{
 				auftraggeber2 = value;
-				row.Auftraggeber2 = value;
+				if (row != null) row.Auftraggeber2 = value;
 				SetKosimProjectModified();
 			}
 		}
