@@ -117,12 +117,13 @@ namespace Evdania.Kosim.View
         public TypModusStoffRWElementKind Modus
         {
             get { return modus; }
-            // Writes straight to the row, so row must have been found by GetData. Toggle runs
+            // Writes straight to the row when GetData found one. Toggle runs
             // before the project is marked modified, so the grid shows the new field set at once.
             set
             {
                 modus = value;
-                row.modus = (int)value;
+                if (row != null)
+                    row.modus = (int)value;
                 Toggle();
                 SetKosimProjectModified();
             }
@@ -137,7 +138,8 @@ namespace Evdania.Kosim.View
             set
             {
                 pab = value;
-                row.Pab = value;
+                if (row != null)
+                    row.Pab = value;
                 SetKosimProjectModified();
             }
         }
@@ -150,7 +152,8 @@ namespace Evdania.Kosim.View
             set
             {
                 crConst = value;
-                row.CrConst = value;
+                if (row != null)
+                    row.CrConst = value;
                 SetKosimProjectModified();
             }
         }
@@ -163,7 +166,8 @@ namespace Evdania.Kosim.View
             set
             {
                 pmax = value;
-                row.Pmax = value;
+                if (row != null)
+                    row.Pmax = value;
                 SetKosimProjectModified();
             }
         }
@@ -176,7 +180,8 @@ namespace Evdania.Kosim.View
             set
             {
                 akkuK1 = value;
-                row.AkkuK1 = value;
+                if (row != null)
+                    row.AkkuK1 = value;
                 SetKosimProjectModified();
             }
         }
@@ -189,7 +194,8 @@ namespace Evdania.Kosim.View
             set
             {
                 abtragK2 = value;
-                row.AbtragK2 = value;
+                if (row != null)
+                    row.AbtragK2 = value;
                 SetKosimProjectModified();
             }
         }
@@ -202,7 +208,8 @@ namespace Evdania.Kosim.View
             set
             {
                 pvtNull = value;
-                row.PvtNull = value;
+                if (row != null)
+                    row.PvtNull = value;
                 SetKosimProjectModified();
             }
         }
@@ -380,7 +387,7 @@ namespace Evdania.Kosim.View
                 foreach (PropertyDescriptor pd in baseProps)
                 {
                     // It is possible that a Stoffgroesse has been deleted but has a StoffRWElementInfo
-                    if (sri.Bezeichnung.Equals(pd.DisplayName))
+                    if (sri.Bezeichnung != null && sri.Bezeichnung.Equals(pd.DisplayName))
                     {
                         names.Add(pd.Name);
                     }
