@@ -25,9 +25,9 @@ namespace Evdania.Kosim.View
             // still reaches the caller.
             try
             {
-                // Only a conversion whose target is the set's own type yields the summary string.
-                // Any other target, including string, goes to the base converter.
-                if (destinationType == typeof(ParametersatzAbflussNatuerlich) && value is ParametersatzAbflussNatuerlich)
+                // Only a conversion whose target is string yields the summary string.
+                // Any other target, including the set's own type, goes to the base converter.
+                if (destinationType == typeof(string) && value is ParametersatzAbflussNatuerlich)
                 {
                     ParametersatzAbflussNatuerlich para = value as ParametersatzAbflussNatuerlich;
                     return para.zMuldenspeicher;
@@ -54,7 +54,7 @@ namespace Evdania.Kosim.View
                 throw new ArgumentNullException("destinationType");
             try
             {
-                if (destinationType == typeof(ParametersatzAbflussUnbefestigt) && value is ParametersatzAbflussUnbefestigt)
+                if (destinationType == typeof(string) && value is ParametersatzAbflussUnbefestigt)
                 {
                     ParametersatzAbflussUnbefestigt para = value as ParametersatzAbflussUnbefestigt;
                     return para.zMuldenspeicher;
@@ -82,7 +82,7 @@ namespace Evdania.Kosim.View
                 throw new ArgumentNullException("destinationType");
             try
             {
-                if (destinationType == typeof(ParametersatzTWAbflussspende) && value is ParametersatzTWAbflussspende)
+                if (destinationType == typeof(string) && value is ParametersatzTWAbflussspende)
                 {
                     ParametersatzTWAbflussspende para = value as ParametersatzTWAbflussspende;
                     return para.zSpezifischerWasserverbrauch;
