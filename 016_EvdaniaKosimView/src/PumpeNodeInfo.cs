@@ -123,8 +123,9 @@ namespace Evdania.Kosim.View
 				// enum values must stay stable.
 				row.pumpentyp = (int) value;
 				// Changing the type switches between curve and switch stages in the grid. The
-				// curve record itself is only created or deleted by SKL in the constructor.
+				// curve record itself is created or deleted by SKL.
 				Toggle();
+				SKL();
 			}
 		}
 		#endregion
