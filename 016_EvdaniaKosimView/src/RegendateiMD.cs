@@ -288,8 +288,9 @@ namespace Evdania.Kosim.View
                         break;
                 }
                 // Gaps are counted in whole days. Records dated 01.01. and then 03.01. give 2 days
-                // and a warning. Consecutive days give 1 and pass.
-                if (fehlenderTag.Days > 1)
+                // and a warning. Consecutive days give 1 and pass. Daily-value records are ten-day
+                // blocks, so up to 11 days between them pass.
+                if (fehlenderTag.Days > ((intervallbreite == 1440) ? 11 : 1))
                 {
                     string s = string.Format("Datensatz nach dem {0:d} beschädigt oder nicht vorhanden", enddatum);
                     AddMeldung(Prioritaet.Warnung, ftn.CurrentRow, s);
@@ -443,7 +444,8 @@ namespace Evdania.Kosim.View
                 ftn.I(out minuteErsterDatensatz, 2);
                 ftn.I(out sekundeErsterDatensatz, 2);
                 if (tagErsterDatensatz > 0) break;
-                ftn.A(out kommentar[kommentarsatzAnzahl], 60);
+                if (kommentarsatzAnzahl < kommentar.Length)
+                    ftn.A(out kommentar[kommentarsatzAnzahl], 60);
                 kommentarsatzAnzahl++;
                 ftn.NextLine();
             } while (tagErsterDatensatz == 0);
@@ -685,8 +687,11 @@ namespace Evdania.Kosim.View
                 switch (art)
                 {
                     case 32: // " ":
-                        for (int i = 0; i < werteProZeile; i++)
+                        for (int i = 0; i < RegenTable.Columns.Count - 2; i++)
                         {
+                            // Cells a record did not fill stay empty and are skipped.
+                            if (datensatz.IsNull(i + 2))
+                                continue;
                             niederschlag = (short)datensatz[(i + 2)];
                             // Only positive amounts become rows. Zero or negative values still
                             // advance the clock, so later timestamps stay correct.
@@ -750,8 +755,8 @@ namespace Evdania.Kosim.View
             column.DataType = Type.GetType("System.Byte");
             column.ColumnName = "Art";
             RegenTable.Columns.Add(column);
-            // Intervall-Niederschlagshöhen
-            for (int i = 1; i <= werteProZeile; i++)
+            // Intervall-Niederschlagshöhen (a record line holds at most 12 values)
+            for (int i = 1; i <= 12; i++)
             {
                 column = new DataColumn();
                 column.DataType = Type.GetType("System.Int16");
