@@ -595,6 +595,7 @@ namespace Evdania.Kosim.View
         /// </summary>
         public override void Changed(int subhint, int oldInt, object oldVal, RectangleF oldRect, int newInt, object newVal, RectangleF newRect)
         {
+            base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
             if (subhint == GoObject.ChangedBounds && !bInInitialize)
             {
                 if (KosimProject.inventoryManager != null && UserFlags != 0)
@@ -672,12 +673,9 @@ namespace Evdania.Kosim.View
                                                 ref portOrientUe2,
                                                 ref fontSize,
                                                 ref labelTypeA);
-            nodeDirection = (PositionKind)nodeOrient;
-            labelPosition = (PositionKind)labelOrient;
-            labelType = (LabelKind)labelTypeA;
-            node.nodeDirection = nodeDirection;
-            node.labelType = labelType;
-            node.labelPosition = labelPosition;
+            node.nodeDirection = (PositionKind)nodeOrient;
+            node.labelPosition = (PositionKind)labelOrient;
+            node.labelType = (LabelKind)labelTypeA;
             node.SetLabel();
             node.SetLabelPosition();
             return node;
@@ -714,6 +712,8 @@ namespace Evdania.Kosim.View
         #region Revise Graphics
         private void SetGraphicsPath()
         {
+            if (myPath == null)
+                myPath = new GraphicsPath();
             myPath.Reset();
             myPath.FillMode = FillMode.Alternate;
             myInnerSmallerSquare = InnerSmallerSquare();
