@@ -76,9 +76,9 @@ namespace Evdania.Kosim.View
 
             // Each of the two throttles offers its constant-outflow optimization only when its own
             // throttle type is 0. The two are checked independently.
-            bool bQ1 = row.QabDrosselArt1 == 0;
+            bool bQ1 = row != null && row.QabDrosselArt1 == 0;
 
-            bool bQ2 = row.QabDrosselArt2 == 0;
+            bool bQ2 = row != null && row.QabDrosselArt2 == 0;
             
             // Same exclusivity rule as for overflow structures: ticking any dimension locks
             // volume, and a ticked volume locks the dimensions only while no dimension is ticked.
