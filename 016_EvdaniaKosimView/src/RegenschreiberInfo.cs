@@ -88,11 +88,12 @@ namespace Evdania.Kosim.View
         public double VorregenAnfang
         {
             get { return vorregenAnfang; }
-            // Unlike Beschreibung, this setter does not mark the project as modified.
+            // Like Beschreibung, this setter marks the project as modified.
             set
             {
                 this.vorregenAnfang = value;
                 this.row.VorregenAnfang = value;
+                SetKosimProjectModified();
             }
         }
 
@@ -110,7 +111,7 @@ namespace Evdania.Kosim.View
                 RegenstationInfo regenstationAlt = regenstation;
                 this.regenstation = value;
                 // The new time step is written to the row before Check runs, so the check sees the
-                // candidate value; on rejection the row's step is reset to 0.
+                // candidate value; on rejection the row's previous step is restored.
                 this.row.Intervallbreite = value.Intervallbreite;
 
                 // Unzulaessigen Zeitschritt bzw. Format abfangen:
@@ -129,12 +130,14 @@ namespace Evdania.Kosim.View
                 }
                 else
                 {
-                    // On rejection the displayed station reverts, but the row still receives the
-                    // new name and path while its time step becomes 0.
+                    // On rejection the displayed station reverts and the row keeps its previous
+                    // name, path and time step.
                     this.regenstation = regenstationAlt;
-                    this.row.Stationsname = value.Stationsname;
-                    this.row.Pfad = value.Pfad;
-                    this.row.Intervallbreite = 0;
+                    if (regenstationAlt.Stationsname != null)
+                        this.row.Stationsname = regenstationAlt.Stationsname;
+                    if (regenstationAlt.Pfad != null)
+                        this.row.Pfad = regenstationAlt.Pfad;
+                    this.row.Intervallbreite = this.intervallbreite;
                 }
             }
         }
