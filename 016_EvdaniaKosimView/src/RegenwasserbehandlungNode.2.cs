@@ -38,7 +38,7 @@ namespace Evdania.Kosim.View
 
             if (newobj != null)
             {
-                this.Brush = KosimNodePort.FreeBrush;
+                newobj.Brush = KosimNodePort.FreeBrush;
             }
 
             return newobj;
@@ -540,6 +540,7 @@ namespace Evdania.Kosim.View
         public override void Changed(int subhint, int oldInt, Object oldVal, RectangleF oldRect,
             int newInt, Object newVal, RectangleF newRect)
         {
+            base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
             if (subhint == GoObject.ChangedBounds)
             {
                 if (bInInitialize == false && KosimProject.inventoryManager != null && this.UserFlags != 0)
@@ -616,13 +617,13 @@ namespace Evdania.Kosim.View
             // Layout data is read for the new id, and the direction, label type and label position
             // are then copied from this node onto the copy. The copy therefore shows the source's
             // orientation, not the values read back.
-            KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, newId, ref loc,
-                                          ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2,
-                                          ref fontSize, ref labelTypeA);
+            KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, newId, ref node.loc,
+                                          ref node.nodeOrient, ref node.labelOrient, ref node.portOrientUe1, ref node.portOrientUe2,
+                                          ref node.fontSize, ref node.labelTypeA);
 
-            nodeDirection = (PositionKind)nodeOrient;
-            labelPosition = (PositionKind)labelOrient;
-            labelType = (LabelKind)labelTypeA;
+            node.nodeDirection = (PositionKind)node.nodeOrient;
+            node.labelPosition = (PositionKind)node.labelOrient;
+            node.labelType = (LabelKind)node.labelTypeA;
 
             node.nodeDirection = this.nodeDirection;
             node.labelType = this.labelType;
@@ -860,7 +861,7 @@ namespace Evdania.Kosim.View
 
             if (newobj != null)
             {
-                this.Brush = KosimNodePort.FreeBrush;
+                newobj.Brush = KosimNodePort.FreeBrush;
             }
 
             return newobj;
