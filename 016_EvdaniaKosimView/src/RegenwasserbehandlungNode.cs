@@ -431,6 +431,10 @@ namespace Evdania.Kosim.View
                 else if (myPort.PortType == RegenwasserbehandlungNodePort.RegenwasserbehandlungNodePortKind.Beckenueberlauf)
                 {
                     row.IDBeckenueberlauf = 0;
+                    row.IDKlaerueberlauf = 0;
+
+                    targetInfo[1].id = 0;
+                    targetInfo[2].id = 0;
                 }
                 else if (myPort.PortType == RegenwasserbehandlungNodePort.RegenwasserbehandlungNodePortKind.Klaerueberlauf)
                 {
@@ -531,6 +535,7 @@ namespace Evdania.Kosim.View
         public override void Changed(int subhint, int oldInt, object oldVal, RectangleF oldRect,
 		                             int newInt, object newVal, RectangleF newRect)
 		{
+            base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
             // Persists the layout only on bounds changes, outside Initialize, and only for a node
             // that has an inventory id.
             if ((subhint == GoObject.ChangedBounds) && (!bInInitialize) && (KosimProject.inventoryManager != null) && (UserFlags != 0))
@@ -602,9 +607,9 @@ namespace Evdania.Kosim.View
             // settings that entry holds rather than the source node's.
             Evdania.Kosim.Data.Inventory.KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
 
-            nodeDirection = (Evdania.Kosim.Data.Inventory.PositionKind)nodeOrient;
-            labelPosition = (Evdania.Kosim.Data.Inventory.PositionKind)labelOrient;
-            labelType = (LabelKind)labelTypeA;
+            Evdania.Kosim.Data.Inventory.PositionKind nodeDirection = (Evdania.Kosim.Data.Inventory.PositionKind)nodeOrient;
+            Evdania.Kosim.Data.Inventory.PositionKind labelPosition = (Evdania.Kosim.Data.Inventory.PositionKind)labelOrient;
+            LabelKind labelType = (LabelKind)labelTypeA;
 
 			newnode.nodeDirection = nodeDirection;
 			newnode.labelType = labelType;
@@ -649,6 +654,8 @@ namespace Evdania.Kosim.View
 
         private void SetGraphicsPath()
         {
+            if (myPath == null)
+                myPath = new GraphicsPath();
             myPath.Reset();
 
             myPath.FillMode = FillMode.Alternate;
