@@ -456,6 +456,7 @@ namespace Evdania.Kosim.View
 
 		public override void Changed(int subhint, int oldInt, object oldVal, RectangleF oldRect, int newInt, object newVal, RectangleF newRect)
 		{
+			base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
 			// Only bounds changes of a node with a record are saved. The second overflow
 			// orientation is always saved as 0.
 			if (subhint == GoObject.ChangedBounds && !bInInitialize && KosimProject.inventoryManager != null) 
@@ -512,12 +513,12 @@ namespace Evdania.Kosim.View
 				}
 			}
 
-			// This reads the stored data of the new record into this node's fields. The direction
+			// This reads the stored data of the new record into the copy's fields. The direction
 			// and label settings are then copied to the copy from this node.
-			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
-			nodeDirection = (PositionKind)nodeOrient;
-			labelPosition = (PositionKind)labelOrient;
-			labelType = (LabelKind)labelTypeA;
+			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref newNode.loc, ref newNode.nodeOrient, ref newNode.labelOrient, ref newNode.portOrientUe1, ref newNode.portOrientUe2, ref newNode.fontSize, ref newNode.labelTypeA);
+			newNode.nodeDirection = (PositionKind)newNode.nodeOrient;
+			newNode.labelPosition = (PositionKind)newNode.labelOrient;
+			newNode.labelType = (LabelKind)newNode.labelTypeA;
 
 			newNode.nodeDirection = this.nodeDirection;
 			newNode.labelType = this.labelType;
@@ -555,6 +556,10 @@ namespace Evdania.Kosim.View
 
 		private void SetGraphicsPath()
 		{
+			if (myPath == null)
+			{
+				myPath = new GraphicsPath();
+			}
 			myPath.Reset();
 			myPath.FillMode = FillMode.Winding;
 			myInnerSmallerSquare = InnerSmallerSquare();
