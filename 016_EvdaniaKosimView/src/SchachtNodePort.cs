@@ -18,9 +18,9 @@ namespace Evdania.Kosim.View {
             SchachtNodePort pt = (SchachtNodePort)base.CopyObject(env);
             if(pt != null)
             {
-                // The free brush is set on this port, the source of the copy, not on the returned
-                // copy pt.
-                this.Brush = KosimNodePort.FreeBrush;
+                // The free brush is set on the returned copy pt, not on this port, the source of
+                // the copy.
+                pt.Brush = KosimNodePort.FreeBrush;
             }
 
             return pt;
