@@ -90,7 +90,10 @@ namespace Evdania.Kosim.View
                     int iSleep = this.SleepTime;
                     Thread.Sleep(iSleep);
                 }
-                this.Close();
+                // With MainFormOpen set, the main thread closes the form itself; a closed form has
+                // no handle left to invoke on.
+                if (!this.MainFormOpen && this.IsHandleCreated)
+                    this.Invoke(new MethodInvoker(this.Close));
             }
             catch (ThreadInterruptedException)
             {
