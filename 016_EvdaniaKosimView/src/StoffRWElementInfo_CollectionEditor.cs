@@ -232,9 +232,9 @@ namespace Evdania.Kosim.View
             {
                 if (context.Instance != null)
                 {
-                    // With an instance present, the grid offers no editor button; otherwise the
+                    // With an instance present, the grid offers a modal editor button; otherwise the
                     // base style applies.
-                    return UITypeEditorEditStyle.None;
+                    return UITypeEditorEditStyle.Modal;
                 }
             }
             return base.GetEditStyle(context);
