@@ -138,15 +138,15 @@ namespace Evdania.Kosim.View
 
         private void comboBoxStoffgroesse_SelectedIndexChanged(object sender, EventArgs e)
         {
-            OnValueChanged(EventArgs.Empty);
             this.stoffgroesse = (string)this.comboBoxStoffgroesse.SelectedItem;
+            OnValueChanged(EventArgs.Empty);
         }
         private void comboBoxStoffgroesse_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             if (e.KeyChar == (char)Keys.Enter)
             {
+                this.stoffgroesse = this.comboBoxStoffgroesse.Text;
                 OnValueChanged(EventArgs.Empty);
-                this.stoffgroesse = this.comboBoxStoffgroesse.SelectedText;
                 // Marks Enter as consumed so the combo box does no further processing of it.
                 e.Handled = true;
             }
