@@ -124,10 +124,14 @@ namespace Evdania.Kosim.View {
                         treeNodes = this.tv_Items.Nodes;
                     }
 
-                    iList.Insert(i, obj);
+                    if (iList != null) {
+                        iList.Insert(i, obj);
+                    }
                     treeNodes.Insert(i, objItem);
                 } else {
-                    this.Collection.Add(obj);
+                    if (this.Collection != null) {
+                        this.Collection.Add(obj);
+                    }
                     this.tv_Items.Nodes.Add(objItem);
                 }
                 OnItemAdded(obj);
