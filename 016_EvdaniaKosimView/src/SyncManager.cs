@@ -3144,7 +3144,7 @@ namespace Evdania.Kosim.View
 					// An empty ValueItems name list switches to the related table as the source.
 					// Its entries are added in row order with RelatedField as value and
 					// DisplayField as text.
-					if (field.ValueItems.Name.Length != 0)
+					if (field.ValueItems != null && field.ValueItems.Name.Length != 0)
 					{
 						foreach (string strValue in field.ValueItems.Name)
 						{
