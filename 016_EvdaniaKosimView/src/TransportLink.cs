@@ -125,9 +125,8 @@ namespace Evdania.Kosim.View
       int n = 0;
       foreach (KosimNode koNode in kosimNodeList)
       {
-        // The loop stops after two matches, so a node that is both source and target counts only
-        // once and the search goes on. Also, a node with an empty TargetInfo is never checked as a
-        // target.
+        // The loop stops after two matches. Every node is checked as a target, whatever its
+        // TargetInfo holds.
         for (int i = 0; i < koNode.TargetInfo.Length; i++)
         {
           if (row.id == koNode.TargetInfo[i].id)
@@ -138,13 +137,12 @@ namespace Evdania.Kosim.View
             n++;
             break;
           }
-          if (koNode.UserFlags == idZiel)
-          {
-            koTargetNode = koNode;
-            port2 = link.ToPort;
-            n++;
-            break;
-          }
+        }
+        if (koNode.UserFlags == idZiel)
+        {
+          koTargetNode = koNode;
+          port2 = link.ToPort;
+          n++;
         }
         if (n > 1)
         {
@@ -355,6 +353,7 @@ namespace Evdania.Kosim.View
           Pen = inactivePen;
         }
       }
+      TypeProperties();
     }
 
     public void SetLabel()
