@@ -116,11 +116,11 @@ public class TransportLinkForm : Form, IButtonControl {
     }
 
     protected void SetLinkInfo() {
-        // Only the primary selection counts. An empty selection or a non-link clears the grid.
+        // Only the primary selection counts. An empty selection or a non-TransportLink clears the grid.
         // myView must not be null here.
         GoObject obj = (myView.Selection ?? null)?.Primary;
-        if (obj is IGoLink link) {
-            LinkInfo = new TransportLinkInfo((TransportLink)link);
+        if (obj is TransportLink link) {
+            LinkInfo = new TransportLinkInfo(link);
             return;
         }
         LinkInfo = null;
