@@ -301,8 +301,8 @@ namespace Evdania.Kosim.View
 			set
 			{
 				transportmodusMin = value;
-				// This sets only transportmodusMin. The mode used by BerechneFliesszeit and Toggle
-				// stays as it was.
+				// The mode used by BerechneFliesszeit and Toggle follows this selector.
+				transportmodus = value;
 				row.transportmodus = (int)value;
 
 				myLink.Modus = value;
@@ -803,16 +803,17 @@ namespace Evdania.Kosim.View
 			// 0.0123456 is stored but 0.0123 is displayed.
 			row.Sohlgefaelle = sohlgefaelleIntern;
 			sohlgefaelle = Math.Round(sohlgefaelleIntern, 4);
-			// With the field read-only, this setter does not store the value again. It only
-			// recalculates the flow time.
-			Sohlgefaelle = sohlgefaelle;
+			// The slope is not stored again here. Only the flow time is recalculated and the
+			// project marked modified.
+			BerechneFliesszeit();
+			SetKosimProjectModified();
 		}
 
 		private void CheckTransportmodus()
 		{
             // A Qmax link cannot run full, so full-pipe flow is switched to free flow. The mode is
             // written to the fields and the row without going through the setters.
-            if (transporttyp == TransporttypKind.Qmax && transportmodusMin == TransportmodusKind.Vollfuellung) 
+            if (transporttyp == TransporttypKind.Qmax && transportmodus == TransportmodusKind.Vollfuellung) 
             {
 				transportmodusMin = TransportmodusKind.Translation;
 				transportmodus = transportmodusMin;
