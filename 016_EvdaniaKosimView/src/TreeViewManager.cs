@@ -147,7 +147,7 @@ namespace Evdania.Kosim.View
     {
       get
       {
-        return this.treeHydrologischeDaten;
+        return this.treeSimulation;
       }
     }
 
