@@ -262,8 +262,8 @@ namespace Evdania.Kosim.View
 				tagesgang = row.Tagesgang;
 				verdunstungBeiRegen = row.VerdunstungBeiRegen;
 				// The curves are shown by name, looked up from the stored IDs.
-				tagesgangX = PGanglinie.GetBezeichnung( ref KosimProject.inventoryManager, row.IDTagesgang, PGanglinieTypKind.Tagesgang );
-				jahresgangX = PGanglinie.GetBezeichnung( ref KosimProject.inventoryManager, row.IDJahresgang, PGanglinieTypKind.Jahresgang );
+				tagesgangX = row.IsIDTagesgangNull() ? null : PGanglinie.GetBezeichnung( ref KosimProject.inventoryManager, row.IDTagesgang, PGanglinieTypKind.Tagesgang );
+				jahresgangX = row.IsIDJahresgangNull() ? null : PGanglinie.GetBezeichnung( ref KosimProject.inventoryManager, row.IDJahresgang, PGanglinieTypKind.Jahresgang );
 			}
 		}
 
