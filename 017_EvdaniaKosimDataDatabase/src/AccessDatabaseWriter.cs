@@ -138,9 +138,15 @@ namespace Evdania.Kosim.Data.Database
 					DataConnection);
 				OleDbCommandBuilder bld = new OleDbCommandBuilder(adp);
 				// OleDbCommandBuilder needs the SELECT to return a key or unique column to build
-				// these commands, otherwise it throws.
+				// the update command, otherwise it throws; only inserts are needed here.
 				adp.InsertCommand = bld.GetInsertCommand();
-				adp.UpdateCommand = bld.GetUpdateCommand();
+				try
+				{
+					adp.UpdateCommand = bld.GetUpdateCommand();
+				}
+				catch (InvalidOperationException)
+				{
+				}
 				DataTable tbl = new DataTable(table.TableName);
 				adp.Fill(tbl);
 				foreach (DataRow dr in table.Rows)
