@@ -59,6 +59,7 @@ namespace Evdania.Kosim.Data.Database
 		{
 			// If the old file cannot be deleted, the error is ignored and the file is opened as it
 			// is.
+			Close();
 			SetDatabaseName(database);
 			//falls die Datenbank schon vorhanden war --> löschen
 			if (File.Exists(m_DatabaseName))
@@ -310,6 +311,13 @@ namespace Evdania.Kosim.Data.Database
 				connection.Close();
 				connection.Dispose();
 				connection = null;
+
+				insertCommands.Clear();
+				updateCommands.Clear();
+				deleteCommands.Clear();
+				fillCommands.Clear();
+				fillByIdCommands.Clear();
+				adapter.Clear();
 
 				// Overwrites the target file with the temporary file, then removes the temporary
 				// file.
