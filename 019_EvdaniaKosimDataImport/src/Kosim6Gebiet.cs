@@ -164,13 +164,15 @@ namespace Evdania.Kosim.Data.Import
 			{
 				k = 0;
 				// If no name matches, k ends at data.Count and the indexer returns null, so the
-				// next access throws.
+				// row is skipped.
 				while(k < data.Count)
 				{	
 					if(dr.Bezeichnung == gebiet[k].Name)
 						break;
 					k++;
 				}
+				if (k == data.Count)
+					continue;
 				//Zielgebiet
 				dr.IDZiel = ImportKosim6Manager.FindIDZiel(ref manager, gebiet[k].NameZiel, false);
 				//Regenstation
