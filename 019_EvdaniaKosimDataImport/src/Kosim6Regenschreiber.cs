@@ -68,7 +68,7 @@ namespace Evdania.Kosim.Data.Import
 			ParentRow.Pfad = System.IO.Path.GetDirectoryName(tempdata[index].Name);
 			
 			// Stationsbezeichnung ableiten
-			ParentRow.Stationsname = ParentRow.Dateiname.Substring(1,4);
+			ParentRow.Stationsname = ParentRow.Dateiname.Length > 1 ? ParentRow.Dateiname.Substring(1, Math.Min(4, ParentRow.Dateiname.Length - 1)) : ParentRow.Dateiname;
 			ParentRow.Bezeichnung = ParentRow.Stationsname;
 		}
 	}
