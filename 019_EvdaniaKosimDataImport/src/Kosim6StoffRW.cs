@@ -155,6 +155,7 @@ namespace Evdania.Kosim.Data.Import
 				{
 					row.CrConst = data[index].Konz[i];
 					row.Pab = 0.0;
+					row.modus = 2;
 				}
 				row.AkkuK1 = 0.0;
 				row.AbtragK2 = 0.0;
@@ -226,7 +227,7 @@ namespace Evdania.Kosim.Data.Import
 				{
 					row.Pab = data[pos].Konz[number-1];
 					row.CrConst = 0.0;
-					// Unlike the creating PreInit, this overload also sets modus: 0 for Pab
+					// Like the creating PreInit, this overload sets modus: 0 for Pab
 					// values, 2 for constant concentrations.
 					row.modus = 0;
 				}
