@@ -12,9 +12,10 @@ namespace Evdania.Kosim.Data.Import
 
         /// <summary>
         /// Guards the one-time creation of the runoff parameter sets. Once it is true, later calls
-        /// to PAB reuse dictPab and IdPAB for as long as the process runs.
+        /// to PAB within the same import reuse dictPab and IdPAB.
         /// </summary>
         private static bool PABCreated = false;
+        private static ImportMoment8Manager pabManager;
         /// <summary>
         /// Indexed by slope group minus one, so it holds groups 1 to 4. CreatePab writes it on
         /// every call, so after PAB each slot holds the id of the last set created for that group,
@@ -729,7 +730,7 @@ namespace Evdania.Kosim.Data.Import
 
         public static void PAB(ImportMoment8Manager momentManager, InventoryManager manager)
         {
-            if (!PABCreated)
+            if (!PABCreated || !object.ReferenceEquals(pabManager, momentManager))
             {
                 dictPab.Clear();
                 CreatePab(momentManager, manager, "PAB NG 1", 1.5, 0.5, 0, 1, 1, -1); // neigungsgruppen
@@ -746,6 +747,7 @@ namespace Evdania.Kosim.Data.Import
                     CreatePab(momentManager, manager, "NG_4_" + romn, 0.5, 0.5, 0, 1, 4, i);
                 }
                 PABCreated = true;
+                pabManager = momentManager;
             }
         }
         #endregion
