@@ -52,10 +52,11 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
 
             // A file whose first field is not the CSV identifier is left without reading any
             // further lines.
-            if (reader.ReadString().CompareTo( ImportISYBAU96Manager.KENNUNG_CSV ) != 0) return;
+            if (reader.ReadString().CompareTo( ImportISYBAU96Manager.KENNUNG_CSV ) != 0) { reader.Close(); return; }
 
             e1 = Encoding.GetEncoding("iso-8859-1");
 
+            reader.Close();
             reader = new CSVReader(fiFile.FullName, e1);
             
             // Only the first field of each following line is read, and its value is not kept.
