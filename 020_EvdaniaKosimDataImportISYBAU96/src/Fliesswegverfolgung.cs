@@ -350,9 +350,9 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
 							}
 							else
 							{
-								// Adds the parent path once for each branch that fails the
-								// threshold, so it can appear several times.
-								retliste.Add(aktuelleliste);
+								// Adds the cloned path ending in the branch that fails the
+								// threshold.
+								retliste.Add(hilfsliste2);
 								anzahl = hilfsliste.Count;
 							}
 						}
