@@ -69,6 +69,12 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
 								bool grob = true;
 								DataRow[] row0 = Find.GetRowsByFilter(ref manager, aktuellerFliessweg[i-1].ToString(), "Haltung");
 								DataRow[] row1 = Find.GetRowsByFilter(ref manager, aktuellerFliessweg[i].ToString(), "Haltung");
+								// Neighbours in the reduced path must still be linked manhole to
+								// manhole, because removed sections can leave gaps.
+								if (row0[0].ItemArray[2].ToString() != row1[0].ItemArray[1].ToString())
+								{
+									grob = false;
+								}
 								foreach (DataRow rueckstauebene in rueckstauebenen)
 								{
 									if (row0[0].ItemArray[0].ToString() == rueckstauebene.ItemArray[0].ToString() & row1[0].ItemArray[0].ToString() == rueckstauebene.ItemArray[0].ToString())
