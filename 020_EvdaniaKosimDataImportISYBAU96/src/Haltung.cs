@@ -70,12 +70,13 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
             {
                 // *********** Record 1 der Haltung einlesen ***********
                 ft.A(out s, 10);
-                // An empty section name stops record 1 here, and neither NextLine nor any further
-                // field read runs, so the reads for record 2 continue on the same line.
+                // An empty section name stops record 1 here and no further field is read; the
+                // line is still skipped so that the reads for record 2 start on the next line.
                 if (s == "")
                 {
                     erfolgreich = false;
                     Protokoll.WriteFehlerXML(ImportISYBAU96Manager.rmStr.GetString("fehlendeHaltungsbezeichnung"));
+                    manager.NextLine(ref ft);
                 }
                 else
                 {
@@ -170,6 +171,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
                 {
                     erfolgreich = false;
                     Protokoll.WriteFehlerXML(ImportISYBAU96Manager.rmStr.GetString("fehlendeHaltungsbezeichnung"));
+                    manager.NextLine(ref ft);
                 }
                 else if (s.TrimEnd(new char[]{}) == row.name)
                 {
