@@ -25,9 +25,9 @@ namespace Evdania.Kosim.Data.Inventory
         public static void Create(ref InventoryManager manager)
         {
             // The flag is static, so it is shared by every manager instance, and only this method
-            // sets it. Once a row has been added, later calls add nothing, even for a different
-            // manager.
-            if (!bIsCreated)
+            // sets it. Once a row has been added, later calls add a row only to a manager whose
+            // table holds no row with id 0.
+            if (!bIsCreated || !Exist(ref manager, 0))
             {
                 KosimInventory.A128ParameterRow row = manager.dsKosimInventory.A128Parameter.NewA128ParameterRow();
                 RowInit(ref row);
