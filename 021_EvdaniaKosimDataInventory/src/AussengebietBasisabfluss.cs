@@ -379,7 +379,7 @@ namespace Evdania.Kosim.Data.Inventory
             int countError = 0;
 
             //Aussengebiete
-            foreach (KosimInventory.AussengebietTeilflaecheRow row in invent.AussengebietTeilflaeche.Rows)
+            foreach (KosimInventory.AussengebietBasisabflussRow row in invent.AussengebietBasisabfluss.Rows)
                 countError += CheckIDAussengebiet(row.IDAussengebiet.ToString(), row.IDAussengebiet, ProtokollKind.DataSet);
 
             return countError;
@@ -388,14 +388,14 @@ namespace Evdania.Kosim.Data.Inventory
 
         /// <summary>
         /// Checks through Check.Compare whether idAussengebiet refers to an existing object of type
-        /// AUSSENGEBIETTEILFLAECHE, using the chIDAussengebiet settings. It returns the error count
+        /// AUSSENGEBIET, using the chIDAussengebiet settings. It returns the error count
         /// that Compare reports. pK selects where the result is logged.
         /// </summary>
         public static int CheckIDAussengebiet(string bezeichnung, int idAussengebiet, ProtokollKind pK)
         {
             InventoryManager manager = Manager;
             return Check.Compare(chObjectCaption, bezeichnung, chrm.GetString("IDAussengebiet"), idAussengebiet,
-                Objekttyp.AUSSENGEBIETTEILFLAECHE, chIDAussengebiet, pK);
+                Objekttyp.AUSSENGEBIET, chIDAussengebiet, pK);
         }
         #endregion
 
