@@ -429,13 +429,13 @@ namespace Evdania.Kosim.Data.Inventory
         #region ueber alle
         /// <summary>
         /// Checks through Check.Compare that idAussengebiet refers to an existing object of type
-        /// AUSSENGEBIETTEILFLAECHE, and returns the number of errors reported.
+        /// AUSSENGEBIET, and returns the number of errors reported.
         /// </summary>
         public static int CheckIDAussengebiet(string bezeichnung, int idAussengebiet, ProtokollKind pK)
         {
             InventoryManager manager = Manager;
             return Check.Compare(chObjectCaption, bezeichnung, chrm.GetString("IDAussengebiet"), idAussengebiet,
-                Objekttyp.AUSSENGEBIETTEILFLAECHE, chIDAussengebiet, pK);
+                Objekttyp.AUSSENGEBIET, chIDAussengebiet, pK);
         }
         #endregion
 
