@@ -264,7 +264,7 @@ namespace Evdania.Kosim.Data.Inventory
             Encoding encAnsi = Encoding.GetEncoding(1252);
             // ReadHeader consumes the first 28 bytes, so reading of the system block starts right
             // after the header.
-            BinaryReader binr = new BinaryReader(new FileStream(fiFile.FullName, FileMode.Open), encAnsi);
+            BinaryReader binr = new BinaryReader(new FileStream(fiFile.FullName, FileMode.Open, FileAccess.Read), encAnsi);
             KosimObjekt.Objekttyp objTyp = KosimObjekt.Objekttyp.NICHT_DEFINIERT;
             int objektAnz = 0;
 
@@ -279,6 +279,7 @@ namespace Evdania.Kosim.Data.Inventory
 
             if(!ReadHeader(ref binr))
             {
+                foreach (DataTable t in manager.dsKosimInventory.Tables) t.EndLoadData();
                 binr.Close();
                 return false;
             }
@@ -286,6 +287,7 @@ namespace Evdania.Kosim.Data.Inventory
             // Newer or incompatible files are refused before any data block is read.
             if (!CheckOnNewerVersion())
             {
+                foreach (DataTable t in manager.dsKosimInventory.Tables) t.EndLoadData();
                 binr.Close();
                 return false;
             }
@@ -298,6 +300,7 @@ namespace Evdania.Kosim.Data.Inventory
                 {
                     MessageBox.Show(Properties.Resources.KeinImportAlterVersionen + Environment.NewLine + Environment.NewLine +
                         Properties.Resources.KonvertVorOeffnen, Properties.Resources.Fehler, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    foreach (DataTable t in manager.dsKosimInventory.Tables) t.EndLoadData();
                     binr.Close();
                     return false;
                 }
@@ -306,6 +309,7 @@ namespace Evdania.Kosim.Data.Inventory
 
             if (!CheckOnOlderVersion(ref bSaveRequired))
             {
+                foreach (DataTable t in manager.dsKosimInventory.Tables) t.EndLoadData();
                 binr.Close();
                 return false;
             }
