@@ -431,7 +431,7 @@ namespace Evdania.Kosim.Data.Inventory
             double val = 0;
 
             // Zunächst eigene Fläche berücksichtigen
-            if (row.flaechentyp != (int)typ)
+            if (row.flaechentyp == (int)typ)
             {
                 val += Flaeche.GetFlaeche(row, TypEinheitFlaecheKind.qm);
             }
@@ -631,8 +631,9 @@ namespace Evdania.Kosim.Data.Inventory
         {
             List<ListViewItem> listViewItems = new List<ListViewItem>();
 
-            // Only areas assigned to a Gebiet are searched. Contains compares ordinally.
-            var rows = manager.dsKosimInventory.Flaeche.Where(fl => (fl.Bezeichnung.Contains(strFind) && fl.IDGebiet > 0)).ToList();
+            // Only areas assigned to a Gebiet are searched. The comparison is ordinal and ignores case unless bMatchcase is set.
+            StringComparison comparison = bMatchcase ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+            var rows = manager.dsKosimInventory.Flaeche.Where(fl => (fl.Bezeichnung.IndexOf(strFind, comparison) >= 0 && fl.IDGebiet > 0)).ToList();
 
             foreach (KosimInventory.FlaecheRow row in rows)
             {
