@@ -242,10 +242,9 @@ namespace Evdania.Kosim.Data.Inventory
             if (lFlaechen.Count != 2) return;
 
             // The larger surface is kept and the smaller one is folded into it. With equal sizes
-            // both expressions pick the second row, so the surface that is kept would also be
-            // deleted.
+            // the second row is kept and the first one is deleted.
             KosimInventory.FlaecheRow baseFlaeche = lFlaechen[0].Flaeche > lFlaechen[1].Flaeche ? lFlaechen[0] : lFlaechen[1];
-            KosimInventory.FlaecheRow deleteFlaeche = lFlaechen[0].Flaeche < lFlaechen[1].Flaeche ? lFlaechen[0] : lFlaechen[1];
+            KosimInventory.FlaecheRow deleteFlaeche = baseFlaeche == lFlaechen[0] ? lFlaechen[1] : lFlaechen[0];
             baseFlaeche.Flaeche = baseFlaeche.Flaeche + deleteFlaeche.Flaeche;
 
             // The suffixes are removed so the kept surface's name no longer marks it as one of two
@@ -821,9 +820,10 @@ namespace Evdania.Kosim.Data.Inventory
             }
             RowInit(ref row);
 
-            // The id comes from an attribute, all other fields from child elements; the loop ends
-            // at the closing Gebiet element.
+            // The id and the area type come from attributes, all other fields from child elements;
+            // the loop ends at the closing Gebiet element.
             row.id = Evdania.IO.XMLHelper.getAttributeInt32(tr, "id");
+            if (tr.GetAttribute("gebietstyp") != null) row.gebietstyp = Evdania.IO.XMLHelper.getAttributeInt32(tr, "gebietstyp");
             while (tr.Read())
             {
                 string sName = string.Intern(tr.Name);
