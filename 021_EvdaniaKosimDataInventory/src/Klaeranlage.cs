@@ -259,7 +259,10 @@ namespace Evdania.Kosim.Data.Inventory
 
                     // Once a plant is deleted, the plant now first in table order receives a
                     // fictitious central basin.
-                    A128.Create(ref manager, manager.rm.GetString("FiktivesZentralbecken"), firstRow.id, TypA128Kind.FiktivesZentralbecken);
+                    if (A128.Get(ref manager, firstRow.id, TypA128Kind.FiktivesZentralbecken) == null)
+                    {
+                        A128.Create(ref manager, manager.rm.GetString("FiktivesZentralbecken"), firstRow.id, TypA128Kind.FiktivesZentralbecken);
+                    }
                 }
 			}
 		}
@@ -1029,6 +1032,8 @@ namespace Evdania.Kosim.Data.Inventory
 				tw.WriteElementString("Modus", row.Modus.ToString());
 				tw.WriteElementString("GanglinieZulauf", row.GanglinieZulauf.ToString());
 				tw.WriteElementString("GanglinieAblauf", row.GanglinieAblauf.ToString());
+				tw.WriteElementString("Qmax", row.Qmax.ToString(manager.nf));
+				tw.WriteElementString("Hilf2", row.Hilf2.ToString(manager.nf));
 				// Doubles are written with the manager's number format so they parse the same way
 				// whatever the culture.
 				tw.WriteElementString("GKKRechts", row.GKKRechts.ToString(manager.nf));
@@ -1339,7 +1344,7 @@ namespace Evdania.Kosim.Data.Inventory
                 LoadAllTables(kosimInventory, row);
                 if (row.Modus == 2)
                 {
-                    return Klaeranlage.rowNitri.AnteilNH4_NGesamtzulauf;
+                    return Klaeranlage.rowNitri != null ? Klaeranlage.rowNitri.AnteilNH4_NGesamtzulauf : 0;
                 }
 
             }
@@ -1828,11 +1833,11 @@ namespace Evdania.Kosim.Data.Inventory
             // Denitrification (type not 0) without nitrification is reported as a single error.
             if ((rowDeni != null) &&
                 (rowDeni.TypDenitrifikation != 0) &&
-                (rowNitri.NitrifikationVorhanden == false))
+                ((rowNitri == null) || (rowNitri.NitrifikationVorhanden == false)))
 			{
-                // The message names the activated sludge tank row, so rowBB must be loaded
-                // whenever this branch is reached.
-                Protokoll.SetRow(Meldungstyp.Fehler, KosimObjektX.Klaeranlage, Klaeranlage.rowBB.Bezeichnung,
+                // The message names the activated sludge tank row, or the plant when no such row
+                // is loaded.
+                Protokoll.SetRow(Meldungstyp.Fehler, KosimObjektX.Klaeranlage, (Klaeranlage.rowBB != null) ? Klaeranlage.rowBB.Bezeichnung : bezeichnung,
                     KosimObjektX.DenitrifikationVorhanden, KosimObjektX.DeniNichtMoeglichOhneNitri);
                 return 1;
 			}
