@@ -756,6 +756,7 @@ namespace Evdania.Kosim.Data.Inventory
       {
         if (fließwegebeneList.Count > 0)
         {
+          int anzahlEbenen = fließwegebeneList.Count;
           foreach (FließwegKnotenInfo fließwegKnotenInfo in fließwegebeneList[fließwegebeneList.Count - 1].liste)
           {
             Fließwegebene fließwegebene = Knoten.FindVoergaenger(ref manager, fließwegKnotenInfo.id, ref idStopKnoten);
@@ -764,6 +765,8 @@ namespace Evdania.Kosim.Data.Inventory
             if (idStopKnoten != 0)
               break;
           }
+          if (idStopKnoten == 0 && fließwegebeneList.Count == anzahlEbenen)
+            break;
         }
         else
         {
@@ -841,8 +844,8 @@ namespace Evdania.Kosim.Data.Inventory
             KosimInventory.TransportRow transportRow = Transport.Get(ref manager, kosimSystemRow.id);
             if (intList.Count > 0)
             {
-              // BinarySearch is used on ids added in visit order.
-              if (intList.BinarySearch(transportRow.IDZiel) < 0)
+              // Contains is used because ids are added in visit order, not sorted.
+              if (!intList.Contains(transportRow.IDZiel))
                 idZiel = transportRow.IDZiel;
               else
                 idZiel = 0;
