@@ -385,17 +385,6 @@ namespace Evdania.Kosim.Data.Inventory
       csv.WriteString(manager.rm.GetString("TypMaxUeberlauf") + "_" + row.TypMaxUeberlauf.GetTypeCode().ToString());
       csv.WriteString(manager.rm.GetString("Anfangsvolumen") + "_" + row.Anfangsvolumen.GetTypeCode().ToString());
       csv.WriteString(manager.rm.GetString("VolumenkennlinieBenutzerdefiniert") + "_" + row.VolumenkennlinieBenDef.GetTypeCode().ToString());
-      csv.WriteString(manager.rm.GetString("VersickerungskennlinieBenutzerdefiniert") + "_Bool");
-      csv.WriteString(manager.rm.GetString("UeberlaufkennlinieBenutzerdefiniert") + "_Bool");
-      csv.WriteString(manager.rm.GetString("GanglinieVersickerung") + "_Bool");
-      csv.WriteString(manager.rm.GetString("GanglinieUeberlauf") + "_Bool");
-      csv.WriteString(manager.rm.GetString("GanglinieZulauf") + "_Bool");
-      csv.WriteString(manager.rm.GetString("GanglinieAblauf") + "_Bool");
-      csv.WriteString(manager.rm.GetString("BemessungshaeufigkeitSoll") + "_Int");
-      csv.WriteString(manager.rm.GetString("BeckenOffen") + "_Bool");
-      csv.WriteString(manager.rm.GetString("Hilf1") + "_Dbl");
-      csv.WriteString(manager.rm.GetString("Hilf2") + "_Dbl");
-      csv.WriteString(manager.rm.GetString("GKKRechts") + "_Dbl");
       csv.WriteString(manager.rm.GetString("VersickerungskennlinieBenutzerdefiniert") + "_" + row.VersickerungskennlinieBenDef.GetTypeCode().ToString());
       csv.WriteString(manager.rm.GetString("UeberlaufkennlinieBenutzerdefiniert") + "_" + row.UeberlaufkennlinieBenDef.GetTypeCode().ToString());
       csv.WriteString(manager.rm.GetString("GanglinieVersickerung") + "_" + row.GanglinieVersickerung.GetTypeCode().ToString());
@@ -961,6 +950,7 @@ namespace Evdania.Kosim.Data.Inventory
         meldungsAnzahl += Mulde.CheckKfWert(((object)row.Bezeichnung).ToString(), row.KfWert, ProtokollKind.DataSet);
         meldungsAnzahl += Mulde.CheckNutzbareFeldkapazitaet(((object)row.Bezeichnung).ToString(), row.NutzbareFeldkapazitaet, ProtokollKind.DataSet);
         meldungsAnzahl += Mulde.CheckNutzbaresMuldenvolumen(((object)row.Bezeichnung).ToString(), row.NutzbaresMuldenvolumen, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckBoeschungsneigung(((object)row.Bezeichnung).ToString(), row.Boeschungsneigung, ProtokollKind.DataSet);
         meldungsAnzahl += Mulde.CheckMaechtigkeit(((object)row.Bezeichnung).ToString(), row.Maechtigkeit, ProtokollKind.DataSet);
         meldungsAnzahl += Mulde.CheckUeberlaufhoehe(((object)row.Bezeichnung).ToString(), row.Ueberlaufhoehe, ProtokollKind.DataSet);
         meldungsAnzahl += Mulde.CheckAnfangsvolumen(((object)row.Bezeichnung).ToString(), row.Anfangsvolumen, ProtokollKind.DataSet);
