@@ -880,11 +880,11 @@ namespace Evdania.Kosim.Data.Inventory
                 }
                 // bCheckSensitivitaet is set once CheckUnabhaengigeGroesse reports, which keeps
                 // the set-wide check on the number of independent quantities from being reported
-                // again for every row. The second call repeats the same check and is skipped once
-                // the first one has reported.
+                // again for every row. The first call checks the minimum, the second the maximum,
+                // and the second is skipped once the first one has reported.
                 if (!bCheckSensitivitaet)
                 {
-                    nErrors += CheckUnabhaengigeGroesse(sAttrName, false, ref manager, ProtokollKind.DataSet);
+                    nErrors += CheckUnabhaengigeGroesseMin(sAttrName, false, ref manager, ProtokollKind.DataSet);
 
                 }
                 if (!bCheckSensitivitaet)
