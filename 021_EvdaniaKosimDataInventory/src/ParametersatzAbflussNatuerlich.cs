@@ -718,6 +718,7 @@ namespace Evdania.Kosim.Data.Inventory
                     tw.WriteAttributeString("parametersatztyp", row.parametersatztyp.ToString());
                     tw.WriteElementString("Bezeichnung", row.Bezeichnung);
                     tw.WriteElementString("Beschreibung", row.Beschreibung);
+                    tw.WriteElementString("IDVerdunstung", row.IDVerdunstung.ToString());
                     // Numbers are formatted with manager.nf so the decimal separator does not
                     // depend on the current culture; the booleans use bool.ToString.
                     tw.WriteElementString("PsiA", row.PsiA.ToString(manager.nf));
