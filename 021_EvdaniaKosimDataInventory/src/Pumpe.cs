@@ -147,7 +147,7 @@ namespace Evdania.Kosim.Data.Inventory
 		/// <returns> ID des Elementes oder 0</returns>
 		public static int GetID(ref InventoryManager manager, string bezeichnung)
 		{
-			string Filter = "Bezeichnung = '"+bezeichnung+"'";
+			string Filter = "Bezeichnung = '"+CorrectFindStringName(bezeichnung)+"'";
 			string Sort = "Bezeichnung";
 			DataView dvPumpe = new DataView(manager.dsKosimInventory.Pumpe,Filter,Sort,DataViewRowState.CurrentRows);
 			// An id of 0 means no pump with this name. If several rows share the name, the first
