@@ -792,11 +792,11 @@ namespace Evdania.Kosim.Data.Inventory
             // ids in merge-daten prüfen
             foreach (KosimInventory.RegenschreiberRow row in manager.dsMerge.Regenschreiber.Rows)
             {
-                // Merge matching goes through GetID, which compares the merged row's Bezeichnung
-                // against Stationsname in the target table, not against Bezeichnung. A merged
-                // gauge is only reused if its label equals an existing station name. When nothing
+                // Merge matching goes through GetIDByBezeichnung, which compares the merged row's
+                // Bezeichnung against Bezeichnung in the target table. A merged gauge is only
+                // reused if its label equals an existing label. When nothing
                 // matches, the references are remapped to 0 and the row keeps its old id.
-                int idNew = GetID(ref manager, row.Bezeichnung);
+                int idNew = GetIDByBezeichnung(ref manager, row.Bezeichnung);
                 if (idNew > 0)
                 {         
                     // Eintrag in Tabelle vorhanden
