@@ -111,6 +111,7 @@ namespace Evdania.Kosim.Data.Inventory
 
 			row.NachRegenende = 0.0;
 			row.HoeheDauerstau = 0.0;
+			row.TiefeRKB = 0.0;
 
 			row.Aabgem = 0.0;
 			row.Aab = 0.0;
@@ -1662,6 +1663,7 @@ namespace Evdania.Kosim.Data.Inventory
 	        {
 	            Protokoll.SetRow(Meldungstyp.Fehler, KosimObjektX.Simulationsgrunddaten, KosimObjektX.Regenwasserbehandlung,
 	                                     KosimObjektX.HoeheDauerstau, Properties.KosimCheck.HoheDauerstauGroesserTiefeRKB);
+	            numErrors++;
 	        }
 	        return numErrors;
 	    }
