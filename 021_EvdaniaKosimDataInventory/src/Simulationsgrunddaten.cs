@@ -84,11 +84,11 @@ namespace Evdania.Kosim.Data.Inventory
 
     /// <summary>
     /// Adds the one settings row with defaults. Calls after the first do nothing while bIsCreated
-    /// stays set.
+    /// stays set, unless the manager's table is empty.
     /// </summary>
     public static void Create(ref InventoryManager manager)
     {
-      if (!bIsCreated)
+      if (!bIsCreated || manager.dsKosimInventory.Simulationsgrunddaten.Count == 0)
       {
         KosimInventory.SimulationsgrunddatenRow row = manager.dsKosimInventory.Simulationsgrunddaten.NewSimulationsgrunddatenRow();
         RowInit(ref row);
@@ -691,7 +691,7 @@ namespace Evdania.Kosim.Data.Inventory
         tw.WriteElementString("Schneeschmelze", row.Schneeschmelze.ToString());
         tw.WriteElementString("TemperaturDatei", row.TemperaturDatei.ToString());
         tw.WriteElementString("TemperaturOrt", row.TemperaturOrt.ToString());
-        tw.WriteElementString("TemperaturgrenzeSchnee", row.TemperaturgrenzeSchnee.ToString());
+        tw.WriteElementString("TemperaturgrenzeSchnee", row.TemperaturgrenzeSchnee.ToString(manager.nf));
         tw.WriteElementString("WindGeschwindigkeit", row.WindGeschwindigkeit.ToString());
         tw.WriteElementString("JahresgangwindVerwenden", row.JahresgangwindVerwenden.ToString());
         tw.WriteElementString("IDJahresgangWind", row.IDJahresgangWind.ToString());
