@@ -551,7 +551,7 @@ namespace Evdania.Kosim.Data.Inventory
         internal static bool Systembereinigung(ref InventoryManager manager)
         {
             
-            foreach (KosimInventory.StoffRWElementRow row in manager.dsKosimInventory.StoffRWElement)
+            foreach (KosimInventory.StoffRWElementRow row in manager.dsKosimInventory.StoffRWElement.ToList())
             {
                 // remove when missing in hashset
                 if (!HASHTABSTOFFE.Contains(row.idStoffgroesse))
@@ -1058,11 +1058,10 @@ namespace Evdania.Kosim.Data.Inventory
             else if (foundRower.Length < stoffgrosessenAnzahl)
             {
                 List<int> foundStoffRowsIDs = new List<int>();
-                // The present pollutant ids are collected from every row in the table, whichever
-                // StoffRW it belongs to.
+                // The present pollutant ids are collected from the rows of this StoffRW only.
                 foreach (KosimInventory.StoffRWElementRow row in manager.dsKosimInventory.StoffRWElement.Rows)
                 {
-                    if (row.idStoffgroesse > 0)
+                    if (row.idStoffgroesse > 0 && row.IDStoffRW == idRWObject)
                         foundStoffRowsIDs.Add(row.idStoffgroesse);
                 }
                 List<int> notfoundStoffrows = new List<int>();
