@@ -217,16 +217,16 @@ namespace Evdania.Kosim.Data.Inventory
             foreach (KosimInventory.StoffTWRow row in manager.dsKosimInventory.StoffTW) {
                 if (!twIdHashSet.Contains(row.IDTWObjekt)) {
                     Evdania.IO.Logger.Log.Message(String.Format(Properties.Resources.LoescheStoffTWDatenDaNichtExist, row.IDTWObjekt));
-                    renegades.Add(row.IDTWObjekt);
-                    // The argument is the inflow object id, not the StoffTW row id, and the same
-                    // id is passed again after the loop.
-                    StoffTWElement.Delete(ref manager, row.IDTWObjekt);
+                    renegades.Add(row.id);
+                    // Elements are removed by the StoffTW row id; the row itself is removed
+                    // after the loop.
+                    StoffTWElement.Delete(ref manager, row.id);
                 }
             }
 
-            // Only element deletion happens here; the StoffTW rows themselves stay in the table.
+            // The orphaned StoffTW rows are removed from the table once enumeration is done.
             foreach (int id in renegades) {
-                StoffTWElement.Delete(ref manager, id);
+                manager.dsKosimInventory.StoffTW.RemoveStoffTWRow(Get(ref manager, id));
             }
         }
         private static void WriteHeader(ref InventoryManager manager, ref Evdania.IO.CSVWriter csv)
