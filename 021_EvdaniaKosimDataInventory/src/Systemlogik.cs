@@ -13,8 +13,8 @@ namespace Evdania.Kosim.Data.Inventory
     public class Systemlogik
     {
         /// <summary>
-        /// The bounds are static, so they are shared by every instance and never reset here; a
-        /// second layout starts from the extremes left by the previous one.
+        /// The bounds are static, so they are shared by every instance; each layout resets them
+        /// before it starts.
         /// </summary>
         public static float minX = 9999999f;
         public static float minY = 9999999f;
@@ -41,6 +41,11 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         public void CheckZiel()
         {
+            minX = 9999999f;
+            minY = 9999999f;
+            maxX = -9999999f;
+            maxY = -9999999f;
+
             #region Vorgaenger, Nachfolger setzen
             // An element can feed two targets through idZiel and idZiel2, so it can appear in the
             // predecessor lists of two elements.
@@ -184,10 +189,9 @@ namespace Evdania.Kosim.Data.Inventory
                     {
                         x = Math.Cos(winkel);
                         y = Math.Sin(winkel);
-                        // The angle doubles instead of growing by the same step, e.g. 30, 60, 120
-                        // degrees; from the third unplaced predecessor on, the angle passes 90
-                        // degrees.
-                        winkel = winkel + winkel;
+                        // The angle grows by the same step, e.g. 30, 60 degrees, so it stays
+                        // below 90 degrees.
+                        winkel = winkel + (((double)90 / (double)(sys.Vorgaenger.Count + 1)) * (Math.PI / 180));
 
                         switch (richtung)
                         {
@@ -230,7 +234,7 @@ namespace Evdania.Kosim.Data.Inventory
                     {
                         x = Math.Cos(winkel);
                         y = Math.Sin(winkel);
-                        winkel = winkel + winkel;
+                        winkel = winkel + (((double)90 / (double)(sys.Vorgaenger.Count + 1)) * (Math.PI / 180));
 
                         switch (richtung)
                         {
