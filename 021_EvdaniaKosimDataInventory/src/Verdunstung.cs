@@ -444,6 +444,11 @@ namespace Evdania.Kosim.Data.Inventory
 
             RowInit(ref row);
             row.id = Evdania.IO.XMLHelper.getAttributeInt32(tr, "id");
+            string typAttribute = tr.GetAttribute("verdunstungstyp");
+            if (typAttribute != null)
+            {
+                row.verdunstungstyp = Int32.Parse(typAttribute);
+            }
             // The caption defaults to empty when the element is missing.
             row.Bezeichnung = "";
 
@@ -453,9 +458,8 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 switch (String.Intern(tr.Name))
                 {
-                    // Write puts verdunstungstyp out as an attribute, not an element, so on
-                    // rereading this case does not fire and the type keeps the RowInit default of
-                    // 1.
+                    // Write puts verdunstungstyp out as an attribute, which is read with the id
+                    // above; this case handles the type given as a child element.
                     case "verdunstungstyp":
                         if (tr.NodeType == System.Xml.XmlNodeType.Element)
                         { row.verdunstungstyp = Evdania.IO.XMLHelper.getElementInt32(tr); }
