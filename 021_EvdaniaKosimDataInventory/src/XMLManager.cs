@@ -404,6 +404,7 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 // Handle all other exceptions here.
                 Console.WriteLine(e.Message);
+                InventoryManager.ReaderException(ref manager);
             }
         }
 
