@@ -116,9 +116,8 @@ namespace Evdania.Kosim.Data.Inventory
         /// <summary> GetID</summary>
         public static int GetID(ref InventoryManager manager, string bezeichnung)
         {
-            // The name is put into the filter expression as it stands. A name that holds a single
-            // quote breaks the expression, and Select then throws.
-            string strFilter = "Bezeichnung = '" + bezeichnung + "'";
+            // The name is corrected before it is put into the filter expression, as in IsUnique.
+            string strFilter = "Bezeichnung = '" + KosimObjekt.CorrectFindStringName(bezeichnung) + "'";
             string strSort = "Bezeichnung";
 
             DataRow[] daRowSort = manager.dsKosimInventory.Zeitreihe.Select(strFilter, strSort);
