@@ -394,7 +394,7 @@ namespace Evdania.Kosim.Data.Inventory
                     case XmlNodeType.Element:
                         if (tr.Name.CompareTo(manager.rm.GetString("Bezeichnung")) == 0)
                         {
-                            XMLHelper.getElementString (tr);
+                            newRow.Bezeichnung = XMLHelper.getElementString (tr);
                         }
                         else if (tr.Name.CompareTo(manager.rm.GetString("Beschreibung")) == 0)
                         {
