@@ -216,6 +216,9 @@ namespace Evdania.Kosim.Data.Process
                 pw.Write(sgrow.ID);
                 pw.Write(sgrow.IDStoffgroesse);
                 pw.Write(sgrow.Stoffgroesse);
+                // Empty cells for the remaining columns of the substance block in WriteHeaderSG.
+                for (int k = 0; k < 7; k++)
+                    pw.Write("");
             }
         } //WriteSG
 
