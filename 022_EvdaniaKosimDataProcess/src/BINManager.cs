@@ -1149,6 +1149,7 @@ namespace Evdania.Kosim.Data.Process
         catch (Exception e)
         {
           System.Diagnostics.Debug.WriteLine(e.ToString());
+          throw;
         }
         finally
         {
@@ -1162,7 +1163,7 @@ namespace Evdania.Kosim.Data.Process
           fs = null;
         }
 
-        // The temporary file is deleted once read, also when a read error was caught above.
+        // The temporary file is deleted only once it has been read without error.
         fi.Delete();
         this.manager.WriteZeitenProtokoll("Lesen der Finalen Binärdatei");
 
@@ -1593,7 +1594,7 @@ namespace Evdania.Kosim.Data.Process
       catch (Exception f)
       {
         // Other errors are shown to the user and rethrown, ending the read. ReadTemporaerUndFinal
-        // catches them and writes them to debug output.
+        // writes them to debug output; its second pass passes them on.
         MessageBox.Show(KosimObjektY.LesenRechenlauf + "\n" + f.Message, KosimObjektY.LesenErgebnisdatei, MessageBoxButtons.OK, MessageBoxIcon.Error);
         throw f;
       }
