@@ -91,7 +91,7 @@ namespace Evdania.Kosim.Data.Process
 
                 manager.dsKosimProcess.KAProzessMitlMwFrachtenJahr.Clear();
                 manager.dsKosimProcess.KAProzessMitlMwKonzJahr.Clear();
-                manager.dsKosimProcess.KAProzessMitlTsGehaltBB.Clear();           
+                manager.dsKosimProcess.KAProzessMitlTsGehaltBBJahr.Clear();           
                 manager.dsKosimProcess.KAProzessMitlSchlammprodJahrBB.Clear();
                 manager.dsKosimProcess.KAProzessMitlSchlammalterJahrBB.Clear();      
 
@@ -99,7 +99,7 @@ namespace Evdania.Kosim.Data.Process
                 manager.dsKosimProcess.KAProzessMitlMwKonz.Clear();
                 manager.dsKosimProcess.KAProzessMitlTsGehaltBB.Clear();               
                 manager.dsKosimProcess.KAProzessMitlSchlammalterBB.Clear();
-                manager.dsKosimProcess.KAProzessSchlammprodBB.Clear();         
+                manager.dsKosimProcess.KAProzessMitlSchlammprodBB.Clear();         
 
                 manager.dsKosimProcess.KAProzessLFZMwFrachten.Clear();
                 manager.dsKosimProcess.KAProzessAllgemein.Clear();
