@@ -759,8 +759,10 @@ namespace Evdania.Kosim.Data.Process
             // initial values.
             foreach (KosimProcess.FlaecheProzessLFZRow item in dsKosimProcess.FlaecheProzessLFZ.Rows)
             {
-                // Rainfall rows are matched by ID only, across all runs and simulation types.
-                DataRow[] rows = dsKosimProcess.NiederschlagProzessLFZ.Select("ID = '" + item.IDNiederschlagProzessLFZ + "'");
+                // Rainfall rows are matched by ID within the same run and simulation type.
+                DataRow[] rows = dsKosimProcess.NiederschlagProzessLFZ.Select("(ID = '" + item.IDNiederschlagProzessLFZ + "')"
+                    + " AND (IDRechenlauf = '" + item.IDRechenlauf + "')"
+                    + " AND (Simulationstyp = '" + item.Simulationstyp + "')");
                 int i = 0;
                 // Only the first matching rainfall row is used, because the loop breaks after one
                 // pass. If there is no match, NBrutto and NNetto keep their earlier values, which
