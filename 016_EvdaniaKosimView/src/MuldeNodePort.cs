@@ -60,7 +60,7 @@ namespace Evdania.Kosim.View
 
             if (newobj != null)
             {
-                this.Brush = FreeBrush;
+                newobj.Brush = FreeBrush;
             }
 
             return newobj;

@@ -504,7 +504,7 @@ namespace Evdania.Kosim.View.Node
             var port = (KnotenNodePort)base.CopyObject(env);
             if( port != null )
             {
-                Brush = FreeBrush;
+                port.Brush = FreeBrush;
             }
             return port;
         }// end of CopyObject()

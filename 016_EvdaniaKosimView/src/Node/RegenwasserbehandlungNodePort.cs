@@ -58,9 +58,7 @@ namespace Evdania.Kosim.View.Node
 
       if (obj != null)
       {
-        // The brush is set on this, the copy source, not on obj; the copy keeps whatever brush
-        // base.CopyObject gave it.
-        this.Brush = FreeBrush; // healthyBrush;
+        obj.Brush = FreeBrush; // healthyBrush;
       }
 
       return obj;

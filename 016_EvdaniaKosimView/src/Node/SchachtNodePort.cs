@@ -30,8 +30,7 @@ namespace Evdania.Kosim.View.Node
 
 			if (port != null)
 			{
-				// Sets the brush on the original port, not on the returned copy.
-				this.Brush = FreeBrush;
+				port.Brush = FreeBrush;
 			}
 
 			return port;
