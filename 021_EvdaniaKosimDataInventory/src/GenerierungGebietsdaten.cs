@@ -35,9 +35,9 @@ namespace Evdania.Kosim.Data.Inventory
 		
 		public static void Create(ref InventoryManager manager)
 		{
-			// The static flag makes this run once per process, so a second inventory loaded later
-			// gets no default row even if its table is empty.
-			if ( !bIsCreated && manager.dsKosimInventory.GenerierungGebietsdaten.Count == 0)
+			// The row is added whenever the manager's table is empty, also for a second inventory
+			// loaded later in the same process.
+			if ( manager.dsKosimInventory.GenerierungGebietsdaten.Count == 0)
 			{
 				KosimInventory.GenerierungGebietsdatenRow row = manager.dsKosimInventory.GenerierungGebietsdaten.NewGenerierungGebietsdatenRow();
 				RowInit(ref row);
