@@ -108,7 +108,7 @@ namespace Evdania.Kosim.Data.Inventory
                     continue;
                 double vx = Math.Cos(winkel);
                 double vy = Math.Sin(winkel);
-                winkel = winkel + winkel;
+                winkel = winkel + (((double)90 / (double)(this.Vorgaenger.Count + 1)) * (Math.PI / 180));
                 float koordinateX;
                 float koordinateY;
                 switch (richtung)
