@@ -646,12 +646,12 @@ namespace Evdania.Kosim.Data.Import
                 }
             }
             // Rain gauges are matched on characters 2 to 5 of the file name, for example
-            // "R1234.dat" gives "1234". A file name shorter than 5 characters makes Substring
-            // throw. The gauge id is returned as it is, whatever bTransport says, and no
+            // "R1234.dat" gives "1234"; a shorter file name gives the characters after the first.
+            // The gauge id is returned as it is, whatever bTransport says, and no
             // connection is created.
             foreach (KosimInventory.RegenschreiberRow drRs in manager.dsKosimInventory.Regenschreiber.Rows)
             {
-                string kurzBezeichnung = drRs.Dateiname.Substring(1, 4);
+                string kurzBezeichnung = drRs.Dateiname.Length > 1 ? drRs.Dateiname.Substring(1, Math.Min(4, drRs.Dateiname.Length - 1)) : drRs.Dateiname;
                 if (suchkey == kurzBezeichnung)
                 {
                     id = drRs.id;

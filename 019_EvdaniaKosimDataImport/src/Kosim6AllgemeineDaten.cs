@@ -182,10 +182,9 @@ namespace Evdania.Kosim.Data.Import
 				{
 					//Hackskirperei durch Split nicht realisierbar
 					//Dateiname= _" station ".ewrl
-					string station = rainrow.Dateiname.Substring(1, 4);
+					string station = rainrow.Dateiname.Length > 1 ? rainrow.Dateiname.Substring(1, Math.Min(4, rainrow.Dateiname.Length - 1)) : rainrow.Dateiname;
 					
-					// With no buffered rows datentemp[0] is null and this line throws. A gauge
-					// file name shorter than five characters makes Substring throw as well.
+					// With no buffered rows datentemp[0] is null and this line throws.
 					if (datentemp[0].Station == station)
 					{
 						row.IDRegen= rainrow.id;
