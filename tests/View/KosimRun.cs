@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.CSharp;
@@ -33,7 +34,7 @@ namespace Evdania.Tests.View
                 {
                     var parameters = new CompilerParameters(new[] { "System.dll", "System.Core.dll", typeof(KosimRun).Assembly.Location }, runner) { GenerateExecutable = true };
                     CompilerResults compiled = new CSharpCodeProvider().CompileAssemblyFromSource(parameters,
-                        "class R { [System.STAThread] static void Main(string[] a) { try { System.Console.Write(\"<<<\" + Evdania.Tests.View.KosimRun.RunHere(System.Type.GetType(a[0], true), a[1], a[2], a[3] == \"-\" ? null : a[3], System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(a, 4))) + \">>>\"); System.Environment.Exit(0); } catch (System.Exception e) { System.Console.Write(\"<<<FAILED \" + e + \">>>\"); System.Environment.Exit(1); } } }");
+                        "class R { [System.STAThread] static void Main(string[] a) { try { System.Console.Write(\"<<<\" + Evdania.Tests.View.KosimRun.RunHere(System.Type.GetType(a[0], true), a[1], a[2], a[3] == \"-\" ? null : a[3], System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(a, 4))) + \">>>\"); Evdania.Tests.View.KosimRun.End(0); } catch (System.Exception e) { System.Console.Write(\"<<<FAILED \" + e + \">>>\"); Evdania.Tests.View.KosimRun.End(1); } } }");
                     if (compiled.Errors.HasErrors) throw new Exception(compiled.Errors[0].ToString());
                 }
             }
@@ -56,42 +57,45 @@ namespace Evdania.Tests.View
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = program + ".config" };
             // named like the program's own domain: the settings folder is named after it
             AppDomain domain = AppDomain.CreateDomain("Kosim.exe", null, setup);
-            try
+            domain.SetData("job", jobClass.AssemblyQualifiedName + "|" + jobMethod);
+            domain.SetData("argument", argument);
+            string result = null;
+            Exception failure = null;
+            var thread = new Thread(() =>
             {
-                domain.SetData("job", jobClass.AssemblyQualifiedName + "|" + jobMethod);
-                domain.SetData("argument", argument);
-                string result = null;
-                Exception failure = null;
-                var thread = new Thread(() =>
+                try
                 {
-                    try
-                    {
-                        domain.DoCallBack(Watch);
-                        domain.ExecuteAssembly(program, args ?? new string[0]);
-                        result = (string)domain.GetData("result");
-                        string error = (string)domain.GetData("error");
-                        if (error != null) failure = new Exception(error);
-                    }
-                    catch (Exception e) { failure = e; }
-                });
-                thread.SetApartmentState(ApartmentState.STA);
-                thread.Start();
-                // a program that does not end fails the test (the runner process then exits, taking the program with it)
-                if (!thread.Join(TimeSpan.FromSeconds(60)))
-                {
-                    domain = null;
-                    throw new TimeoutException("the program did not end");
+                    domain.DoCallBack(Watch);
+                    domain.ExecuteAssembly(program, args ?? new string[0]);
+                    result = (string)domain.GetData("result");
+                    string error = (string)domain.GetData("error");
+                    if (error != null) failure = new Exception(error);
                 }
-                if (failure != null)
-                    throw new Exception(failure.Message, failure);
-                return result;
-            }
-            finally
-            {
-                if (domain != null)
-                    try { AppDomain.Unload(domain); } catch (CannotUnloadAppDomainException) { }
-            }
+                catch (Exception e) { failure = e; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            // a program that does not end fails the test (the runner process then exits, taking the program with it)
+            if (!thread.Join(TimeSpan.FromSeconds(60)))
+                throw new TimeoutException("the program did not end");
+            if (failure != null)
+                throw new Exception(failure.Message, failure);
+            // the domain is not unloaded: the runner process ends right after the job (End) and takes it along
+            return result;
         }
+
+        /// <summary>
+        /// In the runner process: ends it at once with the output written. The runtime's shutdown (finalizers, unloading
+        /// the program's domain) is skipped: under Mono it at times crashed in native code and then hung in its crash handler.
+        /// </summary>
+        public static void End(int exitCode)
+        {
+            Console.Out.Flush();
+            _exit(exitCode);
+        }
+
+        [DllImport("libc")]
+        private static extern void _exit(int exitCode);
 
         /// <summary>Messages the program showed (message box texts), in order.</summary>
         public static string Messages(string result) => result;
