@@ -55,6 +55,36 @@ namespace Evdania.Tests.Database
         }
 
         [Fact]
+        public void SqliteDatabaseIsKeptWhenTheNextOneIsCreated()
+        {
+            using (var folder = new TestFolder())
+            {
+                var db = new DirectSQliteDatabase();
+                db.Create(folder.File("erster.db3"));
+                db.ExecuteDirectNonQuery("CREATE TABLE Schacht (ID INT, Bezeichnung VARCHAR(30), SohlhoeheTiefpunkt DOUBLE PRECISION, PRIMARY KEY (ID));");
+                db.GetDataAdapter("Schacht").Update(Schaechte());
+                db.Commit();
+
+                // the same object goes on to the next database, whose table has the same name
+                db.Create(folder.File("zweiter.db3"));
+                db.ExecuteDirectNonQuery("CREATE TABLE Schacht (ID INT, Bezeichnung VARCHAR(30), SohlhoeheTiefpunkt DOUBLE PRECISION, PRIMARY KEY (ID));");
+                db.GetDataAdapter("Schacht").Update(Schaechte());
+                db.Commit();
+                db.Close();
+
+                foreach (string name in new[] { "erster.db3", "zweiter.db3" })
+                {
+                    var again = new DirectSQliteDatabase();
+                    again.Open(folder.File(name));
+                    var read = new DataTable("Schacht");
+                    again.GetDataAdapter("Schacht").Fill(read);
+                    again.Close();
+                    AssertSchaechte(read);
+                }
+            }
+        }
+
+        [Fact]
         public void FirebirdDatabaseIsCreatedWrittenAndReadBack()
         {
             using (var folder = new TestFolder())

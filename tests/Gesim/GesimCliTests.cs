@@ -48,6 +48,63 @@ namespace Evdania.Tests.Gesim
         }
 
         [Fact]
+        public void RunEndingBeforeTheInflowDataReadsOnToTheYearMarker()
+        {
+            using (var folder = new TestFolder("gesim"))
+            {
+                // one day of the two in the inflow file: the year markers come after data the run does not use
+                string gespar = File.ReadAllText(folder.File("gespar"));
+                File.WriteAllText(folder.File("gespar"), gespar.Replace("01.01.2020          02.01.2020", "01.01.2020          01.01.2020"));
+
+                var (exitCode, output) = TestFolder.Run("GesimCLI.exe", "\"" + folder.Path + "\"");
+
+                Assert.True(exitCode == 0, output);
+                Assert.Contains("GESAMTEMISSION", File.ReadAllText(folder.File("ergebnis.gls")));
+            }
+        }
+
+        [Fact]
+        public void UpstreamDenitrificationWithoutVolumeShareGivesNumbers()
+        {
+            using (var folder = new TestFolder("gesim"))
+            {
+                // denitrification mode 2 (upstream tank) with a volume share of 0
+                string gdt = File.ReadAllText(folder.File("anlage.gdt"));
+                File.WriteAllText(folder.File("anlage.gdt"), gdt.Replace(" Denitrif.    Anteil\n         1     0.300", " Denitrif.    Anteil\n         2     0.000"));
+
+                var (exitCode, output) = TestFolder.Run("GesimCLI.exe", "\"" + folder.Path + "\"");
+
+                Assert.True(exitCode == 0, output);
+                Assert.DoesNotContain("NaN", File.ReadAllText(folder.File("ergebnis.csv")));
+            }
+        }
+
+        [Fact]
+        public void PlantFileWrittenAgainKeepsThePrecipitationType()
+        {
+            using (var folder = new TestFolder("gesim"))
+            {
+                string gdt = File.ReadAllText(folder.File("anlage.gdt"));
+                // stored type 3 (downstream precipitation), then 0 (none)
+                foreach (int typ in new[] { 3, 0 })
+                {
+                    File.WriteAllText(folder.File("typ.gdt"), gdt.Replace("         1     0.500     1.500     0.500", "         " + typ + "     0.500     1.500     0.500"));
+                    var vars = new evdania.Gesim.Core.Vars();
+                    vars.Init();
+                    var parKA = new evdania.Gesim.Core.ParKA();
+                    Assert.True(parKA.Read(vars, folder.File("typ.gdt"), false));
+                    Assert.True(parKA.Write(vars, folder.File("wieder.gdt")));
+
+                    var again = new evdania.Gesim.Core.Vars();
+                    again.Init();
+                    Assert.True(parKA.Read(again, folder.File("wieder.gdt"), false));
+                    Assert.Equal(vars.MITPFB[0], again.MITPFB[0]);
+                    Assert.Equal(vars.ARTPFB[0], again.ARTPFB[0]);
+                }
+            }
+        }
+
+        [Fact]
         public void WithoutFolderPrintsUsageAndExitsWith5()
         {
             var (exitCode, output) = TestFolder.Run("GesimCLI.exe", "");

@@ -44,6 +44,35 @@ namespace Evdania.Tests.Import
         }
 
         /// <summary>
+        /// A second Moment 8 import in the same session works on the same inventory manager, emptied by New as
+        /// KosimProject.Open does; its runoff parameter sets must be made again.
+        /// </summary>
+        [Fact]
+        public void SecondImportMakesItsRunoffParameterSets()
+        {
+            using (var folder = new TestFolder())
+            {
+                var m = new InventoryManager("kosim.default");
+                m.Clear();
+                Type fka = typeof(ImportMoment8Manager).Assembly.GetType("Evdania.Kosim.Data.Import.MomentFKA");
+                for (int run = 0; run < 2; run++)
+                {
+                    var import = new ImportMoment8Manager(folder.File("netz" + run + ".mdb"));
+                    m.New();
+                    Assert.True(m.ReadVorbelegung());
+                    m.Complete();
+                    var db = new Moment80DataSet();
+                    db.tbl_all_stoff.Addtbl_all_stoffRow(1, "AFS", "1", 100, 150, 10, 20, 30, 40);
+                    typeof(ImportMoment8Manager).GetField("dsMoment8", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(import, db);
+                    Step(typeof(ImportMoment8Manager), import, "Stoff", m);
+                    Step(fka, null, "PAB", import, m);
+                    ((System.IO.StreamWriter)Field(import, "stream")).Close();
+                    Assert.Contains(m.dsKosimInventory.ParametersatzAbflussBefestigt, r => r.Bezeichnung == "PAB NG 1");
+                }
+            }
+        }
+
+        /// <summary>
         /// AFS and CSB, a yearly and a daily curve (key 1), the catchment G1 and the discharger E1 drain into
         /// the sewer T1, which leads to the Fangbecken B1 (curve up to 300 m³ and throttle 25), then the sewer
         /// T2, the overflow R1 (Moment type RUE) and the treatment plant.

@@ -116,6 +116,24 @@ namespace Evdania.Tests.Inventory
             Assert.Equal(new[] { link }, Transport.GetLinkedObjects(ref m, id));
         }
 
+        [Fact]
+        public void TwoEqualSurfacesOfAnAreaMergedIntoOne()
+        {
+            InventoryManager m = NewProject();
+            // the new area comes with one paved surface; a second one is added
+            int gebiet = Gebiet.Create(ref m, DatenKind.Kosimdaten);
+            Flaeche.Create(ref m, DatenKind.Kosimdaten, gebiet);
+            List<KosimInventory.FlaecheRow> flaechen = m.dsKosimInventory.Flaeche.Where(f => f.IDGebiet == gebiet).ToList();
+            Assert.Equal(2, flaechen.Count);
+            foreach (KosimInventory.FlaecheRow f in flaechen)
+                f.Flaeche = 1.5;
+
+            Gebiet.MergeFlaechen(m, gebiet);
+
+            KosimInventory.FlaecheRow bleibt = Assert.Single(m.dsKosimInventory.Flaeche.Where(f => f.RowState != DataRowState.Deleted && f.IDGebiet == gebiet));
+            Assert.Equal(3.0, bleibt.Flaeche);
+        }
+
         [Theory]
         [InlineData(Formattyp.BIN, "kdtb")]
         [InlineData(Formattyp.XML, "kdtx")]
@@ -132,6 +150,26 @@ namespace Evdania.Tests.Inventory
 
                 InventoryManager gelesen = ReadProject(format, folder.File("projekt.kdtb"));
                 Assert.Equal(Rows(m.dsKosimInventory), Rows(gelesen.dsKosimInventory));
+            }
+        }
+
+        [Fact]
+        public void PlantMaximumInflowKeptInXmlFile()
+        {
+            using (var folder = new TestFolder())
+            {
+                InventoryManager m = SmallNetwork();
+                KosimInventory.KlaeranlageRow ka = m.dsKosimInventory.Klaeranlage[0];
+                ka.Qmax = 250.5;
+                ka.Hilf2 = 1.25;
+                m.Format = Formattyp.XML;
+                m.Filename = folder.File("projekt.kdtb");
+                m.Write();
+
+                InventoryManager gelesen = ReadProject(Formattyp.XML, folder.File("projekt.kdtb"));
+                KosimInventory.KlaeranlageRow kaGelesen = gelesen.dsKosimInventory.Klaeranlage.Single(r => r.id == ka.id);
+                Assert.Equal(250.5, kaGelesen.Qmax);
+                Assert.Equal(1.25, kaGelesen.Hilf2);
             }
         }
 
@@ -165,6 +203,19 @@ namespace Evdania.Tests.Inventory
                     InventoryManager.KfWert = kfWert;
                 }
             }
+        }
+
+        [Fact]
+        public void JunctionBelowJunctionWithoutInflowDoesNotStopTheUpdate()
+        {
+            InventoryManager m = NewProject();
+            int oben = Knoten.Create(ref m, DatenKind.Kosimdaten);
+            int unten = Knoten.Create(ref m, DatenKind.Kosimdaten);
+            Knoten.Get(ref m, oben).IDZiel = Transport.CreateConnection(ref m, unten);
+
+            // the junctions have no screen position yet, so the update places them
+            var update = System.Threading.Tasks.Task.Run(() => m.TryUpdate());
+            Assert.True(update.Wait(TimeSpan.FromSeconds(60)));
         }
 
         [Fact]

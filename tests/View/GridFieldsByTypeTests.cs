@@ -88,6 +88,30 @@ namespace Evdania.Tests.View
                     KosimRun.Run(typeof(GridFieldsByTypeTests), nameof(ThrottleFields), home.Path));
         }
 
+        public static string QmaxLinkMode(MainForm app, string argument)
+        {
+            app.fileNew();
+            KosimDoc doc = KosimProject.KosimDoc;
+            doc.InsertSchacht();
+            doc.InsertKlaeranlage();
+            ViewTests.Link(app.GetCurrentNachweisView(), doc.OfType<SchachtNode>().Single(), doc.OfType<KlaeranlageNode>().Single());
+            app.GetCurrentNachweisView().Selection.Select(doc.OfType<TransportLink>().Single());
+            object info = app.GetCurrentPropertyGrid().SelectedObject;
+            string text = Shown(info, "Transporttyp", TransporttypKind.Qmax, "TransportmodusMin", "Transportmodus", "QVoll");
+            // the Qmax link's own mode selector: the grid follows the mode chosen there
+            foreach (TransportmodusKind mode in new[] { TransportmodusKind.Retention, TransportmodusKind.Translation })
+                text += Shown(info, "TransportmodusMin", mode, "QVoll");
+            return text;
+        }
+
+        [Fact]
+        public void QmaxLinkShowsTheFieldsOfTheModeChosenInItsOwnSelector()
+        {
+            using (var home = new TestFolder())
+                Assert.StartsWith("Qmax:TransportmodusMin,QVoll\nRetention:\nTranslation:QVoll\n",
+                    KosimRun.Run(typeof(GridFieldsByTypeTests), nameof(QmaxLinkMode), home.Path));
+        }
+
         public static string ControlRecords(MainForm app, string argument)
         {
             app.fileNew();

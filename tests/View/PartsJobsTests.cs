@@ -203,6 +203,36 @@ namespace Evdania.Tests.View
             }
         }
 
+        public static string ReportPageOffset(MainForm app, string folder)
+        {
+            // the last session numbered the pages from 5; the assistant opens again and is closed without a change
+            app.fileNew();
+            var manager = new ProcessManager(ref KosimProject.inventoryManager) { Format = ProcessManager.Formattyp.CSV, Filename = Path.Combine(folder, "ergebnis.ktsc") };
+            manager.Read();
+            var stored = app.GetCurrentPersistManager().kosimPersistUser.KBerichtsassistent;
+            stored.SiteCount = true;
+            stored.SiteOffset = 5;
+            string shown;
+            using (var form = new PDFBerichteForm(ref manager, Simulationstyp.KOSIM_NACHWEIS))
+            {
+                form.Show(app);
+                Application.DoEvents();
+                shown = Get<TextBox>(form, "txtBoxSeitenzahl").Text;
+                Get<Button>(form, "btnClose").PerformClick();
+            }
+            return "shown=" + shown + " stored=" + stored.SiteOffset;
+        }
+
+        [Fact]
+        public void ReportAssistantKeepsThePageOffsetOfTheLastSession()
+        {
+            using (var folder = new TestFolder("process"))
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(ReportPageOffset), folder.Path, folder.Path);
+                Assert.Contains("shown=5 stored=5", result);
+            }
+        }
+
         public static string Help(MainForm app, string argument)
         {
             // ? > Hilfe: the help file can't open here; KosimHelp keeps the reason and the program goes on

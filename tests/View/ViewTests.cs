@@ -110,6 +110,62 @@ namespace Evdania.Tests.View
             }
         }
 
+        public static string CopyTurnedNode(MainForm app, string argument)
+        {
+            var (gebiet, schacht, klaeranlage) = NewSystem(app);
+            PositionKind turned = schacht.NodeDirection == PositionKind.Left ? PositionKind.Right : PositionKind.Left;
+            schacht.NodeDirection = turned;
+            // as a node dropped onto the view is added (NachweisView.DoExternalDrop)
+            GoView view = app.GetCurrentNachweisView();
+            view.StartTransaction();
+            view.Document.AddCopy(schacht, new System.Drawing.PointF(200, 200));
+            view.FinishTransaction("Insert from TreeView");
+            return string.Join("\n", "nodes=" + KosimProject.KosimDoc.OfType<SchachtNode>().Count(), "turned=" + turned, "source=" + schacht.NodeDirection);
+        }
+
+        [Fact]
+        public void CopyingANodeLeavesTheSourceDirection()
+        {
+            using (var home = new TestFolder())
+            {
+                string[] lines = KosimRun.Run(typeof(ViewTests), nameof(CopyTurnedNode), home.Path).Split('\n');
+                Assert.Contains("nodes=2", lines);
+                Assert.Equal(lines.Single(l => l.StartsWith("turned=")).Substring(7), lines.Single(l => l.StartsWith("source=")).Substring(7));
+            }
+        }
+
+        public static string RemoveTreatmentOverflowLink(MainForm app, string argument)
+        {
+            app.fileNew();
+            KosimDoc doc = KosimProject.KosimDoc;
+            doc.InsertRWB();
+            doc.InsertSchacht();
+            var (rwb, schacht) = (doc.OfType<RegenwasserbehandlungNode>().Single(), doc.OfType<SchachtNode>().Single());
+            GoView view = app.GetCurrentNachweisView();
+            var link = (TransportLink)Activator.CreateInstance(view.NewLinkClass);
+            view.StartTransaction();
+            link.FromPort = rwb.Ports.Cast<object>().OfType<RegenwasserbehandlungNodePort>()
+                .First(p => p.PortType == RegenwasserbehandlungNodePort.RegenwasserbehandlungNodePortKind.Beckenueberlauf);
+            link.ToPort = schacht.Ports.Cast<object>().OfType<GoPort>().First(p => p.CanLinkTo());
+            view.Document.Add(link);
+            view.FinishTransaction("New Link");
+            var row = Regenwasserbehandlung.Get(ref KosimProject.inventoryManager, rwb.UserFlags);
+            string linked = row.IDBeckenueberlauf + "," + row.IDKlaerueberlauf;
+            view.Document.Remove(link);
+            return string.Join("\n", "linked=" + linked, "removed=" + row.IDBeckenueberlauf + "," + row.IDKlaerueberlauf);
+        }
+
+        [Fact]
+        public void RemovedOverflowLinkClearsBothOverflowTargets()
+        {
+            using (var home = new TestFolder())
+            {
+                string[] lines = KosimRun.Run(typeof(ViewTests), nameof(RemoveTreatmentOverflowLink), home.Path).Split('\n');
+                Assert.DoesNotContain("linked=0,0", lines);
+                Assert.Contains("removed=0,0", lines);
+            }
+        }
+
         public static string EditProperties(MainForm app, string argument)
         {
             var (gebiet, schacht, klaeranlage) = NewSystem(app);
@@ -144,6 +200,81 @@ namespace Evdania.Tests.View
                 Assert.Contains("shown=S-Tabelle", result);
                 Assert.Contains("S-Tabelle", result.Split('\n').Single(l => l.StartsWith("label=")));
             }
+        }
+
+        public static string BlankAreaName(MainForm app, string argument)
+        {
+            // a new area whose stored name is still empty; the user clears the name in the grid
+            app.fileNew();
+            KosimProject.KosimDoc.InsertFlaeche();
+            FlaecheNode flaeche = KosimProject.KosimDoc.OfType<FlaecheNode>().Single();
+            Inventory.Flaeche.Single(r => r.id == flaeche.UserFlags).Bezeichnung = "";
+            app.GetCurrentNachweisView().Selection.Select(flaeche);
+            object info = app.GetCurrentPropertyGrid().SelectedObject;
+            TypeDescriptor.GetProperties(info)["Bezeichnung"].SetValue(info, " ");
+            return string.Join("\n", "grid=" + info.GetType().Name, "name=[" + Inventory.Flaeche.Single(r => r.id == flaeche.UserFlags).Bezeichnung + "]");
+        }
+
+        [Fact]
+        public void BlankNameOfAnAreaWithoutNameKeepsTheStoredName()
+        {
+            using (var home = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(ViewTests), nameof(BlankAreaName), home.Path);
+                Assert.Contains("grid=FlaecheNodeInfo", result);
+                Assert.Contains("name=[]", result);
+            }
+        }
+
+        public static string PlantNitrificationEdited(MainForm app, string argument)
+        {
+            // the treatment plant in GESIM mode, the project saved (not modified); then only nitrification is switched on in the grid
+            var (gebiet, schacht, klaeranlage) = NewSystem(app);
+            app.GetCurrentNachweisView().Selection.Select(klaeranlage);
+            object info = app.GetCurrentPropertyGrid().SelectedObject;
+            TypeDescriptor.GetProperties(info)["Modus"].SetValue(info, KlaeranlagenmodusKind.GESIM);
+            app.GetCurrentKosimProject().IsModified = false;
+            TypeDescriptor.GetProperties(info)["NitrifikationVorhanden"].SetValue(info, true);
+            return string.Join("\n", "grid=" + info.GetType().Name, "modified=" + app.GetCurrentKosimProject().IsModified);
+        }
+
+        [Fact]
+        public void NitrificationSwitchedOnMarksTheProjectModified()
+        {
+            using (var home = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(ViewTests), nameof(PlantNitrificationEdited), home.Path);
+                Assert.Contains("grid=KlaeranlageNodeInfo", result);
+                Assert.Contains("modified=True", result);
+            }
+        }
+
+        public static string RainGaugeStation(MainForm app, string argument)
+        {
+            app.fileNew();
+            int id = Regenschreiber.Create(ref KosimProject.inventoryManager, "R1", "regen1");
+            Regenschreiber.Create(ref KosimProject.inventoryManager, "R2", "regen2");
+            var info = new RegenschreiberInfo(id, new TreeNode("R1"));
+            app.GetCurrentPropertyGrid().SelectedObject = info;
+            // a station with a time step other than that of the project's other rain gauge: the check refuses it
+            var station = new RegenstationInfo();
+            station.SetStation("R3");
+            station.SetPfad("regen3");
+            station.SetIntervallbreite(10);
+            TypeDescriptor.GetProperties(info)["Regenstation"].SetValue(info, station);
+            KosimInventory.RegenschreiberRow row = Regenschreiber.Get(ref KosimProject.inventoryManager, id);
+            string text = "row=" + row.Stationsname + "," + row.Pfad + "," + row.Intervallbreite + " shown=" + info.Regenstation.Stationsname;
+            // the user then picks a station the check accepts, which ends the grid's error state
+            station.SetIntervallbreite(5);
+            TypeDescriptor.GetProperties(info)["Regenstation"].SetValue(info, station);
+            return text;
+        }
+
+        [Fact]
+        public void RainGaugeKeepsItsStationWhenTheCheckRefusesTheNewOne()
+        {
+            using (var home = new TestFolder())
+                Assert.Contains("row=R1,regen1,5 shown=R1\n", KosimRun.Run(typeof(ViewTests), nameof(RainGaugeStation), home.Path));
         }
 
         public static string TreeSelection(MainForm app, string argument)
@@ -270,6 +401,33 @@ namespace Evdania.Tests.View
                 Assert.Contains("flaechen=G-Nord_bef_1,G-Nord_bef_2,G-Nord_bef_3", result);
                 Assert.Contains("anschluss=True", result);
                 Assert.Contains("Fehler vermerkt", result);
+            }
+        }
+
+        public static string RainFileHeader(MainForm app, string file)
+        {
+            var datei = new RegendateiMD(file);
+            return "read=" + datei.ReadHeader(false) + " station=" + datei.Kurzbezeichnung + " intervall=" + datei.Intervallbreite;
+        }
+
+        /// <summary>A rain file (MD format) whose header carries ten comment lines, one more than the format counts.</summary>
+        [Fact]
+        public void RainFileWithMoreThanNineCommentLinesIsRead()
+        {
+            using (var folder = new TestFolder())
+            {
+                string file = folder.File("1234n00.dat");
+                var lines = new System.Collections.Generic.List<string>
+                {
+                    "12345" + new string(' ', 15) + "Station Test".PadRight(30) + "   0.000    0.000 GK     0.00",
+                    "12345" + new string(' ', 15) + "    5 1000" + "01012000000000" + "01012000000000" + "   10    1" + "1/1000 mm",
+                };
+                for (int i = 1; i <= 10; i++)
+                    lines.Add("12345" + new string(' ', 14) + "Kommentar " + i);
+                lines.Add("12345" + "01012000000000" + "N");
+                lines.Add("12345" + new string(' ', 14) + "E");
+                File.WriteAllLines(file, lines);
+                Assert.Contains("read=True station=12345 intervall=5\n", KosimRun.Run(typeof(ViewTests), nameof(RainFileHeader), folder.Path, file));
             }
         }
 

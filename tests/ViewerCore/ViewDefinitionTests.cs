@@ -29,6 +29,33 @@ namespace Evdania.Tests.ViewerCore
         }
 
         [Fact]
+        public void MeasurementFormatEditorSwitchesBetweenNewFormatsWithoutTargetTable()
+        {
+            // the editor as the viewer opens it, its config folder set by the one ViewerManager
+            Assert.NotNull(ViewerHost.Manager);
+            using (var dialog = new FrmMessdatenFormat())
+            {
+                dialog.Show();
+                var neu = (System.Windows.Forms.Button)dialog.Controls.Find("btnNeu", true).Single();
+                neu.PerformClick();
+                var zieltabelle = (System.Windows.Forms.ComboBox)dialog.Controls.Find("cbZieltabelle", true).Single();
+                Assert.True(zieltabelle.Enabled);
+                Assert.Equal(-1, zieltabelle.SelectedIndex);
+                // named, a second new format, then back to the first: the second's entries are taken over on leaving it
+                var formate = (System.Windows.Forms.ComboBox)dialog.Controls.Find("cbMessdatenFormat", true).Single();
+                formate.Text = "Pegel";
+                dialog.ValidateChildren();
+                neu.PerformClick();
+                formate.Text = "Regenschreiber";
+                dialog.ValidateChildren();
+                formate.SelectedIndex = formate.Items.Count - 2;
+                Assert.Equal("Pegel", formate.Text);
+                Assert.Equal(-1, zieltabelle.SelectedIndex);
+                dialog.Close();
+            }
+        }
+
+        [Fact]
         public void ResultViewDefinitionDescribesEveryTableTheSimulationExportWrites()
         {
             // the result database holds one table per table of the process results (022's export), named as the

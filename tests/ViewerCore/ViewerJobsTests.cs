@@ -45,6 +45,19 @@ namespace Evdania.Tests.ViewerCore
             }
         }
 
+        [Fact]
+        public void ClosedActiveDatabaseIsNoLongerShownInTheMainWindow()
+        {
+            using (var folder = new TestFolder())
+            {
+                DatenbankManager db = Manager.OpenDatabase(ViewerHost.CreateKosimResults(folder));
+                Assert.Same(db, ViewerHost.MainWindow.Aktiv);
+                Manager.CloseAllDatabases();
+                Assert.NotSame(db, ViewerHost.MainWindow.Aktiv);
+                Assert.NotSame(db, Manager.AktuelleDatenbank);
+            }
+        }
+
         internal static System.Collections.Generic.IEnumerable<TreeNode> Alle(TreeNode node)
         {
             return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Alle));
@@ -83,6 +96,30 @@ namespace Evdania.Tests.ViewerCore
         }
 
         [Fact]
+        public void ViewWithTwoColumnsOfTheSameNameShowsTheValuesOfBoth()
+        {
+            using (var folder = new TestFolder())
+            {
+                string file = ViewerHost.CreateKosimResults(folder);
+                DatenbankManager db = Manager.OpenDatabase(file);
+                try
+                {
+                    // a view's SQL, as DatenbankManager.ShowTable opens it: each manhole with the name of its link
+                    var table = new UcShowTable(db, "SCHACHTZIEL", "Schächte", db.CurrentMode, "Ansicht", file,
+                        "SELECT s.BEZEICHNUNG, t.BEZEICHNUNG FROM SCHACHTBESTAND s JOIN TRANSPORTBESTAND t ON t.ID = s.IDZIEL ORDER BY s.ID");
+                    db.fensterListe.Add(table);
+                    table.PlaceUserControl();
+                    Assert.Equal(new object[] { "S1", "T1" }, table.Table.Rows[0].ItemArray);
+                    Assert.Equal(new object[] { "S2", "T2" }, table.Table.Rows[1].ItemArray);
+                }
+                finally
+                {
+                    Manager.CloseAllDatabases();
+                }
+            }
+        }
+
+        [Fact]
         public void CurveOfTheTreatmentPlantIsShownInTheDockingArea()
         {
             using (var folder = new TestFolder())
@@ -99,6 +136,33 @@ namespace Evdania.Tests.ViewerCore
                     ((Button)auswahl.Controls.Find("btnShow", true).Single()).PerformClick();
                     TabPage seite = ViewerHost.MainWindow.DockTabVorlage.TabPages.Cast<TabPage>().Last();
                     Assert.IsType<UcShowGraph>(seite.Controls[0]);
+                }
+                finally
+                {
+                    Manager.CloseAllDatabases();
+                }
+            }
+        }
+
+        [Fact]
+        public void AnimationColoursLinksWhoseValueFitsOverlappingClasses()
+        {
+            using (var folder = new TestFolder())
+            {
+                DatenbankManager db = Manager.OpenDatabase(ViewerHost.CreateKosimResults(folder));
+                try
+                {
+                    var kanten = new System.Xml.XmlDocument();
+                    kanten.LoadXml("<Kante><Animation><SQL>SELECT BEZEICHNUNG, 5.0 FROM TRANSPORTBESTAND WHERE @1 IS NOT NULL AND @2 IS NOT NULL</SQL></Animation></Kante>");
+                    var klassen = new DataTable();
+                    klassen.Columns.Add("Farbe", typeof(System.Drawing.Color));
+                    klassen.Columns.Add("Von", typeof(double));
+                    klassen.Columns.Add("Bis", typeof(double));
+                    klassen.Rows.Add(System.Drawing.Color.Green, 0.0, 10.0);
+                    klassen.Rows.Add(System.Drawing.Color.Red, 4.0, 6.0);
+                    // the first time step is coloured on start; the value 5 lies in both classes, the first one wins
+                    new Animation(db, new AnimationEinstellungen { KantenDefinition = kanten.DocumentElement, TableKanten = klassen });
+                    Assert.Equal(System.Drawing.Color.Green.ToArgb(), db.DictKantenFarbe["T1"].GetColor().ToArgb());
                 }
                 finally
                 {

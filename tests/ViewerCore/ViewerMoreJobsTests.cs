@@ -50,5 +50,29 @@ namespace Evdania.Tests.ViewerCore
                 }
             }
         }
+
+        [Fact]
+        public void ReportLaidOutAgainHasEachSectionOnceInTheOutline()
+        {
+            using (var folder = new TestFolder())
+            {
+                DatenbankManager db = Manager.OpenDatabase(ViewerHost.CreateKosimResults(folder));
+                try
+                {
+                    Bericht bericht = ReportConfig.GetBericht("KOSIM.bericht.config.xml", false, out _, out string meldung);
+                    var generator = new ReportGenerator(db, db.CurrentMode, bericht, System.DateTime.Now, 1) { Document = new C1.C1Preview.C1PrintDocument() };
+                    generator.MakeDocument();
+                    int abschnitte = generator.Document.Outlines.Cast<object>().Count();
+                    // as FrmShowReport lays it out again when a table is wider than its set widths allow
+                    generator.MakeDocument();
+                    Assert.True(abschnitte > 0);
+                    Assert.Equal(abschnitte, generator.Document.Outlines.Cast<object>().Count());
+                }
+                finally
+                {
+                    Manager.CloseAllDatabases();
+                }
+            }
+        }
     }
 }
