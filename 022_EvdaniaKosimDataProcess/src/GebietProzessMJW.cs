@@ -84,7 +84,7 @@ namespace Evdania.Kosim.Data.Process
             row.Gebietstyp = csv.ReadInt32();
             // Enum.GetName yields null for a value GebietKind does not define, so the text column
             // can stay empty while the number is kept.
-            row.GebietstypAsString = Enum.GetName(typeof(GebietKind), row.Gebietstyp);
+            row.GebietstypAsString = Enum.GetName(typeof(GebietKind), row.Gebietstyp) ?? "";
             row.VQRbefestigt = csv.ReadSingle();
             row.VQRteilbefestigt = csv.ReadSingle();
             row.VQRunbefestigt = csv.ReadSingle();
@@ -307,7 +307,7 @@ namespace Evdania.Kosim.Data.Process
             row.ID = bin.ReadInt32();
             row.Bezeichnung = KosimSystem.GetBezeichnung(ref  dsKosimProcess, row.ID);
             row.Gebietstyp = bin.ReadInt32();
-            row.GebietstypAsString = Enum.GetName(typeof(GebietKind), row.Gebietstyp);
+            row.GebietstypAsString = Enum.GetName(typeof(GebietKind), row.Gebietstyp) ?? "";
             row.VQRbefestigt = bin.ReadSingle();
             row.VQRteilbefestigt = bin.ReadSingle();
             row.VQRunbefestigt = bin.ReadSingle();
