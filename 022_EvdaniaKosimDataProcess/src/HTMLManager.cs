@@ -1332,11 +1332,15 @@ namespace Evdania.Kosim.Data.Process
             try
             {
 
-                XmlDataDocument xmlDoc=null;
+                XmlDocument xmlDoc=null;
 
-                // The document is bound directly to the dataset. Unlike Write, it is not reloaded
-                // from text, so the namespace is not removed here.
-                xmlDoc = new XmlDataDocument(manager.dsKosimProcess);
+                // As in Write, the document is reloaded from text and the namespace is removed, so
+                // the stylesheets match the elements without a prefix.
+                XmlDocument temp = new XmlDocument();
+                temp.LoadXml(manager.dsKosimProcess.GetXml());
+                xmlDoc = new XmlDocument();
+                xmlDoc.InnerXml = temp.InnerXml.Replace("http://tempuri.org/Kosim-prozess.xsd", "");
+                temp = null;
 
                 // Abfluss Verzeichnis anlegen ==============
 
