@@ -232,9 +232,9 @@ namespace Evdania.Kosim.Data.Process
         internal static int GetOrder(int id)
         {
             int order = -1;
-            // When the ID is absent, TryGetValue sets order to 0, so an unknown ID gives 0 rather
-            // than -1.
-            processingOrder.TryGetValue(id, out order);
+            // When the ID is absent, TryGetValue sets order to 0, so order is set back to -1.
+            if (!processingOrder.TryGetValue(id, out order))
+                order = -1;
             return order;
 
         }
