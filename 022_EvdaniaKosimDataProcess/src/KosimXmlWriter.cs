@@ -93,9 +93,9 @@ namespace Evdania.Kosim.Data.Process
         public void WriteValueWithTag(string strTag, double dValue)
         {
             WriteStartElement(strTag);
-            // This uses the current culture, so the decimal separator may vary. The digit-count
-            // overloads use the invariant culture.
-            WriteValue(dValue.ToString("0.00"));
+            // This uses the invariant culture, as do the digit-count
+            // overloads.
+            WriteValue(dValue.ToString("0.00", CultureInfo.InvariantCulture));
             WriteEndElement();
         }
 
