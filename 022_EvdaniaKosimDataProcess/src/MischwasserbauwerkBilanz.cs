@@ -305,6 +305,7 @@ namespace Evdania.Kosim.Data.Process
             pw.Write( ProcessManager.rmStr.GetString( "MWBBilanz_mmin" ) );
 
             pw.Write( ProcessManager.rmStr.GetString( "MWBBilanz_Qkrit" ) );
+            pw.Write( ProcessManager.rmStr.GetString( "MWBBilanz_QkritA102" ) );
             pw.Write( ProcessManager.rmStr.GetString( "MWBBilanz_qa" ) );
             pw.Write( ProcessManager.rmStr.GetString( "MWBBilanz_Zuschlag" ) );
             pw.Write( ProcessManager.rmStr.GetString( "MWBBilanz_Qdrmax" ) );
