@@ -371,8 +371,6 @@ namespace Evdania.Kosim.Data.Process
                     rowB.Ateilbef += (float)row["Ateilbef"];
                     rowB.Aunbefkum += (float)row["Aunbefkum"];
                     rowB.Aunbef += (float)row["Aunbef"];
-                    rowB.Aunbefkum += (float)row["Aunbefkum"];
-                    rowB.Aunbef += (float)row["Aunbef"];
                     rowB.Anatkum += (float)row["Anatkum"];
                     rowB.Anat += (float)row["Anat"];
                     rowB.Ageskum += (float)row["Ageskum"];
