@@ -95,9 +95,9 @@ namespace Evdania.Kosim.Data.Process
 			row.minGen = csv.ReadInt32();
 			row.steadyGen = csv.ReadInt32();
 			row.generationNo = csv.ReadInt32();
-			row.crossoverRate = (float)(csv.ReadInt32());
-			row.mutationRate = (float)(csv.ReadInt32());
-			row.crossoverMutationRate = (float)(csv.ReadInt32());
+			row.crossoverRate = csv.ReadSingle();
+			row.mutationRate = csv.ReadSingle();
+			row.crossoverMutationRate = csv.ReadSingle();
 			row.zielgroesse = csv.ReadInt32();
 			row.indexStoffgroesse = csv.ReadInt32();
 			// Stoffgroesse is only meaningful when zielgroesse is 1 (load). For other targets it
