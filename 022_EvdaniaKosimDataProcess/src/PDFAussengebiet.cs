@@ -136,7 +136,7 @@ namespace Evdania.Kosim.Data.Process
 			float abflusSpendeGebiet = 0;
 			float flaechAbflusSpende = 0;
 
-			foreach (KosimProcess.AussengebietBestandRow rowB in dsKosimProcess.AussengebietBestand.Where(c => c.Simulationstyp == Convert.ToInt32(simtype) && c.IDRechenlauf == idRL).OrderBy(c=>order))
+			foreach (KosimProcess.AussengebietBestandRow rowB in dsKosimProcess.AussengebietBestand.Select("", order).Cast<KosimProcess.AussengebietBestandRow>().Where(c => c.Simulationstyp == Convert.ToInt32(simtype) && c.IDRechenlauf == idRL))
 			{
 
 				// create empty row
