@@ -1766,9 +1766,9 @@ namespace Evdania.Kosim.Data.Process
                     page.Canvas.DrawTextBox("", font, null, this.brushBlack, x, y, width, height, 0, TextAlign.HorizontalRight);
                     return;
                 }
-                // "0E00" keeps one mantissa digit and at least two exponent digits. For example,
-                // 12345f becomes "1E04", which then always takes the exponent branch below.
-                strWert = ((float)wert).ToString("0E00");
+                // "0.00E00" keeps two mantissa decimals and at least two exponent digits. For
+                // example, 12345f becomes "1.23E04", which then always takes the exponent branch below.
+                strWert = ((float)wert).ToString("0.00E00");
             }
             // Values that are not float, or not formatted above, fall back to their own ToString.
             // Whether they split on 'E' or ',' depends on that text.
@@ -1815,8 +1815,8 @@ namespace Evdania.Kosim.Data.Process
             else
             {
                 // Covers a text with no 'E' that uses a comma as decimal separator. Worked
-                // example: "0,000123" splits into "0" and "000123". The last '0' is at index 2, so
-                // n = 4 and the cell shows "123*10" with a raised "-04".
+                // example: "0,000123" splits into "0" and "000123". There are 6 fractional digits, so
+                // n = 6 and the cell shows "123*10" with a raised "-06".
                 substr1 = strWert.ToUpper().Split(new char[] { ',' });  //Wenn die Werte sehr klein z.B 1.14286E-06 und alle Stellen vor der letzten Nullstelle
                 if (substr1.Length > 1)
                 {
@@ -1833,7 +1833,7 @@ namespace Evdania.Kosim.Data.Process
                         // form.
                         if (nachKommaLastNullIndex < nachKomma.Length - 1)
                         {
-                            int n = nachKommaLastNullIndex + 1 + 1;
+                            int n = nachKomma.Length;
                             string strValue = nachKomma.Remove(0, nachKommaLastNullIndex + 1) + "*10";
 
                             var exponent = "";
