@@ -266,9 +266,9 @@ namespace Evdania.Kosim.Data.Process
 
         private string GetPeriodeWasservebrauch(KosimProcess dsKosimProcess, int idTW)
         {
-            // The ID is placed in quotes inside the DataTable filter expression, so the comparison
-            // relies on the column's type conversion. Only the first match is returned.
-            DataRow[] rows = dsKosimProcess.ParamTWABestand.Select("ID ='" + idTW.ToString() + "'");
+            // The row is looked up by ID within the current run and simulation type. Only the
+            // first match is returned.
+            DataRow[] rows = new DataRow[] { ProcessDataQuery.GetBestand(dsKosimProcess.ParamTWABestand, simtype, idRL, idTW) }.Where(r => r != null).ToArray();
 
             // The loop returns on the first row, and an empty result gives "". The period column
             // in the report then stays blank.
@@ -282,7 +282,7 @@ namespace Evdania.Kosim.Data.Process
 
         private string GetPeriodeFremdwasser(KosimProcess dsKosimProcess, int idTW)
         {
-            DataRow[] rows = dsKosimProcess.ParamTWABestand.Select("ID ='" + idTW.ToString() + "'");
+            DataRow[] rows = new DataRow[] { ProcessDataQuery.GetBestand(dsKosimProcess.ParamTWABestand, simtype, idRL, idTW) }.Where(r => r != null).ToArray();
 
             for (int i = 0; i < rows.Length; i++)
             {
