@@ -107,9 +107,9 @@ namespace Evdania.Kosim.Data.Process
                         row["Enabled"] = true;
                     }
                 }
-                else if (((string)row["Name"]).CompareTo(ProcessManager.rmStr.GetString("Gebietsflaechen_PDF")) == 0)
+                else if (((string)row["Name"]).CompareTo(ProcessManager.rmStr.GetString("Einzelflaechen_PDF")) == 0)
                 {
-                    if (FlaecheBestand.GetDSCount(ref dsKosimProcess, simtype, idRL, false) > 0)
+                    if (FlaecheBestand.GetDSCount(ref dsKosimProcess, simtype, idRL, true) > 0)
                     {
                         row["Enabled"] = true;
                     }
