@@ -497,8 +497,17 @@ namespace Evdania.Kosim.Data.Process
 			double delta_y = max_y - 0; // minimum-value of min_y was bringing some strange results, y shouldn't be scaled like in a mathematical function
 			// Five major ticks, rounded to whole numbers. For example, max_y = 23 gives round(4.6)
 			// = 5, minor ticks of 2.5 and an axis maximum of 26.45, which leaves 15 % headroom.
-			chart.ChartArea.AxisY.UnitMajor = Math.Round(delta_y / 5, 0);
-			chart.ChartArea.AxisY.UnitMinor = chart.ChartArea.AxisY.UnitMajor /2;
+			double unit_major = Math.Round(delta_y / 5, 0);
+			if (unit_major > 0)
+			{
+				chart.ChartArea.AxisY.UnitMajor = unit_major;
+				chart.ChartArea.AxisY.UnitMinor = chart.ChartArea.AxisY.UnitMajor /2;
+			}
+			else
+			{
+				chart.ChartArea.AxisY.AutoMajor = true;
+				chart.ChartArea.AxisY.AutoMinor = true;
+			}
 			chart.ChartArea.AxisY.Min = 0;
 			chart.ChartArea.AxisY.Max = max_y*1.15f;
 			chart.ChartArea.AxisX.Min=min_x;

@@ -134,6 +134,9 @@ namespace C1.Win.C1Chart
 		public bool AutoMax { get { return autoMax; } set { autoMax = value; Touch(); } }
 		public double UnitMajor { get { return unitMajor; } set { unitMajor = value; Touch(); } }
 		public double UnitMinor { get { return unitMinor; } set { unitMinor = value; Touch(); } }
+		/// <summary>True sets the tick step back to automatic (0); setting UnitMajor/UnitMinor switches it off.</summary>
+		public bool AutoMajor { get { return unitMajor <= 0; } set { if (value) unitMajor = 0; Touch(); } }
+		public bool AutoMinor { get { return unitMinor <= 0; } set { if (value) unitMinor = 0; Touch(); } }
 		public string Text { get { return text; } set { text = value ?? string.Empty; Touch(); } }
 		public FormatEnum AnnoFormat { get { return annoFormat; } set { annoFormat = value; Touch(); } }
 		public string AnnoFormatString { get { return annoFormatString; } set { annoFormatString = value ?? string.Empty; Touch(); } }
