@@ -317,11 +317,11 @@ namespace Evdania.Kosim.Data.Process
 						PDFResxIndicies.ueskum, rowPSGMJW.SFueskum, 1, "kg/ha/a", 3, fontTxt, fontIndicies);
 
 					// Multiplying by 15 and dividing by 1000 makes the volume difference a load:
-					// with VQzu 12000 and VQue 2000 this gives 10000 * 15 / 1000 = 150. Only
-					// rowPSGMJW is null-checked here, so rowRkbMJW must exist whenever a pollutant
-					// row exists.
-					Double fDiffQzuQue = (rowRkbMJW.VQzu - rowRkbMJW.VQue) * 15 / 1000.0;
+					// with VQzu 12000 and VQue 2000 this gives 10000 * 15 / 1000 = 150. The
+					// degradation rows are written only when rowRkbMJW exists.
+					if (rowRkbMJW != null)
 					{
+						Double fDiffQzuQue = (rowRkbMJW.VQzu - rowRkbMJW.VQue) * 15 / 1000.0;
 						// Abbauprozess
 						WriteSGCell(0);
 						WriteCell(PDFResxVariablen.SF,
