@@ -111,7 +111,7 @@ namespace Evdania.Kosim.Data.Process
     {
       // Only the rows of the current simulation type and calculation run are reported. Rows of
       // other runs in the same DataSet are ignored.
-      var rrbBestand = dsKosimProcess.RegenrueckhaltebeckenBestand.Where(x => x.Simulationstyp == (int)simtype && x.IDRechenlauf == idRL);
+      var rrbBestand = dsKosimProcess.RegenrueckhaltebeckenBestand.Select(string.Empty, order).Cast<KosimProcess.RegenrueckhaltebeckenBestandRow>().Where(x => x.Simulationstyp == (int)simtype && x.IDRechenlauf == idRL);
       // This flag is passed by ref to NewDSDetails and tells it whether this is the first data
       // block of the report.
       bool firstDS = true;
