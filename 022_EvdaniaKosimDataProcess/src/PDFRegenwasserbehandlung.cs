@@ -4,6 +4,7 @@ using O2S.Components.PDF4NET.PDFFile;
 using System;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using Evdania.Kosim.Data.Inventory;
 
 namespace Evdania.Kosim.Data.Process
@@ -167,7 +168,7 @@ namespace Evdania.Kosim.Data.Process
             // Only facilities with overflow type 0 or 1 for the current simulation type and run
             // are listed. If a type is not handled by the switch below, TypBodenfilter stays an
             // empty string.
-            foreach (KosimProcess.RegenwasserbehandlungBestandRow row in dsKosimProcess.RegenwasserbehandlungBestand.Where(
+            foreach (KosimProcess.RegenwasserbehandlungBestandRow row in dsKosimProcess.RegenwasserbehandlungBestand.Select("", this.order).Cast<KosimProcess.RegenwasserbehandlungBestandRow>().Where(
                  fl => (fl.TypUeberlauf == 1 || fl.TypUeberlauf == 0) && (fl.Simulationstyp == (int)simtype)
                      && (fl.IDRechenlauf == idRL)))
             {
