@@ -230,7 +230,6 @@ namespace Evdania.Kosim.Data.Process
 				WriteCell("", abzRow.RIGOLE_VQSICKER_LFZ, 1, PDFResxEinheiten.cbm, 1, fontTxt, FCE.nichtdefiniert);
 				WriteCell("", abzRow.RIGOLE_VQSICKER_MJW, 1, PDFResxEinheiten.CbmProJahr, 2, fontTxt, FCE.nichtdefiniert);
 				WriteCell("", "", 1, "", 3, fontTxt, FCE.nichtdefiniert);
-				EndDS();
 
 				WriteCell("", PDFResxVariablen.Wasserbilanz_ABZ_VersickerungRRB, 1, "", 0, fontTxt, FCE.nichtdefiniert);
 				WriteCell("", abzRow.RRB_VQSICKER_LFZ, 1, PDFResxEinheiten.cbm, 1, fontTxt, FCE.nichtdefiniert);
