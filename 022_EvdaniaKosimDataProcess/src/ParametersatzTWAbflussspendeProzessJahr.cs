@@ -209,9 +209,10 @@ namespace Evdania.Kosim.Data.Process
             DataRow[] lstDataRow = dsKosimProcess.ParamTWAProzessSGJahr.Select(strFilter, strSort, DataViewRowState.CurrentRows);
             foreach (KosimProcess.ParamTWAProzessSGJahrRow dr in lstDataRow)
             {
-                // Writes five values per pollutant, while the header block in WriteHeaderSG has
-                // six labels including a year column.
+                // Writes six values per pollutant, matching the six labels of the header block
+                // in WriteHeaderSG.
                 pw.Write(dr.ID);
+                pw.Write(dr.Jahr);
                 pw.Write(dr.IDStoffgroesse);
                 pw.Write(dr.Stoffgroesse);
                 pw.Write(dr.CrRegenNettoInterflowFlaeche);
