@@ -907,8 +907,8 @@ namespace Evdania.Kosim.Data.Process
 
         /// <summary>
         /// Skips all work if the task was cancelled before it started. A cancel during writing is
-        /// only noticed afterwards and reported in the completed event args. The error passed on is
-        /// always null, because exceptions from the writer are not caught here.
+        /// only noticed afterwards and reported in the completed event args. An exception from the
+        /// writer is caught and passed on in the completed event args.
         /// </summary>
         private void WriteHTMLAsyncDelegate(AsyncOperation asyncOp)
         {
@@ -916,11 +916,17 @@ namespace Evdania.Kosim.Data.Process
             {
                 ProcessManager p = this;
                 HTMLManager writer = new HTMLManager(ref p);
-                writer.Write(asyncOp);
+                Exception e = null;
+                try
+                {
+                    writer.Write(asyncOp);
+                }
+                catch (Exception ex)
+                {
+                    e = ex;
+                }
 
                 bool bTaskCanceled = this.TaskCanceled(asyncOp.UserSuppliedState);
-
-                Exception e = null;
 
                 // If the task was not previously canceled,
                 //  remove the task from the lifetime collection.
@@ -1205,8 +1211,14 @@ namespace Evdania.Kosim.Data.Process
             KosimInventory invent = this.dsKosimInventory;
             KosimProcess koproc = this.dsKosimProcess;
             this.SynchronisiereA102ZuProzessDataset(invent, koproc);
+            double aba = 0, abakum = 0;
             foreach (KosimProcess.MischwasserbauwerkBestandRow row in koproc.MischwasserbauwerkBestand)
             {
+                if (row.Simulationstyp == 2)
+                {
+                    aba += row.Aba;
+                    abakum = Math.Max(row.Abakum, abakum);
+                }
                 // Values that divide by Abakum or Aba are left untouched when the divisor is zero
                 // or less.
                 if (row.Abakum > 0)
@@ -1249,14 +1261,17 @@ namespace Evdania.Kosim.Data.Process
                                     rowSgMjw.SFueskumA102 = (float)(sum / row.Abakum);
                         }
                     }
-                } foreach (KosimProcess.MischwasserbauwerkBilanzSGRow rowSQ in this.dsKosimProcess.MischwasserbauwerkBilanzSG.Rows)
-                {
-                    if (row.Abakum > 0)
-                    {
-                        if (rowSQ.Simulationstyp == 2) rowSQ.SFueskumA102 = (float)(rowSQ.SFue / row.Abakum);
-                    }
                 }
-
+            }
+            // The balance holds the loads of all structures, so they are taken over the whole area, as in the A102
+            // report: the larger of the summed Aba and the largest Abakum.
+            double abaGes = Math.Max(aba, abakum);
+            foreach (KosimProcess.MischwasserbauwerkBilanzSGRow rowSQ in this.dsKosimProcess.MischwasserbauwerkBilanzSG.Rows)
+            {
+                if (abaGes > 0)
+                {
+                    if (rowSQ.Simulationstyp == 2) rowSQ.SFueskumA102 = (float)(rowSQ.SFue / abaGes);
+                }
             }
         }
 
