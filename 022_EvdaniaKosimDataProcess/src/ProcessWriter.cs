@@ -85,7 +85,7 @@ namespace Evdania.Kosim.Data.Process
 
             // Runs after the ponding switch, so when both kinds request output, the process file's
             // writer replaces the ponding one and bCSV follows the process choice. The replaced
-            // writer is not closed here.
+            // writer is closed first.
             switch (processKind)
             {
                 case TypAusgabeProcessKind.keine:
@@ -104,6 +104,10 @@ namespace Evdania.Kosim.Data.Process
                     }
                     break;
                 case TypAusgabeProcessKind.CSV:
+                    if (csv != null)
+                    {
+                        csv.Close();
+                    }
                     filename = manager.Filename.Replace(".klsb", "_Process.csv");
                     csv = new CSVWriter(filename, enc);
                     csv.Separator = CSVWriter.SeparatorType.Semikolon;
@@ -113,6 +117,10 @@ namespace Evdania.Kosim.Data.Process
                     bCSV = true;
                     break;
                 case TypAusgabeProcessKind.Text:
+                    if (sw != null)
+                    {
+                        sw.Close();
+                    }
                     filename = manager.Filename.Replace(".klsb", "_Process.txt");
                     sw = new StreamWriter(filename, false, enc);
                     bCSV = false;
