@@ -65,8 +65,8 @@ namespace Evdania.Kosim.Data.Process
             row.IDZiel = csv.ReadInt32();
             row.Ziel = KosimSystem.GetBezeichnung(ref dsKosimProcess, row.IDZiel);
             row.TypPumpe = csv.ReadInt32();
-            // Yields null when TypPumpe is not a defined TypPumpeKind value.
-            row.TypPumpeAsString = Enum.GetName(typeof(TypPumpeKind), row.TypPumpe);
+            // Yields an empty string when TypPumpe is not a defined TypPumpeKind value.
+            row.TypPumpeAsString = Enum.GetName(typeof(TypPumpeKind), row.TypPumpe) ?? "";
             row.VolumenPumpensumpf = csv.ReadSingle();
             row.AnfangsvolumenPumpensumpf = csv.ReadSingle();
             row.SohlhoehePumpensumpf = csv.ReadSingle();
@@ -172,7 +172,7 @@ namespace Evdania.Kosim.Data.Process
             row.IDZiel = bin.ReadInt32();
             row.Ziel = KosimSystem.GetBezeichnung(ref dsKosimProcess, row.IDZiel);
             row.TypPumpe = bin.ReadInt32();
-            row.TypPumpeAsString = Enum.GetName(typeof(TypPumpeKind), row.TypPumpe);
+            row.TypPumpeAsString = Enum.GetName(typeof(TypPumpeKind), row.TypPumpe) ?? "";
             row.VolumenPumpensumpf = bin.ReadSingle();
             row.AnfangsvolumenPumpensumpf = bin.ReadSingle();
             row.SohlhoehePumpensumpf = bin.ReadSingle();
