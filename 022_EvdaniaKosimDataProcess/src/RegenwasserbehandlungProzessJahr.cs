@@ -59,6 +59,10 @@ namespace Evdania.Kosim.Data.Process
             row.HydrWirk = 0;
             row.VFehler = 0;
             row.VFehlerProzent = 0;
+            row.VQverd = 0;
+            row.VQRWB = 0;
+            row.Vbeginn = 0;
+            row.Vende = 0;
         }
 
         /// <summary>
@@ -493,7 +497,7 @@ namespace Evdania.Kosim.Data.Process
             rwbjahrRow.VFehlerProzent = bin.ReadSingle();
 
             // These four values are only present in the binary layout and are not read from the
-            // CSV, so Read leaves them unset. They must stay in this position, directly before the
+            // CSV, so Read leaves them at the 0 from RowInit. They must stay in this position, directly before the
             // substance blocks.
             rwbjahrRow.VQverd = bin.ReadSingle();
             rwbjahrRow.VQRWB = bin.ReadSingle();
