@@ -488,9 +488,9 @@ namespace Evdania.Kosim.Data.Process
                     row.Frachtrate = 0.0f;
                 }
 
-                // This branch does not check filterflaeche for zero, unlike the general rate
+                // This branch also requires a non-zero filterflaeche, like the general rate
                 // above.
-                if (rwbBestand != null && row.Stoffgroesse == Properties.Resources.AFS63)
+                if (rwbBestand != null && row.Stoffgroesse == Properties.Resources.AFS63 && filterflaeche != 0)
                 {
                     double darfSeinFaktor = 1;
 
