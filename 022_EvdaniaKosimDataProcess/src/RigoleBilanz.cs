@@ -435,8 +435,6 @@ namespace Evdania.Kosim.Data.Process
                     rowRigB.Ateilbef = rowRigB.Ateilbef + ((float) row["Ateilbef"]);
                     rowRigB.Aunbefkum = rowRigB.Aunbefkum + ((float) row["Aunbefkum"]);
                     rowRigB.Aunbef = rowRigB.Aunbef + ((float) row["Aunbef"]);
-                    rowRigB.Aunbefkum = rowRigB.Aunbefkum + ((float) row["Aunbefkum"]);
-                    rowRigB.Aunbef = rowRigB.Aunbef + ((float) row["Aunbef"]);
                     rowRigB.Anatkum = rowRigB.Anatkum + ((float) row["Anatkum"]);
                     rowRigB.Anat = rowRigB.Anat + ((float) row["Anat"]);
                     rowRigB.Ageskum = rowRigB.Ageskum + ((float) row["Ageskum"]);
