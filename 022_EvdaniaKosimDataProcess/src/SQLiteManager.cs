@@ -301,7 +301,9 @@ namespace Evdania.Kosim.Data.Process
                     try
                     {
                         aktDataAdapter = datenbank.GetDataAdapter(pi.Name);
-                        foreach (System.Data.DataRow CurRow in manager.dsKosimProcess.Tables[pi.Name].Rows)
+                        System.Data.DataRow[] aktRows = new System.Data.DataRow[manager.dsKosimProcess.Tables[pi.Name].Rows.Count];
+                        manager.dsKosimProcess.Tables[pi.Name].Rows.CopyTo(aktRows, 0);
+                        foreach (System.Data.DataRow CurRow in aktRows)
                         {
                             // Rows in any state other than Added or Unchanged are accepted first,
                             // and then every Unchanged row is marked Added. As a result the
