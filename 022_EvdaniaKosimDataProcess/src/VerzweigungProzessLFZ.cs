@@ -245,9 +245,6 @@ namespace Evdania.Kosim.Data.Process
 				pw.Write(row.SFab2);
 				pw.Write(row.Cab2);
 				pw.Write(row.SFFehler);
-				// SFFehler is reset to zero in the dataset right after it is written, so a second
-				// Write prints zero for it.
-				row.SFFehler = 0;
 			}
 		}
         
