@@ -93,7 +93,7 @@ namespace Evdania.Kosim.Data.Process
 			row.A_BEF = csv.ReadDouble();
 			row.A_UNBEF = csv.ReadDouble();
 			row.A_NAT = csv.ReadDouble();
-
+			dsKosimProcess.WasserbilanzFBZ.Rows.Add (row);
 		}
 
 		/// <summary>
@@ -230,7 +230,7 @@ namespace Evdania.Kosim.Data.Process
 			row.A_BEF = bin.ReadDouble();
 			row.A_UNBEF = bin.ReadDouble();
 			row.A_NAT = bin.ReadDouble();
-			row.GWN_F_MJW = bin.ReadDouble();
+			dsKosimProcess.WasserbilanzFBZ.Rows.Add (row);
 		}
 		/// <summary>
 		/// Each record is framed by its stream positions: the start offset is stored before the
@@ -240,7 +240,7 @@ namespace Evdania.Kosim.Data.Process
 			int iID = 0;
 			string sFilter = "";
 			string sSort = "";
-			foreach (DataRowView dr in new DataView(dsKosimProcess.Einstau, sFilter, sSort, DataViewRowState.CurrentRows))
+			foreach (DataRowView dr in new DataView(dsKosimProcess.WasserbilanzFBZ, sFilter, sSort, DataViewRowState.CurrentRows))
 			{
 				BINManager.StartDatensatz = (int)bin.BaseStream.Position;
 				// Record type marker written ahead of the ID and the values.
