@@ -264,13 +264,18 @@ namespace Evdania.Kosim.Data.Process
                     Evdania.Kosim.Data.Inventory.InventoryManager.Manager.MainObjektLocationDict);
 
                 // The node locations are switched to the main-object ones only for the duration of
-                // the write and restored after it. If the write throws, the restore is skipped and
-                // the main-object locations stay in effect.
-                result = base.Write(firebirdDbName, "KOSIM", version,
-                    this.manager.dsKosimProcess, Evdania.Kosim.Data.Inventory.InventoryManager.Manager.dsKosimInventory);
-                // Location setzen, wie sie vor dem Schreiben war.
-                Evdania.Kosim.Data.Inventory.InventoryManager.Manager.SetNodeLocation(
-                    Evdania.Kosim.Data.Inventory.InventoryManager.Manager.NodeLocationDict);
+                // the write and restored after it, also when the write throws.
+                try
+                {
+                    result = base.Write(firebirdDbName, "KOSIM", version,
+                        this.manager.dsKosimProcess, Evdania.Kosim.Data.Inventory.InventoryManager.Manager.dsKosimInventory);
+                }
+                finally
+                {
+                    // Location setzen, wie sie vor dem Schreiben war.
+                    Evdania.Kosim.Data.Inventory.InventoryManager.Manager.SetNodeLocation(
+                        Evdania.Kosim.Data.Inventory.InventoryManager.Manager.NodeLocationDict);
+                }
             }
             catch (Exception e)
             {
