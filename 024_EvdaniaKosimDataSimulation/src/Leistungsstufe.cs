@@ -56,6 +56,7 @@ namespace Evdania.Kosim.Data.Simulation
                 // The source column is KIndex and the target column is Index.
                 dest.Index = row.KIndex;
                 dest.Leistung = row.Leistung;
+                dest.IDLeistungsstufe = row.IDLeistungsstufe;
 
                 manager.dsMofaInventory.LeistungsstufeElement.AddLeistungsstufeElementRow(dest);
             }
