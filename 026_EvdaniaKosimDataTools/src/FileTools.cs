@@ -159,10 +159,9 @@ namespace Evdania.Kosim.Data.Tools
         // pathwithoutExt = Path bis einschließlich Filename
         if (!string.IsNullOrEmpty(fileInfo.Extension))
         {
-          // IndexOf finds the first occurrence of the extension text, not the last; for
-          // "C:\a.txt\b.txt" the cut happens at the directory part, giving "C:\a.ext" style
-          // results.
-          int iInd = fileInfo.FullName.IndexOf(fileInfo.Extension);
+          // LastIndexOf finds the last occurrence of the extension text, so an earlier match in
+          // the folder path or a doubled extension stays untouched.
+          int iInd = fileInfo.FullName.LastIndexOf(fileInfo.Extension);
           pathwithoutext = fileInfo.FullName.Remove(iInd);
         }
         else
@@ -188,7 +187,7 @@ namespace Evdania.Kosim.Data.Tools
         {
           // Searches the original path string rather than FullName, so a relative path stays
           // relative in the result.
-          int iInd = path.IndexOf(fileInfo.Extension);
+          int iInd = path.LastIndexOf(fileInfo.Extension);
           pathwithoutext = path.Remove(iInd);
         }
         else
@@ -224,7 +223,7 @@ namespace Evdania.Kosim.Data.Tools
     public static bool CopyDirectory(DirectoryInfo sourceDirInfo, DirectoryInfo targetDirInfo,
       DumpOutput output)
     {
-      // Both containment checks compare plain path prefixes, so equal folders are rejected too.
+      // Both containment checks also match equal folders, so these are rejected too.
       bool bRes = false;
       // prüfen ob targetDirInfo Unterverzeichnis von sourceDirInfo ist
       if (!IsSubDir(sourceDirInfo, targetDirInfo))
@@ -232,31 +231,41 @@ namespace Evdania.Kosim.Data.Tools
         // prüfen ob sourceDirInfo Unterverzeichnis von targetDirInfo ist
         if (!IsSubDir(targetDirInfo, sourceDirInfo))
         {
-          // Dateinamen im Verzeichnis mit Pfad
-          List<string> lstFiles = sourceDirInfo.GetFiles().Select(fi => fi.FullName).ToList();
-          // An empty source folder makes CopyFiles fail on its empty list, so the whole copy fails
-          // and subfolders are not visited.
-          if (CopyFiles(true, null, lstFiles, targetDirInfo, output))
+          try
           {
-            // From here a failing subfolder only clears the result; the remaining subfolders are
-            // still copied.
-            bRes = true;
-            foreach (DirectoryInfo subDirInfo in sourceDirInfo.GetDirectories())
+            // Dateinamen im Verzeichnis mit Pfad
+            List<string> lstFiles = sourceDirInfo.GetFiles().Select(fi => fi.FullName).ToList();
+            // A source folder without files of its own only gets its target folder created, so
+            // its subfolders are still visited.
+            bool bCreated;
+            if (lstFiles.Count == 0 ? CheckAndCreateDirectory(targetDirInfo, output, out bCreated)
+              : CopyFiles(true, null, lstFiles, targetDirInfo, output))
             {
-              string subDir = string.Empty;
-              // The last path segment of the source subfolder becomes the name of the target
-              // subfolder.
-              if (GetLastSubDir(subDirInfo, ref subDir))
+              // From here a failing subfolder only clears the result; the remaining subfolders are
+              // still copied.
+              bRes = true;
+              foreach (DirectoryInfo subDirInfo in sourceDirInfo.GetDirectories())
               {
-                if (!CopyDirectory(subDirInfo, new DirectoryInfo(Path.Combine(targetDirInfo.FullName, subDir)),
-                  output))
-                  bRes = false;// einer der unterverzeichnisse ist fehl geschlagen
+                string subDir = string.Empty;
+                // The last path segment of the source subfolder becomes the name of the target
+                // subfolder.
+                if (GetLastSubDir(subDirInfo, ref subDir))
+                {
+                  if (!CopyDirectory(subDirInfo, new DirectoryInfo(Path.Combine(targetDirInfo.FullName, subDir)),
+                    output))
+                    bRes = false;// einer der unterverzeichnisse ist fehl geschlagen
+                }
               }
             }
+            else
+              TraceError(output, "CopyFiles", "Quellverzeichnis (" + sourceDirInfo.FullName +
+                ") nicht vorhanden!");
           }
-          else
-            TraceError(output, "CopyFiles", "Quellverzeichnis (" + sourceDirInfo.FullName +
-              ") nicht vorhanden!");
+          catch (Exception exc)
+          {
+            TraceError(output, "CopyDirectory", exc.Message);
+            bRes = false;
+          }
         }
         else
           TraceError(output, "CopyFiles", "Quellverzeichnis (" + sourceDirInfo.FullName +
@@ -790,7 +799,9 @@ namespace Evdania.Kosim.Data.Tools
     private static bool IsSubDir(DirectoryInfo firstDirInfo, DirectoryInfo secondDirInfo)
     {
       // prüfen ob secondDirInfo mit firstDirInfo beginnt
-      return secondDirInfo.FullName.StartsWith(firstDirInfo.FullName);
+      string firstDir = firstDirInfo.FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+      string secondDir = secondDirInfo.FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+      return secondDir.StartsWith(firstDir, StringComparison.OrdinalIgnoreCase);
     }
 
     /// <summary>
