@@ -486,6 +486,12 @@ namespace Evdania.Kosim.Misc
 		/// </summary>
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
+			if(dvLeistungsstufe == null)
+			{
+				Close();
+				return;
+			}
+
 			// delete Leistungsstufe
 			Leistungsstufe.Delete(ref manager, this.id);
 
