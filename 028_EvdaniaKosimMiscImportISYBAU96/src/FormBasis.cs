@@ -495,6 +495,14 @@ namespace Evdania.Kosim.Misc.ImportISYBAU96
 		#region btnZurueck_Click()
 		private void btnZurueck_Click(object sender, System.EventArgs e)
 		{
+			// Step 6 reads the files and moves on by itself, so back from step 7 returns to the file page;
+			// the log step 6 opened is closed and what it read is dropped, so step 6 can run again.
+			if (this.schritt == 7)
+			{
+				Protokoll.WriteEndDocumentXML();
+				this.manager.dsIsybau96.Clear();
+				this.schritt -= 1;
+			}
 			this.schritt -= 1;
 			UsrCtrlSteuerung();
 		}
