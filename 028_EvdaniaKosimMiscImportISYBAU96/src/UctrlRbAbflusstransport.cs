@@ -178,8 +178,11 @@ namespace Evdania.Kosim.Misc.ImportISYBAU96
 		internal void SetRbAbflTransp()
 		{
 			Randbedingungen.Rueckstauebenen = this.checkBox_Rueckstauebenen.Checked;
-			Randbedingungen.Querschnitt = Convert.ToDouble(this.textBox_Querschnitt.Text.ToString(this.nf));
-			Randbedingungen.Betriebsrauhheit = Convert.ToDouble(this.textBox_Betriebsrauhheit.Text.ToString(this.nf));
+			double wert;
+			if (double.TryParse(this.textBox_Querschnitt.Text.ToString(this.nf), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out wert))
+				Randbedingungen.Querschnitt = wert;
+			if (double.TryParse(this.textBox_Betriebsrauhheit.Text.ToString(this.nf), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out wert))
+				Randbedingungen.Betriebsrauhheit = wert;
 			if (this.textBox_QmaxQvoll.Text.ToString() != "")
 			{
 				Randbedingungen.QmaxQvoll = Convert.ToDouble(this.textBox_QmaxQvoll.Text.ToString(this.nf));
