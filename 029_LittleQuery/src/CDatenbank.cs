@@ -103,7 +103,7 @@ namespace LittleQuery {
                         connectionString = string.Format("Database={0};ServerType=1;USER={1}", tempFile, userName) + clientLibrary;
                         connection = new FbConnection(connectionString);
 
-                        if (!System.IO.File.Exists(database)) {
+                        if (!System.IO.File.Exists(databaseName)) {
                             FbConnection.CreateDatabase(connectionString, 4096, true, false);
                         }
 
@@ -154,6 +154,7 @@ namespace LittleQuery {
             StringBuilder currentCommand = new StringBuilder();
 
             bool inApostroph = false;
+            char quoteChar = ' ';
             bool inKommentar = false;
             bool inZeile = false;
             char lastChar = ' ';
@@ -162,10 +163,11 @@ namespace LittleQuery {
                 if (!inKommentar && !inZeile) {
                     
                     currentCommand = currentCommand.Append(c);
-                    // Single and double quotes toggle the same flag, so a terminator or comment
-                    // marker inside either kind of quote is kept as command text.
-                    if (c == '\'' || c == '\"') {
+                    // A quote is closed only by the same kind of quote, so a terminator, comment
+                    // marker or other quote inside either kind of quote is kept as command text.
+                    if ((c == '\'' || c == '\"') && (!inApostroph || c == quoteChar)) {
                         inApostroph = !inApostroph;
+                        quoteChar = c;
                     } else if (!inApostroph) {
                         if (c == trenner) {
                             // Der Befehl ist jetzt vollständig.
@@ -556,8 +558,8 @@ namespace LittleQuery {
                     // The temporary copy is written back over the original file only after the
                     // connection is closed, so all changes made through the copy reach the
                     // original on close.
-                    System.IO.File.Copy(tempFile, databaseName, true);
                     FbConnection.ClearAllPools();
+                    System.IO.File.Copy(tempFile, databaseName, true);
                     System.IO.File.Delete(tempFile);
                 }
                 connection = null;
