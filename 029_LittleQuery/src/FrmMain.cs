@@ -14,6 +14,7 @@ namespace LittleQuery
         CDatenbank datenbank;
         TextBox currentCommand;
         private int abZeile;
+        private int abTeil;
         private string[] zeilen;
         private bool hasPrinterSettings;
 
@@ -279,7 +280,8 @@ namespace LittleQuery
                 // shown.
                 if (ac != Properties.Settings.Default.AutoCommit)
                 {
-                    datenbank.Commit();
+                    if (datenbank != null)
+                        datenbank.Commit();
                     txtCommit.Text = Properties.Settings.Default.AutoCommit ? "ON" : "OFF";
                 }
             }
@@ -465,6 +467,9 @@ namespace LittleQuery
                         ClearResult();
                         datenbank.Execute(stb.ToString(), this.tabRegister);
                     }
+                    catch (Exception)
+                    {
+                    }
                     finally
                     {
                         txtResult.Text = datenbank.Result();
@@ -592,6 +597,7 @@ namespace LittleQuery
             // PrintPage resumes from abZeile, so it must be reset here or a new print would start
             // where the previous one stopped.
             abZeile = 0;
+            abTeil = 0;
 
             // Falls noch keine Drucker-Einstellung vorhanden, feststellen lassen
             if (!hasPrinterSettings)
@@ -617,7 +623,7 @@ namespace LittleQuery
                 // ceil(250 / 2) = 125 characters.
                 int width = (int)Math.Ceiling((double)zeilen[i].Length / divider);
 
-                for (int j = 0; j < divider; j++)
+                for (int j = (i == abZeile) ? abTeil : 0; j < divider; j++)
                 {
                     int breite = width;
                     if (j * width <= zeilen[i].Length)
@@ -634,8 +640,17 @@ namespace LittleQuery
                         y += 18;
                         if (y > (e.PageSettings.Bounds.Height - 80))
                         {
-                            // The next page starts with the source line after i.
-                            abZeile = i + 1;
+                            // The next page continues with the row after j, or with the source line after i.
+                            if (j + 1 < divider)
+                            {
+                                abZeile = i;
+                                abTeil = j + 1;
+                            }
+                            else
+                            {
+                                abZeile = i + 1;
+                                abTeil = 0;
+                            }
                             e.HasMorePages = true;
                             return;
                         }
