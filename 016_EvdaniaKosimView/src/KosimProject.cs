@@ -1329,9 +1329,8 @@ namespace Evdania.Kosim.View
 
             FileInfo file = new FileInfo(filename);
             string fullName = file.FullName;					// *.kdtb with full path
-            // IndexOf finds the first occurrence of the extension text. A directory or name that
-            // contains the same text earlier would be cut at that point.
-            int startIdx = fullName.IndexOf(file.Extension);	// current extension with dot
+            // LastIndexOf finds the real extension, so an earlier match in the folder or name stays.
+            int startIdx = fullName.LastIndexOf(file.Extension);	// current extension with dot
             string startFile = fullName.Remove(startIdx);		// remove extension	(+ dot)
 
             // remove kdtb if already a good extension. family 01 starts with 1!

@@ -203,17 +203,16 @@ namespace Evdania.Kosim.Data.Process
 
         /// <summary>
         /// Derives the output paths from the project file. For C:\p\proj.kos the database becomes
-        /// C:\p\proj.db3 and the log C:\p\DB3-Change.log. IndexOf takes the first occurrence, so a
-        /// folder name containing the extension text shifts the cut.
+        /// C:\p\proj.db3 and the log C:\p\DB3-Change.log.
         /// </summary>
         private void InitLog()
         {
             FileInfo fi = new FileInfo(manager.Filename);
-            int p = fi.FullName.IndexOf(fi.Extension, 0);
+            int p = fi.FullName.LastIndexOf(fi.Extension);
             StringBuilder s = new StringBuilder(fi.FullName.Remove(p, fi.Extension.Length));
             databasename = s + ".db3";
 
-            int pn = fi.FullName.IndexOf(fi.Name, 0);
+            int pn = fi.FullName.LastIndexOf(fi.Name);
             s = new StringBuilder(fi.FullName.Remove(pn, fi.Name.Length));
             logfile = s + "DB3-Change.log";
 
