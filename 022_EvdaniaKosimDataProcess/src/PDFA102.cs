@@ -117,10 +117,9 @@ namespace Evdania.Kosim.Data.Process {
 
         private void WritePdf( ref KosimProcess dsKosimProcess ) {
             // The query only keeps rows of the active simulation type and excludes structure type
-            // 6. It is deferred LINQ, so it is evaluated when the foreach below starts. The row
-            // order comes from the table itself; the sort string chosen in the constructor is not
-            // applied here.
-            var tb = from myRow in dsKosimProcess.A128 where myRow.Simulationstyp == (int)simtype && myRow.Bauwerkstyp != 6 select myRow;
+            // 6. It is deferred LINQ, so it is evaluated when the foreach below starts. The rows
+            // come in the sort order chosen in the constructor.
+            var tb = from myRow in dsKosimProcess.A128.Select("", order).Cast<KosimProcess.A128Row>() where myRow.Simulationstyp == (int)simtype && myRow.Bauwerkstyp != 6 select myRow;
 
             bool firstDs = true;
 

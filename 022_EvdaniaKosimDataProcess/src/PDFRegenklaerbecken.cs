@@ -137,7 +137,7 @@ namespace Evdania.Kosim.Data.Process
 		private void WritePdf(KosimProcess dsKosimProcess, KosimInventory dsKosimInventory)
 		{
 			// typ: RKB mit und ohne Dauerstau
-			foreach(KosimProcess.RegenwasserbehandlungBestandRow rowRKB in dsKosimProcess.RegenwasserbehandlungBestand.Where(
+			foreach(KosimProcess.RegenwasserbehandlungBestandRow rowRKB in dsKosimProcess.RegenwasserbehandlungBestand.Select("", order).Cast<KosimProcess.RegenwasserbehandlungBestandRow>().Where(
 				fl => (fl.TypUeberlauf == 3 || fl.TypUeberlauf == 2) 
 					&& fl.Simulationstyp == (Int32)simtype
 					&& fl.IDRechenlauf == idRL))
@@ -213,7 +213,7 @@ namespace Evdania.Kosim.Data.Process
 
 					// foreign Table simple..
 					var rowPLFZ = dsKosimProcess.RegenwasserbehandlungProzessLFZ.Where(
-						rb => rb.ID == rowRKB.ID).FirstOrDefault();
+						rb => rb.ID == rowRKB.ID && rb.Simulationstyp == rowRKB.Simulationstyp && rb.IDRechenlauf == rowRKB.IDRechenlauf).FirstOrDefault();
 
 					// The volume rows and the duration row depend on the same LFZ row. If it is
 					// missing, both are left out.
@@ -229,7 +229,7 @@ namespace Evdania.Kosim.Data.Process
 					}
 
 					var rowPMJW = dsKosimProcess.RegenwasserbehandlungProzessMJW.Where(
-						rb => rb.ID == rowRKB.ID).FirstOrDefault();
+						rb => rb.ID == rowRKB.ID && rb.Simulationstyp == rowRKB.Simulationstyp && rb.IDRechenlauf == rowRKB.IDRechenlauf).FirstOrDefault();
 
 					if (rowPMJW != null)
 					{

@@ -3,6 +3,7 @@ using Evdania.Kosim.Data.Process.Properties;
 using O2S.Components.PDF4NET.Graphics;
 using System;
 using System.Data;
+using System.Linq;
 
 namespace Evdania.Kosim.Data.Process
 {
@@ -115,7 +116,7 @@ namespace Evdania.Kosim.Data.Process
             // Only overflow types Klaer and Becken (the soil filters) are printed, and only rows of the
             // current simulation type and calculation run. Both values must already be set in the
             // base class before this runs.
-            var RWBs = dsKosimProcess.RegenwasserbehandlungBestand.Where(
+            var RWBs = dsKosimProcess.RegenwasserbehandlungBestand.Select("", order).Cast<KosimProcess.RegenwasserbehandlungBestandRow>().Where(
                     (fl) => (fl.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.Klaer || fl.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.Becken)
                                                                     && (fl.Simulationstyp == (int)simtype) && (fl.IDRechenlauf == idRL));
             // Passed by ref to every NewDSDetails call, so the base class can keep page state
