@@ -79,8 +79,8 @@ namespace Evdania.Kosim.Data.Process
             // has no name field.
             row.Bezeichnung = KosimSystem.GetBezeichnung(ref dsKosimProcess, row.ID);
             row.Gebietstyp = csv.ReadInt32();
-            // Enum.GetName returns null for a value not defined in GebietKind.
-            row.GebietstypAsString = Enum.GetName(typeof(GebietKind), row.Gebietstyp);
+            // Enum.GetName returns null for a value not defined in GebietKind; the name then stays empty.
+            row.GebietstypAsString = Enum.GetName(typeof(GebietKind), row.Gebietstyp) ?? "";
             row.VQRbefestigt = csv.ReadSingle();
             row.VQRteilbefestigt = csv.ReadSingle();
             row.VQRunbefestigt = csv.ReadSingle();
@@ -319,7 +319,7 @@ namespace Evdania.Kosim.Data.Process
             row.Jahr = bin.ReadInt32();
             row.Bezeichnung = KosimSystem.GetBezeichnung(ref dsKosimProcess, row.ID);
             row.Gebietstyp = bin.ReadInt32();
-            row.GebietstypAsString = Enum.GetName(typeof(GebietKind), row.Gebietstyp);
+            row.GebietstypAsString = Enum.GetName(typeof(GebietKind), row.Gebietstyp) ?? "";
             row.VQRbefestigt = bin.ReadSingle();
             row.VQRteilbefestigt = bin.ReadSingle();
             row.VQRunbefestigt = bin.ReadSingle();

@@ -103,8 +103,8 @@ namespace Evdania.Kosim.Data.Process
         // file.
         row.Bezeichnung = KosimSystem.GetBezeichnung(ref dsKosimProcess, row.ID);       // Bezeichnung
         row.Gebietstyp = csv.ReadInt32();                                               // Gebietstyp
-        // An area type that GebietKind does not define gives null from Enum.GetName.
-        row.GebietstypAsString = System.Enum.GetName(typeof(GebietKind), row.Gebietstyp);
+        // An area type that GebietKind does not define gives null from Enum.GetName, stored as "".
+        row.GebietstypAsString = System.Enum.GetName(typeof(GebietKind), row.Gebietstyp) ?? "";
         row.VQRbefestigt = csv.ReadSingle();                                            // VQRbefestigt
         row.VQRteilbefestigt = csv.ReadSingle();                                        // VQRteilbefestigt
         row.VQRunbefestigt = csv.ReadSingle();                                          // VQRunbefestigt
@@ -426,7 +426,7 @@ namespace Evdania.Kosim.Data.Process
         ((KosimProcess.GebietProzessLFZRow)row).ID = bin.ReadInt32();                                                 // ID
         ((KosimProcess.GebietProzessLFZRow)row).Bezeichnung = KosimSystem.GetBezeichnung(ref dsKosimProcess, ((KosimProcess.GebietProzessLFZRow)row).ID);                  // Bezeichnung
         ((KosimProcess.GebietProzessLFZRow)row).Gebietstyp = bin.ReadInt32();                                         // Gebietstyp
-        ((KosimProcess.GebietProzessLFZRow)row).GebietstypAsString = System.Enum.GetName(typeof(GebietKind), ((KosimProcess.GebietProzessLFZRow)row).Gebietstyp);
+        ((KosimProcess.GebietProzessLFZRow)row).GebietstypAsString = System.Enum.GetName(typeof(GebietKind), ((KosimProcess.GebietProzessLFZRow)row).Gebietstyp) ?? "";
         ((KosimProcess.GebietProzessLFZRow)row).VQRbefestigt = bin.ReadSingle();                                      // VQRbefestigt
         ((KosimProcess.GebietProzessLFZRow)row).VQRteilbefestigt = bin.ReadSingle();                                  // VQRteilbefestigt
         ((KosimProcess.GebietProzessLFZRow)row).VQRunbefestigt = bin.ReadSingle();                                    // VQRunbefestigt
