@@ -202,7 +202,7 @@ namespace Evdania.Kosim.Data.Process
                     // This test compares the localized display name of the substance, so the AFS63
                     // formula only applies when the name stored in the dataset matches the
                     // resource string exactly.
-                    if (rwbjahrsgRow.Stoffgroesse == Resources.AFS63)
+                    if (rwbjahrsgRow.Stoffgroesse == Resources.AFS63 && filterflaeche != 0)
                     {
                         double oberhalb = 1;
                         if (rowRwbBestand.OberhalbDB)
@@ -216,8 +216,7 @@ namespace Evdania.Kosim.Data.Process
                             // the inflow concentration Czu, scaled by 0.8 when OberhalbDB is set,
                             // divided by filterflaeche * 1000. Example: VQabdr 1000, Czu 100,
                             // oberhalb 1, filterflaeche 2 gives 1000 * 0.95 * 100 / 2000 = 47.5.
-                            // There is no guard for filterflaeche == 0 in this branch, unlike the
-                            // else branch, so a zero area gives infinity or NaN here.
+                            // A zero area skips this branch (rate 0).
                             rwbjahrsgRow.Frachtrate = (float)(rowRwbProzessJahr.VQabdr*0.95*rwbjahrsgRow.Czu*oberhalb)/(filterflaeche*1000);
                         }
                         else
@@ -558,7 +557,7 @@ namespace Evdania.Kosim.Data.Process
                 // rowRwbProzessJahr, which ReadBin always passes in already filled.
                 if (rowRwbBestand != null)
                 {
-                    if (rwbjahrsgRow.Stoffgroesse == Resources.AFS63)
+                    if (rwbjahrsgRow.Stoffgroesse == Resources.AFS63 && filterflaeche != 0)
                     {
                         double oberhalb = 1;
                         if (rowRwbBestand.OberhalbDB)

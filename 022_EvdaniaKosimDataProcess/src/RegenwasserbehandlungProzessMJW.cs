@@ -509,7 +509,7 @@ namespace Evdania.Kosim.Data.Process
                     // For the AFS63 substance only, the general load rate is replaced by one
                     // derived from the drained volume of the parent row and the inflow
                     // concentration.
-                    if (row.Stoffgroesse == Properties.Resources.AFS63)
+                    if (row.Stoffgroesse == Properties.Resources.AFS63 && fFilterflaeche != 0)
                     {
                         double dOberhalbDB = 1.0;
                         if (bestandRow.OberhalbDB)
@@ -529,9 +529,8 @@ namespace Evdania.Kosim.Data.Process
                             // Case with TypUeberlauf == 0: only 95% of VQabdr counts, scaled by
                             // Czu and the OberhalbDB factor and divided by filter area times 1000.
                             // Example: VQabdr 1000, Czu 50, dOberhalbDB 0.8, filter area 100 gives
-                            // 1000 * 0.95 * 50 * 0.8 / 100000 = 0.38. Division is in float, so a
-                            // zero filter area yields infinity or NaN here instead of the 0 of the
-                            // general branch.
+                            // 1000 * 0.95 * 50 * 0.8 / 100000 = 0.38. A zero filter area skips this
+                            // branch and keeps the general 0.
                             row.Frachtrate =
                                 (float)(prow.VQabdr * 0.95 * row.Czu * dOberhalbDB) / (fFilterflaeche * 1000);
                         }
