@@ -278,9 +278,6 @@ namespace Evdania.Kosim.Data.Process
                 pw.Write(row2.Cab2);
                 // SF Fehler MW
                 pw.Write(row2.SFFehler);
-                // After being written, SFFehler is set to zero in the dataset itself. A second
-                // Write or WriteBinSG on the same data then outputs zero for this column.
-                row2.SFFehler = 0.0f;
             }
         }
 

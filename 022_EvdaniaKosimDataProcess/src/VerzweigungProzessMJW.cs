@@ -232,9 +232,6 @@ namespace Evdania.Kosim.Data.Process
 				pw.Write(row.SFab2);
 				pw.Write(row.Cab2);
 				pw.Write(row.SFFehler);
-				// SFFehler is cleared in the dataset after being written, so writing again prints
-				// zero.
-				row.SFFehler = 0;
 			}
 		}
         
