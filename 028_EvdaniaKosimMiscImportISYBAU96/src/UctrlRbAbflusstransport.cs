@@ -183,10 +183,8 @@ namespace Evdania.Kosim.Misc.ImportISYBAU96
 				Randbedingungen.Querschnitt = wert;
 			if (double.TryParse(this.textBox_Betriebsrauhheit.Text.ToString(this.nf), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out wert))
 				Randbedingungen.Betriebsrauhheit = wert;
-			if (this.textBox_QmaxQvoll.Text.ToString() != "")
-			{
-				Randbedingungen.QmaxQvoll = Convert.ToDouble(this.textBox_QmaxQvoll.Text.ToString(this.nf));
-            }
+			if (double.TryParse(this.textBox_QmaxQvoll.Text.ToString(this.nf), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out wert))
+				Randbedingungen.QmaxQvoll = wert;
             // QmaxQvoll never goes below 0.1. An empty box keeps the previously stored value,
             // which is then raised to 0.1 if lower; e.g. a stored 0.05 with an empty box becomes
             // 0.1.

@@ -184,8 +184,11 @@ namespace Evdania.Kosim.Misc.ImportISYBAU96
 			Randbedingungen.Parameterbefestigt = GetParameterID(this.comboBox_Befestigt);
 			Randbedingungen.ParameterDach = GetParameterID(this.comboBox_Dach);
 			Randbedingungen.Parameterunbefestigt = GetParameterID(this.comboBox_Unbefestigt);
-			Randbedingungen.Fliesszeitbefestigt = Convert.ToDouble(this.textBox_FliesszeitBefestigt.Text, this.nf);
-			Randbedingungen.Fliesszeitunbefestigt = Convert.ToDouble(this.textBox_FliesszeitUnbefestigt.Text, this.nf);
+			double wert;
+			if (double.TryParse(this.textBox_FliesszeitBefestigt.Text, NumberStyles.Float | NumberStyles.AllowThousands, this.nf, out wert))
+				Randbedingungen.Fliesszeitbefestigt = wert;
+			if (double.TryParse(this.textBox_FliesszeitUnbefestigt.Text, NumberStyles.Float | NumberStyles.AllowThousands, this.nf, out wert))
+				Randbedingungen.Fliesszeitunbefestigt = wert;
 		}
 
 		/// <summary>
