@@ -71,7 +71,10 @@ namespace Evdania.Tests.ImportWizard
                         Get<RadioButton>(files, "rBtn_TypST").Checked = true;
                         Get<TextBox>(files, "txtBoxFileST").Text = folder.File("netz.ST");
                         Assert.True(weiter.Enabled);
-                        // reads and checks, then shows the special structures
+                        // reads and checks, then shows the special structures; back leads to the files, which are read again
+                        weiter.PerformClick();
+                        Get<Button>(form, "btnZurueck").PerformClick();
+                        Assert.True(Get<Panel>(form, "pnlMain").Controls.Contains(files));
                         weiter.PerformClick();
                         Assert.Equal("S3", Get<ImportISYBAU96Manager>(form, "manager").dsIsybau96.Speichereinrichtung.Single().name);
                         // the special structures saved as SB XML into the file chosen in the save dialog
@@ -130,6 +133,28 @@ namespace Evdania.Tests.ImportWizard
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        /// <summary>
+        /// A cross section the transport page can't read keeps the boundary condition it showed.
+        /// </summary>
+        [Fact]
+        public void TransportPageKeepsTheCrossSectionForTextItCannotRead()
+        {
+            double querschnitt = Randbedingungen.Querschnitt;
+            try
+            {
+                Randbedingungen.Querschnitt = 1.5;
+                var page = new UctrlRbAbflusstransport(new NumberFormatInfo { NumberGroupSeparator = "", NumberDecimalSeparator = "." });
+                Invoke(page, "GetRbAbflTransp");
+                Get<TextBox>(page, "textBox_Querschnitt").Text = "";
+                Invoke(page, "SetRbAbflTransp");
+                Assert.Equal(1.5, Randbedingungen.Querschnitt);
+            }
+            finally
+            {
+                Randbedingungen.Querschnitt = querschnitt;
             }
         }
     }

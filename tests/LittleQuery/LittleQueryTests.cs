@@ -145,13 +145,40 @@ namespace Evdania.Tests.LittleQuery
                     "CREATE TABLE T (ID INTEGER, NAME VARCHAR(20));\nCOMMIT;\n" +
                     "/* block; comment */ INSERT INTO T VALUES (1, 'a;b'); -- line; comment\n" +
                     "INSERT INTO T VALUES (2, '--x');\n" +
+                    "INSERT INTO T VALUES (4, 'd\"; e');\n" +
                     "SET TERM ^;\nINSERT INTO T VALUES (3, 'c')^\n" +
                     "SELECT ID, NAME FROM T ORDER BY ID");
 
-                Assert.Equal(4, result.Split('\n').Count(l => l.StartsWith("OK - The command has no result set")));
-                Assert.Matches(@"1\s+a;b\r?\n\s+2\s+--x\r?\n\s+3\s+c\r?\n", result);
+                Assert.Equal(5, result.Split('\n').Count(l => l.StartsWith("OK - The command has no result set")));
+                Assert.Matches(@"1\s+a;b\r?\n\s+2\s+--x\r?\n\s+3\s+c\r?\n\s+4\s+d""; e\r?\n", result);
                 Assert.DoesNotContain("comment", result);
             }
+        }
+
+        [Fact]
+        public void PrintGoesOnWithTheRestOfAWrappedLineOnTheNextPage()
+        {
+            WithFrmMain("", form =>
+            {
+                // 47 short lines and one of 250 characters (4 printed rows): on A4, 48 rows a page, only its first row fits on page 1
+                TextBox sql = Get<TextBox>(form, "txtSQL1");
+                sql.Text = string.Join("\r\n", Enumerable.Repeat("x", 47).Concat(new[] { new string('y', 250) }));
+                typeof(FrmMain).GetField("zeilen", Members).SetValue(form, sql.Text.Split(new char[] { '\n' }));
+                var seite = new System.Drawing.Printing.PageSettings { PaperSize = new System.Drawing.Printing.PaperSize("A4", 827, 1169), Margins = new System.Drawing.Printing.Margins(100, 100, 100, 100) };
+                var mitText = new System.Collections.Generic.List<bool>();
+                bool weiter = true;
+                while (weiter && mitText.Count < 5)
+                    using (var bild = new System.Drawing.Bitmap(827, 1169))
+                    using (var grafik = System.Drawing.Graphics.FromImage(bild))
+                    {
+                        var e = new System.Drawing.Printing.PrintPageEventArgs(grafik, new System.Drawing.Rectangle(100, 100, 627, 969), new System.Drawing.Rectangle(0, 0, 827, 1169), seite);
+                        Call(form, "printDocument1_PrintPage", null, e);
+                        weiter = e.HasMorePages;
+                        // the first printed row of the page (y 40..58, from x 30)
+                        mitText.Add(Enumerable.Range(30, 400).Any(x => Enumerable.Range(40, 18).Any(y => bild.GetPixel(x, y).A != 0)));
+                    }
+                Assert.Equal(new[] { true, true }, mitText);
+            });
         }
 
         [Fact]

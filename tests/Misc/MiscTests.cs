@@ -1,7 +1,9 @@
 using System.IO;
+using System.Reflection;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
+using Evdania.Kosim.Data.Inventory;
 using Evdania.Kosim.Misc;
 using Xunit;
 
@@ -38,6 +40,34 @@ namespace Evdania.Tests.Misc
             var rm = new ResourceManager("Evdania.Kosim.Misc.General", typeof(KosimHelp).Assembly);
             var xml = new MemoryStream(Encoding.UTF8.GetBytes("<Combo><Caption>{Ueberlauf}</Caption><Caption>{Unbekannt}</Caption><Caption>{Ueberlauf}</Caption></Combo>"));
             Assert.Equal("<Combo><Caption>Ablauf</Caption><Caption>{Unbekannt}</Caption><Caption>Ablauf</Caption></Combo>", XMLHelper.OpenXML(xml, rm));
+        }
+    }
+
+    /// <summary>
+    /// 027's stage editor of a pump as the property grid opens it (016 SchaltstufeEditor), on the pump's id.
+    /// </summary>
+    [Collection("Inventory")]
+    public class LeistungsSchaltstufeFormTests
+    {
+        /// <summary>
+        /// For a pump without a stage set the editor has nothing to edit; OK closes it and leaves the project as it was.
+        /// </summary>
+        [Fact]
+        public void OkOnAPumpWithoutStagesClosesAndChangesNothing()
+        {
+            var m = new InventoryManager("kosim.default");
+            m.Clear();
+            m.New();
+            Assert.True(m.ReadVorbelegung());
+            m.Complete();
+            int pumpe = Pumpe.Create(ref m, DatenKind.Kosimdaten);
+            using (var form = new LeistungsSchaltstufeForm(ref m, pumpe))
+            {
+                form.Show();
+                ((Button)typeof(LeistungsSchaltstufeForm).GetField("btnOK", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+                Assert.False(form.Visible);
+            }
+            Assert.Null(Leistungsstufe.Get(ref m, pumpe));
         }
     }
 }

@@ -37,6 +37,9 @@ namespace Evdania.Tests.Simulation
             using (var folder = new TestFolder())
             {
                 InventoryManager m = SmallNetwork();
+                // a pump's power stage goes in under its stage set, as the switch points do
+                int stufen = Leistungsstufe.Create(ref m, Pumpe.Create(ref m, DatenKind.Kosimdaten));
+                LeistungsstufeElement.Create(ref m, stufen, 1, 0.05);
                 var sim = new SimulationManager(ref m);
                 sim.Filename = folder.File("netz.kdtb");
                 sim.Extension();
@@ -49,6 +52,7 @@ namespace Evdania.Tests.Simulation
 
                 var read = new MofaInventory();
                 read.ReadXml(sim.Filename);
+                Assert.Equal(stufen, (int)Assert.Single(read.LeistungsstufeElement)["IDLeistungsstufe"]);
                 KosimInventory.SchachtRow schacht = Assert.Single(m.dsKosimInventory.Schacht);
                 MofaInventory.SchachtRow written = Assert.Single(read.Schacht);
                 Assert.Equal(schacht.id, written.ID);

@@ -65,7 +65,17 @@ namespace Evdania.Tests.Tools
 
                 Assert.False(FileTools.CopyDirectory(source, new DirectoryInfo(Path.Combine(source.FullName, "SubDir1")), errors));
                 Assert.Contains("darf kein Unterverzeichnis", errors.ToString());
+
+                // a sibling whose name begins with the source's name is no subfolder
+                Assert.True(FileTools.CopyDirectory(source, new DirectoryInfo(folder.File("quelle_kopie")), new DumpOutputInString()));
             }
+        }
+
+        [Fact]
+        public void ReplaceExtensionKeepsAFolderThatCarriesTheSameExtension()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "lauf.erg");
+            Assert.Equal(Path.Combine(folder, "lauf.klog"), FileTools.ReplaceExtension(Path.Combine(folder, "lauf.erg"), "klog"));
         }
 
         [Fact]
