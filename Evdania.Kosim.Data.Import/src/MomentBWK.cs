@@ -869,7 +869,7 @@ namespace Evdania.Kosim.Data.Import
                 laenge_breite = Math.Sqrt(row.Volumen / row.Stauraumlaenge); // Skript
                 // Example: volume 400 over length 100 gives sqrt(4) = 2.0, rounded, times 1000 =
                 // 2000 for height and width.
-                laenge_breite = Math.Round(laenge_breite, 3) * 1000.0; // Issue #130
+                laenge_breite = Math.Round(laenge_breite, 3) * 1000.0;
 
                 row.Profilhoehe = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Profilhoehe", (int)Math.Round(laenge_breite, 3), ProtoWert.berechnet);
 
