@@ -25,7 +25,7 @@ namespace Evdania.Kosim.Data.Import
 				}else if(index == data.Count){
                     data.Add(value);
 				}else{
-					ImportProtokoll.SetMessage(String.Format(ImportKosim6Manager.rmStr.GetString("excIndexerRRB"),(object)value.Name));
+					ImportProtokoll.SetMessage(String.Format(ImportKosim6Manager.rmStr.GetString("excIndexerRRB"),value.Name));
 				}
 			}
 		}

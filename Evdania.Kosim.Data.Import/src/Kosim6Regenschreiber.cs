@@ -20,7 +20,7 @@ namespace Evdania.Kosim.Data.Import
 				}else if(index == data.Count){
                     data.Add(value);
 				}else{
-					ImportProtokoll.SetMessage(String.Format(ImportKosim6Manager.rmStr.GetString("excIndexerRS"),(object)value.Name));
+					ImportProtokoll.SetMessage(String.Format(ImportKosim6Manager.rmStr.GetString("excIndexerRS"),value.Name));
 				}
 			}
 		}

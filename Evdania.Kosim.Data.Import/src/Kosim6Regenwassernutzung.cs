@@ -21,7 +21,7 @@ namespace Evdania.Kosim.Data.Import
 				}else if(index == data.Count){
                     data.Add(value);
 				}else{
-					ImportProtokoll.SetMessage(String.Format(ImportKosim6Manager.rmStr.GetString("excIndexerRWN"),(object)value.Name));
+					ImportProtokoll.SetMessage(String.Format(ImportKosim6Manager.rmStr.GetString("excIndexerRWN"),value.Name));
 				}
 			}
 		}

@@ -35,7 +35,7 @@ namespace Evdania.Kosim.Data.Import
 				}else if(index == data.Count){
 					data.Add(value);
 				}else{
-					ImportProtokoll.SetMessage(String.Format(ImportKosim6Manager.rmStr.GetString("excIndexerWTGanglinie"),(object)value.Name));
+					ImportProtokoll.SetMessage(String.Format(ImportKosim6Manager.rmStr.GetString("excIndexerWTGanglinie"),value.Name));
 				}
 			}
 		}
