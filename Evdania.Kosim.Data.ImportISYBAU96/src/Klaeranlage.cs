@@ -143,9 +143,9 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
 				{
 					case XmlNodeType.Element:	
 						if(tr.Name.CompareTo("Name")==0)
-							rw.name = (string)XMLHelper.getElementString(tr);
+							rw.name = XMLHelper.getElementString(tr);
 						else if(tr.Name.CompareTo("Art")==0)
-							rw.art = (int) XMLHelper.getElementInt32(tr);		
+							rw.art = XMLHelper.getElementInt32(tr);		
 						break;
 					case XmlNodeType.EndElement:	
 						if(tr.Name.CompareTo("Klaeranlage")==0)

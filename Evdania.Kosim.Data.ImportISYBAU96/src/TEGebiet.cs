@@ -285,7 +285,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
 					{
 						ArrayList akitstrecke = new ArrayList();
 						akitstrecke = Fliesswegverfolgung.GetFliesswege(ref manager, ArrayListGebietsauslaesse[0].ToString(), ArrayListGebietsteil, false);
-						row_G.fliesszeit = (double)Fliesszeit.LaengsteFliesszeit(ref manager, akitstrecke);
+						row_G.fliesszeit = Fliesszeit.LaengsteFliesszeit(ref manager, akitstrecke);
 						row_G.gebietsauslass = ArrayListGebietsauslaesse[0].ToString();	
 					}
 				}
