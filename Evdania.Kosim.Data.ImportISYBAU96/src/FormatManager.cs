@@ -20,9 +20,9 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
 		protected void Extension()
 		{
 			fiFile = new FileInfo(manager.Filename);
-			string extern0 = fiFile.Extension;
-			int i = fiFile.FullName.LastIndexOf(extern0);						// Dateiende suchen
-			System.Text.StringBuilder builder = new System.Text.StringBuilder(fiFile.FullName.Remove(i, extern0.Length));
+			string alteEndung = fiFile.Extension;
+			int i = fiFile.FullName.LastIndexOf(alteEndung);						// Dateiende suchen
+			System.Text.StringBuilder builder = new System.Text.StringBuilder(fiFile.FullName.Remove(i, alteEndung.Length));
 			builder.Append('.');						
 			builder.Append(extension);											// Dateiendung an Dateiname anhaengen
 			fiFile = new FileInfo(builder.ToString());							// neues FileInfo anlegen
