@@ -550,10 +550,10 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
     /// </summary>
     internal bool NextLine(ref FortranReader ftr)
     {
-      bool b = ftr.NextLine();
-      if (b)
+      bool gelesen = ftr.NextLine();
+      if (gelesen)
         SetStep();
-      return b;
+      return gelesen;
     }
 
     /// <summary>
@@ -561,10 +561,10 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
     /// </summary>
     internal bool NextLine(ref XmlTextReader xmltr)
     {
-      bool b = xmltr.Read();
-      if (b)
+      bool gelesen = xmltr.Read();
+      if (gelesen)
         SetStep();
-      return b;
+      return gelesen;
     }
     #endregion
 
