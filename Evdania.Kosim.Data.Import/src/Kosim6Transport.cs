@@ -147,7 +147,7 @@ namespace Evdania.Kosim.Data.Import
 			KosimInventory.TransportRow ir = Transport.Get(ref manager, id);
 
 			// Welle
-			ir.transporttyp = 1;
+			ir.transporttyp = (int)Evdania.Kosim.Data.Inventory.TransporttypKind.Transportstrecke;
 
 			// Modus
 			if (tmp[index].SteuerTranslationAUS == 0)	// Berechnen

@@ -498,14 +498,14 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
           }
           else
           {
-            row_Transport.transportmodus = 2;
+            row_Transport.transportmodus = (int)Evdania.Kosim.Data.Inventory.TransportmodusKind.RetentionMitRueckstau;
           }
         }
         else
         {
           //Anschlussleitung
           row_Transport.transporttyp = (int)Evdania.Kosim.Data.Inventory.TransporttypKind.Transportstrecke;
-          row_Transport.transportmodus = 1;
+          row_Transport.transportmodus = (int)Evdania.Kosim.Data.Inventory.TransportmodusKind.Retention;
         }
         
         row_Transport.Bezeichnung = row_Haltung.name;
