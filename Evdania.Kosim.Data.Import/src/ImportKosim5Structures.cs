@@ -566,7 +566,7 @@ namespace Evdania.Kosim.Data.Import
 
             // The predecessors are fetched before the new segment is created, so the list holds
             // only the original upstream elements and never the new segment itself.
-            ArrayList tmpAL = inventoryManager.GetPredecessorsIDs(rowMWB.id);
+            ArrayList vorgaengerIDs = inventoryManager.GetPredecessorsIDs(rowMWB.id);
 
             // Neues Transportglied, das das Kanalstauvolumen ersetzt anlegen und weiterverarbeiten
             int idStK = Transport.Create(ref inventoryManager, DatenKind.Kosimdaten);
@@ -577,7 +577,7 @@ namespace Evdania.Kosim.Data.Import
             // The new node points at the new segment, which points at the structure: former
             // predecessors then drain node, segment, structure in that order.
             SetIDZielKnoten(ref inventoryManager, idKnotenBW, idStK);
-            foreach (int item in tmpAL)
+            foreach (int item in vorgaengerIDs)
             {
                 // Each former predecessor is redirected from the structure to the new node; an id
                 // that is not a transport row is skipped inside SetIDZielTransport.

@@ -118,36 +118,36 @@ namespace Evdania.Kosim.Data.Import
 			// Tabelle 'ParametersatzTWAbflussspende' anlegen
 			// Gebiet mit TW-Abflussspende
 			int old_id = 0;
-			ArrayList mylist = new ArrayList();
+			ArrayList angelegteGebiete = new ArrayList();
 			Kosim6Trockenwetter tmp = new Kosim6Trockenwetter();
 
 			// Jeden DatenCSV-Parametersatz durchgehen
 			for (int i = 0; i < data.Count; i++)
 			{
 				// Prüfen, ob der Eintrag schon in der Kosim-DS existiert
-				bool toCreate = false;
+				bool bereitsAngelegt = false;
 				// The first record is added to the list here and added again below; the duplicate
 				// entry does not change the lookup result.
 				if(i == 0)
 				{
-					mylist.Add(tmp[i].NameGebiet);
+					angelegteGebiete.Add(tmp[i].NameGebiet);
 				}
 				else
 				{
-					foreach (string name in mylist) 
+					foreach (string name in angelegteGebiete) 
 					{
 						if (name == tmp[i].NameGebiet) 
 						{
-							// Despite its name, true means the area already has a parameter set.
-							toCreate = true;
+							// True means the area already has a parameter set.
+							bereitsAngelegt = true;
 						}
 					}
 				}
 
-				if (toCreate == false)
+				if (bereitsAngelegt == false)
 				{
 					// existiert in der DS noch nicht
-					mylist.Add(tmp[i].NameGebiet);
+					angelegteGebiete.Add(tmp[i].NameGebiet);
 
 					int ibase = ParametersatzTWAbflussspende.Create (ref manager, DatenKind.Kosimdaten);
 
