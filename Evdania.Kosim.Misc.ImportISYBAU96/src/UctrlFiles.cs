@@ -236,13 +236,13 @@ namespace Evdania.Kosim.Misc.ImportISYBAU96
 		{
 			// ParentForm is null while the control is not on a form, so each use below is
 			// null-checked.
-			FormBasis form1 = (FormBasis)this.ParentForm;
+			FormBasis assistent = (FormBasis)this.ParentForm;
 
 			this.txtBoxFileK.Text =  this.openFileDialog_TypK.FileName;
 			this.groupBox_Sonderbauwerke.Enabled = true;
-			if (form1 != null)
+			if (assistent != null)
 			{
-				form1.EnabledBtnWeiter = true;
+				assistent.EnabledBtnWeiter = true;
 			}
 		}
 
@@ -302,24 +302,24 @@ namespace Evdania.Kosim.Misc.ImportISYBAU96
 
 		private void txtBoxFileK_TextChanged(object sender, EventArgs e)
 		{
-			FormBasis form1 = (FormBasis)ParentForm;
+			FormBasis assistent = (FormBasis)ParentForm;
 
 			// The network file is required. Without an existing file, both Weiter and the
 			// special-structures group are disabled.
 			if (File.Exists(this.txtBoxFileK.Text) == true)  
 			{
 				this.groupBox_Sonderbauwerke.Enabled = true;
-				if (form1 != null)
+				if (assistent != null)
 				{
-					form1.EnabledBtnWeiter = true;
+					assistent.EnabledBtnWeiter = true;
 				}
 			}
 			else
 			{
 				this.groupBox_Sonderbauwerke.Enabled = false;
-				if (form1 != null)
+				if (assistent != null)
 				{
-					form1.EnabledBtnWeiter = false;
+					assistent.EnabledBtnWeiter = false;
 				}
 			}
 		}
@@ -328,22 +328,22 @@ namespace Evdania.Kosim.Misc.ImportISYBAU96
 		{
 			if (this.grpBox_TypST.Enabled == true)
 			{
-				FormBasis form1 = (FormBasis)ParentForm;
+				FormBasis assistent = (FormBasis)ParentForm;
 
 				// An empty path passes because the special-structures file is optional. Only a
 				// path that names no existing file disables Weiter.
 				if (this.txtBoxFileST.Text == "" | File.Exists(this.txtBoxFileST.Text) == true)  
 				{
-					if (form1 != null)
+					if (assistent != null)
 					{
-						form1.EnabledBtnWeiter = true;
+						assistent.EnabledBtnWeiter = true;
 					}
 				}
 				else
 				{
-					if (form1 != null)
+					if (assistent != null)
 					{
-						form1.EnabledBtnWeiter = false;
+						assistent.EnabledBtnWeiter = false;
 					}
 				}
 			}
@@ -353,20 +353,20 @@ namespace Evdania.Kosim.Misc.ImportISYBAU96
 		{
 			if (this.grpBox_TypSB.Enabled == true)
 			{
-				FormBasis form1 = (FormBasis)ParentForm;
+				FormBasis assistent = (FormBasis)ParentForm;
 
 				if (this.txtBoxFileSB.Text == "" | File.Exists(this.txtBoxFileSB.Text) == true)  
 				{
-					if (form1 != null)
+					if (assistent != null)
 					{
-						form1.EnabledBtnWeiter = true;
+						assistent.EnabledBtnWeiter = true;
 					}
 				}
 				else
 				{
-					if (form1 != null)
+					if (assistent != null)
 					{
-						form1.EnabledBtnWeiter = false;
+						assistent.EnabledBtnWeiter = false;
 					}
 				}
 			}
