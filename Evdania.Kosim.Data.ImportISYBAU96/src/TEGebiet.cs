@@ -283,9 +283,9 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
 					// and is set only when no storage or overflow check failed.
 					if(gebietStimmtInSichÜberein)
 					{
-						ArrayList akitstrecke = new ArrayList();
-						akitstrecke = Fliesswegverfolgung.GetFliesswege(ref manager, ArrayListGebietsauslaesse[0].ToString(), ArrayListGebietsteil, false);
-						row_G.fliesszeit = Fliesszeit.LaengsteFliesszeit(ref manager, akitstrecke);
+						ArrayList fliesswege = new ArrayList();
+						fliesswege = Fliesswegverfolgung.GetFliesswege(ref manager, ArrayListGebietsauslaesse[0].ToString(), ArrayListGebietsteil, false);
+						row_G.fliesszeit = Fliesszeit.LaengsteFliesszeit(ref manager, fliesswege);
 						row_G.gebietsauslass = ArrayListGebietsauslaesse[0].ToString();	
 					}
 				}
