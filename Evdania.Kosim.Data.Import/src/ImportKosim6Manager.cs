@@ -82,22 +82,22 @@ namespace Evdania.Kosim.Data.Import
             // The reader is used only to read the identifier and is closed right after. Import()
             // opens its own reader.
             csv = new CSVReader(fiImportFile.FullName, encoding);  //.RDT-Datei wird als CSV-Datei gelesen
-            string s1 = csv.ReadString();  //Umwandlung von ASCII notwendig
+            string dateikennung = csv.ReadString();  //Umwandlung von ASCII notwendig
 
             // Format aus der Import-Datei bestimmen
-            if (s1.CompareTo(DATEIKENNUNG_63) == 0)
+            if (dateikennung.CompareTo(DATEIKENNUNG_63) == 0)
             {
                 format = ImportFormat.KOSIM63;
             }
-            else if (s1.CompareTo(DATEIKENNUNG_62) == 0)
+            else if (dateikennung.CompareTo(DATEIKENNUNG_62) == 0)
             {
                 format = ImportFormat.KOSIM62;
             }
-            else if (s1.CompareTo(DATEIKENNUNG_61) == 0)
+            else if (dateikennung.CompareTo(DATEIKENNUNG_61) == 0)
             {
                 format = ImportFormat.KOSIM61;
             }
-            else if (s1.CompareTo(DATEIKENNUNG_60) == 0)
+            else if (dateikennung.CompareTo(DATEIKENNUNG_60) == 0)
             {
                 format = ImportFormat.KOSIM60;
             }

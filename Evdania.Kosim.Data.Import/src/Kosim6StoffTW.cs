@@ -290,13 +290,13 @@ namespace Evdania.Kosim.Data.Import
 						{
 							// Maps the pollutant row back to its source column so the pattern name
 							// at the same index is used.
-							int num = Kosim6Stoffgroessen.GetIndex(
+							int stoffIndex = Kosim6Stoffgroessen.GetIndex(
 								Evdania.Kosim.Data.Inventory.Stoffgroessen.GetBezeichnung(
 								ref manager, row.idStoffgroesse));
-							if (num>=0)
+							if (stoffIndex>=0)
 							{
 								row.IDPeriode = Evdania.Kosim.Data.Inventory.Periode.
-									GetID(ref manager, data.NameTWGang[num],
+									GetID(ref manager, data.NameTWGang[stoffIndex],
 									TypBerechnungPeriodeKind.BenutzerdefinierteGanglinen);
 							}
 						}
