@@ -220,7 +220,7 @@ namespace Evdania.Viewer.Core
                 cbGruppen.Items.AddRange(gruppen.ToArray());
             }
 
-            // BUG 3775 , Anzahl auf maximal der Wert einer Int
+            // Anzahl auf maximal der Wert einer Int
             txtSeite.Maximum = Int32.MaxValue;
         }
 
@@ -947,7 +947,6 @@ namespace Evdania.Viewer.Core
             }
         }
 
-        //References issue 3582 
         private void lstThemen_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
             // A section whose visibility condition failed is unchecked again, whichever way it was
