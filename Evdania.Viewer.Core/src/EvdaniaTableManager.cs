@@ -1235,7 +1235,7 @@ namespace Evdania.Viewer.Core
                             // keeps it out of display, aggregates and factor scaling.
                             if (v is double && (double)v == double.MaxValue)
                             {
-                                dr[dc] = (object)DBNull.Value;
+                                dr[dc] = DBNull.Value;
                                 die_maxwertAusschluss = false;
                             }
                             
