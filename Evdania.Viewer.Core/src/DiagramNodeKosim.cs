@@ -14,8 +14,8 @@ namespace Evdania.Viewer.Core
             // elementtypNumber must be a key of elementTypes, otherwise the lookup throws; the
             // type needs a constructor taking (KosimNodeValues, this).
             Type type = DiagramNodeKosim<T>.elementTypes[elementtypNumber];
-            object[] objArray = new object[2] { kosimValues, this };
-            this.Node = (GoNode)(T)Activator.CreateInstance(type, objArray);
+            object[] constructorArgs = new object[2] { kosimValues, this };
+            this.Node = (GoNode)(T)Activator.CreateInstance(type, constructorArgs);
         }
 
         protected override Color GetFarbeAusEinstellungen()

@@ -334,7 +334,7 @@ namespace Evdania.Viewer.Core
         {
             System.IO.FileStream fileStream = null;
             System.IO.StreamReader streamReader = null;
-            Einstellungen str;
+            Einstellungen einstellungen;
             try
             {
                 fileStream = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
@@ -342,7 +342,7 @@ namespace Evdania.Viewer.Core
                 string deserialize = streamReader.ReadToEnd();
                 streamReader.Close();
                 fileStream.Close();
-                str = Einstellungen.Deserialize(deserialize);
+                einstellungen = Einstellungen.Deserialize(deserialize);
             }
             finally
             {
@@ -355,7 +355,7 @@ namespace Evdania.Viewer.Core
                     streamReader.Dispose();
                 }
             }
-            return str;
+            return einstellungen;
         }
     }
 }
