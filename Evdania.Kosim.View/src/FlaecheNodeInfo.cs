@@ -207,47 +207,48 @@ namespace Evdania.Kosim.View
 
 		public override void Toggle()
 		{
-			// b1 is true for every area type except the natural one. Urban fields need b1 and
-			// natural fields need !b1, so the two groups are never shown together.
-			bool b1 = (flaechentyp != FlaecheKind.natuerlich);
-			bool b2 = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.SpeicherkonstanteDirekt);
-			bool b3 = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.Fliesszeiten);
-			bool b4 = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.Schwerpunktlaufzeit);
+			// nichtNatuerlich is true for every area type except the natural one. Urban fields need
+			// nichtNatuerlich and natural fields need !nichtNatuerlich, so the two groups are never
+			// shown together.
+			bool nichtNatuerlich = (flaechentyp != FlaecheKind.natuerlich);
+			bool typSpeicherkonstanteDirekt = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.SpeicherkonstanteDirekt);
+			bool typFliesszeiten = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.Fliesszeiten);
+			bool typSchwerpunktlaufzeit = (typBerechnungSpeicherkonstante == TypBerechnungSpeicherkonstanteKind.Schwerpunktlaufzeit);
 
 			PropertyCommands["Regenstation"].Visible					= typUeberregnung != UeberregnungKind.gleichmaessig;
 			PropertyCommands["GanglinieZulauf"].Visible				= this.bGanglinienausgabe;
 			PropertyCommands["GanglinieAblauf"].Visible				= this.bGanglinienausgabe;
-			PropertyCommands["TypEinheitFlaeche"].Visible				= b1;
-			PropertyCommands["AnzahlSpeicherN"].Visible					= b1;
-			PropertyCommands["AnzahlSpeicherN"].ReadOnly				= !b2;
-			PropertyCommands["Speicherkonstante"].Visible				= b1 && b2;
-			PropertyCommands["TypBerechnungSpeicherkonstante"].Visible	= b1;
-			PropertyCommands["Schwerpunktlaufzeit"].Visible				= b1 && b4;	
+			PropertyCommands["TypEinheitFlaeche"].Visible				= nichtNatuerlich;
+			PropertyCommands["AnzahlSpeicherN"].Visible					= nichtNatuerlich;
+			PropertyCommands["AnzahlSpeicherN"].ReadOnly				= !typSpeicherkonstanteDirekt;
+			PropertyCommands["Speicherkonstante"].Visible				= nichtNatuerlich && typSpeicherkonstanteDirekt;
+			PropertyCommands["TypBerechnungSpeicherkonstante"].Visible	= nichtNatuerlich;
+			PropertyCommands["Schwerpunktlaufzeit"].Visible				= nichtNatuerlich && typSchwerpunktlaufzeit;	
 			// Always hidden, like the second natural method and both centroid times below. They
 			// are still loaded and saved.
 			PropertyCommands["TypFliesszeitKanal"].Visible				= false;
-			PropertyCommands["FliesszeitKanal"].Visible					= b1 && b3;
-			PropertyCommands["TypFliesszeitOberflaeche"].Visible		= b1 && b3;
-			PropertyCommands["FliesszeitOberflaeche"].Visible			= b1 && b3;
+			PropertyCommands["FliesszeitKanal"].Visible					= nichtNatuerlich && typFliesszeiten;
+			PropertyCommands["TypFliesszeitOberflaeche"].Visible		= nichtNatuerlich && typFliesszeiten;
+			PropertyCommands["FliesszeitOberflaeche"].Visible			= nichtNatuerlich && typFliesszeiten;
 
-			// b2 is reused here for the natural method 1. From this line on it no longer refers to
-			// the urban method.
-			b2 = (typBerechnungSpeicherkonstante1 == TypBerechnungSpeicherkonstanteNatKind.SpeicherkonstanteDirekt);
+			// typSpeicherkonstanteDirekt is reused here for the natural method 1. From this line on it
+			// no longer refers to the urban method.
+			typSpeicherkonstanteDirekt = (typBerechnungSpeicherkonstante1 == TypBerechnungSpeicherkonstanteNatKind.SpeicherkonstanteDirekt);
 		
-			PropertyCommands["TypEinheitFlaecheNat"].Visible			= !b1;
-			PropertyCommands["HoeheOben"].Visible						= !b1 && !this.bAussengebiet;
-			PropertyCommands["HoeheUnten"].Visible						= !b1 && !this.bAussengebiet;
-			PropertyCommands["AnzahlSpeicherN1"].Visible				= !b1 && b2;
-			PropertyCommands["Speicherkonstante1"].Visible				= !b1 && b2;
-			PropertyCommands["TypBerechnungSpeicherkonstante1"].Visible = !b1 && !this.bAussengebiet;
-			PropertyCommands["AnzahlSpeicherN2"].Visible				= !b1 && b2;
-			PropertyCommands["Speicherkonstante2"].Visible				= !b1 && b2;
+			PropertyCommands["TypEinheitFlaecheNat"].Visible			= !nichtNatuerlich;
+			PropertyCommands["HoeheOben"].Visible						= !nichtNatuerlich && !this.bAussengebiet;
+			PropertyCommands["HoeheUnten"].Visible						= !nichtNatuerlich && !this.bAussengebiet;
+			PropertyCommands["AnzahlSpeicherN1"].Visible				= !nichtNatuerlich && typSpeicherkonstanteDirekt;
+			PropertyCommands["Speicherkonstante1"].Visible				= !nichtNatuerlich && typSpeicherkonstanteDirekt;
+			PropertyCommands["TypBerechnungSpeicherkonstante1"].Visible = !nichtNatuerlich && !this.bAussengebiet;
+			PropertyCommands["AnzahlSpeicherN2"].Visible				= !nichtNatuerlich && typSpeicherkonstanteDirekt;
+			PropertyCommands["Speicherkonstante2"].Visible				= !nichtNatuerlich && typSpeicherkonstanteDirekt;
 			PropertyCommands["TypBerechnungSpeicherkonstante2"].Visible = false;
 			PropertyCommands["SchwerpunktlaufzeitDirektabfluss"].Visible = false;
 			PropertyCommands["SchwerpunktlaufzeitVerzoegerterabfluss"].Visible = false;
-			PropertyCommands["Beta"].Visible							= !b1 && b2;
-			PropertyCommands["Fliessgewaesserlaenge"].Visible			= !b1 && !b2 && !this.bAussengebiet;
-			PropertyCommands["GefaelleFliessgewaesserlaenge"].Visible	= !b1 && !b2 && !this.bAussengebiet;
+			PropertyCommands["Beta"].Visible							= !nichtNatuerlich && typSpeicherkonstanteDirekt;
+			PropertyCommands["Fliessgewaesserlaenge"].Visible			= !nichtNatuerlich && !typSpeicherkonstanteDirekt && !this.bAussengebiet;
+			PropertyCommands["GefaelleFliessgewaesserlaenge"].Visible	= !nichtNatuerlich && !typSpeicherkonstanteDirekt && !this.bAussengebiet;
 
             // Shown only for teilbefestigt areas, although the getter also computes a value for
             // Drainage areas.
