@@ -518,26 +518,26 @@ namespace Evdania.Kosim
                     // label.
                     if (labelType == LabelKind.FullLabel)
                     {
-                        string text1;
+                        string einheit;
 
                         // Unknown unit codes fall back to square metres.
                         switch ((TypEinheitFlaecheKind)row.TypFlaeche)
                         {
                             case TypEinheitFlaecheKind.ha:
-                                text1 = MainForm.Rm.GetString("ha");
+                                einheit = MainForm.Rm.GetString("ha");
                                 break;
                             case TypEinheitFlaecheKind.qkm:
-                                text1  = text1 = MainForm.Rm.GetString("qkm");
+                                einheit  = einheit = MainForm.Rm.GetString("qkm");
                                 break;
                             default: //Quadratmeter:
-                                text1 = MainForm.Rm.GetString("qm");
+                                einheit = MainForm.Rm.GetString("qm");
                                 break;
                         }
 
 
                         // The value is formatted as 0.0#, so 2 prints as 2.0 and 1.256 prints as
                         // 1.26.
-                        text = string.Format(" {0}\nA [{1}]={2:0.0#} \n", row.Bezeichnung, text1, row.Flaeche);
+                        text = string.Format(" {0}\nA [{1}]={2:0.0#} \n", row.Bezeichnung, einheit, row.Flaeche);
 
 
 
