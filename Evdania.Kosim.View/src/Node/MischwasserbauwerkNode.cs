@@ -1063,8 +1063,8 @@ namespace Evdania.Kosim.View.Node
 		public override void SetNodeDirection()
 		{
 			// Neue Orientierung des Mischwasserbauwerk-Rechtecks bilden
-            float y1 = (myRectangle.Center).X;
-            float y2 = (myRectangle.Center).Y;
+            float mitteX = (myRectangle.Center).X;
+            float mitteY = (myRectangle.Center).Y;
 
             switch (nodeDirection)
             {
@@ -1074,13 +1074,13 @@ namespace Evdania.Kosim.View.Node
 					// myStdSize, kept on the same center so the node turns in place.
 					myRectangle.Width = myStdSize;
 					myRectangle.Height = myStdSize * faktorPlus;
-					myRectangle.Center = new PointF(y1, y2);
+					myRectangle.Center = new PointF(mitteX, mitteY);
                     break;
                 case PositionKind.Left:
                 case PositionKind.Right:
 					myRectangle.Width = myStdSize * faktorPlus;
 					myRectangle.Height = myStdSize;
-					myRectangle.Center = new PointF(y1, y2);
+					myRectangle.Center = new PointF(mitteX, mitteY);
                     break;
             }
 
