@@ -104,12 +104,12 @@ namespace Evdania.Kosim.View
 			this.btnAbsetzwirkungBerechnenA102.Enabled = false;
 
 			//ID des verknüpften Stoffparametersatzes ermitteln:
-			int i0 = (int)this.ssd.Typ;
+			int typNummer = (int)this.ssd.Typ;
 
 			string strSort = "";
 			// typk holds the integer value of ssd.Typ. If several sets match, the first one is
 			// used.
-			string filter = "IDObjekt= "+ this.ssd.IDBasiselement.ToString() + " AND typk=" + i0.ToString();
+			string filter = "IDObjekt= "+ this.ssd.IDBasiselement.ToString() + " AND typk=" + typNummer.ToString();
 			DataView viewSbw = new DataView(KosimProject.inventoryManager.dsKosimInventory.StoffparameterSBW, filter, strSort, DataViewRowState.CurrentRows);
 
             if (viewSbw.Count > 0)
