@@ -29,18 +29,15 @@ public class AussengebietNode : KosimNode
 
 	public static AussengebietNode Create()
 	{
-		AussengebietNode aussengebietNode = new AussengebietNode();
-		return aussengebietNode;
+		return new AussengebietNode();
 	}
 	public static AussengebietNode Create(KosimInventory.AussengebietRow row)
 	{
-		AussengebietNode aussengebietNode = new AussengebietNode(row);
-		return aussengebietNode;
+		return new AussengebietNode(row);
 	}
 	public static AussengebietNode Create(int id)
 	{
-		AussengebietNode aussengebietNode = new AussengebietNode(id);
-		return aussengebietNode;
+		return new AussengebietNode(id);
 	}
 
     public void Initialize(int id, string bezeichnung)
@@ -445,8 +442,7 @@ public class AussengebietNode : KosimNode
 			// child 0 as the body, so changing the Add order would make the cast fail or return
 			// the triangle's bounds.
 			GoRectangle body = (GoRectangle)this[0];
-			RectangleF rect = body.Bounds;
-			return rect;
+			return body.Bounds;
 		}
 	}
 

@@ -918,8 +918,7 @@ namespace Evdania.Kosim.View.Node
 		{
 			get
 			{
-				RigoleNode parent = this.Parent as RigoleNode;
-				return parent;
+				return this.Parent as RigoleNode;
 			}
 		}
 
