@@ -826,8 +826,7 @@ namespace Evdania.Kosim.Misc
 			bool ok = false;
 			try
 			{
-				object obj = dbGrid[row, col];
-				value = Convert.ToDouble(obj);
+				value = Convert.ToDouble(dbGrid[row, col]);
 				ok = true;
 			}
 			catch (Exception)
