@@ -189,10 +189,10 @@ namespace Evdania.Kosim.View
 
                     try
                     {
-                        Stream str = ass.GetManifestResourceStream("Evdania.Kosim.View.Files." + fileToCopy.Name);
+                        Stream resourceStream = ass.GetManifestResourceStream("Evdania.Kosim.View.Files." + fileToCopy.Name);
                         FileStream fs = new FileStream(fileToCopy.FullName, FileMode.Create);
                         BinaryWriter bw = new BinaryWriter(fs);
-                        BinaryReader br = new BinaryReader(str);
+                        BinaryReader br = new BinaryReader(resourceStream);
                         Boolean weiterlesen = false;
                         // Copies byte by byte; the EndOfStreamException thrown by ReadByte at the
                         // end of the resource ends the loop.
