@@ -1249,7 +1249,7 @@ namespace Evdania.Kosim.View
                 // A structure of type code 6 never computes backwater. A stored true flag is
                 // corrected in the row while loading, so the inventory is changed merely by
                 // opening the panel.
-                if (row.mischwasserbauwerktyp == 6 && row.RueckstauBerechnen == true)
+                if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.RUE && row.RueckstauBerechnen == true)
                 {
                     row.RueckstauBerechnen = false;
                 }
