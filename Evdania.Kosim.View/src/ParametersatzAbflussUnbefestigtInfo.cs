@@ -116,12 +116,12 @@ namespace Evdania.Kosim.View
 
             // The four infiltration values can be edited only for a user-defined soil type on a
             // non-basis set. Other soil types take them from DefaultValueBodenart.
-            bool f = (Bodentyp == BodentypKind.Benutzerdefiniert && parametersatztyp != ParametertypKind.vorbelegt);
+            bool infiltrationEditierbar = (Bodentyp == BodentypKind.Benutzerdefiniert && parametersatztyp != ParametertypKind.vorbelegt);
 
-            PropertyCommands["Anfangsinfiltrationsrate"].ReadOnly = !f;
-            PropertyCommands["Endinfiltrationsrate"].ReadOnly = !f;
-            PropertyCommands["Regenerationskonstante"].ReadOnly = !f;
-            PropertyCommands["Rueckgangskonstante"].ReadOnly = !f;
+            PropertyCommands["Anfangsinfiltrationsrate"].ReadOnly = !infiltrationEditierbar;
+            PropertyCommands["Endinfiltrationsrate"].ReadOnly = !infiltrationEditierbar;
+            PropertyCommands["Regenerationskonstante"].ReadOnly = !infiltrationEditierbar;
+            PropertyCommands["Rueckgangskonstante"].ReadOnly = !infiltrationEditierbar;
 
             MainForm.App.GetCurrentPropertyGrid().Refresh();
 		}

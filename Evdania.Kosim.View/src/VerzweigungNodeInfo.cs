@@ -72,9 +72,9 @@ namespace Evdania.Kosim.View
 		{
 			base.PropertyCommands["Ablaufkennlinie"].Visible = bExpertenmodus;
 			// With a user-defined outflow curve the two shares can only be read, not typed in.
-			bool b = ablKLInfo.Daten.Benutzerdefiniert;
-			base.PropertyCommands["Ablauf1"].ReadOnly = b;
-			base.PropertyCommands["Ablauf2"].ReadOnly = b;
+			bool ablaufkennlinieBenutzerdefiniert = ablKLInfo.Daten.Benutzerdefiniert;
+			base.PropertyCommands["Ablauf1"].ReadOnly = ablaufkennlinieBenutzerdefiniert;
+			base.PropertyCommands["Ablauf2"].ReadOnly = ablaufkennlinieBenutzerdefiniert;
 			base.PropertyCommands["GanglinieZulauf"].Visible = ao;
 			base.PropertyCommands["GanglinieAblauf1"].Visible = ao;
 			base.PropertyCommands["GanglinieAblauf2"].Visible = ao;
