@@ -397,12 +397,12 @@ namespace Evdania.Kosim.View
 
     public override bool FinishTransaction(String tname)
     {
-      bool b = base.FinishTransaction(tname);
-      if (b)
+      bool finished = base.FinishTransaction(tname);
+      if (finished)
       {
         MainForm.App.GetCurrentGoView();
       }
-      return b;
+      return finished;
     }
 
     /// <summary>
@@ -825,10 +825,10 @@ namespace Evdania.Kosim.View
             IsDocReadOnly = ((fi.Attributes & FileAttributes.ReadOnly) != 0);
             // Setting modifiability is kept out of the undo history, and the previous
             // SkipsUndoManager value is restored afterwards.
-            bool b = SkipsUndoManager;
+            bool previousSkipsUndoManager = SkipsUndoManager;
             SkipsUndoManager = true;
             SetModifiable(!IsDocReadOnly);
-            SkipsUndoManager = b;
+            SkipsUndoManager = previousSkipsUndoManager;
           }
         }
 
