@@ -464,19 +464,19 @@ namespace evdania.Gesim.Core
                     sw.WriteLine(" ------------------------------------------------------------------------------------------------------------------------------");
                     sw.WriteLine("                                   [cbm/a]      [kg/a]      [kg/a]      [kg/a]      [kg/a]      [kg/a]      [kg/a]      [kg/a]");
                     sw.WriteLine(" ------------------------------------------------------------------------------------------------------------------------------");
-                    int num1 = (int)(vars.BSUMZU[4, 0] + vars.BSUMZU[2, 0]);
+                    int inflowNges = (int)(vars.BSUMZU[4, 0] + vars.BSUMZU[2, 0]);
                     // The same column order applies here: slots 0, 1, 3, 4, 2, then nitrate, then
                     // total nitrogen. F0 rounds to whole kg.
-                    sw.WriteLine(" ZULAUF                       " + string.Format("{0,12:F0}", (object)vars.QSUMZU[0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[0, 0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[1, 0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[3, 0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[4, 0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[2, 0]) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)num1));
+                    sw.WriteLine(" ZULAUF                       " + string.Format("{0,12:F0}", (object)vars.QSUMZU[0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[0, 0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[1, 0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[3, 0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[4, 0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[2, 0]) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)inflowNges));
                     sw.WriteLine(" ABLAUF");
-                    double num2 = vars.QSUMAB[0] + vars.QUEB[0];
+                    double fQ = vars.QSUMAB[0] + vars.QUEB[0];
                     for (int index = 0; index < 6; ++index)
                         X[index] = vars.BSUMAB[index, 0] + vars.BUEB[index, 0];
-                    int num3 = (int)(X[4] + X[2] + vars.NO3NES[0]);
-                    sw.WriteLine("          GESAMT (KA)         " + string.Format("{0,12:F0}", (object)num2) + string.Format("{0,12:F0}", (object)X[0]) + string.Format("{0,12:F0}", (object)X[1]) + string.Format("{0,12:F0}", (object)X[3]) + string.Format("{0,12:F0}", (object)X[4]) + string.Format("{0,12:F0}", (object)X[2]) + string.Format("{0,12:F0}", (object)vars.NO3NES[0]) + string.Format("{0,12:F0}", (object)num3));
+                    int outflowNges = (int)(X[4] + X[2] + vars.NO3NES[0]);
+                    sw.WriteLine("          GESAMT (KA)         " + string.Format("{0,12:F0}", (object)fQ) + string.Format("{0,12:F0}", (object)X[0]) + string.Format("{0,12:F0}", (object)X[1]) + string.Format("{0,12:F0}", (object)X[3]) + string.Format("{0,12:F0}", (object)X[4]) + string.Format("{0,12:F0}", (object)X[2]) + string.Format("{0,12:F0}", (object)vars.NO3NES[0]) + string.Format("{0,12:F0}", (object)outflowNges));
                     sw.Flush();
-                    int num4 = (int)(vars.BUEB[4, 0] + vars.BUEB[2, 0]);
-                    sw.WriteLine("   davon  UEBERLAUF (KA)      " + string.Format("{0,12:F0}", (object)vars.QUEB[0]) + string.Format("{0,12:F0}", (object)vars.BUEB[0, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[1, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[3, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[4, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[2, 0]) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)num4));
+                    int overflowNges = (int)(vars.BUEB[4, 0] + vars.BUEB[2, 0]);
+                    sw.WriteLine("   davon  UEBERLAUF (KA)      " + string.Format("{0,12:F0}", (object)vars.QUEB[0]) + string.Format("{0,12:F0}", (object)vars.BUEB[0, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[1, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[3, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[4, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[2, 0]) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)overflowNges));
                     sw.NextLine();
                 }
 
@@ -486,14 +486,14 @@ namespace evdania.Gesim.Core
                     // BSB, since it has no flow column.
                     sw.WriteLine(" UEBERLAUF (GEBIET)                       " + string.Format("{0,12:F0}", (object)vars.UEBGEB[0]) + string.Format("{0,12:F0}", (object)vars.UEBGEB[1]) + string.Format("{0,12:F0}", (object)vars.UEBGEB[3]) + string.Format("{0,12:F0}", (object)(vars.FBNH4N * vars.UEBGEB[2])) + string.Format("{0,12:F0}", (object)((1.0 - vars.FBNH4N) * vars.UEBGEB[2])) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)vars.UEBGEB[2]));
                     sw.NextLine();
-                    int num = (int)X[4] + (int)vars.NO3NES[0] + (int)X[2];
+                    int outflowNges = (int)X[4] + (int)vars.NO3NES[0] + (int)X[2];
                     DGE[0] = (int)(X[0] + vars.UEBGEB[0]);
                     DGE[1] = (int)(X[1] + vars.UEBGEB[1]);
                     DGE[2] = (int)(X[3] + vars.UEBGEB[3]);
                     DGE[3] = (int)(X[4] + vars.FBNH4N * vars.UEBGEB[2]);
                     DGE[4] = (int)(X[2] + (1.0 - vars.FBNH4N) * vars.UEBGEB[2]);
                     DGE[5] = (int)vars.NO3NES[0];
-                    DGE[6] = num + vars.UEBGEB[2];
+                    DGE[6] = outflowNges + vars.UEBGEB[2];
                     var line = " GESAMTEMISSION                           ";
                     for (int i = 0; i < DGE.Length; i++)
                     {
@@ -518,27 +518,27 @@ namespace evdania.Gesim.Core
                     sw.NextLine();
                     // Concentrations are kg/cbm times 1000, giving mg/l, printed with two
                     // decimals.
-                    double num1 = (vars.BSUMZU[4, 0] + vars.BSUMZU[2, 0]) / vars.QSUMZU[0] * 1000.0;
+                    double fKonRZU = (vars.BSUMZU[4, 0] + vars.BSUMZU[2, 0]) / vars.QSUMZU[0] * 1000.0;
                     for (int index = 0; index < 6; ++index)
                         DZU[index] = vars.BSUMZU[index, 0] / vars.QSUMZU[0] * 1000.0;
-                    sw.WriteLine(" ZULAUF                                   " + string.Format("{0,12:F2}", (object)DZU[0]) + string.Format("{0,12:F2}", (object)DZU[1]) + string.Format("{0,12:F2}", (object)DZU[3]) + string.Format("{0,12:F2}", (object)DZU[4]) + string.Format("{0,12:F2}", (object)DZU[2]) + string.Format("{0,12:F2}", (object)0) + string.Format("{0,12:F2}", (object)num1));
+                    sw.WriteLine(" ZULAUF                                   " + string.Format("{0,12:F2}", (object)DZU[0]) + string.Format("{0,12:F2}", (object)DZU[1]) + string.Format("{0,12:F2}", (object)DZU[3]) + string.Format("{0,12:F2}", (object)DZU[4]) + string.Format("{0,12:F2}", (object)DZU[2]) + string.Format("{0,12:F2}", (object)0) + string.Format("{0,12:F2}", (object)fKonRZU));
                     sw.WriteLine(" ABLAUF");
-                    double num2 = vars.QSUMAB[0] + vars.QUEB[0];
+                    double fQ = vars.QSUMAB[0] + vars.QUEB[0];
                     // Total nitrogen is truncated to int before printing, so the F2 column shows
                     // .00.
-                    int num3 = (int)((X[4] + X[2] + vars.NO3NES[0]) / num2 * 1000.0);
+                    int nges = (int)((X[4] + X[2] + vars.NO3NES[0]) / fQ * 1000.0);
                     for (int index = 0; index < 6; ++index)
-                        DAB[index] = X[index] / num2 * 1000.0;
-                    sw.WriteLine("          GESAMT (KA)                     " + string.Format("{0,12:F2}", (object)DAB[0]) + string.Format("{0,12:F2}", (object)DAB[1]) + string.Format("{0,12:F2}", (object)DAB[3]) + string.Format("{0,12:F2}", (object)DAB[4]) + string.Format("{0,12:F2}", (object)DAB[2]) + string.Format("{0,12:F2}", (object)(vars.NO3NES[0] / num2 * 1000.0)) + string.Format("{0,12:F2}", (object)num3));
+                        DAB[index] = X[index] / fQ * 1000.0;
+                    sw.WriteLine("          GESAMT (KA)                     " + string.Format("{0,12:F2}", (object)DAB[0]) + string.Format("{0,12:F2}", (object)DAB[1]) + string.Format("{0,12:F2}", (object)DAB[3]) + string.Format("{0,12:F2}", (object)DAB[4]) + string.Format("{0,12:F2}", (object)DAB[2]) + string.Format("{0,12:F2}", (object)(vars.NO3NES[0] / fQ * 1000.0)) + string.Format("{0,12:F2}", (object)nges));
                     if (vars.QUEB[0] >= 0.001)
                     {
-                        num3 = (int)((vars.BUEB[4, 0] + vars.BUEB[2, 0]) / vars.QUEB[0] * 1000.0);
+                        nges = (int)((vars.BUEB[4, 0] + vars.BUEB[2, 0]) / vars.QUEB[0] * 1000.0);
                         for (int index = 0; index < 6; ++index)
                             DUE[index] = vars.BUEB[index, 0] / vars.QUEB[0] * 1000.0;
-                        sw.WriteLine("   davon  UEBERLAUF (KA)                  " + string.Format("{0,12:F0}", (object)DUE[0]) + string.Format("{0,12:F0}", (object)DUE[1]) + string.Format("{0,12:F0}", (object)DUE[3]) + string.Format("{0,12:F0}", (object)DUE[4]) + string.Format("{0,12:F0}", (object)DUE[2]) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)num3));
+                        sw.WriteLine("   davon  UEBERLAUF (KA)                  " + string.Format("{0,12:F0}", (object)DUE[0]) + string.Format("{0,12:F0}", (object)DUE[1]) + string.Format("{0,12:F0}", (object)DUE[3]) + string.Format("{0,12:F0}", (object)DUE[4]) + string.Format("{0,12:F0}", (object)DUE[2]) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)nges));
                     }
                     // As in the CSV, the sums are divided by ISUMTS to give yearly means.
-                    double num4 = vars.ISUMTS[0];
+                    double FMZS = vars.ISUMTS[0];
                     sw.WriteLine(" MITTLERER TROCKENSUBSTANZ-GEHALT IM BELEBUNGSBECKEN");
                     sw.NextLine();
                     sw.WriteLine(" -----------------------------------------");
@@ -549,11 +549,11 @@ namespace evdania.Gesim.Core
                     sw.WriteLine(" -----------------------------------------");
                     for (int index = 0; index < vars.NSUBST; ++index)
                     {
-                        sw.WriteLine(string.Format(" {0,10:F0}", (object)(vars.TSCSUM[index, 0] / num4)) + string.Format("{0,10:F0}", (object)(vars.TSNSUM[index, 0] / num4)) + string.Format("{0,10:F0}", (object)(vars.TSPSUM[index, 0] / num4)) + string.Format("{0,10:F0}", (object)(vars.TSGSUM[index, 0] / num4)));
+                        sw.WriteLine(string.Format(" {0,10:F0}", (object)(vars.TSCSUM[index, 0] / FMZS)) + string.Format("{0,10:F0}", (object)(vars.TSNSUM[index, 0] / FMZS)) + string.Format("{0,10:F0}", (object)(vars.TSPSUM[index, 0] / FMZS)) + string.Format("{0,10:F0}", (object)(vars.TSGSUM[index, 0] / FMZS)));
                         sw.NextLine();
                         // Dividing the mean mass by the volume VSUBST for the entry gives kg/cbm,
                         // printed with three decimals.
-                        sw.WriteLine(string.Format(" {0,10:F3}", (object)(vars.TSCSUM[index, 0] / num4 / vars.VSUBST[index])) + string.Format("{0,10:F3}", (object)(vars.TSNSUM[index, 0] / num4 / vars.VSUBST[index])) + string.Format("{0,10:F3}", (object)(vars.TSPSUM[index, 0] / num4 / vars.VSUBST[index])) + string.Format("{0,10:F3}", (object)(vars.TSGSUM[index, 0] / num4 / vars.VSUBST[index])));
+                        sw.WriteLine(string.Format(" {0,10:F3}", (object)(vars.TSCSUM[index, 0] / FMZS / vars.VSUBST[index])) + string.Format("{0,10:F3}", (object)(vars.TSNSUM[index, 0] / FMZS / vars.VSUBST[index])) + string.Format("{0,10:F3}", (object)(vars.TSPSUM[index, 0] / FMZS / vars.VSUBST[index])) + string.Format("{0,10:F3}", (object)(vars.TSGSUM[index, 0] / FMZS / vars.VSUBST[index])));
                         sw.NextLine();
                         sw.NextLine();
                         sw.NextLine();
@@ -564,7 +564,7 @@ namespace evdania.Gesim.Core
                         sw.WriteLine(" -----------------------------------------");
                         sw.WriteLine("     [kg/d]    [kg/d]    [kg/d]    [kg/d]");
                         sw.WriteLine(" -----------------------------------------");
-                        sw.WriteLine(string.Format(" {0,10:F0}", (object)(vars.USCSUM[index, 0] / num4)) + string.Format("{0,10:F0}", (object)(vars.USNSUM[index, 0] / num4)) + string.Format("{0,10:F0}", (object)(vars.USPSUM[index, 0] / num4)) + string.Format("{0,10:F0}", (object)(vars.USGSUM[index, 0] / num4)));
+                        sw.WriteLine(string.Format(" {0,10:F0}", (object)(vars.USCSUM[index, 0] / FMZS)) + string.Format("{0,10:F0}", (object)(vars.USNSUM[index, 0] / FMZS)) + string.Format("{0,10:F0}", (object)(vars.USPSUM[index, 0] / FMZS)) + string.Format("{0,10:F0}", (object)(vars.USGSUM[index, 0] / FMZS)));
                         sw.NextLine();
                         sw.NextLine();
                         sw.NextLine();

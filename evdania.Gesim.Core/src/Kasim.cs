@@ -20,7 +20,7 @@ namespace evdania.Gesim.Core
         {
             try
             {
-                bool flag2 = false;
+                bool simulationEnd = false;
                 int[] actValues = new int[6];
                 vars.ISUMTS[0] = 0f;
                 vars.ISUMTS[1] = 0f;
@@ -112,15 +112,15 @@ namespace evdania.Gesim.Core
                     // DNEU is called with -1 here because the loop adds one day before each day is
                     // processed. The net effect is that the first pass runs on the start day.
                     Helper.DNEU(vars.IDAT, ref vars.IDAT, -1, 0, 0);// erster Wert des Simstarttags soll am Anfang stehen. dieser wird dummerweise per defaul um 1 Tag raufgesetzt.
-                    while (!flag2)
+                    while (!simulationEnd)
                     {
                         Helper.DNEU(vars.IDAT, ref vars.IDAT, 1, 0, 0);//wieder Simtag korriegieren
                         // Stops once the date of the record last read lies past IDTEND.
-                        flag2 = Helper.DATCOM(actValues, vars.IDTEND) < 0;
-                        if (!flag2)
+                        simulationEnd = Helper.DATCOM(actValues, vars.IDTEND) < 0;
+                        if (!simulationEnd)
                         {
-                            int j1 = vars.IDAT[0];
-                            int num3 = vars.IDAT[1];
+                            int day = vars.IDAT[0];
+                            int month = vars.IDAT[1];
                             for (int j = 1; j <= Simminutes; j++)
                             {
                                 // When the calendar day changes, the totals of the finished day
@@ -134,27 +134,27 @@ namespace evdania.Gesim.Core
                                 // A positive nextremedia counts down steps that are fed from the
                                 // dry-weather matrix instead of measured data. It is decremented
                                 // once per input interval.
-                                if (nextremedia > 0 | flag2)
+                                if (nextremedia > 0 | simulationEnd)
                                 {
                                     if (j * vars.IDT % vars.IDTIN == 0)
                                         nextremedia -= 1;
-                                    // num5 is the 1-based dry-weather column of this step. For
+                                    // dryColumn is the 1-based dry-weather column of this step. For
                                     // example, IDT = 5, NDRY = 60 and j = 12 give column 1.
-                                    int num5 = j * vars.IDT / vars.NDRY;
-                                    if (num5 == 0)
-                                        num5 = idtDAB;
-                                    vars.Q = vars.DRYMAT[0, num5 - 1];
+                                    int dryColumn = j * vars.IDT / vars.NDRY;
+                                    if (dryColumn == 0)
+                                        dryColumn = idtDAB;
+                                    vars.Q = vars.DRYMAT[0, dryColumn - 1];
                                     for (int i = 0; i < 4; i++)
                                     {
                                         if (i == 2)
                                         {
-                                            vars.B[i] = (1.0 - vars.FBNH4N) * vars.DRYMAT[i + 1, num5 - 1];
-                                            vars.B[4] = vars.FBNH4N * vars.DRYMAT[i + 1, num5 - 1];
+                                            vars.B[i] = (1.0 - vars.FBNH4N) * vars.DRYMAT[i + 1, dryColumn - 1];
+                                            vars.B[4] = vars.FBNH4N * vars.DRYMAT[i + 1, dryColumn - 1];
                                         }
                                         else
-                                            vars.B[i] = vars.DRYMAT[i + 1, num5 - 1];
+                                            vars.B[i] = vars.DRYMAT[i + 1, dryColumn - 1];
                                     }
-                                    vars.B[5] = vars.FBTS * vars.DRYMAT[1, num5 - 1];
+                                    vars.B[5] = vars.FBTS * vars.DRYMAT[1, dryColumn - 1];
                                 }
                                 else
                                 {
@@ -196,7 +196,7 @@ namespace evdania.Gesim.Core
                                             Helper.ReadVals(infile, ref actValues, ref nextremedia, ref vars.QNEXT, ref vars.BNEXT, vars.ANTEIL, ref actdate);
                                             if (Helper.DATCOM(actValues, vars.IDTEND) < 0)
                                             {
-                                                flag2 = true;
+                                                simulationEnd = true;
                                                 continue;
                                             }
                                             else
@@ -213,7 +213,7 @@ namespace evdania.Gesim.Core
                                                     Helper.Read6x9(infile, ref vars.UEBGEB);
                                                     for (int i = 0; i < 4; i++)
                                                         vars.UEBGEB[i] = (int)(vars.UEBGEB[i] * vars.ANTEIL);
-                                                    flag2 = true;
+                                                    simulationEnd = true;
                                                 }
                                             }
                                         }// 888888 daten einlesen
@@ -222,25 +222,25 @@ namespace evdania.Gesim.Core
                                     }//Zeitschritt zum Einlesen von Messdaten
                                     else
                                     {
-                                        // num6 counts the steps left until the next read,
-                                        // including this one. Dividing the remaining gap by num6
+                                        // stepsToNextRead counts the steps left until the next read,
+                                        // including this one. Dividing the remaining gap by stepsToNextRead
                                         // makes Q reach QNEXT exactly on the read step. For
                                         // example, IDTIN = 15, IDT = 5 and j = 1 give (15 - 5) / 5
                                         // + 1 = 3, so the first step covers one third of the gap.
-                                        int num6 = (vars.IDTIN - j * vars.IDT % vars.IDTIN) / vars.IDT + 1; //Minuten, die noch bis zum Einlesen der Messdaten vergehen
-                                        vars.Q = vars.QALT + (vars.QNEXT - vars.QALT) / num6;
+                                        int stepsToNextRead = (vars.IDTIN - j * vars.IDT % vars.IDTIN) / vars.IDT + 1; //Minuten, die noch bis zum Einlesen der Messdaten vergehen
+                                        vars.Q = vars.QALT + (vars.QNEXT - vars.QALT) / stepsToNextRead;
                                         for (int i = 0; i < 4; i++)
                                         {
                                             if (i == 2)
                                             {
-                                                vars.B[i] = vars.BALT[i] + ((1.0 - vars.FBNH4N) * vars.BNEXT[i] - vars.BALT[i]) / num6;
+                                                vars.B[i] = vars.BALT[i] + ((1.0 - vars.FBNH4N) * vars.BNEXT[i] - vars.BALT[i]) / stepsToNextRead;
                                                 vars.B[4] = vars.BALT[4] +
-                                                (vars.FBNH4N * vars.BNEXT[i] - vars.BALT[4]) / num6;
+                                                (vars.FBNH4N * vars.BNEXT[i] - vars.BALT[4]) / stepsToNextRead;
                                             }
                                             else
-                                                vars.B[i] = vars.BALT[i] + (vars.BNEXT[i] - vars.BALT[i]) / num6;
+                                                vars.B[i] = vars.BALT[i] + (vars.BNEXT[i] - vars.BALT[i]) / stepsToNextRead;
                                         }
-                                        vars.B[5] = vars.BALT[5] + (vars.FBTS * vars.BNEXT[0] - vars.BALT[5]) / num6;
+                                        vars.B[5] = vars.BALT[5] + (vars.FBTS * vars.BNEXT[0] - vars.BALT[5]) / stepsToNextRead;
                                     }//nächster Zulaufdatensatz
                                 }
                                 // QALT and BALT must be saved before the unit conversion below,
@@ -338,20 +338,20 @@ namespace evdania.Gesim.Core
                                     // matches the column order of the hydrograph output above.
                                     // Index 7 always sums the flow.
                                     if (vars.TKAPAR[0] == 1)
-                                        vars.BTSUAB[0, j1 - 1, num3 - 1] = vars.BTSUAB[0, j1 - 1, num3 - 1] + (vars.B[0] + vars.BUE[0]) * vars.DT;
+                                        vars.BTSUAB[0, day - 1, month - 1] = vars.BTSUAB[0, day - 1, month - 1] + (vars.B[0] + vars.BUE[0]) * vars.DT;
                                     if (vars.TKAPAR[1] == 1)
-                                        vars.BTSUAB[1, j1 - 1, num3 - 1] = vars.BTSUAB[1, j1 - 1, num3 - 1] + (vars.B[1] + vars.BUE[1]) * vars.DT;
+                                        vars.BTSUAB[1, day - 1, month - 1] = vars.BTSUAB[1, day - 1, month - 1] + (vars.B[1] + vars.BUE[1]) * vars.DT;
                                     if (vars.TKAPAR[2] == 1)
-                                        vars.BTSUAB[2, j1 - 1, num3 - 1] = vars.BTSUAB[2, j1 - 1, num3 - 1] + (vars.B[3] + vars.BUE[3]) * vars.DT;
+                                        vars.BTSUAB[2, day - 1, month - 1] = vars.BTSUAB[2, day - 1, month - 1] + (vars.B[3] + vars.BUE[3]) * vars.DT;
                                     if (vars.TKAPAR[3] == 1)
-                                        vars.BTSUAB[3, j1 - 1, num3 - 1] = vars.BTSUAB[3, j1 - 1, num3 - 1] + (vars.B[4] + vars.BUE[4]) * vars.DT;
+                                        vars.BTSUAB[3, day - 1, month - 1] = vars.BTSUAB[3, day - 1, month - 1] + (vars.B[4] + vars.BUE[4]) * vars.DT;
                                     if (vars.TKAPAR[4] == 1)
-                                        vars.BTSUAB[4, j1 - 1, num3 - 1] = vars.BTSUAB[4, j1 - 1, num3 - 1] + (vars.B[2] + vars.BUE[2]) * vars.DT;
+                                        vars.BTSUAB[4, day - 1, month - 1] = vars.BTSUAB[4, day - 1, month - 1] + (vars.B[2] + vars.BUE[2]) * vars.DT;
                                     if (vars.TKAPAR[5] == 1)
-                                        vars.BTSUAB[5, j1 - 1, num3 - 1] = vars.BTSUAB[5, j1 - 1, num3 - 1] + vars.NO3NE * vars.DT;
+                                        vars.BTSUAB[5, day - 1, month - 1] = vars.BTSUAB[5, day - 1, month - 1] + vars.NO3NE * vars.DT;
                                     if (vars.TKAPAR[6] == 1)
-                                        vars.BTSUAB[6, j1 - 1, num3 - 1] = vars.BTSUAB[6, j1 - 1, num3 - 1] + (vars.B[4] + vars.B[2] + vars.BUE[4] + vars.BUE[2] + vars.NO3NE) * vars.DT;
-                                    vars.BTSUAB[7, j1 - 1, num3 - 1] = vars.BTSUAB[7, j1 - 1, num3 - 1] + (vars.Q + vars.QUE) * vars.DT;
+                                        vars.BTSUAB[6, day - 1, month - 1] = vars.BTSUAB[6, day - 1, month - 1] + (vars.B[4] + vars.B[2] + vars.BUE[4] + vars.BUE[2] + vars.NO3NE) * vars.DT;
+                                    vars.BTSUAB[7, day - 1, month - 1] = vars.BTSUAB[7, day - 1, month - 1] + (vars.Q + vars.QUE) * vars.DT;
                                 }
                                 for (int i = 0; i < vars.NSUBST; i++)
                                 {
@@ -421,7 +421,7 @@ namespace evdania.Gesim.Core
                             Helper.Read6x9(infile, ref vars.UEBGEB);
                             for (int i = 0; i < 4; i++)
                                 vars.UEBGEB[i] = (int)(vars.UEBGEB[i] * vars.ANTEIL);
-                            flag2 = true;
+                            simulationEnd = true;
                         }
                 }//Streamreader for trockenwetterdaten
             }

@@ -61,8 +61,8 @@ namespace evdania.Gesim.Core
                 while (!flag)
                 {
                     Console.WriteLine(string.Format("{0:D2}. Tag", vars.IZITER));
-                    int num2 = 1440 / vars.IDT;
-                    for (j = 1; j <= num2; j++)
+                    int stepsPerDay = 1440 / vars.IDT;
+                    for (j = 1; j <= stepsPerDay; j++)
                     {
                         vars.Q = vars.QDRY;
                         vars.QTMIN1 = vars.Q;

@@ -22,24 +22,24 @@ namespace evdania.Gesim.Core
                 while (!flag)
                 {
                     Console.WriteLine(string.Format("{0:D2}. Tag", iter));
-                    int num2 = 1440 / vars.IDT;
-                    for (int i2 = 1; i2 <= num2; i2++)
+                    int stepsPerDay = 1440 / vars.IDT;
+                    for (int i2 = 1; i2 <= stepsPerDay; i2++)
                     {
                         // 0-based dry-weather column of this step. Requires IDT ≥ NDRY, or the
                         // first steps give index -1.
-                        int num4 = i2 * vars.IDT / vars.NDRY - 1;
-                        vars.Q = vars.DRYMAT[0, num4];
+                        int dryColumn = i2 * vars.IDT / vars.NDRY - 1;
+                        vars.Q = vars.DRYMAT[0, dryColumn];
                         for (int i = 0; i < 4; i++)
                         {
                             if (i == 2)
                             {
-                                vars.B[i] = (1.0 - vars.FBNH4N) * vars.DRYMAT[i + 1, num4];
-                                vars.B[4] = vars.FBNH4N * vars.DRYMAT[i + 1, num4];
+                                vars.B[i] = (1.0 - vars.FBNH4N) * vars.DRYMAT[i + 1, dryColumn];
+                                vars.B[4] = vars.FBNH4N * vars.DRYMAT[i + 1, dryColumn];
                             }
                             else
-                                vars.B[i] = vars.DRYMAT[i + 1, num4];
+                                vars.B[i] = vars.DRYMAT[i + 1, dryColumn];
                         }
-                        vars.B[5] = vars.FBTS * vars.DRYMAT[1, num4];
+                        vars.B[5] = vars.FBTS * vars.DRYMAT[1, dryColumn];
                         vars.Q = vars.Q * 86400.0 / 1000.0;
                         for (int i = 0; i < 6; i++)
                             vars.B[i] = vars.B[i] * 86400.0 / 1000.0;
@@ -94,9 +94,9 @@ namespace evdania.Gesim.Core
                                 vars.CABMAX[j2] = vars.B[j2] / vars.Q;
                         }
                         // The combined effluent value adds NO3NE to slots 2 and 4.
-                        double num6 = (vars.B[2] + vars.B[4] + vars.NO3NE) / vars.Q;
-                        if (num6 > vars.CABMAX[5])
-                            vars.CABMAX[5] = num6;
+                        double ngesConcentration = (vars.B[2] + vars.B[4] + vars.NO3NE) / vars.Q;
+                        if (ngesConcentration > vars.CABMAX[5])
+                            vars.CABMAX[5] = ngesConcentration;
                         if (vars.NO3NE / vars.Q > vars.CNOMAX)
                             vars.CNOMAX = vars.NO3NE / vars.Q;
                         for (int j2 = 0; j2 < 6; j2++)
