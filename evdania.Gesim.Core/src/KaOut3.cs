@@ -390,7 +390,7 @@ namespace evdania.Gesim.Core
 
             using (var sw = new CSVWriter(outFilePath, true, Encoding.UTF8))
             {
-                sw.WriteLine(string.Format(" ERGEBNISSE DES JAHRES {0,4:F0}", (object)Jahr));
+                sw.WriteLine(string.Format(" ERGEBNISSE DES JAHRES {0,4:F0}", Jahr));
                 sw.WriteLine(" =========================");
                 sw.NextLine();
                 sw.WriteLine(" TAGESABLAUFWASSERMENGEN");
@@ -404,23 +404,23 @@ namespace evdania.Gesim.Core
                 // show whatever the BTSUAB slot holds.
                 for (int index1 = 0; index1 < 31; ++index1)
                 {
-                    string str = string.Format(" {0,3:F0}  I", (object)(index1 + 1));
+                    string str = string.Format(" {0,3:F0}  I", index1 + 1);
                     for (int index2 = 0; index2 < 12; ++index2)
                     {
                         // The first month column is one character narrower, so that the columns
                         // line up under the header after the "I" separator.
                         if (index2 == 0)
-                            str += string.Format("{0,8:F0}", (object)vars.BTSUAB[7, index1, index2]);
+                            str += string.Format("{0,8:F0}", vars.BTSUAB[7, index1, index2]);
                         else
-                            str += string.Format("{0,9:F0}", (object)vars.BTSUAB[7, index1, index2]);
+                            str += string.Format("{0,9:F0}", vars.BTSUAB[7, index1, index2]);
                     }
 
-                    var line = str + string.Format("  I {0,3:F0}", (object)(index1 + 1));
+                    var line = str + string.Format("  I {0,3:F0}", index1 + 1);
                     sw.WriteLine(line);
                 }
 
                 sw.NextLine();
-                sw.WriteLine(string.Format(" ERGEBNISSE DES JAHRES {0,4:F0}", (object)Jahr));
+                sw.WriteLine(string.Format(" ERGEBNISSE DES JAHRES {0,4:F0}", Jahr));
                 sw.NextLine();
                 sw.NextLine();
                 // Loops over parameters 0..6. GetStoffBez gives the matching title, so its order
@@ -438,16 +438,16 @@ namespace evdania.Gesim.Core
                     sw.WriteLine(" ------------------------------------------------------------------------------------------------------------------------------");
                     for (int index1 = 0; index1 < 31; ++index1)
                     {
-                        string str = string.Format(" {0,3:F0}  I", (object)(index1 + 1));
+                        string str = string.Format(" {0,3:F0}  I", index1 + 1);
                         for (int index2 = 0; index2 < 12; ++index2)
                         {
                             if (index2 == 0)
-                                str += string.Format("{0,8:F0}", (object)vars.BTSUAB[index3, index1, index2]);
+                                str += string.Format("{0,8:F0}", vars.BTSUAB[index3, index1, index2]);
                             else
-                                str += string.Format("{0,9:F0}", (object)vars.BTSUAB[index3, index1, index2]);
+                                str += string.Format("{0,9:F0}", vars.BTSUAB[index3, index1, index2]);
                         }
 
-                        var line = str + string.Format("  I {0,3:F0}", (object)(index1 + 1));
+                        var line = str + string.Format("  I {0,3:F0}", index1 + 1);
                         sw.WriteLine(line);
                     }
                 }
@@ -467,16 +467,16 @@ namespace evdania.Gesim.Core
                     int inflowNges = (int)(vars.BSUMZU[4, 0] + vars.BSUMZU[2, 0]);
                     // The same column order applies here: slots 0, 1, 3, 4, 2, then nitrate, then
                     // total nitrogen. F0 rounds to whole kg.
-                    sw.WriteLine(" ZULAUF                       " + string.Format("{0,12:F0}", (object)vars.QSUMZU[0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[0, 0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[1, 0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[3, 0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[4, 0]) + string.Format("{0,12:F0}", (object)vars.BSUMZU[2, 0]) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)inflowNges));
+                    sw.WriteLine(" ZULAUF                       " + string.Format("{0,12:F0}", vars.QSUMZU[0]) + string.Format("{0,12:F0}", vars.BSUMZU[0, 0]) + string.Format("{0,12:F0}", vars.BSUMZU[1, 0]) + string.Format("{0,12:F0}", vars.BSUMZU[3, 0]) + string.Format("{0,12:F0}", vars.BSUMZU[4, 0]) + string.Format("{0,12:F0}", vars.BSUMZU[2, 0]) + string.Format("{0,12:F0}", 0) + string.Format("{0,12:F0}", inflowNges));
                     sw.WriteLine(" ABLAUF");
                     double fQ = vars.QSUMAB[0] + vars.QUEB[0];
                     for (int index = 0; index < 6; ++index)
                         X[index] = vars.BSUMAB[index, 0] + vars.BUEB[index, 0];
                     int outflowNges = (int)(X[4] + X[2] + vars.NO3NES[0]);
-                    sw.WriteLine("          GESAMT (KA)         " + string.Format("{0,12:F0}", (object)fQ) + string.Format("{0,12:F0}", (object)X[0]) + string.Format("{0,12:F0}", (object)X[1]) + string.Format("{0,12:F0}", (object)X[3]) + string.Format("{0,12:F0}", (object)X[4]) + string.Format("{0,12:F0}", (object)X[2]) + string.Format("{0,12:F0}", (object)vars.NO3NES[0]) + string.Format("{0,12:F0}", (object)outflowNges));
+                    sw.WriteLine("          GESAMT (KA)         " + string.Format("{0,12:F0}", fQ) + string.Format("{0,12:F0}", X[0]) + string.Format("{0,12:F0}", X[1]) + string.Format("{0,12:F0}", X[3]) + string.Format("{0,12:F0}", X[4]) + string.Format("{0,12:F0}", X[2]) + string.Format("{0,12:F0}", vars.NO3NES[0]) + string.Format("{0,12:F0}", outflowNges));
                     sw.Flush();
                     int overflowNges = (int)(vars.BUEB[4, 0] + vars.BUEB[2, 0]);
-                    sw.WriteLine("   davon  UEBERLAUF (KA)      " + string.Format("{0,12:F0}", (object)vars.QUEB[0]) + string.Format("{0,12:F0}", (object)vars.BUEB[0, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[1, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[3, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[4, 0]) + string.Format("{0,12:F0}", (object)vars.BUEB[2, 0]) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)overflowNges));
+                    sw.WriteLine("   davon  UEBERLAUF (KA)      " + string.Format("{0,12:F0}", vars.QUEB[0]) + string.Format("{0,12:F0}", vars.BUEB[0, 0]) + string.Format("{0,12:F0}", vars.BUEB[1, 0]) + string.Format("{0,12:F0}", vars.BUEB[3, 0]) + string.Format("{0,12:F0}", vars.BUEB[4, 0]) + string.Format("{0,12:F0}", vars.BUEB[2, 0]) + string.Format("{0,12:F0}", 0) + string.Format("{0,12:F0}", overflowNges));
                     sw.NextLine();
                 }
 
@@ -484,7 +484,7 @@ namespace evdania.Gesim.Core
                 {
                     // The area row is shorter at the front so that its first value falls under
                     // BSB, since it has no flow column.
-                    sw.WriteLine(" UEBERLAUF (GEBIET)                       " + string.Format("{0,12:F0}", (object)vars.UEBGEB[0]) + string.Format("{0,12:F0}", (object)vars.UEBGEB[1]) + string.Format("{0,12:F0}", (object)vars.UEBGEB[3]) + string.Format("{0,12:F0}", (object)(vars.FBNH4N * vars.UEBGEB[2])) + string.Format("{0,12:F0}", (object)((1.0 - vars.FBNH4N) * vars.UEBGEB[2])) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)vars.UEBGEB[2]));
+                    sw.WriteLine(" UEBERLAUF (GEBIET)                       " + string.Format("{0,12:F0}", vars.UEBGEB[0]) + string.Format("{0,12:F0}", vars.UEBGEB[1]) + string.Format("{0,12:F0}", vars.UEBGEB[3]) + string.Format("{0,12:F0}", vars.FBNH4N * vars.UEBGEB[2]) + string.Format("{0,12:F0}", (1.0 - vars.FBNH4N) * vars.UEBGEB[2]) + string.Format("{0,12:F0}", 0) + string.Format("{0,12:F0}", vars.UEBGEB[2]));
                     sw.NextLine();
                     int outflowNges = (int)X[4] + (int)vars.NO3NES[0] + (int)X[2];
                     DGE[0] = (int)(X[0] + vars.UEBGEB[0]);
@@ -497,7 +497,7 @@ namespace evdania.Gesim.Core
                     var line = " GESAMTEMISSION                           ";
                     for (int i = 0; i < DGE.Length; i++)
                     {
-                        line += string.Format("{0,12:F0}", (object)DGE[i]);
+                        line += string.Format("{0,12:F0}", DGE[i]);
                     }
 
                     sw.WriteLine(line);
@@ -521,7 +521,7 @@ namespace evdania.Gesim.Core
                     double fKonRZU = (vars.BSUMZU[4, 0] + vars.BSUMZU[2, 0]) / vars.QSUMZU[0] * 1000.0;
                     for (int index = 0; index < 6; ++index)
                         DZU[index] = vars.BSUMZU[index, 0] / vars.QSUMZU[0] * 1000.0;
-                    sw.WriteLine(" ZULAUF                                   " + string.Format("{0,12:F2}", (object)DZU[0]) + string.Format("{0,12:F2}", (object)DZU[1]) + string.Format("{0,12:F2}", (object)DZU[3]) + string.Format("{0,12:F2}", (object)DZU[4]) + string.Format("{0,12:F2}", (object)DZU[2]) + string.Format("{0,12:F2}", (object)0) + string.Format("{0,12:F2}", (object)fKonRZU));
+                    sw.WriteLine(" ZULAUF                                   " + string.Format("{0,12:F2}", DZU[0]) + string.Format("{0,12:F2}", DZU[1]) + string.Format("{0,12:F2}", DZU[3]) + string.Format("{0,12:F2}", DZU[4]) + string.Format("{0,12:F2}", DZU[2]) + string.Format("{0,12:F2}", 0) + string.Format("{0,12:F2}", fKonRZU));
                     sw.WriteLine(" ABLAUF");
                     double fQ = vars.QSUMAB[0] + vars.QUEB[0];
                     // Total nitrogen is truncated to int before printing, so the F2 column shows
@@ -529,13 +529,13 @@ namespace evdania.Gesim.Core
                     int nges = (int)((X[4] + X[2] + vars.NO3NES[0]) / fQ * 1000.0);
                     for (int index = 0; index < 6; ++index)
                         DAB[index] = X[index] / fQ * 1000.0;
-                    sw.WriteLine("          GESAMT (KA)                     " + string.Format("{0,12:F2}", (object)DAB[0]) + string.Format("{0,12:F2}", (object)DAB[1]) + string.Format("{0,12:F2}", (object)DAB[3]) + string.Format("{0,12:F2}", (object)DAB[4]) + string.Format("{0,12:F2}", (object)DAB[2]) + string.Format("{0,12:F2}", (object)(vars.NO3NES[0] / fQ * 1000.0)) + string.Format("{0,12:F2}", (object)nges));
+                    sw.WriteLine("          GESAMT (KA)                     " + string.Format("{0,12:F2}", DAB[0]) + string.Format("{0,12:F2}", DAB[1]) + string.Format("{0,12:F2}", DAB[3]) + string.Format("{0,12:F2}", DAB[4]) + string.Format("{0,12:F2}", DAB[2]) + string.Format("{0,12:F2}", vars.NO3NES[0] / fQ * 1000.0) + string.Format("{0,12:F2}", nges));
                     if (vars.QUEB[0] >= 0.001)
                     {
                         nges = (int)((vars.BUEB[4, 0] + vars.BUEB[2, 0]) / vars.QUEB[0] * 1000.0);
                         for (int index = 0; index < 6; ++index)
                             DUE[index] = vars.BUEB[index, 0] / vars.QUEB[0] * 1000.0;
-                        sw.WriteLine("   davon  UEBERLAUF (KA)                  " + string.Format("{0,12:F0}", (object)DUE[0]) + string.Format("{0,12:F0}", (object)DUE[1]) + string.Format("{0,12:F0}", (object)DUE[3]) + string.Format("{0,12:F0}", (object)DUE[4]) + string.Format("{0,12:F0}", (object)DUE[2]) + string.Format("{0,12:F0}", (object)0) + string.Format("{0,12:F0}", (object)nges));
+                        sw.WriteLine("   davon  UEBERLAUF (KA)                  " + string.Format("{0,12:F0}", DUE[0]) + string.Format("{0,12:F0}", DUE[1]) + string.Format("{0,12:F0}", DUE[3]) + string.Format("{0,12:F0}", DUE[4]) + string.Format("{0,12:F0}", DUE[2]) + string.Format("{0,12:F0}", 0) + string.Format("{0,12:F0}", nges));
                     }
                     // As in the CSV, the sums are divided by ISUMTS to give yearly means.
                     double FMZS = vars.ISUMTS[0];
@@ -549,11 +549,11 @@ namespace evdania.Gesim.Core
                     sw.WriteLine(" -----------------------------------------");
                     for (int index = 0; index < vars.NSUBST; ++index)
                     {
-                        sw.WriteLine(string.Format(" {0,10:F0}", (object)(vars.TSCSUM[index, 0] / FMZS)) + string.Format("{0,10:F0}", (object)(vars.TSNSUM[index, 0] / FMZS)) + string.Format("{0,10:F0}", (object)(vars.TSPSUM[index, 0] / FMZS)) + string.Format("{0,10:F0}", (object)(vars.TSGSUM[index, 0] / FMZS)));
+                        sw.WriteLine(string.Format(" {0,10:F0}", vars.TSCSUM[index, 0] / FMZS) + string.Format("{0,10:F0}", vars.TSNSUM[index, 0] / FMZS) + string.Format("{0,10:F0}", vars.TSPSUM[index, 0] / FMZS) + string.Format("{0,10:F0}", vars.TSGSUM[index, 0] / FMZS));
                         sw.NextLine();
                         // Dividing the mean mass by the volume VSUBST for the entry gives kg/cbm,
                         // printed with three decimals.
-                        sw.WriteLine(string.Format(" {0,10:F3}", (object)(vars.TSCSUM[index, 0] / FMZS / vars.VSUBST[index])) + string.Format("{0,10:F3}", (object)(vars.TSNSUM[index, 0] / FMZS / vars.VSUBST[index])) + string.Format("{0,10:F3}", (object)(vars.TSPSUM[index, 0] / FMZS / vars.VSUBST[index])) + string.Format("{0,10:F3}", (object)(vars.TSGSUM[index, 0] / FMZS / vars.VSUBST[index])));
+                        sw.WriteLine(string.Format(" {0,10:F3}", vars.TSCSUM[index, 0] / FMZS / vars.VSUBST[index]) + string.Format("{0,10:F3}", vars.TSNSUM[index, 0] / FMZS / vars.VSUBST[index]) + string.Format("{0,10:F3}", vars.TSPSUM[index, 0] / FMZS / vars.VSUBST[index]) + string.Format("{0,10:F3}", vars.TSGSUM[index, 0] / FMZS / vars.VSUBST[index]));
                         sw.NextLine();
                         sw.NextLine();
                         sw.NextLine();
@@ -564,7 +564,7 @@ namespace evdania.Gesim.Core
                         sw.WriteLine(" -----------------------------------------");
                         sw.WriteLine("     [kg/d]    [kg/d]    [kg/d]    [kg/d]");
                         sw.WriteLine(" -----------------------------------------");
-                        sw.WriteLine(string.Format(" {0,10:F0}", (object)(vars.USCSUM[index, 0] / FMZS)) + string.Format("{0,10:F0}", (object)(vars.USNSUM[index, 0] / FMZS)) + string.Format("{0,10:F0}", (object)(vars.USPSUM[index, 0] / FMZS)) + string.Format("{0,10:F0}", (object)(vars.USGSUM[index, 0] / FMZS)));
+                        sw.WriteLine(string.Format(" {0,10:F0}", vars.USCSUM[index, 0] / FMZS) + string.Format("{0,10:F0}", vars.USNSUM[index, 0] / FMZS) + string.Format("{0,10:F0}", vars.USPSUM[index, 0] / FMZS) + string.Format("{0,10:F0}", vars.USGSUM[index, 0] / FMZS));
                         sw.NextLine();
                         sw.NextLine();
                         sw.NextLine();
@@ -577,9 +577,9 @@ namespace evdania.Gesim.Core
                         sw.WriteLine(" -----------------------------------------");
                         // The TN column is printed only when MITNTB is 1.
                         if (vars.MITNTB[index] == 1)
-                            sw.WriteLine(" " + string.Format("{0,10:F0}", (object)(vars.TSCSUM[index, 0] / vars.USCSUM[index, 0])) + string.Format("{0,10:F0}", (object)(vars.TSNSUM[index, 0] / vars.USNSUM[index, 0])));
+                            sw.WriteLine(" " + string.Format("{0,10:F0}", vars.TSCSUM[index, 0] / vars.USCSUM[index, 0]) + string.Format("{0,10:F0}", vars.TSNSUM[index, 0] / vars.USNSUM[index, 0]));
                         else
-                            sw.WriteLine(" " + string.Format("{0,10:F0}", (object)(vars.TSCSUM[index, 0] / vars.USCSUM[index, 0])));
+                            sw.WriteLine(" " + string.Format("{0,10:F0}", vars.TSCSUM[index, 0] / vars.USCSUM[index, 0]));
                         sw.NextLine();
                     }
                 }
