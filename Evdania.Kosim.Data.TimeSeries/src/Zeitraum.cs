@@ -55,7 +55,7 @@ namespace Evdania.Kosim.Data.TimeSeries
 
 			// The time step follows the Ende date, so it must be read after both dates to keep the
 			// stream aligned.
-			deltaT = (int)bin.ReadInt32();
+			deltaT = bin.ReadInt32();
 		}
 	}
 }
