@@ -266,12 +266,12 @@ namespace Evdania.Kosim.FlexReport
                 // loaded separately below.
                 flxReport1.Load(path, "Master");
 
-                string temp = flxReport1.DataSource.RecordSource;
+                string recordSource = flxReport1.DataSource.RecordSource;
 
                 // The template's RecordSource is matched by exact, case-sensitive name against the
                 // public properties of KosimProcess. When no property matches, the Recordset
                 // loaded with the template is left as it is.
-                foreach (PropertyInfo p in (DsKosimProcess.GetType()).GetProperties().Where(prop => prop.Name == temp))
+                foreach (PropertyInfo p in (DsKosimProcess.GetType()).GetProperties().Where(prop => prop.Name == recordSource))
                 {
                     flxReport1.DataSource.Recordset = p.GetValue(DsKosimProcess);
                 }
@@ -336,9 +336,9 @@ namespace Evdania.Kosim.FlexReport
                             // its embedded document name. It then gets its own Recordset and field
                             // values, separate from the master.
                             subReport.Load(path, ((C1DocumentSource)(fieldSubreport.Subreport)).DocumentName);
-                            temp = GetRecordsourceSubreport(fieldSubreport);
+                            recordSource = GetRecordsourceSubreport(fieldSubreport);
 
-                            foreach (PropertyInfo p in (DsKosimProcess.GetType()).GetProperties().Where(prop => prop.Name == temp))
+                            foreach (PropertyInfo p in (DsKosimProcess.GetType()).GetProperties().Where(prop => prop.Name == recordSource))
                             {
                                 subReport.DataSource.Recordset = p.GetValue(DsKosimProcess);
                             }
