@@ -46,13 +46,13 @@ namespace Evdania.Kosim.Data.Process.Sensitivitaet
         {
 
             // es werden nur zwei Stellen des Wertes ug1 und ug2 beachtet! Bspw. ug1 = 918,01 / ug2 = 123,97
-            AG tmp = lAG.Find(delegate(AG tmp1) { return tmp1.UG1 >= ug1 * 0.99999 && tmp1.UG1 <= ug1 * 1.00001 && tmp1.UG2 >= ug2 * 0.99999 && tmp1.UG2 <= ug2 * 1.00001; });
+            AG match = lAG.Find(delegate(AG candidate) { return candidate.UG1 >= ug1 * 0.99999 && candidate.UG1 <= ug1 * 1.00001 && candidate.UG2 >= ug2 * 0.99999 && candidate.UG2 <= ug2 * 1.00001; });
             // Find returns the first entry whose UG1 and UG2 both lie within ±0.001% of the
             // arguments, e.g. ug1 = 1000 matches 999.99 to 1000.01. A null UG1 or UG2 makes the
             // lifted comparisons false, so such entries never match.
-            if (tmp != null && tmp.AG_Wert != null)
+            if (match != null && match.AG_Wert != null)
             {
-                return (float)tmp.AG_Wert;
+                return (float)match.AG_Wert;
             }
             // Zero also comes back when nothing matched or the match has no AG_Wert, so it cannot
             // be told apart from a stored zero.
@@ -69,10 +69,10 @@ namespace Evdania.Kosim.Data.Process.Sensitivitaet
         {
 
             // Only UG1 is tested; UG2 is ignored, so the first entry in list order wins.
-            AG tmp = lAG.Find(delegate(AG tmp1) { return tmp1.UG1 >= ug1 * 0.99999 && tmp1.UG1 <= ug1 * 1.00001; });
-            if (tmp != null && tmp.AG_Wert != null)
+            AG match = lAG.Find(delegate(AG candidate) { return candidate.UG1 >= ug1 * 0.99999 && candidate.UG1 <= ug1 * 1.00001; });
+            if (match != null && match.AG_Wert != null)
             {
-                return (float)tmp.AG_Wert;
+                return (float)match.AG_Wert;
             }
             return 0;
         }
