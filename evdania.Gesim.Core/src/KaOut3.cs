@@ -402,20 +402,20 @@ namespace evdania.Gesim.Core
                 sw.WriteLine(" ------------------------------------------------------------------------------------------------------------------------------");
                 // All 31 rows are printed for every month, whatever its length. Days a month lacks
                 // show whatever the BTSUAB slot holds.
-                for (int index1 = 0; index1 < 31; ++index1)
+                for (int day = 0; day < 31; ++day)
                 {
-                    string str = string.Format(" {0,3:F0}  I", index1 + 1);
-                    for (int index2 = 0; index2 < 12; ++index2)
+                    string str = string.Format(" {0,3:F0}  I", day + 1);
+                    for (int month = 0; month < 12; ++month)
                     {
                         // The first month column is one character narrower, so that the columns
                         // line up under the header after the "I" separator.
-                        if (index2 == 0)
-                            str += string.Format("{0,8:F0}", vars.BTSUAB[7, index1, index2]);
+                        if (month == 0)
+                            str += string.Format("{0,8:F0}", vars.BTSUAB[7, day, month]);
                         else
-                            str += string.Format("{0,9:F0}", vars.BTSUAB[7, index1, index2]);
+                            str += string.Format("{0,9:F0}", vars.BTSUAB[7, day, month]);
                     }
 
-                    var line = str + string.Format("  I {0,3:F0}", index1 + 1);
+                    var line = str + string.Format("  I {0,3:F0}", day + 1);
                     sw.WriteLine(line);
                 }
 
@@ -425,9 +425,9 @@ namespace evdania.Gesim.Core
                 sw.NextLine();
                 // Loops over parameters 0..6. GetStoffBez gives the matching title, so its order
                 // must follow the BTSUAB slots.
-                for (int index3 = 0; index3 <= 6; ++index3)
+                for (int parameter = 0; parameter <= 6; ++parameter)
                 {
-                    string stoffBez = GetStoffBez(index3);
+                    string stoffBez = GetStoffBez(parameter);
                     sw.NextLine();
                     sw.WriteLine(" TAGESABLAUFFRACHTEN FUER SCHMUTZPARAMETER " + stoffBez);
                     sw.WriteLine(" ===============================================");
@@ -436,18 +436,18 @@ namespace evdania.Gesim.Core
                     sw.WriteLine(" ------------------------------------------------------------------------------------------------------------------------------");
                     sw.WriteLine("      I   [kg/d]   [kg/d]   [kg/d]   [kg/d]   [kg/d]   [kg/d]   [kg/d]   [kg/d]   [kg/d]   [kg/d]   [kg/d]   [kg/d] I");
                     sw.WriteLine(" ------------------------------------------------------------------------------------------------------------------------------");
-                    for (int index1 = 0; index1 < 31; ++index1)
+                    for (int day = 0; day < 31; ++day)
                     {
-                        string str = string.Format(" {0,3:F0}  I", index1 + 1);
-                        for (int index2 = 0; index2 < 12; ++index2)
+                        string str = string.Format(" {0,3:F0}  I", day + 1);
+                        for (int month = 0; month < 12; ++month)
                         {
-                            if (index2 == 0)
-                                str += string.Format("{0,8:F0}", vars.BTSUAB[index3, index1, index2]);
+                            if (month == 0)
+                                str += string.Format("{0,8:F0}", vars.BTSUAB[parameter, day, month]);
                             else
-                                str += string.Format("{0,9:F0}", vars.BTSUAB[index3, index1, index2]);
+                                str += string.Format("{0,9:F0}", vars.BTSUAB[parameter, day, month]);
                         }
 
-                        var line = str + string.Format("  I {0,3:F0}", index1 + 1);
+                        var line = str + string.Format("  I {0,3:F0}", day + 1);
                         sw.WriteLine(line);
                     }
                 }
