@@ -415,8 +415,7 @@ namespace evdania.Gesim.Core
                             str += string.Format("{0,9:F0}", vars.BTSUAB[7, day, month]);
                     }
 
-                    var line = str + string.Format("  I {0,3:F0}", day + 1);
-                    sw.WriteLine(line);
+                    sw.WriteLine(str + string.Format("  I {0,3:F0}", day + 1));
                 }
 
                 sw.NextLine();
@@ -447,8 +446,7 @@ namespace evdania.Gesim.Core
                                 str += string.Format("{0,9:F0}", vars.BTSUAB[parameter, day, month]);
                         }
 
-                        var line = str + string.Format("  I {0,3:F0}", day + 1);
-                        sw.WriteLine(line);
+                        sw.WriteLine(str + string.Format("  I {0,3:F0}", day + 1));
                     }
                 }
 
