@@ -270,25 +270,25 @@ namespace Evdania.Kosim.FlexReport
                                             value = db.ReadSingleValue(sql);
                                         }
 
-                                        int m = 1;
+                                        int multiplier = 1;
                                         if (f.multiplikatorSpecified)
                                         {
-                                            m = f.multiplikator;
+                                            multiplier = f.multiplikator;
                                         }
 
                                         // Without settings, values keep their scale and are
                                         // rounded to 2 decimal places.
-                                        int d = 2;
+                                        int decimalPlaces = 2;
                                         if (f.decimalplacesSpecified)
                                         {
-                                            d = f.decimalplaces;
+                                            decimalPlaces = f.decimalplaces;
                                         }
 
                                         if ((f.Typ == "string") && (value != null) && (value.GetType() != typeof(DBNull)))
                                         {
                                             if (value.GetType() == typeof(double))
                                             {
-                                                double dVal = (double)value * m;
+                                                double dVal = (double)value * multiplier;
                                                 // Small values are shown in exponent notation,
                                                 // because the fixed format would round them to zero;
                                                 // negative values also go this way.
@@ -298,8 +298,8 @@ namespace Evdania.Kosim.FlexReport
                                                 }
                                                 else
                                                 {
-                                                    string formatString = string.Format("N{0}", d);
-                                                    string strVal = ((double)value * m).ToString(formatString);
+                                                    string formatString = string.Format("N{0}", decimalPlaces);
+                                                    string strVal = ((double)value * multiplier).ToString(formatString);
                                                     row[f.name] = strVal;
                                                 }
                                             }
@@ -313,11 +313,11 @@ namespace Evdania.Kosim.FlexReport
                                             // The unboxing cast needs the database value to be
                                             // exactly an int; any other type throws and shows a
                                             // message box for this field only.
-                                            row[f.name] = (int)value * m;
+                                            row[f.name] = (int)value * multiplier;
                                         }
                                         else if ((f.Typ == "double") && (value != null) && (value.GetType() != typeof(DBNull)))
                                         {
-                                            row[f.name] = Math.Round((double)value * m, d);
+                                            row[f.name] = Math.Round((double)value * multiplier, decimalPlaces);
                                         }
                                     }
                                     catch (Exception ex)
