@@ -299,8 +299,7 @@ namespace Evdania.Kosim.FlexReport
                                                 else
                                                 {
                                                     string formatString = string.Format("N{0}", decimalPlaces);
-                                                    string strVal = ((double)value * multiplier).ToString(formatString);
-                                                    row[f.name] = strVal;
+                                                    row[f.name] = ((double)value * multiplier).ToString(formatString);
                                                 }
                                             }
                                             else
