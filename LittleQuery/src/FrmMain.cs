@@ -266,7 +266,7 @@ namespace LittleQuery
 
         private void mnuFileSettings_Click(object sender, EventArgs e)
         {
-            bool ac = Properties.Settings.Default.AutoCommit;
+            bool autoCommitBefore = Properties.Settings.Default.AutoCommit;
             FrmSettings frm = new FrmSettings();
 
             if (frm.ShowDialog() == DialogResult.OK)
@@ -278,7 +278,7 @@ namespace LittleQuery
 
                 // The commit runs only when AutoCommit actually changed, before the new mode is
                 // shown.
-                if (ac != Properties.Settings.Default.AutoCommit)
+                if (autoCommitBefore != Properties.Settings.Default.AutoCommit)
                 {
                     if (datenbank != null)
                         datenbank.Commit();
