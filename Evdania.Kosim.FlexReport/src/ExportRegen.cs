@@ -185,13 +185,13 @@ namespace Evdania.Kosim.FlexReport
 
                 // Each duration is split into 5-minute steps, so the count assumes every duration
                 // in DauernX is a multiple of 5; e.g. 15 min gives 3 steps.
-                int intCount = (int)(dauer / 5);
+                int intCount = (int)(dauer / INTERVALL);
                 // Reads the property named "Regen<dauer>min" by reflection, so KostraDO needs one
                 // such double property for every duration used, or this line throws.
                 double regenSumme = (double)kostra.GetType().GetProperty("Regen" + dauer + "min").GetValue(kostra);
                 // The total rain of one duration is spread evenly over its steps; e.g. 12 mm over
                 // 15 min gives 4 mm per step.
-                double regenProIntervall = regenSumme / (dauer / 5);
+                double regenProIntervall = regenSumme / (dauer / INTERVALL);
 
                 DateTime actValDate = new DateTime(jahr, 5, 1, 0, 0, 0);
                 for (int idx = 0; idx < intCount; idx++)
