@@ -116,17 +116,17 @@ namespace Evdania.Kosim.Data.Process
             this.rowsCountBeschreibung = 5;
             foreach (KosimProcess.MischwasserbauwerkBestandRow drvMwbB in bestaende)
             {
-                bool flag = false;
+                bool skipStructure = false;
                 // A structure is skipped entirely if any system row with the same ID has this type
                 // code. All matching rows are checked, so duplicates do no harm.
-                foreach (KosimProcess.KosimSystemRow row2 in dsKosimProcess.KosimSystem.AsEnumerable().Where<KosimProcess.KosimSystemRow>(x => x.ID == drvMwbB.ID))
+                foreach (KosimProcess.KosimSystemRow systemRow in dsKosimProcess.KosimSystem.AsEnumerable().Where<KosimProcess.KosimSystemRow>(x => x.ID == drvMwbB.ID))
                 {
-                    if (row2.IDTyp == 0x0bde)
+                    if (systemRow.IDTyp == 0x0bde)
                     {
-                        flag = true;
+                        skipStructure = true;
                     }
                 }
-                if (!flag)
+                if (!skipStructure)
                 {
                     // NewDS and EndDS enclose each structure's block. Every cell written between
                     // them belongs to that block and is placed by the column index passed to
@@ -232,7 +232,7 @@ namespace Evdania.Kosim.Data.Process
         {
             int anzahl = Stoffgroessen.GetAnzahl(ref dsKosimProcess, PDFElement.simtype);
             RectangleF rc = dps;
-            bool flag = false;
+            bool boxDrawn = false;
             if (anzahl == 0)
             {
                 // The shaded box is drawn once, before any row is written, so its height must be
@@ -244,39 +244,39 @@ namespace Evdania.Kosim.Data.Process
             {
                 rc.Height = 3f * this.PointToCm(this.CmToPoint(this.heightTxt) + 2f);
             }
-            int num2 = 0;
-            bool flag2 = false;
+            int firstSubstanceRows = 0;
+            bool hasFilterAndLighting = false;
             foreach (KosimProcess.MischwasserbauwerkBestandRow row in dsKosimProcess.MischwasserbauwerkBestand.Rows)
             {
                 // A single structure with this requirement kind turns on the extra reference row
                 // for the whole balance. It also enlarges the shaded box, so the height and the
-                // printed rows stay in step through flag2.
+                // printed rows stay in step through hasFilterAndLighting.
                 if (DataRowTools.CheckEnumValue<TypZusatzanforderungenKind>(row, "TypZusatzanforderungen", TypZusatzanforderungenKind.BodenfilterundGewBeleuchtung))
                 {
-                    flag2 = true;
+                    hasFilterAndLighting = true;
                 }
             }
-            if (flag2)
+            if (hasFilterAndLighting)
             {
-                num2 = 4;
+                firstSubstanceRows = 4;
             }
             else
             {
-                num2 = 3;
+                firstSubstanceRows = 3;
             }
             if (anzahl == 1)
             {
-                // A single substance parameter adds num2 rows: three, or four when any structure
+                // A single substance parameter adds firstSubstanceRows rows: three, or four when any structure
                 // has the combined soil-filter and lighting requirement, because that case prints
                 // one extra reference row for CSB.
-                rc.Height += num2 * this.PointToCm(this.CmToPoint(this.heightTxt) + 2f);
+                rc.Height += firstSubstanceRows * this.PointToCm(this.CmToPoint(this.heightTxt) + 2f);
             }
             else if (anzahl > 1)
             {
-                rc.Height += num2 * this.PointToCm(this.CmToPoint(this.heightTxt) + 2f);
+                rc.Height += firstSubstanceRows * this.PointToCm(this.CmToPoint(this.heightTxt) + 2f);
                 rc.Height += 3f * this.PointToCm(this.CmToPoint(this.heightTxt) + 2f);
                 // With more than one substance parameter, each one after the second adds three
-                // rows. For example, four parameters add 3 * (4 - 2) = 6 rows, on top of the num2
+                // rows. For example, four parameters add 3 * (4 - 2) = 6 rows, on top of the firstSubstanceRows
                 // rows and the three rows for the second parameter.
                 rc.Height += (3 * (Stoffgroessen.GetAnzahl(ref dsKosimProcess, PDFElement.simtype) - 2)) * this.PointToCm(this.CmToPoint(this.heightTxt) + 2f);
             }
@@ -284,44 +284,44 @@ namespace Evdania.Kosim.Data.Process
             // last block.
             rc.Height += this.PointToCm(this.CmToPoint(this.heightTxt) + 2f);
             this.SpaceLine();
-            foreach (KosimProcess.MischwasserbauwerkBilanzRow row2 in dsKosimProcess.MischwasserbauwerkBilanz.Rows)
+            foreach (KosimProcess.MischwasserbauwerkBilanzRow bilanzRow in dsKosimProcess.MischwasserbauwerkBilanz.Rows)
             {
                 // Only balance rows of the current run and simulation type with process type 2 are
                 // printed. If none match, nothing is drawn, not even the precomputed box.
-                if (((row2.IDRechenlauf == PDFElement.idRL) && (row2.Simulationstyp == ((int)PDFElement.simtype))) && (row2.Prozesstyp == 2))
+                if (((bilanzRow.IDRechenlauf == PDFElement.idRL) && (bilanzRow.Simulationstyp == ((int)PDFElement.simtype))) && (bilanzRow.Prozesstyp == 2))
                 {
                     base.NewDS();
-                    // flag makes sure the background and border are drawn only for the first
+                    // boxDrawn makes sure the background and border are drawn only for the first
                     // matching balance row. Fill goes before outline so the border stays visible,
                     // and both are drawn before the text so the text is painted on top.
-                    if (!flag)
+                    if (!boxDrawn)
                     {
                         // The box starts 2 pt above the current block position, which matches the
                         // 2 pt padding counted into each row step.
                         rc.Y = this.posDSy - this.PointToCm(2f);
                         PDFElement.page.Canvas.DrawRectangle(null, this.brushMark, rc);
                         PDFElement.page.Canvas.DrawRectangle(this.penLine, null, rc);
-                        flag = true;
+                        boxDrawn = true;
                     }
 
                     base.WriteCell(null, PDFResxVariablen.Summe, 0, null, 0, this.fontTxtBold, FCE.Bezeichnung, true);
                     this.WriteCell(
                         PDFResxVariablen.Abef, 
                         PDFElement.rmInd.GetString("Eb"), 
-                        row2.Abef, 2, 
+                        bilanzRow.Abef, 2, 
                         PDFResxEinheiten.ha, 1, 
                         this.fontTxt, 
                         this.fontIndicies, 
                         FCE.nichtdefiniert);
                     this.WriteCell(
                         PDFResxVariablen.Vstat, 
-                        row2.Vstat, 
+                        bilanzRow.Vstat, 
                         COUNTVOLSTELLEN, PDFResxEinheiten.cbm, 2, 
                         this.fontTxt, 
                         FCE.nichtdefiniert);
                     this.WriteCell(
                         PDFResxVariablen.Vvorh, 
-                        row2.Vvorh, 
+                        bilanzRow.Vvorh, 
                         COUNTVOLSTELLEN, PDFResxEinheiten.cbm, 
                         3, this.fontTxt, 
                         FCE.nichtdefiniert);
@@ -329,7 +329,7 @@ namespace Evdania.Kosim.Data.Process
                     this.WriteCell(null, null, 3, null, 1, this.fontTxt, FCE.nichtdefiniert);
                     this.WriteCell(
                         PDFResxVariablen.VQue, 
-                        row2.VQue, 
+                        bilanzRow.VQue, 
                         COUNTVOLSTELLEN, PDFElement.rmEinh.GetString("cbm/a"), 
                         2, this.fontTxt, 
                         FCE.nichtdefiniert);
@@ -338,30 +338,30 @@ namespace Evdania.Kosim.Data.Process
                     double e0 = BilanzGlobalProzessMJW.GetE0(ref dsKosimProcess, PDFElement.simtype, PDFElement.idRL);
                     this.WriteCell(PDFResxVariablen.E0, e0, 2, " %", 3, this.fontTxt, FCE.nichtdefiniert);
                     this.SpaceLine();
-                    foreach (KosimProcess.MischwasserbauwerkBilanzSGRow row3 in dsKosimProcess.MischwasserbauwerkBilanzSG.Rows)
+                    foreach (KosimProcess.MischwasserbauwerkBilanzSGRow bilanzSGRow in dsKosimProcess.MischwasserbauwerkBilanzSG.Rows)
                     {
                         // Substance rows are matched against the balance row's simulation type,
                         // not read from PDFElement.simtype again. Both are equal here because of
                         // the filter above.
-                        if (((row3.IDRechenlauf == PDFElement.idRL) && (row3.Simulationstyp == row2.Simulationstyp)) && (row3.Prozesstyp == 2))
+                        if (((bilanzSGRow.IDRechenlauf == PDFElement.idRL) && (bilanzSGRow.Simulationstyp == bilanzRow.Simulationstyp)) && (bilanzSGRow.Prozesstyp == 2))
                         {
                             this.WriteCell(
                                 null, 
-                                row3.Stoffgroesse, 
+                                bilanzSGRow.Stoffgroesse, 
                                 3, null, 
                                 0, this.fontTxt, 
                                 FCE.Stoffgroesse);
                             this.WriteCell(null, null, 3, null, 1, this.fontTxt, FCE.nichtdefiniert);
                             this.WriteCell(
                                 PDFResxVariablen.Cue, 
-                                row3.Cue, 
+                                bilanzSGRow.Cue, 
                                 1, 
                                 PDFElement.rmEinh.GetString("mg/l"), 
                                 2, this.fontTxt, 
                                 FCE.nichtdefiniert);
                             this.WriteCell(
                                 PDFResxVariablen.SFueskum, 
-                                row3.SFueskum, 
+                                bilanzSGRow.SFueskum, 
                                 COUNTSFSTELLEN, 
                                 PDFElement.rmEinh.GetString("kg/ha/a"), 
                                 3, this.fontTxt, 
@@ -370,7 +370,7 @@ namespace Evdania.Kosim.Data.Process
                             this.WriteCell(null, null, 3, null, 1, this.fontTxt, FCE.nichtdefiniert);
                             this.WriteCell(
                                 PDFResxVariablen.SFue, 
-                                row3.SFue, 
+                                bilanzSGRow.SFue, 
                                 COUNTSFSTELLEN, 
                                 PDFElement.rmEinh.GetString("kg/a"), 
                                 2, this.fontTxt, 
@@ -378,18 +378,18 @@ namespace Evdania.Kosim.Data.Process
                             // The comparison is with the literal "CSB" here, while
                             // WriteStoffgroessen compares with the resource string. Both must
                             // agree for the CSB-only rows to appear in both places.
-                            if (row3.Stoffgroesse == "CSB")
+                            if (bilanzSGRow.Stoffgroesse == "CSB")
                             {
                                 this.WriteCell(
                                     PDFResxVariablen.SFuein128, 
-                                    row3.SFuein128, 
+                                    bilanzSGRow.SFuein128, 
                                     COUNTSFSTELLEN, 
                                     PDFElement.rmEinh.GetString("kg/a"), 
                                     3, this.fontTxt, 
                                     FCE.nichtdefiniert, 
                                     true);
-                                double num3;
-                                if (flag2)
+                                double entlastungsfrachtFZB;
+                                if (hasFilterAndLighting)
                                 {
                                     this.WriteCell(null, null, 3, null, 0, this.fontTxt, FCE.nichtdefiniert);
                                     this.WriteCell(null, null, 3, null, 1, this.fontTxt, FCE.nichtdefiniert);
@@ -419,15 +419,15 @@ namespace Evdania.Kosim.Data.Process
                                 this.WriteCell(null, null, 3, null, 0, this.fontTxt, FCE.nichtdefiniert);
                                 this.WriteCell(null, null, 3, null, 1, this.fontTxt, FCE.nichtdefiniert);
                                 this.WriteCell(null, null, 3, null, 2, this.fontTxt, FCE.nichtdefiniert);
-                                num3 = 0.0;
+                                entlastungsfrachtFZB = 0.0;
                                 // This load is always printed for CSB, with "-" when the lookup
                                 // fails, so the CSB block always has the row that the height
                                 // estimate counts.
-                                if (A128.GetEntlastungsfracht(ref dsKosimProcess, Simulationstyp.KOSIM_FIKTIVES_ZENTRALBECKEN, ref num3))
+                                if (A128.GetEntlastungsfracht(ref dsKosimProcess, Simulationstyp.KOSIM_FIKTIVES_ZENTRALBECKEN, ref entlastungsfrachtFZB))
                                 {
                                     this.WriteCell(
                                         PDFResxVariablen.SFueFZB, 
-                                        num3, 
+                                        entlastungsfrachtFZB, 
                                         COUNTSFSTELLEN, 
                                         PDFElement.rmEinh.GetString("kg/a"), 
                                         3, this.fontTxt, 
@@ -595,18 +595,18 @@ namespace Evdania.Kosim.Data.Process
             foreach (KosimProcess.MischwasserbauwerkBestandSGRow drvMwbBSG in stoffgroessen)
             {
                 this.WriteSGCell(0, drvMwbBSG["Stoffgroesse"]);
-                float num2 = DataRowTools.GetValue<float>(drvMwbBSG, "Absetzwirkung");
+                float absetzwirkung = DataRowTools.GetValue<float>(drvMwbBSG, "Absetzwirkung");
                 // Negative settling effects are shown as 0. Overflow structures of type
                 // REGENUEBERLAUF always show 0, whatever value is stored.
-                if (num2 < 0f)
+                if (absetzwirkung < 0f)
                 {
-                    num2 = 0f;
+                    absetzwirkung = 0f;
                 }
                 if (typMWB == KosimObjekt.Objekttyp.REGENUEBERLAUF)
                 {
-                    num2 = 0f;
+                    absetzwirkung = 0f;
                 }
-                this.WriteDataCell(1, "Absetzwirkung", num2, 0, "%");
+                this.WriteDataCell(1, "Absetzwirkung", absetzwirkung, 0, "%");
                 int id2 = DataRowTools.GetValue<int>(drvMwbBSG, "IDStoffgroesse");
                 KosimProcess.MischwasserbauwerkProzessSGMJWRow stoffgroesse = 
                     (KosimProcess.MischwasserbauwerkProzessSGMJWRow) 
