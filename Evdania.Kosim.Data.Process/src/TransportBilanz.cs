@@ -253,20 +253,20 @@ namespace Evdania.Kosim.Data.Process
 					rowB.SohlhoeheAnfang += (float)rowTmp["SohlhoeheAnfang"];
 					rowB.SohlhoeheEnde +=  (float)rowTmp["SohlhoeheEnde"];
 				}
-				// Adds rowB to the table as the LFZ row, so row2 has to be a new row.
+				// Adds rowB to the table as the LFZ row, so rowMJW has to be a new row.
 				CalculateProzess(ref dsKosimProcess, idRL, countSG, simtype, ref rowB, where, Processtyp.LFZ);
 
 				// Berechnung mit anderem Prozesstyp
 
-				KosimProcess.TransportBilanzRow row2 = dsKosimProcess.TransportBilanz.NewTransportBilanzRow();
-				RowInit(ref row2);
+				KosimProcess.TransportBilanzRow rowMJW = dsKosimProcess.TransportBilanz.NewTransportBilanzRow();
+				RowInit(ref rowMJW);
 				// Copies the summed TransportBestand values so they are not added up a second
 				// time. The volume fields copied here are reset in CalculateProzess.
-				row2.ItemArray = rowB.ItemArray;
+				rowMJW.ItemArray = rowB.ItemArray;
 				// Set again after the ItemArray copy so the key columns come from the arguments.
-				row2.Simulationstyp = (int)simtype;
-				row2.IDRechenlauf = idRL;
-				CalculateProzess(ref dsKosimProcess, idRL, countSG, simtype, ref row2, where, Processtyp.MJW);
+				rowMJW.Simulationstyp = (int)simtype;
+				rowMJW.IDRechenlauf = idRL;
+				CalculateProzess(ref dsKosimProcess, idRL, countSG, simtype, ref rowMJW, where, Processtyp.MJW);
 			}
 		}
 

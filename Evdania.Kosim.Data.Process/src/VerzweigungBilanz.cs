@@ -72,13 +72,13 @@ namespace Evdania.Kosim.Data.Process
             string sort = "IDRechenlauf";
             
             // Daten holen
-            DataRow[] rows2;
-            rows2 = dsKosimProcess.VerzweigungBilanz.Select(where, sort, DataViewRowState.CurrentRows);
+            DataRow[] rows;
+            rows = dsKosimProcess.VerzweigungBilanz.Select(where, sort, DataViewRowState.CurrentRows);
 
             // The header goes out only once, just before the first data row, so an empty selection
             // produces no output at all.
             bool first = true;            
-            foreach (KosimProcess.VerzweigungBilanzRow row2 in rows2)
+            foreach (KosimProcess.VerzweigungBilanzRow row in rows)
             {
                 // Kopf schreiben
                 if (first)
@@ -92,26 +92,26 @@ namespace Evdania.Kosim.Data.Process
                 // Objekttyp (Name)
                 pw.Write(ProcessManager.rmStr.GetString("Verzweigung_Bilanz"));
                 // Simulationstyp
-                pw.Write(row2.Simulationstyp);
+                pw.Write(row.Simulationstyp);
                 // Rechenlaufnr
-                pw.Write(row2.IDRechenlauf);
+                pw.Write(row.IDRechenlauf);
                 // Processtyp
-                pw.Write(row2.Prozesstyp);
+                pw.Write(row.Prozesstyp);
                 // Ablauf
-                pw.Write(row2.Ablauf);
+                pw.Write(row.Ablauf);
                 // Ablauf2
-                pw.Write(row2.Ablauf2);
+                pw.Write(row.Ablauf2);
                 // Zufluss MW
-                pw.Write(row2.VQzu);
+                pw.Write(row.VQzu);
                 // Abfluss MW
-                pw.Write(row2.VQab);
+                pw.Write(row.VQab);
                 // Abfluss2 MW
-                pw.Write(row2.VQab2);
+                pw.Write(row.VQab2);
                 // Volumenfehler MW
-                pw.Write(row2.VolFehler);
+                pw.Write(row.VolFehler);
                 // The load columns follow on the same line, before NextLine. Their count must
                 // match the number of load blocks in the header.
-                WriteSG(ref dsKosimProcess, simtype, ref pw, row2.IDRechenlauf, row2.Prozesstyp);
+                WriteSG(ref dsKosimProcess, simtype, ref pw, row.IDRechenlauf, row.Prozesstyp);
                 // Zeilenende
                 pw.NextLine();
             }                       
@@ -165,29 +165,29 @@ namespace Evdania.Kosim.Data.Process
             where += " AND (Simulationstyp = '" + ((int)simtype).ToString() + "')";
             string sort = "IDStoffgroesse";
 
-            DataRow[] rows2;
-            rows2 = dsKosimProcess.VerzweigungBilanzSG.Select(where, sort, DataViewRowState.CurrentRows);
+            DataRow[] rows;
+            rows = dsKosimProcess.VerzweigungBilanzSG.Select(where, sort, DataViewRowState.CurrentRows);
             
-            foreach (KosimProcess.VerzweigungBilanzSGRow row2 in rows2)
+            foreach (KosimProcess.VerzweigungBilanzSGRow row in rows)
             {
                 // ID Stoffgroesse
-                pw.Write(row2.IDStoffgroesse);
+                pw.Write(row.IDStoffgroesse);
                 // Name Stoffgroesse
-                pw.Write(row2.Stoffgroesse);
+                pw.Write(row.Stoffgroesse);
                 // Zufluss SF
-                pw.Write(row2.SFzu);
+                pw.Write(row.SFzu);
                 // Zufluss C
-                pw.Write(row2.Czu);
+                pw.Write(row.Czu);
                 // Abfluss Ablauf SF
-                pw.Write(row2.SFab);
+                pw.Write(row.SFab);
                 // Abfluss Ablauf C
-                pw.Write(row2.Cab);
+                pw.Write(row.Cab);
                 // Abfluss Ablauf2 SF
-                pw.Write(row2.SFab2);
+                pw.Write(row.SFab2);
                 // Abfluss Ablauf2 C
-                pw.Write(row2.Cab2);
+                pw.Write(row.Cab2);
                 // VolFehler SF
-                pw.Write(row2.SFFehler);
+                pw.Write(row.SFFehler);
             }
         }
 
@@ -236,41 +236,41 @@ namespace Evdania.Kosim.Data.Process
             {
                 // Ablauf and Ablauf2 are summed once from the stock table and then shared by both
                 // process rows.
-                KosimProcess.VerzweigungBilanzRow row2 = dsKosimProcess.VerzweigungBilanz.NewVerzweigungBilanzRow();
-                RowInit(ref row2);
+                KosimProcess.VerzweigungBilanzRow rowLFZ = dsKosimProcess.VerzweigungBilanz.NewVerzweigungBilanzRow();
+                RowInit(ref rowLFZ);
                 // Simulationstyp
-                row2.Simulationstyp = (int)simtype;
+                rowLFZ.Simulationstyp = (int)simtype;
                 // RechenlaufNr
-                row2.IDRechenlauf = idRL;
+                rowLFZ.IDRechenlauf = idRL;
 
                 // Values are unboxed as float, so these columns must hold float values; a double
                 // or DBNull value throws InvalidCastException.
                 foreach (DataRowView row1 in dv)
                 {
                     // Ablauf
-                    row2.Ablauf += (float)row1["Ablauf"];
+                    rowLFZ.Ablauf += (float)row1["Ablauf"];
                     // Ablauf2
-                    row2.Ablauf2 += (float)row1["Ablauf2"];
+                    rowLFZ.Ablauf2 += (float)row1["Ablauf2"];
                 }                             
                 
                 // Bilanz der Verzweigung Berechnen (LFZ)                
-                CalculateProzess(ref dsKosimProcess, idRL, countSG, simtype, ref row2, where, Processtyp.LFZ);                
+                CalculateProzess(ref dsKosimProcess, idRL, countSG, simtype, ref rowLFZ, where, Processtyp.LFZ);                
 
                 // Bilanz der Verzweigung Berechnen (MJW)                
-                KosimProcess.VerzweigungBilanzRow row2MJW = dsKosimProcess.VerzweigungBilanz.NewVerzweigungBilanzRow();
+                KosimProcess.VerzweigungBilanzRow rowMJW = dsKosimProcess.VerzweigungBilanz.NewVerzweigungBilanzRow();
                 // RowInit draws a fresh ID, but the ItemArray assignment below overwrites every
                 // column with the LFZ row's values.
-                RowInit(ref row2MJW);
+                RowInit(ref rowMJW);
                 // Copying takes over the Ablauf and Ablauf2 sums. CalculateProzess then resets and
                 // re-sums the volume columns for MJW.
-                row2MJW.ItemArray = row2.ItemArray;
+                rowMJW.ItemArray = rowLFZ.ItemArray;
                 // Simulationstyp
-                row2MJW.Simulationstyp = (int)simtype;
+                rowMJW.Simulationstyp = (int)simtype;
                 // RechenlaufNr
-                row2MJW.IDRechenlauf = idRL;
+                rowMJW.IDRechenlauf = idRL;
                 // The LFZ row must already be added before this point, because its item values are
                 // the starting point for the MJW row.
-                CalculateProzess(ref dsKosimProcess, idRL, countSG, simtype, ref row2MJW, where, Processtyp.MJW);
+                CalculateProzess(ref dsKosimProcess, idRL, countSG, simtype, ref rowMJW, where, Processtyp.MJW);
             }
         }
 
