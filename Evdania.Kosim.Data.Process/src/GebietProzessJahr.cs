@@ -386,9 +386,9 @@ namespace Evdania.Kosim.Data.Process
             filter += " AND (Jahr = '" + jahr.ToString() + "')";
             string sort = "ID";
 
-            DataView rows1 = new DataView(dsKosimProcess.GebietProzessJahr, filter, sort, DataViewRowState.CurrentRows);
+            DataView view = new DataView(dsKosimProcess.GebietProzessJahr, filter, sort, DataViewRowState.CurrentRows);
 
-            foreach (DataRowView row1 in rows1)
+            foreach (DataRowView row in view)
             {
                 // BINManager.StartDatensatz and EndeDatensatz are overwritten per area, so after
                 // the loop they hold only the bounds of the last record written.
@@ -399,22 +399,22 @@ namespace Evdania.Kosim.Data.Process
                 bin.Write(status); // 2. immer 0
 
                 // dann die einzelnen Elemente
-                bin.Write((int)row1["ID"]);                     // 1
-                bin.Write((int)row1["Jahr"]);                   // 2
-                bin.Write((int)row1["Gebietstyp"]);             //3
-                bin.Write((float)row1["VQRbefestigt"]);          //4
-                bin.Write((float)row1["VQRteilbefestigt"]);      //5
-                bin.Write((float)row1["VQRunbefestigt"]);        //6
-                bin.Write((float)row1["VQRnatuerlich"]);         //7
-                bin.Write((float)row1["VQRgesamt"]);             //8
-                bin.Write((float)row1["VQT"]);                   //9
-                bin.Write((float)row1["NFW"]);                  //10
-                bin.Write((float)row1["VQMW"]);                 //11
+                bin.Write((int)row["ID"]);                     // 1
+                bin.Write((int)row["Jahr"]);                   // 2
+                bin.Write((int)row["Gebietstyp"]);             //3
+                bin.Write((float)row["VQRbefestigt"]);          //4
+                bin.Write((float)row["VQRteilbefestigt"]);      //5
+                bin.Write((float)row["VQRunbefestigt"]);        //6
+                bin.Write((float)row["VQRnatuerlich"]);         //7
+                bin.Write((float)row["VQRgesamt"]);             //8
+                bin.Write((float)row["VQT"]);                   //9
+                bin.Write((float)row["NFW"]);                  //10
+                bin.Write((float)row["VQMW"]);                 //11
 
                 // Passes the loop's jahr rather than the row's Jahr; both are equal because the
                 // view is filtered on jahr. The SG block follows the area fields inside the same
                 // record.
-                WriteBinSG(ref bin, ref dsKosimProcess, (int)row1["IDRechenlauf"], (int)row1["ID"], jahr, simtype);
+                WriteBinSG(ref bin, ref dsKosimProcess, (int)row["IDRechenlauf"], (int)row["ID"], jahr, simtype);
 
                 // Ende
                 BINManager.EndeDatensatz = (int)bin.BaseStream.Position;

@@ -154,14 +154,14 @@ namespace Evdania.Kosim.Data.Process
             string sort = "IDRechenlauf";
                         
             // Daten holen
-            DataRow[] rows2;
+            DataRow[] rows;
 
-            rows2 = dsKosimProcess.VerzweigungProzessJahr.Select(where, sort, DataViewRowState.CurrentRows);
+            rows = dsKosimProcess.VerzweigungProzessJahr.Select(where, sort, DataViewRowState.CurrentRows);
 
             // The header is written only before the first row, so an empty selection leaves the
             // output untouched.
             bool first = true;
-            foreach (KosimProcess.VerzweigungProzessJahrRow row2 in rows2)
+            foreach (KosimProcess.VerzweigungProzessJahrRow row in rows)
             {
                 // Kopf schreiben
                 if (first)
@@ -175,26 +175,26 @@ namespace Evdania.Kosim.Data.Process
                 // Objekttyp (Name)
                 pw.Write(ProcessManager.rmStr.GetString("Verzweigung_Jahr"));
                 // Simulationstyp
-                pw.Write(row2.Simulationstyp);
+                pw.Write(row.Simulationstyp);
                 // RechenlaufNr
-                pw.Write(row2.IDRechenlauf);
+                pw.Write(row.IDRechenlauf);
                 // ID
-                pw.Write(row2.ID);
+                pw.Write(row.ID);
                 // Jahr
-                pw.Write(row2.Jahr);
+                pw.Write(row.Jahr);
                 // Bezeichnung
-                pw.Write(row2.Bezeichnung);
+                pw.Write(row.Bezeichnung);
                 // Zufluss MW
-                pw.Write(row2.VQzu);
+                pw.Write(row.VQzu);
                 // Ablauf MW
-                pw.Write(row2.VQab);
+                pw.Write(row.VQab);
                 // Ablauf2 MW
-                pw.Write(row2.VQab2);
+                pw.Write(row.VQab2);
                 // Volumenfehler MW
-                pw.Write(row2.VolFehler);
+                pw.Write(row.VolFehler);
                 // The load blocks are matched to this row by run, structure ID, year and
                 // simulation type.
-                WriteSG(ref dsKosimProcess, simtype, ref pw, row2.ID, row2.IDRechenlauf, row2.Jahr);
+                WriteSG(ref dsKosimProcess, simtype, ref pw, row.ID, row.IDRechenlauf, row.Jahr);
                 // Zeilenende
                 pw.NextLine();
             }
@@ -251,33 +251,33 @@ namespace Evdania.Kosim.Data.Process
             string sort = "ID";
             
             // Daten holen
-            DataRow[] rows2;
-            rows2 = dsKosimProcess.VerzweigungProzessSGJahr.Select(where, sort, DataViewRowState.CurrentRows);
+            DataRow[] rows;
+            rows = dsKosimProcess.VerzweigungProzessSGJahr.Select(where, sort, DataViewRowState.CurrentRows);
            
-            foreach (KosimProcess.VerzweigungProzessSGJahrRow row2 in rows2)
+            foreach (KosimProcess.VerzweigungProzessSGJahrRow row in rows)
             {
                 // ID Prozess
-                pw.Write(row2.ID);
+                pw.Write(row.ID);
                 // Jahr
-                pw.Write(row2.Jahr);
+                pw.Write(row.Jahr);
                 // ID Stoffgroesse
-                pw.Write(row2.IDStoffgroesse);
+                pw.Write(row.IDStoffgroesse);
                 // Name Stoffgroesse
-                pw.Write(row2.Stoffgroesse);
+                pw.Write(row.Stoffgroesse);
                 // SF Zufluss MW
-                pw.Write(row2.SFzu);
+                pw.Write(row.SFzu);
                 // C Zufluss MW
-                pw.Write(row2.Czu);
+                pw.Write(row.Czu);
                 // SF Ablauf MW
-                pw.Write(row2.SFab);
+                pw.Write(row.SFab);
                 // C Ablauf MW
-                pw.Write(row2.Cab);
+                pw.Write(row.Cab);
                 // SF Ablauf2 MW
-                pw.Write(row2.SFab2);
+                pw.Write(row.SFab2);
                 // C Ablauf2 MW
-                pw.Write(row2.Cab2);
+                pw.Write(row.Cab2);
                 // SF Fehler MW
-                pw.Write(row2.SFFehler);
+                pw.Write(row.SFFehler);
             }
         }
 
