@@ -653,13 +653,13 @@ namespace Evdania.Kosim.Data.Process
                 //VFehlerProzent
                 bin.Write((float)row["VFehlerProzent"]);
                 //VQverd
-                bin.Write((float)row2.VQverd);
+                bin.Write(row2.VQverd);
                 //VQRWB
-                bin.Write((float)row2.VQRWB);
+                bin.Write(row2.VQRWB);
                 //Vbeginn
-                bin.Write((float)row2.Vbeginn);
+                bin.Write(row2.Vbeginn);
                 //Vende
-                bin.Write((float)row2.Vende);
+                bin.Write(row2.Vende);
 
                 // The substance records are written inside the parent record, before its end
                 // position is taken, in the field order ReadBinSG expects.
