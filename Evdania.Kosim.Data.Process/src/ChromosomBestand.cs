@@ -46,12 +46,12 @@ namespace Evdania.Kosim.Data.Process
             // Reihenfolge des Einlesens:
             // 1. Simulationstyp => Simulationstyp IDRechenlauf => Rechenlauf IDChromosomKonstant => ChromosomKonstant
             
-            row.Simulationstyp = (int)csv.ReadInt32();            
-            row.IDRechenlauf = (int)csv.ReadInt32();
-            row.IDChromosomKonstant = (int)csv.ReadInt32();            
+            row.Simulationstyp = csv.ReadInt32();            
+            row.IDRechenlauf = csv.ReadInt32();
+            row.IDChromosomKonstant = csv.ReadInt32();            
             // Field order here must match the file column order: type, run, constant ID, value;
             // reordering shifts every value into the wrong column.
-            row.Wert = (float)csv.ReadSingle();
+            row.Wert = csv.ReadSingle();
                    
             // Datensatz in Datentabelle ablegen
             dsKosimProcess.ChromosomBestand.AddChromosomBestandRow(row);
@@ -138,10 +138,10 @@ namespace Evdania.Kosim.Data.Process
                 // Each record starts with the tag 3200 followed by a run number that is always 0
                 // here, not the rl passed in; readers must skip these two ints before calling
                 // ReadBin.
-                bin.Write((int)3200);
-                bin.Write((int)IDRechenlauf);
-                bin.Write((int)row.IDChromosomKonstant);
-                bin.Write((float)row.Wert);
+                bin.Write(3200);
+                bin.Write(IDRechenlauf);
+                bin.Write(row.IDChromosomKonstant);
+                bin.Write(row.Wert);
                 BINManager.EndeDatensatz = (int)bin.BaseStream.Position;
             }
         }

@@ -57,25 +57,25 @@ namespace Evdania.Kosim.Data.Process
             // Reihenfolge des Einlesens:
             // 1. Simulationstyp => Simulationstyp IDRechenlauf => Rechenlauf IDChromosomKonstant => ChromosomKonstant
 
-            row.Simulationstyp = (int)csv.ReadInt32();
+            row.Simulationstyp = csv.ReadInt32();
             // Column order is fixed: type, ID, kind, object, min, max, step, value, attribute,
             // variant count, unit, label, TypBW. Any change must be mirrored in the file format.
-            row.ID = (int)csv.ReadInt32();
-            row.Typ = (int)csv.ReadInt32();
-            row.IDObjekt = (int)csv.ReadInt32();
-            row.Minimum = (float)csv.ReadSingle();
-            row.Maximum = (float)csv.ReadSingle();
-            row.Step = (float)csv.ReadSingle();
-            row.Wert = (float)csv.ReadSingle();
-            row.Attribut = (string)csv.ReadString();
-            row.AnzahlVarianten = (int)csv.ReadInt32();
-            row.Einheit = (string)csv.ReadString();
-            row.Bezeichnung = (string)csv.ReadString();
-            row.TypBW = (int)csv.ReadInt32();
+            row.ID = csv.ReadInt32();
+            row.Typ = csv.ReadInt32();
+            row.IDObjekt = csv.ReadInt32();
+            row.Minimum = csv.ReadSingle();
+            row.Maximum = csv.ReadSingle();
+            row.Step = csv.ReadSingle();
+            row.Wert = csv.ReadSingle();
+            row.Attribut = csv.ReadString();
+            row.AnzahlVarianten = csv.ReadInt32();
+            row.Einheit = csv.ReadString();
+            row.Bezeichnung = csv.ReadString();
+            row.TypBW = csv.ReadInt32();
 
             // The type number is turned into an enum name and then a localized string; a number
             // with no Objekttyp member gives a null name to the resource lookup.
-            row.TypBWAsString = ProcessManager.rmStr.GetString(Enum.GetName(typeof(Kosim.Data.Process.KosimObjekt.Objekttyp), (int)row.TypBW));
+            row.TypBWAsString = ProcessManager.rmStr.GetString(Enum.GetName(typeof(Kosim.Data.Process.KosimObjekt.Objekttyp), row.TypBW));
                    
             // Datensatz in Datentabelle ablegen
             dsKosimProcess.ChromosomKonstant.AddChromosomKonstantRow(row);
@@ -135,7 +135,7 @@ namespace Evdania.Kosim.Data.Process
 			row.Bezeichnung = bin.ReadString();
 			row.TypBW = bin.ReadInt32();
 
-            row.TypBWAsString = ProcessManager.rmStr.GetString(Enum.GetName(typeof(Kosim.Data.Process.KosimObjekt.Objekttyp), (int)row.TypBW));
+            row.TypBWAsString = ProcessManager.rmStr.GetString(Enum.GetName(typeof(Kosim.Data.Process.KosimObjekt.Objekttyp), row.TypBW));
                    
 			// Datensatz in Datentabelle ablegen
 			dsKosimProcess.ChromosomKonstant.AddChromosomKonstantRow(row);
@@ -167,22 +167,22 @@ namespace Evdania.Kosim.Data.Process
 				BINManager.StartDatensatz = (int)bin.BaseStream.Position;
 				// Tag 3200 and a run number of 0 precede every constant record; the constants
 				// belong to a simulation type, not to a run.
-				bin.Write((int)3200);
-				bin.Write((int)IDRechenlauf); 
-				bin.Write((int)row.ID);
-				bin.Write((int)row.Typ);
-				bin.Write((int)row.IDObjekt);
-				bin.Write((float)row.Minimum);
-				bin.Write((float)row.Maximum);
-				bin.Write((float)row.Step);
-				bin.Write((float)row.Wert);
+				bin.Write(3200);
+				bin.Write(IDRechenlauf); 
+				bin.Write(row.ID);
+				bin.Write(row.Typ);
+				bin.Write(row.IDObjekt);
+				bin.Write(row.Minimum);
+				bin.Write(row.Maximum);
+				bin.Write(row.Step);
+				bin.Write(row.Wert);
 				// A null Attribut, Einheit or Bezeichnung would make BinaryWriter.Write throw;
 				// RowInit sets them to empty strings for rows built here.
-				bin.Write((string)row.Attribut);
-				bin.Write((int)row.AnzahlVarianten);
-				bin.Write((string)row.Einheit);
-				bin.Write((string)row.Bezeichnung);
-				bin.Write((int)row.TypBW);
+				bin.Write(row.Attribut);
+				bin.Write(row.AnzahlVarianten);
+				bin.Write(row.Einheit);
+				bin.Write(row.Bezeichnung);
+				bin.Write(row.TypBW);
 				BINManager.EndeDatensatz = (int)bin.BaseStream.Position;
 			}
 		}

@@ -51,13 +51,13 @@ namespace Evdania.Kosim.Data.Process
 			RowInit(ref row);
 			// Reihenfolge des Einlesens:
 			// 1. Simulationstyp => Simulationstyp IDRechenlauf => Rechenlauf IDChromosomKonstant => ChromosomKonstant
-            row.Simulationstyp = (int)csv.ReadInt32();            
-            row.IDRechenlauf = (int)csv.ReadInt32();
-            row.Generation = (int)csv.ReadInt32();
-            row.Zyklus = (int)csv.ReadInt32();
-            row.ID = (int)csv.ReadInt32();
-            row.IdIndividuum = (int)csv.ReadInt32();
-            row.Wert = (float)csv.ReadSingle();
+            row.Simulationstyp = csv.ReadInt32();            
+            row.IDRechenlauf = csv.ReadInt32();
+            row.Generation = csv.ReadInt32();
+            row.Zyklus = csv.ReadInt32();
+            row.ID = csv.ReadInt32();
+            row.IdIndividuum = csv.ReadInt32();
+            row.Wert = csv.ReadSingle();
 			// Datensatz in Datentabelle ablegen
 			dsKosimProcess.ChromosomProzess.AddChromosomProzessRow(row);
 		}
@@ -164,19 +164,19 @@ namespace Evdania.Kosim.Data.Process
             {
                 BINManager.StartDatensatz = (int)bin.BaseStream.Position;
                 // Same record prefix as the other chromosome tables: tag 3200, then 0.
-                bin.Write((int)3200);
-                bin.Write((int)IDRechenlauf);
+                bin.Write(3200);
+                bin.Write(IDRechenlauf);
                 // Must stay in step with ReadBin: the run number is written only for optimisation,
                 // after the tag and the constant 0.
                 if (simtype == Simulationstyp.KOSIM_OPTIMIERUNG)
                 {
-                    bin.Write((int)row.IDRechenlauf);                    
+                    bin.Write(row.IDRechenlauf);                    
                 }
-                bin.Write((int)row.Generation);
-                bin.Write((int)row.Zyklus);
-                bin.Write((int)row.ID);                
-                bin.Write((int)row.IdIndividuum);
-                bin.Write((float)row.Wert);   
+                bin.Write(row.Generation);
+                bin.Write(row.Zyklus);
+                bin.Write(row.ID);                
+                bin.Write(row.IdIndividuum);
+                bin.Write(row.Wert);   
                 BINManager.EndeDatensatz = (int)bin.BaseStream.Position;
             }
         }
