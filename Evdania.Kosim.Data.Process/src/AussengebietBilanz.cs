@@ -213,7 +213,7 @@ namespace Evdania.Kosim.Data.Process
             // Simulationstyp and IDRechenlauf columns as well. If the run has no area rows, no
             // Bilanz row is made for either process type.
             DataView dvBestand = new DataView(dsKosimProcess.AussengebietBestand, where, null, DataViewRowState.CurrentRows);
-            if ((int)dvBestand.Count > 0)
+            if (dvBestand.Count > 0)
             {
                 KosimProcess.AussengebietBilanzRow rowB = dsKosimProcess.AussengebietBilanz.NewAussengebietBilanzRow();
                 RowInit(ref rowB); //Zeile initialisieren

@@ -68,7 +68,7 @@ namespace Evdania.Kosim.Data.Process
 
                     // This record type code is shared with the mean record without year; the year
                     // field follows the name.
-                    bin.Write((int)3123);
+                    bin.Write(3123);
                     bin.Write((Int32)0);
                     bin.Write(row.ID);
                     bin.Write(row.Name);

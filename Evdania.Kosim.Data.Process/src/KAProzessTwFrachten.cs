@@ -86,7 +86,7 @@ namespace Evdania.Kosim.Data.Process
                 // Record type 3126 and a count of 0 lead each record; ReadBin expects the stream
                 // to be already past these two ints.
                 bin.Write(3126);                          // RowTyp
-                bin.Write((int)0);                        // Anzahl Datensätze
+                bin.Write(0);                        // Anzahl Datensätze
                 bin.Write(row.ID);
                 bin.Write(row.Name);
                 bin.Write(row.Herkunft);

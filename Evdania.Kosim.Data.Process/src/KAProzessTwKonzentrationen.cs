@@ -83,7 +83,7 @@ namespace Evdania.Kosim.Data.Process
                 // Record type 3127 and a count of 0 lead each record, which makes up the record
                 // header that ReadBin skips.
                 bin.Write(3127);                    // RowTyp
-                bin.Write((int)0);                  // Anzahl Datensätze
+                bin.Write(0);                  // Anzahl Datensätze
                 bin.Write(row.ID);
                 bin.Write(row.Name);
                 bin.Write(row.Herkunft);

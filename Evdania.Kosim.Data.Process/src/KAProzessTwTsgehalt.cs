@@ -72,7 +72,7 @@ namespace Evdania.Kosim.Data.Process
                 // Record type 3128 and a count of 0 come first, followed by the body that ReadBin
                 // reads.
                 bin.Write(3128);                // RowTyp
-                bin.Write((int)0);              // Anzahl Datensätze
+                bin.Write(0);              // Anzahl Datensätze
                 bin.Write(row.ID);
                 bin.Write(row.Name);
                 bin.Write(row.Herkunft);

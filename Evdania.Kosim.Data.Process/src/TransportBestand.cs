@@ -349,7 +349,7 @@ namespace Evdania.Kosim.Data.Process {
         BINManager.StartDatensatz = (int)bin.BaseStream.Position;
         // This constant is written first in every record, followed by iDsNr. ReadBin expects both
         // to be consumed before it is called.
-        bin.Write((int)3030);
+        bin.Write(3030);
         bin.Write(iDsNr);
         bin.Write((int)row["ID"]);
         bin.Write((int)row["IDZiel"]);

@@ -370,7 +370,7 @@ namespace Evdania.Kosim.Data.Process
 				// each record can be located later.
 				BINManager.StartDatensatz = (int) bin.BaseStream.Position;
 				//VerzweigungProzessLFZ-Daten
-				bin.Write((int)3037);
+				bin.Write(3037);
 				bin.Write(count);
 				bin.Write((int) row["ID"]);
 				bin.Write((float) row["VQzu"]);

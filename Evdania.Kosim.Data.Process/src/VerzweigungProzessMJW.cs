@@ -357,7 +357,7 @@ namespace Evdania.Kosim.Data.Process
 				// The record start and end positions are stored in BINManager for each record.
 				BINManager.StartDatensatz = (int) bin.BaseStream.Position;
 				//VerzweigungProzessMJW-Daten
-				bin.Write((int)3037);
+				bin.Write(3037);
 				bin.Write(count);
 				bin.Write((int) row["ID"]);
 				bin.Write((float) row["VQzu"]);
