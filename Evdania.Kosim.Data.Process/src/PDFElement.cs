@@ -1552,8 +1552,7 @@ namespace Evdania.Kosim.Data.Process
             // Integers always show without decimals and with the culture's group separator,
             // whatever nachkommastellen says. For example, 1234567 gives "1,234,567" in an English
             // culture.
-            string strValue = p.ToString("#,##0"); ;
-            return strValue;
+            return p.ToString("#,##0");
         }
 
         /// <summary>
