@@ -383,12 +383,12 @@ namespace Evdania.Kosim.Data.Process
 		/// </summary>
 		public static int GetDSCount(ref KosimProcess dsKosimProcess, Simulationstyp sSimtype, int iRL)
 		{
-			string s1, s2;
+			string sFilter, s2;
 			
-			s1 = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
-			s1 += " AND (IDRechenlauf = '" + iRL.ToString() + "')";
+			sFilter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
+			sFilter += " AND (IDRechenlauf = '" + iRL.ToString() + "')";
 			
-			DataView dv = new DataView(dsKosimProcess.RegenwassernutzungBestand, s1, null, DataViewRowState.CurrentRows);
+			DataView dv = new DataView(dsKosimProcess.RegenwassernutzungBestand, sFilter, null, DataViewRowState.CurrentRows);
 			
 			return dv.Count;
 		}
