@@ -383,7 +383,7 @@ namespace Evdania.Kosim.Data.Process
 		/// </summary>
 		public static int GetDSCount(ref KosimProcess dsKosimProcess, Simulationstyp sSimtype, int iRL)
 		{
-			string sFilter, s2;
+			string sFilter;
 			
 			sFilter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
 			sFilter += " AND (IDRechenlauf = '" + iRL.ToString() + "')";
