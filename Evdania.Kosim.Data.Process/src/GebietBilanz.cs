@@ -460,14 +460,14 @@ namespace Evdania.Kosim.Data.Process
 				whereSG += " AND (IDStoffgroesse = '" + loop + "')";
 			
 				DataView viewSG = null;
-				// Prozesstyp is compared with 1 and 2 here, while CalculateProzess sets it from
-				// the Processtyp enum; these literals must stay equal to the LFZ and MJW values or
-				// the view stays null and the loop below throws.
-				if (rowB.Prozesstyp == 1)
+				// Prozesstyp is compared with the LFZ and MJW values of Processtyp, from which
+				// CalculateProzess sets it; any other value leaves the view null and the loop
+				// below throws.
+				if (rowB.Prozesstyp == (int)Processtyp.LFZ)
 				{ // LFZ
 					viewSG = new DataView(dsKosimProcess.GebietProzessSGLFZ, whereSG, null, DataViewRowState.CurrentRows);
 				}
-				else if (rowB.Prozesstyp == 2)
+				else if (rowB.Prozesstyp == (int)Processtyp.MJW)
 				{ // MJW
 					viewSG = new DataView(dsKosimProcess.GebietProzessSGMJW, whereSG, null, DataViewRowState.CurrentRows);
 				}
