@@ -194,7 +194,7 @@ namespace Evdania.Kosim.Data.Process
             {
                 // Only balance rows of process type 1 for this run and simulation type start a
                 // totals block.
-                if (drEW.IDRechenlauf != idRL || drEW.Simulationstyp != (int)simtype || drEW.Prozesstyp != 1)
+                if (drEW.IDRechenlauf != idRL || drEW.Simulationstyp != (int)simtype || drEW.Prozesstyp != (int)Processtyp.LFZ)
                 {
                     continue;
                 }
@@ -232,7 +232,7 @@ namespace Evdania.Kosim.Data.Process
                 // is none, column 3 of this row stays empty.
                 foreach (KosimProcess.EinzeleinleiterBilanzRow drEWPJA in dsKosimProcess.EinzeleinleiterBilanz.Rows)
                 {
-                    if (drEWPJA.IDRechenlauf == idRL && drEWPJA.Simulationstyp == (int)simtype && drEWPJA.Prozesstyp == 2)
+                    if (drEWPJA.IDRechenlauf == idRL && drEWPJA.Simulationstyp == (int)simtype && drEWPJA.Prozesstyp == (int)Processtyp.MJW)
                     {
                         WriteCell(rmVar.GetString("VQT"),
                             rmInd.GetString("T"), drEWPJA.VQT, 0, rmEinh.GetString("cbm/a"), 3, fontTxt, fontIndicies, FCE.nichtdefiniert);

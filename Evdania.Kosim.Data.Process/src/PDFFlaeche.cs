@@ -461,7 +461,7 @@ namespace Evdania.Kosim.Data.Process {
                 // Prozesstyp 2 and HTML == false pick out the PDF summary rows. Einzelflaeche must
                 // match so that single-surface and catchment totals are never mixed.
                 if (dRow.IDRechenlauf == PDFElement.idRL && dRow.Flaechentyp == iFtyp && dRow.Simulationstyp == iSimtype &&
-                    dRow.Prozesstyp == 2 && dRow.Einzelflaeche == bEinzelflaeche && dRow.HTML == false) {
+                    dRow.Prozesstyp == (int)Processtyp.MJW && dRow.Einzelflaeche == bEinzelflaeche && dRow.HTML == false) {
 
                     NewDS ();
 
@@ -508,7 +508,7 @@ namespace Evdania.Kosim.Data.Process {
                         // process type, not by a key of the summary row. If several summary rows
                         // passed the outer filter, each would list the same pollutant lines.
                         if (dRowSG.IDRechenlauf == PDFElement.idRL && dRowSG.Simulationstyp == dRow.Simulationstyp
-                            && dRowSG.Flaechentyp == dRow.Flaechentyp && dRowSG.Prozesstyp == 2 && dRowSG.Einzelflaeche == bEinzelflaeche && dRowSG.HTML == false) {
+                            && dRowSG.Flaechentyp == dRow.Flaechentyp && dRowSG.Prozesstyp == (int)Processtyp.MJW && dRowSG.Einzelflaeche == bEinzelflaeche && dRowSG.HTML == false) {
                             WriteCell ( null,
                                         ( object )dRowSG.Stoffgroesse,
                                         3, null, 0,

@@ -436,8 +436,8 @@ namespace Evdania.Kosim.Data.Process
 
             // Only the first balance row with process type 2 for this run and simulation type is
             // used. The += below therefore adds a single row to zero.
-            KosimProcess.GebietBilanzRow GebietRow = dsKosimProcess.GebietBilanz.Where(c => c.Simulationstyp == (int)simtype && c.Prozesstyp == 2 && c.IDRechenlauf == idRL).FirstOrDefault();
-            var GebietBilanz_SG = dsKosimProcess.GebietBilanzSG.Where(c => c.Simulationstyp == (int)simtype && c.Prozesstyp == 2 && c.IDRechenlauf == idRL);
+            KosimProcess.GebietBilanzRow GebietRow = dsKosimProcess.GebietBilanz.Where(c => c.Simulationstyp == (int)simtype && c.Prozesstyp == (int)Processtyp.MJW && c.IDRechenlauf == idRL).FirstOrDefault();
+            var GebietBilanz_SG = dsKosimProcess.GebietBilanzSG.Where(c => c.Simulationstyp == (int)simtype && c.Prozesstyp == (int)Processtyp.MJW && c.IDRechenlauf == idRL);
             if (GebietRow != null)
             {
                 QS24 += GebietRow.Qs24;
@@ -475,8 +475,8 @@ namespace Evdania.Kosim.Data.Process
                 }
             }
 
-            KosimProcess.AussengebietBilanzRow AussengebietRow = dsKosimProcess.AussengebietBilanz.Where(c => c.Simulationstyp == (int)simtype && c.Prozesstyp == 2 && c.IDRechenlauf == idRL).FirstOrDefault();
-            var AussengebietBilanz_SG = dsKosimProcess.AussengebietBilanzSG.Where(c => c.Simulationstyp == (int)simtype && c.Prozesstyp == 2 && c.IDRechenlauf == idRL);
+            KosimProcess.AussengebietBilanzRow AussengebietRow = dsKosimProcess.AussengebietBilanz.Where(c => c.Simulationstyp == (int)simtype && c.Prozesstyp == (int)Processtyp.MJW && c.IDRechenlauf == idRL).FirstOrDefault();
+            var AussengebietBilanz_SG = dsKosimProcess.AussengebietBilanzSG.Where(c => c.Simulationstyp == (int)simtype && c.Prozesstyp == (int)Processtyp.MJW && c.IDRechenlauf == idRL);
             // External areas add only surfaces and volumes. The flows Qs24, Qt24, Qf24 and Qtx and
             // the NFW value stay drainage-area totals only.
             if (AussengebietRow != null)

@@ -288,7 +288,7 @@ namespace Evdania.Kosim.Data.Process
             {
                 // Only balance rows of the current run and simulation type with process type 2 are
                 // printed. If none match, nothing is drawn, not even the precomputed box.
-                if (((bilanzRow.IDRechenlauf == PDFElement.idRL) && (bilanzRow.Simulationstyp == ((int)PDFElement.simtype))) && (bilanzRow.Prozesstyp == 2))
+                if (((bilanzRow.IDRechenlauf == PDFElement.idRL) && (bilanzRow.Simulationstyp == ((int)PDFElement.simtype))) && (bilanzRow.Prozesstyp == (int)Processtyp.MJW))
                 {
                     base.NewDS();
                     // boxDrawn makes sure the background and border are drawn only for the first
@@ -343,7 +343,7 @@ namespace Evdania.Kosim.Data.Process
                         // Substance rows are matched against the balance row's simulation type,
                         // not read from PDFElement.simtype again. Both are equal here because of
                         // the filter above.
-                        if (((bilanzSGRow.IDRechenlauf == PDFElement.idRL) && (bilanzSGRow.Simulationstyp == bilanzRow.Simulationstyp)) && (bilanzSGRow.Prozesstyp == 2))
+                        if (((bilanzSGRow.IDRechenlauf == PDFElement.idRL) && (bilanzSGRow.Simulationstyp == bilanzRow.Simulationstyp)) && (bilanzSGRow.Prozesstyp == (int)Processtyp.MJW))
                         {
                             this.WriteCell(
                                 null, 

@@ -323,7 +323,7 @@ namespace Evdania.Kosim.Data.Process
             {
                 // Only balance rows of the current run and simulation type with this process type
                 // are summarised.
-                if (rowBilanz.IDRechenlauf == idRL & rowBilanz.Simulationstyp == (int)simtype & rowBilanz.Prozesstyp == 2)
+                if (rowBilanz.IDRechenlauf == idRL & rowBilanz.Simulationstyp == (int)simtype & rowBilanz.Prozesstyp == (int)Processtyp.MJW)
                 {
                     NewDS();
 
@@ -358,7 +358,7 @@ namespace Evdania.Kosim.Data.Process
                     {
                         // The parameter rows are matched on the balance row's simulation type,
                         // which the outer filter already ties to simtype.
-                        if (rowSG.IDRechenlauf == idRL & rowSG.Simulationstyp == rowBilanz.Simulationstyp & rowSG.Prozesstyp == 2)
+                        if (rowSG.IDRechenlauf == idRL & rowSG.Simulationstyp == rowBilanz.Simulationstyp & rowSG.Prozesstyp == (int)Processtyp.MJW)
                         {
                             WriteCell(null, rowSG.Stoffgroesse, 3, null, 0, fontTxt, FCE.Stoffgroesse);
                             WriteCell(null, null, 3, null, 1, fontTxt, FCE.nichtdefiniert);
@@ -455,7 +455,7 @@ namespace Evdania.Kosim.Data.Process
 
             foreach (KosimProcess.MischwasserbauwerkBilanzRow bilanzRow in dsKosimProcess.MischwasserbauwerkBilanz)
             {
-                if (bilanzRow.Prozesstyp == 1)
+                if (bilanzRow.Prozesstyp == (int)Processtyp.LFZ)
                 {
                     // No break is taken here, so a later matching row overrides an earlier one.
                     cSFKA = bilanzRow.StoffaustragKaAblaufAFS;

@@ -248,7 +248,7 @@ namespace Evdania.Kosim.Data.Process
             {
                 // Only rows with Prozesstyp 1 for the current run and simulation type are
                 // totalled; any others are skipped.
-                if (mbr.IDRechenlauf == idRL & mbr.Simulationstyp == (int)simtype & mbr.Prozesstyp == 1)
+                if (mbr.IDRechenlauf == idRL & mbr.Simulationstyp == (int)simtype & mbr.Prozesstyp == (int)Processtyp.LFZ)
                 {
                     NewDS();
 

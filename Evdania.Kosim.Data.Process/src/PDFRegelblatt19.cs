@@ -249,7 +249,7 @@ namespace Evdania.Kosim.Data.Process
             {
                 // Only balance rows with Prozesstyp 2 for the current run and simulation type
                 // produce a summary.
-                if (r.IDRechenlauf == idRL && r.Simulationstyp == (int)simtype && r.Prozesstyp == 2)
+                if (r.IDRechenlauf == idRL && r.Simulationstyp == (int)simtype && r.Prozesstyp == (int)Processtyp.MJW)
                 {
                     NewDS();
 

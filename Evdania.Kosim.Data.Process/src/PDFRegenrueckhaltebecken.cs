@@ -277,7 +277,7 @@ namespace Evdania.Kosim.Data.Process
             {
                 // Only balance rows of process type 1 for the current run and simulation type are
                 // shown; if none match, nothing is drawn and the block is skipped.
-                if (row.IDRechenlauf == idRL & row.Simulationstyp == (int)simtype & row.Prozesstyp == 1)
+                if (row.IDRechenlauf == idRL & row.Simulationstyp == (int)simtype & row.Prozesstyp == (int)Processtyp.LFZ)
                 {
                     NewDS();
                     // The rectangle is filled and outlined only once, at the start of the first
@@ -313,7 +313,7 @@ namespace Evdania.Kosim.Data.Process
                         // Pollutant rows are matched by run, simulation type and process type, but
                         // not by basin, so every matching quantity is listed under each balance
                         // row.
-                        if (rowSG.IDRechenlauf == idRL & rowSG.Simulationstyp == row.Simulationstyp & rowSG.Prozesstyp == 1)
+                        if (rowSG.IDRechenlauf == idRL & rowSG.Simulationstyp == row.Simulationstyp & rowSG.Prozesstyp == (int)Processtyp.LFZ)
                         {
                             WriteCell(null, rowSG.Stoffgroesse, 0, null, 0, fontTxt, FCE.Stoffgroesse);
                             WriteCell(null, null, 0, null, 1, fontTxt, FCE.nichtdefiniert); //Leerzeichen

@@ -286,7 +286,7 @@ namespace Evdania.Kosim.Data.Process
             {
                 // Only summary rows with process type 2 for the current run and simulation type
                 // are written.
-                if (row.IDRechenlauf == idRL & row.Simulationstyp == (int)simtype & row.Prozesstyp == 2)
+                if (row.IDRechenlauf == idRL & row.Simulationstyp == (int)simtype & row.Prozesstyp == (int)Processtyp.MJW)
                 {
                     this.NewDS();
 
@@ -309,7 +309,7 @@ namespace Evdania.Kosim.Data.Process
                         // Pollutant rows are matched only on run, simulation type and process type
                         // 2, not on the summary row itself. If several summary rows match, each
                         // one repeats every pollutant.
-                        if (rowSG.IDRechenlauf == idRL & rowSG.Simulationstyp == row.Simulationstyp & rowSG.Prozesstyp == 2)
+                        if (rowSG.IDRechenlauf == idRL & rowSG.Simulationstyp == row.Simulationstyp & rowSG.Prozesstyp == (int)Processtyp.MJW)
                         {
                             // A row of empty cells across all four columns separates one pollutant
                             // block from the one before it.

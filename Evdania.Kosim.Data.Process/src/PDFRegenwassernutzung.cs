@@ -216,7 +216,7 @@ namespace Evdania.Kosim.Data.Process
                 // type 1 rows of the selected run and simulation type are summed up.
                 if (dr.IDRechenlauf == idRL &
                     dr.Simulationstyp == (int)simtype &
-                    dr.Prozesstyp == 1)
+                    dr.Prozesstyp == (int)Processtyp.LFZ)
                 {
                     NewDS();
 

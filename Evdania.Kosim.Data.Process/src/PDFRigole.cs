@@ -196,7 +196,7 @@ namespace Evdania.Kosim.Data.Process
             {
                 // Non-short-circuit & is used here; all three operands are plain comparisons, so
                 // the result is the same as with &&.
-                if (drw.IDRechenlauf == idRL & drw.Simulationstyp == ((int)simtype) & drw.Prozesstyp == 1)
+                if (drw.IDRechenlauf == idRL & drw.Simulationstyp == ((int)simtype) & drw.Prozesstyp == (int)Processtyp.LFZ)
                 {
                     NewDS();
                     /*------write Bilanz----*/

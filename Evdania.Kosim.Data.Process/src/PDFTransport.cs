@@ -222,7 +222,7 @@ namespace Evdania.Kosim.Data.Process
             {
                 // Rows are filtered on run, simulation type and Prozesstyp 1, the same as on the
                 // trench page.
-                if (drw.IDRechenlauf == idRL & drw.Simulationstyp == ((int)simtype) & drw.Prozesstyp == 1)
+                if (drw.IDRechenlauf == idRL & drw.Simulationstyp == ((int)simtype) & drw.Prozesstyp == (int)Processtyp.LFZ)
                 {
                     this.NewDS();
                     /*------write Bilanz----*/
