@@ -382,11 +382,11 @@ namespace Evdania.Kosim.Data.Process
             {
                 // The numeric filter values are quoted; DataView converts them to the column type
                 // before comparing.
-                strFilter = strFilter + " AND (IDGebiet = '" + (int)0 + "')";
+                strFilter = strFilter + " AND (IDGebiet = '" + 0 + "')";
             }
             else
             {
-                strFilter = strFilter + " AND (IDGebiet > '" + (int)0 + "')";
+                strFilter = strFilter + " AND (IDGebiet > '" + 0 + "')";
             }
 
             DataView dv = new DataView(dsKosimProcess.FlaecheBestand, strFilter, null, DataViewRowState.CurrentRows);
@@ -412,11 +412,11 @@ namespace Evdania.Kosim.Data.Process
 			strFilter = strFilter + " AND (Flaechentyp = '" + ((int)fFKind).ToString() + "')";
 			if (bEinzelflaeche)
 			{
-				strFilter = strFilter + " AND (IDGebiet = '" + (int)0 + "')";
+				strFilter = strFilter + " AND (IDGebiet = '" + 0 + "')";
 			}
 			else
 			{
-				strFilter = strFilter + " AND (IDGebiet > '" + (int)0 + "')";
+				strFilter = strFilter + " AND (IDGebiet > '" + 0 + "')";
 			}
 
 

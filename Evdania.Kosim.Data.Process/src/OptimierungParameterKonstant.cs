@@ -50,7 +50,7 @@ namespace Evdania.Kosim.Data.Process
 			row.maxGen = 0;
 			row.minGen = 0;
 			row.steadyGen = 0;
-			row.generationNo = (int)0;
+			row.generationNo = 0;
             row.crossoverRate = 0.0f;
 			row.mutationRate = 0.0f;
 			row.crossoverMutationRate = 0.0f;

@@ -310,10 +310,10 @@ namespace Evdania.Kosim.Data.Process
           // The pollutant block is written only when this basin has at least one CSB or AFS63 row
           // in RRBProzessSGMJW. The current details block is closed first so the pollutant data
           // starts its own block instead of continuing the water-volume block.
-          if (SgCSBoderAFS63Vorhanden(dsKosimProcess, (string)drvRrbB["Bezeichnung"], (string)drvRrbB["ID"].ToString()))
+          if (SgCSBoderAFS63Vorhanden(dsKosimProcess, (string)drvRrbB["Bezeichnung"], drvRrbB["ID"].ToString()))
           {
             EndDSDetails();
-            WriteSchmutzfrachtenToPdf(firstDS, dsKosimProcess, (string)drvRrbB["Bezeichnung"], (string)drvRrbB["ID"].ToString());
+            WriteSchmutzfrachtenToPdf(firstDS, dsKosimProcess, (string)drvRrbB["Bezeichnung"], drvRrbB["ID"].ToString());
           }
         }
         // This spacer is written even when the process view is empty.

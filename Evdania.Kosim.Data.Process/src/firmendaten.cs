@@ -21,7 +21,7 @@ namespace Evdania.Kosim.Data.Process {
         private static void RowInit(ref KosimProcess.FirmendatenRow row) {
             row.ID = ProcessManager.GetFreeID();
 
-            row.Simulationstyp = (int)0;
+            row.Simulationstyp = 0;
             row.Buero1 = "";
             row.Buero2 = "";
             row.Strasse = "";
