@@ -159,13 +159,13 @@ namespace Evdania.Kosim.Data.Inventory
             }
             // Every data line starts with this identifier taken from manager.rm. Read(CSVReader)
             // starts at the first value after it.
-            String s = manager.rm.GetString("CSVKennungA128Parameter");
+            String kennung = manager.rm.GetString("CSVKennungA128Parameter");
 
 			// One line is written per row in the table. An empty table writes no data line,
 			// although the header is still written when requested.
 			foreach (KosimInventory.A128ParameterRow row in manager.dsKosimInventory.A128Parameter)
 			{
-                csv.WriteString(s);
+                csv.WriteString(kennung);
 				csv.WriteInt32(row.MittlereHNAAusZeitreihe);
 				csv.WriteDouble(row.MittlereHNA);
 				csv.WriteInt32(row.TypNiedrigwasserabfluss);

@@ -281,10 +281,10 @@ namespace Evdania.Kosim.Data.Inventory
 
             // Every data line starts with this localized marker so a reader can tell which table
             // the line belongs to.
-            string obj = manager.rm.GetString("CSVKennungDenitrifikation");
+            string kennung = manager.rm.GetString("CSVKennungDenitrifikation");
             foreach (KosimInventory.DenitrifikationRow row in manager.dsKosimInventory.Denitrifikation.Rows)
             {
-                csv.WriteString(obj);
+                csv.WriteString(kennung);
                 csv.WriteInt32(row.id);
                 csv.WriteString(row.Bezeichnung);
                 csv.WriteString(row.Beschreibung);

@@ -286,10 +286,10 @@ namespace Evdania.Kosim.Data.Inventory
     {
       if (withHeader)
         Knoten.WriteHeader(ref manager, ref csv);
-      string str = manager.rm.GetString("CSVKennungKnoten");
+      string kennung = manager.rm.GetString("CSVKennungKnoten");
       foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
       {
-        csv.WriteString(str);
+        csv.WriteString(kennung);
         csv.WriteInt32(row.id);
         csv.WriteString(row.Bezeichnung);
         csv.WriteString(row.Beschreibung);

@@ -634,10 +634,10 @@ namespace Evdania.Kosim.Data.Inventory
 
             // Each data line starts with the localized record tag, so the reader can route the
             // line to this class. The columns follow in the same order as in Read.
-            string zeile = manager.rm.GetString("CSVKennungParametersatzAbflussBefestigt");
+            string kennung = manager.rm.GetString("CSVKennungParametersatzAbflussBefestigt");
             foreach (KosimInventory.ParametersatzAbflussBefestigtRow row in manager.dsKosimInventory.ParametersatzAbflussBefestigt.Rows)
             {
-                csv.WriteString(zeile);
+                csv.WriteString(kennung);
                 csv.WriteInt32(row.id);
                 csv.WriteInt32(row.parametersatztyp);
                 csv.WriteInt32(row.flaechentyp);

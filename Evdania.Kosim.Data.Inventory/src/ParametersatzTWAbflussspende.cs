@@ -302,10 +302,10 @@ namespace Evdania.Kosim.Data.Inventory
             }
             // Each data line starts with a localized identifier, so the CSV reader can route the
             // line to this table.
-            string k = manager.rm.GetString("CSVKennungParametersatzTWAbflussspende");
+            string kennung = manager.rm.GetString("CSVKennungParametersatzTWAbflussspende");
             foreach (KosimInventory.ParametersatzTWAbflussspendeRow row in manager.dsKosimInventory.ParametersatzTWAbflussspende.Rows)
             {
-                csv.WriteString(k);
+                csv.WriteString(kennung);
                 csv.WriteInt32(row.id);
                 csv.WriteInt32(row.parametersatztyp);
                 csv.WriteString(row.Bezeichnung);

@@ -215,10 +215,10 @@ namespace Evdania.Kosim.Data.Inventory
         public static void Write(ref InventoryManager manager, ref Evdania.IO.CSVWriter csv, bool withHeader)
         {
             if (withHeader) WriteHeader(ref manager, ref csv);
-            string id = manager.rm.GetString("CSVKennungPhosphorfaellung");
+            string kennung = manager.rm.GetString("CSVKennungPhosphorfaellung");
             foreach (KosimInventory.PhosphorfaellungRow row in manager.dsKosimInventory.Phosphorfaellung.Rows)
             {
-                csv.WriteString(id);
+                csv.WriteString(kennung);
                 csv.WriteInt32(row.id);
                 csv.WriteString(row.Bezeichnung);
                 csv.WriteString(row.Beschreibung);

@@ -259,10 +259,10 @@ namespace Evdania.Kosim.Data.Inventory
 
 			// The resource text CSVKennungPumpe is written as the first cell of every pump line,
 			// so readers can tell which table a line belongs to.
-			string guid = manager.rm.GetString("CSVKennungPumpe");
+			string kennung = manager.rm.GetString("CSVKennungPumpe");
 			foreach(KosimInventory.PumpeRow row in manager.dsKosimInventory.Pumpe.Rows)
 			{
-				csv.WriteString(guid);
+				csv.WriteString(kennung);
 				csv.WriteInt32(row.id);
                 csv.WriteInt32(row.pumpentyp); 
 				csv.WriteString(row.Bezeichnung); 
