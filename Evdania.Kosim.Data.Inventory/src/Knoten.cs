@@ -117,7 +117,7 @@ namespace Evdania.Kosim.Data.Inventory
 
     public static KosimInventory.KnotenRow Get(ref InventoryManager manager, int id)
     {
-      foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
       {
         if (row.id == id)
           return row;
@@ -246,7 +246,7 @@ namespace Evdania.Kosim.Data.Inventory
       ref InventoryManager manager,
       int id)
     {
-      foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
       {
         if (row.IDZiel == id)
           return row;
@@ -287,7 +287,7 @@ namespace Evdania.Kosim.Data.Inventory
       if (withHeader)
         Knoten.WriteHeader(ref manager, ref csv);
       string kennung = manager.rm.GetString("CSVKennungKnoten");
-      foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
       {
         csv.WriteString(kennung);
         csv.WriteInt32(row.id);
@@ -349,7 +349,7 @@ namespace Evdania.Kosim.Data.Inventory
 
     public static void Write(ref InventoryManager manager, ref BINWriter bin)
     {
-      foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
       {
         // 154 is the object-type tag written before each record. The same number identifies
         // junction rows in KosimSystem.typk further down.
@@ -456,7 +456,7 @@ namespace Evdania.Kosim.Data.Inventory
     /// </summary>
     public static void Write(ref InventoryManager manager, ref XmlTextWriter tw)
     {
-      foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
       {
         tw.WriteStartElement("Knoten");
         tw.WriteAttributeString("id", row.id.ToString());
@@ -495,7 +495,7 @@ namespace Evdania.Kosim.Data.Inventory
     public static int CheckAllElements(ref KosimInventory invent)
     {
       int num = 0;
-      foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) invent.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow row in invent.Knoten.Rows)
         num += Knoten.CheckBeschreibung(row.Bezeichnung.ToString(), row.Beschreibung, ProtokollKind.DataSet);
       return num;
     }
@@ -543,7 +543,7 @@ namespace Evdania.Kosim.Data.Inventory
       ref InventoryManager manager)
     {
       int num = 0;
-      foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
       {
         // Both coordinates being exactly 0 counts as having no coordinates.
         if (row.GKKHoch == 0.0 & row.GKKRechts == 0.0)
@@ -558,7 +558,7 @@ namespace Evdania.Kosim.Data.Inventory
     public static ArrayList GetFirstElementsWithoutGKK(ref InventoryManager manager)
     {
       ArrayList arrayList = new ArrayList();
-      foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
       {
         if (Transport.GetLinkedObjects(ref manager, row.id).Length == 0)
           arrayList.Add((object) row.id);
@@ -602,7 +602,7 @@ namespace Evdania.Kosim.Data.Inventory
       if (manager.dsKosimInventory.Knoten.Rows.Count > 0)
       {
         double gkkRechts = ((KosimInventory.KnotenRow) manager.dsKosimInventory.Knoten.Rows[0]).GKKRechts;
-        foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
+        foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
         {
           if (row.GKKRechts < gkkRechts)
             gkkRechts = row.GKKRechts;
@@ -617,7 +617,7 @@ namespace Evdania.Kosim.Data.Inventory
       if (manager.dsKosimInventory.Knoten.Rows.Count > 0)
       {
         double gkkHoch = ((KosimInventory.KnotenRow) manager.dsKosimInventory.Knoten.Rows[0]).GKKHoch;
-        foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
+        foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
         {
           if (row.GKKHoch < gkkHoch)
             gkkHoch = row.GKKHoch;
@@ -632,7 +632,7 @@ namespace Evdania.Kosim.Data.Inventory
       if (manager.dsKosimInventory.Knoten.Rows.Count > 0)
       {
         double gkkRechts = ((KosimInventory.KnotenRow) manager.dsKosimInventory.Knoten.Rows[0]).GKKRechts;
-        foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
+        foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
         {
           if (row.GKKRechts > gkkRechts)
             gkkRechts = row.GKKRechts;
@@ -647,7 +647,7 @@ namespace Evdania.Kosim.Data.Inventory
       if (manager.dsKosimInventory.Knoten.Rows.Count > 0)
       {
         double gkkHoch = ((KosimInventory.KnotenRow) manager.dsKosimInventory.Knoten.Rows[0]).GKKHoch;
-        foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
+        foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
         {
           if (row.GKKHoch > gkkHoch)
             gkkHoch = row.GKKHoch;
@@ -667,13 +667,13 @@ namespace Evdania.Kosim.Data.Inventory
       double minGKKRechts,
       double minGKKHoch)
     {
-      foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
         KosimSystemScreen.SetScreenKoordinates(ref manager, row.id, faktor, row.GKKRechts, row.GKKHoch, minGKKRechts, minGKKHoch);
     }
 
     public static void ConvertDataForGraphic(ref InventoryManager manager)
     {
-      foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsKosimInventory.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
       {
         if (row.IDZiel != 0)
           row.IDZiel = manager.SetZielConvertDateaForGraphic(ref manager, row.id, row.IDZiel);
@@ -878,7 +878,7 @@ namespace Evdania.Kosim.Data.Inventory
     /// </summary>
     internal static void CheckAndSet_Merge(ref InventoryManager manager)
     {
-      foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) manager.dsMerge.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow row in manager.dsMerge.Knoten.Rows)
       {
         int id = Knoten.GetID(ref manager, row.Bezeichnung);
         if (KosimSystem.Exists(ref manager, row.id))
@@ -907,7 +907,7 @@ namespace Evdania.Kosim.Data.Inventory
       int idOld,
       int idNew)
     {
-      foreach (KosimInventory.KnotenRow row in (InternalDataCollectionBase) myInventoryManager.dsMerge.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow row in myInventoryManager.dsMerge.Knoten.Rows)
       {
         if (row.IDZiel == idOld)
           row.IDZiel = idNew;
@@ -920,7 +920,7 @@ namespace Evdania.Kosim.Data.Inventory
     /// </summary>
     internal static void ReadMergeInInventory(ref InventoryManager manager)
     {
-      foreach (KosimInventory.KnotenRow row1 in (InternalDataCollectionBase) manager.dsMerge.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow row1 in manager.dsMerge.Knoten.Rows)
       {
         KosimInventory.KnotenRow row2 = manager.dsKosimInventory.Knoten.NewKnotenRow();
         row2.ItemArray = row1.ItemArray;
