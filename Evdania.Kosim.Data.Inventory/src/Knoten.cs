@@ -714,7 +714,7 @@ namespace Evdania.Kosim.Data.Inventory
         KosimInventory.KosimSystemScreenRow systemScreenRow2 = (KosimInventory.KosimSystemScreenRow) null;
         KosimInventory.KosimSystemScreenRow systemScreenRow3 = (KosimInventory.KosimSystemScreenRow) null;
         KosimInventory.KosimSystemRow kosimSystemRow = KosimSystem.Get(ref manager, systemScreenRow1.id);
-        if (kosimSystemRow.typk == 154)
+        if (kosimSystemRow.typk == (int) Objekttyp.KNOTEN)
         {
           int weitereVorhanden1 = 0;
           int weitereVorhanden2 = 0;
@@ -833,13 +833,13 @@ namespace Evdania.Kosim.Data.Inventory
         KosimInventory.KosimSystemRow kosimSystemRow = KosimSystem.Get(ref manager, idZiel);
         if (kosimSystemRow != null)
         {
-          if (kosimSystemRow.typk == 154)
+          if (kosimSystemRow.typk == (int) Objekttyp.KNOTEN)
           {
             idZiel = Knoten.Get(ref manager, kosimSystemRow.id).IDZiel;
             intList.Add(kosimSystemRow.id);
             ++anzahlNachfolger;
           }
-          else if (kosimSystemRow.typk == 163)
+          else if (kosimSystemRow.typk == (int) Objekttyp.TRANSPORT)
           {
             KosimInventory.TransportRow transportRow = Transport.Get(ref manager, kosimSystemRow.id);
             if (intList.Count > 0)
@@ -853,7 +853,7 @@ namespace Evdania.Kosim.Data.Inventory
             else
               idZiel = transportRow.IDZiel;
           }
-          else if (kosimSystemRow.typk == 165)
+          else if (kosimSystemRow.typk == (int) Objekttyp.VERZWEIGUNG)
           {
             idZiel = Verzweigung.Get(ref manager, kosimSystemRow.id).IDZiel1;
             ++anzahlNachfolger;
