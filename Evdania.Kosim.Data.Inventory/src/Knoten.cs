@@ -123,7 +123,7 @@ namespace Evdania.Kosim.Data.Inventory
           return row;
       }
 
-      return (KosimInventory.KnotenRow) null;
+      return null;
     }
 
     /// <summary>
@@ -212,7 +212,7 @@ namespace Evdania.Kosim.Data.Inventory
       string expression = $"id = {id.ToString()}";
       string sort = "id";
       DataView dataView = new DataView(manager.dsKosimInventory.Knoten, expression, sort, DataViewRowState.CurrentRows);
-      return dataView.Count == 0 ? (string) null : (string) dataView[0]["Bezeichnung"];
+      return dataView.Count == 0 ? null : (string) dataView[0]["Bezeichnung"];
     }
 
     public static List<Systemelement> SystemelementeWithIDZiel(
@@ -235,7 +235,7 @@ namespace Evdania.Kosim.Data.Inventory
     {
       string correctFindStringName = CorrectFindStringName(bezeichnung);
       DataView dataView = new DataView(manager.dsKosimInventory.Knoten, $"Bezeichnung = '{correctFindStringName}'", "Bezeichnung ASC", DataViewRowState.CurrentRows);
-      return dataView.FindRows((object) bezeichnung).Length == 0;
+      return dataView.FindRows(bezeichnung).Length == 0;
     }
 
     /// <summary>
@@ -251,7 +251,7 @@ namespace Evdania.Kosim.Data.Inventory
         if (row.IDZiel == id)
           return row;
       }
-      return (KosimInventory.KnotenRow) null;
+      return null;
     }
 
     /// <summary>
@@ -465,9 +465,9 @@ namespace Evdania.Kosim.Data.Inventory
         tw.WriteElementString("IDZiel", row.IDZiel.ToString());
         tw.WriteElementString("GanglinieZulauf", row.GanglinieZulauf.ToString());
         tw.WriteElementString("GanglinieAblauf", row.GanglinieAblauf.ToString());
-        tw.WriteElementString("GKKRechts", row.GKKRechts.ToString((IFormatProvider) manager.nf));
-        tw.WriteElementString("GKKHoch", row.GKKHoch.ToString((IFormatProvider) manager.nf));
-        tw.WriteElementString("mNN", row.mNN.ToString((IFormatProvider) manager.nf));
+        tw.WriteElementString("GKKRechts", row.GKKRechts.ToString(manager.nf));
+        tw.WriteElementString("GKKHoch", row.GKKHoch.ToString(manager.nf));
+        tw.WriteElementString("mNN", row.mNN.ToString(manager.nf));
         tw.WriteEndElement();
       }
     }
@@ -561,7 +561,7 @@ namespace Evdania.Kosim.Data.Inventory
       foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
       {
         if (Transport.GetLinkedObjects(ref manager, row.id).Length == 0)
-          arrayList.Add((object) row.id);
+          arrayList.Add(row.id);
       }
       return arrayList;
     }
@@ -711,8 +711,8 @@ namespace Evdania.Kosim.Data.Inventory
       string filterExpression = "NodeX = 0 And NodeY = 0";
       foreach (KosimInventory.KosimSystemScreenRow systemScreenRow1 in manager.dsKosimInventory.KosimSystemScreen.Select(filterExpression, "id"))
       {
-        KosimInventory.KosimSystemScreenRow systemScreenRow2 = (KosimInventory.KosimSystemScreenRow) null;
-        KosimInventory.KosimSystemScreenRow systemScreenRow3 = (KosimInventory.KosimSystemScreenRow) null;
+        KosimInventory.KosimSystemScreenRow systemScreenRow2 = null;
+        KosimInventory.KosimSystemScreenRow systemScreenRow3 = null;
         KosimInventory.KosimSystemRow kosimSystemRow = KosimSystem.Get(ref manager, systemScreenRow1.id);
         if (kosimSystemRow.typk == (int) Objekttyp.KNOTEN)
         {
@@ -778,7 +778,7 @@ namespace Evdania.Kosim.Data.Inventory
         }
       }
       if (idStopKnoten <= 0)
-        return (KosimInventory.KosimSystemScreenRow) null;
+        return null;
       anzahlVorgaenger = fließwegebeneList.Count;
       return KosimSystemScreen.Get(ref manager, idStopKnoten);
     }
@@ -811,7 +811,7 @@ namespace Evdania.Kosim.Data.Inventory
           }
         }
       }
-      return fließwegebene.liste.Count != 0 ? fließwegebene : (Fließwegebene) null;
+      return fließwegebene.liste.Count != 0 ? fließwegebene : null;
     }
 
     /// <summary>
@@ -825,7 +825,7 @@ namespace Evdania.Kosim.Data.Inventory
       ref int anzahlNachfolger)
     {
       if (idZiel == 0)
-        return (KosimInventory.KosimSystemScreenRow) null;
+        return null;
       int idStopKnoten = 0;
       List<int> intList = new List<int>();
       while (idStopKnoten == 0)
@@ -869,7 +869,7 @@ namespace Evdania.Kosim.Data.Inventory
       }
       if (idStopKnoten > 0)
         return KosimSystemScreen.Get(ref manager, idStopKnoten);
-      return (KosimInventory.KosimSystemScreenRow) null;
+      return null;
     }
 
     /// <summary>
