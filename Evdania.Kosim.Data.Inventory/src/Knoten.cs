@@ -145,10 +145,10 @@ namespace Evdania.Kosim.Data.Inventory
     /// </summary>
     public static double GetFlaeche(KosimInventory dsKosimInventory, FlaecheKind typ, int id)
     {
-      double num = 0.0;
+      double flaeche = 0.0;
       foreach (KosimInventory.TransportRow row in dsKosimInventory.Transport.Where(x => x.Field<int>("IDZiel") == id).ToList<KosimInventory.TransportRow>())
-        num += Transport.GetFlaeche(dsKosimInventory, typ, row.id);
-      return num;
+        flaeche += Transport.GetFlaeche(dsKosimInventory, typ, row.id);
+      return flaeche;
     }
 
     /// <summary>
@@ -186,10 +186,10 @@ namespace Evdania.Kosim.Data.Inventory
     /// </summary>
     public static double GetTfDirekt(KosimInventory dsKosimInventory, int id)
     {
-      double val1 = 0.0;
+      double tfDirekt = 0.0;
       foreach (KosimInventory.TransportRow row in dsKosimInventory.Transport.Where(x => x.Field<int>("IDZiel") == id).ToList())
-        val1 = Math.Max(val1, Transport.GetTfDirekt(dsKosimInventory, row));
-      return val1;
+        tfDirekt = Math.Max(tfDirekt, Transport.GetTfDirekt(dsKosimInventory, row));
+      return tfDirekt;
     }
 
     /// <summary>
@@ -494,10 +494,10 @@ namespace Evdania.Kosim.Data.Inventory
     /// </summary>
     public static int CheckAllElements(ref KosimInventory invent)
     {
-      int num = 0;
+      int countError = 0;
       foreach (KosimInventory.KnotenRow row in invent.Knoten.Rows)
-        num += Knoten.CheckBeschreibung(row.Bezeichnung.ToString(), row.Beschreibung, ProtokollKind.DataSet);
-      return num;
+        countError += Knoten.CheckBeschreibung(row.Bezeichnung.ToString(), row.Beschreibung, ProtokollKind.DataSet);
+      return countError;
     }
 
     public static int CheckBeschreibung(
@@ -542,14 +542,14 @@ namespace Evdania.Kosim.Data.Inventory
     public static int GetElementCountWithoutGKK(
       ref InventoryManager manager)
     {
-      int num = 0;
+      int count = 0;
       foreach (KosimInventory.KnotenRow row in manager.dsKosimInventory.Knoten.Rows)
       {
         // Both coordinates being exactly 0 counts as having no coordinates.
         if (row.GKKHoch == 0.0 & row.GKKRechts == 0.0)
-          ++num;
+          ++count;
       }
-      return num;
+      return count;
     }
 
     /// <summary>
@@ -709,30 +709,30 @@ namespace Evdania.Kosim.Data.Inventory
     internal static void CheckAndSetCoordinates(ref InventoryManager manager)
     {
       string filterExpression = "NodeX = 0 And NodeY = 0";
-      foreach (KosimInventory.KosimSystemScreenRow systemScreenRow1 in manager.dsKosimInventory.KosimSystemScreen.Select(filterExpression, "id"))
+      foreach (KosimInventory.KosimSystemScreenRow knotenScreenRow in manager.dsKosimInventory.KosimSystemScreen.Select(filterExpression, "id"))
       {
-        KosimInventory.KosimSystemScreenRow systemScreenRow2 = null;
-        KosimInventory.KosimSystemScreenRow systemScreenRow3 = null;
-        KosimInventory.KosimSystemRow kosimSystemRow = KosimSystem.Get(ref manager, systemScreenRow1.id);
+        KosimInventory.KosimSystemScreenRow vorgaengerScreenRow = null;
+        KosimInventory.KosimSystemScreenRow nachfolgerScreenRow = null;
+        KosimInventory.KosimSystemRow kosimSystemRow = KosimSystem.Get(ref manager, knotenScreenRow.id);
         if (kosimSystemRow.typk == (int) Objekttyp.KNOTEN)
         {
-          int weitereVorhanden1 = 0;
-          int weitereVorhanden2 = 0;
-          systemScreenRow2 = Knoten.GetCoordinatesVorgaenger(ref manager, kosimSystemRow.id, kosimSystemRow.typk, ref weitereVorhanden1);
-          systemScreenRow3 = Knoten.GetCoordinatesNachfolger(ref manager, Knoten.Get(ref manager, kosimSystemRow.id).IDZiel, ref weitereVorhanden2);
-          if (systemScreenRow2 != null & systemScreenRow3 != null)
+          int anzahlVorgaenger = 0;
+          int anzahlNachfolger = 0;
+          vorgaengerScreenRow = Knoten.GetCoordinatesVorgaenger(ref manager, kosimSystemRow.id, kosimSystemRow.typk, ref anzahlVorgaenger);
+          nachfolgerScreenRow = Knoten.GetCoordinatesNachfolger(ref manager, Knoten.Get(ref manager, kosimSystemRow.id).IDZiel, ref anzahlNachfolger);
+          if (vorgaengerScreenRow != null & nachfolgerScreenRow != null)
           {
             // Positions are split by level counts. With 1 level before and 3 after, the point sits
             // at 1/4 of the way from predecessor to successor. Otherwise it is the midpoint.
-            if (weitereVorhanden1 > 0 & weitereVorhanden2 > 0)
+            if (anzahlVorgaenger > 0 & anzahlNachfolger > 0)
             {
-              systemScreenRow1.NodeX = systemScreenRow2.NodeX + (systemScreenRow3.NodeX - systemScreenRow2.NodeX) * ((float) weitereVorhanden1 / (float) (weitereVorhanden1 + weitereVorhanden2));
-              systemScreenRow1.NodeY = systemScreenRow2.NodeY + (systemScreenRow3.NodeY - systemScreenRow2.NodeY) * ((float) weitereVorhanden1 / (float) (weitereVorhanden1 + weitereVorhanden2));
+              knotenScreenRow.NodeX = vorgaengerScreenRow.NodeX + (nachfolgerScreenRow.NodeX - vorgaengerScreenRow.NodeX) * ((float) anzahlVorgaenger / (float) (anzahlVorgaenger + anzahlNachfolger));
+              knotenScreenRow.NodeY = vorgaengerScreenRow.NodeY + (nachfolgerScreenRow.NodeY - vorgaengerScreenRow.NodeY) * ((float) anzahlVorgaenger / (float) (anzahlVorgaenger + anzahlNachfolger));
             }
             else
             {
-              systemScreenRow1.NodeX = (systemScreenRow2.NodeX + systemScreenRow3.NodeX) / 2.0;
-              systemScreenRow1.NodeY = (systemScreenRow2.NodeY + systemScreenRow3.NodeY) / 2.0;
+              knotenScreenRow.NodeX = (vorgaengerScreenRow.NodeX + nachfolgerScreenRow.NodeX) / 2.0;
+              knotenScreenRow.NodeY = (vorgaengerScreenRow.NodeY + nachfolgerScreenRow.NodeY) / 2.0;
             }
           }
         }
@@ -920,13 +920,13 @@ namespace Evdania.Kosim.Data.Inventory
     /// </summary>
     internal static void ReadMergeInInventory(ref InventoryManager manager)
     {
-      foreach (KosimInventory.KnotenRow row1 in manager.dsMerge.Knoten.Rows)
+      foreach (KosimInventory.KnotenRow mergeRow in manager.dsMerge.Knoten.Rows)
       {
-        KosimInventory.KnotenRow row2 = manager.dsKosimInventory.Knoten.NewKnotenRow();
-        row2.ItemArray = row1.ItemArray;
-        manager.dsKosimInventory.Knoten.AddKnotenRow(row2);
-        KosimSystem.ReadMergeInInventory(ref manager, row2.id);
-        KosimSystemScreen.ReadMergeInInventory(ref manager, row2.id);
+        KosimInventory.KnotenRow newRow = manager.dsKosimInventory.Knoten.NewKnotenRow();
+        newRow.ItemArray = mergeRow.ItemArray;
+        manager.dsKosimInventory.Knoten.AddKnotenRow(newRow);
+        KosimSystem.ReadMergeInInventory(ref manager, newRow.id);
+        KosimSystemScreen.ReadMergeInInventory(ref manager, newRow.id);
       }
     }
   }
