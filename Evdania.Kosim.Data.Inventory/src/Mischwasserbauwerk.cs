@@ -242,7 +242,7 @@ namespace Evdania.Kosim.Data.Inventory
             DataView dataView = new DataView(manager.dsKosimInventory.Mischwasserbauwerk, SelectFilter, "Bezeichnung ASC", DataViewRowState.CurrentRows);
             // FindRows uses the view's sort key Bezeichnung. If no row matches, id becomes 0 and
             // Get returns null, so nothing is deleted.
-            DataRowView[] rowView = dataView.FindRows((object)bezeichnung);
+            DataRowView[] rowView = dataView.FindRows(bezeichnung);
             int id = rowView.Length != 0 ? (int)rowView[0]["id"] : 0;
 
             KosimInventory.MischwasserbauwerkRow mischwasserbauwerkRow = Get(ref manager, id);

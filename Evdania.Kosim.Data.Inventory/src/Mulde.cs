@@ -941,23 +941,23 @@ namespace Evdania.Kosim.Data.Inventory
       foreach (KosimInventory.MuldeRow row in invent.Mulde.Rows)
       {
         // The name serves both as the label in messages and as the value under test.
-        meldungsAnzahl += Mulde.CheckNameVorhanden(((object)row.Bezeichnung).ToString(), row.Bezeichnung, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckBeschreibung(((object)row.Bezeichnung).ToString(), row.Beschreibung, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckBezeichnung2(((object)row.Bezeichnung).ToString(), row.Bezeichnung, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckLaenge(((object)row.Bezeichnung).ToString(), row.Laenge, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckBreite(((object)row.Bezeichnung).ToString(), row.Breite, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckMaxEinstautiefe(((object)row.Bezeichnung).ToString(), row.MaxEinstautiefe, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckKfWert(((object)row.Bezeichnung).ToString(), row.KfWert, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckNutzbareFeldkapazitaet(((object)row.Bezeichnung).ToString(), row.NutzbareFeldkapazitaet, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckNutzbaresMuldenvolumen(((object)row.Bezeichnung).ToString(), row.NutzbaresMuldenvolumen, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckBoeschungsneigung(((object)row.Bezeichnung).ToString(), row.Boeschungsneigung, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckMaechtigkeit(((object)row.Bezeichnung).ToString(), row.Maechtigkeit, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckUeberlaufhoehe(((object)row.Bezeichnung).ToString(), row.Ueberlaufhoehe, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckAnfangsvolumen(((object)row.Bezeichnung).ToString(), row.Anfangsvolumen, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckBemessungshaeufigkeitSoll(((object)row.Bezeichnung).ToString(), row.BemessungshaeufigkeitSoll, ProtokollKind.DataSet);
-        meldungsAnzahl += Mulde.CheckKennlinieVolumen(((object)row.Bezeichnung).ToString(), row.id, ProtokollKind.DataSet, row.VolumenkennlinieBenDef);
-        meldungsAnzahl += Mulde.CheckKennlinieUeberlauf(((object)row.Bezeichnung).ToString(), row.id, ProtokollKind.DataSet, row.UeberlaufkennlinieBenDef);
-        meldungsAnzahl += Mulde.CheckKennlinieVersickerung(((object)row.Bezeichnung).ToString(), row.id, ProtokollKind.DataSet, row.VersickerungskennlinieBenDef);
+        meldungsAnzahl += Mulde.CheckNameVorhanden(row.Bezeichnung.ToString(), row.Bezeichnung, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckBeschreibung(row.Bezeichnung.ToString(), row.Beschreibung, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckBezeichnung2(row.Bezeichnung.ToString(), row.Bezeichnung, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckLaenge(row.Bezeichnung.ToString(), row.Laenge, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckBreite(row.Bezeichnung.ToString(), row.Breite, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckMaxEinstautiefe(row.Bezeichnung.ToString(), row.MaxEinstautiefe, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckKfWert(row.Bezeichnung.ToString(), row.KfWert, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckNutzbareFeldkapazitaet(row.Bezeichnung.ToString(), row.NutzbareFeldkapazitaet, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckNutzbaresMuldenvolumen(row.Bezeichnung.ToString(), row.NutzbaresMuldenvolumen, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckBoeschungsneigung(row.Bezeichnung.ToString(), row.Boeschungsneigung, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckMaechtigkeit(row.Bezeichnung.ToString(), row.Maechtigkeit, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckUeberlaufhoehe(row.Bezeichnung.ToString(), row.Ueberlaufhoehe, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckAnfangsvolumen(row.Bezeichnung.ToString(), row.Anfangsvolumen, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckBemessungshaeufigkeitSoll(row.Bezeichnung.ToString(), row.BemessungshaeufigkeitSoll, ProtokollKind.DataSet);
+        meldungsAnzahl += Mulde.CheckKennlinieVolumen(row.Bezeichnung.ToString(), row.id, ProtokollKind.DataSet, row.VolumenkennlinieBenDef);
+        meldungsAnzahl += Mulde.CheckKennlinieUeberlauf(row.Bezeichnung.ToString(), row.id, ProtokollKind.DataSet, row.UeberlaufkennlinieBenDef);
+        meldungsAnzahl += Mulde.CheckKennlinieVersickerung(row.Bezeichnung.ToString(), row.id, ProtokollKind.DataSet, row.VersickerungskennlinieBenDef);
       }
       return meldungsAnzahl;
     }
