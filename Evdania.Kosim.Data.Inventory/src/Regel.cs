@@ -39,23 +39,23 @@ namespace Evdania.Kosim.Data.Inventory
 
         public static int Create(ref InventoryManager manager, DatenKind datenKind)
         {
-            int num = 0;
+            int id = 0;
             // For any other data kind nothing is created, and the method returns 0.
             if (datenKind == DatenKind.Kosimdaten)
             {
                 // The id comes from KosimSystem, so rule ids share one number range with the other
                 // object types, and a system and screen record exist for every rule created here.
-                KosimSystem.Create(ref manager, KosimObjekt.Objekttyp.REGEL, out num);
-                KosimSystemScreen.Create(ref manager, num);
+                KosimSystem.Create(ref manager, KosimObjekt.Objekttyp.REGEL, out id);
+                KosimSystemScreen.Create(ref manager, id);
                 KosimInventory.RegelRow row = manager.dsKosimInventory.Regel.NewRegelRow();
                 RowInit(ref row);
-                row.id = num;
+                row.id = id;
                 // The default name is the localised rule caption plus the id, for example the
                 // caption followed by " 7" for id 7.
-                row.Bezeichnung = manager.rm.GetString("Regel_Str") + " " + num.ToString();
+                row.Bezeichnung = manager.rm.GetString("Regel_Str") + " " + id.ToString();
                 manager.dsKosimInventory.Regel.AddRegelRow(row);
             }
-            return num;
+            return id;
         }
 
 
@@ -360,11 +360,11 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         public static int CheckAllElements(ref KosimInventory invent)
         {
-            int num = 0;
+            int countError = 0;
             foreach (KosimInventory.RegelRow regelRow in invent.Regel.Rows)
             {
             }
-            return num;
+            return countError;
         }
 
         public static int CheckBezeichnung(string bezeichnung, string elementbezeichnung, ProtokollKind pK)
@@ -394,22 +394,22 @@ namespace Evdania.Kosim.Data.Inventory
 
         internal static void CheckAndSet_Merge(ref InventoryManager manager)
         {
-            foreach (KosimInventory.RegelRow dsRow2 in manager.dsMerge.Regel.Rows)
+            foreach (KosimInventory.RegelRow row in manager.dsMerge.Regel.Rows)
             {
-                int id = GetID(ref manager, dsRow2.Bezeichnung);
+                int id = GetID(ref manager, row.Bezeichnung);
                 // A clash is tested against the KosimSystem ids, not only against the Regel table,
                 // because ids are shared across object types.
-                if (KosimSystem.Exists(ref manager, dsRow2.id))
+                if (KosimSystem.Exists(ref manager, row.id))
                 {
-                    int num = KosimSystem.GetFreeID_Merge(ref manager);
+                    int idNew = KosimSystem.GetFreeID_Merge(ref manager);
                     // References are moved while the row still carries its old id, so this call
                     // must run before the id is reassigned.
-                    UpdateRefereces_Merge(ref manager, dsRow2.id, num);
-                    dsRow2.id = num;
+                    UpdateRefereces_Merge(ref manager, row.id, idNew);
+                    row.id = idNew;
 
                     // Only renumbered rows get their name adjusted; rows whose id is free keep
                     // their name unchanged.
-                    dsRow2.Bezeichnung = manager.CheckAndSetBezeichnung_Merge(dsRow2.Bezeichnung, KosimObjekt.Objekttyp.REGEL, true);
+                    row.Bezeichnung = manager.CheckAndSetBezeichnung_Merge(row.Bezeichnung, KosimObjekt.Objekttyp.REGEL, true);
 
                 }
             }

@@ -209,19 +209,19 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         public static double GetFlaeche(KosimInventory dsKosimInventory, FlaecheKind typ, int id)
         {
-            double a = 0;
+            double flaeche = 0;
             foreach (KosimInventory.FlaecheRow fl in dsKosimInventory.Flaeche.Where(f => f.IDZiel == id && f.IDGebiet == 0).ToList())
-                a += Flaeche.GetFlaeche(dsKosimInventory, fl, typ);
+                flaeche += Flaeche.GetFlaeche(dsKosimInventory, fl, typ);
             foreach (KosimInventory.GebietRow g in dsKosimInventory.Gebiet.Where(g => g.IDZiel == id).ToList())
                 foreach (KosimInventory.FlaecheRow fl in dsKosimInventory.Flaeche.Where(f => f.IDGebiet == g.id).ToList())
-                    a += Flaeche.GetFlaeche(dsKosimInventory, fl, typ);
+                    flaeche += Flaeche.GetFlaeche(dsKosimInventory, fl, typ);
             foreach (KosimInventory.SchachtRow s in dsKosimInventory.Schacht.Where(s => s.IDZiel == id).ToList())
-                a += Schacht.GetFlaeche(dsKosimInventory, typ, s.id);
+                flaeche += Schacht.GetFlaeche(dsKosimInventory, typ, s.id);
             foreach (KosimInventory.KnotenRow k in dsKosimInventory.Knoten.Where(k => k.IDZiel == id).ToList())
-                a += Knoten.GetFlaeche(dsKosimInventory, typ, k.id);
+                flaeche += Knoten.GetFlaeche(dsKosimInventory, typ, k.id);
             foreach (KosimInventory.VerzweigungRow v in dsKosimInventory.Verzweigung.Where(v => v.IDZiel1 == id || v.IDZiel2 == id).ToList())
-                a += Verzweigung.GetFlaeche(dsKosimInventory, typ, v.id);
-            return a;
+                flaeche += Verzweigung.GetFlaeche(dsKosimInventory, typ, v.id);
+            return flaeche;
         }
 
         /// <summary>

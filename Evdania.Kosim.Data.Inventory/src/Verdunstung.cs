@@ -624,7 +624,7 @@ namespace Evdania.Kosim.Data.Inventory
         static public int CheckVerdunstungGanglinieJahr(string bezeichnung, KosimInventory.VerdunstungRow row,
             ProtokollKind pK)
         {
-            int flag = 0;
+            int cnt = 0;
             if (row.Jahresgang)
             {
                 bool isFehler = false;
@@ -645,7 +645,7 @@ namespace Evdania.Kosim.Data.Inventory
                         // The return value is the message count from CreateMeldung; the
                         // bezeichnung and pK arguments are not passed on, and every message goes
                         // to the DataSet protocol.
-                        flag = Check.CreateMeldung(Properties.KosimCheck.Verdunstung, // Objektkennung                
+                        cnt = Check.CreateMeldung(Properties.KosimCheck.Verdunstung, // Objektkennung                
                             Properties.KosimCheck.Verdunstung,   // Objektname
                             Properties.KosimCheck.Jahresganglinie,   // Attributname
                             Properties.KosimCheck.GanglinieJahrNichtZugeordnet,
@@ -653,12 +653,12 @@ namespace Evdania.Kosim.Data.Inventory
                     }
                 }
             }
-            return flag;
+            return cnt;
         }
         static public int CheckVerdunstungGanglinieTag(string bezeichnung, KosimInventory.VerdunstungRow row,
             ProtokollKind pK)
         {
-            int flag = 0;
+            int cnt = 0;
             // This checks the Jahresgang flag, not Tagesgang, so the daily curve is only tested
             // when the annual curve is switched on.
             if (row.Jahresgang)
@@ -676,7 +676,7 @@ namespace Evdania.Kosim.Data.Inventory
                     }
                     if (isFehler)
                     {
-                        flag = Check.CreateMeldung(Properties.KosimCheck.Verdunstung, // Objektkennung                
+                        cnt = Check.CreateMeldung(Properties.KosimCheck.Verdunstung, // Objektkennung                
                             Properties.KosimCheck.Verdunstung,   // Objektname
                             Properties.KosimCheck.Tagesganglinie,   // Attributname
                             Properties.KosimCheck.GanglinieTagNichtZugeordnet,
@@ -684,7 +684,7 @@ namespace Evdania.Kosim.Data.Inventory
                     }
                 }
             }
-            return flag;
+            return cnt;
         }
 
         static public int CheckVerdunstung(string bezeichnung, double verdunstung,
