@@ -400,7 +400,7 @@ namespace Evdania.Kosim.Data.Inventory
 
             // The id is read from the start element's attribute before the reader moves on to the
             // child elements.
-            row.id = (int)Evdania.IO.XMLHelper.getAttributeInt32(tr, manager.rm.GetString("id"));
+            row.id = Evdania.IO.XMLHelper.getAttributeInt32(tr, manager.rm.GetString("id"));
             string tmp;
 
             // Reads child elements until the closing Denitrifikation tag; the row is only added

@@ -67,7 +67,7 @@ namespace Evdania.Kosim.Data.Inventory
 		#region general functions
 		private static void RowInit(ref KosimInventory.KlaeranlageRow row)
 		{
-			row.id = (int)0;
+			row.id = 0;
 			row.Bezeichnung = "";
 			row.Beschreibung = ""; 
 			// IDZiel 0 stands for no binding. Several methods rely on this value.

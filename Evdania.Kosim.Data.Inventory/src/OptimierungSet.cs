@@ -171,7 +171,7 @@ namespace Evdania.Kosim.Data.Inventory
                                          attributSearchFor,
                                          DataViewRowState.CurrentRows);
 
-            return view.Count == (int)0 ? false : true;
+            return view.Count == 0 ? false : true;
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace Evdania.Kosim.Data.Inventory
                                          attributSearchFor,
                                          DataViewRowState.CurrentRows);
 
-            return view.Count == (int)0 ? false : true;
+            return view.Count == 0 ? false : true;
         }
         public static bool CanOpti(ref InventoryManager manager)
         {
@@ -202,7 +202,7 @@ namespace Evdania.Kosim.Data.Inventory
                                          attributSearchFor,
                                          DataViewRowState.CurrentRows);
 
-            return view.Count == (int)0 ? false : true;
+            return view.Count == 0 ? false : true;
         }
         public static void Delete(ref InventoryManager manager, int id)
         {
