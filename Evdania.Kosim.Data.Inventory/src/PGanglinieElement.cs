@@ -257,8 +257,8 @@ namespace Evdania.Kosim.Data.Inventory
             // Alles übrige zu summe dazu addieren
             if (index < maxCount - 1)
             {
-                int num = maxCount - 1 - index;
-                for (int i = 0; i < num; i++)
+                int anzahlRest = maxCount - 1 - index;
+                for (int i = 0; i < anzahlRest; i++)
                 {
                     summe += storedWert;
                 }

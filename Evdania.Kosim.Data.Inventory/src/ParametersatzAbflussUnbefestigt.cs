@@ -470,16 +470,16 @@ namespace Evdania.Kosim.Data.Inventory
             int anzahl = 0;
             foreach (KosimInventory.ParametersatzAbflussUnbefestigtRow row in invent.ParametersatzAbflussUnbefestigt.Rows)
             {
-                string b = row.Bezeichnung;
-                if (b.Trim() == string.Empty)
-                    anzahl += Check.CreateMeldung(chObjectCaption, b, KosimObjektX.Bezeichnung, Properties.KosimCheck.ObjektNameFehlt, Meldungstyp.Fehler, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("PsiA"), row.PsiA, chPsiA, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("PsiE"), row.PsiE, chPsiE, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("Anfangsinfiltrationsrate"), row.Anfangsinfiltrationsrate, chAnfangsinfiltrationsrate, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("Endinfiltrationsrate"), row.Endinfiltrationsrate, chEndinfiltrationsrate, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("Regenerationskonstante"), row.Regenerationskonstante, chRegenerationskonstante, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("Rueckgangskonstante"), row.Rueckgangskonstante, chRueckgangskonstante, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("IDVerdunstung"), row.IDVerdunstung, chIDVerdunstung, ProtokollKind.DataSet);
+                string bezeichnung = row.Bezeichnung;
+                if (bezeichnung.Trim() == string.Empty)
+                    anzahl += Check.CreateMeldung(chObjectCaption, bezeichnung, KosimObjektX.Bezeichnung, Properties.KosimCheck.ObjektNameFehlt, Meldungstyp.Fehler, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("PsiA"), row.PsiA, chPsiA, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("PsiE"), row.PsiE, chPsiE, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("Anfangsinfiltrationsrate"), row.Anfangsinfiltrationsrate, chAnfangsinfiltrationsrate, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("Endinfiltrationsrate"), row.Endinfiltrationsrate, chEndinfiltrationsrate, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("Regenerationskonstante"), row.Regenerationskonstante, chRegenerationskonstante, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("Rueckgangskonstante"), row.Rueckgangskonstante, chRueckgangskonstante, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("IDVerdunstung"), row.IDVerdunstung, chIDVerdunstung, ProtokollKind.DataSet);
             }
             return anzahl;
         }

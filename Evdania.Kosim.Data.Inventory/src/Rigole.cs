@@ -633,20 +633,20 @@ namespace Evdania.Kosim.Data.Inventory
             int anzahl = 0;
             foreach (KosimInventory.RigoleRow row in invent.Rigole.Rows)
             {
-                string b = row.Bezeichnung;
-                if (b.Trim() == string.Empty)
-                    anzahl += Check.CreateMeldung(KosimObjektX.Rigole, b, KosimObjektX.Bezeichnung, Properties.KosimCheck.ObjektNameFehlt, Meldungstyp.Fehler, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("Laenge"), row.Laenge, chLaenge, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("Breite"), row.Breite, chBreite, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("Hoehe"), row.Hoehe, chHoehe, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("Porenanteil"), row.Porenanteil, chPorenanteil, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("KfWert"), row.KfWert, chKfWert, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("Anfangsvolumen"), row.Anfangsvolumen, chAnfangsvolumen, ProtokollKind.DataSet);
-                anzahl += Check.Compare(chObjectCaption, b, InventoryManager.chrm.GetString("BemessungshaeufigkeitSoll"), row.BemessungshaeufigkeitSoll, chBemessungshaeufigkeitSoll, ProtokollKind.DataSet);
-                anzahl += Kennlinie.CheckElementAnzahl(chObjectCaption, b, InventoryManager.chrm.GetString("Volumenkennlinie"), row.id, Objekttyp.RIGOLE, KennlinienartKind.Volumen, ProtokollKind.DataSet, row.VolumenkennlinieBenDef);
-                anzahl += Kennlinie.CheckElementAnzahl(chObjectCaption, b, InventoryManager.chrm.GetString("Drosselkennlinie"), row.id, Objekttyp.RIGOLE, KennlinienartKind.Drossel, ProtokollKind.DataSet, row.DrosselkennlinieBenDef);
-                anzahl += Kennlinie.CheckElementAnzahl(chObjectCaption, b, InventoryManager.chrm.GetString("Ueberlaufkennlinie"), row.id, Objekttyp.RIGOLE, KennlinienartKind.Ueberlauf, ProtokollKind.DataSet, row.UeberlaufkennlinieBenDef);
-                anzahl += Kennlinie.CheckElementAnzahl(chObjectCaption, b, InventoryManager.chrm.GetString("Versickerungskennlinie"), row.id, Objekttyp.RIGOLE, KennlinienartKind.Versickerung, ProtokollKind.DataSet, row.VersickerungskennlinieBenDef);
+                string bezeichnung = row.Bezeichnung;
+                if (bezeichnung.Trim() == string.Empty)
+                    anzahl += Check.CreateMeldung(KosimObjektX.Rigole, bezeichnung, KosimObjektX.Bezeichnung, Properties.KosimCheck.ObjektNameFehlt, Meldungstyp.Fehler, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("Laenge"), row.Laenge, chLaenge, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("Breite"), row.Breite, chBreite, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("Hoehe"), row.Hoehe, chHoehe, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("Porenanteil"), row.Porenanteil, chPorenanteil, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("KfWert"), row.KfWert, chKfWert, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("Anfangsvolumen"), row.Anfangsvolumen, chAnfangsvolumen, ProtokollKind.DataSet);
+                anzahl += Check.Compare(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("BemessungshaeufigkeitSoll"), row.BemessungshaeufigkeitSoll, chBemessungshaeufigkeitSoll, ProtokollKind.DataSet);
+                anzahl += Kennlinie.CheckElementAnzahl(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("Volumenkennlinie"), row.id, Objekttyp.RIGOLE, KennlinienartKind.Volumen, ProtokollKind.DataSet, row.VolumenkennlinieBenDef);
+                anzahl += Kennlinie.CheckElementAnzahl(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("Drosselkennlinie"), row.id, Objekttyp.RIGOLE, KennlinienartKind.Drossel, ProtokollKind.DataSet, row.DrosselkennlinieBenDef);
+                anzahl += Kennlinie.CheckElementAnzahl(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("Ueberlaufkennlinie"), row.id, Objekttyp.RIGOLE, KennlinienartKind.Ueberlauf, ProtokollKind.DataSet, row.UeberlaufkennlinieBenDef);
+                anzahl += Kennlinie.CheckElementAnzahl(chObjectCaption, bezeichnung, InventoryManager.chrm.GetString("Versickerungskennlinie"), row.id, Objekttyp.RIGOLE, KennlinienartKind.Versickerung, ProtokollKind.DataSet, row.VersickerungskennlinieBenDef);
             }
             return anzahl;
         }

@@ -1015,8 +1015,8 @@ namespace Evdania.Kosim.Data.Inventory
     private static void Column_Changing(object sender, DataColumnChangeEventArgs e)
     {
       Check.checkInfo.Init();
-      string str = e.Column.ColumnName;
-      switch (str)
+      string columnName = e.Column.ColumnName;
+      switch (columnName)
       {
         case "Simulationsbeginn":
           object dt2 = e.Row["Simulationsende"];
