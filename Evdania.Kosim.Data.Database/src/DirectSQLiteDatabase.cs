@@ -416,8 +416,7 @@ namespace Evdania.Kosim.Data.Database
 			command.CommandText = sql;
 			command.CommandType = CommandType.Text;
 			command.Transaction = transaction;
-			DbDataReader result = command.ExecuteReader();
-			return result;
+			return command.ExecuteReader();
 		}
 
 		/// <summary>
@@ -431,8 +430,7 @@ namespace Evdania.Kosim.Data.Database
 			command.CommandText = sql;
 			command.CommandType = CommandType.Text;
 			command.Transaction = transaction;
-			object result = command.ExecuteScalar();
-			return result;
+			return command.ExecuteScalar();
 		}
 
 		/// <summary>
@@ -448,8 +446,7 @@ namespace Evdania.Kosim.Data.Database
 			command.Transaction = transaction;
 			// The SQL must reference the parameter as @par.
 			command.Parameters.Add(new SQLiteParameter("@par", par));
-			object result = command.ExecuteScalar();
-			return result;
+			return command.ExecuteScalar();
 		}
 
 

@@ -515,8 +515,7 @@ namespace Evdania.Kosim.Data.Inventory
             // An unknown id gives null, not an empty string.
             if (view.Count == 0)
                 return null;
-            string sBezeichnung = (string)view[0]["Bezeichnung"];
-            return sBezeichnung;
+            return (string)view[0]["Bezeichnung"];
         }
 
         public static List<Systemelement> SystemelementeWithIDZiel(ref InventoryManager manager)

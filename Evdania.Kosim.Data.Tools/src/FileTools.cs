@@ -764,8 +764,7 @@ namespace Evdania.Kosim.Data.Tools
       {
         // Only constructs the object; the file need not exist. Bad path formats throw and lead to
         // null.
-        FileInfo fileInfo = new FileInfo(path);
-        return fileInfo;
+        return new FileInfo(path);
       }
       catch (Exception exc)
       {
