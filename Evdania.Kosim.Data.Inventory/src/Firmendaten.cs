@@ -129,14 +129,14 @@ namespace Evdania.Kosim.Data.Inventory
 			string typecode = manager.rm.GetString("CSVKennungFirmendaten");
 			foreach(KosimInventory.FirmendatenRow row in manager.dsKosimInventory.Firmendaten.Rows){
 				csv.WriteString(typecode);
-				csv.WriteString((string)row.Buero1);
-				csv.WriteString((string)row.Buero2);
-				csv.WriteString((string)row.Strasse);
-				csv.WriteString((string)row.Ort);
-				csv.WriteString((string)row.Telefon);
-				csv.WriteString((string)row.Fax);
-				csv.WriteString((string)row.eMail);					
-				csv.WriteString((string)row.Bearbeiter);
+				csv.WriteString(row.Buero1);
+				csv.WriteString(row.Buero2);
+				csv.WriteString(row.Strasse);
+				csv.WriteString(row.Ort);
+				csv.WriteString(row.Telefon);
+				csv.WriteString(row.Fax);
+				csv.WriteString(row.eMail);					
+				csv.WriteString(row.Bearbeiter);
 				csv.NextLine();
 			}
 		}
@@ -197,14 +197,14 @@ namespace Evdania.Kosim.Data.Inventory
 				// Record marker written before each row; the binary Read expects its caller to
 				// have consumed it already and reads only the eight strings.
 				bin.Write(166);
-				bin.Write((string)row.Buero1);
-				bin.Write((string)row.Buero2);
-				bin.Write((string)row.Strasse);
-				bin.Write((string)row.Ort);
-				bin.Write((string)row.Telefon);
-				bin.Write((string)row.Fax);
-				bin.Write((string)row.eMail);
-				bin.Write((string)row.Bearbeiter);
+				bin.Write(row.Buero1);
+				bin.Write(row.Buero2);
+				bin.Write(row.Strasse);
+				bin.Write(row.Ort);
+				bin.Write(row.Telefon);
+				bin.Write(row.Fax);
+				bin.Write(row.eMail);
+				bin.Write(row.Bearbeiter);
 			}
 		}
 		

@@ -877,43 +877,43 @@ namespace Evdania.Kosim.Data.Inventory
 
             // Each header cell is the localised column name, followed by "_" and the .NET TypeCode
             // of the field, for example Int32 or Double.
-            csv.WriteString(manager.rm.GetString("id") + "_" + ((int)row.id).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("flaechentyp") + "_" + ((int)row.flaechentyp).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("Bezeichnung") + "_" + ((string)row.Bezeichnung).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("Beschreibung") + "_" + ((string)row.Beschreibung).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("IDZiel") + "_" + ((int)row.IDZiel).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("IDParametersatzAbfluss") + "_" + ((int)row.IDParametersatzAbfluss).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("IDGebiet") + "_" + ((int)row.IDGebiet).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("IDRegen") + "_" + ((int)row.IDRegen).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("AnzahlSpeicherN") + "_" + ((int)row.AnzahlSpeicherN).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("Speicherkonstante") + "_" + ((double)row.Speicherkonstante).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("TypBerechnungSpeicherkonstante") + "_" + ((int)row.TypBerechnungSpeicherkonstante).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("Schwerpunktlaufzeit") + "_" + ((double)row.Schwerpunktlaufzeit).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("Flaeche") + "_" + ((double)row.Flaeche).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("TypFlaeche") + "_" + ((int)row.TypFlaeche).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("TypLaengsteFliesszeitKanal") + "_" + ((int)row.TypLaengsteFliesszeitKanal).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("LaengsteFliesszeitKanal") + "_" + ((double)row.LaengsteFliesszeitKanal).GetTypeCode());
+            csv.WriteString(manager.rm.GetString("id") + "_" + row.id.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("flaechentyp") + "_" + row.flaechentyp.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("Bezeichnung") + "_" + row.Bezeichnung.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("Beschreibung") + "_" + row.Beschreibung.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("IDZiel") + "_" + row.IDZiel.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("IDParametersatzAbfluss") + "_" + row.IDParametersatzAbfluss.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("IDGebiet") + "_" + row.IDGebiet.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("IDRegen") + "_" + row.IDRegen.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("AnzahlSpeicherN") + "_" + row.AnzahlSpeicherN.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("Speicherkonstante") + "_" + row.Speicherkonstante.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("TypBerechnungSpeicherkonstante") + "_" + row.TypBerechnungSpeicherkonstante.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("Schwerpunktlaufzeit") + "_" + row.Schwerpunktlaufzeit.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("Flaeche") + "_" + row.Flaeche.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("TypFlaeche") + "_" + row.TypFlaeche.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("TypLaengsteFliesszeitKanal") + "_" + row.TypLaengsteFliesszeitKanal.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("LaengsteFliesszeitKanal") + "_" + row.LaengsteFliesszeitKanal.GetTypeCode());
 
-            csv.WriteString(manager.rm.GetString("TypFliesszeitOberflaeche") + "_" + ((int)row.TypFliesszeitOberflaeche).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("FliesszeitOberflaeche") + "_" + ((double)row.FliesszeitOberflaeche).GetTypeCode());
+            csv.WriteString(manager.rm.GetString("TypFliesszeitOberflaeche") + "_" + row.TypFliesszeitOberflaeche.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("FliesszeitOberflaeche") + "_" + row.FliesszeitOberflaeche.GetTypeCode());
             
-            csv.WriteString(manager.rm.GetString("Frei") + "_" + ((double)row.Frei).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("AnzahlSpeicherN1") + "_" + ((int)row.AnzahlSpeicherN1).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("TypBerechnungSpeicherkonstanteNat1") + "_" + ((int)row.TypBerechnungKNat1).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("Speicherkonstante1") + "_" + ((double)row.Speicherkonstante1).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("AnzahlSpeicherN2") + "_" + ((int)row.AnzahlSpeicherN2).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("TypBerechnungSpeicherkonstanteNat2") + "_" + ((int)row.TypBerechnungKNat2).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("Speicherkonstante2") + "_" + ((double)row.Speicherkonstante2).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("SchwerpunktlaufzeitDirektabfluss") + "_" + ((double)row.SLFZDirektabfluss).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("SchwerpunktlaufzeitVerzoegerterabfluss") + "_" + ((double)row.SLFZVerzoegerterabfluss).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("Beta") + "_" + ((double)row.Beta).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("Fliessgewaesserlaenge") + "_" + ((double)row.Fliessgewaesserlaenge).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("GefaelleFliessgewaesserlaenge") + "_" + ((double)row.GefaelleFliessgewaesserlaenge).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("GanglinieZulauf") + "_" + ((bool)row.GanglinieZulauf).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("GanglinieAblauf") + "_" + ((bool)row.GanglinieAblauf).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("GKKRechts") + "_" + ((double)row.GKKRechts).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("GKKHoch") + "_" + ((double)row.GKKHoch).GetTypeCode());
-            csv.WriteString(manager.rm.GetString("mNN") + "_" + ((double)row.mNN).GetTypeCode());
+            csv.WriteString(manager.rm.GetString("Frei") + "_" + row.Frei.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("AnzahlSpeicherN1") + "_" + row.AnzahlSpeicherN1.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("TypBerechnungSpeicherkonstanteNat1") + "_" + row.TypBerechnungKNat1.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("Speicherkonstante1") + "_" + row.Speicherkonstante1.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("AnzahlSpeicherN2") + "_" + row.AnzahlSpeicherN2.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("TypBerechnungSpeicherkonstanteNat2") + "_" + row.TypBerechnungKNat2.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("Speicherkonstante2") + "_" + row.Speicherkonstante2.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("SchwerpunktlaufzeitDirektabfluss") + "_" + row.SLFZDirektabfluss.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("SchwerpunktlaufzeitVerzoegerterabfluss") + "_" + row.SLFZVerzoegerterabfluss.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("Beta") + "_" + row.Beta.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("Fliessgewaesserlaenge") + "_" + row.Fliessgewaesserlaenge.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("GefaelleFliessgewaesserlaenge") + "_" + row.GefaelleFliessgewaesserlaenge.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("GanglinieZulauf") + "_" + row.GanglinieZulauf.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("GanglinieAblauf") + "_" + row.GanglinieAblauf.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("GKKRechts") + "_" + row.GKKRechts.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("GKKHoch") + "_" + row.GKKHoch.GetTypeCode());
+            csv.WriteString(manager.rm.GetString("mNN") + "_" + row.mNN.GetTypeCode());
             csv.NextLine();
         }
         #endregion

@@ -286,15 +286,15 @@ namespace Evdania.Kosim.Data.Inventory
             foreach (KosimInventory.PhosphorfaellungRow row in manager.dsKosimInventory.Phosphorfaellung.Rows)
             {
                 bin.Write((int)strHeader);
-                bin.Write((int)row.id);
-                bin.Write((string)row.Bezeichnung);
-                bin.Write((string)row.Beschreibung);
-                bin.Write((int)row.IDKlaeranlage);
-                bin.Write((int)row.KAOrder);
-                bin.Write((int)row.TypPhosphorfaellung);
-                bin.Write((double)row.FaktorBiolPhopshorElimination);
-                bin.Write((double)row.MolVerhaeltnisFaellmittel);
-                bin.Write((double)row.Halbwertkonstante);
+                bin.Write(row.id);
+                bin.Write(row.Bezeichnung);
+                bin.Write(row.Beschreibung);
+                bin.Write(row.IDKlaeranlage);
+                bin.Write(row.KAOrder);
+                bin.Write(row.TypPhosphorfaellung);
+                bin.Write(row.FaktorBiolPhopshorElimination);
+                bin.Write(row.MolVerhaeltnisFaellmittel);
+                bin.Write(row.Halbwertkonstante);
             }
         }
 
