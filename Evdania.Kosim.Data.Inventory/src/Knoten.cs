@@ -793,8 +793,6 @@ namespace Evdania.Kosim.Data.Inventory
       int id,
       ref int idStopKnoten)
     {
-      new ArrayList();
-      new ArrayList();
       Fließwegebene fließwegebene = new Fließwegebene();
       foreach (int predecessorsID in manager.GetPredecessorsIDs(id))
       {
