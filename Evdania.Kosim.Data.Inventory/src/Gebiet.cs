@@ -116,7 +116,7 @@ namespace Evdania.Kosim.Data.Inventory
 
             // Only surfaces of type 0 that have a runoff parameter set take part; the sums are
             // added onto the values passed in, so callers must start them at zero.
-            foreach (KosimInventory.FlaecheRow flRow in dsKosimInventory.Flaeche.Where(fl => fl.flaechentyp == 0 && fl.IDGebiet == id).ToList())
+            foreach (KosimInventory.FlaecheRow flRow in dsKosimInventory.Flaeche.Where(fl => fl.flaechentyp == (int)FlaecheKind.befestigt && fl.IDGebiet == id).ToList())
             {
                 if (flRow.IDParametersatzAbfluss > 0)
                 {
@@ -154,7 +154,7 @@ namespace Evdania.Kosim.Data.Inventory
                         mwbWerte.AdirektTS += dFlaeche;
                     // Only surfaces of type 0 count towards the sealed area for rain-induced
                     // infiltration water.
-                    if (flRow.flaechentyp == 0)
+                    if (flRow.flaechentyp == (int)FlaecheKind.befestigt)
                     {
                         mwbWerte.AuGesamtTS += dFlaeche;
                         if (bIsFirstMwb)
@@ -210,7 +210,7 @@ namespace Evdania.Kosim.Data.Inventory
             double nTF = 0;
             // The area's value is the largest one among its surfaces of type 0, and 0 when there
             // is none.
-            foreach (KosimInventory.FlaecheRow flRow in dsKosimInventory.Flaeche.Where(fl => fl.flaechentyp == 0 && fl.IDGebiet == id).ToList())
+            foreach (KosimInventory.FlaecheRow flRow in dsKosimInventory.Flaeche.Where(fl => fl.flaechentyp == (int)FlaecheKind.befestigt && fl.IDGebiet == id).ToList())
             {
                 nTF = Math.Max(nTF, Flaeche.GetTfDirekt(flRow));
             }
@@ -288,7 +288,7 @@ namespace Evdania.Kosim.Data.Inventory
             else
             {
                 // Any data kind other than Kosimdaten or 0 creates nothing and returns 0.
-                if (datenKind == 0)
+                if (datenKind == DatenKind.Vorbelegung)
                 {
                     KosimInventory.GebietRow row = manager.dsVorbelegung.Gebiet.NewGebietRow();
                     Gebiet.RowInit(ref row);
@@ -324,7 +324,7 @@ namespace Evdania.Kosim.Data.Inventory
                 manager.dsKosimInventory.Gebiet.AddGebietRow(row);
             }
             else
-                if (datenKind == 0)
+                if (datenKind == DatenKind.Vorbelegung)
                 {
                     KosimInventory.GebietRow row = manager.dsVorbelegung.Gebiet.NewGebietRow();
                     Gebiet.RowInit(ref row);

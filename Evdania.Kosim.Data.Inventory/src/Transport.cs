@@ -231,7 +231,7 @@ namespace Evdania.Kosim.Data.Inventory
         public static void GetFd(KosimInventory dsKosimInventory, int id, bool onlyFirstLevel,
             ref double dAbef, ref double dAbefMalFd, ref double dAbefMalBa)
         {
-            foreach (KosimInventory.FlaecheRow fl in dsKosimInventory.Flaeche.Where(f => f.IDZiel == id && f.IDGebiet == 0 && f.flaechentyp == 0 && f.IDParametersatzAbfluss > 0).ToList())
+            foreach (KosimInventory.FlaecheRow fl in dsKosimInventory.Flaeche.Where(f => f.IDZiel == id && f.IDGebiet == 0 && f.flaechentyp == (int)FlaecheKind.befestigt && f.IDParametersatzAbfluss > 0).ToList())
                 Flaeche.GetFd(dsKosimInventory, ref dAbef, ref dAbefMalFd, ref dAbefMalBa, fl);
             foreach (KosimInventory.GebietRow g in dsKosimInventory.Gebiet.Where(g => g.IDZiel == id).ToList())
                 Gebiet.GetFd(dsKosimInventory, g.id, ref dAbef, ref dAbefMalFd, ref dAbefMalBa);
@@ -287,7 +287,7 @@ namespace Evdania.Kosim.Data.Inventory
         {
             int id = row.id;
             double tf = 0;
-            foreach (KosimInventory.FlaecheRow fl in dsKosimInventory.Flaeche.Where(f => f.IDZiel == id && f.IDGebiet == 0 && f.flaechentyp == 0).ToList())
+            foreach (KosimInventory.FlaecheRow fl in dsKosimInventory.Flaeche.Where(f => f.IDZiel == id && f.IDGebiet == 0 && f.flaechentyp == (int)FlaecheKind.befestigt).ToList())
                 tf = Math.Max(tf, Flaeche.GetTfDirekt(fl));
             foreach (KosimInventory.GebietRow g in dsKosimInventory.Gebiet.Where(g => g.IDZiel == id).ToList())
                 tf = Math.Max(tf, Gebiet.GetTfDirekt(dsKosimInventory, g.id));

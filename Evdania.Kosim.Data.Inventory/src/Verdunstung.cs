@@ -382,7 +382,7 @@ namespace Evdania.Kosim.Data.Inventory
                 row.IDJahresgang = bin.ReadInt32();
                 row.IDTagesgang = bin.ReadInt32();
             }
-            else if (row.verdunstungstyp == 1)
+            else if (row.verdunstungstyp == (int)VerdunstungKind.periodisch)
             {
                 // The curves are created before their ids are looked up, so the ids below point at
                 // curves that exist in this manager.
