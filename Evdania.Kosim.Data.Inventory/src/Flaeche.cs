@@ -1669,17 +1669,17 @@ namespace Evdania.Kosim.Data.Inventory
                     // Which values are checked depends on how the storage constant is derived: 0
                     // checks count and constant, 1 checks the flow times, 2 checks the centroid
                     // travel time. Any other code checks none of these.
-                    if (row.TypBerechnungSpeicherkonstante == 0)
+                    if (row.TypBerechnungSpeicherkonstante == (int)TypBerechnungSpeicherkonstanteKind.SpeicherkonstanteDirekt)
                     {
                         iSum += CheckAnzahlSpeicherN(row.Bezeichnung.ToString(), row.AnzahlSpeicherN, ProtokollKind.DataSet);
                         iSum += CheckSpeicherkonstante(row.Bezeichnung.ToString(), row.Speicherkonstante, ProtokollKind.DataSet);
                     }
-                    else if (row.TypBerechnungSpeicherkonstante == 1)
+                    else if (row.TypBerechnungSpeicherkonstante == (int)TypBerechnungSpeicherkonstanteKind.Fliesszeiten)
                     {
                         iSum += CheckLaengsteFliesszeitKanal(row.Bezeichnung.ToString(), row.LaengsteFliesszeitKanal, ProtokollKind.DataSet);
                         iSum += CheckFliesszeitOberflaeche(row.Bezeichnung.ToString(), row.FliesszeitOberflaeche, ProtokollKind.DataSet);
                     }
-                    else if (row.TypBerechnungSpeicherkonstante == 2)
+                    else if (row.TypBerechnungSpeicherkonstante == (int)TypBerechnungSpeicherkonstanteKind.Schwerpunktlaufzeit)
                     {
                         iSum += CheckSchwerpunktlaufzeit(row.Bezeichnung.ToString(), row.Schwerpunktlaufzeit, ProtokollKind.DataSet);
                     }
