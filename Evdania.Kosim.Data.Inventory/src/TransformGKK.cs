@@ -227,9 +227,9 @@ namespace Evdania.Kosim.Data.Inventory
 
         private static bool CheckElements(int id, ArrayList oldElements)
         {
-            foreach (int obj in oldElements)
+            foreach (int oldId in oldElements)
             {
-                if (id == obj)
+                if (id == oldId)
                     return true;
             }
             return false;
@@ -243,16 +243,16 @@ namespace Evdania.Kosim.Data.Inventory
         {
             if (list.Count > 1)
             {
-                TransformStruct obj;
+                TransformStruct other;
                 for (int i = 0; i < list.Count; i++)
 		        {
                     if (list.Count > 1)
                     {
                         for (int j = (i + 1); j < list.Count; j++)
                         {
-                            TransformStruct obj1 = (TransformStruct)list[i];
-                            obj = (TransformStruct)list[j];
-                            if (obj1.id == obj.id)
+                            TransformStruct kept = (TransformStruct)list[i];
+                            other = (TransformStruct)list[j];
+                            if (kept.id == other.id)
                             {
                                 list.RemoveAt(j);
                                 // Steps j back because RemoveAt moves the next entry to index j.
