@@ -421,7 +421,6 @@ namespace Evdania.Kosim.Data.Inventory
 			if(dv.Count>0)
 			{
 				DataRowView r = dv[0];
-				double v= (double)r["NodeX"];
 				loc.X = (float)(double)r["NodeX"];
 				loc.Y = (float)(double)r["NodeY"];
 				NodeOrient = (int)r["NodeOrient"];
@@ -478,7 +477,6 @@ namespace Evdania.Kosim.Data.Inventory
 			if(dv.Count>0)
 			{
 				DataRowView r = dv[0];
-				double v= (double)r["NodeX"];
 				loc.X = (float)(double)r["NodeX"];
 				loc.Y = (float)(double)r["NodeY"];
 				NodeOrient = (int)r["NodeOrient"];
