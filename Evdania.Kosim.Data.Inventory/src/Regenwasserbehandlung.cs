@@ -1150,15 +1150,15 @@ namespace Evdania.Kosim.Data.Inventory
 
 		public static int GetElementCountWithoutGKK(ref InventoryManager manager)
 		{
-			int z = 0;
+			int count = 0;
 
 			foreach (KosimInventory.RegenwasserbehandlungRow row in manager.dsKosimInventory.Regenwasserbehandlung)
 			{
 				// Coordinates of 0/0 count as not yet assigned.
 				if (row.GKKHoch == 0.0 && row.GKKRechts == 0.0)
-					++z;
+					++count;
 			}
-			return z;
+			return count;
 
 		}
 

@@ -101,14 +101,14 @@ namespace Evdania.Kosim.Data.Inventory
             maxParallel = 0;
             foreach (IGrouping<int, Systemelement> g in zgs)
             {
-                int z = 0;
+                int count = 0;
                 foreach (Systemelement s in g)
                 {
-                    z++;
+                    count++;
                 }
-                if (maxParallel < z)
+                if (maxParallel < count)
                 {
-                    maxParallel = z;
+                    maxParallel = count;
                 }
             }
             // Max throws on an empty list, so at least one element is required.
