@@ -485,7 +485,7 @@ namespace Evdania.Viewer.Core
                 logoKopf.Children.Add(image);
 
                 RenderEmpty empty;
-                RenderArea dreck;
+                RenderArea adressBlock;
                 RenderLine line;
                 RenderTable table;
 
@@ -493,8 +493,8 @@ namespace Evdania.Viewer.Core
                 empty.Width = "0.5cm";
                 logoKopf.Children.Add(empty);
 
-                dreck = new C1.C1Preview.RenderArea();
-                dreck.Stacking = StackingRulesEnum.BlockTopToBottom;
+                adressBlock = new C1.C1Preview.RenderArea();
+                adressBlock.Stacking = StackingRulesEnum.BlockTopToBottom;
 
                 line = new RenderLine();
                 line.Style.ShapeLine = new LineDef("0.2mm", schwarz);
@@ -502,7 +502,7 @@ namespace Evdania.Viewer.Core
                 line.Line.Y1 = "0.2mm";
                 line.Line.Y2 = "0.2mm";
                 line.Style.Spacing.Top = "0.3cm";
-                dreck.Children.Add(line);
+                adressBlock.Children.Add(line);
 
                 line = new RenderLine();
                 line.Style.ShapeLine = new LineDef("0.2mm", schwarz);
@@ -511,7 +511,7 @@ namespace Evdania.Viewer.Core
                 line.Line.Y2 = "0.8mm";
                 line.Style.Spacing.Bottom = "0.2cm";
                 line.Style.Spacing.Top = "0.5mm";
-                dreck.Children.Add(line);
+                adressBlock.Children.Add(line);
 
                 table = new C1.C1Preview.RenderTable(4, 3);
                 table.ColumnSizingMode = TableSizingModeEnum.FirstRow;
@@ -531,9 +531,9 @@ namespace Evdania.Viewer.Core
 				    table.Cells[2,2].Text = String.Format(Properties.Resources.EMail,ViewerManager.Settings.Firmendaten.EMail);
 				    table.Cells[3,2].Text = String.Format(Properties.Resources.Internet,ViewerManager.Settings.Firmendaten.Web);
 			    }
-                dreck.Children.Add(table);
+                adressBlock.Children.Add(table);
 
-                logoKopf.Children.Add(dreck);
+                logoKopf.Children.Add(adressBlock);
                 header.Children.Add(logoKopf);
 
                 line = new RenderLine();
@@ -575,14 +575,14 @@ namespace Evdania.Viewer.Core
             fuss.Style.Spacing.Top = "0.2cm";
             fuss.Stacking = StackingRulesEnum.BlockLeftToRight;
 
-            RenderArea dreck = new C1.C1Preview.RenderArea();
-            dreck.Name = "fussL";
-            dreck.Stacking = StackingRulesEnum.BlockLeftToRight;
-            dreck.Width = "5.35cm";
+            RenderArea fussLinks = new C1.C1Preview.RenderArea();
+            fussLinks.Name = "fussL";
+            fussLinks.Stacking = StackingRulesEnum.BlockLeftToRight;
+            fussLinks.Width = "5.35cm";
 
-            RenderArea dreck2 = new C1.C1Preview.RenderArea();
-            dreck2.Stacking = StackingRulesEnum.BlockTopToBottom;
-            dreck2.Width = "4.25cm";
+            RenderArea programmBlock = new C1.C1Preview.RenderArea();
+            programmBlock.Stacking = StackingRulesEnum.BlockTopToBottom;
+            programmBlock.Width = "4.25cm";
 
             RenderLine line = new RenderLine();
             line.Style.ShapeLine = linedef;
@@ -591,23 +591,23 @@ namespace Evdania.Viewer.Core
             line.Line.Y2 = "0.2mm";
             line.Style.Spacing.Top = padding1;
 
-            dreck2.Children.Add(line);
+            programmBlock.Children.Add(line);
 
             RenderText text = new C1.C1Preview.RenderText();
             text.Style.Font = FontStandard;
             text.Style.Spacing.Top = padding2;
             text.Width = "4.25cm";
             text.Text = viewModus.Programmname + " " + viewModus.Programmversion;
-            dreck2.Children.Add(text);
+            programmBlock.Children.Add(text);
 
             text = new C1.C1Preview.RenderText();
             text.Style.Font = FontKlein;
             text.Style.Spacing.Top = padding2;
             text.Width = "4.25cm";
             text.Text = db.Basename;
-            dreck2.Children.Add(text);
+            programmBlock.Children.Add(text);
 
-            dreck.Children.Add(dreck2);
+            fussLinks.Children.Add(programmBlock);
 
             RenderImage image = new RenderImage();
             image.Width = "1.1cm";
@@ -616,13 +616,13 @@ namespace Evdania.Viewer.Core
             image.Style.Spacing.Right = "0.2cm";
             Stream bildStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Evdania.Viewer.Core.Logo-Evdania-Bericht.emf");
             image.Image = System.Drawing.Image.FromStream(bildStream);
-            dreck.Children.Add(image);
+            fussLinks.Children.Add(image);
 
-            fuss.Children.Add(dreck);
+            fuss.Children.Add(fussLinks);
 
-            RenderArea dreck3 = new C1.C1Preview.RenderArea();
-            dreck3.Stacking = StackingRulesEnum.BlockTopToBottom;
-            dreck3.Width = "parent - prev.width";
+            RenderArea fussRechts = new C1.C1Preview.RenderArea();
+            fussRechts.Stacking = StackingRulesEnum.BlockTopToBottom;
+            fussRechts.Width = "parent - prev.width";
 
             line = new RenderLine();
             line.Style.ShapeLine = linedef;
@@ -630,7 +630,7 @@ namespace Evdania.Viewer.Core
             line.Line.Y1 = "0.2mm";
             line.Line.Y2 = "0.2mm";
             line.Style.Spacing.Top = padding1;
-            dreck3.Children.Add(line);
+            fussRechts.Children.Add(line);
 
             RenderTable fussleiste = new RenderTable(1, 2);
             fussleiste.ColumnSizingMode = TableSizingModeEnum.FirstRow;
@@ -652,9 +652,9 @@ namespace Evdania.Viewer.Core
             fussleiste.Cells[0, 1].Text = footerText;
             fussleiste.Cells[0, 1].Style.TextAlignHorz = AlignHorzEnum.Right;
 
-            dreck3.Children.Add(fussleiste);
+            fussRechts.Children.Add(fussleiste);
 
-            fuss.Children.Add(dreck3);
+            fuss.Children.Add(fussRechts);
 
             return fuss;
         }
