@@ -2127,8 +2127,8 @@ namespace Evdania.Viewer.Core
                 }
 
                 bool istbiszuText = false;
-                int neehConstants = 0;
-                int neehConstantsCol = 0;
+                int vergleichZeile = 0;
+                int vergleichSpalte = 0;
                 RenderTable text = new RenderTable(1, 2);
 
                 if (isVergleichsbericht)
@@ -2154,8 +2154,8 @@ namespace Evdania.Viewer.Core
                     }
 
                     text = new RenderTable(anzWerte, anzCols);
-                    neehConstants = anzWerte - 1;
-                    neehConstantsCol = anzCols - 1;
+                    vergleichZeile = anzWerte - 1;
+                    vergleichSpalte = anzCols - 1;
                 }
 
                 if (prefixBezeichnungen != null)
@@ -2171,8 +2171,8 @@ namespace Evdania.Viewer.Core
                 {
                     // The comparison value always goes into the last row and last column; with one
                     // value and three columns that is cell [0,2].
-                    text.Cells[neehConstants, neehConstantsCol].Text = sb2.ToString();
-                    text.Cells[neehConstants, neehConstantsCol].Style.BackColor = Color.LightGray;
+                    text.Cells[vergleichZeile, vergleichSpalte].Text = sb2.ToString();
+                    text.Cells[vergleichZeile, vergleichSpalte].Style.BackColor = Color.LightGray;
                 }
 
                 if (zeilenweise.RechtsbündigInhalt)
@@ -2214,7 +2214,7 @@ namespace Evdania.Viewer.Core
                 {
                     if (unterschied)
                     {
-                        text.Cells[neehConstants, neehConstantsCol].Style.FontBold = true;
+                        text.Cells[vergleichZeile, vergleichSpalte].Style.FontBold = true;
                     }
                 }
 
