@@ -2687,27 +2687,27 @@ namespace Evdania.Viewer.Core
                 if (tabelle != null)
                 {
                     var abschnittsName = BerichtsTabellenTyp.GetBerichtsAbschnittName(tabelle.Name);
-                    BerichtsTabellenTyp vielleichtWusstenWirNochNicht = listBerichtsTabellenTyps.Find((ts) =>
+                    BerichtsTabellenTyp berichtsTabellenTyp = listBerichtsTabellenTyps.Find((ts) =>
                     {return ts.BerichtsAbschnittsName == abschnittsName;});
 
-                    if (vielleichtWusstenWirNochNicht != null)
+                    if (berichtsTabellenTyp != null)
                     {
-                        if (vielleichtWusstenWirNochNicht.Landscape)
+                        if (berichtsTabellenTyp.Landscape)
                         {
                             // Alle Querformat-Tabellen sollen die ganze Breite bekommen. Muss unabhängig von jeglicher Breitenspezifikation passieren. Bewusste Entscheidung.
                             result = true;
-                            vielleichtWusstenWirNochNicht.IgnorePredefinedWidth = true;
+                            berichtsTabellenTyp.IgnorePredefinedWidth = true;
                         }
                         else
                         {
                             #region Tabellenbreite ermitteln
-                            if (vielleichtWusstenWirNochNicht.TabellenBreite != null)
+                            if (berichtsTabellenTyp.TabellenBreite != null)
                             {
-                                tabellenbreite = vielleichtWusstenWirNochNicht.TabellenBreite.Value;
+                                tabellenbreite = berichtsTabellenTyp.TabellenBreite.Value;
                             }
                             else
                             {
-                                foreach (var item in vielleichtWusstenWirNochNicht.SpaltenInfos)
+                                foreach (var item in berichtsTabellenTyp.SpaltenInfos)
                                 {
                                     double temp;
                                     // Column widths are stored as text like "2.5cm"; the unit is
@@ -2721,19 +2721,19 @@ namespace Evdania.Viewer.Core
                             }
                             #endregion
 
-                            if (GetRenderAreaWidth(vielleichtWusstenWirNochNicht.Landscape) < tabellenbreite)
+                            if (GetRenderAreaWidth(berichtsTabellenTyp.Landscape) < tabellenbreite)
                             {
-                                if (!(vielleichtWusstenWirNochNicht.IgnorePredefinedWidth))
+                                if (!(berichtsTabellenTyp.IgnorePredefinedWidth))
                                 {
-                                    vielleichtWusstenWirNochNicht.IgnorePredefinedWidth = true;
+                                    berichtsTabellenTyp.IgnorePredefinedWidth = true;
                                     result = true;
                                 }
                             }
                             else
                             {
-                                if (vielleichtWusstenWirNochNicht.IgnorePredefinedWidth)
+                                if (berichtsTabellenTyp.IgnorePredefinedWidth)
                                 {
-                                    vielleichtWusstenWirNochNicht.IgnorePredefinedWidth = false;
+                                    berichtsTabellenTyp.IgnorePredefinedWidth = false;
                                     result = true;
                                 }
                             }
