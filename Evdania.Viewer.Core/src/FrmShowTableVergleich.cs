@@ -1406,10 +1406,10 @@ namespace Evdania.Viewer.Core
                     //Double
                     double valDbl;
                     double valDblVgl;
-                    bool parseAween = double.TryParse(wert.ToString(), out valDbl);
-                    bool parseBween = double.TryParse(wertVergl.ToString(), out valDblVgl);
+                    bool wertGeparst = double.TryParse(wert.ToString(), out valDbl);
+                    bool wertVerglGeparst = double.TryParse(wertVergl.ToString(), out valDblVgl);
 
-                    if (parseAween && parseBween)
+                    if (wertGeparst && wertVerglGeparst)
                     {
                         wertVal = valDbl * faktor;
                         wertValVergl = valDblVgl * faktor;
@@ -1420,10 +1420,10 @@ namespace Evdania.Viewer.Core
                     //Int16
                     Int16 valInt16;
                     Int16 valInt16Vgl;
-                    bool parseAween = Int16.TryParse(wert.ToString(), out valInt16);
-                    bool parseBween = Int16.TryParse(wertVergl.ToString(), out valInt16Vgl);
+                    bool wertGeparst = Int16.TryParse(wert.ToString(), out valInt16);
+                    bool wertVerglGeparst = Int16.TryParse(wertVergl.ToString(), out valInt16Vgl);
 
-                    if (parseAween && parseBween)
+                    if (wertGeparst && wertVerglGeparst)
                     {
                         wertVal = valInt16 * faktor;
                         wertValVergl = valInt16Vgl * faktor;
@@ -1434,10 +1434,10 @@ namespace Evdania.Viewer.Core
                     //Int32
                     Int32 valInt32;
                     Int32 valInt32Vgl;
-                    bool parseAween = Int32.TryParse(wert.ToString(), out valInt32);
-                    bool parseBween = Int32.TryParse(wertVergl.ToString(), out valInt32Vgl);
+                    bool wertGeparst = Int32.TryParse(wert.ToString(), out valInt32);
+                    bool wertVerglGeparst = Int32.TryParse(wertVergl.ToString(), out valInt32Vgl);
 
-                    if (parseAween && parseBween)
+                    if (wertGeparst && wertVerglGeparst)
                     {
                         wertVal = valInt32 * faktor;
                         wertValVergl = valInt32Vgl * faktor;
@@ -1450,10 +1450,10 @@ namespace Evdania.Viewer.Core
                     {
                         Int64 valInt64;
                         Int64 valInt64Vgl;
-                        bool parseAween = Int64.TryParse(wert.ToString(), out valInt64);
-                        bool parseBween = Int64.TryParse(wertVergl.ToString(), out valInt64Vgl);
+                        bool wertGeparst = Int64.TryParse(wert.ToString(), out valInt64);
+                        bool wertVerglGeparst = Int64.TryParse(wertVergl.ToString(), out valInt64Vgl);
 
-                        if (parseAween && parseBween)
+                        if (wertGeparst && wertVerglGeparst)
                         {
                             wertVal = valInt64 * faktor;
                             wertValVergl = valInt64Vgl * faktor;
