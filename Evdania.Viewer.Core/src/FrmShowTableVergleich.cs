@@ -275,17 +275,17 @@ namespace Evdania.Viewer.Core
                 pKeySpalte = null;
 
                 //Konfigschalter für single-row-Tabellenvgl-Abwicklung aus dem Tableconfig-Xml des Modells auslesen
-                bool booloutInfo = false;
+                bool istSingleRow = false;
                 XmlNode settingIsSingleRow = tableManager.XmlTabelle.Attributes.GetNamedItem("SingleRow");
                 if (settingIsSingleRow != null)
                 {
-                    // booloutInfo is true only when the attribute parses to true, so only then is
+                    // istSingleRow is true only when the attribute parses to true, so only then is
                     // the key search below skipped.
-                    booloutInfo = bool.TryParse(settingIsSingleRow.Value, out isSingleRowTab) && isSingleRowTab;
+                    istSingleRow = bool.TryParse(settingIsSingleRow.Value, out isSingleRowTab) && isSingleRowTab;
                 }
 
                 //Wenn das Modell eine single-row-Tabelle ist, ist das aufbereitete Datatable auch am Ende eine single-row-Tabelle
-                if (booloutInfo == false)
+                if (istSingleRow == false)
                 {
                     #region Erzeugen des Datatable in der Form, dass modell- und auflagensätze nebeneinander präsentierbar sind
 
