@@ -223,20 +223,20 @@ namespace Evdania.Viewer.Core
 
         public static bool Deserialize(string input, out Einstellungen obj, out System.Exception exception)
         {
-            bool flag;
+            bool erfolgreich;
             exception = null;
             obj = null;
             try
             {
                 obj = Einstellungen.Deserialize(input);
-                flag = true;
+                erfolgreich = true;
             }
-            catch (System.Exception exception1)
+            catch (System.Exception ex)
             {
-                exception = exception1;
-                flag = false;
+                exception = ex;
+                erfolgreich = false;
             }
-            return flag;
+            return erfolgreich;
         }
 
         public static bool Deserialize(string input, out Einstellungen obj)
@@ -271,19 +271,19 @@ namespace Evdania.Viewer.Core
 
         public virtual bool SaveToFile(string fileName, out System.Exception exception)
         {
-            bool flag;
+            bool erfolgreich;
             exception = null;
             try
             {
                 this.SaveToFile(fileName);
-                flag = true;
+                erfolgreich = true;
             }
-            catch (System.Exception exception1)
+            catch (System.Exception ex)
             {
-                exception = exception1;
-                flag = false;
+                exception = ex;
+                erfolgreich = false;
             }
-            return flag;
+            return erfolgreich;
         }
 
         public virtual void SaveToFile(string fileName)
@@ -291,10 +291,10 @@ namespace Evdania.Viewer.Core
             System.IO.StreamWriter streamWriter = null;
             try
             {
-                string str = this.Serialize();
+                string xml = this.Serialize();
                 System.IO.FileInfo fileInfo = new System.IO.FileInfo(fileName);
                 streamWriter = fileInfo.CreateText();
-                streamWriter.WriteLine(str);
+                streamWriter.WriteLine(xml);
                 streamWriter.Close();
             }
             finally
@@ -308,20 +308,20 @@ namespace Evdania.Viewer.Core
 
         public static bool LoadFromFile(string fileName, out Einstellungen obj, out System.Exception exception)
         {
-            bool flag;
+            bool erfolgreich;
             exception = null;
             obj = null;
             try
             {
                 obj = Einstellungen.LoadFromFile(fileName);
-                flag = true;
+                erfolgreich = true;
             }
-            catch (System.Exception exception1)
+            catch (System.Exception ex)
             {
-                exception = exception1;
-                flag = false;
+                exception = ex;
+                erfolgreich = false;
             }
-            return flag;
+            return erfolgreich;
         }
 
         public static bool LoadFromFile(string fileName, out Einstellungen obj)
