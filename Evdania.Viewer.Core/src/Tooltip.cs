@@ -180,40 +180,40 @@ namespace Evdania.Viewer.Core
     {
       StringBuilder sb = new StringBuilder();
       DataRow dataRow;
-      string str;
+      string wertText;
       if (DictTooltipData.TryGetValue(name, out dataRow))
       {
         foreach (TooltipRow tr in tooltipRows)
         {
-          object o = dataRow[tr.SQL];
-          if (o != null && o != System.DBNull.Value)
+          object wert = dataRow[tr.SQL];
+          if (wert != null && wert != System.DBNull.Value)
           {
             // Only doubles use the format, e.g. format F2 turns 3.14159 into 3.14; enum
             // translation is only tried for non-double values.
-            if (o is double)
+            if (wert is double)
             {
-              str = ((double)o).ToString(tr.Format);
+              wertText = ((double)wert).ToString(tr.Format);
             }
             else if (tr.EnumTranslation != null)
             {
-              // A value with no translation leaves str null, so that row is skipped.
-              tr.EnumTranslation.TryGetValue(System.Convert.ToInt32(o), out str);
+              // A value with no translation leaves wertText null, so that row is skipped.
+              tr.EnumTranslation.TryGetValue(System.Convert.ToInt32(wert), out wertText);
             }
             else
             {
-              str = o.ToString();
+              wertText = wert.ToString();
             }
 
             bool contentWasAppended = false;
 
-            if (!string.IsNullOrEmpty(str) && string.IsNullOrEmpty(tr.Display))
+            if (!string.IsNullOrEmpty(wertText) && string.IsNullOrEmpty(tr.Display))
             {
-              sb.AppendLine(string.Format("  {0} {1}", str, tr.Unit));
+              sb.AppendLine(string.Format("  {0} {1}", wertText, tr.Unit));
               contentWasAppended = true;
             }
-            else if(!string.IsNullOrEmpty(str))
+            else if(!string.IsNullOrEmpty(wertText))
             {
-              sb.AppendLine(string.Format("  {0} {1} {2}", tr.Display, str, tr.Unit));
+              sb.AppendLine(string.Format("  {0} {1} {2}", tr.Display, wertText, tr.Unit));
               contentWasAppended = true;
             }
 
