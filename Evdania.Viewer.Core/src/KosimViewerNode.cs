@@ -411,16 +411,16 @@ namespace Evdania.Viewer.Core
             PointF c = myTriangle.C;
             // Midpoint height between B and C, e.g. C.Y=10, B.Y=30 gives 20, used as the tip for
             // sideways orientation.
-            float num = c.Y + (b.Y - c.Y) / 2f;
+            float mitteY = c.Y + (b.Y - c.Y) / 2f;
             switch (this._values.NodeOrient)
             {
                 case PositionKind.Left:
-                    goTriangle.A = new PointF(a.X, num);
+                    goTriangle.A = new PointF(a.X, mitteY);
                     goTriangle.B = b;
                     goTriangle.C = new PointF(b.X, c.Y);
                     break;
                 case PositionKind.Right:
-                    goTriangle.A = new PointF(b.X, num);
+                    goTriangle.A = new PointF(b.X, mitteY);
                     goTriangle.B = a;
                     goTriangle.C = new PointF(a.X, c.Y);
                     break;
