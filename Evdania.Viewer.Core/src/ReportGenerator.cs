@@ -1031,12 +1031,12 @@ namespace Evdania.Viewer.Core
                 for (int col = 0; col < table.Columns.Count; col++)
                 {
                     string spaltenName = table.Columns[col].ColumnName;
-                    SpaltenInfo I = new SpaltenInfo(spaltenName);
+                    SpaltenInfo spaltenInfo = new SpaltenInfo(spaltenName);
 
                     IEnumerable<BerichtAbschnittTabelleZeileSpalte> spalte =
                       from t in tabelle.Zeile
-                      where t.Spalte.Where<BerichtAbschnittTabelleZeileSpalte>(s => s.Name.ToUpper() == I.Name.ToUpper()).Count() > 0
-                      select t.Spalte.Where<BerichtAbschnittTabelleZeileSpalte>(s => s.Name.ToUpper() == I.Name.ToUpper()).First();
+                      where t.Spalte.Where<BerichtAbschnittTabelleZeileSpalte>(s => s.Name.ToUpper() == spaltenInfo.Name.ToUpper()).Count() > 0
+                      select t.Spalte.Where<BerichtAbschnittTabelleZeileSpalte>(s => s.Name.ToUpper() == spaltenInfo.Name.ToUpper()).First();
 
                     if (spalte != null && spalte.Count() > 0)
                     {
@@ -1061,17 +1061,17 @@ namespace Evdania.Viewer.Core
                             continue;
                         }
 
-                        I.Visible = s.Visible;
+                        spaltenInfo.Visible = s.Visible;
 
                         #region Enum
 
                         if ((s.Enum != null) && (s.Enum.Length > 0))
                         {
-                            I.enumTyp = s.Enum;
-                            I.enumInSpalte = new Dictionary<int, string>();
+                            spaltenInfo.enumTyp = s.Enum;
+                            spaltenInfo.enumInSpalte = new Dictionary<int, string>();
                             foreach (TypEnumWertepaar wert in bericht.Enum.Where(e => e.Name == s.Enum).Select(e => e.Wertepaar).First())
                             {
-                                I.enumInSpalte.Add(wert.Wert, wert.DisplayName);
+                                spaltenInfo.enumInSpalte.Add(wert.Wert, wert.DisplayName);
                             }
                         }
 
@@ -1081,16 +1081,16 @@ namespace Evdania.Viewer.Core
 
                         if (s.SQLDisplayName != null)
                         {
-                            I.DisplayName = (string)db.ReadSingleValue(s.SQLDisplayName.Replace("@1", variablenname.Replace("'", "''")));
+                            spaltenInfo.DisplayName = (string)db.ReadSingleValue(s.SQLDisplayName.Replace("@1", variablenname.Replace("'", "''")));
                         }
                         else
                         {
-                            I.DisplayName = s.DisplayName;
+                            spaltenInfo.DisplayName = s.DisplayName;
                         }
 
                         if (s.HideEmpty)
                         {
-                            I.Visible = (!string.IsNullOrEmpty(I.DisplayName));
+                            spaltenInfo.Visible = (!string.IsNullOrEmpty(spaltenInfo.DisplayName));
                         }
                         #endregion Displayname
 
@@ -1100,11 +1100,11 @@ namespace Evdania.Viewer.Core
                         {
                             // Two decimal places give "#,0.00", so 1234.5 is shown as 1,234.50 in
                             // invariant style.
-                            I.Numberformat = "#,0." + string.Empty.PadRight(s.Nachkommastellen, '0');
+                            spaltenInfo.Numberformat = "#,0." + string.Empty.PadRight(s.Nachkommastellen, '0');
                         }
                         else
                         {
-                            I.Numberformat = "#,0";
+                            spaltenInfo.Numberformat = "#,0";
                         }
 
                         #endregion Numberformat
@@ -1114,7 +1114,7 @@ namespace Evdania.Viewer.Core
                         // unit
                         if (s.Unit != null)
                         {
-                            I.Unit = s.Unit;
+                            spaltenInfo.Unit = s.Unit;
                             unitsDisplayed = true;
                         }
 
@@ -1123,8 +1123,8 @@ namespace Evdania.Viewer.Core
                             UnitReference ur = viewModus.GetUnitReference(s.UnitReference);
                             if (ur != null)
                             {
-                                I.Numberformat = ur.Format;
-                                I.Unit = ur.Text;
+                                spaltenInfo.Numberformat = ur.Format;
+                                spaltenInfo.Unit = ur.Text;
                                 unitsDisplayed = true;
                             }
                         }
@@ -1132,7 +1132,7 @@ namespace Evdania.Viewer.Core
                         // sql unit
                         if (s.SQLUnit != null)
                         {
-                            I.Unit = (string)db.ReadSingleValue(s.SQLUnit.Replace("@1", variablenname.Replace("'", "''")));
+                            spaltenInfo.Unit = (string)db.ReadSingleValue(s.SQLUnit.Replace("@1", variablenname.Replace("'", "''")));
                             unitsDisplayed = true;
                         }
 
@@ -1141,37 +1141,37 @@ namespace Evdania.Viewer.Core
                         #region Breite
 
                         if (s.BreiteSpecified)
-                            I.breite = s.Breite.ToString(CultureInfo.InvariantCulture) + "cm";
+                            spaltenInfo.breite = s.Breite.ToString(CultureInfo.InvariantCulture) + "cm";
 
                         #endregion Breite
 
                         #region Aggregat
 
-                        I.aggregat = s.Aggregat;
-                        switch (I.aggregat)
+                        spaltenInfo.aggregat = s.Aggregat;
+                        switch (spaltenInfo.aggregat)
                         {
                             case TypAggregat.Durchschnitt:
                                 metadaten = true;
-                                I.aggregatwert = 0;
+                                spaltenInfo.aggregatwert = 0;
                                 break;
                             case TypAggregat.Maximum:
                                 metadaten = true;
                                 // Maximum starts at the smallest double and Minimum at the
                                 // largest, so the first value always replaces the start value;
                                 // with no values the start value is what gets printed.
-                                I.aggregatwert = Double.MinValue;
+                                spaltenInfo.aggregatwert = Double.MinValue;
                                 break;
                             case TypAggregat.Minimum:
                                 metadaten = true;
-                                I.aggregatwert = Double.MaxValue;
+                                spaltenInfo.aggregatwert = Double.MaxValue;
                                 break;
                             case TypAggregat.Summe:
                                 metadaten = true;
-                                I.aggregatwert = 0;
+                                spaltenInfo.aggregatwert = 0;
                                 break;
                             case TypAggregat.Anzahl:
                                 metadaten = true;
-                                I.aggregatwert = 0;
+                                spaltenInfo.aggregatwert = 0;
                                 break;
                         }
 
@@ -1179,29 +1179,29 @@ namespace Evdania.Viewer.Core
 
                         #region Faktor
 
-                        I.faktor = s.Faktor;
+                        spaltenInfo.faktor = s.Faktor;
 
                         #endregion Faktor
 
                         #region Toleranz für Berichtsvergleich
 
-                        I.toleranzVergleich = s.GetToleranz(this.bericht.ParametergruppenToleranz);
+                        spaltenInfo.toleranzVergleich = s.GetToleranz(this.bericht.ParametergruppenToleranz);
 
                         #endregion Toleranz für Berichtsvergleich
                     }
                     else
                     {
-                        I.DisplayName = I.Name;
-                        I.aggregat = TypAggregat.Ohne;
+                        spaltenInfo.DisplayName = spaltenInfo.Name;
+                        spaltenInfo.aggregat = TypAggregat.Ohne;
                     }
 
                     // isFloatingPoint
-                    I.isFloatingPoint = table.Columns[col].DataType == typeof(double) || table.Columns[col].DataType == typeof(float) || (!string.IsNullOrEmpty(I.Numberformat) && table.Columns[col].DataType == typeof(System.Object));
+                    spaltenInfo.isFloatingPoint = table.Columns[col].DataType == typeof(double) || table.Columns[col].DataType == typeof(float) || (!string.IsNullOrEmpty(spaltenInfo.Numberformat) && table.Columns[col].DataType == typeof(System.Object));
 
                     // isInteger
-                    I.isInteger = table.Columns[col].DataType == typeof(int) || table.Columns[col].DataType == typeof(short) || table.Columns[col].DataType == typeof(long);
+                    spaltenInfo.isInteger = table.Columns[col].DataType == typeof(int) || table.Columns[col].DataType == typeof(short) || table.Columns[col].DataType == typeof(long);
 
-                    info.Add(I);
+                    info.Add(spaltenInfo);
                 }
 
                 string rtabName = BerichtsTabellenTyp.CreateTabellenId(aktuellerAbschnitt.Bezeichnung);
