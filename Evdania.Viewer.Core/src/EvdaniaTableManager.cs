@@ -1957,8 +1957,8 @@ namespace Evdania.Viewer.Core
 
             if (masterDetailDataset != null)
             {
-                string holder1 = masterDetailDataset.DefaultViewManager.DataViewSettings[0].RowFilter;
-                string holder2 = masterDetailDataset.DefaultViewManager.DataViewSettings[1].RowFilter;
+                string alterFilterMaster = masterDetailDataset.DefaultViewManager.DataViewSettings[0].RowFilter;
+                string alterFilterDetail = masterDetailDataset.DefaultViewManager.DataViewSettings[1].RowFilter;
                 // If a filter is rejected by DataView, the previous filters for both master and
                 // detail are put back.
                 try
@@ -1968,8 +1968,8 @@ namespace Evdania.Viewer.Core
                 }
                 catch
                 {
-                    masterDetailDataset.DefaultViewManager.DataViewSettings[0].RowFilter = holder1;
-                    masterDetailDataset.DefaultViewManager.DataViewSettings[1].RowFilter = holder2;
+                    masterDetailDataset.DefaultViewManager.DataViewSettings[0].RowFilter = alterFilterMaster;
+                    masterDetailDataset.DefaultViewManager.DataViewSettings[1].RowFilter = alterFilterDetail;
                 }
             }
             else
