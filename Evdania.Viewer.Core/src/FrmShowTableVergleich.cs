@@ -329,11 +329,11 @@ namespace Evdania.Viewer.Core
                 #region lese die Sätze der Vergleichsdatenbank ein
                 DbDataReader readerVergl =  null;
 
-                XmlNode xn1 = tableManager.XmlTabelle.SelectSingleNode("MasterDetail");
-                if (xn1 != null)
+                XmlNode xnMasterDetail = tableManager.XmlTabelle.SelectSingleNode("MasterDetail");
+                if (xnMasterDetail != null)
                 {
-                    XmlNode master = xn1.SelectSingleNode("Master");
-                    XmlNode detail = xn1.SelectSingleNode("Detail");
+                    XmlNode master = xnMasterDetail.SelectSingleNode("Master");
+                    XmlNode detail = xnMasterDetail.SelectSingleNode("Detail");
                     XmlNode xnMerge = detail?.SelectSingleNode("@MergeBy");
 
                     // In master-detail mode both databases are read the same way; without a
