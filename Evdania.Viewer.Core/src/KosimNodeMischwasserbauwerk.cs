@@ -78,7 +78,7 @@ namespace Evdania.Viewer.Core
 
             // This check must come before the general type check below. Types 13 and 14 belong to
             // both groups, and when decoupled they need both overflows instead of one.
-            if (ElementtypNummer == 13 || ElementtypNummer == 14)
+            if (ElementtypNummer == (int)KosimViewerNode_ElementtypNummer.Mischwasserbauwerk_DBH || ElementtypNummer == (int)KosimViewerNode_ElementtypNummer.Mischwasserbauwerk_DBN)
             {
                 if (this._values.RRB_DBN_Entkoppeln == true)
                 {
@@ -89,10 +89,10 @@ namespace Evdania.Viewer.Core
 
             // All the remaining structure types in this group use the single-overflow layout, with
             // Ueberlauf2 hidden.
-            if (ElementtypNummer == 17 || ElementtypNummer == 18 ||
-                ElementtypNummer == 16 || ElementtypNummer == 19 ||
-                ElementtypNummer == 13 || ElementtypNummer == 14 ||
-                ElementtypNummer == 15)
+            if (ElementtypNummer == (int)KosimViewerNode_ElementtypNummer.Mischwasserbauwerk_FBH || ElementtypNummer == (int)KosimViewerNode_ElementtypNummer.Mischwasserbauwerk_FBN ||
+                ElementtypNummer == (int)KosimViewerNode_ElementtypNummer.Mischwasserbauwerk_SKOE || ElementtypNummer == (int)KosimViewerNode_ElementtypNummer.Mischwasserbauwerk_RUE ||
+                ElementtypNummer == (int)KosimViewerNode_ElementtypNummer.Mischwasserbauwerk_DBH || ElementtypNummer == (int)KosimViewerNode_ElementtypNummer.Mischwasserbauwerk_DBN ||
+                ElementtypNummer == (int)KosimViewerNode_ElementtypNummer.Mischwasserbauwerk_SKUE)
             {
                 SetPortPositionFangbecken();
                 return;
