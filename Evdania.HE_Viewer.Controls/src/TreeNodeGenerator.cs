@@ -140,8 +140,7 @@ namespace Evdania.HE_Viewer.Controls
             root.Nodes.Clear();
             root.Nodes.AddRange(nodes);
 
-            var childnodes = root.Nodes;
-            foreach (TreeNode child in childnodes)
+            foreach (TreeNode child in root.Nodes)
             {
                 SortChildNodes(child);
             }
@@ -165,8 +164,7 @@ namespace Evdania.HE_Viewer.Controls
                 root.Nodes.Clear();
                 root.Nodes.AddRange(nodes);
 
-                var childnodes = root.Nodes;
-                foreach (TreeNode child in childnodes)
+                foreach (TreeNode child in root.Nodes)
                 {
                     // Only the children of a Group root are sorted further down.
                     if (NodeTag.GetTag(root).Art == NodeTag.ENodeArt.Group)

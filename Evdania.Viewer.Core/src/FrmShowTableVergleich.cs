@@ -1462,8 +1462,7 @@ namespace Evdania.Viewer.Core
                 }
             }
 
-            bool wertGleich = HelperClass.WertEqualsWertVergleich(wertVal, wertValVergl, colInfo.IsEnumSpalte, colInfo.Numberformat, colInfo.toleranzVergleich);
-            return wertGleich;
+            return HelperClass.WertEqualsWertVergleich(wertVal, wertValVergl, colInfo.IsEnumSpalte, colInfo.Numberformat, colInfo.toleranzVergleich);
         }
 
         protected override void Dispose(bool disposing)
