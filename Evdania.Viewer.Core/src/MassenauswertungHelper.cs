@@ -315,10 +315,10 @@ namespace Evdania.Viewer.Core
                               {
                                    foreach (System.Xml.XmlNode xmlEntry in list)
                                    {
-                                        ViewdefinitionSpalte obj = new ViewdefinitionSpalte();
-                                        obj.Name = xmlEntry.Attributes["Name"].Value;
-                                        obj.DisplayName = xmlEntry.Attributes["DisplayName"].Value;
-                                        obj.Abfrage = SqlHelper.GetSqlStatements(xmlEntry.ChildNodes);
+                                        ViewdefinitionSpalte spalte = new ViewdefinitionSpalte();
+                                        spalte.Name = xmlEntry.Attributes["Name"].Value;
+                                        spalte.DisplayName = xmlEntry.Attributes["DisplayName"].Value;
+                                        spalte.Abfrage = SqlHelper.GetSqlStatements(xmlEntry.ChildNodes);
 
                                         // A Visible value that cannot be parsed leaves the default
                                         // visibility of ViewdefinitionSpalte unchanged.
@@ -327,10 +327,10 @@ namespace Evdania.Viewer.Core
                                              bool visible = true;
                                              if (bool.TryParse(xmlEntry.Attributes["Visible"].Value, out visible))
                                              {
-                                                  obj.Visible = visible;
+                                                  spalte.Visible = visible;
                                              }
                                         }
-                                        currentViewDef.Massenauswertung.Add(obj);
+                                        currentViewDef.Massenauswertung.Add(spalte);
                                    }
                               }
                          }
@@ -550,8 +550,8 @@ namespace Evdania.Viewer.Core
                     xmlDoc.Load(xmlReader);
                     System.Xml.XmlNode docVD = xmlDoc.SelectSingleNode("/Viewdefinition");
                     // include-knoten auflösen
-                    System.Xml.XmlNodeList list2 = xmlDoc.SelectNodes("/Viewdefinition/Include");
-                    foreach (System.Xml.XmlNode node in list2)
+                    System.Xml.XmlNodeList includeNodes = xmlDoc.SelectNodes("/Viewdefinition/Include");
+                    foreach (System.Xml.XmlNode node in includeNodes)
                     {
                          bool embedded = true;
                          // An Include counts as embedded unless Embedded is given with a value
