@@ -76,15 +76,15 @@ namespace Evdania.Kosim.Data.Process
 
 			// The fields are read positionally, so their order must match the input format
 			// exactly: simulation type, run, ID, year, then four flow values.
-			row.Simulationstyp = (int)csv.ReadInt32();
-			row.IDRechenlauf = (int)csv.ReadInt32();
-			row.ID = (int)csv.ReadInt32();
-			row.Jahr = (int)csv.ReadInt32();
+			row.Simulationstyp = csv.ReadInt32();
+			row.IDRechenlauf = csv.ReadInt32();
+			row.ID = csv.ReadInt32();
+			row.Jahr = csv.ReadInt32();
 			row.Bezeichnung = KosimSystem.GetBezeichnung(ref dsKosimProcess, row.ID);
-			row.VQT = (float)csv.ReadSingle();
-			row.VQNFW = (float)csv.ReadSingle();
-			row.VQZeitreihe = (float)csv.ReadSingle();
-			row.VQMW = (float)csv.ReadSingle();
+			row.VQT = csv.ReadSingle();
+			row.VQNFW = csv.ReadSingle();
+			row.VQZeitreihe = csv.ReadSingle();
+			row.VQMW = csv.ReadSingle();
 			
 			dsKosimProcess.EinzeleinleiterProzessJahr.AddEinzeleinleiterProzessJahrRow(row);			
 		}
@@ -95,9 +95,9 @@ namespace Evdania.Kosim.Data.Process
 		public static void ReadSG(ref CSVReader csv, ref KosimProcess dsKosimProcess, ref ProcessManager manager)
 		{
 			int iSimulationstyp = csv.ReadInt32();
-			int rowIDRechenlauf = (int)csv.ReadInt32();
-			int rowID = (int)csv.ReadInt32();
-			int rowJahr = (int)csv.ReadInt32();
+			int rowIDRechenlauf = csv.ReadInt32();
+			int rowID = csv.ReadInt32();
+			int rowJahr = csv.ReadInt32();
 			
 			int anzahlSG = csv.ReadInt32();
 
@@ -115,14 +115,14 @@ namespace Evdania.Kosim.Data.Process
 				row.Jahr = rowJahr;
 				row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimulationstyp);
 				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
-				row.SFT = (float)csv.ReadSingle();
-				row.SFNFW = (float)csv.ReadSingle();
-				row.SFTZeitreihe = (float)csv.ReadSingle();
-				row.SFMW = (float)csv.ReadSingle();
-				row.CT = (float)csv.ReadSingle();
-				row.CNFW = (float)csv.ReadSingle();
-				row.CZeitreihe = (float)csv.ReadSingle();
-				row.CMW = (float)csv.ReadSingle();
+				row.SFT = csv.ReadSingle();
+				row.SFNFW = csv.ReadSingle();
+				row.SFTZeitreihe = csv.ReadSingle();
+				row.SFMW = csv.ReadSingle();
+				row.CT = csv.ReadSingle();
+				row.CNFW = csv.ReadSingle();
+				row.CZeitreihe = csv.ReadSingle();
+				row.CMW = csv.ReadSingle();
 				
 				dsKosimProcess.EinzeleinleiterProzessSGJahr.AddEinzeleinleiterProzessSGJahrRow(row);
 			}//for
@@ -268,10 +268,10 @@ namespace Evdania.Kosim.Data.Process
 			row.ID = bin.ReadInt32();
 			row.Jahr = bin.ReadInt32();
 			row.Bezeichnung = KosimSystem.GetBezeichnung(ref dsKosimProcess, row.ID);
-			row.VQT = (float)bin.ReadSingle();
-			row.VQNFW = (float)bin.ReadSingle();
-			row.VQZeitreihe = (float)bin.ReadSingle();
-			row.VQMW = (float)bin.ReadSingle();
+			row.VQT = bin.ReadSingle();
+			row.VQNFW = bin.ReadSingle();
+			row.VQZeitreihe = bin.ReadSingle();
+			row.VQMW = bin.ReadSingle();
 			
 			dsKosimProcess.EinzeleinleiterProzessJahr.AddEinzeleinleiterProzessJahrRow(row);
 			
@@ -298,14 +298,14 @@ namespace Evdania.Kosim.Data.Process
 				row.Jahr = jahr;
 				row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
 				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
-				row.SFT = (float)bin.ReadSingle();
-				row.SFNFW = (float)bin.ReadSingle();
-				row.SFTZeitreihe = (float)bin.ReadSingle();
-				row.SFMW = (float)bin.ReadSingle();
-				row.CT = (float)bin.ReadSingle();
-				row.CNFW = (float)bin.ReadSingle();
-				row.CZeitreihe = (float)bin.ReadSingle();
-				row.CMW = (float)bin.ReadSingle();
+				row.SFT = bin.ReadSingle();
+				row.SFNFW = bin.ReadSingle();
+				row.SFTZeitreihe = bin.ReadSingle();
+				row.SFMW = bin.ReadSingle();
+				row.CT = bin.ReadSingle();
+				row.CNFW = bin.ReadSingle();
+				row.CZeitreihe = bin.ReadSingle();
+				row.CMW = bin.ReadSingle();
 				
 				dsKosimProcess.EinzeleinleiterProzessSGJahr.AddEinzeleinleiterProzessSGJahrRow(row);
 			}//for
