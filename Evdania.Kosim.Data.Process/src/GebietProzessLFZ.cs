@@ -151,7 +151,7 @@ namespace Evdania.Kosim.Data.Process
           // As in the binary reader, a substance is identified only by its position i (counted
           // from 1) within the simulation type.
           row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimTyp);     // IDStoffgroesse
-          row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, (int)row.IDStoffgroesse); // Stoffgroesse
+          row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);      // Stoffgroesse
           row.SFRbefestigt = csv.ReadSingle();                                                          // SFRbefestigt
           row.SFRteilbefestigt = csv.ReadSingle();                                                      // SFRteilbefestigt
           row.SFRunbefestigt = csv.ReadSingle();                                                        // SFRunbefestigt
@@ -530,16 +530,16 @@ namespace Evdania.Kosim.Data.Process
           bin.Write(3100);                             // Type-Id
           bin.Write(typ);                              // Type
 
-          bin.Write((int)gebRow.ID);                                 // ID des Gebietes
-          bin.Write((int)gebRow.Gebietstyp);                         // Gebietstyp
-          bin.Write((float)gebRow.VQRbefestigt);                     // VQRbefestigt;
-          bin.Write((float)gebRow.VQRteilbefestigt);                 // VQRteilbefestigt;
-          bin.Write((float)gebRow.VQRunbefestigt);                   // VQRunbefestigt;
-          bin.Write((float)gebRow.VQRnatuerlich);                    // VQRnatuerlich;
-          bin.Write((float)gebRow.VQRgesamt);                        // VQRgesamt;
-          bin.Write((float)gebRow.VQT);                              // VQT;
-          bin.Write((float)gebRow.NFW);                              // NFW;
-          bin.Write((float)gebRow.VQMW);                             // VQMW;
+          bin.Write(gebRow.ID);                                      // ID des Gebietes
+          bin.Write(gebRow.Gebietstyp);                              // Gebietstyp
+          bin.Write(gebRow.VQRbefestigt);                            // VQRbefestigt;
+          bin.Write(gebRow.VQRteilbefestigt);                        // VQRteilbefestigt;
+          bin.Write(gebRow.VQRunbefestigt);                          // VQRunbefestigt;
+          bin.Write(gebRow.VQRnatuerlich);                           // VQRnatuerlich;
+          bin.Write(gebRow.VQRgesamt);                               // VQRgesamt;
+          bin.Write(gebRow.VQT);                                     // VQT;
+          bin.Write(gebRow.NFW);                                     // NFW;
+          bin.Write(gebRow.VQMW);                                    // VQMW;
           WriteBinSG(ref bin, ref dsKosimProcess, gebRow.IDRechenlauf, gebRow.ID, simtype);
           BINManager.EndeDatensatz = (int)bin.BaseStream.Position;
         }
@@ -571,22 +571,22 @@ namespace Evdania.Kosim.Data.Process
         // record shifts.
         foreach (KosimProcess.GebietProzessSGLFZRow GebSGRow in rows)
         {
-          bin.Write((float)GebSGRow.SFRbefestigt);                 // SFRbefestigt
-          bin.Write((float)GebSGRow.SFRteilbefestigt);             // SFRteilbefestigt
-          bin.Write((float)GebSGRow.SFRunbefestigt);               // SFRunbefestigt
-          bin.Write((float)GebSGRow.SFRnatuerlich);                // SFRnatuerlich
-          bin.Write((float)GebSGRow.SFRgesamt);                    // SFRgesamt
-          bin.Write((float)GebSGRow.SFT);                          // SFT
-          bin.Write((float)GebSGRow.SFNFW);                        // SFNFW
-          bin.Write((float)GebSGRow.SFMW);                         // SFMW
-          bin.Write((float)GebSGRow.CRbefestigt);                  // CRbefestigt
-          bin.Write((float)GebSGRow.CRteilbefestigt);              // CRteilbefestigt
-          bin.Write((float)GebSGRow.CRunbefestigt);                // CRunbefestigt
-          bin.Write((float)GebSGRow.CRnatuerlich);                 // CRnatuerlich
-          bin.Write((float)GebSGRow.CRgesamt);                     // CRgesamt
-          bin.Write((float)GebSGRow.CT);                           // CT
-          bin.Write((float)GebSGRow.CNFW);                         // CNFW
-          bin.Write((float)GebSGRow.CMW);                          // CMW
+          bin.Write(GebSGRow.SFRbefestigt);                        // SFRbefestigt
+          bin.Write(GebSGRow.SFRteilbefestigt);                    // SFRteilbefestigt
+          bin.Write(GebSGRow.SFRunbefestigt);                      // SFRunbefestigt
+          bin.Write(GebSGRow.SFRnatuerlich);                       // SFRnatuerlich
+          bin.Write(GebSGRow.SFRgesamt);                           // SFRgesamt
+          bin.Write(GebSGRow.SFT);                                 // SFT
+          bin.Write(GebSGRow.SFNFW);                               // SFNFW
+          bin.Write(GebSGRow.SFMW);                                // SFMW
+          bin.Write(GebSGRow.CRbefestigt);                         // CRbefestigt
+          bin.Write(GebSGRow.CRteilbefestigt);                     // CRteilbefestigt
+          bin.Write(GebSGRow.CRunbefestigt);                       // CRunbefestigt
+          bin.Write(GebSGRow.CRnatuerlich);                        // CRnatuerlich
+          bin.Write(GebSGRow.CRgesamt);                            // CRgesamt
+          bin.Write(GebSGRow.CT);                                  // CT
+          bin.Write(GebSGRow.CNFW);                                // CNFW
+          bin.Write(GebSGRow.CMW);                                 // CMW
         }
       }
       #endregion
