@@ -223,7 +223,7 @@ namespace Evdania.Kosim.Data.Process
             foreach (KosimProcess.EinzeleinleiterProzessSGMJWRow row in foundRows)
             {
                 pw.Write(row.ID);
-                pw.Write((int)row.IDStoffgroesse);
+                pw.Write(row.IDStoffgroesse);
                 pw.Write(row.Stoffgroesse);
 
                 pw.Write(row.SFT);
