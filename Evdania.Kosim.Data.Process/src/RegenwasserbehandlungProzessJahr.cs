@@ -668,10 +668,10 @@ namespace Evdania.Kosim.Data.Process
                 bin.Write((float) drv["VFehler"]);
                 bin.Write((float) drv["VFehlerProzent"]);
 
-                bin.Write((float) rwbjahrRow.VQverd);
-                bin.Write((float) rwbjahrRow.VQRWB);
-                bin.Write((float) rwbjahrRow.Vbeginn);
-                bin.Write((float) rwbjahrRow.Vende);
+                bin.Write(rwbjahrRow.VQverd);
+                bin.Write(rwbjahrRow.VQRWB);
+                bin.Write(rwbjahrRow.Vbeginn);
+                bin.Write(rwbjahrRow.Vende);
 
                 // jahr here is the method argument, which equals the row's year because of the
                 // filter.

@@ -585,10 +585,10 @@ namespace Evdania.Kosim.Data.Process
                 bin.Write((float)(row["VFehlerProzent"]));
 
                 //Zusatzausgaben für Kurzfristbasis, die auch bei LFZ gebraucht werden
-                bin.Write((float)(rwbProzessLFZRow.VQverd));
-                bin.Write((float)(rwbProzessLFZRow.VQRWB));
-                bin.Write((float)(rwbProzessLFZRow.Vbeginn));
-                bin.Write((float)(rwbProzessLFZRow.Vende));
+                bin.Write(rwbProzessLFZRow.VQverd);
+                bin.Write(rwbProzessLFZRow.VQRWB);
+                bin.Write(rwbProzessLFZRow.Vbeginn);
+                bin.Write(rwbProzessLFZRow.Vende);
 
                 // The substance block is written inside the record, before the end position is
                 // stored.
