@@ -387,16 +387,16 @@ namespace Evdania.Kosim.Data.Process
 
 				// 3062 is the record type the binary consumer expects for this table. Subtyp stays
 				// 0 for every record.
-				bin.Write((Int32)3062);						    // Typ
-				bin.Write((Int32)iSub);							// Subtyp
+				bin.Write(3062);							    // Typ
+				bin.Write(iSub);								// Subtyp
 				bin.Write((Int32)drv["ID"]);					// ID
 
 				bin.Write((Int32)drv["IDZiel"]);				// IDZiel
 				bin.Write((Int32)drv["IDBeckenueberlauf"]);		// IDBeckenueberlauf
 				bin.Write((Int32)drv["IDKlaerueberlauf"]);		// IDKlaerueberlauf
 				bin.Write((Int32)drv["TypUeberlauf"]);			// TypUeberlauf
-				bin.Write((float)row.Abefkum);					// Abefkum
-				bin.Write((float)row.Abef);						// Abef
+				bin.Write(row.Abefkum);							// Abefkum
+				bin.Write(row.Abef);							// Abef
 
 				bin.Write((float)drv["Einstauhoehe"]);			// Einstauhoehe
 				bin.Write((float)drv["Vvorh"]);					// Vvorh
@@ -421,14 +421,14 @@ namespace Evdania.Kosim.Data.Process
 				bin.Write((float)drv["Laenge"]);				// Laenge
 				bin.Write((float)drv["Breite"]);				// Breite
 				bin.Write((float)drv["Porenvolumen"]);			// Porenvolumen
-				bin.Write((Boolean)row.Schraegklaerer);			// Schraegklaerer
-				bin.Write((float)row.FaktorOberflaechenErhoehung);// FaktorOberflaechenErhoehung
-				bin.Write((float)row.TiefeRKB);					// TiefeRKB
-				bin.Write((float)row.HoeheDauerstau);			// HoeheDauerstau
-				bin.Write((float)row.NachRegenende);			// NachRegenende
-				bin.Write((float)row.MaxAbflussKlaerueberlauf);	// MaxAbflussKlaerueberlauf
-				bin.Write((Int32)row.TypMaxAbflussKlaerueberlauf);// TypMaxAbflussKlaerueberlauf
-				bin.Write((float)row.qa);						// qa
+				bin.Write(row.Schraegklaerer);					// Schraegklaerer
+				bin.Write(row.FaktorOberflaechenErhoehung);// FaktorOberflaechenErhoehung
+				bin.Write(row.TiefeRKB);						// TiefeRKB
+				bin.Write(row.HoeheDauerstau);					// HoeheDauerstau
+				bin.Write(row.NachRegenende);					// NachRegenende
+				bin.Write(row.MaxAbflussKlaerueberlauf);		// MaxAbflussKlaerueberlauf
+				bin.Write(row.TypMaxAbflussKlaerueberlauf);// TypMaxAbflussKlaerueberlauf
+				bin.Write(row.qa);								// qa
 
 				// Pollutant pairs are appended inside the record before EndeDatensatz is taken, so
 				// they count as part of the same record span.
