@@ -232,7 +232,7 @@ namespace Evdania.Kosim.Data.Process
             {
                 KosimProcess.KlaeranlageProzessSGMJWRow row = dsKosimProcess.KlaeranlageProzessSGMJW.NewKlaeranlageProzessSGMJWRow();
                 RowInitSG(ref row);
-                row.Simulationstyp = (int)iSimtyp;
+                row.Simulationstyp = iSimtyp;
                 row.IDRechenlauf = rechenlaufnr;
                 row.ID = id;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, sgId, (Simulationstyp)iSimtyp);

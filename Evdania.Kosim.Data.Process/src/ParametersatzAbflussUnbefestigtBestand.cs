@@ -243,7 +243,7 @@ namespace Evdania.Kosim.Data.Process {
 
 				bin.Write(1002);
 				// The parent ID is always 0 for these records.
-				bin.Write((int)iParentID);
+				bin.Write(iParentID);
 				// Unboxing casts need the exact column types, so changing a column from float to
 				// double makes these lines throw.
 				bin.Write((int)row["ID"]);

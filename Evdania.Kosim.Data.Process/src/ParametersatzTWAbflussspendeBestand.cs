@@ -212,7 +212,7 @@ namespace Evdania.Kosim.Data.Process
 				BINManager.StartDatensatz = (int)bin.BaseStream.Position;
 
 				bin.Write(1010);
-				bin.Write((int)iParentID);
+				bin.Write(iParentID);
 				// Casts must match the column types exactly, since unboxing a different numeric
 				// type throws.
 				bin.Write((int)row["ID"]);

@@ -535,7 +535,7 @@ namespace Evdania.Kosim.Data.Process
                 bin.Write(3060);
 
                 // Rechenlaufnummer
-                bin.Write((int)iRLNumber);
+                bin.Write(iRLNumber);
 
                 // ID
                 bin.Write((int)row["ID"]);

@@ -529,7 +529,7 @@ namespace Evdania.Kosim.Data.Process
 
                 // Uses the same run and simulation type as the balance row, narrowed down to one
                 // substance.
-                string where = string.Format("(Simulationstyp = '{0}')", (int)iSimtyp);
+                string where = string.Format("(Simulationstyp = '{0}')", iSimtyp);
                 where += string.Format(" AND (IDRechenlauf = '{0}')", idRL);
                 where += string.Format(" AND (IDStoffgroesse = '{0}')", iIDStoffgroesse);
 

@@ -166,10 +166,10 @@ namespace Evdania.Kosim.Data.Process
 
             // The area and the inventory row are looked up once per record, because they depend
             // only on id, run and simulation type, not on the substance.
-            float filterflaeche = RegenwasserbehandlungBestand.GetFilterflaeche(ref manager.dsKosimProcess, id, rechenlaufNr, (int)simType);
+            float filterflaeche = RegenwasserbehandlungBestand.GetFilterflaeche(ref manager.dsKosimProcess, id, rechenlaufNr, simType);
             KosimProcess.RegenwasserbehandlungBestandRow rowRwbBestand =
-                RegenwasserbehandlungBestand.GetRWBBestandRow(manager.dsKosimProcess, id, rechenlaufNr, (int)simType);
-            for (int intSg = 1; intSg <= (int)anzStoffgroessen; intSg++)
+                RegenwasserbehandlungBestand.GetRWBBestandRow(manager.dsKosimProcess, id, rechenlaufNr, simType);
+            for (int intSg = 1; intSg <= anzStoffgroessen; intSg++)
             {
                 KosimProcess.RWBProzessSGJahrRow rwbjahrsgRow = dsKosimProcess.RWBProzessSGJahr.NewRWBProzessSGJahrRow();
                 RowInitSG(ref rwbjahrsgRow);
@@ -526,7 +526,7 @@ namespace Evdania.Kosim.Data.Process
             float filterflaeche = RegenwasserbehandlungBestand.GetFilterflaeche(ref dsKosimProcess, id, rechenlaufnr, iSimtyp);
             KosimProcess.RegenwasserbehandlungBestandRow rowRwbBestand =
                 RegenwasserbehandlungBestand.GetRWBBestandRow(dsKosimProcess, id, rechenlaufnr, iSimtyp);
-            for (int intSg = 1; intSg <= (int)anzahlSG; intSg++)
+            for (int intSg = 1; intSg <= anzahlSG; intSg++)
             {
                 KosimProcess.RWBProzessSGJahrRow rwbjahrsgRow = dsKosimProcess.RWBProzessSGJahr.NewRWBProzessSGJahrRow();
                 RowInitSG(ref rwbjahrsgRow);
