@@ -61,7 +61,7 @@ namespace Evdania.Kosim.Data.Process
                     // This record type code is the same one used for the set mean sludge age, so
                     // the year field is what tells the two layouts apart.
                     bin.Write(3124);
-                    bin.Write((Int32)0);
+                    bin.Write(0);
                     bin.Write(row.ID);
                     bin.Write(row.Name);
                     bin.Write(row.Jahr);

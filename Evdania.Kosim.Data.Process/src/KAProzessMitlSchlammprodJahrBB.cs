@@ -71,7 +71,7 @@ namespace Evdania.Kosim.Data.Process
                     // This record type code is shared with the daily mean record, so the extra
                     // year field separates the layouts.
                     bin.Write(3125);
-                    bin.Write((Int32)0);
+                    bin.Write(0);
                     bin.Write(row.ID);
                     bin.Write(row.Name);
                     bin.Write(row.Jahr);

@@ -69,7 +69,7 @@ namespace Evdania.Kosim.Data.Process
                     // This record type code is shared with the mean record without year; the year
                     // field follows the name.
                     bin.Write(3123);
-                    bin.Write((Int32)0);
+                    bin.Write(0);
                     bin.Write(row.ID);
                     bin.Write(row.Name);
                     bin.Write(row.Jahr);

@@ -71,7 +71,7 @@ namespace Evdania.Kosim.Data.Process
                 // Record type code followed by a zero Int32; ReadBin starts at the ID, so the
                 // caller must consume these two values first.
                 bin.Write(3130);
-                bin.Write((Int32)0);
+                bin.Write(0);
                 bin.Write(row.ID);
                 bin.Write(row.Name);
                 bin.Write(row.USC);

@@ -429,7 +429,7 @@ namespace Evdania.Kosim.Data.Process
                 // The record start and end positions are stored in static fields of BINManager.
                 // After the loop they hold the bounds of the last record written only.
                 BINManager.StartDatensatz = (int)bin.BaseStream.Position;
-                bin.Write((Int32)3060); // Record ID
+                bin.Write(3060); // Record ID
                 bin.Write(bo);
                 bin.Write((Int32)row["ID"]);
                 bin.Write((Int32)row["Jahr"]);
