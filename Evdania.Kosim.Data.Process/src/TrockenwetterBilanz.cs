@@ -291,7 +291,7 @@ namespace Evdania.Kosim.Data.Process
                 Single sumGB;
                 // Prozesstyp is compared with the literal 1 as LFZ; every other value, not only
                 // MJW, selects the MJW tables.
-                if (1 == (int)rowB.Prozesstyp)   // LFZ
+                if (1 == rowB.Prozesstyp)   // LFZ
                 {
                     sumEE = ProcessDataQuery.CalculateSummeStoffgroessen(dsKosimProcess.EinzeleinleiterProzessSGLFZ, simtype, idRL, i, "SFT");
                     sumGB = ProcessDataQuery.CalculateSummeStoffgroessen(dsKosimProcess.GebietProzessSGLFZ, simtype, idRL, i, "SFT");
