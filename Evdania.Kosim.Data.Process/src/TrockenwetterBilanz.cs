@@ -289,9 +289,9 @@ namespace Evdania.Kosim.Data.Process
 
                 Single sumEE;
                 Single sumGB;
-                // Prozesstyp is compared with the literal 1 as LFZ; every other value, not only
-                // MJW, selects the MJW tables.
-                if (1 == rowB.Prozesstyp)   // LFZ
+                // Prozesstyp is compared with Processtyp.LFZ; every other value, not only MJW,
+                // selects the MJW tables.
+                if ((int)Processtyp.LFZ == rowB.Prozesstyp)   // LFZ
                 {
                     sumEE = ProcessDataQuery.CalculateSummeStoffgroessen(dsKosimProcess.EinzeleinleiterProzessSGLFZ, simtype, idRL, i, "SFT");
                     sumGB = ProcessDataQuery.CalculateSummeStoffgroessen(dsKosimProcess.GebietProzessSGLFZ, simtype, idRL, i, "SFT");
