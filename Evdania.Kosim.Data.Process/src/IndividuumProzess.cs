@@ -252,7 +252,7 @@ namespace Evdania.Kosim.Data.Process
                     {
                         // For minimising, a drop in fitness is plotted as a positive gain, e.g.
                         // 100 to 80 gives +20.
-                        if (ausgangszustFitness > (float)row.Fitness) //Verringerung der Zielfunktion
+                        if (ausgangszustFitness > row.Fitness) //Verringerung der Zielfunktion
                         {
                             prozent += abweichung;
                         }
@@ -267,7 +267,7 @@ namespace Evdania.Kosim.Data.Process
                     {
                         // For maximising the sign is reversed, so a rise shows as a gain: 100 to
                         // 120 gives abweichung -0.2 and prozent +20.
-                        if (ausgangszustFitness > (float)row.Fitness) //Verringerung der Zielfunktion
+                        if (ausgangszustFitness > row.Fitness) //Verringerung der Zielfunktion
                         {
                             prozent -= abweichung;
                         }
