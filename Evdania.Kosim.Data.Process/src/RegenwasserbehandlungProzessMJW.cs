@@ -586,7 +586,7 @@ namespace Evdania.Kosim.Data.Process
             DataView dv = new DataView(dsKosimProcess.RegenwasserbehandlungProzessMJW, strFilter, strSort, DataViewRowState.CurrentRows);
             foreach (DataRowView row in dv)
             {
-                KosimProcess.RegenwasserbehandlungProzessMJWRow row2 = row.Row as KosimProcess.RegenwasserbehandlungProzessMJWRow;
+                KosimProcess.RegenwasserbehandlungProzessMJWRow rwbProzessMJWRow = row.Row as KosimProcess.RegenwasserbehandlungProzessMJWRow;
                 // The start and end stream positions of each record are stored in BINManager. The
                 // casts to int limit them to streams under 2 GB.
                 BINManager.StartDatensatz = (int)bin.BaseStream.Position;
@@ -653,13 +653,13 @@ namespace Evdania.Kosim.Data.Process
                 //VFehlerProzent
                 bin.Write((float)row["VFehlerProzent"]);
                 //VQverd
-                bin.Write(row2.VQverd);
+                bin.Write(rwbProzessMJWRow.VQverd);
                 //VQRWB
-                bin.Write(row2.VQRWB);
+                bin.Write(rwbProzessMJWRow.VQRWB);
                 //Vbeginn
-                bin.Write(row2.Vbeginn);
+                bin.Write(rwbProzessMJWRow.Vbeginn);
                 //Vende
-                bin.Write(row2.Vende);
+                bin.Write(rwbProzessMJWRow.Vende);
 
                 // The substance records are written inside the parent record, before its end
                 // position is taken, in the field order ReadBinSG expects.
@@ -720,7 +720,7 @@ namespace Evdania.Kosim.Data.Process
             DataView dv = new DataView(dsKosimProcess.RWBProzessSGMJW, strFilter, strSort, DataViewRowState.CurrentRows);
             foreach (DataRowView row in dv)
             {
-                KosimProcess.RWBProzessSGMJWRow row2 = row.Row as KosimProcess.RWBProzessSGMJWRow;
+                KosimProcess.RWBProzessSGMJWRow rwbProzessRow = row.Row as KosimProcess.RWBProzessSGMJWRow;
                 //SFzu
                 bin.Write((float)row["SFzu"]);
                 //Czu
@@ -747,7 +747,7 @@ namespace Evdania.Kosim.Data.Process
                 bin.Write((float)row["Cue"]);
 
                 // SFueskum is written last, matching the read order in ReadBinSG.
-                bin.Write((float)row2.SFueskum);
+                bin.Write((float)rwbProzessRow.SFueskum);
             }
         }   
     }
