@@ -519,7 +519,7 @@ namespace Evdania.Kosim.Data.Process
         public void ConvertCSVToBIN()
         {
             int simtypeLocal = 0;
-            bool b;
+            bool dateikennungOk;
             string sReader;
 
             ProcessManager p = this;
@@ -528,8 +528,8 @@ namespace Evdania.Kosim.Data.Process
 
             // If the file identifier does not match, the method returns before anything is reset,
             // read or written, and the filename stays unchanged.
-            b = reader.ReadDateikennung();
-            if (b == true)
+            dateikennungOk = reader.ReadDateikennung();
+            if (dateikennungOk == true)
             {
                 sReader = reader.ReadSystem(ref simtypeLocal);
 
@@ -565,7 +565,7 @@ namespace Evdania.Kosim.Data.Process
                 sReader = reader.ReadKonstant(sReader);
             }
 
-            if (b == true)
+            if (dateikennungOk == true)
             {
                 // TrimEnd removes any trailing run of the characters k, t, s and c, not a fixed
                 // suffix. For example, "lauf.ktsc" becomes "lauf." and then "lauf.klsb".
