@@ -1532,8 +1532,8 @@ namespace Evdania.Kosim.Data.Process
           // The first int of a section is its DatenTyp marker. Values matching no case, including
           // Nicht_definiert, consume only these four bytes, and the caller's loop goes on with the
           // next int.
-          int typ1 = bin.ReadInt32();
-          switch ((DatenTyp)typ1)
+          int typ = bin.ReadInt32();
+          switch ((DatenTyp)typ)
           {
             case (DatenTyp.Nicht_definiert):
               // do nothing
@@ -1551,7 +1551,7 @@ namespace Evdania.Kosim.Data.Process
               // Every run is expected to hold that many Jahr records in a row.
               for (int j = 0; j < this.GetAnzahlSimulierteJahre(simtype); j++)
               {
-                // The first Jahr marker was already consumed as typ1; each further year starts
+                // The first Jahr marker was already consumed as typ; each further year starts
                 // with its own marker, which is read and dropped here.
                 if (j > 0)
                   bin.ReadInt32();
