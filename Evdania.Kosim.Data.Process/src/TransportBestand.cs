@@ -396,7 +396,6 @@ namespace Evdania.Kosim.Data.Process {
     public static int GetDSCount(ref KosimProcess dsKosimProcess,
                               Simulationstyp sSimtype, int iRL) {
       string strFilter;
-      int iCount = 0;
 
       strFilter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
       strFilter += " AND (IDRechenlauf = '" + iRL.ToString() + "')";
@@ -404,8 +403,7 @@ namespace Evdania.Kosim.Data.Process {
                           dsKosimProcess.TransportBestand,
                           strFilter, null,
                           DataViewRowState.CurrentRows);
-      iCount = dv.Count;
-      return (iCount);
+      return dv.Count;
     }
   }
 }

@@ -201,16 +201,12 @@ namespace Evdania.Kosim.Data.Process
         /// </summary>
         public static int GetDSCount(ref KosimProcess dsKosimProcess, Simulationstyp sSimtype, int iRL)
         {
-            int iDSCount = 0;
-
             string filter = "(Simulationstyp = '" + ((int)sSimtype).ToString() + "')";
             filter += " AND (IDRechenlauf = '" + iRL.ToString() + "')";
 
             DataView dv = new DataView(dsKosimProcess.VerzweigungBestand, filter, null, DataViewRowState.CurrentRows);
 
-            iDSCount = dv.Count;
-
-            return iDSCount;
+            return dv.Count;
         }
     }
 }
