@@ -245,12 +245,12 @@ namespace Evdania.Kosim.Data.Process
 
                 // Values are unboxed as float, so these columns must hold float values; a double
                 // or DBNull value throws InvalidCastException.
-                foreach (DataRowView row1 in dv)
+                foreach (DataRowView row in dv)
                 {
                     // Ablauf
-                    rowLFZ.Ablauf += (float)row1["Ablauf"];
+                    rowLFZ.Ablauf += (float)row["Ablauf"];
                     // Ablauf2
-                    rowLFZ.Ablauf2 += (float)row1["Ablauf2"];
+                    rowLFZ.Ablauf2 += (float)row["Ablauf2"];
                 }                             
                 
                 // Bilanz der Verzweigung Berechnen (LFZ)                
@@ -304,14 +304,14 @@ namespace Evdania.Kosim.Data.Process
             rowB.VQab2 = 0.0f;
             // VolFehler is only reset here. No step in this method adds to it.
             rowB.VolFehler = 0.0f;
-            foreach (DataRowView row1x in dv)
+            foreach (DataRowView row in dv)
             {
                 // VQ Zulauf
-                rowB.VQzu += (float)row1x["VQzu"];
+                rowB.VQzu += (float)row["VQzu"];
                 // VQ Ablauf
-                rowB.VQab += (float)row1x["VQab"];
+                rowB.VQab += (float)row["VQab"];
                 // VQ Ablauf2
-                rowB.VQab2 += (float)row1x["VQab2"];                
+                rowB.VQab2 += (float)row["VQab2"];                
             }
             // The row is added before CalculateSG runs. CalculateSG reads Prozesstyp and the
             // volume sums from this row.
@@ -367,14 +367,14 @@ namespace Evdania.Kosim.Data.Process
                 }
                 
                 // Stoffgrössen
-                foreach (DataRowView row3 in dvSG)
+                foreach (DataRowView row in dvSG)
                 {
                     // Zulauf / Abfluss Stofffracht
-                    sgRow.SFzu += (float)row3["SFzu"];                        
+                    sgRow.SFzu += (float)row["SFzu"];                        
                     // Sums the outflow loads in the same pass as the inflow load, over the same
                     // filtered rows.
-                    sgRow.SFab += (float)row3["SFab"];                        
-                    sgRow.SFab2 += (float)row3["SFab2"];                        
+                    sgRow.SFab += (float)row["SFab"];                        
+                    sgRow.SFab2 += (float)row["SFab2"];                        
                 }
                 
                 // C Zu / Ablauf / Ablauf2
