@@ -250,9 +250,9 @@ namespace Evdania.Kosim.Data.Process
 			string rlselect = "(Simulationstyp = '" + (int)simtype + "')";
 			rlselect		= rlselect + " AND (IDRechenlauf = '" + rl + "')";
 			// Records for one run are written in ascending ID order.
-			DataView dataView1 = new DataView(dsKosimProcess.ParamAbflussBefBestand, rlselect, "ID", DataViewRowState.CurrentRows);
+			DataView dv = new DataView(dsKosimProcess.ParamAbflussBefBestand, rlselect, "ID", DataViewRowState.CurrentRows);
 
-			foreach (DataRowView row in dataView1)
+			foreach (DataRowView row in dv)
 			{
 				// Start and end positions of each record are stored in BINManager as int, so a
 				// stream past int.MaxValue bytes would not give correct positions.

@@ -297,9 +297,9 @@ namespace Evdania.Kosim.Data.Process
 			string rlselect = "(Simulationstyp = '" + (int)simtype + "')";
 			rlselect		= rlselect + " AND (IDRechenlauf = '" + rl + "')";
 			// Records for one run are written in ascending ID order.
-			DataView dataView1 = new DataView(dsKosimProcess.ParamAbflussNatBestand, rlselect, "ID", DataViewRowState.CurrentRows);
+			DataView dv = new DataView(dsKosimProcess.ParamAbflussNatBestand, rlselect, "ID", DataViewRowState.CurrentRows);
 
-			foreach (DataRowView row in dataView1)
+			foreach (DataRowView row in dv)
 			{
 				// Record start and end positions are stored as int, so streams beyond int.MaxValue
 				// bytes would not give correct positions.
