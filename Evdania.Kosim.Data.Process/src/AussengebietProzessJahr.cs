@@ -379,9 +379,9 @@ namespace Evdania.Kosim.Data.Process
       filter += " AND (Jahr = '" + jahr.ToString() + "')";
       string sort = "ID";
 
-      System.Data.DataView ds = new System.Data.DataView(dsKosimProcess.AussengebietProzessJahr, 
+      System.Data.DataView dv = new System.Data.DataView(dsKosimProcess.AussengebietProzessJahr, 
         filter, sort, System.Data.DataViewRowState.CurrentRows);
-      foreach (System.Data.DataRowView drv in ds)
+      foreach (System.Data.DataRowView drv in dv)
       {
         // Kombinierter Datenteil
         BINManager.StartDatensatz = (int)bin.BaseStream.Position;
@@ -414,9 +414,9 @@ namespace Evdania.Kosim.Data.Process
       filter += " AND (Simulationstyp = '" + ((int)simtype).ToString() + "')";
       string sort = "ID";
 
-      System.Data.DataView ds = new System.Data.DataView(dsKosimProcess.AussengebietProzessSGJahr,
+      System.Data.DataView dv = new System.Data.DataView(dsKosimProcess.AussengebietProzessSGJahr,
         filter, sort, System.Data.DataViewRowState.CurrentRows);
-      foreach (System.Data.DataRowView drv in ds)
+      foreach (System.Data.DataRowView drv in dv)
       {
         // Kombinierter Datenteil
         bin.Write((float)drv["SFUrban"]);

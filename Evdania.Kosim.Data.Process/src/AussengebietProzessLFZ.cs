@@ -352,9 +352,9 @@ namespace Evdania.Kosim.Data.Process
       filter += " AND (IDRechenlauf = '" + rl.ToString() + "')";
       string sort = "ID";
 
-      System.Data.DataView ds = new System.Data.DataView(dsKosimProcess.AussengebietProzessLFZ,
+      System.Data.DataView dv = new System.Data.DataView(dsKosimProcess.AussengebietProzessLFZ,
         filter, sort, System.Data.DataViewRowState.CurrentRows);
-      foreach (System.Data.DataRowView drv in ds)
+      foreach (System.Data.DataRowView drv in dv)
       {
         // Kombinierter Datenteil
         BINManager.StartDatensatz = (int)bin.BaseStream.Position;
@@ -384,9 +384,9 @@ namespace Evdania.Kosim.Data.Process
       filter += " AND (Simulationstyp = '" + ((int)simtype).ToString() + "')";
       string sort = "ID";
 
-      System.Data.DataView ds = new System.Data.DataView(dsKosimProcess.AussengebietProzessSGLFZ,
+      System.Data.DataView dv = new System.Data.DataView(dsKosimProcess.AussengebietProzessSGLFZ,
         filter, sort, System.Data.DataViewRowState.CurrentRows);
-      foreach (System.Data.DataRowView drv in ds)
+      foreach (System.Data.DataRowView drv in dv)
       {
         // Kombinierter Datenteil
         bin.Write((float)drv["SFUrban"]);
