@@ -654,7 +654,7 @@ namespace Evdania.Kosim.Data.Process
             // areas is ascending by ID.
             DataView dv = new DataView(dsKosimProcess.FlaecheProzessJahr, strFilter, strSort, DataViewRowState.CurrentRows);
 
-            foreach (DataRowView h in dv)
+            foreach (DataRowView row in dv)
             {
                 // alte StartDatensatz-Position auf der Datei schreiben, damit der Datensatz ausgelesen
                 // werden kann, wenn ein weiterer am Ende dran gehaengt wird
@@ -665,56 +665,56 @@ namespace Evdania.Kosim.Data.Process
                 // Nummer des Datensatzes innerhalb des Blocks
                 bin.Write(iID);
                 // CSV = ID 'DataSet'
-                bin.Write((int)h["ID"]);
+                bin.Write((int)row["ID"]);
                 // Jahr 'DataSet'
-                bin.Write((int)h["Jahr"]);
+                bin.Write((int)row["Jahr"]);
                 // Flaechentyp 'DataSet'
-                bin.Write((int)h["Flaechentyp"]);
+                bin.Write((int)row["Flaechentyp"]);
                 // IDNiederschlagProzessJahr 'DataSet'
-                bin.Write((int)h["IDNiederschlagProzessJahr"]);
+                bin.Write((int)row["IDNiederschlagProzessJahr"]);
                 // TypZuflussOberhalb
-                bin.Write((bool)h["TypZuflussOberhalb"]);                
+                bin.Write((bool)row["TypZuflussOberhalb"]);                
                 // ZuflussDirektOberhalb
-                bin.Write((float)h["ZuflussDirektOberhalb"]);
+                bin.Write((float)row["ZuflussDirektOberhalb"]);
                 // ZuflussDirektFlaeche
-                bin.Write((float)h["ZuflussDirektFlaeche"]);
+                bin.Write((float)row["ZuflussDirektFlaeche"]);
                 // ZuflussDirekt
-                bin.Write((float)h["ZuflussDirekt"]);
+                bin.Write((float)row["ZuflussDirekt"]);
                 // ZuflussInterflowOberhalb
-                bin.Write((float)h["ZuflussInterflowOberhalb"]);
+                bin.Write((float)row["ZuflussInterflowOberhalb"]);
                 // ZuflussInterflowFlaeche
-                bin.Write((float)h["ZuflussInterflowFlaeche"]);
+                bin.Write((float)row["ZuflussInterflowFlaeche"]);
                 // ZuflussInterflow
-                bin.Write((float)h["ZuflussInterflow"]);
+                bin.Write((float)row["ZuflussInterflow"]);
                 // ZuflussBasisOberhalb
-                bin.Write((float)h["ZuflussBasisOberhalb"]);
+                bin.Write((float)row["ZuflussBasisOberhalb"]);
                 // ZuflussBasisFlaeche
-                bin.Write((float)h["ZuflussBasisFlaeche"]);
+                bin.Write((float)row["ZuflussBasisFlaeche"]);
                 // ZuflussBasis
-                bin.Write((float)h["ZuflussBasis"]);
+                bin.Write((float)row["ZuflussBasis"]);
                 // ZuflussOberhalb
-                bin.Write((float)h["ZuflussOberhalb"]);
+                bin.Write((float)row["ZuflussOberhalb"]);
                 // ZuflussFlaeche
-                bin.Write((float)h["ZuflussFlaeche"]);
+                bin.Write((float)row["ZuflussFlaeche"]);
                 // Zufluss
-                bin.Write((float)h["Zufluss"]);
+                bin.Write((float)row["Zufluss"]);
                 // VQR
-                bin.Write((float)h["VQR"]);
+                bin.Write((float)row["VQR"]);
                 // VQRDirekt
-                bin.Write((float)h["VQRDirekt"]);
+                bin.Write((float)row["VQRDirekt"]);
                 // VQRInterflow
-                bin.Write((float)h["VQRInterflow"]);
+                bin.Write((float)row["VQRInterflow"]);
                 // VQRBasis
-                bin.Write((float)h["VQRBasis"]);
+                bin.Write((float)row["VQRBasis"]);
                 // VOLFehlerDirekt
-                bin.Write((float)h["VOLFehlerDirekt"]);
+                bin.Write((float)row["VOLFehlerDirekt"]);
                 // VOLFehlerInterflow
-                bin.Write((float)h["VOLFehlerInterflow"]);
+                bin.Write((float)row["VOLFehlerInterflow"]);
                 // VOLFehlerBasis
-                bin.Write((float)h["VOLFehlerBasis"]);
+                bin.Write((float)row["VOLFehlerBasis"]);
                 
                 // nun den Block der Stoffgroessen speichern
-                WriteBinSG(ref bin, ref dsKosimProcess, (int)h["IDRechenlauf"], (int)h["ID"], jahr, simtype);
+                WriteBinSG(ref bin, ref dsKosimProcess, (int)row["IDRechenlauf"], (int)row["ID"], jahr, simtype);
 
                 // vom Beginn bis Ende des Datensatzes schreiben
                 BINManager.EndeDatensatz = (int)bin.BaseStream.Position;
@@ -739,78 +739,78 @@ namespace Evdania.Kosim.Data.Process
             // Thirty-five floats are written per pollutant. SFrs is left out because ReadBinSG
             // derives it from SFrzu and the area size. The order here must stay identical to the
             // read order in ReadBinSG.
-            foreach (DataRowView h in dv)
+            foreach (DataRowView row in dv)
             {
                 // SFrzuDirektOberhalb
-                bin.Write((float)h["SFrzuDirektOberhalb"]);
+                bin.Write((float)row["SFrzuDirektOberhalb"]);
                 // CrzuDirektOberhalb
-                bin.Write((float)h["CrzuDirektOberhalb"]);
+                bin.Write((float)row["CrzuDirektOberhalb"]);
                 // SFrzuDirektFlaeche
-                bin.Write((float)h["SFrzuDirektFlaeche"]);
+                bin.Write((float)row["SFrzuDirektFlaeche"]);
                 // CrzuDirektFlaeche
-                bin.Write((float)h["CrzuDirektFlaeche"]);
+                bin.Write((float)row["CrzuDirektFlaeche"]);
                 // SFrzuDirekt
-                bin.Write((float)h["SFrzuDirekt"]);
+                bin.Write((float)row["SFrzuDirekt"]);
                 // CrzuDirekt
-                bin.Write((float)h["CrzuDirekt"]);
+                bin.Write((float)row["CrzuDirekt"]);
                 // SFrzuInterflowOberhalb
-                bin.Write((float)h["SFrzuInterflowOberhalb"]);
+                bin.Write((float)row["SFrzuInterflowOberhalb"]);
                 // CrzuInterflowOberhalb
-                bin.Write((float)h["CrzuInterflowOberhalb"]);
+                bin.Write((float)row["CrzuInterflowOberhalb"]);
                 // SFrzuInterflowFlaeche
-                bin.Write((float)h["SFrzuInterflowFlaeche"]);
+                bin.Write((float)row["SFrzuInterflowFlaeche"]);
                 // CrzuInterflowFlaeche
-                bin.Write((float)h["CrzuInterflowFlaeche"]);
+                bin.Write((float)row["CrzuInterflowFlaeche"]);
                 // SFrzuInterflow
-                bin.Write((float)h["SFrzuInterflow"]);
+                bin.Write((float)row["SFrzuInterflow"]);
                 // CrzuInterflow
-                bin.Write((float)h["CrzuInterflow"]);
+                bin.Write((float)row["CrzuInterflow"]);
                 // SFrzuBasisOberhalb
-                bin.Write((float)h["SFrzuBasisOberhalb"]);
+                bin.Write((float)row["SFrzuBasisOberhalb"]);
                 // CrzuBasisOberhalb
-                bin.Write((float)h["CrzuBasisOberhalb"]);
+                bin.Write((float)row["CrzuBasisOberhalb"]);
                 // SFrzuBasisFlaeche
-                bin.Write((float)h["SFrzuBasisFlaeche"]);
+                bin.Write((float)row["SFrzuBasisFlaeche"]);
                 // CrzuBasisFlaeche
-                bin.Write((float)h["CrzuBasisFlaeche"]);
+                bin.Write((float)row["CrzuBasisFlaeche"]);
                 // SFrzuBasis
-                bin.Write((float)h["SFrzuBasis"]);
+                bin.Write((float)row["SFrzuBasis"]);
                 // CrzuBasis
-                bin.Write((float)h["CrzuBasis"]);
+                bin.Write((float)row["CrzuBasis"]);
                 // SFrzuOberhalb
-                bin.Write((float)h["SFrzuOberhalb"]);
+                bin.Write((float)row["SFrzuOberhalb"]);
                 // CrzuOberhalb
-                bin.Write((float)h["CrzuOberhalb"]);
+                bin.Write((float)row["CrzuOberhalb"]);
                 // SFrzuFlaeche
-                bin.Write((float)h["SFrzuFlaeche"]);
+                bin.Write((float)row["SFrzuFlaeche"]);
                 // CrzuFlaeche
-                bin.Write((float)h["CrzuFlaeche"]);
+                bin.Write((float)row["CrzuFlaeche"]);
                 // SFrzu
-                bin.Write((float)h["SFrzu"]);
+                bin.Write((float)row["SFrzu"]);
                 // Crzu
-                bin.Write((float)h["Crzu"]);
+                bin.Write((float)row["Crzu"]);
                 // SFrab
-                bin.Write((float)h["SFrab"]);
+                bin.Write((float)row["SFrab"]);
                 // Crab
-                bin.Write((float)h["Crab"]);
+                bin.Write((float)row["Crab"]);
                 // SFrabDirekt
-                bin.Write((float)h["SFrabDirekt"]);
+                bin.Write((float)row["SFrabDirekt"]);
                 // CrabDirekt
-                bin.Write((float)h["CrabDirekt"]);
+                bin.Write((float)row["CrabDirekt"]);
                 // SFrabInterflow
-                bin.Write((float)h["SFrabInterflow"]);
+                bin.Write((float)row["SFrabInterflow"]);
                 // CrabInterflow
-                bin.Write((float)h["CrabInterflow"]);
+                bin.Write((float)row["CrabInterflow"]);
                 // SFrabBasis
-                bin.Write((float)h["SFrabBasis"]);
+                bin.Write((float)row["SFrabBasis"]);
                 // CrabBasis
-                bin.Write((float)h["CrabBasis"]);
+                bin.Write((float)row["CrabBasis"]);
                 // SFFehlerDirekt
-                bin.Write((float)h["SFFehlerDirekt"]);
+                bin.Write((float)row["SFFehlerDirekt"]);
                 // SFFehlerInterflow
-                bin.Write((float)h["SFFehlerInterflow"]);
+                bin.Write((float)row["SFFehlerInterflow"]);
                 // SFFehlerBasis
-                bin.Write((float)h["SFFehlerBasis"]);
+                bin.Write((float)row["SFFehlerBasis"]);
             }
         } // WriteBinSG
 
