@@ -719,7 +719,7 @@ namespace Evdania.Kosim.Data.Process
                 bin.Write((float) drv["FFehlerProzent"]);
                 bin.Write((float) drv["SFue"]);
                 bin.Write((float) drv["Cue"]);
-                bin.Write((float) rwbjahrsgRow.SFueskum);
+                bin.Write(rwbjahrsgRow.SFueskum);
             }
         }
 
