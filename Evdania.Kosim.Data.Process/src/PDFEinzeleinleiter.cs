@@ -187,8 +187,8 @@ namespace Evdania.Kosim.Data.Process
 
             // The height of the shaded totals box is reserved ahead of time: four text lines plus
             // one line per pollutant, each line being the text height plus 2 pt.
-            rc.Height = 4 * PointToCm((float)CmToPoint(heightTxt) + 2);
-            rc.Height += Stoffgroessen.GetAnzahl(ref dsKosimProcess, simtype) * PointToCm((float)CmToPoint(heightTxt) + 2);
+            rc.Height = 4 * PointToCm(CmToPoint(heightTxt) + 2);
+            rc.Height += Stoffgroessen.GetAnzahl(ref dsKosimProcess, simtype) * PointToCm(CmToPoint(heightTxt) + 2);
 
             foreach (KosimProcess.EinzeleinleiterBilanzRow drEW in dsKosimProcess.EinzeleinleiterBilanz.Rows)
             {
