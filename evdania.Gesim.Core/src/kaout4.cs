@@ -45,7 +45,7 @@ namespace evdania.Gesim.Core {
             // The CSV file takes OUTGLS with its extension replaced by "csv", so it sits next to
             // the text report under the same base name.
             using (CSVWriterEx writer = new CSVWriterEx(outputfile, true, Encoding.UTF8)) {
-                int OutputBeautifyingNumber = 2;
+                int decimalPlaces = 2;
    
                 if (vars.JKAOUT == 1 || vars.JGEOUT == 1) {
                     writer.Write("MITTLERE MISCHWASSERFRACHTEN");
@@ -58,16 +58,16 @@ namespace evdania.Gesim.Core {
 
                     // OUTPUT -- ZULAUF.
                     writer.Write(Properties.Resources.Zulauf);
-                    writer.Write(vars.QSUMZU[1] / YEARS, OutputBeautifyingNumber);
-                    writer.Write(vars.BSUMZU[0, 1] / YEARS, OutputBeautifyingNumber);
-                    writer.Write(vars.BSUMZU[1, 1] / YEARS, OutputBeautifyingNumber);
-                    writer.Write(vars.BSUMZU[3, 1] / YEARS, OutputBeautifyingNumber);
-                    writer.Write(vars.BSUMZU[4, 1] / YEARS, OutputBeautifyingNumber);
-                    writer.Write(vars.BSUMZU[2, 1] / YEARS, OutputBeautifyingNumber);
-                    writer.Write(0d, OutputBeautifyingNumber);
+                    writer.Write(vars.QSUMZU[1] / YEARS, decimalPlaces);
+                    writer.Write(vars.BSUMZU[0, 1] / YEARS, decimalPlaces);
+                    writer.Write(vars.BSUMZU[1, 1] / YEARS, decimalPlaces);
+                    writer.Write(vars.BSUMZU[3, 1] / YEARS, decimalPlaces);
+                    writer.Write(vars.BSUMZU[4, 1] / YEARS, decimalPlaces);
+                    writer.Write(vars.BSUMZU[2, 1] / YEARS, decimalPlaces);
+                    writer.Write(0d, decimalPlaces);
                     // Inflow Nges is NH4-N plus ORG-N only. The NO3-N column on the inflow row is
                     // a fixed 0.
-                    writer.Write(NGES_ZU, OutputBeautifyingNumber);
+                    writer.Write(NGES_ZU, decimalPlaces);
                     writer.NextLine();
 
                     // Outflow volume includes the plant overflow, matching BRZU, which includes
@@ -83,16 +83,16 @@ namespace evdania.Gesim.Core {
 
                     // OUTPUT -- ABLAUF.
                     writer.Write(Properties.Resources.Ablauf);
-                    writer.Write(QSUMAB / YEARS, OutputBeautifyingNumber);
-                    writer.Write(BRZU[0] / YEARS, OutputBeautifyingNumber);
-                    writer.Write(BRZU[1] / YEARS, OutputBeautifyingNumber);
-                    writer.Write(BRZU[3] / YEARS, OutputBeautifyingNumber);
-                    writer.Write(BRZU[4] / YEARS, OutputBeautifyingNumber);
-                    writer.Write(BRZU[2] / YEARS, OutputBeautifyingNumber);
-                    writer.Write(vars.NO3NES[1] / YEARS, OutputBeautifyingNumber);
+                    writer.Write(QSUMAB / YEARS, decimalPlaces);
+                    writer.Write(BRZU[0] / YEARS, decimalPlaces);
+                    writer.Write(BRZU[1] / YEARS, decimalPlaces);
+                    writer.Write(BRZU[3] / YEARS, decimalPlaces);
+                    writer.Write(BRZU[4] / YEARS, decimalPlaces);
+                    writer.Write(BRZU[2] / YEARS, decimalPlaces);
+                    writer.Write(vars.NO3NES[1] / YEARS, decimalPlaces);
                     // Outflow Nges adds the separate NO3NES term to NH4-N and ORG-N. For example,
                     // 400 + 100 + 1200 kg over 2 years gives 850 kg/a.
-                    writer.Write(NGES_AB, OutputBeautifyingNumber);
+                    writer.Write(NGES_AB, decimalPlaces);
                     writer.NextLine();
                 }
 
@@ -105,16 +105,16 @@ namespace evdania.Gesim.Core {
                         // The catchment overflow has no volume, so the Q column is filled with 0
                         // to keep the CSV columns aligned with the header.
                         writer.Write((int?) 0);
-                        writer.Write(vars.UEBGEB[0], OutputBeautifyingNumber);
-                        writer.Write(vars.UEBGEB[1], OutputBeautifyingNumber);
-                        writer.Write(vars.UEBGEB[3], OutputBeautifyingNumber);
+                        writer.Write(vars.UEBGEB[0], decimalPlaces);
+                        writer.Write(vars.UEBGEB[1], decimalPlaces);
+                        writer.Write(vars.UEBGEB[3], decimalPlaces);
                         // FBNH4N splits the catchment nitrogen UEBGEB[2] into an NH4-N share and
                         // an ORG-N share, and UEBGEB[2] itself is then written as Nges. With
                         // FBNH4N 0.7 and 1000 kg, this gives 700 kg NH4-N and 300 kg ORG-N.
-                        writer.Write(vars.FBNH4N * vars.UEBGEB[2], OutputBeautifyingNumber);
-                        writer.Write((1 - vars.FBNH4N) * vars.UEBGEB[2], OutputBeautifyingNumber);
-                        writer.Write(0d, OutputBeautifyingNumber);
-                        writer.Write(vars.UEBGEB[2], OutputBeautifyingNumber);
+                        writer.Write(vars.FBNH4N * vars.UEBGEB[2], decimalPlaces);
+                        writer.Write((1 - vars.FBNH4N) * vars.UEBGEB[2], decimalPlaces);
+                        writer.Write(0d, decimalPlaces);
+                        writer.Write(vars.UEBGEB[2], decimalPlaces);
                         writer.NextLine();
 
                         // Aggregate for Nges.
@@ -136,7 +136,7 @@ namespace evdania.Gesim.Core {
                         writer.Write(Properties.Resources.Gesamtemission);
                         writer.Write((int?) 0);
                         for (int i = 0; i < EMISSION_GESAMT.Length; i++)
-                            writer.Write(EMISSION_GESAMT[i], OutputBeautifyingNumber);
+                            writer.Write(EMISSION_GESAMT[i], decimalPlaces);
                         writer.NextLine();
                     }
                     else if (vars.IN8888) {
@@ -147,13 +147,13 @@ namespace evdania.Gesim.Core {
                         // OUTPUT - GESAMTEMISSION.
                         writer.Write(Properties.Resources.UeberlaufGebiet);
                         writer.Write((int?) 0);
-                        writer.Write(vars.UEBGEB[0], OutputBeautifyingNumber);
-                        writer.Write(vars.UEBGEB[1], OutputBeautifyingNumber);
-                        writer.Write(vars.UEBGEB[3], OutputBeautifyingNumber);
-                        writer.Write(vars.FBNH4N * vars.UEBGEB[2], OutputBeautifyingNumber);
-                        writer.Write((1 - vars.FBNH4N) * vars.UEBGEB[2], OutputBeautifyingNumber);
-                        writer.Write(0d, OutputBeautifyingNumber);
-                        writer.Write(vars.UEBGEB[2], OutputBeautifyingNumber);
+                        writer.Write(vars.UEBGEB[0], decimalPlaces);
+                        writer.Write(vars.UEBGEB[1], decimalPlaces);
+                        writer.Write(vars.UEBGEB[3], decimalPlaces);
+                        writer.Write(vars.FBNH4N * vars.UEBGEB[2], decimalPlaces);
+                        writer.Write((1 - vars.FBNH4N) * vars.UEBGEB[2], decimalPlaces);
+                        writer.Write(0d, decimalPlaces);
+                        writer.Write(vars.UEBGEB[2], decimalPlaces);
                         writer.NextLine();
 
                         int NGES = (int)(BRZU[4] / YEARS) + (int)(BRZU[2] / YEARS) + (int)(vars.NO3NES[1] / YEARS);
@@ -168,7 +168,7 @@ namespace evdania.Gesim.Core {
                         writer.Write(Properties.Resources.Gesamtemission);
                         writer.Write((int?) 0);
                         for (int i = 0; i < EMISSION_GESAMT.Length; i++)
-                            writer.Write(EMISSION_GESAMT[i], OutputBeautifyingNumber);
+                            writer.Write(EMISSION_GESAMT[i], decimalPlaces);
                         writer.NextLine();
                     }
                     else {
@@ -191,7 +191,7 @@ namespace evdania.Gesim.Core {
                         writer.Write("MITTLERE MISCHWASSERKONZENTRATIONEN");
                         writer.NextLine();
 
-                        OutputBeautifyingNumber = 2;
+                        decimalPlaces = 2;
                         writer.Write("Herkunft, BSB [mg/l], CSB [mg/l], PHOSPHOR [mg/l], NH4-N [mg/l], ORG-N [mg/l],NO3-N [mg/l], Nges [mg/l],");
                         writer.NextLine();
 
@@ -205,13 +205,13 @@ namespace evdania.Gesim.Core {
 
                         // OUTPUT -- MISCHWASSERKONZENTRATIONEN - ZULAUF.
                         writer.Write(Properties.Resources.Zulauf);
-                        writer.Write(FRACHTUEB[0], OutputBeautifyingNumber);
-                        writer.Write(FRACHTUEB[1], OutputBeautifyingNumber);
-                        writer.Write(FRACHTUEB[3], OutputBeautifyingNumber);
-                        writer.Write(FRACHTUEB[4], OutputBeautifyingNumber);
-                        writer.Write(FRACHTUEB[2], OutputBeautifyingNumber);
-                        writer.Write(0d, OutputBeautifyingNumber);
-                        writer.Write(NGES_ZU, OutputBeautifyingNumber);
+                        writer.Write(FRACHTUEB[0], decimalPlaces);
+                        writer.Write(FRACHTUEB[1], decimalPlaces);
+                        writer.Write(FRACHTUEB[3], decimalPlaces);
+                        writer.Write(FRACHTUEB[4], decimalPlaces);
+                        writer.Write(FRACHTUEB[2], decimalPlaces);
+                        writer.Write(0d, decimalPlaces);
+                        writer.Write(NGES_ZU, decimalPlaces);
                         writer.NextLine();
 
                         double QSUMAB = vars.QSUMAB[1] + vars.QUEB[1];
@@ -222,17 +222,17 @@ namespace evdania.Gesim.Core {
 
                         // OUTPUT - MISCHWASSERKONZENTRATIONEN - ABLAUF.
                         writer.Write(Properties.Resources.Ablauf);
-                        writer.Write(BRAB[0], OutputBeautifyingNumber);
-                        writer.Write(BRAB[1], OutputBeautifyingNumber);
-                        writer.Write(BRAB[3], OutputBeautifyingNumber);
-                        writer.Write(BRAB[4], OutputBeautifyingNumber);
-                        writer.Write(BRAB[2], OutputBeautifyingNumber);
-                        writer.Write(vars.NO3NES[1] / QSUMAB * 1000, OutputBeautifyingNumber);
-                        writer.Write(NGES_AB, OutputBeautifyingNumber);
+                        writer.Write(BRAB[0], decimalPlaces);
+                        writer.Write(BRAB[1], decimalPlaces);
+                        writer.Write(BRAB[3], decimalPlaces);
+                        writer.Write(BRAB[4], decimalPlaces);
+                        writer.Write(BRAB[2], decimalPlaces);
+                        writer.Write(vars.NO3NES[1] / QSUMAB * 1000, decimalPlaces);
+                        writer.Write(NGES_AB, decimalPlaces);
                         writer.NextLine();
                         // The solids, sludge production and sludge age figures below are written
                         // with 0 in place of 2 as the writer's second argument.
-                        OutputBeautifyingNumber = 0;
+                        decimalPlaces = 0;
 
                         // Overflow concentrations are computed only when the overflow volume
                         // reaches 0.001 cbm, which keeps the division away from a zero or
@@ -255,10 +255,10 @@ namespace evdania.Gesim.Core {
                         // as 3000 kg.
                         double AnzahlTimeSteps = vars.ISUMTS[1];
                         for (int i = 0; i < vars.NSUBST; i++) {
-                            writer.Write(vars.TSCSUM[i, 1] / AnzahlTimeSteps, OutputBeautifyingNumber);
-                            writer.Write(vars.TSNSUM[i, 1] / AnzahlTimeSteps, OutputBeautifyingNumber);
-                            writer.Write(vars.TSPSUM[i, 1] / AnzahlTimeSteps, OutputBeautifyingNumber);
-                            writer.Write(vars.TSGSUM[i, 1] / AnzahlTimeSteps, OutputBeautifyingNumber);
+                            writer.Write(vars.TSCSUM[i, 1] / AnzahlTimeSteps, decimalPlaces);
+                            writer.Write(vars.TSNSUM[i, 1] / AnzahlTimeSteps, decimalPlaces);
+                            writer.Write(vars.TSPSUM[i, 1] / AnzahlTimeSteps, decimalPlaces);
+                            writer.Write(vars.TSGSUM[i, 1] / AnzahlTimeSteps, decimalPlaces);
                             writer.NextLine();
 
                             // Output for MITTLERE SCHLAMMPRODUKTION IM BELEBUNGSBECKEN.
@@ -268,10 +268,10 @@ namespace evdania.Gesim.Core {
                             writer.Write("USc [kg/d], USn [kg/d], USp [kg/d], USges [kg/d]");
                             writer.NextLine();
 
-                            writer.Write(vars.USCSUM[i, 1] / AnzahlTimeSteps, OutputBeautifyingNumber);
-                            writer.Write(vars.USNSUM[i, 1] / AnzahlTimeSteps, OutputBeautifyingNumber);
-                            writer.Write(vars.USPSUM[i, 1] / AnzahlTimeSteps, OutputBeautifyingNumber);
-                            writer.Write(vars.USGSUM[i, 1] / AnzahlTimeSteps, OutputBeautifyingNumber);
+                            writer.Write(vars.USCSUM[i, 1] / AnzahlTimeSteps, decimalPlaces);
+                            writer.Write(vars.USNSUM[i, 1] / AnzahlTimeSteps, decimalPlaces);
+                            writer.Write(vars.USPSUM[i, 1] / AnzahlTimeSteps, decimalPlaces);
+                            writer.Write(vars.USGSUM[i, 1] / AnzahlTimeSteps, decimalPlaces);
                             writer.NextLine();
 
                             // Output for MITTLERES SCHLAMMALTER IM BELEBUNGSBECKEN.
@@ -285,11 +285,11 @@ namespace evdania.Gesim.Core {
                                 // Sludge age is the ratio of the two sums. The time-step count
                                 // cancels out, so 3000 kg mean solids over 300 kg/d mean
                                 // production gives 10 d.
-                                writer.Write(vars.TSCSUM[i, 1] / vars.USCSUM[i, 1], OutputBeautifyingNumber);
-                                writer.Write(vars.TSNSUM[i, 1] / vars.USNSUM[i, 1], OutputBeautifyingNumber);
+                                writer.Write(vars.TSCSUM[i, 1] / vars.USCSUM[i, 1], decimalPlaces);
+                                writer.Write(vars.TSNSUM[i, 1] / vars.USNSUM[i, 1], decimalPlaces);
                             }
                             else {
-                                writer.Write(vars.TSCSUM[i, 1] / vars.USCSUM[i, 1], OutputBeautifyingNumber);
+                                writer.Write(vars.TSCSUM[i, 1] / vars.USCSUM[i, 1], decimalPlaces);
                                 writer.Write((int?) 0);
                             }
                             writer.NextLine();
@@ -305,7 +305,7 @@ namespace evdania.Gesim.Core {
         /// satisfies the first condition.
         /// </summary>
         public static void WriteLaufzeitergebnisse(Vars vars, CSVWriterEx writer) {
-            int OutputBeautifyingNumber = 2;
+            int decimalPlaces = 2;
 
             double NGES_AB;
 
@@ -324,14 +324,14 @@ namespace evdania.Gesim.Core {
 
                 // OUTPUT -- ZULAUF.
                 writer.Write(Properties.Resources.Zulauf);
-                writer.Write(vars.QSUMZU[1], OutputBeautifyingNumber);
-                writer.Write(vars.BSUMZU[0, 1], OutputBeautifyingNumber);
-                writer.Write(vars.BSUMZU[1, 1], OutputBeautifyingNumber);
-                writer.Write(vars.BSUMZU[3, 1], OutputBeautifyingNumber);
-                writer.Write(vars.BSUMZU[4, 1], OutputBeautifyingNumber);
-                writer.Write(vars.BSUMZU[2, 1], OutputBeautifyingNumber);
-                writer.Write(0d, OutputBeautifyingNumber);
-                writer.Write(NGES_ZU, OutputBeautifyingNumber);
+                writer.Write(vars.QSUMZU[1], decimalPlaces);
+                writer.Write(vars.BSUMZU[0, 1], decimalPlaces);
+                writer.Write(vars.BSUMZU[1, 1], decimalPlaces);
+                writer.Write(vars.BSUMZU[3, 1], decimalPlaces);
+                writer.Write(vars.BSUMZU[4, 1], decimalPlaces);
+                writer.Write(vars.BSUMZU[2, 1], decimalPlaces);
+                writer.Write(0d, decimalPlaces);
+                writer.Write(NGES_ZU, decimalPlaces);
                 writer.NextLine();
 
                 double QSUMAB = vars.QSUMAB[1] + vars.QUEB[1];
@@ -344,14 +344,14 @@ namespace evdania.Gesim.Core {
 
                 // OUTPUT -- ABLAUF.
                 writer.Write(Properties.Resources.Ablauf);
-                writer.Write(QSUMAB, OutputBeautifyingNumber);
-                writer.Write(BRZU[0], OutputBeautifyingNumber);
-                writer.Write(BRZU[1], OutputBeautifyingNumber);
-                writer.Write(BRZU[3], OutputBeautifyingNumber);
-                writer.Write(BRZU[4], OutputBeautifyingNumber);
-                writer.Write(BRZU[2], OutputBeautifyingNumber);
-                writer.Write(vars.NO3NES[1], OutputBeautifyingNumber);
-                writer.Write(NGES_AB, OutputBeautifyingNumber);
+                writer.Write(QSUMAB, decimalPlaces);
+                writer.Write(BRZU[0], decimalPlaces);
+                writer.Write(BRZU[1], decimalPlaces);
+                writer.Write(BRZU[3], decimalPlaces);
+                writer.Write(BRZU[4], decimalPlaces);
+                writer.Write(BRZU[2], decimalPlaces);
+                writer.Write(vars.NO3NES[1], decimalPlaces);
+                writer.Write(NGES_AB, decimalPlaces);
                 writer.NextLine();
             }
 
@@ -359,13 +359,13 @@ namespace evdania.Gesim.Core {
                 if (vars.KOSOK1 && vars.IN9999) {
                     writer.Write(Properties.Resources.UeberlaufGebiet);
                     writer.Write((int?) 0);
-                    writer.Write(vars.UEBGEB[0], OutputBeautifyingNumber);
-                    writer.Write(vars.UEBGEB[1], OutputBeautifyingNumber);
-                    writer.Write(vars.UEBGEB[3], OutputBeautifyingNumber);
-                    writer.Write(vars.FBNH4N * vars.UEBGEB[2], OutputBeautifyingNumber);
-                    writer.Write((1 - vars.FBNH4N) * vars.UEBGEB[2], OutputBeautifyingNumber);
-                    writer.Write(0d, OutputBeautifyingNumber);
-                    writer.Write(vars.UEBGEB[2], OutputBeautifyingNumber);
+                    writer.Write(vars.UEBGEB[0], decimalPlaces);
+                    writer.Write(vars.UEBGEB[1], decimalPlaces);
+                    writer.Write(vars.UEBGEB[3], decimalPlaces);
+                    writer.Write(vars.FBNH4N * vars.UEBGEB[2], decimalPlaces);
+                    writer.Write((1 - vars.FBNH4N) * vars.UEBGEB[2], decimalPlaces);
+                    writer.Write(0d, decimalPlaces);
+                    writer.Write(vars.UEBGEB[2], decimalPlaces);
                     writer.NextLine();
 
                     // AGG for NGES.
@@ -386,7 +386,7 @@ namespace evdania.Gesim.Core {
                     writer.Write(Properties.Resources.Gesamtemission);
                     writer.Write((int?) 0);
                     for (int i = 0; i < EMISSION_GESAMT.Length; i++)
-                        writer.Write(EMISSION_GESAMT[i], OutputBeautifyingNumber);
+                        writer.Write(EMISSION_GESAMT[i], decimalPlaces);
                     writer.NextLine();
                 }
                 else if (vars.IN8888) {
@@ -398,13 +398,13 @@ namespace evdania.Gesim.Core {
                     // OUTPUT - GESAMTEMISSION.
                     writer.Write(Properties.Resources.UeberlaufGebiet);
                     writer.Write((int?) 0);
-                    writer.Write(vars.UEBGEB[0], OutputBeautifyingNumber);
-                    writer.Write(vars.UEBGEB[1], OutputBeautifyingNumber);
-                    writer.Write(vars.UEBGEB[3], OutputBeautifyingNumber);
-                    writer.Write(vars.FBNH4N * vars.UEBGEB[2], OutputBeautifyingNumber);
-                    writer.Write((1 - vars.FBNH4N) * vars.UEBGEB[2], OutputBeautifyingNumber);
-                    writer.Write(0d, OutputBeautifyingNumber);
-                    writer.Write(vars.UEBGEB[2], OutputBeautifyingNumber);
+                    writer.Write(vars.UEBGEB[0], decimalPlaces);
+                    writer.Write(vars.UEBGEB[1], decimalPlaces);
+                    writer.Write(vars.UEBGEB[3], decimalPlaces);
+                    writer.Write(vars.FBNH4N * vars.UEBGEB[2], decimalPlaces);
+                    writer.Write((1 - vars.FBNH4N) * vars.UEBGEB[2], decimalPlaces);
+                    writer.Write(0d, decimalPlaces);
+                    writer.Write(vars.UEBGEB[2], decimalPlaces);
                     writer.NextLine();
 
                     int NGES = (int)BRZU[4] + (int)vars.NO3NES[1] + (int)BRZU[2];
@@ -419,7 +419,7 @@ namespace evdania.Gesim.Core {
                     writer.Write(Properties.Resources.Gesamtemission);
                     writer.Write((int?) 0);
                     for (int i = 0; i < EMISSION_GESAMT.Length; i++)
-                        writer.Write(EMISSION_GESAMT[i], OutputBeautifyingNumber);
+                        writer.Write(EMISSION_GESAMT[i], decimalPlaces);
                     writer.NextLine();
                 }
             }
