@@ -503,15 +503,15 @@ namespace evdania.Gesim.Core {
                     // the BSB column. There is no Q value for these rows.
                     if (vars.KOSOK1 && vars.IN9999) {
                         // OUTPUT UEBERLAUF (GEBIET).
-                        string temp = " UEBERLAUF(GEBIET)                        ";
-                        temp += string.Format("{0,12:F0}", vars.UEBGEB[0]);
-                        temp += string.Format("{0,12:F0}", vars.UEBGEB[1]);
-                        temp += string.Format("{0,12:F0}", vars.UEBGEB[3]);
-                        temp += string.Format("{0,12:F0}", vars.FBNH4N*vars.UEBGEB[2]);
-                        temp += string.Format("{0,12:F0}", (1 - vars.FBNH4N)*vars.UEBGEB[2]);
-                        temp += string.Format("{0,12:F0}", 0);
-                        temp += string.Format("{0,12:F0}", vars.UEBGEB[2]);
-                        writer.WriteLine(temp);
+                        string zeile = " UEBERLAUF(GEBIET)                        ";
+                        zeile += string.Format("{0,12:F0}", vars.UEBGEB[0]);
+                        zeile += string.Format("{0,12:F0}", vars.UEBGEB[1]);
+                        zeile += string.Format("{0,12:F0}", vars.UEBGEB[3]);
+                        zeile += string.Format("{0,12:F0}", vars.FBNH4N*vars.UEBGEB[2]);
+                        zeile += string.Format("{0,12:F0}", (1 - vars.FBNH4N)*vars.UEBGEB[2]);
+                        zeile += string.Format("{0,12:F0}", 0);
+                        zeile += string.Format("{0,12:F0}", vars.UEBGEB[2]);
+                        writer.WriteLine(zeile);
                         writer.NextLine();
 
                         // Aggregate for Nges.
@@ -529,10 +529,10 @@ namespace evdania.Gesim.Core {
                         EMISSION_GESAMT[6] = NGES + vars.UEBGEB[2];
 
                         // OUTPUT GESAMTEMISSION.
-                        temp = " GESAMTEMISSION                           ";
+                        zeile = " GESAMTEMISSION                           ";
                         for (int i = 0; i < EMISSION_GESAMT.Length; i++)
-                            temp += string.Format("{0,12:F0}", EMISSION_GESAMT[i]);
-                        writer.WriteLine(temp); 
+                            zeile += string.Format("{0,12:F0}", EMISSION_GESAMT[i]);
+                        writer.WriteLine(zeile); 
                         writer.NextLine();
                     }
                     else if (vars.IN8888) {
@@ -543,15 +543,15 @@ namespace evdania.Gesim.Core {
                             vars.UEBGEB[i] = (int) (vars.SUEGEB[i]/vars.NYEAR);
 
                         // OUTPUT UEBERLAUF (GEBIET).
-                        string temp = " UEBERLAUF(GEBIET)                       ";
-                        temp += string.Format("{0,12:F0}", vars.UEBGEB[0]);
-                        temp += string.Format("{0,12:F0}", vars.UEBGEB[1]);
-                        temp += string.Format("{0,12:F0}", vars.UEBGEB[3]);
-                        temp += string.Format("{0,12:F0}", vars.FBNH4N*vars.UEBGEB[2]);
-                        temp += string.Format("{0,12:F0}", (1 - vars.FBNH4N)*vars.UEBGEB[2]);
-                        temp += string.Format("{0,12:F0}", 0);
-                        temp += string.Format("{0,12:F0}", vars.UEBGEB[2]);
-                        writer.WriteLine(temp);
+                        string zeile = " UEBERLAUF(GEBIET)                       ";
+                        zeile += string.Format("{0,12:F0}", vars.UEBGEB[0]);
+                        zeile += string.Format("{0,12:F0}", vars.UEBGEB[1]);
+                        zeile += string.Format("{0,12:F0}", vars.UEBGEB[3]);
+                        zeile += string.Format("{0,12:F0}", vars.FBNH4N*vars.UEBGEB[2]);
+                        zeile += string.Format("{0,12:F0}", (1 - vars.FBNH4N)*vars.UEBGEB[2]);
+                        zeile += string.Format("{0,12:F0}", 0);
+                        zeile += string.Format("{0,12:F0}", vars.UEBGEB[2]);
+                        writer.WriteLine(zeile);
 
                         int NGES = (int)(BRZU[4] / YEARS + BRZU[2] / YEARS + vars.NO3NES[1] / YEARS);
                         EMISSION_GESAMT[0] = (int)(BRZU[0] / YEARS + vars.UEBGEB[0]);
@@ -563,10 +563,10 @@ namespace evdania.Gesim.Core {
                         EMISSION_GESAMT[6] = NGES + vars.UEBGEB[2];
 
                         // OUTPUT GESAMTEMISSION.
-                        temp = " GESAMTEMISSION                           ";
+                        zeile = " GESAMTEMISSION                           ";
                         for (int i = 0; i < EMISSION_GESAMT.Length; i++)
-                            temp += string.Format("{0,12:F0}", EMISSION_GESAMT[i]);
-                        writer.WriteLine(temp);
+                            zeile += string.Format("{0,12:F0}", EMISSION_GESAMT[i]);
+                        writer.WriteLine(zeile);
                         writer.NextLine();
                     }
                     else {
