@@ -75,7 +75,7 @@ namespace evdania.Gesim.Core
       {
          double gesamtMittel;
          double gesamtSpitze;
-         double ablaufConc;
+         double ablaufMenge;
          double uebConc;
          double totalFrachtZu;
 
@@ -113,7 +113,7 @@ namespace evdania.Gesim.Core
             // The total outflow volume is the regular outflow plus the overflow. It is the divisor
             // for every outflow concentration below, so a day with no outflow at all gives
             // infinite or NaN concentrations rather than an exception.
-            ablaufConc = vars.QSUMAB[0] + vars.QUEB[0];
+            ablaufMenge = vars.QSUMAB[0] + vars.QUEB[0];
             for (int k = 0; k < 6; k++)
             {
                // Outflow load per substance is the sum of regular and overflow load. Index 4 holds
@@ -126,7 +126,7 @@ namespace evdania.Gesim.Core
             // 45 kg/d.
             gesamtMittel = ablaufMittel[4] + vars.NO3NES[0] + ablaufMittel[2];
             writer.Write(Properties.Resources.Ablauf);
-            writer.Write(ablaufConc, nD);
+            writer.Write(ablaufMenge, nD);
             writer.Write(ablaufMittel[0], nD);
             writer.Write(ablaufMittel[1], nD);
             writer.Write(ablaufMittel[3], nD);
@@ -185,17 +185,17 @@ namespace evdania.Gesim.Core
             {
                // The label says peak, but these are daily mean outflow concentrations in mg/l,
                // obtained from the outflow loads and the total outflow volume.
-               ablaufSpitze[n] = ablaufMittel[n] / ablaufConc * 1000;
+               ablaufSpitze[n] = ablaufMittel[n] / ablaufMenge * 1000;
             }
 
-            gesamtSpitze = (ablaufMittel[4] + ablaufMittel[2] + vars.NO3NES[0]) / ablaufConc * 1000;
+            gesamtSpitze = (ablaufMittel[4] + ablaufMittel[2] + vars.NO3NES[0]) / ablaufMenge * 1000;
             writer.Write(Properties.Resources.AblaufTagesmittel);
             writer.Write(ablaufSpitze[0], nD);
             writer.Write(ablaufSpitze[1], nD);
             writer.Write(ablaufSpitze[3], nD);
             writer.Write(ablaufSpitze[4], nD);
             writer.Write(ablaufSpitze[2], nD);
-            writer.Write(vars.NO3NES[0] / ablaufConc * 1000, nD);
+            writer.Write(vars.NO3NES[0] / ablaufMenge * 1000, nD);
             writer.Write(gesamtSpitze, nD);
             writer.NextLine();
 
@@ -300,7 +300,7 @@ namespace evdania.Gesim.Core
       {
          double gesamtMittel;
          double gesamtSpitze;
-         double ablaufConc;
+         double ablaufMenge;
          double uebConc;
          double totalKonzZu;
          int totalFrachtZu;
@@ -340,7 +340,7 @@ namespace evdania.Gesim.Core
             writer.WriteLine(" ZULAUF                       " + string.Format("{0,12:F0}", vars.QDRY) + string.Format("{0,12:F0}", vars.BDRY[0]) + string.Format("{0,12:F0}", vars.BDRY[1]) +
                 string.Format("{0,12:F0}", vars.BDRY[3]) + string.Format("{0,12:F0}", vars.FBNH4N * vars.BDRY[2]) + string.Format("{0,12:F0}", (1 - vars.FBNH4N) * vars.BDRY[2]) +
                 string.Format("{0,12:F0}", 0) + string.Format("{0,12:F0}", totalFrachtZu));
-            ablaufConc = vars.QSUMAB[0] + vars.QUEB[0];
+            ablaufMenge = vars.QSUMAB[0] + vars.QUEB[0];
 
             for (int k = 0; k < 6; k++)
             {
@@ -349,7 +349,7 @@ namespace evdania.Gesim.Core
 
             gesamtMittel = ablaufMittel[4] + vars.NO3NES[0] + ablaufMittel[2];
             writer.WriteLine(" ABLAUF");
-            writer.WriteLine("          GESAMT (KA)         " + string.Format("{0,12:F0}", ablaufConc) + string.Format("{0,12:F0}", ablaufMittel[0]) +
+            writer.WriteLine("          GESAMT (KA)         " + string.Format("{0,12:F0}", ablaufMenge) + string.Format("{0,12:F0}", ablaufMittel[0]) +
                                string.Format("{0,12:F0}", ablaufMittel[1]) + string.Format("{0,12:F0}", ablaufMittel[3]) + string.Format("{0,12:F0}", ablaufMittel[4]) +
                                string.Format("{0,12:F0}", ablaufMittel[2]) + string.Format("{0,12:F0}", vars.NO3NES[0]) + string.Format("{0,12:F0}", gesamtMittel));
 
@@ -405,13 +405,13 @@ namespace evdania.Gesim.Core
 
             for (int n = 0; n < 6; n++)
             {
-               ablaufSpitze[n] = ablaufMittel[n] / ablaufConc * 1000;
+               ablaufSpitze[n] = ablaufMittel[n] / ablaufMenge * 1000;
             }
 
-            gesamtSpitze = (ablaufMittel[4] + ablaufMittel[2] + vars.NO3NES[0]) / ablaufConc * 1000;
+            gesamtSpitze = (ablaufMittel[4] + ablaufMittel[2] + vars.NO3NES[0]) / ablaufMenge * 1000;
             writer.WriteLine("          GESAMT (KA)                     " + string.Format("{0,12:F2}", ablaufSpitze[0]) + string.Format("{0,12:F2}", ablaufSpitze[1]) +
            string.Format("{0,12:F2}", ablaufSpitze[3]) + string.Format("{0,12:F2}", ablaufSpitze[4]) + string.Format("{0,12:F2}", ablaufSpitze[2]) +
-           string.Format("{0,12:F2}", vars.NO3NES[0] / ablaufConc * 1000) + string.Format("{0,12:F2}", gesamtSpitze));
+           string.Format("{0,12:F2}", vars.NO3NES[0] / ablaufMenge * 1000) + string.Format("{0,12:F2}", gesamtSpitze));
             writer.NextLine();
 
             // The overflow row is omitted entirely when the overflow volume is below 0.001 m³/d,
