@@ -74,13 +74,13 @@ namespace evdania.Gesim.Core
       public static void WriteCSV(Vars vars, string directory)
       {
          double gesamtMittel;
-         double gesamtSpitze;
+         double gesamtKonz;
          double ablaufMenge;
          double uebConc;
          double totalFrachtZu;
 
          double[] ablaufMittel = new double[6];
-         double[] ablaufSpitze = new double[6];
+         double[] ablaufKonz = new double[6];
          double[] uebabMittel = new double[6];
          double[] zulaufMittel = new double[6];
 
@@ -183,20 +183,20 @@ namespace evdania.Gesim.Core
 
             for (int n = 0; n < 6; n++)
             {
-               // The label says peak, but these are daily mean outflow concentrations in mg/l,
-               // obtained from the outflow loads and the total outflow volume.
-               ablaufSpitze[n] = ablaufMittel[n] / ablaufMenge * 1000;
+               // Daily mean outflow concentrations in mg/l, obtained from the outflow loads and
+               // the total outflow volume.
+               ablaufKonz[n] = ablaufMittel[n] / ablaufMenge * 1000;
             }
 
-            gesamtSpitze = (ablaufMittel[4] + ablaufMittel[2] + vars.NO3NES[0]) / ablaufMenge * 1000;
+            gesamtKonz = (ablaufMittel[4] + ablaufMittel[2] + vars.NO3NES[0]) / ablaufMenge * 1000;
             writer.Write(Properties.Resources.AblaufTagesmittel);
-            writer.Write(ablaufSpitze[0], nD);
-            writer.Write(ablaufSpitze[1], nD);
-            writer.Write(ablaufSpitze[3], nD);
-            writer.Write(ablaufSpitze[4], nD);
-            writer.Write(ablaufSpitze[2], nD);
+            writer.Write(ablaufKonz[0], nD);
+            writer.Write(ablaufKonz[1], nD);
+            writer.Write(ablaufKonz[3], nD);
+            writer.Write(ablaufKonz[4], nD);
+            writer.Write(ablaufKonz[2], nD);
             writer.Write(vars.NO3NES[0] / ablaufMenge * 1000, nD);
-            writer.Write(gesamtSpitze, nD);
+            writer.Write(gesamtKonz, nD);
             writer.NextLine();
 
             // Overflow concentrations are only computed when the overflow volume reaches 0.001
@@ -204,7 +204,7 @@ namespace evdania.Gesim.Core
             // not written.
             if (vars.QUEB[0] >= 0.001)
             {
-               gesamtSpitze = vars.BUEB[4, 0] / vars.QUEB[0] * 1000;
+               gesamtKonz = vars.BUEB[4, 0] / vars.QUEB[0] * 1000;
                for (int n = 0; n < 6; n++)
                {
                   uebabMittel[n] = vars.BUEB[n, 0] / vars.QUEB[0] * 1000;
@@ -299,14 +299,14 @@ namespace evdania.Gesim.Core
       public static void WriteFormatierteAusgabe(Vars vars, string directory)
       {
          double gesamtMittel;
-         double gesamtSpitze;
+         double gesamtKonz;
          double ablaufMenge;
          double uebConc;
          double totalKonzZu;
          int totalFrachtZu;
 
          double[] ablaufMittel = new double[6];
-         double[] ablaufSpitze = new double[6];
+         double[] ablaufKonz = new double[6];
          double[] uebabMittel = new double[6];
          double[] zulaufMittel = new double[6];
 
@@ -405,27 +405,27 @@ namespace evdania.Gesim.Core
 
             for (int n = 0; n < 6; n++)
             {
-               ablaufSpitze[n] = ablaufMittel[n] / ablaufMenge * 1000;
+               ablaufKonz[n] = ablaufMittel[n] / ablaufMenge * 1000;
             }
 
-            gesamtSpitze = (ablaufMittel[4] + ablaufMittel[2] + vars.NO3NES[0]) / ablaufMenge * 1000;
-            writer.WriteLine("          GESAMT (KA)                     " + string.Format("{0,12:F2}", ablaufSpitze[0]) + string.Format("{0,12:F2}", ablaufSpitze[1]) +
-           string.Format("{0,12:F2}", ablaufSpitze[3]) + string.Format("{0,12:F2}", ablaufSpitze[4]) + string.Format("{0,12:F2}", ablaufSpitze[2]) +
-           string.Format("{0,12:F2}", vars.NO3NES[0] / ablaufMenge * 1000) + string.Format("{0,12:F2}", gesamtSpitze));
+            gesamtKonz = (ablaufMittel[4] + ablaufMittel[2] + vars.NO3NES[0]) / ablaufMenge * 1000;
+            writer.WriteLine("          GESAMT (KA)                     " + string.Format("{0,12:F2}", ablaufKonz[0]) + string.Format("{0,12:F2}", ablaufKonz[1]) +
+           string.Format("{0,12:F2}", ablaufKonz[3]) + string.Format("{0,12:F2}", ablaufKonz[4]) + string.Format("{0,12:F2}", ablaufKonz[2]) +
+           string.Format("{0,12:F2}", vars.NO3NES[0] / ablaufMenge * 1000) + string.Format("{0,12:F2}", gesamtKonz));
             writer.NextLine();
 
             // The overflow row is omitted entirely when the overflow volume is below 0.001 m³/d,
             // so the table then has one row fewer.
             if (vars.QUEB[0] >= 0.001)
             {
-               gesamtSpitze = (vars.BUEB[4, 0] + vars.BUEB[2, 0]) / vars.QUEB[0] * 1000;
+               gesamtKonz = (vars.BUEB[4, 0] + vars.BUEB[2, 0]) / vars.QUEB[0] * 1000;
                for (int n = 0; n < 6; n++)
                {
                   uebabMittel[n] = vars.BUEB[n, 0] / vars.QUEB[0] * 1000;
                }
 
                writer.WriteLine("   davon  UEBERLAUF (KA)                  " + string.Format("{0,12:F2}", uebabMittel[0]) + string.Format("{0,12:F2}", uebabMittel[1]) + string.Format("{0,12:F2}", uebabMittel[3]) +
-                 string.Format("{0,12:F2}", uebabMittel[4]) + string.Format("{0,12:F2}", uebabMittel[2]) + string.Format("{0,12:F2}", 0) + string.Format("{0,12:F2}", gesamtSpitze));
+                 string.Format("{0,12:F2}", uebabMittel[4]) + string.Format("{0,12:F2}", uebabMittel[2]) + string.Format("{0,12:F2}", 0) + string.Format("{0,12:F2}", gesamtKonz));
             }
 
             writer.WriteLine(" ZULAUF - TAGESSPITZE                     " + string.Format("{0,12:F2}", vars.CZUMAX[0] * 1000) + string.Format("{0,12:F2}", vars.CZUMAX[1] * 1000) +
