@@ -76,7 +76,7 @@ namespace evdania.Gesim.Core
          double gesamtMittel;
          double gesamtKonz;
          double ablaufMenge;
-         double uebConc;
+         double uebFrachtNH4N;
          double totalFrachtZu;
 
          double[] ablaufMittel = new double[6];
@@ -136,7 +136,7 @@ namespace evdania.Gesim.Core
             writer.Write(gesamtMittel, nD);
             writer.NextLine();
 
-            uebConc = vars.BUEB[4, 0];
+            uebFrachtNH4N = vars.BUEB[4, 0];
 
             nD = 2;
             writer.Write("TROCKENWETTERKONZENTRATIONEN");
@@ -301,7 +301,7 @@ namespace evdania.Gesim.Core
          double gesamtMittel;
          double gesamtKonz;
          double ablaufMenge;
-         double uebConc;
+         double uebFrachtNges;
          double totalKonzZu;
          int totalFrachtZu;
 
@@ -355,13 +355,13 @@ namespace evdania.Gesim.Core
 
             // The last overflow column holds the NH4-N plus organic N overflow load (BUEB[4,0] +
             // BUEB[2,0]) as its total-N value.
-            uebConc = vars.BUEB[4, 0] + vars.BUEB[2, 0];
+            uebFrachtNges = vars.BUEB[4, 0] + vars.BUEB[2, 0];
 
             // The overflow volume is taken from QUEB[0], the same value the total outflow volume
             // above uses.
             writer.WriteLine("   davon  UEBERLAUF (KA)      " + string.Format("{0,12:F0}", vars.QUEB[0]) + string.Format("{0,12:F0}", vars.BUEB[0, 0]) +
                 string.Format("{0,12:F0}", vars.BUEB[1, 0]) + string.Format("{0,12:F0}", vars.BUEB[3, 0]) + string.Format("{0,12:F0}", vars.BUEB[4, 0]) +
-                string.Format("{0,12:F0}", vars.BUEB[2, 0]) + string.Format("{0,12:F0}", 0) + string.Format("{0,12:F0}", uebConc));
+                string.Format("{0,12:F0}", vars.BUEB[2, 0]) + string.Format("{0,12:F0}", 0) + string.Format("{0,12:F0}", uebFrachtNges));
 
             writer.NextLine();
             writer.NextLine();
