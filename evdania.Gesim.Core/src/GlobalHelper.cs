@@ -47,9 +47,9 @@ namespace evdania.Gesim.Core
         /// <returns></returns>
         public static string GetGesimLfdInputFile(string strName, string file)
         {
-            string strName2 = System.IO.Path.GetFileNameWithoutExtension(file);
+            string strBaseName = System.IO.Path.GetFileNameWithoutExtension(file);
             // Example: the file "a/run.csv" with strName "_x" gives "a/run_x.lfd".
-            return Path.Combine(Path.GetDirectoryName(file), strName2 + strName + ".lfd");
+            return Path.Combine(Path.GetDirectoryName(file), strBaseName + strName + ".lfd");
         }
 
 
@@ -61,9 +61,9 @@ namespace evdania.Gesim.Core
         /// <returns>Filename für LGL-Statistiken als String</returns>
         public static string GetGesimLGlOutputFile(string strName, string file)
         {
-            string strName2 = System.IO.Path.GetFileNameWithoutExtension(file);
+            string strBaseName = System.IO.Path.GetFileNameWithoutExtension(file);
             // The extension is ".klzc", not ".lgl".
-            return Path.Combine(Path.GetDirectoryName(file), strName2 + strName + ".klzc");
+            return Path.Combine(Path.GetDirectoryName(file), strBaseName + strName + ".klzc");
 
         }
 
