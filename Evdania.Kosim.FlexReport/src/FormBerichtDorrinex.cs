@@ -577,8 +577,8 @@ namespace Evdania.Kosim.FlexReport
             // The XML export needs only the reference table file, not the template or the images.
             if (!CheckReferenzTabeFile())
                 return;
-            ExportXml ex = new ExportXml();
-            ex.Export(m_inventoryManager, m_inventoryManager.Filename, txtReferenzTabellen.Text, this._ResultFileFb, txtProgramm.Text, txtVersion.Text, txtSpalte.Text, txtZeile.Text, txtOrt.Text, txtxKlassenfaktor.Text, cmbWiederkehrzeit.Text, chkLzSimulation.Checked);
+            ExportXml exportXml = new ExportXml();
+            exportXml.Export(m_inventoryManager, m_inventoryManager.Filename, txtReferenzTabellen.Text, this._ResultFileFb, txtProgramm.Text, txtVersion.Text, txtSpalte.Text, txtZeile.Text, txtOrt.Text, txtxKlassenfaktor.Text, cmbWiederkehrzeit.Text, chkLzSimulation.Checked);
         }
 
 
@@ -664,8 +664,8 @@ namespace Evdania.Kosim.FlexReport
             // The combo is a DropDownList of whole-number items, so once an index is selected,
             // Text always parses as int.
             int iWieder = int.Parse(cmbWiederkehrzeit.Text);
-            ExportRegen r = new ExportRegen(this.txtKostraXml.Text, this.txtRegenDirectory.Text, iWieder, chkInkl5und10min.Checked);
-            if (r.Write())
+            ExportRegen exportRegen = new ExportRegen(this.txtKostraXml.Text, this.txtRegenDirectory.Text, iWieder, chkInkl5und10min.Checked);
+            if (exportRegen.Write())
                 MessageBox.Show("Dateien exportiert.");
             else
                 MessageBox.Show("Fehler aufgetreten.");
@@ -683,21 +683,21 @@ namespace Evdania.Kosim.FlexReport
         {
             // It returns false only when reading throws. If ReadKostraFile returns false, the
             // fields stay unchanged and the method still returns true.
-            ImportKostraXml ik = new ImportKostraXml();
-            ik.SetNames(txtKostraXml.Text, "0001");
-            KostraDO k = new KostraDO();
+            ImportKostraXml importKostra = new ImportKostraXml();
+            importKostra.SetNames(txtKostraXml.Text, "0001");
+            KostraDO kostra = new KostraDO();
             try
             {
-                if (ik.ReadKostraFile(ref k,5, chkInkl5und10min.Checked))
+                if (importKostra.ReadKostraFile(ref kostra,5, chkInkl5und10min.Checked))
                 {
 
-                    txtProgramm.Text = k.ProgrammName;
-                    txtVersion.Text = k.ProgrammVersion;
-                    txtOrt.Text = k.Ort;
+                    txtProgramm.Text = kostra.ProgrammName;
+                    txtVersion.Text = kostra.ProgrammVersion;
+                    txtOrt.Text = kostra.Ort;
                     // A missing column or row number is written as "0".
-                    txtSpalte.Text = k.Spalte.GetValueOrDefault().ToString();
-                    txtZeile.Text = k.Zeile.GetValueOrDefault().ToString();
-                    txtxKlassenfaktor.Text = k.Klassenfaktor;
+                    txtSpalte.Text = kostra.Spalte.GetValueOrDefault().ToString();
+                    txtZeile.Text = kostra.Zeile.GetValueOrDefault().ToString();
+                    txtxKlassenfaktor.Text = kostra.Klassenfaktor;
                 }
             }
             catch (Exception ex)
@@ -767,10 +767,10 @@ namespace Evdania.Kosim.FlexReport
             try
             {
 
-                MemoryStream m = new MemoryStream();
+                MemoryStream memoryStream = new MemoryStream();
                 // No WriteStartDocument call is made, so the text has no XML declaration and can
                 // be pasted as a fragment.
-                XmlTextWriter ctw = new XmlTextWriter(m, System.Text.Encoding.UTF8);
+                XmlTextWriter ctw = new XmlTextWriter(memoryStream, System.Text.Encoding.UTF8);
                 ctw.Formatting = Formatting.Indented;
 
                 C1XLBook book = new C1XLBook();
@@ -848,10 +848,10 @@ namespace Evdania.Kosim.FlexReport
                 // would be lost. StreamReader also drops the UTF-8 byte order mark that the writer
                 // puts at the start.
                 ctw.Flush();
-                m.Flush();
-                m.Seek(0, SeekOrigin.Begin);
-                string text = new StreamReader(m).ReadToEnd();
-                m.Dispose();
+                memoryStream.Flush();
+                memoryStream.Seek(0, SeekOrigin.Begin);
+                string text = new StreamReader(memoryStream).ReadToEnd();
+                memoryStream.Dispose();
                 Clipboard.SetText(text);
                 MessageBox.Show("Fertig");
             }
