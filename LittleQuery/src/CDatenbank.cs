@@ -597,7 +597,7 @@ namespace LittleQuery {
         /// Führt eine Abfrage aus und gibt den Reader zurück.
         /// </summary>
         public DbDataReader ReadTable(string sql) {
-            DbCommand cmd = (DbCommand)connection.CreateCommand();
+            DbCommand cmd = connection.CreateCommand();
             cmd.CommandText = sql;
             cmd.CommandType = CommandType.Text;
             cmd.Transaction = transaction;
