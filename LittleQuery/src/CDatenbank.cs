@@ -444,13 +444,13 @@ namespace LittleQuery {
 
                     string headerLine = header.ToString().TrimEnd();
                     result.AppendLine(headerLine);
-                    int hlength = headerLine.Length;
+                    int headerLength = headerLine.Length;
                     headerLine = "";
-                    headerLine = headerLine.PadRight(hlength, '=');
+                    headerLine = headerLine.PadRight(headerLength, '=');
                     result.AppendLine(headerLine);
 
 
-                    int i = 0;
+                    int rowCount = 0;
                     while (reader.Read()) {
                         StringBuilder row = new StringBuilder();
                         DataRow dataRow = null;
@@ -482,15 +482,15 @@ namespace LittleQuery {
                             data.Rows.Add(dataRow);
                         }
                         result.AppendLine(row.ToString().TrimEnd());
-                        i++;
+                        rowCount++;
                     }
                     if (Settings.Default.ShowRowCount) {
                         result.AppendLine();
-                        result.AppendLine(string.Format("{0} rows.", i));
+                        result.AppendLine(string.Format("{0} rows.", rowCount));
                     }
 
                     if (newPage != null) {
-                        newPage.Text = newPage.Text + " (" + i.ToString() + ")";
+                        newPage.Text = newPage.Text + " (" + rowCount.ToString() + ")";
                     }
                 }
                 reader.Close();
