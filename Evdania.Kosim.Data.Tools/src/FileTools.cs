@@ -656,9 +656,8 @@ namespace Evdania.Kosim.Data.Tools
         string extension)
     {
       string strNewName = null;
-      // Holds the full path of the source file, despite its name; the number and extension are
-      // appended to it.
-      string strExtension = fi.FullName;
+      // The full path of the source file; the number and extension are appended to it.
+      string strFullName = fi.FullName;
       // The number starts at 1 when the file's extension equals the given one, otherwise the first
       // try is the plain appended name.
       int iExt = (fi.Extension == extension ? 1: 0);
@@ -668,9 +667,9 @@ namespace Evdania.Kosim.Data.Tools
         // Example for "a.ERG" with "BAK": a.ERG.BAK, then a.ERG1.BAK, a.ERG2.BAK until a free name
         // is found.
         if (iExt > 0)
-          strNewName = string.Format("{0}{1}.{2}", strExtension, iExt, extension);
+          strNewName = string.Format("{0}{1}.{2}", strFullName, iExt, extension);
         else
-          strNewName = string.Format("{0}.{1}", strExtension, extension);
+          strNewName = string.Format("{0}.{1}", strFullName, extension);
         ++iExt;
         fiNew = new FileInfo(strNewName);
       } while (fiNew.Exists);
