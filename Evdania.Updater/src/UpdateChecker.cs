@@ -212,13 +212,13 @@ namespace Evdania.Updater
             Evdania.IO.Logger.Log.Message("Prüfe auf Updates : " + m_strUpdateInfoURL);
             // OpenStream returns null instead of throwing on network errors, and the null branch
             // below covers that case.
-            using (Stream strim = OpenStream())
+            using (Stream stream = OpenStream())
             {
                 try
                 {
-                    if (strim != null)
+                    if (stream != null)
                     {
-                        ReadStream(strim);
+                        ReadStream(stream);
                     }
                     else
                     {
@@ -257,14 +257,14 @@ namespace Evdania.Updater
             bCheckInProgress = false;
         }
 
-        private void ReadStream(Stream striem)
+        private void ReadStream(Stream stream)
         {
             m_lstUpdateinfos.Clear();
             XmlDocument xmlDocument = new XmlDocument();
             // Clearing the resolver stops the loader from fetching external DTDs or entities
             // referenced by the downloaded file.
             xmlDocument.XmlResolver = null;
-            xmlDocument.Load(striem);
+            xmlDocument.Load(stream);
             XmlNode xmlNode = xmlDocument.SelectSingleNode("/data/Identification");
             // SelectSingleNode returns null when the file has no /data/Identification element, so
             // a document without it throws here; Read catches that and reports the check as
