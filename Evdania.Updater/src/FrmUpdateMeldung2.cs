@@ -79,8 +79,8 @@ namespace Evdania.Updater
                     if (txtInfos.Size.Width < MaxInfo)
                     {
                         MaxInfo = Math.Min(800, MaxInfo);
-                        int iOffsetWindoows = this.Size.Width - txtInfos.Size.Width;
-                        this.Width = iOffsetWindoows + (int)MaxInfo;
+                        int iOffsetWindow = this.Size.Width - txtInfos.Size.Width;
+                        this.Width = iOffsetWindow + (int)MaxInfo;
                     }
                 }
             }
