@@ -69,7 +69,7 @@ namespace Evdania.Kosim.FlexReport
         {
             // Only the root element is in the dwd namespace. Every later step in the queries below
             // is unprefixed and matches elements without a namespace.
-            string m_Namespace = "http://www.dwd.de";
+            string dwdNamespace = "http://www.dwd.de";
             string Xmlns = "dwd";
             XmlReaderSettings settings = new XmlReaderSettings();
             settings.ValidationType = ValidationType.None;
@@ -77,7 +77,7 @@ namespace Evdania.Kosim.FlexReport
             {
                 XmlDocument xDoc = new XmlDocument();
                 XmlNamespaceManager nsmgr = new XmlNamespaceManager(xDoc.NameTable);
-                nsmgr.AddNamespace(Xmlns, m_Namespace);
+                nsmgr.AddNamespace(Xmlns, dwdNamespace);
 
                 xDoc.Load(reader);
 
