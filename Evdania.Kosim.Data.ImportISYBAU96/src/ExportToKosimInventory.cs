@@ -426,9 +426,9 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
 
       row_ParameterTWA.Bezeichnung = ImportISYBAU96Manager.rmStr.GetString("ParameterTWAbfluss") + intValue;
       row_ParameterTWA.SpezifischerWasserverbrauch = wasserverbrauch;
-      row_ParameterTWA.TypSpezifischerWasserverbrauch = 3;
+      row_ParameterTWA.TypSpezifischerWasserverbrauch = (int)Evdania.Kosim.Data.Inventory.TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProEinwohnerTag;
       row_ParameterTWA.SpezifischerFremdwasseranfall = fremdwasseranteil;
-      row_ParameterTWA.TypSpezFremdwasseranfall = 0;
+      row_ParameterTWA.TypSpezFremdwasseranfall = (int)Evdania.Kosim.Data.Inventory.TypFremdwasseranfallParametersatzTWAbflussspendeKind.Prozent;
 
       //Erstellen des Periodenverlaufes.
       if (stundenmittel > 0)
