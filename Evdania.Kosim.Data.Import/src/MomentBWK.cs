@@ -865,7 +865,7 @@ namespace Evdania.Kosim.Data.Import
 
                 // The channel length is fixed at 100 and logged. The cross-section follows from
                 // volume / length.
-                row.Stauraumlaenge = (int)momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Stauraumlaenge", 100, ProtoWert.gesetzt_auf);   // ist normal 100
+                row.Stauraumlaenge = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Stauraumlaenge", 100, ProtoWert.gesetzt_auf);   // ist normal 100
                 laenge_breite = Math.Sqrt(row.Volumen / row.Stauraumlaenge); // Skript
                 // Example: volume 400 over length 100 gives sqrt(4) = 2.0, rounded, times 1000 =
                 // 2000 for height and width.
