@@ -176,7 +176,7 @@ namespace Evdania.Kosim.Misc
 		{
 			// Edits go into a copy of the element table. Cancel drops them, and only OK writes
 			// them back to the inventory.
-			dtLeistungsstufeElement = (KosimInventory.LeistungsstufeElementDataTable)((DataTable)manager.dsKosimInventory.LeistungsstufeElement).Copy();
+			dtLeistungsstufeElement = (KosimInventory.LeistungsstufeElementDataTable)manager.dsKosimInventory.LeistungsstufeElement.Copy();
 
 			// get Leistungsstufe by id
 			KosimInventory.LeistungsstufeRow rowLeistungsstufe = Leistungsstufe.Get(ref manager, id);
@@ -193,7 +193,7 @@ namespace Evdania.Kosim.Misc
 
 			// Sorting by Index makes view positions follow stage order. SyncSchaltstufen and the
 			// chart rely on that to pair neighbouring stages.
-			dvLeistungsstufe = new DataView((DataTable)dtLeistungsstufeElement, where, order, DataViewRowState.CurrentRows);
+			dvLeistungsstufe = new DataView(dtLeistungsstufeElement, where, order, DataViewRowState.CurrentRows);
 
 			tableLeistungsstufen.AllowAddNew = true;
 			tableLeistungsstufen.AllowUpdate = true;
@@ -237,7 +237,7 @@ namespace Evdania.Kosim.Misc
 			where = "IDLeistungsstufe = " + idLeistungsstufe.ToString();
 			order = "";
 
-			DataView dvSchaltstufe = new DataView((DataTable)manager.dsKosimInventory.Schaltstufe, where, order, DataViewRowState.CurrentRows);
+			DataView dvSchaltstufe = new DataView(manager.dsKosimInventory.Schaltstufe, where, order, DataViewRowState.CurrentRows);
 
 			for(int i=0; i<dvSchaltstufe.Count; i++)
 			{
