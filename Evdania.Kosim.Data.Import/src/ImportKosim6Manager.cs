@@ -159,14 +159,14 @@ namespace Evdania.Kosim.Data.Import
             {
                 System.Text.Encoding encoding = System.Text.Encoding.GetEncoding("iso-8859-1");
                 csv = new CSVReader(fiImportFile.FullName, encoding);  //.RDT-Datei wird als CSV-Datei gelesen
-                string s1, s2, s3;
+                string kennung, s2, s3;
 
                 // Stoffgrößen zuerst einlesen. Alle Einträge beziehen sich auf Stoffgröße 0 = erste Stoffgröße
                 // reading cyclus 1 - find Stoffgroessen for all
                 while (csv.NextLine())
                 {
-                    s1 = csv.ReadString();
-                    if (s1 == rm.GetString("csvSTOFFG"))
+                    kennung = csv.ReadString();
+                    if (kennung == rm.GetString("csvSTOFFG"))
                     {
                         Kosim6Stoffgroessen.Read(ref csv);
                         if (Kosim6Stoffgroessen.GetAnzahl() > 0)
@@ -186,122 +186,122 @@ namespace Evdania.Kosim.Data.Import
 
                 while (csv.NextLine())
                 {
-                    s1 = csv.ReadString();
+                    kennung = csv.ReadString();
                     // Each Read call takes over the reader from the key line onward. The loop then
                     // goes on from wherever that Read leaves the reader.
-                    if (s1 == rm.GetString("csvABFDU"))
+                    if (kennung == rm.GetString("csvABFDU"))
                     {
                         Kosim6AbflussbildungDurchlaessig.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvABFNAT"))
+                    else if (kennung == rm.GetString("csvABFNAT"))
                     {
                         Kosim6AbflussbildungNatuerlich.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvABFUN"))
+                    else if (kennung == rm.GetString("csvABFUN"))
                     {
                         Kosim6AbflussbildungUndurchlaessig.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvALLGEMEIN"))
+                    else if (kennung == rm.GetString("csvALLGEMEIN"))
                     {
                         Kosim6AllgemeineDaten.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvEXTRAN_KNOTEN"))
+                    else if (kennung == rm.GetString("csvEXTRAN_KNOTEN"))
                     {
                         Kosim6ExtranKnoten.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvFLAECHE"))
+                    else if (kennung == rm.GetString("csvFLAECHE"))
                     {
                         Kosim6Flaeche.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvFIRMA"))
+                    else if (kennung == rm.GetString("csvFIRMA"))
                     {
                         Kosim6Firmendaten.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvGEBIET"))
+                    else if (kennung == rm.GetString("csvGEBIET"))
                     {
                         Kosim6Gebiet.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvJGANG"))
+                    else if (kennung == rm.GetString("csvJGANG"))
                     {
                         Kosim6Jahresganglinie.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvJGANGMONAT"))
+                    else if (kennung == rm.GetString("csvJGANGMONAT"))
                     {
                         Kosim6JahresganglinieMonat.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvKL"))
+                    else if (kennung == rm.GetString("csvKL"))
                     {
                         Kosim6Kennlinie.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvMWB"))
+                    else if (kennung == rm.GetString("csvMWB"))
                     {
                         Kosim6Mischwasserbauwerk.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvMULDE"))
+                    else if (kennung == rm.GetString("csvMULDE"))
                     {
                         Kosim6Mulde.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvPROJEKT"))
+                    else if (kennung == rm.GetString("csvPROJEKT"))
                     {
                         Kosim6Projektdaten.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvRRB"))
+                    else if (kennung == rm.GetString("csvRRB"))
                     {
                         Kosim6Regenrueckhaltebecken.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvRS"))
+                    else if (kennung == rm.GetString("csvRS"))
                     {
                         Kosim6Regenschreiber.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvRWB"))
+                    else if (kennung == rm.GetString("csvRWB"))
                     {
                         Kosim6Regenwasserbehandlung.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvRWN"))
+                    else if (kennung == rm.GetString("csvRWN"))
                     {
                         Kosim6Regenwassernutzung.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvRIGOLE"))
+                    else if (kennung == rm.GetString("csvRIGOLE"))
                     {
                         Kosim6Rigole.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvSTOFFRW"))
+                    else if (kennung == rm.GetString("csvSTOFFRW"))
                     {
                         Kosim6StoffRW.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvSTOFFTW"))
+                    else if (kennung == rm.GetString("csvSTOFFTW"))
                     {
                         Kosim6StoffTW.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvTAGESGANG"))
+                    else if (kennung == rm.GetString("csvTAGESGANG"))
                     {
                         Kosim6Tagesganglinie.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvTRANSPORT"))
+                    else if (kennung == rm.GetString("csvTRANSPORT"))
                     {
                         Kosim6Transport.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvTW"))
+                    else if (kennung == rm.GetString("csvTW"))
                     {
                         Kosim6Trockenwetter.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvTWGANG"))
+                    else if (kennung == rm.GetString("csvTWGANG"))
                     {
                         Kosim6Trockenwetterganglinie.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvVBL_FLAECHE"))
+                    else if (kennung == rm.GetString("csvVBL_FLAECHE"))
                     {
                         Kosim6VBLFlaeche.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvVERDUNSTUNG"))
+                    else if (kennung == rm.GetString("csvVERDUNSTUNG"))
                     {
                         Kosim6Verdunstung.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvVERZWEIGUNG"))
+                    else if (kennung == rm.GetString("csvVERZWEIGUNG"))
                     {
                         Kosim6Verzweigung.Read(ref csv);
                     }
-                    else if (s1 == rm.GetString("csvWTGANG"))
+                    else if (kennung == rm.GetString("csvWTGANG"))
                     {
                         Kosim6Wochentagesganglinie.Read(ref csv);
                     }
