@@ -159,7 +159,7 @@ namespace Evdania.Kosim.Data.Import
             {
                 System.Text.Encoding encoding = System.Text.Encoding.GetEncoding("iso-8859-1");
                 csv = new CSVReader(fiImportFile.FullName, encoding);  //.RDT-Datei wird als CSV-Datei gelesen
-                string kennung, s2, s3;
+                string kennung;
 
                 // Stoffgrößen zuerst einlesen. Alle Einträge beziehen sich auf Stoffgröße 0 = erste Stoffgröße
                 // reading cyclus 1 - find Stoffgroessen for all
