@@ -453,21 +453,21 @@ namespace Evdania.Kosim.Data.Import
             }
 
             //ParameatzAbflussBefestigt
-            suchstr = "parametersatztyp = " + 1;
+            suchstr = "parametersatztyp = " + (int)ParametertypKind.benutzerdefiniert;
             foreach (DataRow row in inventoryManager.dsKosimInventory.ParametersatzAbflussBefestigt.Select(suchstr))
             {
                 ((KosimInventory.ParametersatzAbflussBefestigtRow)row).Bezeichnung += "_1";
             }
 
             //ParameatzAbflussUnbefestigt
-            suchstr = "parametersatztyp = " + 1;
+            suchstr = "parametersatztyp = " + (int)ParametertypKind.benutzerdefiniert;
             foreach (DataRow row in inventoryManager.dsKosimInventory.ParametersatzAbflussUnbefestigt.Select(suchstr))
             {
                 ((KosimInventory.ParametersatzAbflussUnbefestigtRow)row).Bezeichnung += "_1";
             }
 
             //ParameatzAbflussNatürlich
-            suchstr = "parametersatztyp = " + 1;
+            suchstr = "parametersatztyp = " + (int)ParametertypKind.benutzerdefiniert;
             foreach (DataRow row in inventoryManager.dsKosimInventory.ParametersatzAbflussNatuerlich.Select(suchstr))
             {
                 ((KosimInventory.ParametersatzAbflussNatuerlichRow)row).Bezeichnung += "_1";

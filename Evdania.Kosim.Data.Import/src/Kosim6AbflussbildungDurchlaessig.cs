@@ -117,7 +117,7 @@ namespace Evdania.Kosim.Data.Import
 
 			// Type 1 marks the set as imported; Kosim6Flaeche.FindAndSet only links sets of this
 			// type when it matches surfaces to parameters by name.
-			row.parametersatztyp = 1;
+			row.parametersatztyp = (int)ParametertypKind.benutzerdefiniert;
 			row.Bezeichnung = datentemp[index].Name;
 			row.Beschreibung = "";
 			row.PsiA = datentemp[index].Anfangsabflussbeiwert;

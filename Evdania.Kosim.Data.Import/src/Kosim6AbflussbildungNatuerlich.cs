@@ -102,7 +102,7 @@ namespace Evdania.Kosim.Data.Import
 
 			// Type 1 is what Kosim6Flaeche.FindAndSet filters on when it links surfaces to this
 			// set by name.
-			row.parametersatztyp = 1;
+			row.parametersatztyp = (int)ParametertypKind.benutzerdefiniert;
 			row.Bezeichnung = datentemp[index].Name;
 			row.Beschreibung = "";
 			row.PsiA = datentemp[index].Anfangsabflussbeiwert;

@@ -263,7 +263,7 @@ namespace Evdania.Kosim.Data.Import
 					// The three parameter-set tables are searched in order, sealed, natural,
 					// permeable, and a later match overwrites an earlier one. So if the same name
 					// exists in several tables, the permeable set wins.
-					if (undurchlaessigParam.parametersatztyp == 1 && datentemp[i].Parameter == undurchlaessigParam.Bezeichnung)
+					if (undurchlaessigParam.parametersatztyp == (int)ParametertypKind.benutzerdefiniert && datentemp[i].Parameter == undurchlaessigParam.Bezeichnung)
 					{
 						row.IDParametersatzAbfluss = undurchlaessigParam.id;
 						break;
@@ -271,7 +271,7 @@ namespace Evdania.Kosim.Data.Import
 				}
 				foreach (KosimInventory.ParametersatzAbflussNatuerlichRow naturparam in manager.dsKosimInventory.ParametersatzAbflussNatuerlich.Rows)
 				{
-					if (naturparam.parametersatztyp == 1 && datentemp[i].Parameter == naturparam.Bezeichnung)
+					if (naturparam.parametersatztyp == (int)ParametertypKind.benutzerdefiniert && datentemp[i].Parameter == naturparam.Bezeichnung)
 					{
 						row.IDParametersatzAbfluss = naturparam.id;
 						break;
@@ -279,7 +279,7 @@ namespace Evdania.Kosim.Data.Import
 				}
 				foreach (KosimInventory.ParametersatzAbflussUnbefestigtRow durchlaessigParam in manager.dsKosimInventory.ParametersatzAbflussUnbefestigt.Rows)
 				{
-					if (durchlaessigParam.parametersatztyp == 1 && datentemp[i].Parameter == durchlaessigParam.Bezeichnung)
+					if (durchlaessigParam.parametersatztyp == (int)ParametertypKind.benutzerdefiniert && datentemp[i].Parameter == durchlaessigParam.Bezeichnung)
 					{
 						row.IDParametersatzAbfluss = durchlaessigParam.id;
 						break;

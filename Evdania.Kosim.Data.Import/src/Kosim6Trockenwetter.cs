@@ -191,7 +191,7 @@ namespace Evdania.Kosim.Data.Import
 			ir.Beschreibung = tmp[index].Beschreibung;
 
 			// parametersatztyp: ausschließlich benutzt
-			ir.parametersatztyp = 1;	//<ds.ParametersatzTWAbflussspende.ParametersatztypDefault>
+			ir.parametersatztyp = (int)ParametertypKind.benutzerdefiniert;	//<ds.ParametersatzTWAbflussspende.ParametersatztypDefault>
 
 			// Periode mit Fremdwasserganglinie
 			ir.IDPeriodeFremdwasserganglinie = 0;
