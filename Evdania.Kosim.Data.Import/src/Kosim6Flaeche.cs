@@ -230,7 +230,7 @@ namespace Evdania.Kosim.Data.Import
 		public static void FindAndSet(ref InventoryManager manager)
 		{
 			Kosim6Flaeche datentemp = new Kosim6Flaeche();
-			Kosim6Gebiet datentemp1 = new Kosim6Gebiet();
+			Kosim6Gebiet gebiet = new Kosim6Gebiet();
 			Kosim6AbflussbildungUndurchlaessig u = new Kosim6AbflussbildungUndurchlaessig();
 			Kosim6AbflussbildungNatuerlich n = new Kosim6AbflussbildungNatuerlich();
 			Kosim6AbflussbildungDurchlaessig d = new Kosim6AbflussbildungDurchlaessig();
@@ -290,15 +290,15 @@ namespace Evdania.Kosim.Data.Import
 				for (int j = 0; j < Kosim6Gebiet.GetDataCount(); j++)
 				{
 					//zugehoeriges Gebiet der EF wird gesucht
-					if (datentemp[i].Gebiet == datentemp1[j].GetName())
+					if (datentemp[i].Gebiet == gebiet[j].GetName())
 					{
 						//Koordinaten
-						row.GKKRechts = datentemp1[j].GetGKKRechts();
-						row.GKKHoch = datentemp1[j].GetGKKHoch();
+						row.GKKRechts = gebiet[j].GetGKKRechts();
+						row.GKKHoch = gebiet[j].GetGKKHoch();
 						//IDZiel
 						row.IDZiel = 0;
 						//IDRegen
-						row.IDRegen = ImportKosim6Manager.FindIDZiel(ref manager, datentemp1[j].GetRegen(), false);
+						row.IDRegen = ImportKosim6Manager.FindIDZiel(ref manager, gebiet[j].GetRegen(), false);
 						break;
 					}
 				}

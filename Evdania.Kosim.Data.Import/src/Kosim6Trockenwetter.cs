@@ -335,7 +335,7 @@ namespace Evdania.Kosim.Data.Import
 			// Gebiete als mögliche Ziele suchen
 
 			Kosim6Trockenwetter tmp = new Kosim6Trockenwetter();
-			Kosim6Gebiet tmp2 = new Kosim6Gebiet();
+			Kosim6Gebiet gebiet = new Kosim6Gebiet();
 			int j, k;
 
 			// Datentabelle Einzeleinleiter durchgehen
@@ -355,15 +355,15 @@ namespace Evdania.Kosim.Data.Import
 				{
 					// If the discharger has no matching record, j equals data.Count, tmp[j] is
 					// null and this access throws.
-					if (tmp[j].NameGebiet == tmp2[k].GetName())
+					if (tmp[j].NameGebiet == gebiet[k].GetName())
 					{
 						//für Einzeleinleiter alle GK-Werte unverändert übernehmen
-						dr.GKKRechts = tmp2[k].GetGKKRechts();
-						dr.GKKHoch = tmp2[k].GetGKKHoch();
+						dr.GKKRechts = gebiet[k].GetGKKRechts();
+						dr.GKKHoch = gebiet[k].GetGKKHoch();
 
 						// IDs der KosimDB suchen und übernehmen
-						dr.IDZiel = ImportKosim6Manager.FindIDZiel(ref manager, tmp2[k].GetZiel(), false);
-						dr.IDRegen = ImportKosim6Manager.FindIDZiel(ref manager, tmp2[k].GetRegen(), false);
+						dr.IDZiel = ImportKosim6Manager.FindIDZiel(ref manager, gebiet[k].GetZiel(), false);
+						dr.IDRegen = ImportKosim6Manager.FindIDZiel(ref manager, gebiet[k].GetRegen(), false);
 						break;
 					}
 				}
