@@ -206,29 +206,29 @@ namespace Evdania.Kosim.Data.Import
 				// A zero control takes Qs24 as type 0; otherwise the water consumption value is
 				// stored with type 3.
 				ir.SpezifischerWasserverbrauch = tmp[index].Qs24;
-				ir.TypSpezifischerWasserverbrauch = 0;
+				ir.TypSpezifischerWasserverbrauch = (int)TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProSekunde;
 			}
 			else
 			{
 				ir.SpezifischerWasserverbrauch = tmp[index].Wasserverbrauch;
-				ir.TypSpezifischerWasserverbrauch = 3;
+				ir.TypSpezifischerWasserverbrauch = (int)TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProEinwohnerTag;
 			}
 			// spezifischer Fremdwasseranfall
 			ir.SpezifischerFremdwasseranfall = tmp[index].Qf24;
 			// Fremdwasserkommentar : laufenden m durch 24 Stunden teilen
 			if (tmp[index].SteuerFW == 0) 
 			{
-				ir.TypSpezFremdwasseranfall = 0;
+				ir.TypSpezFremdwasseranfall = (int)TypFremdwasseranfallParametersatzTWAbflussspendeKind.Prozent;
 			} 
 			else if (tmp[index].SteuerFW == 1) 
 			{
-				ir.TypSpezFremdwasseranfall = 1;
+				ir.TypSpezFremdwasseranfall = (int)TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekunde;
 			} 
 			else if (tmp[index].SteuerFW == 2) 
 			{
 				// With control 2 the stored value is the per-area rate times the area, e.g. 0.05 ×
 				// 12 ha = 0.6, stored as type 1.
-				ir.TypSpezFremdwasseranfall = 1;
+				ir.TypSpezFremdwasseranfall = (int)TypFremdwasseranfallParametersatzTWAbflussspendeKind.LiterProSekunde;
 				ir.SpezifischerFremdwasseranfall = tmp[index].Qf24 * tmp[index].Gebietsflaeche;
 			}
 		}
@@ -497,7 +497,7 @@ namespace Evdania.Kosim.Data.Import
 				rw.SpezifischerWasserverbrauch = 0;
 
 				// Eintrag nicht verfügbar
-				rw.TypSpezFremdwasseranfall = 0;
+				rw.TypSpezFremdwasseranfall = (int)TypFremdwasseranfallParametersatzTWAbflussspendeKind.Prozent;
 				rw.TypSpezifischerWasserverbrauch = (int)TypWasserverbrauchParametersatzTWAbflussspendeKind.LiterProSekunde;
 			}
 			return id;
