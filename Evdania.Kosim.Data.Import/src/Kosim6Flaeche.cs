@@ -168,15 +168,15 @@ namespace Evdania.Kosim.Data.Import
 				datentemp[index].Typ == ImportKosim6Manager.rm.GetString("csvImpFLAECHEUNDURCH") ||
 				datentemp[index].Typ == ImportKosim6Manager.rm.GetString("csvImpFWA128"))
 			{
-				row.flaechentyp = 0;
+				row.flaechentyp = (int)FlaecheKind.befestigt;
 			}
 			else if (datentemp[index].Typ == ImportKosim6Manager.rm.GetString("csvImpFLAECHEDURCH"))
 			{
-				row.flaechentyp = 1;
+				row.flaechentyp = (int)FlaecheKind.unbefestigt;
 			}
 			else if (datentemp[index].Typ == ImportKosim6Manager.rm.GetString("csvImpFLAECHENATUERLICH"))
 			{
-				row.flaechentyp = 3;
+				row.flaechentyp = (int)FlaecheKind.natuerlich;
 			}
 			row.Bezeichnung = datentemp[index].Name;
 			row.Beschreibung = datentemp[index].Beschreibung;
@@ -186,7 +186,7 @@ namespace Evdania.Kosim.Data.Import
 			row.IDRegen = 0;
 			// Storage and flow-time values fill the standard fields for every type except 3, the
 			// natural type; type 3 maps them into its own fields below.
-			if (row.flaechentyp != 3)
+			if (row.flaechentyp != (int)FlaecheKind.natuerlich)
 			{
 				row.AnzahlSpeicherN = datentemp[index].n;
 				row.Speicherkonstante = datentemp[index].K;
@@ -204,7 +204,7 @@ namespace Evdania.Kosim.Data.Import
 			{
 				row.TypFlaeche = 1;//Kosim6 nur gesamte Flaeche
 			}
-			if (row.flaechentyp == 3)
+			if (row.flaechentyp == (int)FlaecheKind.natuerlich)
 			{
 				//Kosim 6 nur K und n für Trockenwetter
 				row.AnzahlSpeicherN1 = datentemp[index].n;

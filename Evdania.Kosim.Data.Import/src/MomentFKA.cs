@@ -388,7 +388,7 @@ namespace Evdania.Kosim.Data.Import
             int id = Flaeche.Create(ref manager, DatenKind.Kosimdaten, idGebiet);
             KosimInventory.FlaecheRow rowFlaeche = Flaeche.Get(ref manager, id);
             rowFlaeche.Bezeichnung = row.Bezeichnung + postfix;
-            rowFlaeche.flaechentyp = 0; // Befestigt
+            rowFlaeche.flaechentyp = (int)FlaecheKind.befestigt;
             rowFlaeche.TypFlaeche = 1;
             rowFlaeche.IDRegen = idRegen;
             rowFlaeche.Flaeche = flacheInHaBefestigt;
