@@ -317,7 +317,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
         int intID = Evdania.Kosim.Data.Inventory.Flaeche.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten, idGebiet);
         Evdania.Kosim.Data.Inventory.KosimInventory.FlaecheRow row_FlaecheK = Evdania.Kosim.Data.Inventory.Flaeche.Get(ref manager.managerInvent, intID);
         row_FlaecheK.Bezeichnung = row_G.name + "Fbef";
-        row_FlaecheK.flaechentyp = 0;
+        row_FlaecheK.flaechentyp = (int)Evdania.Kosim.Data.Inventory.FlaecheKind.befestigt;
         intGebietsauslass = this.GetZielRelation(ref manager, row_G.gebietsauslass.ToString());
         row_FlaecheK.IDParametersatzAbfluss = Randbedingungen.Parameterbefestigt;
 
@@ -353,7 +353,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
         int intID = Evdania.Kosim.Data.Inventory.Flaeche.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten, idGebiet);
         Evdania.Kosim.Data.Inventory.KosimInventory.FlaecheRow row_FlaecheK = Evdania.Kosim.Data.Inventory.Flaeche.Get(ref manager.managerInvent, intID);
         row_FlaecheK.Bezeichnung = row_G.name + ImportISYBAU96Manager.rmStr.GetString("Fdach");
-        row_FlaecheK.flaechentyp = 0;
+        row_FlaecheK.flaechentyp = (int)Evdania.Kosim.Data.Inventory.FlaecheKind.befestigt;
         intGebietsauslass = this.GetZielRelation(ref manager, row_G.gebietsauslass.ToString());
         row_FlaecheK.IDParametersatzAbfluss = Randbedingungen.ParameterDach;
 
@@ -377,7 +377,7 @@ namespace Evdania.Kosim.Data.ImportISYBAU96
         int intID = Evdania.Kosim.Data.Inventory.Flaeche.Create(ref manager.managerInvent, Evdania.Kosim.Data.Inventory.DatenKind.Kosimdaten, idGebiet);
         Evdania.Kosim.Data.Inventory.KosimInventory.FlaecheRow row_FlaecheK = Evdania.Kosim.Data.Inventory.Flaeche.Get(ref manager.managerInvent, intID);
         row_FlaecheK.Bezeichnung = row_G.name + ImportISYBAU96Manager.rmStr.GetString("Funbef");
-        row_FlaecheK.flaechentyp = 1;
+        row_FlaecheK.flaechentyp = (int)Evdania.Kosim.Data.Inventory.FlaecheKind.unbefestigt;
         intGebietsauslass = this.GetZielRelation(ref manager, row_G.gebietsauslass.ToString());
         row_FlaecheK.IDParametersatzAbfluss = Randbedingungen.Parameterunbefestigt;
 
