@@ -181,9 +181,9 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      MuldeNode einzeleinleiter = MuldeNode.Create(Mulde.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
-      einzeleinleiter.Location = GetInsertLocation();
-      Add(einzeleinleiter);
+      MuldeNode mulde = MuldeNode.Create(Mulde.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
+      mulde.Location = GetInsertLocation();
+      Add(mulde);
     }
 
     public void InsertRigole()
@@ -192,9 +192,9 @@ namespace Evdania.Kosim.View
       {
         return;
       }
-      RigoleNode einzeleinleiter = RigoleNode.Create(Rigole.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
-      einzeleinleiter.Location = GetInsertLocation();
-      Add(einzeleinleiter);
+      RigoleNode rigole = RigoleNode.Create(Rigole.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten));
+      rigole.Location = GetInsertLocation();
+      Add(rigole);
     }
     
     public void InsertRWN()
@@ -722,8 +722,8 @@ namespace Evdania.Kosim.View
 #region Transportelemente
         foreach (KosimInventory.TransportRow row in KosimProject.inventoryManager.dsKosimInventory.Transport)
         {
-          TransportLink eeNode = TransportLink.Create(row);
-          Add(eeNode);
+          TransportLink link = TransportLink.Create(row);
+          Add(link);
           myNumRestore++;
         }
         if (progress != null)
