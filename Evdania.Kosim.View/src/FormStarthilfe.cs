@@ -41,7 +41,7 @@ namespace Evdania.Kosim.View
 				// disk; the loop stops at the first such entry.
 				for(int index = 0; index < mru.RecentFiles.GetLength(0); index++)
 				{
-					letztesProjekt = (string)mru.RecentFiles[index];
+					letztesProjekt = mru.RecentFiles[index];
 					// Empty entries are skipped, because FileInfo throws ArgumentException on an
 					// empty path.
 					if (letztesProjekt.Length > 0)

@@ -864,7 +864,7 @@ namespace Evdania.Kosim.View
           {
             if (port.Input == true)
             {
-              return (int)port.LinksCount;
+              return port.LinksCount;
             }
           }
         }

@@ -476,7 +476,7 @@ namespace Evdania.Kosim.View.Node
 		/// </summary>
 		public override void Paint(Graphics g, GoView view)
 		{
-			SizeF CurrentOrigin = new SizeF((float)BoundingRect.Left, (float)BoundingRect.Top);
+			SizeF CurrentOrigin = new SizeF(BoundingRect.Left, BoundingRect.Top);
 			GraphicsPath gp = GetPath(CurrentOrigin);
 			g.DrawPath(pen, gp);
 			ResetPath();
