@@ -470,34 +470,34 @@ namespace Evdania.Kosim.View.Node
 		{
 			// The copy gets a fresh inventory row, so the duplicate never shares links or layout
 			// data with the original node.
-			RigoleNode e = (RigoleNode)(base.CopyObject(env));
+			RigoleNode copy = (RigoleNode)(base.CopyObject(env));
 
 			int dbId = Rigole.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
 
-			e.UserFlags = dbId;
+			copy.UserFlags = dbId;
 			int i = 0;
 			// find references to the child GoObjects that we need to kept correct
-			foreach (GoObject child in e)
+			foreach (GoObject child in copy)
 			{
 				if (child is KosimNodeLabel)
 				{
 					KosimNodeLabel t = (KosimNodeLabel)child;
-					e.myLabel = t;
+					copy.myLabel = t;
 				}
 				else if (child is RigoleNodePort)
 				{
 					RigoleNodePort p = (RigoleNodePort)child;
-					if (p.Input == true) e.myInPort = p;
+					if (p.Input == true) copy.myInPort = p;
 					else
 					{
 						if(i == 0)
 						{
-							e.myOutPort = p;
+							copy.myOutPort = p;
 							i++;
 						}
 						else
 						{
-							e.myOutPortUeberlauf = p;
+							copy.myOutPortUeberlauf = p;
 							i++;
 						}
 					}
@@ -505,11 +505,11 @@ namespace Evdania.Kosim.View.Node
 				else if (child is GoRectangle)
 				{
 					GoRectangle r = (GoRectangle) child;
-					e.myRectangle = r;
+					copy.myRectangle = r;
 				}
 			}
 			// The layout is read for the new row and written into this node's fields before being
-			// copied to e. After a copy, the source node's nodeDirection, labelPosition and
+			// copied to the copy. After a copy, the source node's nodeDirection, labelPosition and
 			// labelType hold the new row's values.
 			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, dbId, ref loc, 
 						ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
@@ -517,15 +517,15 @@ namespace Evdania.Kosim.View.Node
 			labelPosition = (PositionKind) (labelOrient);
 			labelType = (LabelKind) (labelTypeA);
 
-			e.nodeDirection = nodeDirection;
-			e.labelType = labelType;
+			copy.nodeDirection = nodeDirection;
+			copy.labelType = labelType;
 
-            e.labelPosition = labelPosition;
+            copy.labelPosition = labelPosition;
 
-			e.SetLabel();
-			e.SetLabelPosition();
+			copy.SetLabel();
+			copy.SetLabelPosition();
 
-			return e;
+			return copy;
 		}
 		#endregion
 
@@ -906,11 +906,11 @@ namespace Evdania.Kosim.View.Node
 
 		public override GoObject CopyObject(GoCopyDictionary env)
 		{
-			RigoleNodePort e = (RigoleNodePort) (base.CopyObject(env));
+			RigoleNodePort copy = (RigoleNodePort) (base.CopyObject(env));
 
-			if (e != null)
-				e.Brush = KosimNodePort.FreeBrush;
-			return e;
+			if (copy != null)
+				copy.Brush = KosimNodePort.FreeBrush;
+			return copy;
 		}
 
 		#region Properties
