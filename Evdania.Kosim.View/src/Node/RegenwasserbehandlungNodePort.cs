@@ -54,14 +54,14 @@ namespace Evdania.Kosim.View.Node
     public override GoObject CopyObject(GoCopyDictionary env)
 
     {
-      RegenwasserbehandlungNodePort obj = (RegenwasserbehandlungNodePort)base.CopyObject(env);
+      RegenwasserbehandlungNodePort copy = (RegenwasserbehandlungNodePort)base.CopyObject(env);
 
-      if (obj != null)
+      if (copy != null)
       {
-        obj.Brush = FreeBrush; // healthyBrush;
+        copy.Brush = FreeBrush; // healthyBrush;
       }
 
-      return obj;
+      return copy;
     }
 
     //---------------------------------------------------------------------------------------

@@ -53,15 +53,15 @@ namespace Evdania.Kosim.View.Node
     public override GoObject CopyObject(GoCopyDictionary env)
 
     {
-      RegenwassernutzungNodePort obj = (RegenwassernutzungNodePort)base.CopyObject(env);
+      RegenwassernutzungNodePort copy = (RegenwassernutzungNodePort)base.CopyObject(env);
 
-      if (obj != null)
+      if (copy != null)
       {
-        // The brush is set on obj, the copy, not on this, the copy source.
-        obj.Brush = FreeBrush; // healthyBrush;
+        // The brush is set on the copy, not on this, the copy source.
+        copy.Brush = FreeBrush; // healthyBrush;
       }
 
-      return obj;
+      return copy;
     }
 
     //---------------------------------------------------------------------------------------
