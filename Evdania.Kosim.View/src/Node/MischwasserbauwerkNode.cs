@@ -933,14 +933,14 @@ namespace Evdania.Kosim.View.Node
 				// flow added, formatted with up to two decimals, e.g. 12.5.
 				if (myTyp == MischwasserbauwerktypKind.RUE)
 				{
-					if (MischwasserbauwerkRow.TypDrosselabfluss == 0) labelText = String.Format(" {0} \n {3} [{4}]={2:#####0.0#} \n",   MischwasserbauwerkRow.Bezeichnung, MischwasserbauwerkRow.Volumen, MischwasserbauwerkRow.DrosselleistungKonstant, MainForm.Rm.GetString("DrosselabflussKurz"), MainForm.Rm.GetString("LiterProSekunde"));
+					if (MischwasserbauwerkRow.TypDrosselabfluss == (int)TypDrosselabflussMischwasserbauwerkKind.konstant) labelText = String.Format(" {0} \n {3} [{4}]={2:#####0.0#} \n",   MischwasserbauwerkRow.Bezeichnung, MischwasserbauwerkRow.Volumen, MischwasserbauwerkRow.DrosselleistungKonstant, MainForm.Rm.GetString("DrosselabflussKurz"), MainForm.Rm.GetString("LiterProSekunde"));
 					else                                                labelText = String.Format(" {0} \n",                                      MischwasserbauwerkRow.Bezeichnung, MischwasserbauwerkRow.Volumen, MischwasserbauwerkRow.DrosselleistungKonstant, MainForm.Rm.GetString("DrosselabflussKurz"), MainForm.Rm.GetString("LiterProSekunde"));
 				}
 				else
 				{
 					// Other types show volume as a whole number of cubic metres, e.g. 350; the
 					// throttle flow line appears only when TypDrosselabfluss is 0.
-					if (MischwasserbauwerkRow.TypDrosselabfluss == 0) labelText = String.Format(" {0} \n {3} [m³]={1:#####0} \n {4} [{5}]={2:#####0.0#} \n", MischwasserbauwerkRow.Bezeichnung, MischwasserbauwerkRow.Volumen, MischwasserbauwerkRow.DrosselleistungKonstant, MainForm.Rm.GetString("VolumenKurz"), MainForm.Rm.GetString("DrosselabflussKurz"), MainForm.Rm.GetString("LiterProSekunde"));
+					if (MischwasserbauwerkRow.TypDrosselabfluss == (int)TypDrosselabflussMischwasserbauwerkKind.konstant) labelText = String.Format(" {0} \n {3} [m³]={1:#####0} \n {4} [{5}]={2:#####0.0#} \n", MischwasserbauwerkRow.Bezeichnung, MischwasserbauwerkRow.Volumen, MischwasserbauwerkRow.DrosselleistungKonstant, MainForm.Rm.GetString("VolumenKurz"), MainForm.Rm.GetString("DrosselabflussKurz"), MainForm.Rm.GetString("LiterProSekunde"));
 					else                                                labelText = String.Format(" {0} \n {2} [m³]={1:#####0} \n",                 MischwasserbauwerkRow.Bezeichnung, MischwasserbauwerkRow.Volumen, MainForm.Rm.GetString("VolumenKurz"));
 				}
             }
