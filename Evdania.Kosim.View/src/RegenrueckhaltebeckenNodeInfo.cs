@@ -99,9 +99,9 @@ namespace Evdania.Kosim.View
         /// </summary>
         public override void Toggle()
         {
-            bool b;
-            bool c;
-            bool e;
+            bool konstant;
+            bool druckabhaengig;
+            bool gesteuert;
 
             // A user-defined volume curve makes the volume a derived value, so the row is locked.
             if (volKLInfo.Daten.Benutzerdefiniert)
@@ -123,54 +123,54 @@ namespace Evdania.Kosim.View
             else
                 base.PropertyCommands["DrosselleistungKonstantDrossel1"].ReadOnly = false;
 
-            b = false;
-            c = false;
-            e = false;
+            konstant = false;
+            druckabhaengig = false;
+            gesteuert = false;
             // Exactly one group is shown for each throttle. A pressure-dependent throttle shows
             // diameter and coefficient, a controlled one shows the controlling structure and control
             // curve, and every other type shows the constant output.
             switch (this.typDrosselabfluss1)
             {
                 case TypDrosselabflussRegenrueckhaltebeckenKind.druckabhaengig:
-                    c = true;
+                    druckabhaengig = true;
                     break;
                 case TypDrosselabflussRegenrueckhaltebeckenKind.gesteuertDurch:
-                    e = true;
+                    gesteuert = true;
                     break;
                 default:
-                    b = true;
+                    konstant = true;
                     break;
             }
-            base.PropertyCommands["DrosselleistungKonstantDrossel1"].Visible = b;
-            base.PropertyCommands["DurchmesserDrossel1"].Visible = c;
-            base.PropertyCommands["BeiwertDrossel1"].Visible = c;
-            base.PropertyCommands["GesteuertDurchDrossel1"].Visible = e;
-            base.PropertyCommands["SteuerkennlinieDrossel1"].Visible = e;
+            base.PropertyCommands["DrosselleistungKonstantDrossel1"].Visible = konstant;
+            base.PropertyCommands["DurchmesserDrossel1"].Visible = druckabhaengig;
+            base.PropertyCommands["BeiwertDrossel1"].Visible = druckabhaengig;
+            base.PropertyCommands["GesteuertDurchDrossel1"].Visible = gesteuert;
+            base.PropertyCommands["SteuerkennlinieDrossel1"].Visible = gesteuert;
             // The throttle curve is hidden for a controlled throttle, because it is driven by its
             // control curve instead.
-            base.PropertyCommands["Drosselkennlinie1"].Visible = bExpertenmodus && !e;
+            base.PropertyCommands["Drosselkennlinie1"].Visible = bExpertenmodus && !gesteuert;
 
-            b = false;
-            c = false;
-            e = false;
+            konstant = false;
+            druckabhaengig = false;
+            gesteuert = false;
             switch (this.typDrosselabfluss2)
             {
                 case TypDrosselabflussRegenrueckhaltebeckenKind.druckabhaengig:
-                    c = true;
+                    druckabhaengig = true;
                     break;
                 case TypDrosselabflussRegenrueckhaltebeckenKind.gesteuertDurch:
-                    e = true;
+                    gesteuert = true;
                     break;
                 default:
-                    b = true;
+                    konstant = true;
                     break;
             }
-            base.PropertyCommands["DrosselleistungKonstantDrossel2"].Visible = b;
-            base.PropertyCommands["DurchmesserDrossel2"].Visible = c;
-            base.PropertyCommands["BeiwertDrossel2"].Visible = c;
-            base.PropertyCommands["GesteuertDurchDrossel2"].Visible = e;
-            base.PropertyCommands["SteuerkennlinieDrossel2"].Visible = e;
-            base.PropertyCommands["Drosselkennlinie2"].Visible = bExpertenmodus && !e;
+            base.PropertyCommands["DrosselleistungKonstantDrossel2"].Visible = konstant;
+            base.PropertyCommands["DurchmesserDrossel2"].Visible = druckabhaengig;
+            base.PropertyCommands["BeiwertDrossel2"].Visible = druckabhaengig;
+            base.PropertyCommands["GesteuertDurchDrossel2"].Visible = gesteuert;
+            base.PropertyCommands["SteuerkennlinieDrossel2"].Visible = gesteuert;
+            base.PropertyCommands["Drosselkennlinie2"].Visible = bExpertenmodus && !gesteuert;
 
             base.PropertyCommands["GanglinieZulauf"].Visible = ao;
             base.PropertyCommands["GanglinieAblauf"].Visible = ao;
