@@ -13,8 +13,8 @@ namespace Evdania.Kosim.View.DDHelper
     /// </summary>
     class EelStrukturGen:StrukturGenBase
     {
-        public EelStrukturGen(InventoryManager imX)
-            : base(imX)
+        public EelStrukturGen(InventoryManager manager)
+            : base(manager)
         {
             // Default CSB concentration for entries that give none. Here 600 replaces the base
             // default.

@@ -12,8 +12,8 @@ namespace Evdania.Kosim.View.DDHelper
     /// </summary>
     class FlaechenStrukturGen : StrukturGenBase
     {
-        public FlaechenStrukturGen(InventoryManager imX)
-            : base(imX)
+        public FlaechenStrukturGen(InventoryManager manager)
+            : base(manager)
         {
         }
 

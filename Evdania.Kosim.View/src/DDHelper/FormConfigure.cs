@@ -9,11 +9,11 @@ namespace Evdania.Kosim.View.DDHelper
     {
         private InventoryManager im = null;
 
-        public FormConfigure(InventoryManager imX)
+        public FormConfigure(InventoryManager manager)
         {
             // The same InventoryManager instance is handed to every generator, so their changes
             // land directly in the loaded model.
-            im = imX;
+            im = manager;
             InitializeComponent();
 
             // Positionierung des Fensters

@@ -13,7 +13,7 @@ namespace Evdania.Kosim.View.DDHelper
     /// </summary>
     class GebietsStrukturGen : StrukturGenBase
     {
-        public GebietsStrukturGen(InventoryManager imX) : base(imX)
+        public GebietsStrukturGen(InventoryManager manager) : base(manager)
         {
 
         }

@@ -18,9 +18,9 @@ namespace Evdania.Kosim.View.DDHelper
 
         public List<string> Errors = new List<string>();
 
-        public StrukturGenBase(InventoryManager imX)
+        public StrukturGenBase(InventoryManager manager)
         {
-            _im = imX;
+            _im = manager;
         }
 
         /// <summary>
@@ -108,14 +108,14 @@ namespace Evdania.Kosim.View.DDHelper
 
             Errors.Add("Periode " + suchkey + " wurde nicht gefunden, stattdessen Periode 'konstant' gesetzt.");
 
-            int idocnst = Periode.GetIDKonstant(ref manager);
+            int idKonstant = Periode.GetIDKonstant(ref manager);
 
-            if (idocnst == 0)
+            if (idKonstant == 0)
             {
-                idocnst = Periode.CreateKonstant(ref manager);
+                idKonstant = Periode.CreateKonstant(ref manager);
             }
 
-            return idocnst;
+            return idKonstant;
         }
     }
 }

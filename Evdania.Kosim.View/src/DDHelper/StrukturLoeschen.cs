@@ -13,7 +13,7 @@ namespace Evdania.Kosim.View.DDHelper
     /// </summary>
     class StrukturLoeschen : StrukturGenBase
     {
-        public StrukturLoeschen(InventoryManager imX) : base(imX)
+        public StrukturLoeschen(InventoryManager manager) : base(manager)
         {
 
         }

@@ -37,7 +37,7 @@ namespace Evdania.Kosim.View.DDHelper
     /// </summary>
     class TwAbflussGen : StrukturGenBase
     {
-        public TwAbflussGen(InventoryManager imX) : base(imX)
+        public TwAbflussGen(InventoryManager manager) : base(manager)
         {
 
         }
