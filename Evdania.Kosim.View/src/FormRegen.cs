@@ -1073,9 +1073,9 @@ namespace Evdania.Kosim.View
                     if (arrPfadRegen.Length < arrPfadProjekt.Length)
                     {
                         // Ermittlung der Anzahl des hinzufügenden Pfad-Fragmentes.
-                        int lnn = arrPfadProjekt.Length - arrPfadRegen.Length;
+                        int anzahlFragmente = arrPfadProjekt.Length - arrPfadRegen.Length;
                         // Falls Daten im Ausgangsordner selbst: den aktuellen Ordner im resultierenden Pfad mitberücksichtigen!
-                        for (int i = 0; i < lnn; i++)
+                        for (int i = 0; i < anzahlFragmente; i++)
                         {
                             strPfadRegen_rel += @"..\";
                         }

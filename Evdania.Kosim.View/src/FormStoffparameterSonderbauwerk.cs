@@ -332,13 +332,13 @@ namespace Evdania.Kosim.View
 			try
 			{
 				// Clamps the entered value to 0..100; anything that cannot be converted becomes 0.
-				double d = Convert.ToDouble(e.Column.DataColumn.Value);
+				double wert = Convert.ToDouble(e.Column.DataColumn.Value);
 				
-				if( d < 0.0d )
+				if( wert < 0.0d )
 				{
 					e.Column.DataColumn.Value = 0.0d;
 				}
-				else if( d > 100.0d )
+				else if( wert > 100.0d )
 				{
 					e.Column.DataColumn.Value = 100.0d;
 				}
