@@ -4,7 +4,7 @@ namespace Evdania.Kosim.Misc.Bemessung
 {
 	/// <summary>
 	/// Bemessung eines Bauwerks nach A 128 (bzw. im Modus fiktives Zentralbecken). The worksheet's design
-	/// formulas are not part of the first commit and no part holds them: Calculate marks the row as not
+	/// formulas are not included: Calculate marks the row as not
 	/// designed (status -1 with its reason) and leaves its values as they are.
 	/// </summary>
 	public class A128
