@@ -895,7 +895,7 @@ namespace Evdania.Kosim.View.Node
 			// Subhint 1001 is the one that triggers persisting. Nothing is written while
 			// bInInitialize is set, without an inventory, or for id 0, so loading a node does not
 			// write back into the inventory.
-			if (subhint == 1001 && !bInInitialize && KosimProject.inventoryManager != null
+			if (subhint == GoObject.ChangedBounds && !bInInitialize && KosimProject.inventoryManager != null
 				&& UserFlags != 0)
 			{
 				KosimSystemScreen.SetElevationData(ref KosimProject.inventoryManager, this.UserFlags,

@@ -825,7 +825,7 @@ namespace Evdania.Kosim.View.Node
 			base.Changed(subhint, oldInt, oldVal, oldRect, newInt, newVal, newRect);
 			// Only subhint 1001 leads to a save of position and orientation; all other changes are
 			// ignored here.
-			if (subhint != 1001) return;
+			if (subhint != GoObject.ChangedBounds) return;
 			// During Initialize, setting Location and sizes raises change notifications; skipping
 			// them keeps values read from the inventory from being written straight back.
 			if (bInInitialize) return;

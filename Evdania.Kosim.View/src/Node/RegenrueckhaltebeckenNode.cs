@@ -589,7 +589,7 @@ namespace Evdania.Kosim.View.Node
             // Nur wenn in Position bzw. Richtung geändert wurde
             // soll das abgespeichert werden.
 
-            if (subhint == 1001 &&
+            if (subhint == GoObject.ChangedBounds &&
                 (!bInInitialize) && (KosimProject.inventoryManager != null) &&
                 UserFlags != 0)
             {

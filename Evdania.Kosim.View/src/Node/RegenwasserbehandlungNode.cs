@@ -497,7 +497,7 @@ namespace Evdania.Kosim.View.Node
         public override void Changed(int subhint, int oldInt, object oldVal, RectangleF oldRect, int newInt, object newVal, RectangleF newRect)
         {
             // Layout is saved only outside Initialize, with an inventory present and a nonzero id.
-            if (subhint == 1001
+            if (subhint == GoObject.ChangedBounds
                 && !bInInitialize 
                 && KosimProject.inventoryManager != null 
                 && UserFlags != 0)
