@@ -1417,14 +1417,14 @@ namespace Evdania.Kosim.View
 		}
 
         /// <summary>
-        /// Writes the type code to the row. Code 6 is the same value tested in GetData for the
-        /// backwater reset, and for it the volume start value is removed from parameter
+        /// Writes the type code to the row. For a RUE, the type also tested in GetData for the
+        /// backwater reset, the volume start value is removed from parameter
         /// optimisation, because such a structure's volume is fixed at zero.
         /// </summary>
         private void UpdateBauwerksTyp(int bauwerksTyp)
         {
             row.mischwasserbauwerktyp = bauwerksTyp;
-            if (bauwerksTyp == 6)
+            if (bauwerksTyp == (int)MischwasserbauwerktypKind.RUE)
             {
                 OptimierungSet.Delete(ref KosimProject.inventoryManager,
                     (int)KosimObjekt.Objekttyp.MISCHWASSERBAUWERK,
