@@ -808,8 +808,8 @@ namespace Evdania.Kosim.View
                         // whatever the import reached.
                         if (ex.HResult == -2146233079)
                         {
-                            var vbR = MessageBox.Show(Properties.Resources.KeinAccessTreiberInstalliert + Environment.NewLine + Environment.NewLine + Properties.Resources.OpenDownloadSeite, Properties.Resources.Fehler, MessageBoxButtons.YesNo, MessageBoxIcon.Error);
-                            if (vbR == System.Windows.Forms.DialogResult.Yes)
+                            var result = MessageBox.Show(Properties.Resources.KeinAccessTreiberInstalliert + Environment.NewLine + Environment.NewLine + Properties.Resources.OpenDownloadSeite, Properties.Resources.Fehler, MessageBoxButtons.YesNo, MessageBoxIcon.Error);
+                            if (result == System.Windows.Forms.DialogResult.Yes)
                             {
                                 GlobalHelper h = new GlobalHelper();
                                 h.StartBrowser("https://www.microsoft.com/de-DE/download/details.aspx?id=54920");
