@@ -322,7 +322,7 @@ namespace Evdania.Kosim.Data.Inventory
 
             #region EnforceConstraints = false
 
-            /* enable to prevent validation errors described in task 125443, 
+            /* enable to prevent validation errors, 
              * however this might be a performance loss */
             manager.dsKosimInventory.EnforceConstraints = false;
 
@@ -571,7 +571,7 @@ namespace Evdania.Kosim.Data.Inventory
 
             #region EnforceConstraints = true
 
-            /* enable to prevent validation errors described in task 125443, 
+            /* enable to prevent validation errors, 
              * however this might be a performance loss  */
             manager.dsKosimInventory.EnforceConstraints = true;
             #endregion
