@@ -133,8 +133,8 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 while (elemEnum.MoveNext())
                 {
-                    KosimInventory.RegenrueckhaltebeckenRow rowMwb = elemEnum.Current;
-                    rowMwb.Aabgem = GetAabgeminDirekt(dsKosimInventory, rowMwb.id);
+                    KosimInventory.RegenrueckhaltebeckenRow rowRRB = elemEnum.Current;
+                    rowRRB.Aabgem = GetAabgeminDirekt(dsKosimInventory, rowRRB.id);
                 }
             }
         }
@@ -145,15 +145,15 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         public static double GetAabgeminDirekt(KosimInventory dsKosimInventory, int idBauwerk)
         {
-            double abefDummy1 = 0, aabgemDummy2 = 0, befmalFaktorDummy = 0;
+            double abefDummy1 = 0, aabgem = 0, befmalFaktorDummy = 0;
 
             //alle Transportstrecken, die in das Bauwerk hineinfuehren
             foreach (KosimInventory.TransportRow row in dsKosimInventory.Transport.Where(x => x.IDZiel == idBauwerk).ToList())
             {
-                Transport.GetFd(dsKosimInventory, row.id, true, ref abefDummy1, ref aabgemDummy2, ref befmalFaktorDummy);
+                Transport.GetFd(dsKosimInventory, row.id, true, ref abefDummy1, ref aabgem, ref befmalFaktorDummy);
             }
 
-            return aabgemDummy2;
+            return aabgem;
         }
 
         #region Operationen ***************************************************
@@ -901,16 +901,16 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 while (elemEnum.MoveNext())
                 {
-                    KosimInventory.RegenrueckhaltebeckenRow frmRRB = elemEnum.Current;
+                    KosimInventory.RegenrueckhaltebeckenRow rowRRB = elemEnum.Current;
 
                     // Only positive targets are resolved, so 0 and the negative values set during
                     // graphic conversion leave NameZiel unchanged.
-                    if (frmRRB.IDZiel > 0)
+                    if (rowRRB.IDZiel > 0)
                     {
                         // IDZiel points to a transport link, so the name shown is that of the
                         // structure the link leads to.
-                        int idBauwerk = Transport.GetIDZiel(ref manager, frmRRB.IDZiel);
-                        frmRRB.NameZiel = KosimSystem.GetBezeichnung(ref manager, idBauwerk);
+                        int idBauwerk = Transport.GetIDZiel(ref manager, rowRRB.IDZiel);
+                        rowRRB.NameZiel = KosimSystem.GetBezeichnung(ref manager, idBauwerk);
                     }
                 }
             }
@@ -936,9 +936,9 @@ namespace Evdania.Kosim.Data.Inventory
         {
             // The elevation data is stored even when the basin has no target or does not exist.
             KosimSystemScreen.SetElevationData(ref manager, id, loc, (int)richtung);
-            KosimInventory.RegenrueckhaltebeckenRow calcRRB = Get(ref manager, id);
+            KosimInventory.RegenrueckhaltebeckenRow rowRRB = Get(ref manager, id);
 
-            if (calcRRB != null && calcRRB.IDZiel != 0)
+            if (rowRRB != null && rowRRB.IDZiel != 0)
             {   //null: Element existiert nicht!
                 // The position is set from the grid level times the object size, for example level
                 // 3 at size 40 gives 120. This happens only when a target exists, otherwise loc
@@ -946,7 +946,7 @@ namespace Evdania.Kosim.Data.Inventory
                 loc.Y = ebeneY * objectsize;
                 loc.X = ebeneX * objectsize;
 
-                KosimInventory.TransportRow transportRow = Transport.Get(ref manager, calcRRB.IDZiel);
+                KosimInventory.TransportRow transportRow = Transport.Get(ref manager, rowRRB.IDZiel);
                 if (transportRow != null)
                 {
                     // Returns the structure behind the outflow link, not the link itself. It
