@@ -369,9 +369,9 @@ namespace Evdania.Kosim.Data.Inventory
 		{
 		    // This returns true only if no row has the corrected name yet. Use it for a name that
 		    // is not in the table.
-		    var intrw_e = manager.dsKosimInventory.Regenwasserbehandlung.FirstOrDefault(
+		    var findRow = manager.dsKosimInventory.Regenwasserbehandlung.FirstOrDefault(
 				e => string.Equals(e.Bezeichnung, KosimObjekt.CorrectFindStringName(bezeichnung), StringComparison.Ordinal));
-            if (intrw_e == null)
+            if (findRow == null)
 		        return true;
 
 			return false;
@@ -1168,17 +1168,17 @@ namespace Evdania.Kosim.Data.Inventory
 		/// <returns></returns>
 		public static ArrayList GetFirstElementsWithoutGKK(ref InventoryManager manager)
 		{
-			ArrayList als = new ArrayList(10);
+			ArrayList list = new ArrayList(10);
 
 			foreach (KosimInventory.RegenwasserbehandlungRow row in manager.dsKosimInventory.Regenwasserbehandlung)
 			{
 				// A structure is listed when it has no linked objects. Its coordinates are not
 				// looked at here.
 				if (Transport.GetLinkedObjects(ref manager, row.id).Length == 0)
-					als.Add(row.id);
+					list.Add(row.id);
 			}
 
-			return als;
+			return list;
 		}
 
 		/// <summary>
@@ -1814,9 +1814,9 @@ namespace Evdania.Kosim.Data.Inventory
 		internal static void RefreshBindingForMerge(ref InventoryManager myInventoryManager, int idObject)			
 		{
 			// The id is compared through a quoted string in the Select expression.
-			DataRow[] _newRows = myInventoryManager.dsKosimInventory.Regenwasserbehandlung.Select("id = '" + idObject.ToString() + "'");
+			DataRow[] rows = myInventoryManager.dsKosimInventory.Regenwasserbehandlung.Select("id = '" + idObject.ToString() + "'");
 
-			foreach (KosimInventory.RegenwasserbehandlungRow row in _newRows)
+			foreach (KosimInventory.RegenwasserbehandlungRow row in rows)
 			{
 				// Each link column is passed through the merge binding table so that it points to
 				// the object's id after the merge.
