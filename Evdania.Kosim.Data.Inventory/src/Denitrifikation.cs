@@ -147,10 +147,9 @@ namespace Evdania.Kosim.Data.Inventory
         {
             // Returns the first match only; if a plant has several stages the rest are not
             // returned, and null when there is none.
-            var resultDenitrifikation = (from r in dsKosimInventory.Denitrifikation
-                                      where r.IDKlaeranlage == idKA
-                                      select r).FirstOrDefault();
-            return resultDenitrifikation;
+            return (from r in dsKosimInventory.Denitrifikation
+                    where r.IDKlaeranlage == idKA
+                    select r).FirstOrDefault();
         }
 
         public static KosimInventory.DenitrifikationRow GetFirst(ref InventoryManager manager)

@@ -570,14 +570,13 @@ namespace Evdania.Kosim.Data.Inventory
         {
             // Only areas without a Gebiet (IDGebiet 0) have a target of their own, so only they
             // are listed.
-            var result = manager.dsKosimInventory.Flaeche.Where(item => (item.IDGebiet == 0)).Select(item => new Systemelement
+            return manager.dsKosimInventory.Flaeche.Where(item => (item.IDGebiet == 0)).Select(item => new Systemelement
             {
                 id = item.id,
                 bez = item.Bezeichnung,
                 typ = KosimObjekt.Objekttyp.FLAECHE,
                 idZiel = item.IDZiel
             }).ToList();
-            return result;
         }
 
 

@@ -305,12 +305,10 @@ namespace Evdania.Kosim.Data.Inventory
         public static KosimInventory.MischwasserbauwerkRow Get(ref InventoryManager manager, int id)
         {
             // SingleOrDefault throws if two rows share the id, and returns null if none does.
-            var row = ((IEnumerable<KosimInventory.MischwasserbauwerkRow>)
+            return ((IEnumerable<KosimInventory.MischwasserbauwerkRow>)
                 (from element in manager.dsKosimInventory.Mischwasserbauwerk
                  where element.id == id
                  select element)).SingleOrDefault<KosimInventory.MischwasserbauwerkRow>();
-
-            return row;
         }
 
         /// <summary>
@@ -340,9 +338,7 @@ namespace Evdania.Kosim.Data.Inventory
         public static KosimInventory.MischwasserbauwerkRow GetByName(KosimInventory dsKosimInventory, string name)
         {
             // With duplicate names the first match is returned; null if none.
-            var row = (dsKosimInventory.Mischwasserbauwerk.Where(geb => geb.Bezeichnung == name)).FirstOrDefault();
-
-            return row;
+            return (dsKosimInventory.Mischwasserbauwerk.Where(geb => geb.Bezeichnung == name)).FirstOrDefault();
         }
 
         /// <summary>
@@ -494,10 +490,8 @@ namespace Evdania.Kosim.Data.Inventory
         /// <returns>Liste der Systemelemente die als Ziel verwendet werden können.</returns>
         public static List<Systemelement> SystemelementeWithIDZiel(ref InventoryManager manager)
         {
-            List<Systemelement> systemelement = ((from item in manager.dsKosimInventory.Mischwasserbauwerk
-                                                  select new Systemelement { id = item.id, bez = item.Bezeichnung, typ = Objekttyp.MISCHWASSERBAUWERK, idZiel = item.IDZiel })).ToList();
-
-            return systemelement;
+            return ((from item in manager.dsKosimInventory.Mischwasserbauwerk
+                     select new Systemelement { id = item.id, bez = item.Bezeichnung, typ = Objekttyp.MISCHWASSERBAUWERK, idZiel = item.IDZiel })).ToList();
         }
 
         /// <summary>

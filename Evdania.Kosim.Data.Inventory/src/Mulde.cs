@@ -184,14 +184,13 @@ namespace Evdania.Kosim.Data.Inventory
     /// </summary>
     public static List<Systemelement> SystemelementeWithIDZiel(ref InventoryManager manager)
     {
-      List<Systemelement> l = manager.dsKosimInventory.Mulde.Select(item => new Systemelement
+      return manager.dsKosimInventory.Mulde.Select(item => new Systemelement
         {
           id = item.id,
           bez = item.Bezeichnung,
           typ = Objekttyp.MULDE,
           idZiel = item.IDZiel
         }).ToList();
-      return l;
     }
     /// <summary>
     /// Selektiert manager.dsKosimInventory.Tables["Mulde"] nach Systemelement-Bezeichnung

@@ -359,9 +359,8 @@ namespace Evdania.Kosim.Data.Inventory
             // converted for the integer column.
             string expression = "IDZiel = '" + id.ToString() + "'";
             string sortOrder = "Bezeichnung";
-            DataRow[] foundRows = manager.dsKosimInventory.Transportelement.Select(
+            return manager.dsKosimInventory.Transportelement.Select(
               expression, sortOrder);
-            return foundRows;
         }
 
 

@@ -169,14 +169,13 @@ namespace Evdania.Kosim.Data.Inventory
 
         public static List<Systemelement> SystemelementeWithIDZiel(ref InventoryManager manager)
         {
-            List<Systemelement> myElementList = manager.dsKosimInventory.Einleitstelle.Select(item => new Systemelement
+            return manager.dsKosimInventory.Einleitstelle.Select(item => new Systemelement
             {
                 id = item.id,
                 bez = item.Bezeichnung,
                 typ = Objekttyp.EINLEITSTELLE,
                 idZiel = item.IDZiel
             }).ToList<Systemelement>();
-            return myElementList;
         }
 
         public static bool IsUnique(ref InventoryManager manager, string bezeichnung)
