@@ -246,13 +246,13 @@ namespace Evdania.Kosim.Data.Inventory
             if (Simulationsgrunddaten.Ueberregnung(ref manager) == 0)
             {
                 int idRegen = Simulationsgrunddaten.GetIDRegen(ref manager); // id des Elementes, welches den anzzusetzenden Regen enthält
-                foreach (KosimInventory.EinzeleinleiterRow d in manager.dsKosimInventory.Einzeleinleiter.Rows)
+                foreach (KosimInventory.EinzeleinleiterRow erow in manager.dsKosimInventory.Einzeleinleiter.Rows)
                 {
                     // Only rows without a gauge (0) are filled; an explicitly chosen gauge is
                     // kept.
-                    if (d.IDRegen == 0)
+                    if (erow.IDRegen == 0)
                     {
-                        d.IDRegen = idRegen;
+                        erow.IDRegen = idRegen;
                     }
                 }
             }
@@ -263,11 +263,11 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         public static void SetIDRegenNull(ref InventoryManager manager, int idRegen)
         {
-            foreach (KosimInventory.EinzeleinleiterRow d in manager.dsKosimInventory.Einzeleinleiter.Rows)
+            foreach (KosimInventory.EinzeleinleiterRow erow in manager.dsKosimInventory.Einzeleinleiter.Rows)
             {
                 // Used when a rain gauge is removed, so that no row keeps a dangling reference; 0
                 // means no gauge.
-                if (idRegen == d.IDRegen) { d.IDRegen = 0; }
+                if (idRegen == erow.IDRegen) { erow.IDRegen = 0; }
             }
         }
 
@@ -1308,11 +1308,11 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         internal static void CompleteStoffTW(ref InventoryManager inventoryManager)
         {
-            foreach (KosimInventory.EinzeleinleiterRow e in inventoryManager.dsKosimInventory.Einzeleinleiter.Rows)
+            foreach (KosimInventory.EinzeleinleiterRow erow in inventoryManager.dsKosimInventory.Einzeleinleiter.Rows)
             {
                 // Adds the missing entry for every row without one, e.g. after reading a file that
                 // has no StoffTW data.
-                if (StoffTW.GetByTWID(ref inventoryManager, e.id) == null) { StoffTW.Create(ref inventoryManager, e.id); }
+                if (StoffTW.GetByTWID(ref inventoryManager, erow.id) == null) { StoffTW.Create(ref inventoryManager, erow.id); }
             }
         }
 
