@@ -184,7 +184,7 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         public static int GeneriereAussengebietsdaten(ref InventoryManager manager, int idGebiet, bool bAusEditor)
         {
-            KosimInventory.GenerierungGebietsdatenRow genGebietsdatenRow = (KosimInventory.GenerierungGebietsdatenRow)GenerierungGebietsdaten.Get(ref manager);
+            KosimInventory.GenerierungGebietsdatenRow genGebietsdatenRow = GenerierungGebietsdaten.Get(ref manager);
             int idFlaeche = 0;
             if (genGebietsdatenRow != null)
             {

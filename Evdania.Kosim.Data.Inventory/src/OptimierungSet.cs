@@ -141,7 +141,7 @@ namespace Evdania.Kosim.Data.Inventory
 
             // SingleOrDefault throws if more than one row matches the type, object and attribute,
             // which Create prevents by refusing duplicates.
-            KosimInventory.OptimierungSetRow row = (KosimInventory.OptimierungSetRow)manager.dsKosimInventory.OptimierungSet.Where(elem => elem.Typ == typ && elem.IDObjekt == idObjekt && elem.AttributAsInt == attribut).SingleOrDefault();
+            KosimInventory.OptimierungSetRow row = manager.dsKosimInventory.OptimierungSet.Where(elem => elem.Typ == typ && elem.IDObjekt == idObjekt && elem.AttributAsInt == attribut).SingleOrDefault();
             if (row != null && wert != row.Wert)
             {
                 row.Wert = wert;

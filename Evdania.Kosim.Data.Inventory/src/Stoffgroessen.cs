@@ -66,7 +66,7 @@ namespace Evdania.Kosim.Data.Inventory
             KosimSystem.Create(ref manager, Objekttyp.STOFFGROESSEN, out id);
 
             // neue Datenzeile erzeugen
-            KosimInventory.StoffgroessenRow row = (KosimInventory.StoffgroessenRow)manager.dsKosimInventory.Stoffgroessen.NewStoffgroessenRow();
+            KosimInventory.StoffgroessenRow row = manager.dsKosimInventory.Stoffgroessen.NewStoffgroessenRow();
 
             // Defaultwerte setzen
             // für Stoffgröße 1-5 (CSB, AFS63, BSB, KN, Phosphor) Standardwerte zuweisen 
@@ -593,7 +593,7 @@ namespace Evdania.Kosim.Data.Inventory
         {
             // This row is never added to the table. It only supplies the field types for the
             // header. For example, the id column becomes the localized "id" label plus "_Int32".
-            KosimInventory.StoffgroessenRow row = (KosimInventory.StoffgroessenRow)manager.dsKosimInventory.Stoffgroessen.NewStoffgroessenRow();
+            KosimInventory.StoffgroessenRow row = manager.dsKosimInventory.Stoffgroessen.NewStoffgroessenRow();
             RowInit(ref row);
 
             csv.WriteString("HEADER_Stoffgroessen"); // Kennung für Stoffgroessen
