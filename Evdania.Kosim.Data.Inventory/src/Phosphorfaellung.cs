@@ -285,7 +285,7 @@ namespace Evdania.Kosim.Data.Inventory
         {
             foreach (KosimInventory.PhosphorfaellungRow row in manager.dsKosimInventory.Phosphorfaellung.Rows)
             {
-                bin.Write((int)strHeader);
+                bin.Write(strHeader);
                 bin.Write(row.id);
                 bin.Write(row.Bezeichnung);
                 bin.Write(row.Beschreibung);

@@ -207,7 +207,7 @@ namespace Evdania.Kosim.Data.Inventory
       // A null manager counts as no static backwater.
       if (manager == null)
         return false;
-      if ((manager.dsKosimInventory.Simulationsgrunddaten.Count > 0) && (bool)manager.dsKosimInventory.Simulationsgrunddaten[0].StatRueckstauInHaltung)
+      if ((manager.dsKosimInventory.Simulationsgrunddaten.Count > 0) && manager.dsKosimInventory.Simulationsgrunddaten[0].StatRueckstauInHaltung)
         return true;
       return false;
     }

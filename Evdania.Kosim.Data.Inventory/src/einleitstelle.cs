@@ -529,8 +529,8 @@ namespace Evdania.Kosim.Data.Inventory
                 {
                     // Position is a grid cell scaled by the object size, for example layer 3 and
                     // column 2 with size 40 give Y = 120, X = 80.
-                    loc.Y = ebeneY * (int)objectsize;
-                    loc.X = ebeneX * (int)objectsize;
+                    loc.Y = ebeneY * objectsize;
+                    loc.X = ebeneX * objectsize;
                     // Provisorisch
                     KosimInventory.TransportRow nextRow = Transport.Get(ref manager, myRow.IDZiel);
                     if (nextRow != null)
