@@ -1479,7 +1479,7 @@ namespace Evdania.Kosim.Data.Inventory
                 KosimInventory.SimulationsgrunddatenRow simdaten = (KosimInventory.SimulationsgrunddatenRow)(simgd.Rows[0]);
                 // Gesim needs DeltaT 5 together with TypDeltaT 2. Per the summary this is a 5
                 // minute step. Any other combination is one error.
-                if ((simdaten.DeltaT != 5) || (simdaten.TypDeltaT != 2))
+                if ((simdaten.DeltaT != 5) || (simdaten.TypDeltaT != (int)DeltaTKind.m))
                 {
                     Protokoll.SetRow(Meldungstyp.Fehler, KosimObjektX.Klaeranlage, KosimObjektX.Simulationsgrunddaten, KosimObjektX.GesimZeitschrittNur5min);
                     return 1;
