@@ -682,7 +682,7 @@ namespace Evdania.Kosim.Data.Inventory
             }
 
             //KLAEREBERLAUF
-            if(row.TypUeberlauf == 0)
+            if(row.TypUeberlauf == (int)TypUeberlaufRegenwasserbehandlungKind.Becken)
                 row.IDKlaerueberlauf = row.IDBeckenueberlauf;
             else
                 row.IDBeckenueberlauf = row.IDKlaerueberlauf;
