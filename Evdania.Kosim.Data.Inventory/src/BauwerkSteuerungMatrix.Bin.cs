@@ -56,7 +56,7 @@ namespace Evdania.Kosim.Data.Inventory
             foreach (KosimInventory.BauwerkSteuerungMatrixRow row in manager.dsKosimInventory.BauwerkSteuerungMatrix.Rows)
             {
                 // Kennung
-                bin.Write(143);
+                bin.Write((int)Objekttyp.BAUWERKSTEUERUNGMATRIX);
                 bin.Write(row.id);
                 bin.Write(row.zeilenanzahl);
                 bin.Write(row.spaltenanzahl);

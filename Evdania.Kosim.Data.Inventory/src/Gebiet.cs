@@ -778,7 +778,7 @@ namespace Evdania.Kosim.Data.Inventory
                 KosimInventory.GebietRow row = (KosimInventory.GebietRow)dr;
                 // The record marker comes before each area so the reader can tell which object
                 // follows.
-                bin.Write(151);
+                bin.Write((int)Objekttyp.GEBIET);
                 bin.Write(row.id);
                 bin.Write(row.gebietstyp);
                 bin.Write(row.Bezeichnung);

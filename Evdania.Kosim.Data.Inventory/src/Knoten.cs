@@ -353,7 +353,7 @@ namespace Evdania.Kosim.Data.Inventory
       {
         // 154 is the object-type tag written before each record. The same number identifies
         // junction rows in KosimSystem.typk further down.
-        bin.Write(154);
+        bin.Write((int)Objekttyp.KNOTEN);
         bin.Write(row.id);
         bin.Write(row.Bezeichnung);
         bin.Write(row.Beschreibung);

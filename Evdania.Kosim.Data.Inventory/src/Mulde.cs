@@ -470,7 +470,7 @@ namespace Evdania.Kosim.Data.Inventory
       foreach (KosimInventory.MuldeRow row in manager.dsKosimInventory.Mulde.Rows)
       {
         // Record tag that marks a Mulde row in the binary stream. It is not part of the row data.
-        bin.Write(157);
+        bin.Write((int)Objekttyp.MULDE);
 
         bin.Write(row.id);
         bin.Write(row.Bezeichnung);

@@ -491,7 +491,7 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 // Every record starts with this fixed type marker, and the reader's dispatcher is
                 // expected to consume it before calling Read.
-                bin.Write(179);	// Typkennung des Objekts
+                bin.Write((int)Objekttyp.OPTIMIERUNG_KRITERIUM);	// Typkennung des Objekts
                 bin.Write(row.id);						// id des Objekts
                 bin.Write(row.typk);
                 bin.Write(row.Typ);

@@ -463,7 +463,7 @@ namespace Evdania.Kosim.Data.Inventory
 			{
 				// 145 is the record tag written ahead of each gauge. The reader must consume it
 				// before calling Read.
-				bin.Write(145);
+				bin.Write((int)Objekttyp.REGENSCHREIBER);
 				bin.Write(row.id);
 				bin.Write(row.regenformat);
 				bin.Write(row.Bezeichnung);

@@ -412,7 +412,7 @@ namespace Evdania.Kosim.Data.Inventory
         // Record type marker that precedes each row in the binary stream; the reader dispatching
         // on it must agree on this value, and the field order below must match the binary Read
         // method exactly.
-        bin.Write(161);
+        bin.Write((int)Objekttyp.REGENWASSERNUTZUNG);
         bin.Write(row.id);
         bin.Write(row.Bezeichnung);
         bin.Write(row.Beschreibung);

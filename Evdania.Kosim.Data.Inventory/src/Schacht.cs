@@ -465,7 +465,7 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 // Every record begins with this marker; the binary Read expects the caller to have
                 // consumed it before calling.
-                bin.Write(152);
+                bin.Write((int)Objekttyp.SCHACHT);
                 bin.Write(rS.id);
                 bin.Write(rS.Bezeichnung);
                 bin.Write(rS.Beschreibung);

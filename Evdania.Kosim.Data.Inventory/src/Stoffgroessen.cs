@@ -637,7 +637,7 @@ namespace Evdania.Kosim.Data.Inventory
                 {
                     // Record tag written ahead of each pollutant record, followed by id,
                     // Bezeichnung and Beschreibung.
-                    bin.Write(115);
+                    bin.Write((int)Objekttyp.STOFFGROESSEN);
                     bin.Write(row.id);
                     bin.Write(row.Bezeichnung);
                     bin.Write(row.Beschreibung);

@@ -361,7 +361,7 @@ namespace Evdania.Kosim.Data.Inventory
 				// Record tag written before each row so a reader can tell what kind of record
 				// follows; the field order below must match the binary Read exactly, since there
 				// are no field names in the stream.
-				bin.Write(190);
+				bin.Write((int)Objekttyp.TRANSPORTELEMENTGERINNE);
 
 				bin.Write(row.id);
 				bin.Write(row.IDTransportelement);

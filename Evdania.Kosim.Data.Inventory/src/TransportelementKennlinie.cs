@@ -342,7 +342,7 @@ namespace Evdania.Kosim.Data.Inventory
                 // The fixed value written before each row is not read back by the binary Read
                 // overload. The caller must consume it before calling Read, and the two sides must
                 // use the same value.
-                bin.Write(191);
+                bin.Write((int)Objekttyp.TRANSPORTELEMENTKENNLINIE);
                 bin.Write(row.id);
                 bin.Write(row.IDTransportelement);
                 bin.Write(row.Wasserstand);

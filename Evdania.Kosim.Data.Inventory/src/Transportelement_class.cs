@@ -670,7 +670,7 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 // Each record starts with the type marker 189, which the caller reads to pick this
                 // reader; the marker is therefore not read in the binary Read method.
-                bin.Write(189);
+                bin.Write((int)Objekttyp.TRANSPORTELEMENT);
                 bin.Write(row.id);
                 bin.Write(row.Bezeichnung);
                 bin.Write(row.Beschreibung);

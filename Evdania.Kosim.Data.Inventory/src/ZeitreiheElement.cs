@@ -203,7 +203,7 @@ namespace Evdania.Kosim.Data.Inventory
 
                 // This integer is the record tag for an element. Its layout must match the binary
                 // Read: id, the parent id, the object id, then the streams.
-                bin.Write(141);
+                bin.Write((int)Objekttyp.ZEITREIHEELEMENT);
 
                 bin.Write(myZeitreiheElement.id);
 

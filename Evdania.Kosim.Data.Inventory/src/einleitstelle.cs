@@ -339,7 +339,7 @@ namespace Evdania.Kosim.Data.Inventory
             {
                 // A fixed record marker precedes each row; Read starts at the id, so the marker
                 // must be read and matched by the caller before Read is called.
-                bin.Write(153);
+                bin.Write((int)Objekttyp.EINLEITSTELLE);
                 bin.Write(myRow.id);
                 bin.Write(myRow.Bezeichnung);
                 bin.Write(myRow.Beschreibung);
