@@ -23,10 +23,10 @@ namespace Evdania.Kosim.Data.Inventory
             string ext = fiFile.Extension;
 
             int iPunkt = fiFile.FullName.IndexOf(ext, 0);
-            StringBuilder t = new StringBuilder(fiFile.FullName.Remove(iPunkt, ext.Length));
-            t.Append('.');
-            t.Append(extension);
-            fiFile = new FileInfo(t.ToString());
+            StringBuilder filename = new StringBuilder(fiFile.FullName.Remove(iPunkt, ext.Length));
+            filename.Append('.');
+            filename.Append(extension);
+            fiFile = new FileInfo(filename.ToString());
         }      
     }
 }
