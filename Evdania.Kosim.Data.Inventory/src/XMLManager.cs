@@ -414,11 +414,11 @@ namespace Evdania.Kosim.Data.Inventory
         internal void Write()
         {
             // Windows-1252 is built into the .NET Framework, so no code-page provider is needed.
-            Encoding iso = Encoding.GetEncoding("Windows-1252");
+            Encoding encoding = Encoding.GetEncoding("Windows-1252");
 
             // The XmlTextWriter creates or overwrites the project file at once, so a failure
             // during writing can leave it cut short.
-            XmlTextWriter tw = new XmlTextWriter(this.fiFile.FullName, iso);
+            XmlTextWriter tw = new XmlTextWriter(this.fiFile.FullName, encoding);
             
             tw.Formatting = Formatting.Indented;
             tw.IndentChar = '\t';
@@ -525,11 +525,11 @@ namespace Evdania.Kosim.Data.Inventory
         /// </summary>
         internal void WriteVorbelegung()
         {
-            Encoding iso = Encoding.GetEncoding("Windows-1252");
+            Encoding encoding = Encoding.GetEncoding("Windows-1252");
 
             // The default file is written to the path in Defaultfile; changing that static value
             // moves the file for every instance.
-            XmlTextWriter tw = new XmlTextWriter(XMLManager.filenameDefault, iso);
+            XmlTextWriter tw = new XmlTextWriter(XMLManager.filenameDefault, encoding);
             tw.Formatting = Formatting.Indented;
             tw.IndentChar = '\t';
             tw.Indentation = 1;
