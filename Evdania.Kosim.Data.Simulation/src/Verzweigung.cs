@@ -78,25 +78,25 @@ namespace Evdania.Kosim.Data.Simulation
             // Unlike the public overload, this one changes both targets of a branch. When
             // calledFromKnoten is true it goes on through every branch; otherwise it stops after
             // the first branch that had a match.
-            bool api = false;
+            bool found = false;
             foreach (KosimInventory.VerzweigungRow rowNow in manager.dsKosimInventory.Verzweigung.Rows)
             {
                 if (rowNow.IDZiel1 == ID)
                 {
                     rowNow.IDZiel1 = IDZiel;
-                    api = true;
+                    found = true;
                 }
                 if (rowNow.IDZiel2 == ID)
                 {
                     rowNow.IDZiel2 = IDZiel;
-                    api = true;
+                    found = true;
                 }
-                if (api & !calledFromKnoten)
+                if (found & !calledFromKnoten)
                 {
-                    return api;
+                    return found;
                 }
             }
-            return api;
+            return found;
         }
     }
 }
