@@ -436,27 +436,27 @@ namespace Evdania.Kosim.Data.Inventory
             // parameter sets that only lacked a registry row.
             foreach (var rowPAU in manager.dsKosimInventory.ParametersatzAbflussUnbefestigt.Rows)
             {
-                KosimInventory.ParametersatzAbflussUnbefestigtRow xy = rowPAU as KosimInventory.ParametersatzAbflussUnbefestigtRow;
-                if(xy.parametersatztyp ==1)
+                KosimInventory.ParametersatzAbflussUnbefestigtRow parametersatzRow = rowPAU as KosimInventory.ParametersatzAbflussUnbefestigtRow;
+                if(parametersatzRow.parametersatztyp ==1)
                 {
-                    CreateIfNotExists(ref manager, Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT, xy.id);
+                    CreateIfNotExists(ref manager, Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT, parametersatzRow.id);
                 }
             }
             foreach (var rowPAU in manager.dsKosimInventory.ParametersatzAbflussBefestigt.Rows)
             {
-                KosimInventory.ParametersatzAbflussBefestigtRow xy = rowPAU as KosimInventory.ParametersatzAbflussBefestigtRow;
-                if (xy.parametersatztyp == 1)
+                KosimInventory.ParametersatzAbflussBefestigtRow parametersatzRow = rowPAU as KosimInventory.ParametersatzAbflussBefestigtRow;
+                if (parametersatzRow.parametersatztyp == 1)
                 {
-                    CreateIfNotExists(ref manager, Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT, xy.id);
+                    CreateIfNotExists(ref manager, Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT, parametersatzRow.id);
                 }
                 
             }
             foreach (var rowPAU in manager.dsKosimInventory.ParametersatzAbflussNatuerlich.Rows)
             {
-                KosimInventory.ParametersatzAbflussNatuerlichRow xy = rowPAU as KosimInventory.ParametersatzAbflussNatuerlichRow;
-                if (xy.parametersatztyp == 1)
+                KosimInventory.ParametersatzAbflussNatuerlichRow parametersatzRow = rowPAU as KosimInventory.ParametersatzAbflussNatuerlichRow;
+                if (parametersatzRow.parametersatztyp == 1)
                 {
-                    CreateIfNotExists(ref manager, Objekttyp.PARAMETERSATZABFLUSSNATUERLICH, xy.id);
+                    CreateIfNotExists(ref manager, Objekttyp.PARAMETERSATZABFLUSSNATUERLICH, parametersatzRow.id);
                 }
 
             }
