@@ -437,7 +437,7 @@ namespace Evdania.Kosim.Data.Inventory
             foreach (var rowPAU in manager.dsKosimInventory.ParametersatzAbflussUnbefestigt.Rows)
             {
                 KosimInventory.ParametersatzAbflussUnbefestigtRow parametersatzRow = rowPAU as KosimInventory.ParametersatzAbflussUnbefestigtRow;
-                if(parametersatzRow.parametersatztyp ==1)
+                if(parametersatzRow.parametersatztyp ==(int)ParametertypKind.benutzerdefiniert)
                 {
                     CreateIfNotExists(ref manager, Objekttyp.PARAMETERSATZABFLUSSUNBEFESTIGT, parametersatzRow.id);
                 }
@@ -445,7 +445,7 @@ namespace Evdania.Kosim.Data.Inventory
             foreach (var rowPAU in manager.dsKosimInventory.ParametersatzAbflussBefestigt.Rows)
             {
                 KosimInventory.ParametersatzAbflussBefestigtRow parametersatzRow = rowPAU as KosimInventory.ParametersatzAbflussBefestigtRow;
-                if (parametersatzRow.parametersatztyp == 1)
+                if (parametersatzRow.parametersatztyp == (int)ParametertypKind.benutzerdefiniert)
                 {
                     CreateIfNotExists(ref manager, Objekttyp.PARAMETERSATZABFLUSSBEFESTIGT, parametersatzRow.id);
                 }
@@ -454,7 +454,7 @@ namespace Evdania.Kosim.Data.Inventory
             foreach (var rowPAU in manager.dsKosimInventory.ParametersatzAbflussNatuerlich.Rows)
             {
                 KosimInventory.ParametersatzAbflussNatuerlichRow parametersatzRow = rowPAU as KosimInventory.ParametersatzAbflussNatuerlichRow;
-                if (parametersatzRow.parametersatztyp == 1)
+                if (parametersatzRow.parametersatztyp == (int)ParametertypKind.benutzerdefiniert)
                 {
                     CreateIfNotExists(ref manager, Objekttyp.PARAMETERSATZABFLUSSNATUERLICH, parametersatzRow.id);
                 }
