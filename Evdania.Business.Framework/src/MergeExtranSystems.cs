@@ -87,6 +87,9 @@ namespace Evdania.Business.Framework
             if(option == EMergeOption.UpdateOnly || option == EMergeOption.UpdateAppend) {
                 m_bUpdate = true;
             }
+            if(bOnlyEmptyFields) {
+                m_bOnlyEmptyFields = true;
+            }
             // Deletion runs before DoWork, so objects appended during this merge are never removed
             // in the same run.
             if(m_bDelete) {
