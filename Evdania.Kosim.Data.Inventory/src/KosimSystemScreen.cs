@@ -880,10 +880,8 @@ namespace Evdania.Kosim.Data.Inventory
 			if (minX <= maxX && minY <= maxY) //Sind die Werte des System screen im merge dataset kleiner als die im originalen dataset müssen diese korrigiert werden
 			{
 				KosimSystemScreen.EditXCoordinates(ref manager.dsMerge, (Math.Abs(minX-maxX))+100.0);
+				Comment.EditXCoordinates(ref manager.dsMerge, (Math.Abs(minX-maxX))+100.0);
 			}
-			// This call sits outside the if, so comments in the merge dataset are shifted by the
-			// same distance even when the screen rows were not moved.
-			Comment.EditXCoordinates(ref manager.dsMerge, (Math.Abs(minX-maxX))+100.0);
 		}
 		/// <summary>
 		/// Liest den Datensatz im Merge-Datensatz und schreibt ihn in den Originaldatensatz 

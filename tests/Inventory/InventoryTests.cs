@@ -287,6 +287,36 @@ namespace Evdania.Tests.Inventory
             }
         }
 
+        /// <summary>
+        /// A project whose elements lie right of the open one's is merged in where it is: its comment stays
+        /// beside its manhole.
+        /// </summary>
+        [Fact]
+        public void MergedCommentStaysBesideItsElements()
+        {
+            using (var folder = new TestFolder())
+            {
+                InventoryManager zweites = NewProject();
+                KosimSystemScreen.Get(ref zweites, Schacht.Create(ref zweites, DatenKind.Kosimdaten)).NodeX = 1000;
+                Comment.Create(ref zweites);
+                zweites.dsKosimInventory.Comment[0].LocX = 1000;
+                zweites.Format = Formattyp.XML;
+                zweites.Filename = folder.File("zweites.kdtx");
+                zweites.Write();
+
+                InventoryManager m = NewProject();
+                KosimSystemScreen.Get(ref m, Schacht.Create(ref m, DatenKind.Kosimdaten)).NodeX = 100;
+                m.Format = Formattyp.XML;
+                m.Filename = folder.File("zweites.kdtx");
+                m.Merge = true;
+                m.Read();
+                m.Merge = false;
+
+                Assert.Equal(new[] { 100.0, 1000.0 }, m.dsKosimInventory.KosimSystemScreen.Select(r => r.NodeX).OrderBy(x => x));
+                Assert.Equal(1000.0, m.dsKosimInventory.Comment.Single().LocX);
+            }
+        }
+
         [Fact]
         public void GlobalCheckReportsWrongAndMissingValues()
         {
