@@ -269,19 +269,11 @@ namespace Evdania.Kosim.Data.Process
       pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_SFBasis"));
       pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_SFInterflow"));
       pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_SFGesamt"));
-      // The SFT, SFNFW, SFMW, CT, CNFW and CMW titles have no matching value in WriteSG, so the
-      // header has six more columns per pollutant than the data lines.
-      pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_SFT"));
-      pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_SFNFW"));
-      pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_SFMW"));
       pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_CUrban"));
       pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_CDirekt"));
       pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_CBasis"));
       pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_CInterflow"));
       pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_CGesamt"));
-      pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_CT"));
-      pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_CNFW"));
-      pw.Write(ProcessManager.rmStr.GetString("AussengebietJahr_CMW"));
     }
 
     public static void Write(ref Evdania.IO.CSVWriter csv, ref KosimProcess dsKosimProcess, ref ProcessManager manager, bool withHeader)
