@@ -241,9 +241,9 @@ namespace Evdania.Kosim.Data.Process
             foreach (KosimProcess.IndividuumProzessRow row in datarows)
             {
                 prozent = 0;
-                // Relative change against the starting state: fitness 80 against a start of 100
-                // gives 0.2.
-                abweichung = (1 - (row.Fitness / ausgangszustFitness));
+                // Size of the relative change against the starting state: fitness 80 or 120
+                // against a start of 100 gives 0.2; the branches below give it its sign.
+                abweichung = System.Math.Abs(1 - (row.Fitness / ausgangszustFitness));
                 // With a start fitness of 0, or a trend other than -1 or 1, the point is plotted
                 // at 0 percent.
                 if (ausgangszustFitness != 0)
@@ -266,7 +266,7 @@ namespace Evdania.Kosim.Data.Process
                     else if (nTrend == 1) //Maximierungsaufgabe
                     {
                         // For maximising the sign is reversed, so a rise shows as a gain: 100 to
-                        // 120 gives abweichung -0.2 and prozent +20.
+                        // 120 gives abweichung 0.2 and prozent +20.
                         if (ausgangszustFitness > row.Fitness) //Verringerung der Zielfunktion
                         {
                             prozent -= abweichung;
