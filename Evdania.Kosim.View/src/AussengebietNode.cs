@@ -354,16 +354,16 @@ public class AussengebietNode : KosimNode
     	rect.Bounds = BoundingRect;
     	switch (labelPosition)
 {
-	case PositionKind.Bottom:
+	case PositionKind.Top:
 		this.myLabel.SetSpotLocation(BottomLeft, rect, TopLeft);
 		break;
-	case PositionKind.Right:
+	case PositionKind.Left:
 		this.myLabel.SetSpotLocation(MiddleRight, rect, MiddleLeft);
 		break;
-	case PositionKind.Top:
+	case PositionKind.Right:
 		this.myLabel.SetSpotLocation(MiddleLeft, rect, MiddleRight);
 		break;
-	case PositionKind.Left:
+	case PositionKind.Bottom:
 		this.myLabel.SetSpotLocation(TopLeft, rect, BottomLeft);
 		break;
 	}

@@ -449,13 +449,13 @@ namespace Evdania.Kosim.View
                 case Evdania.Kosim.Data.Inventory.PositionKind.Top:
                     myLabel.SetSpotLocation(GoObject.BottomLeft, hilfsRechteck, GoObject.TopLeft);
                     break;
-                case Evdania.Kosim.Data.Inventory.PositionKind.Right:
+                case Evdania.Kosim.Data.Inventory.PositionKind.Left:
                     myLabel.SetSpotLocation(GoObject.MiddleRight, hilfsRechteck, GoObject.MiddleLeft);
                     break;
-                case Evdania.Kosim.Data.Inventory.PositionKind.Bottom:
+                case Evdania.Kosim.Data.Inventory.PositionKind.Right:
                     myLabel.SetSpotLocation(GoObject.MiddleLeft, hilfsRechteck, GoObject.MiddleRight);
                     break;
-                case Evdania.Kosim.Data.Inventory.PositionKind.Left:
+                case Evdania.Kosim.Data.Inventory.PositionKind.Bottom:
                     myLabel.SetSpotLocation(GoObject.TopLeft, hilfsRechteck, GoObject.BottomLeft);
                     break;
             }

@@ -505,12 +505,12 @@ namespace Evdania.Kosim.View {
 
       switch ( labelPosition ) {
 
-        case PositionKind.Left: {
+        case PositionKind.Top: {
           myLabel.SetSpotLocation( GoObject.BottomLeft, rect, GoObject.TopLeft );
           break;
         }
 
-        case PositionKind.Top: {
+        case PositionKind.Left: {
           myLabel.SetSpotLocation( GoObject.RightCenter, rect, GoObject.LeftCenter );
           break;
         }

@@ -551,19 +551,19 @@ namespace Evdania.Kosim.View
       // placed at the rectangle's bottom-left.
       switch (this.labelPosition)
       {
-        case PositionKind.Bottom:
+        case PositionKind.Top:
           myLabel.SetSpotLocation(Northwoods.Go.GoObject.BottomLeft, r, Northwoods.Go.GoObject.TopLeft);
           break;
 
-        case PositionKind.Right:
+        case PositionKind.Left:
           myLabel.SetSpotLocation(Northwoods.Go.GoObject.MiddleRight, r, Northwoods.Go.GoObject.MiddleLeft);
           break;
 
-        case PositionKind.Top:
+        case PositionKind.Right:
           myLabel.SetSpotLocation(Northwoods.Go.GoObject.MiddleLeft, r, Northwoods.Go.GoObject.MiddleRight);
           break;
 
-        case PositionKind.Left:
+        case PositionKind.Bottom:
           myLabel.SetSpotLocation(Northwoods.Go.GoObject.TopLeft, r, Northwoods.Go.GoObject.BottomLeft);
           break;
       }

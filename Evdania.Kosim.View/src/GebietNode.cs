@@ -484,19 +484,19 @@ namespace Evdania.Kosim.View
 			{
 				// Places the caption outside the square on the chosen side, aligned to the left
 				// edge above or below it and vertically centred to the left or right of it.
-				case PositionKind.Bottom:
+				case PositionKind.Top:
 					this.myLabel.SetSpotLocation(GoObject.BottomLeft, selRect, GoObject.TopLeft);
 					break;
 					
-				case PositionKind.Right:
+				case PositionKind.Left:
 					this.myLabel.SetSpotLocation(GoObject.Right, selRect, GoObject.Left);
 					break;
 					
-				case PositionKind.Left:
+				case PositionKind.Right:
 					this.myLabel.SetSpotLocation(GoObject.Left, selRect, GoObject.Right);
 					break;
 					
-				case PositionKind.Top:
+				case PositionKind.Bottom:
 					this.myLabel.SetSpotLocation(GoObject.TopLeft, selRect, GoObject.BottomLeft);
 					break;
 			}

@@ -400,13 +400,13 @@ namespace Evdania.Kosim.View
                 case Evdania.Kosim.Data.Inventory.PositionKind.Top:
                     myLabel.SetSpotLocation(Northwoods.Go.GoObject.BottomLeft, shape, Northwoods.Go.GoObject.TopLeft);
                     break;
-                case Evdania.Kosim.Data.Inventory.PositionKind.Right:
+                case Evdania.Kosim.Data.Inventory.PositionKind.Left:
                     myLabel.SetSpotLocation(Northwoods.Go.GoObject.MiddleRight, shape, Northwoods.Go.GoObject.MiddleLeft);
                     break;
-                case Evdania.Kosim.Data.Inventory.PositionKind.Bottom:
+                case Evdania.Kosim.Data.Inventory.PositionKind.Right:
                     myLabel.SetSpotLocation(Northwoods.Go.GoObject.MiddleLeft, shape, Northwoods.Go.GoObject.MiddleRight);
                     break;
-                case Evdania.Kosim.Data.Inventory.PositionKind.Left:
+                case Evdania.Kosim.Data.Inventory.PositionKind.Bottom:
                     myLabel.SetSpotLocation(Northwoods.Go.GoObject.TopLeft, shape, Northwoods.Go.GoObject.BottomLeft);
                     break;
                 default:

@@ -654,10 +654,10 @@ namespace Evdania.Kosim.View
 			case PositionKind.Top:
 				myLabel.SetSpotLocation(GoObject.BottomLeft, rec, GoObject.TopLeft);
 				break;
-			case PositionKind.Right:
+			case PositionKind.Left:
 				myLabel.SetSpotLocation(GoObject.MiddleRight, rec, GoObject.MiddleLeft);
 				break;
-			case PositionKind.Left:
+			case PositionKind.Right:
 				myLabel.SetSpotLocation(GoObject.MiddleLeft, rec, GoObject.MiddleRight);
 				break;
 			case PositionKind.Bottom:

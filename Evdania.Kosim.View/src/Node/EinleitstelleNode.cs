@@ -343,10 +343,10 @@ namespace Evdania.Kosim.View.Node
 			// leaves the label where it is.
 			switch(labelPosition)
 			{
-				case PositionKind.Left:
+				case PositionKind.Top:
 					myLabel.SetSpotLocation(GoObject.BottomLeft, r, GoObject.TopLeft);
 					break;
-				case PositionKind.Top:
+				case PositionKind.Left:
 					myLabel.SetSpotLocation(GoObject.MiddleRight, r, GoObject.MiddleLeft);
 					break;
 				case PositionKind.Right:

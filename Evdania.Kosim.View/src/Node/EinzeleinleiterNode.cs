@@ -369,10 +369,10 @@ namespace Evdania.Kosim.View.Node
 			// label where it is.
 			switch(labelPosition)
 			{
-				case PositionKind.Left:
+				case PositionKind.Top:
 					myLabel.SetSpotLocation(GoObject.BottomLeft, r, GoObject.TopLeft);
 					break;
-				case PositionKind.Top:
+				case PositionKind.Left:
 					myLabel.SetSpotLocation(GoObject.MiddleRight, r, GoObject.MiddleLeft);
 					break;
 				case PositionKind.Right:

@@ -490,12 +490,12 @@ namespace Evdania.Kosim.View.Node
 					myLabel.SetSpotLocation(GoObject.BottomLeft, r,  GoObject.TopLeft);
 				}
 					break;
-				case PositionKind.Right:
+				case PositionKind.Left:
 				{
 					myLabel.SetSpotLocation(GoObject.MiddleRight, r,  GoObject.MiddleLeft);
 				}
 					break;
-				case PositionKind.Left:
+				case PositionKind.Right:
 				{
 					myLabel.SetSpotLocation(GoObject.MiddleLeft, r,  GoObject.MiddleRight);
 				}

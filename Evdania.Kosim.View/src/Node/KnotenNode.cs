@@ -409,13 +409,13 @@ namespace Evdania.Kosim.View.Node
 				case PositionKind.Top: 
                     myLabel.SetSpotLocation(GoObject.BottomLeft, fakeRect, GoObject.TopLeft);
 					break;
-				case PositionKind.Right: 
+				case PositionKind.Left: 
                     myLabel.SetSpotLocation(GoObject.RightCenter, fakeRect, GoObject.LeftCenter); 
 					break;
-				case PositionKind.Bottom: 
+				case PositionKind.Right: 
                     myLabel.SetSpotLocation(GoObject.LeftCenter, fakeRect, GoObject.RightCenter); 
 					break;
-				case PositionKind.Left: 
+				case PositionKind.Bottom: 
                     myLabel.SetSpotLocation(GoObject.TopLeft, fakeRect, GoObject.BottomLeft); 
 					break;
             }

@@ -767,13 +767,13 @@ namespace Evdania.Kosim.View.Node
         case PositionKind.Top:
           myLabel.SetSpotLocation(GoObject.BottomLeft, boundaryRect, GoObject.TopLeft);
           break;
-        case PositionKind.Right:
+        case PositionKind.Left:
           myLabel.SetSpotLocation(GoObject.MiddleRight, boundaryRect, GoObject.MiddleLeft);
           break;
-        case PositionKind.Bottom:
+        case PositionKind.Right:
           myLabel.SetSpotLocation(GoObject.MiddleLeft, boundaryRect, GoObject.MiddleRight);
           break;
-        case PositionKind.Left:
+        case PositionKind.Bottom:
           myLabel.SetSpotLocation(GoObject.TopLeft, boundaryRect, GoObject.BottomLeft);
           break;
       }

@@ -424,16 +424,16 @@ namespace Evdania.Kosim.View.Node
 			// Any other PositionKind leaves the label where it currently is.
 			switch (this.labelPosition)
 			{
-				case PositionKind.Bottom:
+				case PositionKind.Top:
 					this.myLabel.SetSpotLocation(GoObject.BottomLeft,   figure, GoObject.TopLeft);
 					break;
-				case PositionKind.Right:
+				case PositionKind.Left:
 					this.myLabel.SetSpotLocation(GoObject.MiddleRight,  figure, GoObject.MiddleLeft);
 					break;
-				case PositionKind.Left:
+				case PositionKind.Right:
 					this.myLabel.SetSpotLocation(GoObject.MiddleLeft,   figure, GoObject.MiddleRight);
 					break;
-				case PositionKind.Top:
+				case PositionKind.Bottom:
 					this.myLabel.SetSpotLocation(GoObject.TopLeft,      figure, GoObject.BottomLeft);
 					break;
 			}
