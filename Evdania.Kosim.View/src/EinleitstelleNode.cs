@@ -383,13 +383,13 @@ namespace Evdania.Kosim.View
             }
 
             //Kreieren des Copieten Objektes über DB
-            Evdania.Kosim.Data.Inventory.KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
+            Evdania.Kosim.Data.Inventory.KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref newNode.loc, ref newNode.nodeOrient, ref newNode.labelOrient, ref newNode.portOrientUe1, ref newNode.portOrientUe2, ref newNode.fontSize, ref newNode.labelTypeA);
 
-            // These three are set on this node from the copy's row, then passed on to newNode in
-            // the lines below.
-            nodeDirection = (Evdania.Kosim.Data.Inventory.PositionKind)(nodeOrient);
-            labelPosition = (Evdania.Kosim.Data.Inventory.PositionKind)(labelOrient);
-            labelType = (Evdania.Kosim.Data.Inventory.LabelKind)(labelTypeA);
+            // These three are set on newNode from the copy's row, then replaced by this node's
+            // values in the lines below.
+            newNode.nodeDirection = (Evdania.Kosim.Data.Inventory.PositionKind)(newNode.nodeOrient);
+            newNode.labelPosition = (Evdania.Kosim.Data.Inventory.PositionKind)(newNode.labelOrient);
+            newNode.labelType = (Evdania.Kosim.Data.Inventory.LabelKind)(newNode.labelTypeA);
 
             newNode.nodeDirection = nodeDirection;
             newNode.labelType = labelType;

@@ -345,16 +345,15 @@ namespace Evdania.Kosim.View {
                 }
             }
 
-            // The display data is read for the new record's id into this node's fields, then
-            // handed to the copy. As a result, the source node's direction and label fields are
-            // overwritten as well.
+            // The display data is read for the new record's id into the copy's fields, then the
+            // copy takes this node's direction and label fields; the source keeps its own.
             KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, newId,
-                ref this.loc, ref this.nodeOrient, ref this.labelOrient, ref this.portOrientUe1, ref this.portOrientUe2,
-                ref this.fontSize, ref this.labelTypeA);
+                ref node.loc, ref node.nodeOrient, ref node.labelOrient, ref node.portOrientUe1, ref node.portOrientUe2,
+                ref node.fontSize, ref node.labelTypeA);
 
-            this.nodeDirection = (PositionKind)nodeOrient;
-            this.labelPosition = (PositionKind)labelOrient;
-            this.labelType = (LabelKind)labelTypeA;
+            node.nodeDirection = (PositionKind)node.nodeOrient;
+            node.labelPosition = (PositionKind)node.labelOrient;
+            node.labelType = (LabelKind)node.labelTypeA;
             node.nodeDirection = this.nodeDirection;
             node.labelType = this.labelType;
             node.labelPosition = this.labelPosition;

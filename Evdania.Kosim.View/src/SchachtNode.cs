@@ -333,15 +333,15 @@ namespace Evdania.Kosim.View
                 }
             }
 
-            // Elevation data is read for the new id into this node's fields and then handed on to
-            // the copy, so the source's own orientation fields are overwritten too.
-            KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref loc,
-                ref nodeOrient, ref labelOrient, ref portOrientUe1,
-                ref portOrientUe2, ref fontSize, ref labelTypeA);
+            // Elevation data is read for the new id into the copy's fields; the copy then takes
+            // this node's orientation fields, and the source keeps its own.
+            KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref node.loc,
+                ref node.nodeOrient, ref node.labelOrient, ref node.portOrientUe1,
+                ref node.portOrientUe2, ref node.fontSize, ref node.labelTypeA);
 
-            nodeDirection = (Evdania.Kosim.Data.Inventory.PositionKind)nodeOrient;
-            labelPosition = (Evdania.Kosim.Data.Inventory.PositionKind)labelOrient;
-            labelType = (LabelKind)labelTypeA;
+            node.nodeDirection = (Evdania.Kosim.Data.Inventory.PositionKind)node.nodeOrient;
+            node.labelPosition = (Evdania.Kosim.Data.Inventory.PositionKind)node.labelOrient;
+            node.labelType = (LabelKind)node.labelTypeA;
 
             node.nodeDirection = nodeDirection;
             node.labelType = labelType;

@@ -509,12 +509,11 @@ namespace Evdania.Kosim.View
 			} // foreach
 
 			// Knotendarstellungsparameter des Elements im Bildschirm-Schema aus Tabelle holen und Knoten anpassen:
-			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, newID, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
-            // These assignments also overwrite this node's fields, not only the copy's, before
-            // they are passed on to the copy.
-            nodeDirection = (PositionKind)nodeOrient;
-            labelPosition = (PositionKind)labelOrient;
-            labelType = (LabelKind)labelTypeA;
+			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, newID, ref node.loc, ref node.nodeOrient, ref node.labelOrient, ref node.portOrientUe1, ref node.portOrientUe2, ref node.fontSize, ref node.labelTypeA);
+            // These assignments set the copy's fields; the copy then takes this node's values.
+            node.nodeDirection = (PositionKind)node.nodeOrient;
+            node.labelPosition = (PositionKind)node.labelOrient;
+            node.labelType = (LabelKind)node.labelTypeA;
 
             node.nodeDirection = nodeDirection;
             node.labelType = labelType;

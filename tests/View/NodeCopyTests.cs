@@ -56,5 +56,31 @@ namespace Evdania.Tests.View
             using (var home = new TestFolder())
                 Assert.Equal("", Found(KosimRun.Run(typeof(NodeCopyTests), nameof(LabelSides), home.Path)));
         }
+
+        public static string CopyKeepsSource(MainForm app, string argument)
+        {
+            string result = "";
+            GoView view = app.GetCurrentNachweisView();
+            foreach (KosimNode node in AllNodes(app))
+            {
+                // a direction and label side other than those a new record gets (Bottom, Right)
+                node.NodeDirection = PositionKind.Top;
+                node.LabelPosition = PositionKind.Left;
+                // as a node dropped onto the view is added (NachweisView.DoExternalDrop)
+                view.StartTransaction();
+                view.Document.AddCopy(node, new PointF(300, 300));
+                view.FinishTransaction("Insert from TreeView");
+                if (node.NodeDirection != PositionKind.Top || node.LabelPosition != PositionKind.Left)
+                    result += node.GetType().Name + " source=" + node.NodeDirection + "," + node.LabelPosition + "\n";
+            }
+            return result;
+        }
+
+        [Fact]
+        public void CopyingANodeLeavesTheSourceLayout()
+        {
+            using (var home = new TestFolder())
+                Assert.Equal("", Found(KosimRun.Run(typeof(NodeCopyTests), nameof(CopyKeepsSource), home.Path)));
+        }
     }
 }

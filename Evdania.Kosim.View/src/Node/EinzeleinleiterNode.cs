@@ -271,11 +271,12 @@ namespace Evdania.Kosim.View.Node
 					knoten.myRectangle = rect;			
 				}
 			}
-			// The layout is read for the new id and then transferred to the copy.
-			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref loc, ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
-			nodeDirection = (PositionKind)nodeOrient;
-			labelPosition = (PositionKind)labelOrient;
-			labelType = (LabelKind)labelTypeA;
+			// The layout is read for the new id into the copy, which then takes this node's
+			// direction and label settings.
+			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, id, ref knoten.loc, ref knoten.nodeOrient, ref knoten.labelOrient, ref knoten.portOrientUe1, ref knoten.portOrientUe2, ref knoten.fontSize, ref knoten.labelTypeA);
+			knoten.nodeDirection = (PositionKind)knoten.nodeOrient;
+			knoten.labelPosition = (PositionKind)knoten.labelOrient;
+			knoten.labelType = (LabelKind)knoten.labelTypeA;
 			knoten.nodeDirection = nodeDirection;
 			knoten.labelType = labelType;
 			knoten.labelPosition = labelPosition;

@@ -508,14 +508,13 @@ namespace Evdania.Kosim.View.Node
 					copy.myRectangle = r;
 				}
 			}
-			// The layout is read for the new row and written into this node's fields before being
-			// copied to the copy. After a copy, the source node's nodeDirection, labelPosition and
-			// labelType hold the new row's values.
-			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, dbId, ref loc, 
-						ref nodeOrient, ref labelOrient, ref portOrientUe1, ref portOrientUe2, ref fontSize, ref labelTypeA);
-			nodeDirection = (PositionKind) (nodeOrient);
-			labelPosition = (PositionKind) (labelOrient);
-			labelType = (LabelKind) (labelTypeA);
+			// The layout is read for the new row into the copy's fields; the copy then takes this
+			// node's nodeDirection, labelPosition and labelType, and the source keeps its own.
+			KosimSystemScreen.GetElevationData(ref KosimProject.inventoryManager, dbId, ref copy.loc, 
+						ref copy.nodeOrient, ref copy.labelOrient, ref copy.portOrientUe1, ref copy.portOrientUe2, ref copy.fontSize, ref copy.labelTypeA);
+			copy.nodeDirection = (PositionKind) (copy.nodeOrient);
+			copy.labelPosition = (PositionKind) (copy.labelOrient);
+			copy.labelType = (LabelKind) (copy.labelTypeA);
 
 			copy.nodeDirection = nodeDirection;
 			copy.labelType = labelType;
