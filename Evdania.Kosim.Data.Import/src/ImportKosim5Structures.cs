@@ -371,7 +371,7 @@ namespace Evdania.Kosim.Data.Import
 				{
 					row.BeckenueberlaufkennlinieBenDef = false;
 				}
-				if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE)
+				else if (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE)
 				{
 					row.KlaerueberlaufkennlinieBenDef = true;
 				}
