@@ -220,8 +220,7 @@ namespace Evdania.Kosim.Data.Import
 		/// </summary>
 		internal static void CreateStoffparameter(ref InventoryManager manager)
 		{
-			// The loop runs over the substance count, so a curve with fewer points than substances
-			// throws an index error.
+			// A curve with fewer points than substances gives values to the first substances only.
 			int temp_maxid = Stoffgroessen.Count(ref manager);
 			foreach (Kosim6Kennlinie temp in data)
 			{
@@ -241,7 +240,7 @@ namespace Evdania.Kosim.Data.Import
 						//wenn alle Anweisungen den Wert true ergeben -> Funktion wird ausgeführt
 						//Zugriff auf die Tabelle wird freigegeben und die nächste Zeile wird abgefragt
 
-						for (int i=0; i<temp_maxid; i++)
+						for (int i=0; i<temp_maxid && i<temp.Y.Length; i++)
 						{
 							foreach(KosimInventory.StoffparameterSBWElementRow element in manager.dsKosimInventory.StoffparameterSBWElement)
 							{
@@ -260,7 +259,7 @@ namespace Evdania.Kosim.Data.Import
 						KosimInventory.StoffparameterSBWRow stoffOut = StoffparameterSBW.GetByIDObjekt(ref manager,
 																									sbwOID, 
 																									TypStoffparameterSonderbauwerkKind.Mindestkonzentration);
-						for (int i=0; i<temp_maxid; i++)
+						for (int i=0; i<temp_maxid && i<temp.Y.Length; i++)
 						{
 							foreach(KosimInventory.StoffparameterSBWElementRow element in manager.dsKosimInventory.StoffparameterSBWElement)
 							{
