@@ -232,7 +232,7 @@ namespace Evdania.Kosim.Data.Import
 					{
 						KosimInventory.StoffparameterSBWRow stoffOut = StoffparameterSBW.GetByIDObjekt(ref manager,
 																									sbwOID, 
-																									TypStoffparameterSonderbauwerkKind.Absetzwirkung);
+																									TypStoffparameterSonderbauwerkKind.Abbauleistung);
 
 						//Foreach-Schleife:
 						//Eine On-Tabelle der foreach-Schleife in der echten Tabelle enthaltene Zeile wird abgefragt, fängt bei erster Zeile an
