@@ -429,13 +429,13 @@ namespace Evdania.Kosim.Data.Import
 
             foreach (KI.MischwasserbauwerkRow mwbRow in manager.dsKosimInventory.Mischwasserbauwerk.Rows)
             {
-                // Finds the parsed record with the same name as the row. If no name matches, index
-                // ends at data.Count, the indexer returns null and the next line throws; with
-                // duplicate names the first record wins.
+                // Finds the parsed record with the same name as the row; a row without one is
+                // skipped. With duplicate names the first record wins.
                 for (index = 0; index < data.Count; index++)
                 {
                     if (mwbRow.Bezeichnung == mwb[index].Name) break;
                 }
+                if (index == data.Count) continue;
 
                 mwbRow.IDZiel = ImportKosim6Manager.FindIDZiel(ref manager, mwb[index].NameZiel, false);
                 mwbRow.IDBeckenueberlauf = ImportKosim6Manager.FindIDZiel(ref manager, mwb[index].NameUeberlauf, false);
@@ -899,12 +899,12 @@ namespace Evdania.Kosim.Data.Import
 
             foreach (Evdania.Kosim.Data.Inventory.KosimInventory.MuldeRow muldeRow in manager.dsKosimInventory.Mulde.Rows)
             {
-                // Same name matching as for the structures: an unmatched row leaves index at
-                // data.Count, the indexer returns null, and the next line throws.
+                // Same name matching as for the structures: an unmatched row is skipped.
                 for (index = 0; index < data.Count; index++)
                 {
                     if (muldeRow.Bezeichnung == mdl[index].Name) break;
                 }
+                if (index == data.Count) continue;
 
                 muldeRow.IDZiel = ImportKosim6Manager.FindIDZiel(ref manager, mdl[index].NameZiel, false);
                 muldeRow.IDUeberlauf = ImportKosim6Manager.FindIDZiel(ref manager, mdl[index].NameUeberlauf, false);

@@ -116,8 +116,7 @@ namespace Evdania.Kosim.Data.Import
 			//Rows aller Schächte = EK
 			foreach (KosimInventory.SchachtRow row in manager.dsKosimInventory.Schacht.Rows)
 			{
-				// If no name matches, j ends at data.Count, the indexer returns null, and reading
-				// NameZiel throws.
+				// A shaft without a buffered node of its name is skipped.
 				int j = 0;
 				for (; j < data.Count; j++)
 				{
@@ -126,6 +125,8 @@ namespace Evdania.Kosim.Data.Import
 						break;
 					}
 				}
+				if (j == data.Count)
+					continue;
 				row.IDZiel = ImportKosim6Manager.FindIDZiel(ref manager, datentemp[j].NameZiel, false);
 			}
 		}

@@ -238,8 +238,7 @@ namespace Evdania.Kosim.Data.Import
 			//Alle Einzelflächen
 			foreach (KosimInventory.FlaecheRow row in manager.dsKosimInventory.Flaeche.Rows)
 			{
-				// If no buffered row has this name, i equals data.Count, datentemp[i] is null and
-				// the region comparison below throws.
+				// An area without a buffered row of its name is skipped.
 				int i = 0;
 				for (; i < data.Count; i++)
 				{
@@ -248,6 +247,8 @@ namespace Evdania.Kosim.Data.Import
 						break;
 					}
 				}
+				if (i == data.Count)
+					continue;
 				//Alle Gebiete
 				foreach (KosimInventory.GebietRow gebietrow in manager.dsKosimInventory.Gebiet.Rows)
 				{

@@ -258,7 +258,8 @@ namespace Evdania.Kosim.Data.Import
 					if(row.Bezeichnung == tempdata[i].Name)
 						break;
 				}
-				// If no name matched, i equals Count and the indexer returns null here.
+				if(i == data.Count)
+					continue;
 				row.IDZiel = ImportKosim6Manager.FindIDZiel(ref manager, tempdata[i].NameZiel, false);
 				row.IDUeberlauf = ImportKosim6Manager.FindIDZiel(ref manager, tempdata[i].NameUeberlauf, false);
 				// The curves are created from the flags stored on the row, not from the raw

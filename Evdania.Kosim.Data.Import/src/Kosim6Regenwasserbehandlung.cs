@@ -172,13 +172,14 @@ namespace Evdania.Kosim.Data.Import
 			foreach(KosimInventory.RegenwasserbehandlungRow row in manager.dsKosimInventory.Regenwasserbehandlung.Rows)
 			{
 				int i;
-				// Uses the first record whose name matches the row; with no match, i equals Count
-				// and the indexer yields null.
+				// Uses the first record whose name matches the row; a row without one is skipped.
 				for(i = 0; i < data.Count; i++)
 				{
 					if(row.Bezeichnung == tempdata[i].Name)
 						break;
 				}
+				if(i == data.Count)
+					continue;
 				row.IDZiel = ImportKosim6Manager.FindIDZiel(ref manager, tempdata[i].NameZiel, false);
 				row.IDBeckenueberlauf = ImportKosim6Manager.FindIDZiel(ref manager, tempdata[i].NameUeberlauf, false);
 				// The export has only one overflow target, so the clarifier overflow reuses the

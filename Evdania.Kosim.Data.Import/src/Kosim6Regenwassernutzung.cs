@@ -177,13 +177,14 @@ namespace Evdania.Kosim.Data.Import
 			foreach(KosimInventory.RegenwassernutzungRow row in manager.dsKosimInventory.Regenwassernutzung.Rows)
 			{
 				int i;
-				// Uses the first matching record; with no match, i equals Count and the indexer
-				// returns null.
+				// Uses the first matching record; a row without one is skipped.
 				for(i = 0; i < data.Count; i++)
 				{
 					if(row.Bezeichnung == tempdata[i].Name)
 						break;
 				}
+				if(i == data.Count)
+					continue;
 				row.IDZiel = ImportKosim6Manager.FindIDZiel(ref manager, tempdata[i].NameZiel, false);
 				row.IDUeberlauf  = ImportKosim6Manager.FindIDZiel(ref manager, tempdata[i].NameUeberlauf, false);
 				// An unknown withdrawal hydrograph name falls back to the constant period.

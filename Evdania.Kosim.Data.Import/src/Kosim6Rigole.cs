@@ -304,6 +304,8 @@ namespace Evdania.Kosim.Data.Import
 				
 					i++;
 				}
+				if (i == Kosim6Rigole.data.Count)
+					continue;
 				row.IDZiel = ImportKosim6Manager.FindIDZiel(ref manager, data[i].NameZiel, false);
 				row.IDUeberlauf = ImportKosim6Manager.FindIDZiel(ref manager, data[i].NameUeberlauf, false);
 				

@@ -259,6 +259,8 @@ namespace Evdania.Kosim.Data.Import
 							break;
 						}
 					}
+					if (j == data.Count)
+						continue;
 
 					// ID der Kosim6Transportsenke suchen, bzw. neu erzeugen
 					dr.IDZiel = ImportKosim6Manager.FindIDZiel(ref manager, tmp[j].NameZiel, true);
