@@ -349,12 +349,13 @@ namespace Evdania.Kosim.Data.Import
 						break;
 					}
 				}
+				// A discharger without a record of its name is skipped.
+				if (j == data.Count)
+					continue;
 
 				//Passenden Wert in Kosim6Gebiet suchen
 				for (k=0; k<Kosim6Gebiet.GetDataCount(); k++)
 				{
-					// If the discharger has no matching record, j equals data.Count, tmp[j] is
-					// null and this access throws.
 					if (tmp[j].NameGebiet == gebiet[k].GetName())
 					{
 						//für Einzeleinleiter alle GK-Werte unverändert übernehmen
