@@ -406,8 +406,10 @@ namespace Evdania.Kosim.Data.Import
                 else
                 {
                     rowMWB.DrosselkennlinieBenDef = true;
+                    rowMWB.BeckenueberlaufkennlinieBenDef = true;
 
                     idKennlinieDrosselAB = Kennlinie.Create(ref manager, rowMWB.id, KennlinienartKind.Drossel);
+                    idKennlinieBue = Kennlinie.Create(ref manager, rowMWB.id, KennlinienartKind.Beckenueberlauf);
                     for (int ii = 0; ii < mkl.berKL.Length; ii++)
                     {
                         // Unlike the other builders, a non-rising stage here is raised from its

@@ -73,6 +73,42 @@ namespace Evdania.Tests.Import
         }
 
         /// <summary>
+        /// The separating structure V1 with the side tank B1 behind it becomes a fictitious tank: its
+        /// multi-point curve gives it a throttle and a basin overflow curve.
+        /// </summary>
+        [Fact]
+        public void FictitiousTankGetsItsOverflowCurve()
+        {
+            using (var folder = new TestFolder())
+            {
+                var import = new ImportMoment8Manager(folder.File("netz.mdb"));
+                var m = new InventoryManager("kosim.default");
+                m.Clear();
+                m.New();
+                Assert.True(m.ReadVorbelegung());
+                m.Complete();
+                var db = new Moment80DataSet();
+                var v1 = db.tbl_bwk.Newtbl_bwkRow();
+                v1.bez = "V1";
+                v1.kl_kennl = Curve(new double[] { 0, 10, 0, 0 }, new double[] { 1, 20, 5, 0 }, new double[] { 2, 20, 30, 0 });
+                db.tbl_bwk.Addtbl_bwkRow(v1);
+                var b1 = db.tbl_bwk.Newtbl_bwkRow();
+                b1.bez = "B1"; b1.typbek = "FGB"; b1.anord = "N";
+                b1.kl_kennl = Curve(new double[] { 0, 0, 0, 0 }, new double[] { 1, 25, 0, 150 });
+                db.tbl_bwk.Addtbl_bwkRow(b1);
+                typeof(ImportMoment8Manager).GetField("dsMoment8", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(import, db);
+                Step(typeof(ImportMoment8Manager).Assembly.GetType("Evdania.Kosim.Data.Import.MomentBWK"), null, "BWK", import, m);
+                ((System.IO.StreamWriter)Field(import, "stream")).Close();
+
+                KosimInventory ds = m.dsKosimInventory;
+                var v = ds.Mischwasserbauwerk.Single(r => r.Bezeichnung == "V1");
+                Assert.True(v.BeckenueberlaufkennlinieBenDef);
+                int bue = Kennlinie.GetID(ref m, v.id, KennlinienartKind.Beckenueberlauf);
+                Assert.Equal(new double[] { 0, 5, 30 }, ds.KennlinieElement.Where(e => e.IDKennlinie == bue && bue > 0).Select(e => e.Y));
+            }
+        }
+
+        /// <summary>
         /// AFS and CSB, a yearly and a daily curve (key 1), the catchment G1 and the discharger E1 drain into
         /// the sewer T1, which leads to the Fangbecken B1 (curve up to 300 m³ and throttle 25), then the sewer
         /// T2, the overflow R1 (Moment type RUE) and the treatment plant.
