@@ -54,7 +54,8 @@ namespace Evdania.Kosim.View
         }
 
         /// <summary>
-        /// Toggle dereferences row and myNode, which this constructor does not assign.
+        /// Without row and myNode, Toggle treats the structure as having no constant throttle
+        /// outflow and no storage-sewer type.
         /// </summary>
         public MischwasserbauwerkOptimierungInfo()
         {
@@ -92,10 +93,10 @@ namespace Evdania.Kosim.View
             
             // Constant throttle outflow can only be optimized when the structure's
             // throttle-outflow type is 0; for any other type the checkbox is hidden in the grid.
-            bool bDrosselleistungKonstant = (row.TypDrosselabfluss == 0);
+            bool bDrosselleistungKonstant = row != null && row.TypDrosselabfluss == 0;
             // Both overflow-basin types hide length, width and depth, so for them only volume and
             // the throttle remain selectable (the storage sewers SKOE and SKUE).
-            bool bQ0 = (myNode.Mischwasserbauwerktyp == MischwasserbauwerktypKind.SKOE || myNode.Mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE);
+            bool bQ0 = myNode != null && (myNode.Mischwasserbauwerktyp == MischwasserbauwerktypKind.SKOE || myNode.Mischwasserbauwerktyp == MischwasserbauwerktypKind.SKUE);
             
             // Dimensions and volume are mutually exclusive optimization targets. Once any of
             // length, width or depth is ticked, volume turns read-only. Only when none of them is
