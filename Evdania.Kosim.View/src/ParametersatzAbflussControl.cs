@@ -134,11 +134,11 @@ namespace Evdania.Kosim.View
 
     private void listBoxParametersatz_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-			// ValueChanged fires before the field is updated, so a handler that reads
-			// Parametersatz still gets the previous name.
-			OnValueChanged(EventArgs.Empty);
-
       parametersatz = listBoxParametersatz.SelectedItem.ToString();
+
+			// ValueChanged fires after the field is updated, so a handler that reads
+			// Parametersatz gets the new name.
+			OnValueChanged(EventArgs.Empty);
     }
 
     public string Parametersatz

@@ -50,10 +50,10 @@ namespace Evdania.Kosim.View
 
     private void listBoxParametersatzTWAbflussspende_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-			// Handlers run before the field changes and still read the old name.
-			OnValueChanged(EventArgs.Empty);
-
       parametersatzTWAbflussspende = listBoxParametersatzTWAbflussspende.SelectedItem.ToString();
+
+			// Handlers run after the field changes and read the new name.
+			OnValueChanged(EventArgs.Empty);
     }
 
     public string ParametersatzTWAbflussspende

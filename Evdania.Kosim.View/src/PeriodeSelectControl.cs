@@ -47,10 +47,10 @@ namespace Evdania.Kosim.View
 
 		private void listBoxPeriode_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			// Raised before SetBezeichnung, so handlers still see the old period name.
-			OnValueChanged(EventArgs.Empty);
-
 			periode.SetBezeichnung(listBoxPeriode.SelectedItem.ToString());
+
+			// Raised after SetBezeichnung, so handlers see the new period name.
+			OnValueChanged(EventArgs.Empty);
 		}
 
 		public string Periodenname

@@ -1,0 +1,53 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using Evdania.Kosim.Data.Inventory;
+using Evdania.Kosim.View;
+using Xunit;
+using static Evdania.Tests.View.PartsJobsTests;
+
+namespace Evdania.Tests.View
+{
+    /// <summary>
+    /// The property grid's selection drop-downs and the parameter objects it shows, from the program's start in demo
+    /// mode (KosimRun); needs a display.
+    /// </summary>
+    public class SelectionControlTests
+    {
+        private static InventoryManager Manager => KosimProject.inventoryManager;
+
+        /// <summary>The user picks the list's last entry; the control's value as a ValueChanged handler reads it.</summary>
+        private static string Pick(Control control, string list, Func<string> value)
+        {
+            string seen = null;
+            control.GetType().GetEvent("ValueChanged").AddEventHandler(control, new EventHandler((s, e) => seen = value()));
+            ListBox box = Get<ListBox>(control, list);
+            box.SelectedIndex = box.Items.Count - 1;
+            return box.SelectedItem + "=" + seen + "\n";
+        }
+
+        public static string Selections(MainForm app, string argument)
+        {
+            app.fileNew();
+            Periode.Create(ref KosimProject.inventoryManager, DatenKind.Kosimdaten);
+            var area = new ParametersatzAbflussControl(null, FlaecheKind.befestigt);
+            var dryWeather = new ParametersatzTWAbflussspendeSelectControl(null);
+            var period = new PeriodeSelectControl(new PeriodeSelectElement(TypPeriodeKind.NichtFestgelegt));
+            return Pick(area, "listBoxParametersatz", () => area.Parametersatz) +
+                Pick(dryWeather, "listBoxParametersatzTWAbflussspende", () => dryWeather.ParametersatzTWAbflussspende) +
+                Pick(period, "listBoxPeriode", () => period.Periodenname);
+        }
+
+        [Fact]
+        public void ValueChangedHandlerReadsTheEntryJustPicked()
+        {
+            using (var home = new TestFolder())
+            {
+                string[] lines = KosimRun.Run(typeof(SelectionControlTests), nameof(Selections), home.Path).Split('\n');
+                Assert.Equal(3, lines.Count(l => l.Contains("=")));
+                Assert.All(lines.Where(l => l.Contains("=")), line => Assert.Equal(line.Split('=')[0], line.Split('=')[1]));
+            }
+        }
+    }
+}
