@@ -541,6 +541,7 @@ namespace Evdania.Kosim.View
 				speicherkonstanteNull2 = row.SpeicherkonstanteMin2;
 				speicherkonstanteMax2 = row.SpeicherkonstanteMax2;
 				faktorSpeicherkonstante2 = row.FaktorSpeicherkonstante2;
+				typBerechnungsverfahren = (TypBerechnungsverfahrenParametersatzAbflussNatuerlichKind)row.TypBerechnungsverfahren;
 				curveNumber = row.CurveNumber;	
 
 				basisabflussspende = row.Basisabflussspende;

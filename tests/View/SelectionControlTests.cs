@@ -49,5 +49,31 @@ namespace Evdania.Tests.View
                 Assert.All(lines.Where(l => l.Contains("=")), line => Assert.Equal(line.Split('=')[0], line.Split('=')[1]));
             }
         }
+
+        public static string StoredData(MainForm app, string argument)
+        {
+            app.fileNew();
+            // a natural-area set whose stored method is not the default, opened from the tree
+            var set = Manager.dsKosimInventory.ParametersatzAbflussNatuerlich.First();
+            set.TypBerechnungsverfahren = (int)TypBerechnungsverfahrenParametersatzAbflussNatuerlichKind.Lutz;
+            TreeView tree = app.GetCurrentTreeView();
+            tree.SelectedNode = Flatten(tree.Nodes).First(n => Equals(n.Tag, set.id));
+            object info = app.GetCurrentPropertyGrid().SelectedObject;
+            string text = TypeDescriptor.GetProperties(info)["TypBerechnungsverfahren"].GetValue(info) + "\n";
+            return text;
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNodeCollection nodes) =>
+            nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Flatten(n.Nodes)));
+
+        [Fact]
+        public void GridShowsTheStoredMethod()
+        {
+            using (var home = new TestFolder())
+            {
+                string[] lines = KosimRun.Run(typeof(SelectionControlTests), nameof(StoredData), home.Path).Split('\n');
+                Assert.Equal("Lutz", lines[0]);
+            }
+        }
     }
 }
