@@ -66,6 +66,9 @@ namespace Evdania.Kosim.View
 		{
 			// The row is looked up by time-series ID alone; idElement plays no part in the lookup.
 			row = Data.Inventory.ZeitreiheElement.Get( ref KosimProject.inventoryManager, idZeitreihe  );
+			// The element is named after the object it links (its IDObjekt, passed in as idElement).
+			if ( row != null )
+				element = Data.Inventory.KosimSystem.GetBezeichnung( ref KosimProject.inventoryManager, idElement );
 		}
 
 		///<inheritdoc />

@@ -60,19 +60,32 @@ namespace Evdania.Tests.View
             tree.SelectedNode = Flatten(tree.Nodes).First(n => Equals(n.Tag, set.id));
             object info = app.GetCurrentPropertyGrid().SelectedObject;
             string text = TypeDescriptor.GetProperties(info)["TypBerechnungsverfahren"].GetValue(info) + "\n";
-            return text;
+            // a time series of two elements, each linked to an element of the system
+            KosimProject.KosimDoc.InsertSchacht();
+            KosimProject.KosimDoc.InsertKlaeranlage();
+            int series = Zeitreihe.Create(ref KosimProject.inventoryManager);
+            foreach (var node in KosimProject.KosimDoc.OfType<Evdania.Kosim.View.Node.KosimNode>())
+            {
+                int element = ZeitreiheElement.Create(ref KosimProject.inventoryManager, series);
+                Manager.dsKosimInventory.ZeitreiheElement.Single(r => r.id == element).IDObjekt = node.UserFlags;
+                text += KosimSystem.GetBezeichnung(ref KosimProject.inventoryManager, node.UserFlags) + ",";
+            }
+            // built as the tree builds it on selection (the tree lists no time series)
+            var elements = new ZeitreiheInfo(series, null).ZeitreiheElement;
+            return text + "\n" + string.Join(",", TypeDescriptor.GetProperties(elements).Cast<PropertyDescriptor>().Select(p => p.DisplayName)) + ",";
         }
 
         private static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNodeCollection nodes) =>
             nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Flatten(n.Nodes)));
 
         [Fact]
-        public void GridShowsTheStoredMethod()
+        public void GridShowsTheStoredMethodAndTheTimeSeriesElementNames()
         {
             using (var home = new TestFolder())
             {
                 string[] lines = KosimRun.Run(typeof(SelectionControlTests), nameof(StoredData), home.Path).Split('\n');
-                Assert.Equal("Lutz", lines[0]);
+                Assert.Matches("^[^,]+,[^,]+,$", lines[1]);
+                Assert.Equal("Lutz|" + lines[1], lines[0] + "|" + lines[2]);
             }
         }
     }
