@@ -58,8 +58,8 @@ namespace Evdania.Kosim.Data.Process
                 {
                     BINManager.StartDatensatz = (int)bin.BaseStream.Position;
 
-                    // This record type code is the same one used for the set mean sludge age, so
-                    // the year field is what tells the two layouts apart.
+                    // This record type code is the same one used for the set mean sludge age; the
+                    // reader tells the two layouts apart by the block of yearly records it reads.
                     bin.Write(3124);
                     bin.Write(0);
                     bin.Write(row.ID);
