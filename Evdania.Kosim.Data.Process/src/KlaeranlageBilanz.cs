@@ -217,14 +217,15 @@ namespace Evdania.Kosim.Data.Process
 			rowB.Prozesstyp = (int)pTyp;
 			rowB.VQzu = 0;
 			rowB.VQab = 0;
-			// The volume error is never computed here and stays 0.
 			rowB.VolFehler = 0;
 			
 			foreach (DataRowView row in dView)
 			{
-				// Inflow and outflow volumes are summed over all process rows of the run.
+				// Inflow and outflow volumes and the volume error are summed over all process rows of
+				// the run.
 				rowB.VQzu += (float)row["VQzu"];
 				rowB.VQab += (float)row["VQab"];
+				rowB.VolFehler += (float)row["VolFehler"];
 			}
 		
 			// The row is added before the pollutant balance is computed, and CalculateSG reads the
@@ -279,10 +280,11 @@ namespace Evdania.Kosim.Data.Process
 				//Schracht aufsummeieren
 				foreach (DataRowView row in dView)
 				{
-					// Removal rate, minimum concentration and error stay at their initial value of
-					// 0 in balance rows.
+					// Removal rate and minimum concentration stay at their initial value of 0 in
+					// balance rows; the load error is summed like the loads.
 					rowSG.SFzu += (float)row["SFzu"];
 					rowSG.SFab += (float)row["SFab"];
+					rowSG.SFFehler += (float)row["SFFehler"];
 				}
 
 				// Konz. berechnen

@@ -67,7 +67,7 @@ namespace Evdania.Kosim.Data.Process
             row.Crzu = 0.0f;
             row.SFab = 0.0f;
             row.Crab = 0.0f;
-            // SFFehler is never computed in this file, so it stays zero unless a caller sets it.
+            // SFFehler starts at zero too, since CalculateSG adds the process rows' load errors to it.
             row.SFFehler = 0.0f;
         }
 
@@ -271,13 +271,13 @@ namespace Evdania.Kosim.Data.Process
             rowB.VQab = 0.0f;
             rowB.VolFehler = 0.0f;
 
-            // Volumes are totals over all process rows of the run, not averages. With no matching
-            // rows both sums stay zero and the row is still added. VolFehler is not derived here
-            // and remains zero.
+            // Volumes and the volume error are totals over all process rows of the run, not
+            // averages. With no matching rows the sums stay zero and the row is still added.
             foreach (DataRowView rowSP in dvSchachtProzess)
             {
                 rowB.VQzu += (float)rowSP["VQzu"];
                 rowB.VQab += (float)rowSP["VQab"];
+                rowB.VolFehler += (float)rowSP["VolFehler"];
             }
             // The row is added before the substances are computed. CalculateSG reads the finished
             // VQzu and VQab totals from it, so the summing loop must come first.
@@ -334,6 +334,7 @@ namespace Evdania.Kosim.Data.Process
                 {
                     rowBSG.SFzu += (float)rowSPSG["SFzu"];
                     rowBSG.SFab += (float)rowSPSG["SFab"];
+                    rowBSG.SFFehler += (float)rowSPSG["SFFehler"];
                 }
 
                 // Concentration is load times 1000 divided by volume. For example, SFzu = 5 and

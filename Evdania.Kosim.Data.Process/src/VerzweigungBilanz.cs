@@ -302,7 +302,8 @@ namespace Evdania.Kosim.Data.Process
             rowB.VQzu = 0.0f;
             rowB.VQab = 0.0f;
             rowB.VQab2 = 0.0f;
-            // VolFehler is only reset here. No step in this method adds to it.
+            // VolFehler is summed from the process rows' volume errors, as the other balance
+            // classes do.
             rowB.VolFehler = 0.0f;
             foreach (DataRowView row in dv)
             {
@@ -312,6 +313,7 @@ namespace Evdania.Kosim.Data.Process
                 rowB.VQab += (float)row["VQab"];
                 // VQ Ablauf2
                 rowB.VQab2 += (float)row["VQab2"];                
+                rowB.VolFehler += (float)row["VolFehler"];
             }
             // The row is added before CalculateSG runs. CalculateSG reads Prozesstyp and the
             // volume sums from this row.
@@ -375,6 +377,7 @@ namespace Evdania.Kosim.Data.Process
                     // filtered rows.
                     sgRow.SFab += (float)row["SFab"];                        
                     sgRow.SFab2 += (float)row["SFab2"];                        
+                    sgRow.SFFehler += (float)row["SFFehler"];
                 }
                 
                 // C Zu / Ablauf / Ablauf2
