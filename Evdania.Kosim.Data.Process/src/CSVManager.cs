@@ -80,29 +80,31 @@ namespace Evdania.Kosim.Data.Process
                 csv.NextLine();
 
                 // Ergebnistabellen leeren	     
-                manager.dsKosimProcess.KAProzessTwFrachten.Clear();
-                // All result tables are emptied before reading, so a repeated import replaces the
-                // earlier results instead of adding to them. A section missing from the file
-                // leaves its table empty rather than stale.
-                manager.dsKosimProcess.KAProzessTwKonzentrationen.Clear();
-                manager.dsKosimProcess.KAProzessTwTsGehalt.Clear();
-                manager.dsKosimProcess.KAProzessSchlammprodBB.Clear();
-                manager.dsKosimProcess.KAProzessSchlammalterBB.Clear();            
+                ClearKA(manager.dsKosimProcess.KAProzessTwFrachten, name);
+                // The rows of this plant are removed from all result tables before reading, so a
+                // repeated import replaces its earlier results instead of adding to them, while
+                // the rows of the other plants read into the same dataset stay. A section missing
+                // from the file leaves no rows of this plant rather than stale ones. The two
+                // tables without a plant name are emptied.
+                ClearKA(manager.dsKosimProcess.KAProzessTwKonzentrationen, name);
+                ClearKA(manager.dsKosimProcess.KAProzessTwTsGehalt, name);
+                ClearKA(manager.dsKosimProcess.KAProzessSchlammprodBB, name);
+                ClearKA(manager.dsKosimProcess.KAProzessSchlammalterBB, name);            
 
-                manager.dsKosimProcess.KAProzessMitlMwFrachtenJahr.Clear();
-                manager.dsKosimProcess.KAProzessMitlMwKonzJahr.Clear();
-                manager.dsKosimProcess.KAProzessMitlTsGehaltBBJahr.Clear();           
-                manager.dsKosimProcess.KAProzessMitlSchlammprodJahrBB.Clear();
-                manager.dsKosimProcess.KAProzessMitlSchlammalterJahrBB.Clear();      
+                ClearKA(manager.dsKosimProcess.KAProzessMitlMwFrachtenJahr, name);
+                ClearKA(manager.dsKosimProcess.KAProzessMitlMwKonzJahr, name);
+                ClearKA(manager.dsKosimProcess.KAProzessMitlTsGehaltBBJahr, name);           
+                ClearKA(manager.dsKosimProcess.KAProzessMitlSchlammprodJahrBB, name);
+                ClearKA(manager.dsKosimProcess.KAProzessMitlSchlammalterJahrBB, name);      
 
-                manager.dsKosimProcess.KAProzessMitlMwFrachten.Clear();
-                manager.dsKosimProcess.KAProzessMitlMwKonz.Clear();
-                manager.dsKosimProcess.KAProzessMitlTsGehaltBB.Clear();               
-                manager.dsKosimProcess.KAProzessMitlSchlammalterBB.Clear();
-                manager.dsKosimProcess.KAProzessMitlSchlammprodBB.Clear();         
+                ClearKA(manager.dsKosimProcess.KAProzessMitlMwFrachten, name);
+                ClearKA(manager.dsKosimProcess.KAProzessMitlMwKonz, name);
+                ClearKA(manager.dsKosimProcess.KAProzessMitlTsGehaltBB, name);               
+                ClearKA(manager.dsKosimProcess.KAProzessMitlSchlammalterBB, name);
+                ClearKA(manager.dsKosimProcess.KAProzessMitlSchlammprodBB, name);         
 
-                manager.dsKosimProcess.KAProzessLFZMwFrachten.Clear();
-                manager.dsKosimProcess.KAProzessAllgemein.Clear();
+                ClearKA(manager.dsKosimProcess.KAProzessLFZMwFrachten, name);
+                ClearKA(manager.dsKosimProcess.KAProzessAllgemein, name);
                 manager.dsKosimProcess.KAProzessFehlerMeldungen.Clear();
                 manager.dsKosimProcess.KAProzessTagesablauf.Clear();
 
@@ -250,6 +252,16 @@ namespace Evdania.Kosim.Data.Process
             }// using
         }        
 
+        /// <summary>
+        /// Removes the rows of the named treatment plant from a result table, so that the results
+        /// of the other plants stay.
+        /// </summary>
+        internal static void ClearKA(System.Data.DataTable table, string name)
+        {
+            foreach (System.Data.DataRow row in table.Select())
+                if ((row["Name"] as string) == name)
+                    table.Rows.Remove(row);
+        }
 
         /// <summary>
         /// liest CSV-Datei ein und copiert die einzelnen Abschnitte in die Tabellen

@@ -30,9 +30,10 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="name">Name of WWTP</param>
         public static void Read(CSVReader csv, KosimProcess dsKosimProcess, ProcessManager manager, string name)
         {
-            // Clears the table first, so each call replaces the rows from an earlier read, and a
-            // header-only section leaves the table empty.
-            dsKosimProcess.KAProzessSchlammalterBB.Clear();
+            // Removes this plant's rows first, so each call replaces the plant's rows from an
+            // earlier read while other plants' rows stay, and a header-only section leaves none
+            // for this plant.
+            CSVManager.ClearKA(dsKosimProcess.KAProzessSchlammalterBB, name);
             csv.NextLine();
 
             var row = dsKosimProcess.KAProzessSchlammalterBB.NewKAProzessSchlammalterBBRow();
@@ -40,7 +41,7 @@ namespace Evdania.Kosim.Data.Process
             if (Const.IsHeader(csv.CurrentLine))
                 return;
 
-            // The ID is fixed at 1 because at most one row exists after the clear.
+            // The ID is fixed at 1 because at most one row per plant exists after the clear.
             row.ID = 1;
             row.Name = name;
             row.IDRechenlauf = 1;

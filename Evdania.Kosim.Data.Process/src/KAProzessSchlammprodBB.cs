@@ -31,9 +31,9 @@ namespace Evdania.Kosim.Data.Process
         /// <param name="name">Name of WWTP</param>
         public static void Read(CSVReader csv, KosimProcess dsKosimProcess, ProcessManager manager, string name)
         {
-            // Clears the table first, so each call replaces the earlier rows, and a header-only
-            // section leaves the table empty.
-            dsKosimProcess.KAProzessSchlammprodBB.Clear();
+            // Removes this plant's rows first, so each call replaces the plant's earlier rows while
+            // other plants' rows stay, and a header-only section leaves none for this plant.
+            CSVManager.ClearKA(dsKosimProcess.KAProzessSchlammprodBB, name);
             csv.NextLine();
 
             var row = dsKosimProcess.KAProzessSchlammprodBB.NewKAProzessSchlammprodBBRow();
@@ -42,7 +42,7 @@ namespace Evdania.Kosim.Data.Process
             if (Const.IsHeader(csv.CurrentLine))
                 return;
 
-            // The ID is fixed at 1 because at most one row exists after the clear.
+            // The ID is fixed at 1 because at most one row per plant exists after the clear.
             row.ID = 1;
             row.Name = name;
             row.Simulationstyp = (int)Simulationstyp.KOSIM;

@@ -32,12 +32,12 @@ namespace Evdania.Kosim.Data.Process
 
 
         /// <summary>
-        /// Replaces the whole table with at most 3 rows from the CSV; the rows get the passed plant
-        /// name and run 1 of the combined optimisation.
+        /// Replaces the rows of the passed plant with at most 3 rows from the CSV; the rows get the
+        /// passed plant name and run 1 of the combined optimisation.
         /// </summary>
         public static void Read(CSVReader csv, KosimProcess dsKosimProcess, ProcessManager manager, string name)
         {
-            dsKosimProcess.KAProzessTwFrachten.Clear();
+            CSVManager.ClearKA(dsKosimProcess.KAProzessTwFrachten, name);
 
             // 3 lines
             for (int i = 0; i < 3; i++)

@@ -30,12 +30,12 @@ namespace Evdania.Kosim.Data.Process
 
 
         /// <summary>
-        /// Replaces the whole table with at most 4 rows from the CSV, all tagged with run 1 of the
-        /// combined optimisation.
+        /// Replaces the rows of the passed plant with at most 4 rows from the CSV, all tagged with
+        /// run 1 of the combined optimisation.
         /// </summary>
         public static void Read(CSVReader csv, KosimProcess dsKosimProcess, ProcessManager manager, string name)
         {
-            dsKosimProcess.KAProzessTwKonzentrationen.Clear();
+            CSVManager.ClearKA(dsKosimProcess.KAProzessTwKonzentrationen, name);
 
             // 4 lines
             for (int i = 0; i < 4; i++)

@@ -25,12 +25,12 @@ namespace Evdania.Kosim.Data.Process
 
 
         /// <summary>
-        /// Replaces the table with at most 2 rows from the CSV, all tagged with run 1 of the
-        /// combined optimisation.
+        /// Replaces the rows of the passed plant with at most 2 rows from the CSV, all tagged with
+        /// run 1 of the combined optimisation.
         /// </summary>
         public static void Read(CSVReader csv, KosimProcess dsKosimProcess, ProcessManager manager, string name)
         {
-            dsKosimProcess.KAProzessTwTsGehalt.Clear();
+            CSVManager.ClearKA(dsKosimProcess.KAProzessTwTsGehalt, name);
 
             // 2 lines
             for (int i = 0; i < 2; i++)
