@@ -68,8 +68,8 @@ namespace Evdania.Kosim.Data.Process
                 {
                     BINManager.StartDatensatz = (int)bin.BaseStream.Position;
 
-                    // This record type code is shared with the daily mean record, so the extra
-                    // year field separates the layouts.
+                    // This record type code is the same one used for the mean sludge production;
+                    // the reader tells the two layouts apart by the block of yearly records it reads.
                     bin.Write(3125);
                     bin.Write(0);
                     bin.Write(row.ID);

@@ -87,7 +87,8 @@ namespace Evdania.Kosim.Data.Process
 			KosimProcess.RegenwassernutzungProzessLFZRow row = dsKosimProcess.RegenwassernutzungProzessLFZ.NewRegenwassernutzungProzessLFZRow();
 			RowInit(ref row);
 
-			// The field order must match the order Write emits after the leading type marker.
+			// The field order is that of the engine's text result record, which has no name
+			// column; the process list Write emits (marker RWN_LFZ, with the name) is not read back.
 			row.Simulationstyp = csv.ReadInt32();
 	      row.IDRechenlauf = csv.ReadInt32(); 
 	      row.ID = csv.ReadInt32(); 

@@ -75,7 +75,8 @@ namespace Evdania.Kosim.Data.Process
         static public void Read(ref CSVReader csv, ref KosimProcess dsKosimProcess,
             ref ProcessManager manager)
         {
-            // The fields are read in the same order as Write emits them after the type label. Read
+            // The fields are read in the order of the engine's text result record, which has no
+            // name column; the process list Write emits (with the name) is not read back. Read
             // starts at the simulation type, so the label must already have been consumed when
             // this is called.
             KosimProcess.SchachtProzessJahrRow row = dsKosimProcess.SchachtProzessJahr.NewSchachtProzessJahrRow();
