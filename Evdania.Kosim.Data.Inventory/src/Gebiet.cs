@@ -447,9 +447,8 @@ namespace Evdania.Kosim.Data.Inventory
             foreach (DataRow dr in manager.dsKosimInventory.ParametersatzTWAbflussspende.Rows)
             {
                 KosimInventory.ParametersatzTWAbflussspendeRow row_P = (KosimInventory.ParametersatzTWAbflussspendeRow)dr;
-                // A parameter set counts as a single discharger when its own id equals the area's
-                // id, not through IDParametersatzTWAbflussspende.
-                if (row_P.id == row_G.id)
+                // The dry-weather parameter set the area refers to counts as a single discharger.
+                if (row_P.id == row_G.IDParametersatzTWAbflussspende)
                 {
                     check |= (int)ChildType.EINZELEINLEITER;
                 }

@@ -351,5 +351,18 @@ namespace Evdania.Tests.Inventory
             m.CheckGlobal(ref m, CheckKind.Nachweis, false, TypAusgabeProcessKind.keine);
             Assert.Contains(Protokoll.dsProtokoll.Protokoll, r => r.Objektname == rigole.Bezeichnung && r.Meldung.Contains("1 Stützstellen"));
         }
+
+        /// <summary>
+        /// An area without surfaces whose dry-weather parameter set is given has sewage only.
+        /// </summary>
+        [Fact]
+        public void AreaWithDryWeatherSetOnlyIsSewageArea()
+        {
+            InventoryManager m = NewProject();
+            KosimInventory.GebietRow gebiet = Gebiet.Get(ref m, Gebiet.CreateOverImport(ref m, DatenKind.Kosimdaten));
+            gebiet.IDParametersatzTWAbflussspende = ParametersatzTWAbflussspende.Create(ref m, DatenKind.Kosimdaten);
+            Gebiet.Art(ref m, ref gebiet);
+            Assert.Equal((int)GebietKind.SW, gebiet.gebietstyp);
+        }
     }
 }
