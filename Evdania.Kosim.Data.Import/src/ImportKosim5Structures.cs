@@ -498,6 +498,7 @@ namespace Evdania.Kosim.Data.Import
                              inventoryManager.dsKosimInventory.Mischwasserbauwerk.Select(filter))
                     {
                         KI.MischwasserbauwerkRow rowMWB = (KI.MischwasserbauwerkRow)mwbDataRow;
+                        convertierungOccured = false;
 
                         // Only the four basin types are converted; overflow types fall through the
                         // switch unchanged.
@@ -528,9 +529,7 @@ namespace Evdania.Kosim.Data.Import
                                 break;
                             }
                         }
-                        // This flag is never reset inside the loop, so once one structure has been
-                        // converted, every later matching row also has its profile and storage
-                        // fields zeroed, even a type that was not converted.
+                        // Only a row converted just above has its profile and storage fields zeroed.
                         if (convertierungOccured)
                         {
                             rowMWB.Profiltyp = 0;
