@@ -448,11 +448,12 @@ namespace Evdania.Kosim.Data.Import
             rowMWB.Drosselbeiwert = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, rowMWB.Bezeichnung, "Drosselbeiwert", 0.7, ProtoWert.gesetzt_auf);
 
             rowMWB.Volumen = rowMWB.Laenge * rowMWB.Breite * rowMWB.Tiefe;
-            // With a multi-point curve the volume and throttle output are taken from the curve
-            // maxima and replace the box volume above.
+            // With a multi-point curve the throttle output, and the volume where a volume curve
+            // was built above, are taken from the curve maxima; otherwise the box volume stays.
             if (mkl.berKL.Length > 1)
             {
-                rowMWB.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumen);    // Suche maximalen y-Wert der Volumenkennlinie
+                if (idKennlinieVolumen > 0)
+                    rowMWB.Volumen = Kennlinie.GetYMax(ref manager, idKennlinieVolumen, KennlinienartKind.Volumen);    // Suche maximalen y-Wert der Volumenkennlinie
                 rowMWB.DrosselleistungKonstant = Kennlinie.GetYMax(ref manager, idKennlinieDrosselAB, KennlinienartKind.Drossel);
             }
         }

@@ -74,7 +74,7 @@ namespace Evdania.Tests.Import
 
         /// <summary>
         /// The separating structure V1 with the side tank B1 behind it becomes a fictitious tank: its
-        /// multi-point curve gives it a throttle and a basin overflow curve.
+        /// multi-point curve gives it a throttle and a basin overflow curve; it keeps its fixed box volume.
         /// </summary>
         [Fact]
         public void FictitiousTankGetsItsOverflowCurve()
@@ -103,6 +103,7 @@ namespace Evdania.Tests.Import
                 KosimInventory ds = m.dsKosimInventory;
                 var v = ds.Mischwasserbauwerk.Single(r => r.Bezeichnung == "V1");
                 Assert.True(v.BeckenueberlaufkennlinieBenDef);
+                Assert.Equal(1.0, v.Volumen, 3);
                 int bue = Kennlinie.GetID(ref m, v.id, KennlinienartKind.Beckenueberlauf);
                 Assert.Equal(new double[] { 0, 5, 30 }, ds.KennlinieElement.Where(e => e.IDKennlinie == bue && bue > 0).Select(e => e.Y));
             }
