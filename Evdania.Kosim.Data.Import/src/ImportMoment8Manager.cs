@@ -1111,11 +1111,9 @@ namespace Evdania.Kosim.Data.Import
                 {
                     foreach (String tgg in teilgebiete)
                     {
-                        // The subsystem is identified by a case-insensitive substring match of a
-                        // "C_" name in the file path, and the first match wins. Example: the path
-                        // for C_10 also contains C_1, so the order of teilgebiete decides which
-                        // name is used.
-                        if (mdb.ToUpper().Contains(tgg.ToUpper()))
+                        // The subsystem is the "C_" name this file was opened for, so C_1 and C_10
+                        // are told apart although the path of C_10 also contains C_1.
+                        if (tgg == bezeichnungTeilsystem)
                         {
                             teilsystem = tgg;
                             break;
