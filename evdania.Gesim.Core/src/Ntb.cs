@@ -6,7 +6,8 @@ namespace evdania.Gesim.Core
     {
         /// <summary>
         /// Nitrification for stage j: splits the available nitrogen into organic effluent N,
-        /// effluent NE and oxidised NOX. Each shortage ends with the shares clipped to zero.
+        /// effluent NE and oxidised NOX, in that order. Each shortage clips NOX to zero and leaves
+        /// the later shares only the N that is left.
         /// </summary>
         public static void Calc(Vars vars, int j)
         {
@@ -46,9 +47,8 @@ namespace evdania.Gesim.Core
             if (vars.NOX[j] < 0.0)
             {
                 vars.NOX[j] = 0.0;
-                vars.ORGNE = 0.0;
                 vars.USN[j] = 0.0;
-                // ORGNE is zeroed before this line, so NE receives all available N.
+                // ORGNE keeps its organic share, and NE receives the rest of the available N.
                 vars.NE = vars.B[2] + vars.B[4] - vars.NUS[j] - vars.ORGNE;
             }
             vars.USN[j] = 0.15 * vars.NOX[j];

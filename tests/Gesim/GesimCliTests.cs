@@ -105,6 +105,26 @@ namespace Evdania.Tests.Gesim
         }
 
         [Fact]
+        public void NitrificationShortOfNitrogenKeepsTheOrganicEffluentShare()
+        {
+            // 2.05 kg N available, 2 of them organic effluent N; the growth balance asks for more NE than the 0.05 left
+            var vars = new evdania.Gesim.Core.Vars { Q = 1000.0 };
+            vars.B[4] = 2.05;
+            vars.ORGNEC[0] = 2.0;
+            vars.HKS[0] = 1.0;
+            vars.TSN[0] = 0.15;
+            vars.FN[0] = 1.0;
+            vars.MYMAXN[0] = 0.5;
+            vars.STERBR[0] = 0.05;
+
+            typeof(evdania.Gesim.Core.Vars).Assembly.GetType("evdania.Gesim.Core.Ntb").GetMethod("Calc").Invoke(null, new object[] { vars, 0 });
+
+            Assert.Equal(2.0, vars.ORGNE, 9);
+            Assert.Equal(0.05, vars.NE, 9);
+            Assert.Equal(0.0, vars.NOX[0]);
+        }
+
+        [Fact]
         public void WithoutFolderPrintsUsageAndExitsWith5()
         {
             var (exitCode, output) = TestFolder.Run("GesimCLI.exe", "");
