@@ -383,8 +383,8 @@ namespace Evdania.Viewer.Core
 				this.cbGruppe.Enabled = false;
 			}
 
-			// Wert im Control setzen 
-			this.cbGruppe.SelectedIndex = 0;
+			// Wert im Control setzen: anfangs "(Alle)", eine gewählte Gruppe bleibt bei Typ- oder Moduswechsel
+			if (this.cbGruppe.SelectedIndex < 0) this.cbGruppe.SelectedIndex = 0;
 
 			this.label3.Enabled = enableGLSelection;
 			this.lboxUnselectedItems.Enabled = enableGLSelection && vorhanden;

@@ -1,8 +1,11 @@
+using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
+using Evdania.Extran.Database;
 using Evdania.Viewer.Core;
 using Evdania.Viewer.Core.Report;
 using Xunit;
@@ -73,6 +76,47 @@ namespace Evdania.Tests.ViewerCore
                     Manager.CloseAllDatabases();
                 }
             }
+        }
+
+        [Fact]
+        public void ChosenGroupStaysAndFiltersWhenTheCurveTypeOfTheReportCurvesChanges()
+        {
+            using (var folder = new TestFolder())
+            {
+                DatenbankManager db = Manager.OpenDatabase(ViewerHost.CreateKosimResults(folder));
+                try
+                {
+                    var gruppen = new GruppenHelper(db.DB);
+                    gruppen.CreateGruppenzuordnung("Knoten", "G1", "", new List<string> { "S1" }, "SCHACHTBESTAND");
+                    gruppen.Commit();
+                    // two curve types, each listing both manholes
+                    string diagramm = "<Diagramm DisplayName=\"{0}\"><Variable Nummer=\"2\"><Select>SELECT BEZEICHNUNG FROM SCHACHTBESTAND</Select></Variable></Diagramm>";
+                    var config = new XmlDocument();
+                    config.LoadXml("<Bericht><Abschnitt Name=\"A\">" + string.Format(diagramm, "Typ A") + "</Abschnitt><Abschnitt Name=\"B\">" + string.Format(diagramm, "Typ B") + "</Abschnitt></Bericht>");
+                    Bericht bericht = ReportConfig.GetBericht("KOSIM.bericht.config.xml", false, out _, out _);
+                    bericht.MitEigenerGanglinienliste = true;
+                    using (var dialog = new FrmSelectGraphsForReport(bericht, config))
+                    {
+                        dialog.Show();
+                        ComboBox gruppe = Feld<ComboBox>(dialog, "cbGruppe");
+                        gruppe.SelectedIndex = 1;
+                        Feld<ComboBox>(dialog, "cbTyp").SelectedIndex = 1;
+                        Application.DoEvents();
+
+                        Assert.Equal("G1", gruppe.Text);
+                        Assert.Equal(1, Feld<ListBox>(dialog, "lboxUnselectedItems").Items.Count);
+                    }
+                }
+                finally
+                {
+                    Manager.CloseAllDatabases();
+                }
+            }
+        }
+
+        private static T Feld<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
     }
 }
