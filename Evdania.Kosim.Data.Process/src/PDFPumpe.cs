@@ -176,8 +176,9 @@ namespace Evdania.Kosim.Data.Process
                     foreach (DataRowView DRV3 in DVsgLFZ)
                     {
                         WriteCell(null, DRV3["Stoffgroesse"], 3, null, 0, fontTxt, FCE.Stoffgroesse);
-                        // The Crzu column shows the label and unit only, with no value.
-                        WriteCell(rmVar.GetString("Crzu"), null, 3, rmEinh.GetString("mg/l"), 1, fontTxt, FCE.nichtdefiniert);
+                        // The inflow concentration is the substance's inflow load over the pump's inflow volume
+                        // (kg/m³ times 1000 gives mg/l); without inflow it stays 0.
+                        WriteCell(rmVar.GetString("Crzu"), (float)DRV2["VQzu"] != 0.0f ? (float)DRV3["SFzu"] * 1000.0f / (float)DRV2["VQzu"] : 0.0f, 3, rmEinh.GetString("mg/l"), 1, fontTxt, FCE.nichtdefiniert);
                         WriteCell(null, null, 3, null, 2, fontTxt, FCE.nichtdefiniert);
                         WriteCell(null, null, 3, null, 3, fontTxt, FCE.nichtdefiniert);
                     }
