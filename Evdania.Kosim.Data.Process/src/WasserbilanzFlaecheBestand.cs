@@ -97,14 +97,14 @@ namespace Evdania.Kosim.Data.Process
 		}
 
 		/// <summary>
-		/// Writes one report line per result row, sorted by IDRechenlauf, with a single header line
-		/// before the first row only.
+		/// Writes one report line per result row, in table order (the table holds neither
+		/// simulation type nor run), with a single header line before the first row only.
 		/// </summary>
 		private static void Write(ref KosimProcess dsKosimProcess, Simulationstyp simtype, ref ProcessWriter pw) 
 		{
             // Prüfen ob Ergebnisse vorhanden sind
-			string sFilter =((int) simtype) +"')";
-			string sSort = "IDRechenlauf";
+			string sFilter = "";
+			string sSort = "";
             DataRow[] rows = dsKosimProcess.WasserbilanzFBZ.Select (sFilter, sSort, DataViewRowState.CurrentRows);
 			// Stays true until the first row arrives, so no header is written when no rows match.
 			bool headerReady = true;
@@ -149,6 +149,7 @@ namespace Evdania.Kosim.Data.Process
 				pw.Write (row.A_BEF);
 				pw.Write (row.A_UNBEF);
 				pw.Write (row.A_NAT);
+				pw.NextLine ();
 			}
 			
 		}
