@@ -517,7 +517,7 @@ namespace Evdania.Kosim.Data.Process
             }
 
             // Chromosomdatensätze
-            foreach (KosimProcess.ChromosomKonstantRow row in dsKosimProcess.ChromosomKonstant.Rows) {
+            foreach (KosimProcess.ChromosomKonstantRow row in dsKosimProcess.ChromosomKonstant.Select("(Simulationstyp = '" + ((int)simtype).ToString() + "')")) {
                 // Each variable row is one block, so it moves to the next page as a whole.
                 this.NewDSTable3(ref firstPage, tableHeader);
                 // Zeile 1
