@@ -115,7 +115,7 @@ namespace Evdania.Kosim.Data.Process
                 
                 //Stoffgroesse zuordnen
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 
                 dsKosimProcess.AussengebietBestandSG.AddAussengebietBestandSGRow(row);
             }			
@@ -338,7 +338,7 @@ namespace Evdania.Kosim.Data.Process
 
                 //Stoffgroesse zuordnen
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 
                 dsKosimProcess.AussengebietBestandSG.AddAussengebietBestandSGRow(row);
             }

@@ -319,7 +319,7 @@ namespace Evdania.Kosim.Data.Process
                 rowBSG.Prozesstyp = rowB.Prozesstyp;
 
                 rowBSG.IDStoffgroesse = i; //Im Datenblatt wird bei 1 angefangen
-                rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowBSG.IDStoffgroesse);
+                rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowBSG.IDStoffgroesse, (Simulationstyp)rowBSG.Simulationstyp);
 
                 // The process substance rows are matched by run, Simulationstyp and the 1-based
                 // substance number. A missing match leaves the load sums at zero.

@@ -125,7 +125,7 @@ namespace Evdania.Kosim.Data.Process
         // The pollutant ID comes from its position in the configured list for this simulation
         // type, not from the file, so the file order must match that list.
         row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-        row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+        row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
         // Each pollutant takes exactly ten floats, five loads then five concentrations; with
         // anzahlSG = 3 that is 30 floats after the header values.
         row.SFUrban = csv.ReadSingle();
@@ -343,7 +343,7 @@ namespace Evdania.Kosim.Data.Process
         row.ID = id;
         row.Jahr = jahr;
         row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-        row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+        row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
         row.SFUrban = bin.ReadSingle();
         row.SFDirekt = bin.ReadSingle();
         row.SFBasis = bin.ReadSingle();

@@ -117,7 +117,7 @@ namespace Evdania.Kosim.Data.Process
         // The pollutant ID follows from its position in the configured list, so the order in the
         // file must match that list.
         row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-        row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+        row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
         // There are ten floats per pollutant, five loads and then five concentrations.
         row.SFUrban = csv.ReadSingle();
         row.SFDirekt = csv.ReadSingle();
@@ -325,7 +325,7 @@ namespace Evdania.Kosim.Data.Process
         row.IDRechenlauf = rechenlaufnr;
         row.ID = id;
         row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-        row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+        row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
         row.SFUrban = bin.ReadSingle();
         row.SFDirekt = bin.ReadSingle();
         row.SFBasis = bin.ReadSingle();

@@ -110,7 +110,7 @@ namespace Evdania.Kosim.Data.Process
                 row.ID = iid;
 
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, siSG, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 // Each pollutant uses exactly ten singles: five loads, then five concentrations.
                 // Any change in their order shifts every later value in the record.
                 row.SFUrban = csv.ReadSingle();
@@ -334,7 +334,7 @@ namespace Evdania.Kosim.Data.Process
                 row.ID = id;
 
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, siSG, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 // Ten singles per pollutant, in the same order as WriteBinSG.
                 row.SFUrban = bin.ReadSingle();
                 row.SFDirekt = bin.ReadSingle();

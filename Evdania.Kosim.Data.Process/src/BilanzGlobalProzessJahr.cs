@@ -101,7 +101,7 @@ namespace Evdania.Kosim.Data.Process
                 row.Jahr = iJahr;
 
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, siSG, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 // Each pollutant has a single load value.
                 row.SF = csv.ReadSingle();
                 dsKosimProcess.BilanzGlobalProzessSGJahr.AddBilanzGlobalProzessSGJahrRow(row);
@@ -182,7 +182,7 @@ namespace Evdania.Kosim.Data.Process
                 row.Jahr = jahr;
 
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, siSG, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SF = bin.ReadSingle();
                 dsKosimProcess.BilanzGlobalProzessSGJahr.AddBilanzGlobalProzessSGJahrRow(row);
             }

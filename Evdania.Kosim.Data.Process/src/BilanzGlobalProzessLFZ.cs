@@ -100,7 +100,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDRechenlauf = rl;
                 row.ID = id;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, stoff, (Simulationstyp)simtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SF = csv.ReadSingle();
                 dsKosimProcess.BilanzGlobalProzessSGLFZ.AddBilanzGlobalProzessSGLFZRow(row);
             }
@@ -171,7 +171,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDRechenlauf = rechenlaufnr;
                 row.ID = id;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, stoff, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SF = bin.ReadSingle();
 
                 dsKosimProcess.BilanzGlobalProzessSGLFZ.AddBilanzGlobalProzessSGLFZRow(row);

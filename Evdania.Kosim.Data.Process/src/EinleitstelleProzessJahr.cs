@@ -77,7 +77,7 @@ namespace Evdania.Kosim.Data.Process
                 row.ID = id;
                 row.Jahr = j;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, sg, (Simulationstyp)simtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = csv.ReadSingle();
                 dsKosimProcess.EinleitstelleProzessSGJahr.AddEinleitstelleProzessSGJahrRow(row);
             }
@@ -206,7 +206,7 @@ namespace Evdania.Kosim.Data.Process
                 row.ID = id;
                 row.Jahr = jahr;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, sg, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = bin.ReadSingle();
                 dsKosimProcess.EinleitstelleProzessSGJahr.AddEinleitstelleProzessSGJahrRow(row);
             }

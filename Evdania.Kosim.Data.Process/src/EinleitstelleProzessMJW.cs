@@ -108,7 +108,7 @@ namespace Evdania.Kosim.Data.Process
                 // The ID and name are looked up by position rather than read, so the file must
                 // list values in the same pollutant order as the data set.
                 newEinleitstelleProzessSGMJWRow.IDStoffgroesse     = Stoffgroessen.GetID(ref dsKosimProcess, counterSG, (Simulationstyp)iSimtyp);
-                newEinleitstelleProzessSGMJWRow.Stoffgroesse       = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newEinleitstelleProzessSGMJWRow.IDStoffgroesse);
+                newEinleitstelleProzessSGMJWRow.Stoffgroesse       = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newEinleitstelleProzessSGMJWRow.IDStoffgroesse, (Simulationstyp)newEinleitstelleProzessSGMJWRow.Simulationstyp);
                 newEinleitstelleProzessSGMJWRow.SFzu               = csv.ReadSingle();
                 dsKosimProcess.EinleitstelleProzessSGMJW.AddEinleitstelleProzessSGMJWRow(newEinleitstelleProzessSGMJWRow);
             }
@@ -272,7 +272,7 @@ namespace Evdania.Kosim.Data.Process
                 els.IDRechenlauf        = rechenlaufnr;
                 els.ID                  = id;
                 els.IDStoffgroesse      = Stoffgroessen.GetID(ref dsKosimProcess, x, (Simulationstyp)iSimtyp);
-                els.Stoffgroesse        = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, els.IDStoffgroesse);
+                els.Stoffgroesse        = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, els.IDStoffgroesse, (Simulationstyp)els.Simulationstyp);
                 els.SFzu                = bin.ReadSingle();
                 dsKosimProcess.EinleitstelleProzessSGMJW.AddEinleitstelleProzessSGMJWRow(els);
             }

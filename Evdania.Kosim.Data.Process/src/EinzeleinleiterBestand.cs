@@ -133,7 +133,7 @@ public class EinzeleinleiterBestand : KosimObjekt
             row.IDRechenlauf = iRL;
             row.ID = id;
             row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp) iSimtyp);
-            row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+            row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
             row.Fs24 = csv.ReadSingle();
             row.Fs24spezifisch = csv.ReadSingle();
             row.Fsx = csv.ReadSingle();
@@ -385,7 +385,7 @@ public class EinzeleinleiterBestand : KosimObjekt
             row.IDRechenlauf = rechenlaufnr;
             row.ID = id;
             row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-            row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+            row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
             row.Fs24 = bin.ReadSingle();
             row.Fs24spezifisch = bin.ReadSingle();
             row.Fsx = bin.ReadSingle();

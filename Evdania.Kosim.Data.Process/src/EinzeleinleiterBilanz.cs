@@ -359,7 +359,7 @@ namespace Evdania.Kosim.Data.Process
 					rowBSG.IDRechenlauf = idRL;
 					rowBSG.Prozesstyp = rowB.Prozesstyp;
 					rowBSG.IDStoffgroesse = i;
-					rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowBSG.IDStoffgroesse);
+					rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowBSG.IDStoffgroesse, (Simulationstyp)rowBSG.Simulationstyp);
 					
 					// This filter has no Prozesstyp condition, so the inventory sums are the same
 					// for the LFZ and MJW rows; the process tables are told apart below by

@@ -114,7 +114,7 @@ namespace Evdania.Kosim.Data.Process
 				row.ID = rowID;
 				row.Jahr = rowJahr;
 				row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimulationstyp);
-				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 				row.SFT = csv.ReadSingle();
 				row.SFNFW = csv.ReadSingle();
 				row.SFTZeitreihe = csv.ReadSingle();
@@ -297,7 +297,7 @@ namespace Evdania.Kosim.Data.Process
 				row.ID = id;
 				row.Jahr = jahr;
 				row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 				row.SFT = bin.ReadSingle();
 				row.SFNFW = bin.ReadSingle();
 				row.SFTZeitreihe = bin.ReadSingle();

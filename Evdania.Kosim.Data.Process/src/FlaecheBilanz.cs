@@ -321,7 +321,7 @@ namespace Evdania.Kosim.Data.Process
 				rowSG.Einzelflaeche = rowB.Einzelflaeche;
 				rowSG.HTML = rowB.HTML;
 				rowSG.IDStoffgroesse = loop;
-				rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, loop);
+				rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, loop, (Simulationstyp)rowSG.Simulationstyp);
 
 				// specific load weighted by area: sum(SFrs * A) / sum(A)
 				float sfrsFlaeche = 0.0f;

@@ -207,7 +207,7 @@ namespace Evdania.Kosim.Data.Process
 
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
 
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 
                 row.SFrzuDirektOberhalb = csv.ReadSingle();
                 row.CrzuDirektOberhalb = csv.ReadSingle();
@@ -584,7 +584,7 @@ namespace Evdania.Kosim.Data.Process
                 row.ID = id;
                 row.Jahr = jahr;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFrzuDirektOberhalb = bin.ReadSingle();
                 row.CrzuDirektOberhalb = bin.ReadSingle();
                 row.SFrzuDirektFlaeche = bin.ReadSingle();

@@ -188,7 +188,7 @@ namespace Evdania.Kosim.Data.Process
                 newRow.IDRechenlauf =iIDRechenlauf;
                 newRow.ID = iID;
                 newRow.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, j, (Simulationstyp)iSimtyp);
-                newRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newRow.IDStoffgroesse);
+                newRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newRow.IDStoffgroesse, (Simulationstyp)newRow.Simulationstyp);
                 
                 newRow.SFrzuDirektOberhalb = csv.ReadSingle();
                 newRow.CrzuDirektOberhalb = csv.ReadSingle();
@@ -580,7 +580,7 @@ namespace Evdania.Kosim.Data.Process
                 newRow.IDRechenlauf = rechenlaufnr;
                 newRow.ID = id;
                 newRow.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, j, (Simulationstyp)iSimtyp);
-                newRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newRow.IDStoffgroesse);
+                newRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newRow.IDStoffgroesse, (Simulationstyp)newRow.Simulationstyp);
 
                 newRow.SFrzuDirektOberhalb = bin.ReadSingle();
                 newRow.CrzuDirektOberhalb = bin.ReadSingle();

@@ -158,7 +158,7 @@ namespace Evdania.Kosim.Data.Process
 				row.IDRechenlauf = rechenlaufnr;
 				row.ID = id;
 				row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, iSG, (Simulationstyp)iSimtyp);
-				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 				row.SFrzuDirektOberhalb = csv.ReadSingle();
 				row.CrzuDirektOberhalb = csv.ReadSingle();
 				row.SFrzuDirektFlaeche = csv.ReadSingle();
@@ -489,7 +489,7 @@ namespace Evdania.Kosim.Data.Process
 				row.IDRechenlauf = rechenlaufnr;
 				row.ID = id;
 				row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, iSG, (Simulationstyp)iSimtyp);
-				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 				row.SFrzuDirektOberhalb = bin.ReadSingle();
 				row.CrzuDirektOberhalb = bin.ReadSingle();
 				row.SFrzuDirektFlaeche = bin.ReadSingle();

@@ -182,7 +182,7 @@ namespace Evdania.Kosim.Data.Process
                 row.Ct = csv.ReadSingle();
 
                 // "wechadhängige" Felder
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 
                 //Hinzufügen zum Dataset
                 dsKosimProcess.GebietBestandSG.AddGebietBestandSGRow(row);
@@ -492,7 +492,7 @@ namespace Evdania.Kosim.Data.Process
                 row.Ct = bin.ReadSingle();
 
                 // "wechadhängige" Felder
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 
                 //Hinzufügen zum Dataset
                 dsKosimProcess.GebietBestandSG.AddGebietBestandSGRow(row);

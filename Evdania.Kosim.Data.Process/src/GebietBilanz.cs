@@ -451,7 +451,7 @@ namespace Evdania.Kosim.Data.Process
 				rowSGSum.IDRechenlauf = rowB.IDRechenlauf;
 				rowSGSum.Prozesstyp = rowB.Prozesstyp;
 				rowSGSum.IDStoffgroesse = loop;
-				rowSGSum.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSGSum.IDStoffgroesse);
+				rowSGSum.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSGSum.IDStoffgroesse, (Simulationstyp)rowSGSum.Simulationstyp);
 
 				// The filter has no Prozesstyp term because the process type is chosen by the
 				// table below, one table for LFZ and one for MJW.

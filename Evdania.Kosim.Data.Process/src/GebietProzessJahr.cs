@@ -121,7 +121,7 @@ namespace Evdania.Kosim.Data.Process
                 row.ID = id;
                 row.Jahr = iJahr;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFRbefestigt = csv.ReadSingle();
                 row.SFRteilbefestigt = csv.ReadSingle();
                 row.SFRunbefestigt = csv.ReadSingle();
@@ -351,7 +351,7 @@ namespace Evdania.Kosim.Data.Process
                 // The position i, counting from 1, is mapped to the Stoffgrösse ID, so the values
                 // must appear in catalog order for the simulation type.
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFRbefestigt = bin.ReadSingle();
                 row.SFRteilbefestigt = bin.ReadSingle();
                 row.SFRunbefestigt = bin.ReadSingle();

@@ -151,7 +151,7 @@ namespace Evdania.Kosim.Data.Process
           // As in the binary reader, a substance is identified only by its position i (counted
           // from 1) within the simulation type.
           row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimTyp);     // IDStoffgroesse
-          row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);      // Stoffgroesse
+          row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);      // Stoffgroesse
           row.SFRbefestigt = csv.ReadSingle();                                                          // SFRbefestigt
           row.SFRteilbefestigt = csv.ReadSingle();                                                      // SFRteilbefestigt
           row.SFRunbefestigt = csv.ReadSingle();                                                        // SFRunbefestigt
@@ -474,7 +474,7 @@ namespace Evdania.Kosim.Data.Process
           ((KosimProcess.GebietProzessSGLFZRow)row).IDRechenlauf = rechenlaufnr;                                                        // Rechenlaufnr 
           ((KosimProcess.GebietProzessSGLFZRow)row).ID = id;                                                                            // ID
           ((KosimProcess.GebietProzessSGLFZRow)row).IDStoffgroesse = Evdania.Kosim.Data.Process.Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);                // IDStoffgroesse
-          ((KosimProcess.GebietProzessSGLFZRow)row).Stoffgroesse = Evdania.Kosim.Data.Process.Stoffgroessen.GetBezeichnung(ref dsKosimProcess, (int)((KosimProcess.GebietProzessSGLFZRow)row).IDStoffgroesse);  // Stoffgroesse
+          ((KosimProcess.GebietProzessSGLFZRow)row).Stoffgroesse = Evdania.Kosim.Data.Process.Stoffgroessen.GetBezeichnung(ref dsKosimProcess, (int)((KosimProcess.GebietProzessSGLFZRow)row).IDStoffgroesse, (Simulationstyp)iSimtyp);  // Stoffgroesse
           ((KosimProcess.GebietProzessSGLFZRow)row).SFRbefestigt = bin.ReadSingle();                                                    // SFRbefestigt
           ((KosimProcess.GebietProzessSGLFZRow)row).SFRteilbefestigt = bin.ReadSingle();                                                // SFRteilbefestigt
           ((KosimProcess.GebietProzessSGLFZRow)row).SFRunbefestigt = bin.ReadSingle();                                                  // SFRunbefestigt

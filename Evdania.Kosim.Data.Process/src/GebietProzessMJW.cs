@@ -119,7 +119,7 @@ namespace Evdania.Kosim.Data.Process
                 // mapped to a substance ID through the simulation type, so the order must match
                 // the substance list of that type.
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Evdania.Kosim.Data.Process.Simulationstyp)simtype);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFRbefestigt = csv.ReadSingle();
                 row.SFRteilbefestigt = csv.ReadSingle();
                 row.SFRunbefestigt = csv.ReadSingle();
@@ -337,7 +337,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDRechenlauf = rechenlaufnr;
                 row.ID = id;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Evdania.Kosim.Data.Process.Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFRbefestigt = bin.ReadSingle();
                 row.SFRteilbefestigt = bin.ReadSingle();
                 row.SFRunbefestigt = bin.ReadSingle();

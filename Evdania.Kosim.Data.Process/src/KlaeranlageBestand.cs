@@ -104,7 +104,7 @@ namespace Evdania.Kosim.Data.Process
 				// The 1-based position S in the file is mapped to a pollutant ID for this
 				// simulation type. The pairs must therefore appear in pollutant order.
 				rowSG.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, S, (Simulationstyp)iSimtyp);
-				rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse);
+				rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse, (Simulationstyp)rowSG.Simulationstyp);
 				// Each pollutant takes two values in sequence: removal rate, then minimum
 				// concentration.
 				rowSG.Abbauleistung = csv.ReadSingle();
@@ -287,7 +287,7 @@ namespace Evdania.Kosim.Data.Process
 				// As in the CSV reader, the position S is mapped to the pollutant ID for this
 				// simulation type.
 				rowSG.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, S, (Simulationstyp)iSimtyp);
-				rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse);
+				rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse, (Simulationstyp)rowSG.Simulationstyp);
 				rowSG.Abbauleistung = bin.ReadSingle();
 				rowSG.Mindestkonzentration = bin.ReadSingle();
 

@@ -254,7 +254,7 @@ namespace Evdania.Kosim.Data.Process
 				// Here the position S is used directly as the pollutant ID, with no mapping
 				// through Stoffgroessen.GetID.
 				rowSG.IDStoffgroesse = S;
-				rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse);
+				rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse, (Simulationstyp)rowSG.Simulationstyp);
 
 				// Kläranlagenliste holen
 				string filter = "(Simulationstyp = '" + iSimtyp.ToString() + "')";

@@ -133,7 +133,7 @@ namespace Evdania.Kosim.Data.Process
 
                 // Stoffgroessen
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)simTyp); ;
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 // The file holds each substance as inflow load, inflow concentration, overflow
                 // load, overflow concentration, error. This is not the column order of the row.
                 row.SFzu = csv.ReadSingle();
@@ -342,7 +342,7 @@ namespace Evdania.Kosim.Data.Process
 
                 // Stoffgroessen
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp); ;
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = bin.ReadSingle();
                 row.Czu = bin.ReadSingle();
                 row.SFab = bin.ReadSingle();

@@ -130,7 +130,7 @@ namespace Evdania.Kosim.Data.Process
 
                 // Stoffgroessen
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)simTyp); ;
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 // Input order per substance is inflow load, inflow concentration, overflow load,
                 // overflow concentration, error.
                 row.SFzu = csv.ReadSingle();
@@ -324,7 +324,7 @@ namespace Evdania.Kosim.Data.Process
 
                 // Stoffgroessen
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp); ;
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = bin.ReadSingle();
                 row.Czu = bin.ReadSingle();
                 row.SFab = bin.ReadSingle();

@@ -76,7 +76,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDRechenlauf = rl;
                 row.ID = id;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, sgId, (Simulationstyp)simtype);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 // CSV order per pollutant is load in, concentration in, load out, concentration
                 // out, error, which differs from the text output order in WriteSG.
                 row.SFzu = csv.ReadSingle();
@@ -236,7 +236,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDRechenlauf = rechenlaufnr;
                 row.ID = id;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, sgId, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 // Binary order per pollutant is load in, concentration in, load out, concentration
                 // out, error. It must match WriteBinSG exactly.
                 row.SFzu = bin.ReadSingle();

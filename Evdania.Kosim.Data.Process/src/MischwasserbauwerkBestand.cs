@@ -299,7 +299,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDRechenlauf = iRechenlaufNr;
                 row.ID = iID;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, iSG, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.Ct = csv.ReadSingle();
                 row.Cr = csv.ReadSingle();
                 row.Absetzwirkung = csv.ReadSingle();
@@ -774,7 +774,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDRechenlauf = rechenlaufnr;
                 row.ID = id;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, iSG, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.Ct = bin.ReadSingle();
                 row.Cr = bin.ReadSingle();
                 row.Absetzwirkung = bin.ReadSingle();

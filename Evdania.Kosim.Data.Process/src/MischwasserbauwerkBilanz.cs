@@ -765,7 +765,7 @@ namespace Evdania.Kosim.Data.Process
                 rowBSG.Prozesstyp = rowB.Prozesstyp;
                 rowBSG.IDRechenlauf = idRL;
                 rowBSG.IDStoffgroesse = iSG;
-                rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung( ref dsKosimProcess, rowBSG.IDStoffgroesse );
+                rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung( ref dsKosimProcess, rowBSG.IDStoffgroesse, (Simulationstyp)rowBSG.Simulationstyp );
 
                 String filter = "(Simulationstyp = '" + iSimtyp + "')";
                 filter += " AND (IDRechenlauf = '" + idRL + "')";

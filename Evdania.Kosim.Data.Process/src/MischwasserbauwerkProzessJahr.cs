@@ -171,7 +171,7 @@ namespace Evdania.Kosim.Data.Process
                 row.Jahr = jahr;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)simtype);
                 // Must follow the ID assignment, since the label is looked up from it.
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = csv.ReadSingle();
                 row.Czu = csv.ReadSingle();
                 row.SFBue = csv.ReadSingle();
@@ -499,7 +499,7 @@ namespace Evdania.Kosim.Data.Process
                 row.Jahr = jahr;
 
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = bin.ReadSingle();                            // Schadstofffracht SFzu[mg/l] in den Blöcken             
                 row.Czu = bin.ReadSingle();                             // mittl. Schadstoffkonzentration Czu[mg/l]
                 row.SFBue = bin.ReadSingle();                           // Schadstofffracht SFQBue[mg/l] in den Blöcken          

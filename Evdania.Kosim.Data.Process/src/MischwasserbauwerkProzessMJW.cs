@@ -182,7 +182,7 @@ namespace Evdania.Kosim.Data.Process
 				// The same position can map to different substance IDs for different simulation
 				// types, so the type from this record is passed in.
 				row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 				// The per-substance values follow the same positional rule as the structure
 				// values. Their order must match the file.
 				row.SFzu = csv.ReadSingle();
@@ -513,7 +513,7 @@ namespace Evdania.Kosim.Data.Process
 				row.IDRechenlauf = rechenlaufnr;
 				row.ID = id;
 				row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 				row.SFzu = bin.ReadSingle();
 				row.Czu = bin.ReadSingle();
 				row.SFBue = bin.ReadSingle();

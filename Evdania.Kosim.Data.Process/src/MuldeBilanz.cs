@@ -487,7 +487,7 @@ namespace Evdania.Kosim.Data.Process
                 rowBSG.IDRechenlauf = idRL;
                 rowBSG.IDStoffgroesse = i;
                 // The name is looked up by ID so the report can show it next to the ID.
-                rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowBSG.IDStoffgroesse);
+                rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowBSG.IDStoffgroesse, (Simulationstyp)rowBSG.Simulationstyp);
 
 
                 // The process type is not part of this filter because the process type already

@@ -139,7 +139,7 @@ namespace Evdania.Kosim.Data.Process
                 // The position j, starting at 1, is turned into a substance ID through the table
                 // for this simulation type. The blocks in a line must follow that table's order.
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, j, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu= csv.ReadSingle();
                 row.Czu= csv.ReadSingle();
                 row.SFdirekt = csv.ReadSingle();
@@ -447,7 +447,7 @@ namespace Evdania.Kosim.Data.Process
                 row.ID = id;
                 row.Jahr = jahr;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, j, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 // There are ten floats per substance, 40 bytes. With anzahlSG = 3 that is 120
                 // bytes after the main part of the record.
                 row.SFzu = bin.ReadSingle();

@@ -133,7 +133,7 @@ namespace Evdania.Kosim.Data.Process
     		// The ID is resolved by position and simulation type, so a file whose substance order
     		// differs from the configured list gets values attached to the wrong substance.
     		row.IDStoffgroesse							= Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp) iSimtyp);
-				row.Stoffgroesse								= Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+				row.Stoffgroesse								= Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 				row.SFzu												= csv.ReadSingle();
 				row.Czu													= csv.ReadSingle();
 				row.SFdirekt										= csv.ReadSingle();
@@ -393,7 +393,7 @@ namespace Evdania.Kosim.Data.Process
 				row.IDRechenlauf						= rechenlaufnr;
 				row.ID											= id;
 				row.IDStoffgroesse					= Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp) iSimtyp);
-				row.Stoffgroesse						= Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+				row.Stoffgroesse						= Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 				row.SFzu										= bin.ReadSingle();
 				row.Czu											= bin.ReadSingle();
 				row.SFdirekt								= bin.ReadSingle();

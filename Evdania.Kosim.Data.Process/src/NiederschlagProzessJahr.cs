@@ -203,7 +203,7 @@ namespace Evdania.Kosim.Data.Process
                 // The pollutant is identified only by its position in the line. The values of the
                 // n-th block belong to the n-th pollutant of this simulation type.
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.CrOberhalb = csv.ReadSingle();
                 row.SFrzuOberhalb = csv.ReadSingle();
                 row.CrFlaeche = csv.ReadSingle();
@@ -588,7 +588,7 @@ namespace Evdania.Kosim.Data.Process
                 // The loop position i (starting at 1) is turned into a pollutant ID. Block order
                 // in the file therefore decides which pollutant each set of values belongs to.
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.CrOberhalb = bin.ReadSingle();
                 row.SFrzuOberhalb = bin.ReadSingle();
                 row.CrFlaeche = bin.ReadSingle();

@@ -166,7 +166,7 @@ namespace Evdania.Kosim.Data.Process
         // The 1-based position of the group in the record selects the pollutant. The groups must
         // therefore appear in the order Stoffgroessen numbers them for this simulation type.
         row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)simtype);
-        row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+        row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
         row.CrOberhalb = csv.ReadSingle();
         row.SFrzuOberhalb = csv.ReadSingle();
         row.CrFlaeche = csv.ReadSingle();
@@ -440,7 +440,7 @@ namespace Evdania.Kosim.Data.Process
         rowSG.IDRechenlauf = idRL;
         rowSG.ID = id;
         rowSG.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-        rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse);
+        rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse, (Simulationstyp)rowSG.Simulationstyp);
         rowSG.CrOberhalb = bin.ReadSingle();
         rowSG.SFrzuOberhalb = bin.ReadSingle();
         rowSG.CrFlaeche = bin.ReadSingle();

@@ -207,7 +207,7 @@ namespace Evdania.Kosim.Data.Process
                 // Material IDs depend on position: the i-th value block in the file belongs to the
                 // i-th material of this simulation type.
                 wrow.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtype);
-                wrow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, wrow.IDStoffgroesse);
+                wrow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, wrow.IDStoffgroesse, (Simulationstyp)wrow.Simulationstyp);
 
                 // These ten values are read in this order for each material. The order must match
                 // the layout of the input file.
@@ -575,7 +575,7 @@ namespace Evdania.Kosim.Data.Process
                 wrow.ID = id;
 
                 wrow.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, j, (Simulationstyp)iSimtyp);
-                wrow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, wrow.IDStoffgroesse);
+                wrow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, wrow.IDStoffgroesse, (Simulationstyp)wrow.Simulationstyp);
 
                 wrow.CrOberhalb = bin.ReadSingle();
                 wrow.SFrzuOberhalb = bin.ReadSingle();

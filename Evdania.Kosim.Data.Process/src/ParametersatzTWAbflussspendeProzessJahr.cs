@@ -112,7 +112,7 @@ namespace Evdania.Kosim.Data.Process
                 dr.ID = id;
                 dr.Jahr = jahr;
                 dr.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)simtyp);
-                dr.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, dr.IDStoffgroesse);
+                dr.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, dr.IDStoffgroesse, (Simulationstyp)dr.Simulationstyp);
                 // The two floats are read in this fixed order; swapping them swaps the two shares
                 // for every pollutant.
                 dr.CrRegenNettoInterflowFlaeche = csv.ReadSingle();
@@ -283,7 +283,7 @@ namespace Evdania.Kosim.Data.Process
                 dr.ID = id;
                 dr.Jahr = jahr;
                 dr.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                dr.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, dr.IDStoffgroesse);
+                dr.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, dr.IDStoffgroesse, (Simulationstyp)dr.Simulationstyp);
                 dr.CrRegenNettoInterflowFlaeche = bin.ReadSingle();
                 dr.RegenNettoDirektOberhalb = bin.ReadSingle();
                 dsKosimProcess.ParamTWAProzessSGJahr.AddParamTWAProzessSGJahrRow(dr);

@@ -103,7 +103,7 @@ namespace Evdania.Kosim.Data.Process
                 dr.IDRechenlauf = rechenlauf;
                 dr.ID = id;
                 dr.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)simtyp);
-                dr.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, dr.IDStoffgroesse);
+                dr.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, dr.IDStoffgroesse, (Simulationstyp)dr.Simulationstyp);
                 dr.CrRegenNettoInterflowFlaeche = csv.ReadSingle();
                 dr.RegenNettoDirektOberhalb = csv.ReadSingle();
 
@@ -252,7 +252,7 @@ namespace Evdania.Kosim.Data.Process
                 dr.IDRechenlauf = rechenlaufnr;
                 dr.ID = id;
                 dr.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                dr.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, dr.IDStoffgroesse);
+                dr.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, dr.IDStoffgroesse, (Simulationstyp)dr.Simulationstyp);
                 dr.CrRegenNettoInterflowFlaeche = bin.ReadSingle();
                 dr.RegenNettoDirektOberhalb = bin.ReadSingle();
                 dsKosimProcess.ParamTWAProzessSGLFZ.AddParamTWAProzessSGLFZRow(dr);

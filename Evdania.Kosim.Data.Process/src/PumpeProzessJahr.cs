@@ -93,7 +93,7 @@ namespace Evdania.Kosim.Data.Process
                 row.Jahr = iJahr;
 
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, iSG, (Simulationstyp)iSimtype);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = csv.ReadSingle();
                 row.SFab = csv.ReadSingle();
                 row.SFFehler = csv.ReadSingle();
@@ -237,7 +237,7 @@ namespace Evdania.Kosim.Data.Process
                 row.Jahr = jahr;
 
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, iSG, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = bin.ReadSingle();
                 row.SFab = bin.ReadSingle();
                 row.SFFehler = bin.ReadSingle();

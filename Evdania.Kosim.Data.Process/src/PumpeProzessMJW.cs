@@ -117,7 +117,7 @@ namespace Evdania.Kosim.Data.Process
                 // The substance ID and name come from the dataset, so the file's substance order
                 // must match the dataset's numbering for this Simulationstyp.
                 newRow.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp) iSimtyp);
-                newRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newRow.IDStoffgroesse);
+                newRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newRow.IDStoffgroesse, (Simulationstyp)newRow.Simulationstyp);
                 // SFzu
                 newRow.SFzu = csv.ReadSingle();
                 // SFab
@@ -299,7 +299,7 @@ namespace Evdania.Kosim.Data.Process
                 newRow.IDRechenlauf = rechenlaufnr;
                 newRow.ID = id;
                 newRow.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp) iSimtyp);
-                newRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newRow.IDStoffgroesse);
+                newRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newRow.IDStoffgroesse, (Simulationstyp)newRow.Simulationstyp);
                 // SFzu
                 newRow.SFzu = bin.ReadSingle();
                 // SFab

@@ -525,7 +525,7 @@ namespace Evdania.Kosim.Data.Process
                 rowBSG.IDStoffgroesse = iIDStoffgroesse;
                 // The substance name is looked up by its ID, so the output carries a readable name
                 // next to the number.
-                rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowBSG.IDStoffgroesse);
+                rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowBSG.IDStoffgroesse, (Simulationstyp)rowBSG.Simulationstyp);
 
                 // Uses the same run and simulation type as the balance row, narrowed down to one
                 // substance.

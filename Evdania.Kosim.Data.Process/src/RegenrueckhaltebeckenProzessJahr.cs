@@ -146,7 +146,7 @@ namespace Evdania.Kosim.Data.Process
                 row.ID = id;
                 row.Jahr = jahr;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, simtype);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = csv.ReadSingle();
                 row.Czu = csv.ReadSingle();
                 row.SFdirekt = csv.ReadSingle();
@@ -388,7 +388,7 @@ namespace Evdania.Kosim.Data.Process
                 // The substance ID comes from the block position i, as in ReadSG, so the block
                 // order defines which substance each block is.
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = bin.ReadSingle();
                 row.Czu = bin.ReadSingle();
                 row.SFdirekt = bin.ReadSingle();

@@ -146,7 +146,7 @@ namespace Evdania.Kosim.Data.Process
 			newRow.IDRechenlauf    = tmpIDRechenlauf;
 			newRow.ID              = tmpID;
 			newRow.IDStoffgroesse  = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp) tmpSimtype);
-			newRow.Stoffgroesse    = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newRow.IDStoffgroesse);
+			newRow.Stoffgroesse    = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newRow.IDStoffgroesse, (Simulationstyp)newRow.Simulationstyp);
 			newRow.SFzu            = csv.ReadSingle();
 			newRow.Czu             = csv.ReadSingle();
 			newRow.SFdirekt        = csv.ReadSingle();
@@ -413,7 +413,7 @@ namespace Evdania.Kosim.Data.Process
 			newRow.IDRechenlauf    = rechenlaufnr;
 			newRow.ID              = id;
 			newRow.IDStoffgroesse  = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp) iSimtyp);
-			newRow.Stoffgroesse    = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newRow.IDStoffgroesse);
+			newRow.Stoffgroesse    = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, newRow.IDStoffgroesse, (Simulationstyp)newRow.Simulationstyp);
 			newRow.SFzu            = bin.ReadSingle();
 			newRow.Czu             = bin.ReadSingle();
 			newRow.SFdirekt        = bin.ReadSingle();

@@ -141,7 +141,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDRechenlauf = iRechenlauf;
                 row.ID = iID;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimulationstyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 // Each pollutant consumes exactly 14 floats in this order. A wrong count above
                 // would misalign all following values.
                 row.SFzu = csv.ReadSingle();
@@ -379,7 +379,7 @@ namespace Evdania.Kosim.Data.Process
                 // This uses the same 1-based position mapping as ReadSG, so binary and text input
                 // resolve to the same pollutant IDs.
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = bin.ReadSingle();
                 row.Czu = bin.ReadSingle();
                 row.SFdirekt = bin.ReadSingle();

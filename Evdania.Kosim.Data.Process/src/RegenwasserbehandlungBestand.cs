@@ -136,7 +136,7 @@ namespace Evdania.Kosim.Data.Process
 				row.IDRechenlauf = irl;
 				row.ID = id;
 				row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)isimtyp);
-				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 				row.Abbauleistung = csv.ReadSingle();
 				row.Mindestkonzentration = csv.ReadSingle();
 
@@ -361,7 +361,7 @@ namespace Evdania.Kosim.Data.Process
 				row.IDRechenlauf = rechenlaufnr;
 				row.ID = id;
 				row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 				row.Abbauleistung = bin.ReadSingle();
 				row.Mindestkonzentration = bin.ReadSingle();
 

@@ -487,7 +487,7 @@ namespace Evdania.Kosim.Data.Process
 
                 rowSG.IDRechenlauf = idRL;
                 rowSG.IDStoffgroesse = i;
-                rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse);
+                rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse, (Simulationstyp)rowSG.Simulationstyp);
 
                 string where = "(Simulationstyp = '" + iSimtyp + "')";
                 where += " AND (IDRechenlauf = '" + idRL + "')";

@@ -181,7 +181,7 @@ namespace Evdania.Kosim.Data.Process
                 // intSg is the 1-based position of the substance in the file, and it is mapped to
                 // the substance ID configured for this simulation type.
                 rwbjahrsgRow.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, intSg, (Simulationstyp) simType);
-                rwbjahrsgRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rwbjahrsgRow.IDStoffgroesse);
+                rwbjahrsgRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rwbjahrsgRow.IDStoffgroesse, (Simulationstyp)rwbjahrsgRow.Simulationstyp);
                 rwbjahrsgRow.SFzu = csv.ReadSingle();
                 rwbjahrsgRow.Czu = csv.ReadSingle();
                 rwbjahrsgRow.SFBue = csv.ReadSingle();
@@ -536,7 +536,7 @@ namespace Evdania.Kosim.Data.Process
                 rwbjahrsgRow.ID = id;
                 rwbjahrsgRow.Jahr = jahr;
                 rwbjahrsgRow.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, intSg, (Simulationstyp)iSimtyp);
-                rwbjahrsgRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rwbjahrsgRow.IDStoffgroesse);
+                rwbjahrsgRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rwbjahrsgRow.IDStoffgroesse, (Simulationstyp)rwbjahrsgRow.Simulationstyp);
                 rwbjahrsgRow.SFzu = bin.ReadSingle();
                 rwbjahrsgRow.Czu = bin.ReadSingle();
                 rwbjahrsgRow.SFBue = bin.ReadSingle();

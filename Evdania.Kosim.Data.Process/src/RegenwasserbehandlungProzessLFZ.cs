@@ -162,7 +162,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDRechenlauf = rechenlaufnr;
                 row.ID = _id;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)simtype);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = csv.ReadSingle();
                 row.Czu = csv.ReadSingle();
                 row.SFBue = csv.ReadSingle();
@@ -460,7 +460,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDRechenlauf = rechenlaufnr;
                 row.ID = id;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = bin.ReadSingle();
                 row.Czu = bin.ReadSingle();
                 row.SFBue = bin.ReadSingle();

@@ -174,7 +174,7 @@ namespace Evdania.Kosim.Data.Process
                 // The running index sg (starting at 1) is mapped to the substance ID for this
                 // simulation type, so the file must list the substances in that index order.
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, sg, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 
                 row.SFzu = csv.ReadSingle();
                 row.Czu = csv.ReadSingle();
@@ -476,7 +476,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDRechenlauf = rechenlaufnr;
                 row.ID = id;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, sg, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 
                 row.SFzu = bin.ReadSingle();
                 row.Czu = bin.ReadSingle();

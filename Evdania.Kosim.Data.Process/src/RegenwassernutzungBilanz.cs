@@ -477,7 +477,7 @@ namespace Evdania.Kosim.Data.Process
 				rowBSG.Prozesstyp = rowB.Prozesstyp;
 				rowBSG.IDRechenlauf = idRL;
 				rowBSG.IDStoffgroesse = i;
-				rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowBSG.IDStoffgroesse);
+				rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowBSG.IDStoffgroesse, (Simulationstyp)rowBSG.Simulationstyp);
 		
 				string whereSG = "(Simulationstyp = '" + iSimtyp + "')";
 				whereSG += " AND (IDRechenlauf = '" + idRL + "')";

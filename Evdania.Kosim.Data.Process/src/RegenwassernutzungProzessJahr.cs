@@ -142,7 +142,7 @@ namespace Evdania.Kosim.Data.Process
                 // input, so the input order of substance blocks must match the order Stoffgroessen
                 // uses for that type.
                 row.IDStoffgroesse       = Stoffgroessen.GetID(ref dsKosimProcess, iX, (Simulationstyp)simtype);
-                row.Stoffgroesse         = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse         = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 
                 row.SFzu                 = csv.ReadSingle();
                 row.Czu                  = csv.ReadSingle();
@@ -374,7 +374,7 @@ namespace Evdania.Kosim.Data.Process
                 row.ID = id;
                 row.Jahr = jahr;
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, iX, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 
                 row.SFzu = bin.ReadSingle();
                 row.Czu = bin.ReadSingle();

@@ -145,7 +145,7 @@ namespace Evdania.Kosim.Data.Process
 				row.ID = iID;
             row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, iStoffgroesse,
                                    (Simulationstyp)iSimtyp);
-            row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+            row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 
             // These twelve reads must keep the column order that WriteSG and WriteBinSG emit.
             row.SFzu = csv.ReadSingle();
@@ -382,7 +382,7 @@ namespace Evdania.Kosim.Data.Process
 				row.ID = id;
             row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, iStoffgroesse,
                                    (Simulationstyp)iSimtyp);
-            row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+            row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 
             row.SFzu = bin.ReadSingle();
             row.Czu = bin.ReadSingle();

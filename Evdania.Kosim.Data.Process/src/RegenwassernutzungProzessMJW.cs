@@ -141,7 +141,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDStoffgroesse = Stoffgroessen.GetID(
                     ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
                 row.Stoffgroesse = Stoffgroessen.GetBezeichnung(
-                    ref dsKosimProcess, row.IDStoffgroesse);
+                    ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = csv.ReadSingle();
                 row.Czu = csv.ReadSingle();
                 row.SFdirekt = csv.ReadSingle();
@@ -371,7 +371,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i,
                     (Simulationstyp)iSimtyp);
                 row.Stoffgroesse = Stoffgroessen.GetBezeichnung(
-                    ref dsKosimProcess, row.IDStoffgroesse);
+                    ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = bin.ReadSingle();
                 row.Czu = bin.ReadSingle();
                 row.SFdirekt = bin.ReadSingle();

@@ -466,7 +466,7 @@ namespace Evdania.Kosim.Data.Process
                 // the IDStoffgroesse values in the process tables.
                 rowSG.IDStoffgroesse = i;
                 rowSG.Stoffgroesse =
-                    Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse);
+                    Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse, (Simulationstyp)rowSG.Simulationstyp);
 
                 string where = "(Simulationstyp = '" + iSimtyp + "')";
                 where += " AND (IDRechenlauf = '" + idRL + "')";

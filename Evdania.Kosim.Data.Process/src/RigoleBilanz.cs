@@ -579,7 +579,7 @@ namespace Evdania.Kosim.Data.Process
                 // IDs run from 1 upward. The filter below and the sort in WriteSG rely on this
                 // numbering.
                 rowSG.IDStoffgroesse = i;
-                rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse);
+                rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse, (Simulationstyp)rowSG.Simulationstyp);
 
                 // Daten zum Rigolenobjekt und den eingehenden/ausgehenden Fracht aus dsKosim holen
                 string filter2 = "(Simulationstyp = '" + iSimtyp.ToString() + "')";

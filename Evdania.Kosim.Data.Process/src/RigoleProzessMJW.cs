@@ -151,7 +151,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, sg, (Simulationstyp)iSimtyp);
                 // Must follow the IDStoffgroesse assignment, since the name is looked up by that
                 // ID.
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse); // Aufruf nach ID-Zuweisung
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp); // Aufruf nach ID-Zuweisung
 
                 // Twelve floats per substance, in this order; Write and WriteBinSG emit them in
                 // the same order, so all three must change together.
@@ -425,7 +425,7 @@ namespace Evdania.Kosim.Data.Process
                 // sg is the position of the substance, starting at 1, and is resolved to its ID
                 // for the given simulation type.
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, sg, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 
                 // Twelve floats per block in the order WriteBinSG writes them.
                 row.SFzu = bin.ReadSingle();

@@ -311,7 +311,7 @@ namespace Evdania.Kosim.Data.Process
                 rowBSG.IDStoffgroesse = i;
                 // The name is looked up from the substance ID so that the text file carries a
                 // readable label next to the number.
-                rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowBSG.IDStoffgroesse);
+                rowBSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowBSG.IDStoffgroesse, (Simulationstyp)rowBSG.Simulationstyp);
                 // The filter has no process type condition; the process type is selected through
                 // the choice of table below.
                 string where = "(Simulationstyp = '" + iSimtyp + "')";

@@ -125,7 +125,7 @@ namespace Evdania.Kosim.Data.Process
                 // through the substance table of this simulation type, so the table order must
                 // match the order in which the file was written.
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = csv.ReadSingle();
                 row.Crzu = csv.ReadSingle();
                 row.SFab = csv.ReadSingle();
@@ -317,7 +317,7 @@ namespace Evdania.Kosim.Data.Process
                 // As in ReadSG, the position is mapped to a substance ID through the substance
                 // table.
                 row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = bin.ReadSingle();
                 row.Crzu = bin.ReadSingle();
                 row.SFab = bin.ReadSingle();

@@ -88,7 +88,7 @@ namespace Evdania.Kosim.Data.Process
                 row.IDStoffgroesse = Stoffgroessen.GetID
                     (ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
                 row.Stoffgroesse = Stoffgroessen.GetBezeichnung
-                    (ref dsKosimProcess, row.IDStoffgroesse);
+                    (ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = csv.ReadSingle();
                 row.Crzu = csv.ReadSingle();
                 row.SFab = csv.ReadSingle();
@@ -232,7 +232,7 @@ namespace Evdania.Kosim.Data.Process
 				rowSG.IDRechenlauf = rechenlaufnr;
 				rowSG.ID = id;
 				rowSG.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-				rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse);
+				rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse, (Simulationstyp)rowSG.Simulationstyp);
 				rowSG.SFzu = bin.ReadSingle();
 				rowSG.Crzu = bin.ReadSingle();
 				rowSG.SFab = bin.ReadSingle();

@@ -93,7 +93,7 @@ namespace Evdania.Kosim.Data.Process
 				rowStoffRW.Stoffgroesse =
 					Evdania.Kosim.Data.Process.Stoffgroessen.GetBezeichnung(
 					ref dsKosimProcess,
-					rowStoffRW.IDStoffgroesse);
+					rowStoffRW.IDStoffgroesse, (Simulationstyp)rowStoffRW.Simulationstyp);
 				// Fields are read in a fixed order: Modus, then six floats. Write, WriteBin and
 				// ReadBinElement all use this same order.
 				rowStoffRW.Modus = csv.ReadInt32();
@@ -286,7 +286,7 @@ namespace Evdania.Kosim.Data.Process
 				rowStoffRW.Stoffgroesse =
 					Evdania.Kosim.Data.Process.Stoffgroessen.GetBezeichnung(
 					ref dsKosimProcess,
-					rowStoffRW.IDStoffgroesse);
+					rowStoffRW.IDStoffgroesse, (Simulationstyp)rowStoffRW.Simulationstyp);
 				rowStoffRW.Modus = bin.ReadInt32();
 				rowStoffRW.PabEin = bin.ReadSingle();
 				rowStoffRW.CrConst = bin.ReadSingle();

@@ -28,14 +28,18 @@ namespace Evdania.Kosim.Data.Process
         /// </summary>
         /// <param name="dsKosimProcess">KOSimP,</param>
         /// <param name="id">Stoffgroessen-ID</param>
+        /// <param name="simtype">Simulation</param>
         /// <returns>Bezeichnung der Stoffgroesse</returns>
         public static string GetBezeichnung(
             ref KosimProcess dsKosimProcess,
-            int id)
+            int id,
+            Simulationstyp simtype)
         {
             foreach (KosimProcess.StoffgroessenRow rowSG in dsKosimProcess.Stoffgroessen.Rows)
             {
-                if (rowSG.ID == id)
+                // Each simulation type numbers its substances from 1, so the ID is looked up
+                // within the type.
+                if (rowSG.ID == id && rowSG.Simulationstyp == (int)simtype)
                 {
                     return rowSG.Bezeichnung;
                 }

@@ -322,7 +322,7 @@ namespace Evdania.Kosim.Data.Process
 				rowSG.Prozesstyp = rowB.Prozesstyp;
 				rowSG.IDStoffgroesse = i;
 				
-				rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse);
+				rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse, (Simulationstyp)rowSG.Simulationstyp);
 				where = "(Simulationstyp = '" + iSimtyp + "')";
 				where += " AND (IDRechenlauf = '" + idRL + "')";
 				where += " AND (IDStoffgroesse = '" + i + "')";

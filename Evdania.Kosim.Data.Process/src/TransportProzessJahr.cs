@@ -96,7 +96,7 @@ namespace Evdania.Kosim.Data.Process
                 // i is the position of the entry in the line. GetID maps it to the entry id for
                 // this simulation type.
                 row.IDStoffgroesse= Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)simtype);
-                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+                row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
                 row.SFzu = csv.ReadSingle();
                 row.Crzu = csv.ReadSingle();
                 row.SFab = csv.ReadSingle();
@@ -246,7 +246,7 @@ namespace Evdania.Kosim.Data.Process
 				row.ID = id;
 				row.Jahr = jahr;
 				row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
-				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 				row.SFzu = bin.ReadSingle();
 				row.Crzu = bin.ReadSingle();
 				row.SFab = bin.ReadSingle();

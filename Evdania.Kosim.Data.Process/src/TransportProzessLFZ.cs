@@ -100,7 +100,7 @@ namespace Evdania.Kosim.Data.Process
 				row.IDRechenlauf = iIDRechenlauf;
 				row.ID = iID;
 				row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, iSG, (Simulationstyp)iSimtyp);
-				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 				row.SFzu = csv.ReadSingle();
 				row.Crzu = csv.ReadSingle();
 				row.SFab = csv.ReadSingle();
@@ -254,7 +254,7 @@ namespace Evdania.Kosim.Data.Process
 				row.IDRechenlauf = rechenlaufnr;
 				row.ID = id;
 				row.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, iSG, (Simulationstyp)iSimtyp);
-				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse);
+				row.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, row.IDStoffgroesse, (Simulationstyp)row.Simulationstyp);
 				row.SFzu = bin.ReadSingle();
 				row.Crzu = bin.ReadSingle();
 				row.SFab = bin.ReadSingle();

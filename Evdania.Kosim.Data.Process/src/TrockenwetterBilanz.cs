@@ -285,7 +285,7 @@ namespace Evdania.Kosim.Data.Process
                 rowSG.Prozesstyp = rowB.Prozesstyp;
                 rowSG.IDRechenlauf = idRL;
                 rowSG.IDStoffgroesse = i;
-                rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse);
+                rowSG.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, rowSG.IDStoffgroesse, (Simulationstyp)rowSG.Simulationstyp);
 
                 Single sumEE;
                 Single sumGB;

@@ -347,7 +347,7 @@ namespace Evdania.Kosim.Data.Process
                 // ID Stoffgröße
                 sgRow.IDStoffgroesse = sg;
                 // Name der Stoffgröße
-                sgRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, sgRow.IDStoffgroesse);
+                sgRow.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, sgRow.IDStoffgroesse, (Simulationstyp)sgRow.Simulationstyp);
                 
                 // where für die DataView des Verzweigungsprozesses
                 string wSG = "(Simulationstyp = '" + iSimtyp.ToString() + "')";

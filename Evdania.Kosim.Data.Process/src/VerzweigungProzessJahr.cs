@@ -123,7 +123,7 @@ namespace Evdania.Kosim.Data.Process
                 // ID Stoffgroesse
                 sg.IDStoffgroesse = Evdania.Kosim.Data.Process.Stoffgroessen.GetID(ref dsKosimProcess, stoffnummer, (Simulationstyp)simtyp);
                 // Stoffbezeichnung
-                sg.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, sg.IDStoffgroesse);
+                sg.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, sg.IDStoffgroesse, (Simulationstyp)sg.Simulationstyp);
                 // SF Zufluss
                 sg.SFzu = csv.ReadSingle();
                 // C Zufluss
@@ -375,7 +375,7 @@ namespace Evdania.Kosim.Data.Process
                 // ID Stoffgroesse
                 sg.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp)iSimtyp);
                 // Name Stoffgroesse
-                sg.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, sg.IDStoffgroesse);
+                sg.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, sg.IDStoffgroesse, (Simulationstyp)sg.Simulationstyp);
                 // SF Zufluss
                 sg.SFzu = bin.ReadSingle();
                 // C Zufluss

@@ -118,7 +118,7 @@ namespace Evdania.Kosim.Data.Process
 				// The loop counter runs from 1, so IDStoffgroesse maps the position in the file
 				// (1-based) to a substance ID for this simulation type.
 				r.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp) iSimtyp);
-				r.Stoffgroesse		= Stoffgroessen.GetBezeichnung(ref dsKosimProcess, r.IDStoffgroesse);
+				r.Stoffgroesse		= Stoffgroessen.GetBezeichnung(ref dsKosimProcess, r.IDStoffgroesse, (Simulationstyp)r.Simulationstyp);
 
 				// date
 				r.SFzu	= csv.ReadSingle();
@@ -331,7 +331,7 @@ namespace Evdania.Kosim.Data.Process
 				r.IDRechenlauf = rechenlaufnr;
 				r.ID = id;
 				r.IDStoffgroesse = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp) iSimtyp);
-				r.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, r.IDStoffgroesse);
+				r.Stoffgroesse = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, r.IDStoffgroesse, (Simulationstyp)r.Simulationstyp);
 				// data
 				r.SFzu	= bin.ReadSingle();
 				r.Czu	= bin.ReadSingle();

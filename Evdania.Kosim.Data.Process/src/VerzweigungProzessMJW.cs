@@ -113,7 +113,7 @@ namespace Evdania.Kosim.Data.Process
 				// The 1-based position in the file is mapped to a substance ID for this simulation
 				// type.
 				r.IDStoffgroesse  = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp) iSimtyp);
-				r.Stoffgroesse    = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, r.IDStoffgroesse);
+				r.Stoffgroesse    = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, r.IDStoffgroesse, (Simulationstyp)r.Simulationstyp);
 
 				// date
 				r.SFzu     = csv.ReadSingle();
@@ -318,7 +318,7 @@ namespace Evdania.Kosim.Data.Process
 			    r.IDRechenlauf    = rechenlaufnr;
 			    r.ID              = id;
 				r.IDStoffgroesse  = Stoffgroessen.GetID(ref dsKosimProcess, i, (Simulationstyp) iSimtyp);
-				r.Stoffgroesse    = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, r.IDStoffgroesse);
+				r.Stoffgroesse    = Stoffgroessen.GetBezeichnung(ref dsKosimProcess, r.IDStoffgroesse, (Simulationstyp)r.Simulationstyp);
 				// data
 				r.SFzu	   = bin.ReadSingle();
 				r.Czu	   = bin.ReadSingle();
