@@ -31,10 +31,10 @@ namespace Evdania.Kosim.Data.Simulation
             KENNLINIE = 1047,
             KENNLINIEELEMENT = 1048,
             /// <summary>
-            /// Shares 1048 with KENNLINIEELEMENT, so casting 1048 to this enum cannot tell the two
-            /// apart.
+            /// Takes 1052, the next free code after VERDUNSTUNG, as 1048 and 1049 belong to
+            /// KENNLINIEELEMENT and ZEITREIHEELEMENT.
             /// </summary>
-            ZEITREIHE = 1048,
+            ZEITREIHE = 1052,
             ZEITREIHEELEMENT = 1049,
             REGENSCHREIBER = 1050,
             VERDUNSTUNG=1051,

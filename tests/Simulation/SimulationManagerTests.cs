@@ -66,5 +66,15 @@ namespace Evdania.Tests.Simulation
                 Assert.NotEqual(0, KosimSimulation.Prepare2(0, "kosimptc.config", sim.Filename, "netz"));
             }
         }
+
+        /// <summary>
+        /// A stored element type code names one type: characteristic-curve elements and time series have codes of their own.
+        /// </summary>
+        [Fact]
+        public void ElementTypeCodesTellCurveElementsAndTimeSeriesApart()
+        {
+            Assert.Equal("KENNLINIEELEMENT", ((Evdania.Kosim.Data.Simulation.KosimObjekt.Objekttyp)1048).ToString());
+            Assert.Equal("ZEITREIHE", Evdania.Kosim.Data.Simulation.KosimObjekt.Objekttyp.ZEITREIHE.ToString());
+        }
     }
 }
