@@ -216,9 +216,8 @@ namespace Evdania.Kosim.Misc
                             condition = condition.Replace("=WIE ", whereItem.DataField + " like '");
                             condition += "'";
                             sb.Append(condition);
+                            whereItems[index].IsOK = true;
                         }
-
-                        whereItems[index].IsOK = true;
                     }
                     else
                     {
@@ -251,7 +250,7 @@ namespace Evdania.Kosim.Misc
                 //
                 // logischer Operator (UND/ODER)
                 //
-                if (sb.Length > 0)
+                if (sb.Length > 0 && whereItemEnum.Current.Value.IsOK)
                 {
                     sb.AppendFormat(" {0} ", GlobalLogicalOperator.ToString());
                 }

@@ -41,6 +41,31 @@ namespace Evdania.Tests.Misc
             var xml = new MemoryStream(Encoding.UTF8.GetBytes("<Combo><Caption>{Ueberlauf}</Caption><Caption>{Unbekannt}</Caption><Caption>{Ueberlauf}</Caption></Combo>"));
             Assert.Equal("<Combo><Caption>Ablauf</Caption><Caption>{Unbekannt}</Caption><Caption>Ablauf</Caption></Combo>", XMLHelper.OpenXML(xml, rm));
         }
+
+        /// <summary>
+        /// A column whose rule is invalid (an unclosed list) adds neither its rule nor an operator to the filter.
+        /// </summary>
+        [Fact]
+        public void FilterLeavesOutAnInvalidRuleWithItsOperator()
+        {
+            var parser = new DataTableWhereClauseParser { GlobalLogicalOperator = DataTableWhereClauseParser.GlobalLogicalOperatorKind.AND };
+            parser.Parse(0, typeof(string), "Bezeichnung", "S1", null);
+            Assert.Equal("Bezeichnung like 'S1*'", parser.Parse(1, typeof(string), "Ort", "=LISTE(Nord;Süd", null));
+        }
+
+        /// <summary>
+        /// "=WIE" on the substance column with no substance matching is an invalid rule, not a lone ")".
+        /// </summary>
+        [Fact]
+        public void FilterLeavesOutASubstanceLikeWithoutMatch()
+        {
+            var parser = new DataTableWhereClauseParser();
+            var stoffe = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>
+            {
+                new System.Collections.Generic.KeyValuePair<string, string>("1", "CSB"),
+            };
+            Assert.Equal("", parser.Parse(0, typeof(int), "IDStoffTW", "=WIE NH4", stoffe));
+        }
     }
 
     /// <summary>
