@@ -43,7 +43,7 @@ namespace Evdania.Kosim.Data.Database
 		/// <summary>
 		/// Returns false if any table could not be added, but keeps going with the rest so one bad
 		/// table does not stop the others. An exception thrown while creating the catalog counts as
-		/// an error in the log.
+		/// an error in the log and returns false.
 		/// </summary>
 		private bool CreateDatabaseFromTables(string connectionString, IEnumerable<DataTable> tables)
 		{
@@ -82,6 +82,7 @@ namespace Evdania.Kosim.Data.Database
 			catch (Exception exc)
 			{
 				log.WriteError("CreateDatabaseFromTables", exc.Message);
+				bRet = false;
 				iErrorCount++;
 			}
 			//**************************************

@@ -40,5 +40,18 @@ namespace Evdania.Tests.Database
                 Assert.Contains(log, line => line.StartsWith("!!!") && line.EndsWith("(CreateDatabaseFromTables)"));
             }
         }
+
+        [Fact]
+        public void CreateDatabaseReportsFailureWhenTheCatalogCannotBeCreated()
+        {
+            using (var folder = new TestFolder())
+            {
+                // The catalog cannot be created over an existing file (nor here without the Access engine).
+                File.WriteAllText(folder.File("alt.mdb"), "alt");
+                string connection = AccessDatabaseAccessor.CreateConnectionString(folder.File("alt.mdb"), null);
+
+                Assert.False(new AccessDatabaseCreator().CreateDatabase(connection, new DataSet()));
+            }
+        }
     }
 }
