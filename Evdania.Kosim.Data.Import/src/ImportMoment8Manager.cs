@@ -537,9 +537,10 @@ namespace Evdania.Kosim.Data.Import
 
                     ReihenfolgeSG rSarenge = new ReihenfolgeSG();
                     // For a subsystem, the null system's pollutants are walked in nr_stoff order
-                    // and matched by name against the subsystem's own table. The subsystem's
-                    // nr_stoff is stored at that position. Example: null order A, B, C against
-                    // subsystem A=4, C=2 gives index[0]=4 and index[1]=2.
+                    // and matched by name against the subsystem's own table. The name and the
+                    // subsystem's nr_stoff are stored at that position. Example: null order A, B, C
+                    // against subsystem A=4, C=2 gives index[0]=4 and index[2]=2; position 1 stays
+                    // empty.
                     var stoffe = dsMoment8.tbl_all_stoff.OrderBy(element => element.nr_stoff);
 
                     Int32 i = 0;
@@ -550,13 +551,13 @@ namespace Evdania.Kosim.Data.Import
                         {
                             if (zeile1.Stoff == zeile2.Stoff)
                             {
-                                // A name missing from the subsystem does not advance i, so all
-                                // later positions shift down by one and no longer line up with the
-                                // null-system order.
-                                rSarenge.index[i++] = zeile2.nr_stoff;
+                                // A name missing from the subsystem leaves its position empty.
+                                rSarenge.name[i] = zeile2.Stoff;
+                                rSarenge.index[i] = zeile2.nr_stoff;
                                 break;
                             }
                         }
+                        i++;
                     }
                     if (!reihenfolgeSG.ContainsKey(bezeichnungTeilsystem))
                     {
