@@ -316,7 +316,7 @@ namespace Evdania.Kosim.Data.Import
                 ImportMDB(manager, true, mdbFilename, sNullsystem);
 
                 // Only "C_" elements name subsystem files.
-                foreach (Moment80DataSet.elementeRow elzeile in dsMoment8.elemente.Where(element => element.bez.StartsWith("C_")).ToList())
+                foreach (Moment80DataSet.elementeRow elzeile in dsMoment8.elemente.Where(element => !element.IsbezNull() && element.bez.StartsWith("C_")).ToList())
                 {
                     String tsystem = elzeile.bez;
                     // Subsystem files are expected beside the main file, named
@@ -606,7 +606,7 @@ namespace Evdania.Kosim.Data.Import
                 if (nullsystem)
                 {
                     // Liste der Teilgebiete bestimmen
-                    foreach (var element in dsMoment8.elemente.Where(element => element.bez.StartsWith("C_")))
+                    foreach (var element in dsMoment8.elemente.Where(element => !element.IsbezNull() && element.bez.StartsWith("C_")))
                     {
                         // Records a subsystem name.
                         teilgebiete.Add(element.bez);
