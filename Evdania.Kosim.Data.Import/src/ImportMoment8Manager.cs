@@ -1590,7 +1590,7 @@ namespace Evdania.Kosim.Data.Import
                 // skipped.
                 if (bNurErzeugenWennInHaltungslogik)
                 {
-                    if (!NameTeilsystemHaltungslogik.ContainsKey(daten.bez))
+                    if (!NameTeilsystemHaltungslogik.ContainsKey(!daten.IsbezNull() ? daten.bez : "***"))
                         continue;
                 }
                 // Missing names are logged as "***".

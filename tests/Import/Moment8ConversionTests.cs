@@ -188,5 +188,24 @@ namespace Evdania.Tests.Import
                 Assert.Equal(24, ds.PGanglinieElement.Count(e => e.IDPGanglinie == PGanglinie.GetID(m, "1", PGanglinieTypKind.Tagesgang)));
             }
         }
+
+        /// <summary>
+        /// An outside area without a name is only logged; the import goes on.
+        /// </summary>
+        [Fact]
+        public void OutsideAreaWithoutNameIsLogged()
+        {
+            using (var folder = new TestFolder())
+            {
+                var import = new ImportMoment8Manager(folder.File("netz.mdb"));
+                var m = new InventoryManager("kosim.default");
+                var db = new Moment80DataSet();
+                db.tbl_aus.Addtbl_ausRow(db.tbl_aus.Newtbl_ausRow());
+                typeof(ImportMoment8Manager).GetField("dsMoment8", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(import, db);
+                typeof(ImportMoment8Manager).GetField("bNurErzeugenWennInHaltungslogik", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(import, true);
+                Step(typeof(ImportMoment8Manager), import, "AUS", m);
+                ((System.IO.StreamWriter)Field(import, "stream")).Close();
+            }
+        }
     }
 }
