@@ -1968,8 +1968,7 @@ namespace Evdania.Kosim.Data.Import
                     
                 }
             }
-            // All entries whose name starts with "C" (any case) are removed. This covers the "C_"
-            // placeholders and any other element name that begins with C.
+            // The "C_" subsystem placeholders are removed.
             Moment8Logik.Systemelemente.RemoveAll(IsTeilsystem);
 
             try
@@ -2050,11 +2049,11 @@ namespace Evdania.Kosim.Data.Import
             }
         }
         /// <summary>
-        /// True for any name starting with "C", in any case.
+        /// True for the "C_" subsystem placeholders.
         /// </summary>
         private static bool IsTeilsystem(Systemelement element)
         {
-            if (element.bezeichnung.ToUpper().StartsWith("C"))
+            if (element.bezeichnung.StartsWith("C_"))
                 return true;
             return false;
         }

@@ -207,5 +207,46 @@ namespace Evdania.Tests.Import
                 ((System.IO.StreamWriter)Field(import, "stream")).Close();
             }
         }
+
+        /// <summary>
+        /// The discharger E1 drains into the sewer C1, which leads to the treatment plant: a name beginning
+        /// with C is an ordinary element, not a "C_" subsystem entry, and is connected.
+        /// </summary>
+        [Fact]
+        public void ElementNamedWithCIsConnected()
+        {
+            using (var folder = new TestFolder())
+            {
+                var import = new ImportMoment8Manager(folder.File("netz.mdb"));
+                var m = new InventoryManager("kosim.default");
+                m.Clear();
+                m.New();
+                Assert.True(m.ReadVorbelegung());
+                m.Complete();
+                var db = new Moment80DataSet();
+                db.tbl_all_stoff.Addtbl_all_stoffRow(1, "AFS", "1", 100, 150, 10, 20, 30, 40);
+                db.tbl_sam.Addtbl_samRow("C1", "K", 0, 0.5, 1.5, 100, 0.3, 100.5, 100, 0);
+                db.tbl_ein.Addtbl_einRow("E1", 0.2, 0.05, 1, 1);
+                typeof(ImportMoment8Manager).GetField("dsMoment8", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(import, db);
+                string[][] logik = { new[] { "E1", "C1" }, new[] { "C1", "KLA" }, new[] { "KLA", "" } };
+                for (int i = 0; i < logik.Length; i++)
+                {
+                    db.haltungslogik.AddhaltungslogikRow(logik[i][0], logik[i][1], "", (i + 1) * 100000);
+                    ((Dictionary<string, string>)Field(import, "NameTeilsystemHaltungslogik"))[logik[i][0]] = "0-System";
+                    ((Moment80Logik)Field(import, "Moment8Logik")).Add(logik[i][0], logik[i][1], "", "0-System", (i + 1) * 100000);
+                }
+                typeof(ImportMoment8Manager).GetField("bNurErzeugenWennInHaltungslogik", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(import, true);
+                Type manager = typeof(ImportMoment8Manager);
+                Step(manager, import, "Stoff", m);
+                Step(manager, import, "SAM", m);
+                Step(manager, import, "EIN", import, m);
+                Step(manager, import, "HaltungslogikErgaenzung", m);
+                Step(manager, import, "Connect", m);
+                ((System.IO.StreamWriter)Field(import, "stream")).Close();
+
+                KosimInventory ds = m.dsKosimInventory;
+                Assert.Equal(ds.Transport.Single(r => r.Bezeichnung == "C1").id, ds.Einzeleinleiter.Single(r => r.Bezeichnung == "E1").IDZiel);
+            }
+        }
     }
 }
