@@ -177,6 +177,7 @@ namespace evdania.Gesim.Core {
                         // records the same warning.
                         Meldungen.Add(Resources.MsgTypWarnung, string.Format(Resources.LfdNichtVollstaendig, vars.INPLFD));
                     }
+                }
 
                     // The run-period block goes directly after the annual rows and before the
                     // concentrations. In its IN8888 path it replaces UEBGEB with undivided run
@@ -184,9 +185,8 @@ namespace evdania.Gesim.Core {
                     // call.
                     WriteLaufzeitergebnisse(vars, writer);
 
-                    // This block is nested inside the JGEOUT check, so the CSV gets
-                    // concentrations, solids content, sludge production and sludge age only when
-                    // JKAOUT and JGEOUT are both 1.
+                    // As in the text report, concentrations, solids content, sludge production
+                    // and sludge age are written whenever JKAOUT is 1.
                     if (vars.JKAOUT == 1) {
                         writer.Write("MITTLERE MISCHWASSERKONZENTRATIONEN");
                         writer.NextLine();
@@ -297,7 +297,6 @@ namespace evdania.Gesim.Core {
                     }
                 }
             }
-        }
 
         /// <summary>
         /// Writes the same rows as the annual block but as undivided run-period totals. BRZU is

@@ -64,6 +64,25 @@ namespace Evdania.Tests.Gesim
         }
 
         [Fact]
+        public void PlantOutputWithoutTotalEmissionStillWritesConcentrationsToTheCsv()
+        {
+            using (var folder = new TestFolder("gesim"))
+            {
+                // JKAOUT 1, JGEOUT 0: plant results without the total emission
+                string gespar = File.ReadAllText(folder.File("gespar"));
+                File.WriteAllText(folder.File("gespar"), gespar.Replace("    1    1    1    1    1    1", "    1    0    1    1    1    1"));
+
+                var (exitCode, output) = TestFolder.Run("GesimCLI.exe", "\"" + folder.Path + "\"");
+
+                Assert.True(exitCode == 0, output);
+                Assert.Contains(" MISCHWASSERKONZENTRATIONEN", File.ReadAllLines(folder.File("ergebnis.gls")));
+                string[] csv = File.ReadAllLines(folder.File("ergebnis.csv"));
+                Assert.Contains("\"MITTLERE MISCHWASSERKONZENTRATIONEN\"", csv);
+                Assert.Contains("\"MITTLERES SCHLAMMALTER IM BELEBUNGSBECKEN\"", csv);
+            }
+        }
+
+        [Fact]
         public void UpstreamDenitrificationWithoutVolumeShareGivesNumbers()
         {
             using (var folder = new TestFolder("gesim"))
