@@ -198,7 +198,7 @@ namespace Evdania.Kosim.Data.Process
         /// <summary>
         /// Diese Methode ermittelt die Anzahl der Simulationsläufe pro Zyklus (Spanne der IDRechenlauf im ersten Zyklus)
         /// des Individuumprozess des Simulationstyps sSimtype.
-        /// Rückgabewert = höchste minus niedrigste IDRechenlauf plus 1.
+        /// Rückgabewert = höchste minus niedrigste IDRechenlauf plus 1 oder 0, falls kein Datensatz gefunden wurde.
         /// </summary>
         public static int GetAnzahlSimProZyklus(ref KosimProcess dsKosimProcess, Simulationstyp sSimtype)
         {
@@ -211,12 +211,11 @@ namespace Evdania.Kosim.Data.Process
 
             foreach (KosimProcess.IndividuumProzessRow row in dsKosimProcess.IndividuumProzess.Select(sFilter, sSort))
             {
-                // The first row sets the minimum and each later row the maximum; with one row the
-                // maximum stays 0, so runs 5 alone give 0 - 5 + 1 = -4, and with no rows the
-                // result is 1.
-                if (!first) maxIdRechenlauf = row.IDRechenlauf; else { minIdRechenlauf = row.IDRechenlauf; first = false; }
+                // The first row sets the minimum and every row the maximum, so run 5 alone gives
+                // 5 - 5 + 1 = 1; with no rows the result is 0.
+                maxIdRechenlauf = row.IDRechenlauf; if (first) { minIdRechenlauf = row.IDRechenlauf; first = false; }
             }
-            return maxIdRechenlauf - minIdRechenlauf + 1;
+            return first ? 0 : maxIdRechenlauf - minIdRechenlauf + 1;
         }
 
         /// <summary>
