@@ -72,11 +72,12 @@ namespace Evdania.Viewer.Core
       dictTempTabellenSpaltenDef = new Dictionary<string, List<TypMessdatenCSVTabelleMessdatenSpalte>>();
       dictValidierungsMeldungen = new Dictionary<Control, string>();
       Exception err;
-      // On a load error the format list stays unbound.
+      // On a load error the dialog starts with an empty format list, bound in Load.
       MessdatenFormatbeschreibung.Load(out vorhandeneFormatbeschreibungen, out err);
       if (err != null)
       {
         MessageBox.Show(Properties.Resources.MessdatenFormatDateiLadenFehler + "\n\n" + err.Message);
+        vorhandeneFormatbeschreibungen = new MessdatenFormatbeschreibung();
       }
       else
       {

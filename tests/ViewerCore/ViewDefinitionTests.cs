@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using Evdania.Gui.Controls;
 using Evdania.Kosim.Data.Process;
 using Evdania.Viewer.Core;
 using Evdania.Viewer.Core.Viewer;
@@ -52,6 +53,50 @@ namespace Evdania.Tests.ViewerCore
                 Assert.Equal("Pegel", formate.Text);
                 Assert.Equal(-1, zieltabelle.SelectedIndex);
                 dialog.Close();
+            }
+        }
+
+        [Fact]
+        public void MeasurementFormatEditorCreatesAndSavesANewFormatWhenItsFormatFileCannotBeRead()
+        {
+            Assert.NotNull(ViewerHost.Manager);
+            string datei = MessdatenFormatbeschreibung.Dateiname;
+            string vorher = File.Exists(datei) ? File.ReadAllText(datei) : null;
+            File.WriteAllText(datei, "<MessdatenFormatbeschreibung>");   // cut off: the load fails, the editor says so
+            try
+            {
+                FrmMessdatenFormat dialog;
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                            .Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                            box.Close();
+                    };
+                    timer.Start();
+                    dialog = new FrmMessdatenFormat();
+                }
+                using (dialog)
+                {
+                    dialog.Show();
+                    var neu = (System.Windows.Forms.Button)dialog.Controls.Find("btnNeu", true).Single();
+                    Assert.True(neu.Enabled);
+                    neu.PerformClick();
+                    dialog.Controls.Find("cbMessdatenFormat", true).Single().Text = "Pegel";
+                    dialog.ValidateChildren();
+                    ((System.Windows.Forms.Button)dialog.Controls.Find("btnOK", true).Single()).PerformClick();
+                }
+                MessdatenFormatbeschreibung.Load(out MessdatenFormatbeschreibung gelesen, out Exception error);
+                Assert.Null(error);
+                Assert.Equal("Pegel", gelesen.Messdatenformat.Single().Name);
+            }
+            finally
+            {
+                if (vorher != null)
+                    File.WriteAllText(datei, vorher);
+                else
+                    File.Delete(datei);
             }
         }
 
