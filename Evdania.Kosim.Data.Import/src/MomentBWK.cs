@@ -998,7 +998,7 @@ namespace Evdania.Kosim.Data.Import
             momentManager.Moment8Logik.SetIdUndTyp(rowVer.Bezeichnung, idVer, KosimObjekt.Objekttyp.VERZWEIGUNG);
 
             // Kennlinie erzeugen
-            double ab = mkl.berKL[0].Qd + mkl.berKL[0].Qku;
+            double ab = mkl.Qd + mkl.Qku;
 
             if (mkl.berKL.Length > 0)
             {

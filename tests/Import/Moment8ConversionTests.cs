@@ -110,6 +110,49 @@ namespace Evdania.Tests.Import
         }
 
         /// <summary>
+        /// Runs the structure import on rows given as (name, type code, arrangement, curve) and returns the project
+        /// and the import's log.
+        /// </summary>
+        private static KosimInventory ImportBWK(out string log, params string[][] rows)
+        {
+            using (var folder = new TestFolder())
+            {
+                var import = new ImportMoment8Manager(folder.File("netz.mdb"));
+                var m = new InventoryManager("kosim.default");
+                m.Clear();
+                m.New();
+                Assert.True(m.ReadVorbelegung());
+                m.Complete();
+                var db = new Moment80DataSet();
+                foreach (string[] r in rows)
+                {
+                    var row = db.tbl_bwk.Newtbl_bwkRow();
+                    if (r[0] != null) row.bez = r[0];
+                    if (r[1] != null) row.typbek = r[1];
+                    if (r[2] != null) row.anord = r[2];
+                    if (r[3] != null) row.kl_kennl = r[3];
+                    db.tbl_bwk.Addtbl_bwkRow(row);
+                }
+                typeof(ImportMoment8Manager).GetField("dsMoment8", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(import, db);
+                Step(typeof(ImportMoment8Manager).Assembly.GetType("Evdania.Kosim.Data.Import.MomentBWK"), null, "BWK", import, m);
+                ((System.IO.StreamWriter)Field(import, "stream")).Close();
+                log = System.IO.File.ReadAllText(folder.File("netz-import-protokoll.txt"));
+                return m.dsKosimInventory;
+            }
+        }
+
+        /// <summary>
+        /// A branch whose curve text holds no whole point is created without a curve.
+        /// </summary>
+        [Fact]
+        public void BranchWithoutCurvePointsIsCreated()
+        {
+            string log;
+            KosimInventory ds = ImportBWK(out log, new[] { "V1", null, null, "$1$2" });
+            Assert.False(ds.Verzweigung.Single(r => r.Bezeichnung == "V1").AblaufkennlinieBenDef);
+        }
+
+        /// <summary>
         /// AFS and CSB, a yearly and a daily curve (key 1), the catchment G1 and the discharger E1 drain into
         /// the sewer T1, which leads to the Fangbecken B1 (curve up to 300 m³ and throttle 25), then the sewer
         /// T2, the overflow R1 (Moment type RUE) and the treatment plant.
