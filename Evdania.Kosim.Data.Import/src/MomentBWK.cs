@@ -362,11 +362,11 @@ namespace Evdania.Kosim.Data.Import
             int idKennlinieDrosselAB = 0, idKennlinieVolumen = 0, idKennlinieBue = 0;
 
             // Kennlinien erzeugen
-            double h0 = mkl.berKL[0].h; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
+            double h0 = mkl.berKL.Length > 0 ? mkl.berKL[0].h : 0.0; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
             // Stages are stored relative to the first curve point, so every curve starts at x = 0.
             double h_prev = h0;
-            double hDiff = mkl.berKL[0].h - h0;
-            bool isKUebAlsBU = mkl.KueAlsBue;   // Klarüberlauf als Beckenüberlauf ?  
+            double hDiff = mkl.berKL.Length > 0 ? mkl.berKL[0].h - h0 : 0.0;
+            bool isKUebAlsBU = mkl.berKL.Length > 0 && mkl.KueAlsBue;   // Klarüberlauf als Beckenüberlauf ?  
 
             if (mkl.berKL.Length > 0)
             {
@@ -436,7 +436,7 @@ namespace Evdania.Kosim.Data.Import
                 idKennlinieVolumen = Kennlinie.Create(ref manager, rowMWB.id, KennlinienartKind.Volumen);
                 KennlinieElement.Create(ref manager, idKennlinieVolumen, 0.0, 0.0);
                 KennlinieElement.Create(ref manager, idKennlinieVolumen, 3.98, 0.0);
-                KennlinieElement.Create(ref manager, idKennlinieVolumen, 4.0, mkl.berKL[0].Vbek + mkl.berKL[0].VKan);
+                KennlinieElement.Create(ref manager, idKennlinieVolumen, 4.0, mkl.Vbek + mkl.VKan);
             }
 
             // Fixed dimensions, each logged as set. With the defaults the volume is 0.5 × 0.5 ×

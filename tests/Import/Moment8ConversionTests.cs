@@ -153,6 +153,19 @@ namespace Evdania.Tests.Import
         }
 
         /// <summary>
+        /// A separating structure whose curve text holds no whole point still becomes the fictitious tank that
+        /// controls the side tank behind it.
+        /// </summary>
+        [Fact]
+        public void FictitiousTankWithoutCurvePointsIsCreated()
+        {
+            string log;
+            KosimInventory ds = ImportBWK(out log, new[] { "V1", null, null, "$1$2" }, new[] { "B1", "FGB", "N", Curve(new double[] { 0, 0, 0, 0 }, new double[] { 1, 25, 0, 150 }) });
+            Assert.Equal(1.0, ds.Mischwasserbauwerk.Single(r => r.Bezeichnung == "V1").Volumen, 3);
+            Assert.True(ds.Mischwasserbauwerk.Single(r => r.Bezeichnung == "B1").IDBauwerkSteuerung > 0);
+        }
+
+        /// <summary>
         /// AFS and CSB, a yearly and a daily curve (key 1), the catchment G1 and the discharger E1 drain into
         /// the sewer T1, which leads to the Fangbecken B1 (curve up to 300 m³ and throttle 25), then the sewer
         /// T2, the overflow R1 (Moment type RUE) and the treatment plant.
