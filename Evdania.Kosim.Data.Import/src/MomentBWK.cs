@@ -481,10 +481,10 @@ namespace Evdania.Kosim.Data.Import
                 int idKennlinieDrosselAB = 0, idKennlinieVolumen = 0, idKennlinieBue = 0;
 
                 // Kennlinien erzeugen
-                double h0 = mkl.berKL[0].h; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
+                double h0 = mkl.berKL.Length > 0 ? mkl.berKL[0].h : 0.0; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
                 double h_prev = h0;
-                double hDiff = mkl.berKL[0].h - h0;
-                bool isKUebAlsBU = mkl.KueAlsBue;   // Klarüberlauf als Beckenüberlauf ?  
+                double hDiff = mkl.berKL.Length > 0 ? mkl.berKL[0].h - h0 : 0.0;
+                bool isKUebAlsBU = mkl.berKL.Length > 0 && mkl.KueAlsBue;   // Klarüberlauf als Beckenüberlauf ?  
 
                 if (mkl.berKL.Length > 1)
                 {
@@ -626,9 +626,9 @@ namespace Evdania.Kosim.Data.Import
                 int idKennlinieDrosselAB = 0, idKennlinieVolumen = 0, idKennlinieKue = 0;
 
                 // Kennlinien erzeugen
-                double h0 = mkl.berKL[0].h; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
+                double h0 = mkl.berKL.Length > 0 ? mkl.berKL[0].h : 0.0; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
                 double h_prev = h0;
-                double hDiff = mkl.berKL[0].h - h0;
+                double hDiff = mkl.berKL.Length > 0 ? mkl.berKL[0].h - h0 : 0.0;
 
                 if (mkl.berKL.Length > 0)
                 {
@@ -741,8 +741,8 @@ namespace Evdania.Kosim.Data.Import
                 row.Trennschaerfe = momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "Trennschärfe", 1.0, ProtoWert.gesetzt_auf);
 
                 // Kennlinien erzeugen
-                double h0 = mkl.berKL[0].h; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
-                double hDiff = mkl.berKL[0].h - h0;
+                double h0 = mkl.berKL.Length > 0 ? mkl.berKL[0].h : 0.0; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
+                double hDiff = mkl.berKL.Length > 0 ? mkl.berKL[0].h - h0 : 0.0;
 
                 if (mkl.berKL.Length > 0)
                 {
@@ -805,13 +805,13 @@ namespace Evdania.Kosim.Data.Import
                 // Kennlinien erzeugen
                 int idKennlinieDrosselAB = 0, idKennlinieVolumen = 0, idKennlinieBue = 0, idKennlinieKue = 0;
 
-                double h0 = mkl.berKL[0].h; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
+                double h0 = mkl.berKL.Length > 0 ? mkl.berKL[0].h : 0.0; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
                 double h_prev = h0;
-                double hDiff = mkl.berKL[0].h - h0;
+                double hDiff = mkl.berKL.Length > 0 ? mkl.berKL[0].h - h0 : 0.0;
                 // Only the matching storage-channel type honours its swap flag. For the other type
                 // the flag is forced to false.
-                bool isBUebAlsKU = (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE) ? mkl.BueAlsKue : false; // Beckenüberlauf als Klarüberlauf ?
-                bool isKUebAlsBU = (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKOE) ? mkl.KueAlsBue : false;   // Klarüberlauf als Beckenüberlauf ?
+                bool isBUebAlsKU = (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKUE && mkl.berKL.Length > 0) ? mkl.BueAlsKue : false; // Beckenüberlauf als Klarüberlauf ?
+                bool isKUebAlsBU = (row.mischwasserbauwerktyp == (int)MischwasserbauwerktypKind.SKOE && mkl.berKL.Length > 0) ? mkl.KueAlsBue : false;   // Klarüberlauf als Beckenüberlauf ?
 
                 if (mkl.berKL.Length > 0)
                 {
@@ -1068,9 +1068,9 @@ namespace Evdania.Kosim.Data.Import
             int idKennlinieDrosselAB = 0, idKennlinieVolumen = 0;
 
             // Kennlinien erzeugen
-            double h0 = mkl.berKL[0].h; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
+            double h0 = mkl.berKL.Length > 0 ? mkl.berKL[0].h : 0.0; // Minimalwasserstand (für offsets in x0), erst ab RÜ ist h0 > 0 ungleich 0
             double h_prev = h0;
-            double hDiff = mkl.berKL[0].h - h0;
+            double hDiff = mkl.berKL.Length > 0 ? mkl.berKL[0].h - h0 : 0.0;
 
             if (mkl.berKL.Length > 0)
             {

@@ -166,6 +166,21 @@ namespace Evdania.Tests.Import
         }
 
         /// <summary>
+        /// Tanks, a storage channel and an overflow whose curve text holds no whole point get their default
+        /// dimensions, and nothing is reported as failed.
+        /// </summary>
+        [Fact]
+        public void StructuresWithoutCurvePointsGetTheirDefaults()
+        {
+            string log;
+            KosimInventory ds = ImportBWK(out log, new[] { "B1", "FGB", null, "$1$2" }, new[] { "B2", "DBH", null, "$1$2" }, new[] { "B3", "SKU", null, "$1$2" }, new[] { "R1", null, null, "$1$2" });
+            Assert.Equal(2.0, ds.Mischwasserbauwerk.Single(r => r.Bezeichnung == "B1").Tiefe);
+            Assert.Equal(2.0, ds.Mischwasserbauwerk.Single(r => r.Bezeichnung == "B2").Tiefe);
+            Assert.Equal(100, ds.Mischwasserbauwerk.Single(r => r.Bezeichnung == "B3").Stauraumlaenge);
+            Assert.DoesNotContain(" ** Bauwerk", log);
+        }
+
+        /// <summary>
         /// AFS and CSB, a yearly and a daily curve (key 1), the catchment G1 and the discharger E1 drain into
         /// the sewer T1, which leads to the Fangbecken B1 (curve up to 300 m³ and throttle 25), then the sewer
         /// T2, the overflow R1 (Moment type RUE) and the treatment plant.
