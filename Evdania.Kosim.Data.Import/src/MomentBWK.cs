@@ -81,7 +81,7 @@ namespace Evdania.Kosim.Data.Import
                         {
                             // Find successor
                             nachfTrennelement = (from element in momentManager.dsMoment8.tbl_bwk
-                                                 where element.bez[0] != 'V' &&
+                                                 where !element.IsbezNull() && element.bez != "" && element.bez[0] != 'V' &&
                                                  element.bez.Substring(1) == bezeichnung.Substring(1)
                                                  select element).FirstOrDefault();
 
@@ -160,12 +160,12 @@ namespace Evdania.Kosim.Data.Import
                 // name. SingleOrDefault throws if two rows share that suffix, and it yields null
                 // if either side was never created; then the pair is skipped.
                 var sqlBecken = (from becken in manager.dsKosimInventory.Mischwasserbauwerk
-                                 where becken.Bezeichnung[0] == 'B' &&
+                                 where becken.Bezeichnung != "" && becken.Bezeichnung[0] == 'B' &&
                                  becken.Bezeichnung.Substring(1) == Trennbauwerk.Substring(1)
                                  select becken).SingleOrDefault();
 
                 var sqlVerzweigung = (from becken in manager.dsKosimInventory.Mischwasserbauwerk
-                                      where becken.Bezeichnung[0] == 'V' &&
+                                      where becken.Bezeichnung != "" && becken.Bezeichnung[0] == 'V' &&
                                       becken.Bezeichnung.Substring(1) == Trennbauwerk.Substring(1)
                                       select becken).SingleOrDefault();
 

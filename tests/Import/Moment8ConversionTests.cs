@@ -166,6 +166,18 @@ namespace Evdania.Tests.Import
         }
 
         /// <summary>
+        /// Rows with an empty and without a name beside a separating structure and its side tank.
+        /// </summary>
+        [Fact]
+        public void UnnamedRowsBesideSeparatingStructure()
+        {
+            string log;
+            string curve = Curve(new double[] { 0, 10, 0, 0 }, new double[] { 1, 20, 5, 0 });
+            KosimInventory ds = ImportBWK(out log, new[] { "", null, null, curve }, new[] { null, null, null, curve }, new[] { "V1", null, null, curve }, new[] { "B1", "FGB", "N", curve });
+            Assert.True(ds.Mischwasserbauwerk.Single(r => r.Bezeichnung == "B1").IDBauwerkSteuerung > 0);
+        }
+
+        /// <summary>
         /// Tanks, a storage channel and an overflow whose curve text holds no whole point get their default
         /// dimensions, and nothing is reported as failed.
         /// </summary>
