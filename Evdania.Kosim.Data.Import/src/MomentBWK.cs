@@ -905,7 +905,7 @@ namespace Evdania.Kosim.Data.Import
                         }
                         else
                         {
-                            var q_bu = isKUebAlsBU ? mkl.berKL[0].Qbu : mkl.berKL[0].Qku;
+                            var q_bu = isKUebAlsBU ? mkl.berKL[0].Qku : mkl.berKL[0].Qbu;
                             if (q_bu < 1e-05) q_bu = 99999; // Ues wird nicht gemeldet -> Q=0.0 in Kosim als unlimitiert behandelt.
 
                             row.BeckenueberlaufkennlinieBenDef = true;

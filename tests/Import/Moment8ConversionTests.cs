@@ -178,6 +178,21 @@ namespace Evdania.Tests.Import
         }
 
         /// <summary>
+        /// The basin overflow curve of a storage channel with top overflow ends at the overflow Moment reports, in
+        /// Qbu or, when Qbu is 0, in Qku.
+        /// </summary>
+        [Theory]
+        [InlineData("$0$10$0$3$7$$0$0$", 3)]
+        [InlineData("$0$10$5$0$7$$0$0$", 5)]
+        public void TopOverflowStorageChannelTakesItsOverflow(string curve, double overflow)
+        {
+            string log;
+            KosimInventory ds = ImportBWK(out log, new[] { "B1", "SKO", null, curve });
+            int bue = ds.Kennlinie.Single(k => k.kennlinientyp == (int)KennlinienartKind.Beckenueberlauf).id;
+            Assert.Equal(overflow, ds.KennlinieElement.Where(e => e.IDKennlinie == bue).Max(e => e.Y));
+        }
+
+        /// <summary>
         /// Tanks, a storage channel and an overflow whose curve text holds no whole point get their default
         /// dimensions, and nothing is reported as failed.
         /// </summary>
