@@ -949,8 +949,8 @@ namespace Evdania.Kosim.Data.Import
                             }
                             else
                             {   // KueberAlsBU
-                                uw = mkl.berKL[ii].Qbu;
-                                KennlinieElement.Create(ref manager, idKennlinieBue, h_prev, mkl.berKL[ii].Qbu);  // Kennlinie Beckenüberlauf (als zweite Ausgangskennlinie)
+                                uw = isKUebAlsBU ? mkl.berKL[ii].Qku : mkl.berKL[ii].Qbu;
+                                KennlinieElement.Create(ref manager, idKennlinieBue, h_prev, uw);  // Kennlinie Beckenüberlauf (als zweite Ausgangskennlinie)
                             }
                             hDiff = h_prev;
                         }

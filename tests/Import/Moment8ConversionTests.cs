@@ -178,12 +178,13 @@ namespace Evdania.Tests.Import
         }
 
         /// <summary>
-        /// The basin overflow curve of a storage channel with top overflow ends at the overflow Moment reports, in
-        /// Qbu or, when Qbu is 0, in Qku.
+        /// The basin overflow curve of a storage channel with top overflow (one point or several) ends at the
+        /// overflow Moment reports, in Qbu or, when Qbu is 0, in Qku.
         /// </summary>
         [Theory]
         [InlineData("$0$10$0$3$7$$0$0$", 3)]
         [InlineData("$0$10$5$0$7$$0$0$", 5)]
+        [InlineData("$0$10$0$0$0$$0$0$$1$20$5$0$8$$0$0$$2$20$30$0$40$$0$0$", 30)]
         public void TopOverflowStorageChannelTakesItsOverflow(string curve, double overflow)
         {
             string log;
