@@ -470,8 +470,8 @@ namespace Evdania.Kosim.Data.Import
         private static void Fangbecken(ImportMoment8Manager momentManager, InventoryManager manager,
             Moment80DataSet.tbl_bwkRow item, KosimInventory.MischwasserbauwerkRow row, MomentKennlinie mkl)
         {
-            // Any exception ends this tank's setup silently. The row keeps whatever was set before
-            // the failure.
+            // Any exception ends this tank's setup and is written to the import log. The row keeps
+            // whatever was set before the failure.
             try
             {
                 row.LaengeSchwelleBeckenueberlauf = !item.Isluebwk_1Null() ? item.luebwk_1 : momentManager.SetTo(KosimObjekt.Objekttyp.MISCHWASSERBAUWERK, row.Bezeichnung, "LaengeSchwelleBÜ", 40.0, ProtoWert.gesetzt_auf);
@@ -599,7 +599,7 @@ namespace Evdania.Kosim.Data.Import
                 }
             }
             catch (Exception ex)
-            { string s = ex.Message; }
+            { momentManager.stream.WriteLine(" ** Bauwerk {0} -> {1}", row.Bezeichnung, ex.Message); }
         }
 
 
@@ -721,7 +721,7 @@ namespace Evdania.Kosim.Data.Import
                 }
             }
             catch (Exception ex)
-            { string s = ex.Message; }
+            { momentManager.stream.WriteLine(" ** Bauwerk {0} -> {1}", row.Bezeichnung, ex.Message); }
         }
 
         /// <summary>
@@ -772,7 +772,7 @@ namespace Evdania.Kosim.Data.Import
                 }
             }
             catch (Exception ex)
-            { string s = ex.Message; }
+            { momentManager.stream.WriteLine(" ** Bauwerk {0} -> {1}", row.Bezeichnung, ex.Message); }
         }
 
 
@@ -975,7 +975,7 @@ namespace Evdania.Kosim.Data.Import
                 }
             }
             catch (Exception ex)
-            { string s = ex.Message; }
+            { momentManager.stream.WriteLine(" ** Bauwerk {0} -> {1}", row.Bezeichnung, ex.Message); }
         }
 
         /// <summary>

@@ -209,6 +209,21 @@ namespace Evdania.Tests.Import
         }
 
         /// <summary>
+        /// A structure whose setup fails (here: no curve text at all) is named in the import log.
+        /// </summary>
+        [Theory]
+        [InlineData("B1", "FGB")]
+        [InlineData("B1", "DBH")]
+        [InlineData("B1", "SKU")]
+        [InlineData("R1", null)]
+        public void FailedStructureSetupIsLogged(string name, string typ)
+        {
+            string log;
+            ImportBWK(out log, new[] { name, typ, null, null });
+            Assert.Contains(" ** Bauwerk " + name + " -> ", log);
+        }
+
+        /// <summary>
         /// AFS and CSB, a yearly and a daily curve (key 1), the catchment G1 and the discharger E1 drain into
         /// the sewer T1, which leads to the Fangbecken B1 (curve up to 300 m³ and throttle 25), then the sewer
         /// T2, the overflow R1 (Moment type RUE) and the treatment plant.
