@@ -112,6 +112,16 @@ namespace Evdania.Kosim.View
 			string filter = "IDObjekt= "+ this.ssd.IDBasiselement.ToString() + " AND typk=" + typNummer.ToString();
 			DataView viewSbw = new DataView(KosimProject.inventoryManager.dsKosimInventory.StoffparameterSBW, filter, strSort, DataViewRowState.CurrentRows);
 
+            if (viewSbw.Count == 0)
+            {
+                //Stoffparameterdatensatz der verlangten Art anlegen; viewSbw enthält ihn danach,
+                //und das Formular fährt fort wie bei einem vorhandenen Satz:
+                StoffparameterSBW.Create(ref KosimProject.inventoryManager,
+                    ssd.IDBasiselement,
+                    ssd.Typ,
+                    KosimObjekt.Objekttyp.KNOTEN); //Objekttyp wird nicht herangezogen
+            }
+
             if (viewSbw.Count > 0)
             {
                 this.IDStoffparameterSonderbauwerk = (int)viewSbw[0]["id"];
@@ -140,29 +150,9 @@ namespace Evdania.Kosim.View
                 this.tableSSD.DataSource = this.workTable;
                 this.tableSSD.AllowAddNew = false;
 
-            }
-            else
-            {
-                //Stoffparameterdatensätze anlegen:
-                StoffparameterSBW.Create(ref KosimProject.inventoryManager,
-                    ssd.IDBasiselement,
-                    TypStoffparameterSonderbauwerkKind.Abbauleistung,
-                    KosimObjekt.Objekttyp.KNOTEN); //Objekttyp wird nicht herangezogen
-
-                StoffparameterSBW.Create(ref KosimProject.inventoryManager,
-                    ssd.IDBasiselement,
-                    TypStoffparameterSonderbauwerkKind.Mindestkonzentration,
-                    KosimObjekt.Objekttyp.KNOTEN);  //Objekttyp wird nicht herangezogen
-
-                // On first open, parameter sets for Abbauleistung and Mindestkonzentration are created,
-                // and the constructor returns before the grid, its columns, the title and the
-                // window state are configured.
-                return;
-
             }           
  
-			// Attached only after a parameter set was found, so the 0..100 clamp is active only
-			// when the grid shows values.
+			// Attached once the grid shows the set's values, so the 0..100 clamp applies to them.
 			this.tableSSD.BeforeColUpdate += new C1.Win.C1TrueDBGrid.BeforeColUpdateEventHandler(this.tableSSD_BeforeColUpdate);
 			
 			// Spalten konfigurieren

@@ -330,6 +330,32 @@ namespace Evdania.Tests.View
             }
         }
 
+        public static string FirstOpenOfTheSedimentation(MainForm app, string argument)
+        {
+            // a combined-sewer structure whose project holds no sedimentation set for it, its "…" opened twice
+            app.fileNew();
+            KosimProject.KosimDoc.InsertMWB();
+            app.GetCurrentNachweisView().Selection.Select(KosimProject.KosimDoc.OfType<MischwasserbauwerkNode>().Single());
+            object info = app.GetCurrentPropertyGrid().SelectedObject;
+            var absetzwirkung = (StoffparameterSonderbauwerkDescription)TypeDescriptor.GetProperties(info)["Absetzwirkung"].GetValue(info);
+            StoffparameterSBW.Delete(ref KosimProject.inventoryManager, absetzwirkung.IDBasiselement, TypStoffparameterSonderbauwerkKind.Absetzwirkung);
+            string text = "";
+            for (int i = 0; i < 2; i++)
+                using (var form = new FormStoffparameterSonderbauwerk(absetzwirkung))
+                    text += "title=" + form.Text + " rows=" + Get<System.Data.DataTable>(form, "workTable").Rows.Count + "\n";
+            return text + "kinds=" + string.Join(",", Inventory.StoffparameterSBW.Where(s => s.IDObjekt == absetzwirkung.IDBasiselement).Select(s => s.typk));
+        }
+
+        [Fact]
+        public void FirstOpenCreatesTheSetOfItsKindAndShowsIt()
+        {
+            using (var home = new TestFolder())
+            {
+                string result = KosimRun.Run(typeof(PartsJobsTests), nameof(FirstOpenOfTheSedimentation), home.Path);
+                Assert.StartsWith("title=Absetzwirkung rows=5\ntitle=Absetzwirkung rows=5\nkinds=0\n", result);
+            }
+        }
+
         public static string Sensitivity(MainForm app, string folder)
         {
             // a project whose sensitivity result (.klsb) lies beside it, then the mode's view
